@@ -1,0 +1,99 @@
+using System;
+using System.Windows.Forms;
+using Inventory.DAL;
+using System.Data;
+namespace Inventory.BLL
+{
+    /// <summary>
+    /// Thin wrapper over DAFoxproTransactions; the progress bar and error object are static, so
+    /// every instance shares them.
+    /// </summary>
+    public class BLFoxproTransactions
+    {
+        public static ToolStripProgressBar tsPbrImport { get; set; }
+        public static BasicTools.BOL.BOError objErr = new BasicTools.BOL.BOError();
+        
+        public bool SaveDetails(DataTable dtFoxTrans)
+        {
+            bool bln = false;
+            DAFoxproTransactions obj = new DAFoxproTransactions();
+            try
+            {
+                bln = obj.SaveDetails(dtFoxTrans);
+                // The error object is replaced by the one held by DAAccTransExcel, not the one
+                // from the FoxPro data class, so an earlier error set here is discarded.
+                objErr = DAAccTransExcel.objErr;
+                return bln;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)enmError.UserDefined, "BLTransFoxpro : SaveDetails", ex.Message);
+                return false;
+            }
+        }
+
+        public bool SaveItemDetails(DataTable dtFoxTrans)
+        {
+            bool bln = false;
+            DAFoxproTransactions obj = new DAFoxproTransactions();
+            try
+            {
+                bln = obj.SaveItemDetails(dtFoxTrans);
+                // Same hand-off as SaveDetails: after a call that did not throw, objErr points at
+                // DAAccTransExcel's error object.
+                objErr = DAAccTransExcel.objErr;
+                return bln;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)enmError.UserDefined, "BLTransFoxpro : SaveItemDetails", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// intTable is ignored; this always reads sales transactions and returns null on any
+        /// exception without recording an error.
+        /// </summary>
+        public DataTable ReadDataTransaction(int intTable)
+        {
+            DataTable dt = new DataTable();
+            DAFoxproTransactions obj = new DAFoxproTransactions();
+            try
+            {
+              dt = obj.ReadSalesTransaction();
+              return dt;
+            }
+            catch (Exception ex)
+            {
+                return null;
+            }
+        }
+        public bool WriteDataTransaction(int intTable, DataTable dtTableValue)
+        {
+            bool bln = false;
+            DAFoxproTransactions obj = new DAFoxproTransactions();
+            try
+            {
+                // The data layer takes the progress bar from its own static field, so it is copied
+                // across before each write.
+                DAFoxproTransactions.pbrImport = tsPbrImport;
+                switch (intTable)
+                {
+                    // Table codes 0x10 and 0x11 (16 and 17) both become code 102 for the data
+                    // layer; any other code writes nothing and returns false.
+                    case 0x10:
+                    case 0x11:
+                        intTable = 102;
+                        bln = obj.WriteSalesTransaction(intTable, dtTableValue);
+                        break;
+                }
+                return bln;
+            }
+            catch (Exception Ex)
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Inventory.BLL
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class BLUpdateDatabase
+    {
+    }
+}

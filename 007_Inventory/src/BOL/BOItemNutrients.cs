@@ -1,0 +1,13 @@
+namespace Inventory.BOL
+{
+    public class BOItemNutrients
+    {
+
+        /// <summary>
+        /// Both fields are free text.
+        /// </summary>
+        public string NutritionalValues { get; set; }
+
+        public string ItemIngredients { get; set; }
+    }
+}

@@ -1,0 +1,423 @@
+using System;
+using System.Data;
+using DataAccess.BLL;
+using TransTools.BOL;
+using TransTools.BLL;
+using GeneralTools.BOL;
+using GeneralTools.DAL;
+using BasicTools.BOL;
+using BasicTools.BLL;
+
+namespace Inventory.DAL
+{
+	public partial class DAReportDataQuery
+	{
+		#region ReportTaxDateConsolidated
+
+		/// <summary>
+		/// Builds one row per series, date and tax rate, with invoice number range and summed tax
+		/// amounts, ordered by series, date and rate.
+		/// </summary>
+		private DataTable ReportTaxDateConsolidated(BOReportBasic boRptBasic)
+		{
+			string strMSSQLQueryHeader = "";
+
+			string strMSSQLQueryCommon = "";
+			string strMSSQLQueryCommon1 = "";
+			string strMSSQLQueryCommon2 = "";
+
+			string strMSSQLQueryMain = "";
+			string strMSSQLQueryMain1 = "";
+			string strMSSQLQueryMain2 = "";
+			string strMSSQLQueryMain3 = "";
+			string strMSSQLQueryMain4 = "";
+			string strMSSQLQueryMain5 = "";
+
+			DataTable dtbReport = new DataTable();
+
+			try
+			{
+				AssignReportTables(boRptBasic.ReportTypeNumber, ref strMSSQLQueryCommon1, ref strMSSQLQueryMain1, ref strMSSQLQueryMain2);
+
+				// Loading uses the alternate detail table in place of the default one; every later
+				// reference to strMSSQLQueryMain1 follows this swap.
+				if (boRptBasic.FilterKeyNumber == 2)
+				{
+					// Loading
+					strMSSQLQueryMain1 = strMSSQLQueryMain2;
+				}
+
+				strMSSQLQueryMain = "SELECT MstrSeries.SeriesName, MIN(" + strMSSQLQueryCommon1 + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strMSSQLQueryCommon1 + ".TransactionNumber) AS MaxOfTransNumber, " + strMSSQLQueryCommon1 + ".TransactionDate, " + strMSSQLQueryMain1 + ".SalesTaxRate, SUM(" + strMSSQLQueryMain1 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strMSSQLQueryMain1 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strMSSQLQueryMain1 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strMSSQLQueryMain1 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strMSSQLQueryMain1 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strMSSQLQueryMain1 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strMSSQLQueryMain1 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strMSSQLQueryMain1 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strMSSQLQueryMain1 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strMSSQLQueryMain1 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+				strMSSQLQueryMain += "FROM ((";
+				strMSSQLQueryMain += strMSSQLQueryCommon1;
+				strMSSQLQueryMain += " INNER JOIN MstrSeries ON " + strMSSQLQueryCommon1 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strMSSQLQueryMain1 + " ON " + strMSSQLQueryCommon1 + ".TransHeadNumber = " + strMSSQLQueryMain1 + ".TransHeadNumber) ";
+				strMSSQLQueryMain += "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+
+				// Location zero means no branch filter, so all branches are included.
+				if (BOGlobal.LocationNumber != 0)
+				{
+					strMSSQLQueryMain += "AND (" + strMSSQLQueryCommon1 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+				}
+
+				// A GST number counts as missing only when it is blank after trimming; any other
+				// GroupTypeNumber leaves both kinds of buyer in.
+				if (boRptBasic.GroupTypeNumber == 1)
+				{
+					//Registered
+					strMSSQLQueryMain += "AND (LTRIM(RTRIM(" + strMSSQLQueryCommon1 + ".GSTNumber)) <> '') ";
+				}
+				else if (boRptBasic.GroupTypeNumber == 2)
+				{
+					//Unregistered
+					strMSSQLQueryMain += "AND (LTRIM(RTRIM(" + strMSSQLQueryCommon1 + ".GSTNumber)) = '') ";
+				}
+
+				// In-state means the buyer's state equals the company state in BOGlobal; any other
+				// GroupKeyNumber applies no state filter.
+				if (boRptBasic.GroupKeyNumber == 1)
+				{
+					//Local
+					strMSSQLQueryMain += "AND (" + strMSSQLQueryCommon1 + ".StateNumber = " + BOGlobal.StateNumber + ") ";
+				}
+				else if (boRptBasic.GroupKeyNumber == 2)
+				{
+					//Non-Local
+					strMSSQLQueryMain += "AND (" + strMSSQLQueryCommon1 + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
+				}
+
+				strMSSQLQueryMain3 = "GROUP BY MstrSeries.SeriesName, " + strMSSQLQueryCommon1 + ".TransactionDate, " + strMSSQLQueryMain1 + ".SalesTaxRate ";
+				// The date range is applied in HAVING on a grouped column, so it trims whole
+				// groups after grouping. chrDate supplies the date delimiter for the active
+				// engine, and the dates are written as day, month name and year.
+				strMSSQLQueryMain4 = "HAVING (" + strMSSQLQueryCommon1 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+
+				if (boRptBasic.FilterKeyNumber == 3)
+				{
+					// Insurance
+					strMSSQLQueryCommon = strMSSQLQueryMain + strMSSQLQueryMain3 + strMSSQLQueryMain4;
+
+					// The outer query merges goods and service rows that share series, date and
+					// rate, taking min and max of the invoice numbers and summing the totals
+					// again.
+					strMSSQLQueryHeader = "SELECT SeriesName, TransactionDate, SalesTaxRate, ";
+					strMSSQLQueryHeader += "MIN(MinOfTransNumber) AS MinOfTransNumber, MAX(MaxOfTransNumber) AS MaxOfTransNumber, SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+					strMSSQLQueryHeader += "FROM (";
+					strMSSQLQueryHeader += strMSSQLQueryCommon;
+					strMSSQLQueryHeader += "UNION ALL ";
+
+					// Insurance sales come from two detail tables, goods and services. The second
+					// half is made by text replacement of the first query, so any table or column
+					// name that contains one of the replaced strings would be changed too. Both
+					// halves must keep the same column order for UNION ALL.
+					strMSSQLQueryCommon2 = strMSSQLQueryCommon.Replace(strMSSQLQueryMain1, strMSSQLQueryMain2);
+					strMSSQLQueryCommon2 = strMSSQLQueryCommon2.Replace("MstrItems", "MstrService");
+					strMSSQLQueryCommon2 = strMSSQLQueryCommon2.Replace(".ItemNumber", ".ServiceNumber");
+
+					strMSSQLQueryHeader += strMSSQLQueryCommon2;
+					strMSSQLQueryHeader += ") AS InvoiceDetails ";
+					strMSSQLQueryHeader += "GROUP BY SeriesName, TransactionDate, SalesTaxRate ";
+					strMSSQLQueryHeader += "ORDER BY SeriesName, TransactionDate, SalesTaxRate ";
+
+				}
+				else
+				{
+					// Trading
+					strMSSQLQueryMain5 = "ORDER BY MstrSeries.SeriesName, " + strMSSQLQueryCommon1 + ".TransactionDate, " + strMSSQLQueryMain1 + ".SalesTaxRate";
+					strMSSQLQueryHeader = strMSSQLQueryMain + strMSSQLQueryMain3 + strMSSQLQueryMain4 + strMSSQLQueryMain5;
+				}
+				dtbReport = BLDataAccess.ExecuteDataQuery(strMSSQLQueryHeader);
+
+			}
+			catch
+			{
+				// Any failure, from query building or from the database, returns null instead of
+				// throwing, so callers must check for null.
+				dtbReport = null;
+			}
+
+			return dtbReport;
+		}
+
+		#endregion
+
+		#region ReportTaxDateSplitup
+
+		/// <summary>
+		/// Builds one row per series and date with a column group per tax rate found in the period,
+		/// and fills boRptBasic with the column layout for display. Returns null for insurance or
+		/// on failure.
+		/// </summary>
+		private DataTable ReportTaxDateSplitup(BOReportBasic boRptBasic)
+		{
+			string strMSSQLQuery = "";
+
+			string strMSSQLQueryCTE = "";
+			string strMSSQLQueryCTE1 = "";
+			string strMSSQLQueryCTE2 = "";
+			string strMSSQLQueryPre = "";
+			string strMSSQLQueryPre2 = "";
+
+			string strMSSQLQueryMain = "";
+			string strMSSQLQueryMain1 = "";
+			string strMSSQLQueryMain2 = "";
+			string strMSSQLQueryMain3 = "";
+			string strMSSQLQueryMain4 = "";
+
+			double DecSalesTaxRate = 0;
+
+			int IntColumnCount = 0;
+
+			const int IntBeginColCount = 16;
+			int IntColValueCounter = IntBeginColCount;
+
+			string[,] ColValues = new string[0, 0];
+
+			DataTable dtbReport = new DataTable();
+
+			try
+			{
+				// Here the detail table lands in the second slot and the alternate one in the
+				// third, the reverse of the consolidated report's variable names.
+				AssignReportTables(boRptBasic.ReportTypeNumber, ref strMSSQLQueryCTE1, ref strMSSQLQueryCTE2, ref strMSSQLQueryMain1);
+
+				if (boRptBasic.FilterKeyNumber == 2)
+				{
+					// Loading
+					strMSSQLQueryCTE2 = strMSSQLQueryMain1;
+				}
+				else if (boRptBasic.FilterKeyNumber == 3)
+				{
+					// Insurance
+					return null;
+				}
+
+				if (BLDataAccess.IsSQLEngine == true)
+				{
+					strMSSQLQueryCTE = "SELECT MstrSeries.SeriesName, MIN(" + strMSSQLQueryCTE1 + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strMSSQLQueryCTE1 + ".TransactionNumber) AS MaxOfTransNumber, " + strMSSQLQueryCTE1 + ".TransactionDate, SUM(" + strMSSQLQueryCTE2 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strMSSQLQueryCTE2 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strMSSQLQueryCTE2 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strMSSQLQueryCTE2 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strMSSQLQueryCTE2 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strMSSQLQueryCTE2 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strMSSQLQueryCTE2 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strMSSQLQueryCTE2 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strMSSQLQueryCTE2 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strMSSQLQueryCTE2 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+				}
+				else
+				{
+					strMSSQLQueryCTE = "SELECT SeriesName, TransactionDate, ";
+					strMSSQLQueryCTE += "MIN(TransactionNumber) AS MinOfTransNumber, MAX(TransactionNumber) AS MaxOfTransNumber, SUM(ItemQuantity) AS SumOfItemQuantity, SUM(ItemNetAmount) AS SumOfItemNetAmount, SUM(SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(ItemKFCAmount) AS SumOfKFCAmount, SUM(ItemCessAmount) AS SumOfCessAmount, SUM(AddCessAmount) AS SumOfAddCessAmount, SUM(CGSTAmount) AS SumOfCGSTAmount, SUM(IGSTAmount) AS SumOfIGSTAmount, SUM(SGSTAmount) AS SumOfSGSTAmount, SUM(ItemTotalAmount) AS SumOfItemTotalAmount ";
+					// Access path: the columns are pulled row by row in an inner query and grouped
+					// outside it, so the outer SELECT refers to plain column names rather than
+					// table-qualified ones.
+					strMSSQLQuery = "FROM (" + "SELECT MstrSeries.SeriesName, " + strMSSQLQueryCTE1 + ".TransactionNumber, " + strMSSQLQueryCTE1 + ".TransactionDate, " + strMSSQLQueryCTE2 + ".SalesTaxRate, " + strMSSQLQueryCTE2 + ".ItemQuantity, " + strMSSQLQueryCTE2 + ".ItemNetAmount, " + strMSSQLQueryCTE2 + ".SalesTaxAmount, " + strMSSQLQueryCTE2 + ".ItemKFCAmount, " + strMSSQLQueryCTE2 + ".ItemCessAmount, " + strMSSQLQueryCTE2 + ".AddCessAmount, " + strMSSQLQueryCTE2 + ".CGSTAmount, " + strMSSQLQueryCTE2 + ".IGSTAmount, " + strMSSQLQueryCTE2 + ".SGSTAmount, " + strMSSQLQueryCTE2 + ".ItemTotalAmount ";
+				}
+				strMSSQLQueryMain = "FROM ((" + strMSSQLQueryCTE1 + " INNER JOIN MstrSeries ON " + strMSSQLQueryCTE1 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strMSSQLQueryCTE2 + " ON " + strMSSQLQueryCTE1 + ".TransHeadNumber = " + strMSSQLQueryCTE2 + ".TransHeadNumber) ";
+				strMSSQLQueryMain1 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+
+				if (BOGlobal.LocationNumber != 0)
+				{
+					strMSSQLQueryMain1 += "AND (" + strMSSQLQueryCTE1 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+				}
+
+				if (boRptBasic.GroupTypeNumber == 1)
+				{
+					//Registered
+					strMSSQLQueryMain1 += "AND (LTRIM(RTRIM(" + strMSSQLQueryCTE1 + ".GSTNumber)) <> '') ";
+				}
+				else if (boRptBasic.GroupTypeNumber == 2)
+				{
+					//Unregistered
+					strMSSQLQueryMain1 += "AND (LTRIM(RTRIM(" + strMSSQLQueryCTE1 + ".GSTNumber)) = '') ";
+				}
+
+				if (boRptBasic.GroupKeyNumber == 1)
+				{
+					//Local
+					strMSSQLQueryMain1 += "AND (" + strMSSQLQueryCTE1 + ".StateNumber = " + BOGlobal.StateNumber + ") ";
+				}
+				else if (boRptBasic.GroupKeyNumber == 2)
+				{
+					//Non-Local
+					strMSSQLQueryMain1 += "AND (" + strMSSQLQueryCTE1 + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
+				}
+
+
+				if (BLDataAccess.IsSQLEngine == true)
+				{
+					strMSSQLQueryMain2 = "GROUP BY MstrSeries.SeriesName, " + strMSSQLQueryCTE1 + ".TransactionDate ";
+					strMSSQLQueryMain3 = "HAVING (" + strMSSQLQueryCTE1 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+					strMSSQLQueryMain4 = "ORDER BY MstrSeries.SeriesName, " + strMSSQLQueryCTE1 + ".TransactionDate ";
+				}
+				else
+				{
+					strMSSQLQueryMain2 = ") AS TaxSplitup ";
+					strMSSQLQueryMain2 += "GROUP BY SeriesName, TransactionDate ";
+					strMSSQLQueryMain3 = "HAVING (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+					strMSSQLQueryMain4 = "ORDER BY SeriesName, TransactionDate ";
+				}
+
+				// The rate list is read first because the column set of the main query depends on
+				// it. Unlike the main query it filters only by series type, date range and
+				// location, not by buyer registration or state, so it may list rates with no
+				// matching rows; those columns then sum to zero.
+				strMSSQLQueryPre = "SELECT DISTINCT " + strMSSQLQueryCTE2 + ".SalesTaxRate ";
+				strMSSQLQueryPre += "FROM ((" + strMSSQLQueryCTE1 + " INNER JOIN MstrSeries ON " + strMSSQLQueryCTE1 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strMSSQLQueryCTE2 + " ON " + strMSSQLQueryCTE1 + ".TransHeadNumber = " + strMSSQLQueryCTE2 + ".TransHeadNumber) ";
+				strMSSQLQueryPre += "WHERE (MstrSeries.SeriesTypeNumber = 1) AND (" + strMSSQLQueryCTE1 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+
+				if (BOGlobal.LocationNumber != 0)
+				{
+					strMSSQLQueryPre += " AND (" + strMSSQLQueryCTE1 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+				}
+
+				strMSSQLQueryPre2 = "ORDER BY " + strMSSQLQueryCTE2 + ".SalesTaxRate ";
+
+				strMSSQLQueryPre = strMSSQLQueryPre + strMSSQLQueryPre2;
+
+				dtbReport = BLDataAccess.ExecuteDataQuery(strMSSQLQueryPre);
+
+				if (dtbReport.Rows.Count > 0)
+				{
+					// One row per distinct rate adds four columns (taxable, CGST, SGST, IGST)
+					// after the 16 fixed ones, plus one spare. Example: rates 0, 5 and 18 give 16
+					// + 1 + 3*4 = 29 slots. A zero rate fills only one slot, so trailing slots
+					// stay null.
+					IntColumnCount = IntBeginColCount + 1 + (dtbReport.Rows.Count) * 4;
+
+					ColValues = new string[IntColumnCount, 7];
+					boRptBasic.DynamicColumns = true;
+					boRptBasic.ColumnCount = IntColumnCount;
+
+					// Each entry holds field name, position, caption, width and three display
+					// flags. The order must match the column positions shown, and the count must
+					// equal IntBeginColCount.
+					string[,] ArrColValues = {
+												 {"SlNumber", "1", "SlNo", "50", "", "", ""},
+												 {"SeriesName", "2", "Series", "100", "0", "0", "0"},
+												 {"MinOfTransNumber", "3", "StartNumber", "100", "0", "0", "0"},
+												 {"MaxOfTransNumber", "4", "EndNumber", "100", "0", "0", "0"},
+												 {"TransactionDate", "5", "Date", "100", "0", "0", "0"},
+												 {"SalesTaxRate", "6", "GSTRate", "100", "0", "0", "1"},
+												 {"SumOfItemQuantity", "7", "Quantity", "100", "1", "1", "0"},
+												 {"SumOfItemNetAmount", "8", "Taxable", "100", "1", "1", "1"},
+												 {"SumOfSalesTaxAmount", "9", "GSTAmt", "100", "1", "1", "1"},
+												 {"SumOfCGSTAmount", "10", "CGSTAmt", "70", "1", "1", "1"},
+											     {"SumOfSGSTAmount", "11", "SGSTAmt", "70", "1", "1", "1"},
+											     {"SumOfIGSTAmount", "12", "IGSTAmt", "70", "1", "1", "1"},
+											     {"SumOfKFCAmount", "13", "KFCAmt", "70", "1", "1", "1"},
+											     {"SumOfCessAmount", "14", "CessAmt", "70", "1", "1", "1"},
+											     {"SumOfAddCessAmount", "15", "AddCess", "70", "1", "1", "1"},
+											     {"SumOfItemTotalAmount", "16", "TotalAmount", "100", "1", "1", "1"},
+											 };
+
+					for (int IntI = 0; IntI < IntBeginColCount; IntI++)
+					{
+						for (int IntJ = 0; IntJ < 7; IntJ++)
+						{
+							ColValues[IntI, IntJ] = ArrColValues[IntI, IntJ];
+						}
+					}
+
+					IntColValueCounter = IntBeginColCount;
+
+					for (int IntK = 0; IntK < dtbReport.Rows.Count; IntK++)
+					{
+						DecSalesTaxRate = BLCommon.UnboxDouble(dtbReport.Rows[IntK]["SalesTaxRate"].ToString());
+
+						if (BLDataAccess.IsSQLEngine == true)
+						{
+							// Each rate becomes a conditional sum, so one row per series and date
+							// carries every rate side by side. The alias uses the rate rounded to
+							// a whole number, so two rates that round alike, such as 2.5 and 3,
+							// would give the same column name.
+							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+						}
+						else
+						{
+							// Access takes IIF in place of CASE, so here the per-rate value is
+							// picked in the inner query and summed by name in the outer one, which
+							// is why both strings grow on each pass.
+							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".ItemNetAmount, 0) AS [TaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".CGSTAmount, 0) AS [CGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".SGSTAmount, 0) AS [SGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".IGSTAmount, 0) AS [IGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQueryCTE += ", SUM(TaxableAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "]";
+							strMSSQLQueryCTE += ", SUM(CGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
+							strMSSQLQueryCTE += ", SUM(SGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
+							strMSSQLQueryCTE += ", SUM(IGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfIGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
+						}
+
+						// A zero rate gets only a taxable column, since it has no CGST, SGST or
+						// IGST to show; the SQL still selects all four amounts for it.
+						if (DecSalesTaxRate == 0)
+						{
+							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 2] = "Taxable " + DecSalesTaxRate.ToString("0") + "%";
+							ColValues[IntColValueCounter, 3] = "100";
+							ColValues[IntColValueCounter, 4] = "1";
+							ColValues[IntColValueCounter, 5] = "1";
+							ColValues[IntColValueCounter, 6] = "1";
+
+							IntColValueCounter += 1;
+						}
+						else if (DecSalesTaxRate > 0)
+						{
+							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 2] = "Taxable " + DecSalesTaxRate.ToString("0") + "%";
+							ColValues[IntColValueCounter, 3] = "100";
+							ColValues[IntColValueCounter, 4] = "1";
+							ColValues[IntColValueCounter, 5] = "1";
+							ColValues[IntColValueCounter, 6] = "1";
+
+							IntColValueCounter += 1;
+
+							ColValues[IntColValueCounter, 0] = "SumOfCGSTAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 2] = "CGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
+							ColValues[IntColValueCounter, 3] = "70";
+							ColValues[IntColValueCounter, 4] = "1";
+							ColValues[IntColValueCounter, 5] = "1";
+							ColValues[IntColValueCounter, 6] = "1";
+
+							IntColValueCounter += 1;
+
+							ColValues[IntColValueCounter, 0] = "SumOfSGSTAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 2] = "SGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
+							ColValues[IntColValueCounter, 3] = "70";
+							ColValues[IntColValueCounter, 4] = "1";
+							ColValues[IntColValueCounter, 5] = "1";
+							ColValues[IntColValueCounter, 6] = "1";
+
+							IntColValueCounter += 1;
+
+							ColValues[IntColValueCounter, 0] = "SumOfIGSTAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 2] = "IGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
+							ColValues[IntColValueCounter, 3] = "70";
+							ColValues[IntColValueCounter, 4] = "1";
+							ColValues[IntColValueCounter, 5] = "1";
+							ColValues[IntColValueCounter, 6] = "1";
+
+							IntColValueCounter += 1;
+						}
+					}
+
+					boRptBasic.ColumnValues = ColValues;
+				}
+
+				// The per-rate columns sit between the fixed SELECT list and FROM. If the date
+				// range has no rates, no per-rate columns are added and the column description is
+				// left unchanged.
+				strMSSQLQuery = strMSSQLQueryCTE + strMSSQLQuery + strMSSQLQueryMain + strMSSQLQueryMain1 + strMSSQLQueryMain2 + strMSSQLQueryMain3 + strMSSQLQueryMain4;
+
+				dtbReport = BLDataAccess.ExecuteDataQuery(strMSSQLQuery);
+			}
+			catch
+			{
+				dtbReport = null;
+			}
+
+			return dtbReport;
+		}
+
+		#endregion
+	}
+}

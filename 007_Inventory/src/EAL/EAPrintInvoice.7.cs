@@ -1,0 +1,500 @@
+#region NameSpaces
+
+using System;
+using System.Linq;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Data;
+using System.Drawing.Printing;
+using BasicTools.BLL;
+using GeneralTools.BLL;
+using TransTools.BLL;
+using Inventory.BOL;
+using FileAccess.BLL;
+using FileAccess.BLL.Interfaces;
+using BasicTools.BOL;
+
+using System.Data.SqlClient;
+
+using GeneralTools.BOL;
+using System.Data.OleDb;
+
+using Excel = Microsoft.Office.Interop.Excel;
+
+#endregion
+
+namespace Inventory.EAL
+{
+    public partial class EAPrintInvoice
+    {
+        private sealed partial class PrintPageContext
+        {
+                /// <summary>
+                /// Draws one page of the invoice in a fixed order: title, header, item column
+                /// captions, item rows, column totals, expenses, then footer. Every section
+                /// advances the shared vertical cursor intYPos, so moving or removing a section
+                /// shifts everything printed below it.
+                /// </summary>
+                public void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+                {
+
+                    #region Print Title
+
+                    // A new EAPrintInvoice instance is created only to read the title design from
+                    // strFileName. Each section re-reads its own design file every time a page is
+                    // printed.
+                    dtDesign = new EAPrintInvoice().ReadTitleDesign(strFileName);
+                    if (dtDesign.Rows.Count > 0)
+                    {
+                        for (int i = 0; i < dtDesign.Rows.Count; i++)
+                        {
+                            strDetails = BLCommon.UnboxString(dtDesign.Rows[i]["Text"], 250);
+
+                            // Placeholders in the title text are replaced from the company record
+                            // before the text is measured, so the alignment uses the final printed
+                            // width.
+                            strDetails = PrintTitleTextTag(objInvDoc.Company, strDetails);
+
+                            fontLine = PrintLineFont(dtDesign.Rows[i], ref intTextWidth, ref bytTextAlign);
+                            sfLine = e.Graphics.MeasureString(strDetails, fontLine);
+                            // The alignment offset is computed within the design width. The
+                            // integer cast truncates the measured text width toward zero.
+                            intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                            intXPos = intXPos + intMarginLeft;
+
+
+                            e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXPos, intYPos);
+                            // Each title row takes a fixed 30 units, whatever its font size. A
+                            // large font can therefore overlap the next row.
+                            intYPos = intYPos + 30;
+                        }
+                        // The separator runs from the left margin to intNetWidth, treating
+                        // intNetWidth as an absolute X coordinate, not as a width added to the
+                        // margin.
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                        intYPos = intYPos + 10;
+                    }
+                    #endregion
+
+                    #region Print Header
+
+                    dtDesign = new EAPrintInvoice().ReadHeaderDesign(strFileName);
+                    if (dtDesign.Rows.Count > 0)
+                    {
+                        vwLines = new DataView(dtDesign);
+                        // The distinct Line values are used only to count how many lines to print.
+                        distValues = vwLines.ToTable(true, "Line");
+
+                        // Header lines are numbered from 1 and visited by count, not by the
+                        // distinct values themselves. If the design skips a number (1, 2, 4), line
+                        // 4 is never printed, and the empty Select for line 3 still adds a blank
+                        // row height.
+                        for (int d = 1; d <= distValues.Rows.Count; d++)
+                        {
+                            intXCur = 0;
+                            // Cells on one line are laid out left to right in the order Select
+                            // returns them. Each cell's alignment offset is computed within its
+                            // own width and then shifted by the running intXCur.
+                            DataRow[] drowLines = dtDesign.Select("Line = " + d);
+                            for (int j = 0; j < drowLines.Count(); j++)
+                            {
+                                strDetails = BLCommon.UnboxString(drowLines[j]["Text"], 250);
+
+                                strDetails = PrintHeaderColumnTag(objInvDoc.Header, strDetails);
+
+                                fontLine = PrintLineFont(drowLines[j], ref intTextWidth, ref bytTextAlign);
+                                sfLine = e.Graphics.MeasureString(strDetails, fontLine);
+                                intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                intXPos = intXPos + intMarginLeft;
+
+                                e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                // Cells are packed edge to edge by their design widths. For
+                                // example, widths 200 and 150 place the second cell at
+                                // intMarginLeft + 200 plus its own alignment offset.
+                                intXCur = intXCur + intTextWidth;
+                            }
+                            intYPos = intYPos + 30;
+                        }
+                        // The header pulls back 5 units before its separator and then restores
+                        // them, so the rule sits closer to the last header line than the title
+                        // rule does.
+                        intYPos = intYPos - 5;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                        intYPos = intYPos + 5;
+                    }
+                    #endregion
+
+                    #region Print Items
+
+                    int p = 0;
+                    string strTmp = "";
+
+                    dtDesign = new EAPrintInvoice().ReadItemDesign(strFileName);
+                    // With no item design there are no columns to map values into, so item rows
+                    // are skipped entirely. The totals block below is also guarded by the row
+                    // count and prints nothing in that case.
+                    if (dtDesign.Rows.Count == 0) blnPrintInvoice = false;
+
+                    if (dtDesign.Rows.Count > 0)
+                    {
+                        intXCur = 0;
+                        strTmp = "";
+                        for (int j = 0; j < dtDesign.Rows.Count; j++)
+                        {
+                            strTmp = BLCommon.UnboxString(dtDesign.Rows[j]["Text"], 250);
+
+                            fontLine = PrintLineFont(dtDesign.Rows[j], ref intTextWidth, ref bytTextAlign);
+                            // A column with zero width in the design is neither drawn nor allowed
+                            // to advance intXCur. This lets a design keep a column defined but
+                            // hidden. The same check is repeated for the item rows and the totals
+                            // so that all three stay aligned.
+                            if (intTextWidth != 0)
+                            {
+                                sfLine = e.Graphics.MeasureString(strTmp, fontLine);
+                                intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                intXPos = intXPos + intMarginLeft;
+
+                                e.Graphics.DrawString(strTmp, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                intXCur = intXCur + intTextWidth;
+                            }
+                        }
+
+                        // Unlike the title, the caption row takes 25 units of height. The
+                        // separator goes below it, followed by a 10-unit gap before the first
+                        // item.
+                        intYPos = (float)intYPos + 25;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                        intYPos = (float)intYPos + 10;
+                    }
+                    if (blnPrintInvoice == true)
+                    {
+                        for (int j = 0; j < objInvDoc.Details.Count; j++)
+                        {
+                            intXCur = 0;
+                            strDetails = "";
+                            // Null entries in Details are skipped without using any vertical space
+                            // and are not counted in intItemPrint. The column totals skip them as
+                            // well, so totals always match the rows that were printed.
+                            if (objInvDoc.Details[j] != null)
+                            {
+                                intItemPrint++;
+                                for (int i = 0; i < dtDesign.Rows.Count; i++)
+                                {
+                                    strTmp = "";
+                                    // ColNo selects which detail field fills the column. Numbers
+                                    // without a case (8, 14, 15, 29–32, and any above 38) leave
+                                    // strTmp empty. The column is still measured and its width
+                                    // still consumed, so the following columns keep their
+                                    // positions.
+                                    p = BLCommon.UnboxInteger(dtDesign.Rows[i]["ColNo"]);
+                                    switch (p)
+                                    {
+                                        case 0:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].SLNumber, 250);
+                                            break;
+                                        case 1:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ItemCode, 250);
+                                            break;
+                                        case 2:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ItemName, 250);
+                                            break;
+                                        case 3:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ItemRemarks, 250);
+                                            break;
+                                        case 4:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].BatchCode, 250);
+                                            break;
+                                        case 5:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].UnitName, 250);
+                                            break;
+                                        case 6:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].HSNCode, 250);
+                                            break;
+                                        case 7:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ExpiryInfo, 250);
+                                            break;
+                                        case 9:
+                                            // Money and rate fields go through AmountFormat, while
+                                            // the text fields and Quantity are converted with
+                                            // UnboxString, which takes a length limit of 250.
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].MaxRetailPrice);
+                                            break;
+                                        case 10:
+                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].Quantity, 250);
+                                            break;
+                                        case 11:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].DiscQuantity);
+                                            break;
+                                        case 12:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].NetPrice);
+                                            break;
+                                        case 13:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].UnitPrice);
+                                            break;
+                                        case 16:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].GrossAmount);
+                                            break;
+                                        case 17:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].DiscRate);
+                                            break;
+                                        case 18:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].DiscAmount);
+                                            break;
+                                        case 19:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscRate);
+                                            break;
+                                        case 20:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscAmount);
+                                            break;
+                                        case 21:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].NetAmount);
+                                            break;
+                                        case 22:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].GSTRate);
+                                            break;
+                                        case 23:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].GSTAmount);
+                                            break;
+                                        case 24:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CessRate);
+                                            break;
+                                        case 25:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CessAmount);
+                                            break;
+                                        case 26:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessRate);
+                                            break;
+                                        case 27:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessAmount);
+                                            break;
+                                        case 28:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].TotalAmount);
+                                            break;
+                                        case 33:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTRate);
+                                            break;
+                                        case 34:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTAmount);
+                                            break;
+                                        case 35:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTRate);
+                                            break;
+                                        case 36:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTAmount);
+                                            break;
+                                        case 37:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTRate);
+                                            break;
+                                        case 38:
+                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTAmount);
+                                            break;
+                                        default: break;
+                                    }
+                                    // The font and width are read for every item row, for every
+                                    // column. The values written into intTextWidth and
+                                    // bytTextAlign here are what the width check and the
+                                    // positioning below depend on.
+                                    fontLine = PrintLineFont(dtDesign.Rows[i], ref intTextWidth, ref bytTextAlign);
+                                    if (intTextWidth != 0)
+                                    {
+                                        sfLine = e.Graphics.MeasureString(strTmp, fontLine);
+                                        intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                        intXPos = intXPos + intMarginLeft;
+
+                                        e.Graphics.DrawString(strTmp, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                        intXCur = intXCur + intTextWidth;
+                                    }
+                                }
+                                intYPos = (float)intYPos + 25;
+                            }
+                        }
+                        strTmp = "";
+                        // intItemCount is read from the sales print settings only after all the
+                        // rows have been drawn. Nothing in this section uses it to limit the rows
+                        // printed on this page.
+                        intItemCount = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
+
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                        intYPos = (float)intYPos + 5;
+
+                    }
+
+                    {
+                        // The totals row reuses the item design that is still held in dtDesign. It
+                        // must therefore run before dtDesign is replaced by the expense design,
+                        // and its columns line up with the item columns.
+                        if (dtDesign.Rows.Count > 0)
+                        {
+                            intXCur = 0;
+                            strDetails = "";
+                            for (int i = 0; i < dtDesign.Rows.Count; i++)
+                            {
+                                strTmp = "";
+                                p = BLCommon.UnboxInteger(dtDesign.Rows[i]["ColNo"]);
+
+                                switch (p)
+                                {
+                                    case 2:
+                                        // The label "Total" goes in the column that shows the item
+                                        // name (ColNo 2). If the design has no ColNo 2 column, the
+                                        // totals print with no label.
+                                        strTmp = "Total";
+                                        break;
+                                    case 10:
+                                        // Only quantity-like and amount columns are summed. Rate
+                                        // columns such as GSTRate have no case here, so they print
+                                        // blank instead of a meaningless sum of percentages. Over
+                                        // an empty list, Sum returns 0.
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.Quantity);
+                                        // Quantity and discount-quantity totals use UnboxString
+                                        // rather than AmountFormat, which matches how those
+                                        // columns are formatted in the item rows.
+                                        strTmp = BLCommon.UnboxString(dblColumnTotal, 250);
+                                        break;
+                                    case 11:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.DiscQuantity);
+                                        strTmp = BLCommon.UnboxString(dblColumnTotal, 250);
+                                        break;
+                                    case 16:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.GrossAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 18:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.DiscAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 20:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.SpDiscAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 21:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.NetAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 23:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.GSTAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 25:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.CessAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 28:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.TotalAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 34:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.IGSTAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 36:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.CGSTAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+                                    case 38:
+                                        dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.SGSTAmount);
+                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        break;
+
+                                    default: break;
+                                }
+                                fontLine = PrintLineFont(dtDesign.Rows[i], ref intTextWidth, ref bytTextAlign);
+                                if (intTextWidth != 0)
+                                {
+                                    sfLine = e.Graphics.MeasureString(strTmp, fontLine);
+                                    intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                    intXPos = intXPos + intMarginLeft;
+
+                                    e.Graphics.DrawString(strTmp, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                    intXCur = intXCur + intTextWidth;
+                                }
+                            }
+
+                            intYPos = (float)intYPos + 25;
+                            e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                            intYPos = (float)intYPos + 5;
+                        }
+                    }
+
+
+
+                    #endregion
+
+                    #region Print Expense
+                    dtDesign = new EAPrintInvoice().ReadExpenseDesign(strFileName);
+                    if (dtDesign.Rows.Count > 0)
+                    {
+                        vwLines = new DataView(dtDesign);
+                        distValues = vwLines.ToTable(true, "Line");
+                        for (int d = 1; d <= distValues.Rows.Count; d++)
+                        {
+                            intXCur = 0;
+                            DataRow[] drowLines = dtDesign.Select("Line = " + d);
+                            for (int j = 0; j < drowLines.Count(); j++)
+                            {
+                                // On the last expense line, a separator is drawn before every
+                                // cell, not just once. A last line with three cells draws three
+                                // rules and moves intYPos down by 15 units, which pushes each
+                                // later cell below the one before it.
+                                if (d == distValues.Rows.Count)
+                                {
+                                    e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                                    intYPos = (float)intYPos + 5;
+                                }
+                                strDetails = BLCommon.UnboxString(drowLines[j]["Text"], 250);
+
+                                // Tags in expense text are replaced from the invoice header, not
+                                // from the item details.
+                                strDetails = PrintExpenseColumnTag(objInvDoc.Header, strDetails);
+                                fontLine = PrintLineFont(drowLines[j], ref intTextWidth, ref bytTextAlign);
+                                sfLine = e.Graphics.MeasureString(strDetails, fontLine);
+                                intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                intXPos = intXPos + intMarginLeft;
+
+                                e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                intXCur = intXCur + intTextWidth;
+                            }
+                            intYPos = intYPos + 25;
+                        }
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
+                        intYPos = (float)intYPos + 5;
+                    }
+                    #endregion
+
+                    #region Print Footer
+                    // Unlike the other sections, the footer is not guarded by a row count. An
+                    // empty design gives no distinct lines, so the loop simply prints nothing, and
+                    // no separator follows the footer.
+                    dtDesign = new EAPrintInvoice().ReadFooterDesign(strFileName);
+
+                    vwLines = new DataView(dtDesign);
+                    distValues = vwLines.ToTable(true, "Line");
+                    // Like the header, footer lines must be numbered consecutively from 1, or the
+                    // lines after a gap are dropped.
+                    for (int d = 1; d <= distValues.Rows.Count; d++)
+                    {
+                        intXCur = 0;
+                        DataRow[] drowLines = dtDesign.Select("Line = " + d);
+                        for (int j = 0; j < drowLines.Count(); j++)
+                        {
+                            strDetails = BLCommon.UnboxString(drowLines[j]["Text"], 250);
+
+                            strDetails = PrintFooterColumnTag(objInvDoc.Header, strDetails);
+
+                            fontLine = PrintLineFont(drowLines[j], ref intTextWidth, ref bytTextAlign);
+                            sfLine = e.Graphics.MeasureString(strDetails, fontLine);
+                            intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                            intXPos = intXPos + intMarginLeft;
+
+                            e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                            intXCur = intXCur + intTextWidth;
+                        }
+                        intYPos = (float)intYPos + 25;
+                    }
+
+
+                    #endregion
+                }
+        }
+    }
+}
