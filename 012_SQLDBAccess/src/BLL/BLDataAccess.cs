@@ -420,7 +420,7 @@ namespace SQLDBAccess.BLL
 
         /// <summary>
         /// Writes the table, column, ordinal, type and length columns of the schema to an XML file.
-        /// blnSuccess is never set, so the result is always false, even when the write succeeds.
+        /// The result is true when the file was written; a failed write leaves its error in objErr.
         /// </summary>
         public static bool CreateTableStructure(string strFileName)
         {
@@ -439,7 +439,9 @@ namespace SQLDBAccess.BLL
                                                                           "ORDINAL_POSITION",
                                                                           "DATA_TYPE", 
                                                                           "CHARACTER_MAXIMUM_LENGTH"});
+                objErr.ErrorNumber = 0;
                 SaveDataStructure(dtStruct, strFileName);
+                blnSuccess = (objErr.ErrorNumber == 0);
               return blnSuccess;
             }
             catch (Exception err)
