@@ -30,24 +30,24 @@ namespace UserControls.UIL
 		{
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmControlTesting));
-            UserControls.DGVColumn dgvColumn1 = new UserControls.DGVColumn();
-            UserControls.DGVColumn dgvColumn2 = new UserControls.DGVColumn();
-            UserControls.DGVColumn dgvColumn3 = new UserControls.DGVColumn();
-            UserControls.DGVColumn dgvColumn4 = new UserControls.DGVColumn();
+            UserControls.UIL.DGVColumn dgvColumn1 = new UserControls.UIL.DGVColumn();
+            UserControls.UIL.DGVColumn dgvColumn2 = new UserControls.UIL.DGVColumn();
+            UserControls.UIL.DGVColumn dgvColumn3 = new UserControls.UIL.DGVColumn();
+            UserControls.UIL.DGVColumn dgvColumn4 = new UserControls.UIL.DGVColumn();
             this.button1 = new System.Windows.Forms.Button();
-            this.entryGridControl1 = new UserControls.EntryGridControl();
-            this.lookupDropdown1 = new UserControls.LookupDropdown();
-            this.textControl1 = new UserControls.TextControl();
-            this.maskedControl1 = new UserControls.MaskedControl();
-            this.comboControl1 = new UserControls.ComboControl();
-            this.dataGridControl1 = new UserControls.DataGridControl();
-            this.comboControl2 = new UserControls.ComboControl();
-            this.checkBoxControl1 = new UserControls.CheckBoxControl();
-            this.dtPickerControl1 = new UserControls.DTPickerControl();
+            this.entryGridControl1 = new UserControls.UIL.EntryGridControl();
+            this.lookupDropdown1 = new UserControls.UIL.LookupDropdown();
+            this.textControl1 = new UserControls.UIL.TextControl();
+            this.maskedControl1 = new UserControls.UIL.MaskedControl();
+            this.comboControl1 = new UserControls.UIL.ComboControl();
+            this.dataGridControl1 = new UserControls.UIL.DataGridControl();
+            this.comboControl2 = new UserControls.UIL.ComboControl();
+            this.checkBoxControl1 = new UserControls.UIL.CheckBoxControl();
+            this.dtPickerControl1 = new UserControls.UIL.DTPickerControl();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.textDropDown1 = new UserControls.TextDropDown();
-            this.textControl2 = new UserControls.TextControl();
-            this.radioControl1 = new UserControls.RadioControl();
+            this.textDropDown1 = new UserControls.UIL.TextDropDown();
+            this.textControl2 = new UserControls.UIL.TextControl();
+            this.radioControl1 = new UserControls.UIL.RadioControl();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridControl1)).BeginInit();
             this.SuspendLayout();
@@ -140,7 +140,7 @@ namespace UserControls.UIL
             dgvColumn4.Title = null;
             dgvColumn4.Visible = false;
             dgvColumn4.Width = 100;
-            this.entryGridControl1.GridColumns = new UserControls.DGVColumn[] {
+            this.entryGridControl1.GridColumns = new UserControls.UIL.DGVColumn[] {
         dgvColumn1,
         dgvColumn2,
         dgvColumn3,
@@ -148,13 +148,13 @@ namespace UserControls.UIL
             this.entryGridControl1.GridColumnWidth = null;
             this.entryGridControl1.Location = new System.Drawing.Point(12, 12);
             this.entryGridControl1.Name = "entryGridControl1";
-            this.entryGridControl1.RowValueState = UserControls.Enums.eRowState.AllEntry;
+            this.entryGridControl1.RowValueState = (byte)UserControls.Enums.eRowState.AllEntry;
             this.entryGridControl1.SerialNumber = null;
             this.entryGridControl1.ShowTotalRow = true;
             this.entryGridControl1.Size = new System.Drawing.Size(364, 171);
             this.entryGridControl1.TabIndex = 2;
-            this.entryGridControl1.TotalCaption = UserControls.Enums.eColumnNum.First;
-            this.entryGridControl1.TotalValidation = UserControls.Enums.eValidationType.NotAllEntry;
+            this.entryGridControl1.TotalCaption = (int)UserControls.Enums.eColumnNum.First;
+            this.entryGridControl1.TotalValidation = (int)UserControls.Enums.eValidationType.NotAllEntry;
             // 
             // lookupDropdown1
             // 
@@ -170,7 +170,7 @@ namespace UserControls.UIL
             this.textControl1.CalculateFormula = false;
             this.textControl1.HelpText = null;
             this.textControl1.LabelText = null;
-            this.textControl1.LetterCasing = BasicTools.BOL.eLetterCase.NoCase;
+            this.textControl1.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.textControl1.Location = new System.Drawing.Point(396, 189);
             this.textControl1.Name = "textControl1";
             this.textControl1.RupeeFormat = false;
@@ -219,7 +219,7 @@ namespace UserControls.UIL
             this.dataGridControl1.GridColumns = null;
             this.dataGridControl1.Location = new System.Drawing.Point(324, 347);
             this.dataGridControl1.LookupCancel = false;
-            this.dataGridControl1.LookupValidation = UserControls.Enums.eValidationType.NotAllEntry;
+            this.dataGridControl1.LookupValidation = (int)UserControls.Enums.eValidationType.NotAllEntry;
             this.dataGridControl1.Name = "dataGridControl1";
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dataGridControl1.RowsDefaultCellStyle = dataGridViewCellStyle1;
@@ -281,7 +281,7 @@ namespace UserControls.UIL
             this.textControl2.CalculateFormula = false;
             this.textControl2.HelpText = null;
             this.textControl2.LabelText = null;
-            this.textControl2.LetterCasing = BasicTools.BOL.eLetterCase.NoCase;
+            this.textControl2.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.textControl2.Location = new System.Drawing.Point(87, 259);
             this.textControl2.Name = "textControl2";
             this.textControl2.RupeeFormat = false;
@@ -339,7 +339,7 @@ namespace UserControls.UIL
 		#endregion
 
         private System.Windows.Forms.Button button1;
-        private UserControls.EntryGridControl entryGridControl1;
+        private UserControls.UIL.EntryGridControl entryGridControl1;
         private LookupDropdown lookupDropdown1;
         private TextControl textControl1;
         private MaskedControl maskedControl1;
