@@ -1,5 +1,6 @@
 using System.Linq;
 using BasicTools.BLL;
+using BasicTools.UIL;
 using System;
 using System.ComponentModel;
 using System.Data;
