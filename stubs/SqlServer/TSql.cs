@@ -1,0 +1,506 @@
+// Stand-in for SQL Server: rewrites the T-SQL the suite sends into PostgreSQL's dialect. Only what
+// the suite's statements need: [bracketed] names, N'' literals, @parameters, TOP n, ISNULL, CONVERT,
+// CAST type names, DATEPART/DATEADD/DATEDIFF parts, COUNT as int, @@IDENTITY, AS 'alias', dbo./sys./
+// INFORMATION_SCHEMA names, LIKE without case, and SQL Server's type names in CREATE/ALTER TABLE
+// (declared names and types are kept as comments, read back by Setup.sql's views).
+// Functions such as GETDATE, YEAR, LEN, SCOPE_IDENTITY and string + live in Setup.sql.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace SqlServerStandIn
+{
+    public enum TK { Word, Quoted, Str, Num, Param, Sym, Space }
+
+    public class Tok
+    {
+        public TK Kind;
+        public string Text;
+        public Tok(TK enmKind, string strText) { Kind = enmKind; Text = strText; }
+        public bool Is(string strWord) { return Kind == TK.Word && string.Equals(Text, strWord, StringComparison.OrdinalIgnoreCase); }
+        public bool IsSym(string strSym) { return Kind == TK.Sym && Text == strSym; }
+        public override string ToString()
+        {
+            switch (Kind)
+            {
+                case TK.Quoted: return "\"" + Text.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
+                case TK.Str: return "'" + Text.Replace("'", "''") + "'";
+                default: return Text;
+            }
+        }
+    }
+
+    /// <summary>One rewritten statement: the PostgreSQL text(s) to run and the parameters it uses, in $n order.</summary>
+    public class PgStatement
+    {
+        public List<string> Sql = new List<string>();
+        public List<string> Params = new List<string>();
+        public Dictionary<string, string> Names = new Dictionary<string, string>();
+        public string Verb = "";
+        public bool Ddl;
+    }
+
+    public static class TSql
+    {
+        public static List<Tok> Tokenize(string strSql)
+        {
+            List<Tok> lstToks = new List<Tok>();
+            int i = 0, n = strSql.Length;
+            while (i < n)
+            {
+                char c = strSql[i];
+                int intStart = i;
+                if (char.IsWhiteSpace(c))
+                {
+                    while (i < n && char.IsWhiteSpace(strSql[i])) i++;
+                    lstToks.Add(new Tok(TK.Space, " "));
+                }
+                else if (c == '-' && i + 1 < n && strSql[i + 1] == '-')
+                {
+                    while (i < n && strSql[i] != '\n') i++;
+                    lstToks.Add(new Tok(TK.Space, " "));
+                }
+                else if (c == '/' && i + 1 < n && strSql[i + 1] == '*')
+                {
+                    int intEnd = strSql.IndexOf("*/", i + 2, StringComparison.Ordinal);
+                    i = intEnd < 0 ? n : intEnd + 2;
+                    lstToks.Add(new Tok(TK.Space, " "));
+                }
+                else if (c == '\'' || ((c == 'N' || c == 'n') && i + 1 < n && strSql[i + 1] == '\''))
+                {
+                    if (c != '\'') i++;
+                    StringBuilder sbText = new StringBuilder();
+                    i++;
+                    while (i < n)
+                    {
+                        if (strSql[i] == '\'')
+                        {
+                            if (i + 1 < n && strSql[i + 1] == '\'') { sbText.Append('\''); i += 2; continue; }
+                            i++;
+                            break;
+                        }
+                        sbText.Append(strSql[i++]);
+                    }
+                    lstToks.Add(new Tok(TK.Str, sbText.ToString()));
+                }
+                else if (c == '[' || c == '"')
+                {
+                    char chrClose = c == '[' ? ']' : '"';
+                    StringBuilder sbText = new StringBuilder();
+                    i++;
+                    while (i < n)
+                    {
+                        if (strSql[i] == chrClose)
+                        {
+                            if (i + 1 < n && strSql[i + 1] == chrClose) { sbText.Append(chrClose); i += 2; continue; }
+                            i++;
+                            break;
+                        }
+                        sbText.Append(strSql[i++]);
+                    }
+                    lstToks.Add(new Tok(TK.Quoted, sbText.ToString()));
+                }
+                else if (c == '@')
+                {
+                    i++;
+                    bool blnGlobal = i < n && strSql[i] == '@';
+                    if (blnGlobal) i++;
+                    while (i < n && (char.IsLetterOrDigit(strSql[i]) || strSql[i] == '_' || strSql[i] == '#' || strSql[i] == '$')) i++;
+                    lstToks.Add(new Tok(blnGlobal ? TK.Word : TK.Param, strSql.Substring(intStart, i - intStart)));
+                }
+                else if (char.IsLetter(c) || c == '_' || c == '#')
+                {
+                    while (i < n && (char.IsLetterOrDigit(strSql[i]) || strSql[i] == '_' || strSql[i] == '#' || strSql[i] == '$')) i++;
+                    lstToks.Add(new Tok(TK.Word, strSql.Substring(intStart, i - intStart)));
+                }
+                else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(strSql[i + 1])))
+                {
+                    while (i < n && (char.IsDigit(strSql[i]) || strSql[i] == '.')) i++;
+                    if (i < n && (strSql[i] == 'e' || strSql[i] == 'E') && i + 1 < n && (char.IsDigit(strSql[i + 1]) || strSql[i + 1] == '-' || strSql[i + 1] == '+'))
+                    {
+                        i += 2;
+                        while (i < n && char.IsDigit(strSql[i])) i++;
+                    }
+                    lstToks.Add(new Tok(TK.Num, strSql.Substring(intStart, i - intStart)));
+                }
+                else
+                {
+                    i++;
+                    lstToks.Add(new Tok(TK.Sym, c.ToString()));
+                }
+            }
+            return lstToks;
+        }
+
+        /// <summary>Splits a batch at the semicolons outside parentheses.</summary>
+        public static List<List<Tok>> Split(List<Tok> lstToks)
+        {
+            List<List<Tok>> lstStatements = new List<List<Tok>>();
+            List<Tok> lstCurrent = new List<Tok>();
+            int intDepth = 0;
+            foreach (Tok tok in lstToks)
+            {
+                if (tok.IsSym("(")) intDepth++;
+                if (tok.IsSym(")")) intDepth--;
+                if (tok.IsSym(";") && intDepth <= 0)
+                {
+                    lstStatements.Add(lstCurrent);
+                    lstCurrent = new List<Tok>();
+                    continue;
+                }
+                lstCurrent.Add(tok);
+            }
+            lstStatements.Add(lstCurrent);
+            return lstStatements.Where(l => l.Any(t => t.Kind != TK.Space)).ToList();
+        }
+
+        public static string Text(IEnumerable<Tok> lstToks) { return string.Concat(lstToks.Select(t => t.ToString())); }
+
+        static int Next(List<Tok> lstToks, int i)
+        {
+            i++;
+            while (i < lstToks.Count && lstToks[i].Kind == TK.Space) i++;
+            return i;
+        }
+
+        /// <summary>Index of the ')' closing the '(' at i.</summary>
+        static int Close(List<Tok> lstToks, int i)
+        {
+            int intDepth = 0;
+            for (int j = i; j < lstToks.Count; j++)
+            {
+                if (lstToks[j].IsSym("(")) intDepth++;
+                if (lstToks[j].IsSym(")") && --intDepth == 0) return j;
+            }
+            return lstToks.Count - 1;
+        }
+
+        /// <summary>Splits tokens at the commas outside parentheses.</summary>
+        static List<List<Tok>> Args(List<Tok> lstToks)
+        {
+            List<List<Tok>> lstArgs = new List<List<Tok>> { new List<Tok>() };
+            int intDepth = 0;
+            foreach (Tok tok in lstToks)
+            {
+                if (tok.IsSym("(")) intDepth++;
+                if (tok.IsSym(")")) intDepth--;
+                if (tok.IsSym(",") && intDepth == 0) { lstArgs.Add(new List<Tok>()); continue; }
+                lstArgs[lstArgs.Count - 1].Add(tok);
+            }
+            return lstArgs;
+        }
+
+        static List<Tok> Trim(List<Tok> lstToks)
+        {
+            return lstToks.SkipWhile(t => t.Kind == TK.Space).Reverse().SkipWhile(t => t.Kind == TK.Space).Reverse().ToList();
+        }
+
+        static Tok W(string strText) { return new Tok(TK.Word, strText); }
+
+        /// <summary>PostgreSQL type for an SQL Server type; strDeclared gets 'type:length' for columns.</summary>
+        public static string MapType(string strType, List<string> lstArgs, bool blnColumn, out string strDeclared)
+        {
+            string strName = strType.ToLowerInvariant();
+            string strLength = lstArgs.Count > 0 ? lstArgs[0] : "";
+            if (strLength.Equals("max", StringComparison.OrdinalIgnoreCase)) strLength = "-1";
+            strDeclared = strName + ":" + strLength;
+            switch (strName)
+            {
+                case "int": case "integer": return "integer";
+                case "bigint": return "bigint";
+                case "smallint": case "tinyint": case "bit": return "smallint";
+                case "float": return "double precision";
+                case "real": return "real";
+                case "decimal": case "numeric": return "numeric" + (lstArgs.Count > 0 ? "(" + string.Join(",", lstArgs) + ")" : "(18,0)");
+                case "money": return "numeric(19,4)";
+                case "smallmoney": return "numeric(10,4)";
+                case "datetime": case "smalldatetime": return "timestamp(3)";
+                case "datetime2": return "timestamp";
+                case "date": return "date";
+                case "time": return "time";
+                case "char": case "nchar": case "varchar": case "nvarchar":
+                    if (blnColumn) return "citext";
+                    return (strLength == "" || strLength == "-1") ? "text" : "varchar(" + strLength + ")";
+                case "text": case "ntext": case "xml": case "sysname":
+                    strDeclared = strName + ":" + (strName == "sysname" ? "128" : "-1");
+                    return blnColumn ? "citext" : "text";
+                case "binary": case "varbinary": case "image": case "timestamp": case "rowversion": return "bytea";
+                case "uniqueidentifier": return "uuid";
+                default: return strType;
+            }
+        }
+
+        /// <summary>Reads "type [(args)]" at i; returns the index after it.</summary>
+        static int ReadType(List<Tok> lstToks, int i, out string strType, out List<string> lstArgs)
+        {
+            strType = lstToks[i].Text;
+            lstArgs = new List<string>();
+            int j = Next(lstToks, i);
+            if (j < lstToks.Count && lstToks[j].IsSym("("))
+            {
+                int k = Close(lstToks, j);
+                lstArgs = Args(lstToks.GetRange(j + 1, k - j - 1)).Select(a => Text(Trim(a))).ToList();
+                return k + 1;
+            }
+            return i + 1;
+        }
+
+        /// <summary>Rewrites one T-SQL statement for PostgreSQL.</summary>
+        public static PgStatement Rewrite(List<Tok> lstIn)
+        {
+            PgStatement stmOut = new PgStatement();
+            List<Tok> t = Trim(lstIn);
+            foreach (Tok tok in t)
+                if ((tok.Kind == TK.Word || tok.Kind == TK.Quoted) && !stmOut.Names.ContainsKey(tok.Text.ToLowerInvariant()))
+                    stmOut.Names[tok.Text.ToLowerInvariant()] = tok.Text;
+            stmOut.Verb = t.Count > 0 ? t[0].Text.ToUpperInvariant() : "";
+
+            if (t.Count > 2 && t[0].Is("CREATE") && t[Next(t, 0)].Is("TABLE")) return CreateTable(t, stmOut);
+            if (t.Count > 2 && t[0].Is("ALTER") && t[Next(t, 0)].Is("TABLE")) return AlterTable(t, stmOut);
+            stmOut.Sql.Add(Text(Expressions(t, stmOut)));
+            stmOut.Ddl = t.Count > 0 && (t[0].Is("DROP") || t[0].Is("CREATE"));
+            return stmOut;
+        }
+
+        /// <summary>The rewrites inside expressions and names, in place on a token list.</summary>
+        static List<Tok> Expressions(List<Tok> t, PgStatement stmOut)
+        {
+            t = new List<Tok>(t);
+            for (int i = 0; i < t.Count; i++)
+            {
+                Tok tok = t[i];
+                int j = Next(t, i);
+                bool blnCall = j < t.Count && t[j].IsSym("(");
+                if (tok.Kind == TK.Param)
+                {
+                    string strName = tok.Text.ToLowerInvariant();
+                    int intIndex = stmOut.Params.IndexOf(strName);
+                    if (intIndex < 0) { stmOut.Params.Add(strName); intIndex = stmOut.Params.Count - 1; }
+                    t[i] = W("$" + (intIndex + 1));
+                }
+                else if (tok.Is("@@IDENTITY")) t[i] = W("mssql.scope_identity()");
+                else if ((tok.Is("dbo") || (tok.Kind == TK.Quoted && tok.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase))) && j < t.Count && t[j].IsSym("."))
+                {
+                    t.RemoveRange(i, j - i + 1);
+                    i--;
+                }
+                else if ((tok.Is("sys") || tok.Is("INFORMATION_SCHEMA")) && j < t.Count && t[j].IsSym(".")) t[i] = W("mssql");
+                else if (tok.Is("LIKE")) t[i] = W("ILIKE");
+                else if (tok.Is("AS") && j < t.Count && t[j].Kind == TK.Str)
+                {
+                    string strAlias = t[j].Text;
+                    t[j] = W("\"" + strAlias.Replace("\"", "\"\"") + "\"");
+                    stmOut.Names[strAlias] = strAlias;
+                }
+                else if (tok.Is("ISNULL") && blnCall) t[i] = W("COALESCE");
+                else if ((tok.Is("DATEPART") || tok.Is("DATEADD") || tok.Is("DATEDIFF")) && blnCall)
+                {
+                    int k = Next(t, j);
+                    if (k < t.Count && t[k].Kind == TK.Word) t[k] = new Tok(TK.Str, t[k].Text);
+                }
+                else if (tok.Is("COUNT") && blnCall && !(i > 0 && t[i - 1].IsSym(".")))
+                {
+                    int k = Close(t, j);
+                    int m = Next(t, k);
+                    if (!(m < t.Count && t[m].Is("OVER")))
+                    {
+                        t.Insert(k + 1, W(" AS integer)"));
+                        t.Insert(i, W("CAST("));
+                        i++;
+                    }
+                }
+                else if (tok.Is("CAST") && blnCall)
+                {
+                    int k = Close(t, j);
+                    int intDepth = 0;
+                    for (int m = j; m < k; m++)
+                    {
+                        if (t[m].IsSym("(")) intDepth++;
+                        if (t[m].IsSym(")")) intDepth--;
+                        if (intDepth == 1 && t[m].Is("AS"))
+                        {
+                            int p = Next(t, m);
+                            int q = ReadType(t, p, out string strType, out List<string> lstArgs);
+                            string strPg = MapType(strType, lstArgs, false, out _);
+                            t.RemoveRange(p, q - p);
+                            t.Insert(p, W(strPg));
+                            break;
+                        }
+                    }
+                }
+                else if (tok.Is("CONVERT") && blnCall)
+                {
+                    int k = Close(t, j);
+                    List<List<Tok>> lstArgs = Args(t.GetRange(j + 1, k - j - 1)).Select(Trim).ToList();
+                    int q = ReadType(lstArgs[0], 0, out string strType, out List<string> lstTypeArgs);
+                    string strPg = MapType(strType, lstTypeArgs, false, out _);
+                    List<Tok> lstNew = new List<Tok>();
+                    bool blnText = strPg == "text" || strPg.StartsWith("varchar");
+                    if (lstArgs.Count > 2 && blnText)
+                    {
+                        lstNew.Add(W("mssql.convert_style(CAST(("));
+                        lstNew.AddRange(lstArgs[1]);
+                        lstNew.Add(W(") AS timestamp), "));
+                        lstNew.AddRange(lstArgs[2]);
+                        lstNew.Add(W(")"));
+                        if (strPg != "text") { lstNew.Insert(0, W("CAST(")); lstNew.Add(W(" AS " + strPg + ")")); }
+                    }
+                    else
+                    {
+                        lstNew.Add(W("CAST(("));
+                        lstNew.AddRange(lstArgs[1]);
+                        lstNew.Add(W(") AS " + strPg + ")"));
+                    }
+                    t.RemoveRange(i, k - i + 1);
+                    t.InsertRange(i, lstNew);
+                    i--;
+                }
+                else if (tok.Is("SELECT"))
+                {
+                    int k = j;
+                    if (k < t.Count && (t[k].Is("DISTINCT") || t[k].Is("ALL"))) k = Next(t, k);
+                    if (k < t.Count && t[k].Is("TOP"))
+                    {
+                        int m = Next(t, k);
+                        List<Tok> lstCount;
+                        int intAfter;
+                        if (m < t.Count && t[m].IsSym("(")) { int c = Close(t, m); lstCount = t.GetRange(m, c - m + 1); intAfter = c + 1; }
+                        else { lstCount = new List<Tok> { t[m] }; intAfter = m + 1; }
+                        // the end of this SELECT: the ')' closing its level, or the statement's end
+                        int intDepth = 0, intEnd = t.Count;
+                        for (int e = intAfter; e < t.Count; e++)
+                        {
+                            if (t[e].IsSym("(")) intDepth++;
+                            if (t[e].IsSym(")") && --intDepth < 0) { intEnd = e; break; }
+                        }
+                        t.Insert(intEnd, W(" LIMIT " + Text(lstCount) + " "));
+                        t.RemoveRange(k, intAfter - k);
+                    }
+                }
+                else if (tok.Is("DELETE") && j < t.Count && !t[j].Is("FROM")) t.Insert(j, W("FROM "));
+                else if (tok.Is("INSERT") && j < t.Count && !t[j].Is("INTO")) t.Insert(j, W("INTO "));
+            }
+            return t;
+        }
+
+        static List<Tok> TableName(List<Tok> t, ref int i)
+        {
+            List<Tok> lstName = new List<Tok> { t[i] };
+            int j = Next(t, i);
+            while (j + 1 < t.Count && t[j].IsSym("."))
+            {
+                int k = Next(t, j);
+                lstName.Add(t[j]); lstName.Add(t[k]);
+                i = k;
+                j = Next(t, i);
+            }
+            if (lstName.Count > 1 && (lstName[0].Text.Equals("dbo", StringComparison.OrdinalIgnoreCase))) lstName.RemoveRange(0, 2);
+            return lstName;
+        }
+
+        static string Lit(string strText) { return "'" + strText.Replace("'", "''") + "'"; }
+
+        /// <summary>"name type(args) rest" of CREATE TABLE / ALTER TABLE ADD: the PostgreSQL column and its comment.</summary>
+        static string Column(List<Tok> lstDef, string strTable, PgStatement stmOut, out string strComment, out string strColumn, out string strPgType)
+        {
+            Tok tokName = lstDef[0];
+            strColumn = new Tok(TK.Quoted, tokName.Text).ToString();
+            int i = Next(lstDef, 0);
+            int j = ReadType(lstDef, i, out string strType, out List<string> lstArgs);
+            strPgType = MapType(strType, lstArgs, true, out string strDeclared);
+            strComment = "COMMENT ON COLUMN " + strTable + "." + strColumn + " IS " + Lit(tokName.Text + ":" + strDeclared);
+            List<Tok> lstRest = lstDef.Skip(j).ToList();
+            for (int k = 0; k < lstRest.Count; k++)
+            {
+                if (lstRest[k].Is("IDENTITY"))
+                {
+                    int m = Next(lstRest, k);
+                    string strIdentity = " GENERATED BY DEFAULT AS IDENTITY";
+                    if (m < lstRest.Count && lstRest[m].IsSym("("))
+                    {
+                        int c = Close(lstRest, m);
+                        List<List<Tok>> lstSeed = Args(lstRest.GetRange(m + 1, c - m - 1));
+                        strIdentity += " (START WITH " + Text(Trim(lstSeed[0])) + (lstSeed.Count > 1 ? " INCREMENT BY " + Text(Trim(lstSeed[1])) : "") + ")";
+                        lstRest.RemoveRange(k, c - k + 1);
+                    }
+                    else lstRest.RemoveAt(k);
+                    lstRest.Insert(k, W(strIdentity));
+                }
+                else if (lstRest[k].Is("CLUSTERED") || lstRest[k].Is("NONCLUSTERED") || lstRest[k].Is("ROWGUIDCOL")) lstRest[k] = W("");
+                else if (lstRest[k].Is("COLLATE")) { lstRest[k] = W(""); lstRest[Next(lstRest, k)] = W(""); }
+            }
+            return strColumn + " " + strPgType + Text(Expressions(lstRest, stmOut));
+        }
+
+        static PgStatement CreateTable(List<Tok> t, PgStatement stmOut)
+        {
+            int i = Next(t, Next(t, 0));
+            List<Tok> lstName = TableName(t, ref i);
+            string strTable = Text(lstName.Select(k => k.Kind == TK.Word ? new Tok(TK.Quoted, k.Text) : k));
+            string strOriginal = lstName[lstName.Count - 1].Text;
+            int j = Next(t, i);
+            int k2 = Close(t, j);
+            List<string> lstDefs = new List<string>(), lstComments = new List<string>();
+            foreach (List<Tok> lstArg in Args(t.GetRange(j + 1, k2 - j - 1)).Select(Trim))
+            {
+                if (lstArg.Count == 0) continue;
+                if (lstArg[0].Is("CONSTRAINT") || lstArg[0].Is("PRIMARY") || lstArg[0].Is("UNIQUE") || lstArg[0].Is("FOREIGN") || lstArg[0].Is("CHECK"))
+                {
+                    lstDefs.Add(Text(Expressions(lstArg.Select(a => a.Is("CLUSTERED") || a.Is("NONCLUSTERED") || a.Is("ASC") ? W("") : a).ToList(), stmOut)));
+                    continue;
+                }
+                lstDefs.Add(Column(lstArg, strTable, stmOut, out string strComment, out _, out _));
+                lstComments.Add(strComment);
+            }
+            stmOut.Sql.Add("CREATE TABLE " + strTable + " (" + string.Join(", ", lstDefs) + ")");
+            stmOut.Sql.Add("COMMENT ON TABLE " + strTable + " IS " + Lit(strOriginal));
+            stmOut.Sql.AddRange(lstComments);
+            stmOut.Ddl = true;
+            return stmOut;
+        }
+
+        static PgStatement AlterTable(List<Tok> t, PgStatement stmOut)
+        {
+            int i = Next(t, Next(t, 0));
+            List<Tok> lstName = TableName(t, ref i);
+            string strTable = Text(lstName.Select(k => k.Kind == TK.Word ? new Tok(TK.Quoted, k.Text) : k));
+            int j = Next(t, i);
+            stmOut.Ddl = true;
+            if (j < t.Count && t[j].Is("ADD") && !(Next(t, j) < t.Count && (t[Next(t, j)].Is("CONSTRAINT") || t[Next(t, j)].Is("PRIMARY"))))
+            {
+                int k = Next(t, j);
+                if (k < t.Count && t[k].Is("COLUMN")) k = Next(t, k);
+                List<string> lstAdds = new List<string>(), lstComments = new List<string>();
+                foreach (List<Tok> lstArg in Args(t.Skip(k).ToList()).Select(Trim))
+                {
+                    lstAdds.Add("ADD COLUMN " + Column(lstArg, strTable, stmOut, out string strComment, out _, out _));
+                    lstComments.Add(strComment);
+                }
+                stmOut.Sql.Add("ALTER TABLE " + strTable + " " + string.Join(", ", lstAdds));
+                stmOut.Sql.AddRange(lstComments);
+                return stmOut;
+            }
+            if (j < t.Count && t[j].Is("ALTER") && t[Next(t, j)].Is("COLUMN"))
+            {
+                int k = Next(t, Next(t, j));
+                List<Tok> lstDef = t.Skip(k).ToList();
+                Column(lstDef.Take(Math.Min(lstDef.Count, ReadTypeEnd(lstDef))).ToList(), strTable, stmOut, out string strComment, out string strColumn, out string strPgType);
+                string strSql = "ALTER TABLE " + strTable + " ALTER COLUMN " + strColumn + " TYPE " + strPgType + " USING " + strColumn + "::" + strPgType;
+                string strRest = Text(lstDef.Skip(ReadTypeEnd(lstDef))).Trim().ToUpperInvariant();
+                if (strRest.StartsWith("NOT NULL")) strSql += ", ALTER COLUMN " + strColumn + " SET NOT NULL";
+                else if (strRest.StartsWith("NULL")) strSql += ", ALTER COLUMN " + strColumn + " DROP NOT NULL";
+                stmOut.Sql.Add(strSql);
+                stmOut.Sql.Add(strComment);
+                return stmOut;
+            }
+            stmOut.Sql.Add(Text(Expressions(t, stmOut)));
+            return stmOut;
+        }
+
+        static int ReadTypeEnd(List<Tok> lstDef)
+        {
+            return ReadType(lstDef, Next(lstDef, 0), out _, out _);
+        }
+    }
+}
