@@ -1,9 +1,10 @@
 #!/usr/bin/env bash
-# Builds every part and the tests, then runs the tests under Mono (and Xvfb for the GUI ones).
+# Builds every part and the tests, starts the SQL Server stand-in, then runs the tests under Mono (and Xvfb for the GUI ones).
 # Prints a closing 'N passed, N failed' line; exits non-zero when the build or a test fails.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Enterprise.sln -nologo -v:q -clp:NoSummary
+bash stubs/SqlServer/start.sh 1433   # the database tests' SQL Server stand-in and its PostgreSQL
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 result=tests/Enterprise.Tests/bin/results.xml
