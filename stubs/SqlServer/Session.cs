@@ -273,7 +273,7 @@ namespace SqlServerStandIn
                 {
                     if ((m = rgxCreateDb.Match(strPlain)).Success) { Program.EnsureDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
                     if ((m = rgxDropDb.Match(strPlain)).Success) { DropDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
-                    PgStatement stmPg = TSql.Rewrite(lstToks);
+                    PgStatement stmPg = TSql.Rewrite(lstToks, ColumnsOf);
                     Execute(stmPg, dicValues, intDone);
                 }
                 catch (Exception ex) when (ex is PostgresException || ex is NpgsqlException || ex is InvalidCastException || ex is FormatException || ex is OverflowException || ex is ArgumentException)
@@ -285,6 +285,14 @@ namespace SqlServerStandIn
                     return;
                 }
             }
+        }
+
+        /// <summary>The column names of a query, asked of PostgreSQL (for PIVOT).</summary>
+        List<string> ColumnsOf(string strSql)
+        {
+            using NpgsqlCommand cmd = new NpgsqlCommand(strSql, cnPg);
+            using NpgsqlDataReader rdr = cmd.ExecuteReader();
+            return Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).ToList();
         }
 
         void UseDatabase(string strName)

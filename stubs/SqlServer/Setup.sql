@@ -136,3 +136,12 @@ CREATE OR REPLACE VIEW mssql.key_column_usage AS
   CROSS JOIN LATERAL unnest(k.conkey) WITH ORDINALITY AS p(attnum, n)
   JOIN pg_attribute a ON a.attrelid = k.conrelid AND a.attnum = p.attnum
   WHERE k.contype IN ('p', 'u', 'f');
+
+CREATE OR REPLACE FUNCTION mssql.datename(text, timestamp) RETURNS text LANGUAGE sql IMMUTABLE AS
+$$ SELECT CASE WHEN lower($1) IN ('mm', 'm', 'month') THEN to_char($2, 'FMMonth')
+    WHEN lower($1) IN ('dw', 'weekday') THEN to_char($2, 'FMDay')
+    ELSE mssql.datepart($1, $2)::text END $$;
+CREATE OR REPLACE FUNCTION mssql.datalength(text) RETURNS int LANGUAGE sql IMMUTABLE AS
+$$ SELECT length($1) * 2 $$;
+CREATE OR REPLACE FUNCTION mssql.datalength(bytea) RETURNS int LANGUAGE sql IMMUTABLE AS
+$$ SELECT length($1) $$;

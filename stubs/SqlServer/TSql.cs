@@ -38,6 +38,7 @@ namespace SqlServerStandIn
         public List<string> Params = new List<string>();
         public Dictionary<string, string> Names = new Dictionary<string, string>();
         public string Verb = "";
+        public Func<string, List<string>> Columns;
         public bool Ddl;
     }
 
@@ -247,7 +248,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>Rewrites one T-SQL statement for PostgreSQL.</summary>
-        public static PgStatement Rewrite(List<Tok> lstIn)
+        public static PgStatement Rewrite(List<Tok> lstIn, Func<string, List<string>> fncColumns)
         {
             PgStatement stmOut = new PgStatement();
             List<Tok> t = Trim(lstIn);
@@ -258,6 +259,8 @@ namespace SqlServerStandIn
 
             if (t.Count > 2 && t[0].Is("CREATE") && t[Next(t, 0)].Is("TABLE")) return CreateTable(t, stmOut);
             if (t.Count > 2 && t[0].Is("ALTER") && t[Next(t, 0)].Is("TABLE")) return AlterTable(t, stmOut);
+            if (t.Count > 2 && t[0].Is("UPDATE")) t = UpdateFrom(t);
+            stmOut.Columns = fncColumns;
             stmOut.Sql.Add(Text(Expressions(t, stmOut)));
             stmOut.Ddl = t.Count > 0 && (t[0].Is("DROP") || t[0].Is("CREATE"));
             return stmOut;
@@ -294,7 +297,18 @@ namespace SqlServerStandIn
                     stmOut.Names[strAlias] = strAlias;
                 }
                 else if (tok.Is("ISNULL") && blnCall) t[i] = W("COALESCE");
-                else if ((tok.Is("DATEPART") || tok.Is("DATEADD") || tok.Is("DATEDIFF")) && blnCall)
+                else if (tok.Is("IIF") && blnCall)
+                {
+                    int k = Close(t, j);
+                    List<List<Tok>> lstArgs = Args(t.GetRange(j + 1, k - j - 1));
+                    List<Tok> lstNew = new List<Tok> { W("(CASE WHEN ") };
+                    lstNew.AddRange(lstArgs[0]); lstNew.Add(W(" THEN ")); lstNew.AddRange(lstArgs[1]);
+                    lstNew.Add(W(" ELSE ")); lstNew.AddRange(lstArgs[2]); lstNew.Add(W(" END)"));
+                    t.RemoveRange(i, k - i + 1);
+                    t.InsertRange(i, lstNew);
+                }
+                else if (tok.Is("PIVOT") && blnCall && stmOut.Columns != null) i = Pivot(t, i, stmOut);
+                else if ((tok.Is("DATEPART") || tok.Is("DATEADD") || tok.Is("DATEDIFF") || tok.Is("DATENAME")) && blnCall)
                 {
                     int k = Next(t, j);
                     if (k < t.Count && t[k].Kind == TK.Word) t[k] = new Tok(TK.Str, t[k].Text);
@@ -382,6 +396,140 @@ namespace SqlServerStandIn
                 else if (tok.Is("INSERT") && j < t.Count && !t[j].Is("INTO")) t.Insert(j, W("INTO "));
             }
             return t;
+        }
+
+        static bool Same(Tok a, Tok b)
+        {
+            return (a.Kind == TK.Word || a.Kind == TK.Quoted) && (b.Kind == TK.Word || b.Kind == TK.Quoted) && string.Equals(a.Text, b.Text, StringComparison.OrdinalIgnoreCase);
+        }
+
+        static readonly HashSet<string> setKeywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "INNER", "LEFT", "RIGHT", "FULL", "OUTER", "CROSS", "JOIN", "ON", "WHERE", "GROUP", "ORDER", "HAVING", "AS" };
+
+        /// <summary>
+        /// T-SQL's UPDATE t SET .. FROM t JOIN .. names the updated table again in FROM; PostgreSQL would
+        /// join a second copy, so the target gets an alias tied to the FROM copy by ctid. SET targets lose
+        /// their table qualifier.
+        /// </summary>
+        static List<Tok> UpdateFrom(List<Tok> t)
+        {
+            int intSet = -1, intFrom = -1, intWhere = -1, intDepth = 0;
+            for (int i = 1; i < t.Count; i++)
+            {
+                if (t[i].IsSym("(")) intDepth++;
+                if (t[i].IsSym(")")) intDepth--;
+                if (intDepth != 0) continue;
+                if (intSet < 0 && t[i].Is("SET")) intSet = i;
+                else if (intSet > 0 && intFrom < 0 && t[i].Is("FROM")) intFrom = i;
+                else if (intSet > 0 && intWhere < 0 && t[i].Is("WHERE")) intWhere = i;
+            }
+            if (intSet < 0) return t;
+            List<Tok> lstTarget = Trim(t.GetRange(1, intSet - 1));
+            int intSetEnd = intFrom > 0 ? intFrom : intWhere > 0 ? intWhere : t.Count;
+            List<Tok> lstAssign = new List<Tok>();
+            foreach (List<Tok> lstOne in Args(t.GetRange(intSet + 1, intSetEnd - intSet - 1)))
+            {
+                List<Tok> lstTrim = Trim(lstOne);
+                if (lstTrim.Count > 2 && lstTrim[1].IsSym(".") && (lstTrim[0].Kind == TK.Word || lstTrim[0].Kind == TK.Quoted)) lstTrim.RemoveRange(0, 2);
+                if (lstAssign.Count > 0) lstAssign.Add(new Tok(TK.Sym, ","));
+                lstAssign.Add(new Tok(TK.Space, " "));
+                lstAssign.AddRange(lstTrim);
+            }
+            List<Tok> lstOut = new List<Tok> { W("UPDATE"), new Tok(TK.Space, " ") };
+            if (intFrom < 0 || lstTarget.Count != 1)
+            {
+                lstOut.AddRange(lstTarget);
+                lstOut.Add(W(" SET"));
+                lstOut.AddRange(lstAssign);
+                lstOut.Add(new Tok(TK.Space, " "));
+                lstOut.AddRange(t.Skip(intSetEnd));
+                return lstOut;
+            }
+            int intFromEnd = intWhere > 0 ? intWhere : t.Count;
+            List<Tok> lstFrom = t.GetRange(intFrom + 1, intFromEnd - intFrom - 1);
+            Tok tokTable = null, tokRef = null;
+            for (int i = 0; i < lstFrom.Count && tokTable == null; i++)
+            {
+                if (!Same(lstFrom[i], lstTarget[0])) continue;
+                int b = i - 1;
+                while (b >= 0 && lstFrom[b].Kind == TK.Space) b--;
+                if (b >= 0 && lstFrom[b].IsSym(".")) continue;
+                int a = Next(lstFrom, i);
+                if (a < lstFrom.Count && lstFrom[a].IsSym(".")) continue;
+                if (b < 0 || lstFrom[b].Is("JOIN") || lstFrom[b].IsSym("(") || lstFrom[b].IsSym(","))
+                {
+                    tokTable = lstFrom[i];
+                    if (a < lstFrom.Count && lstFrom[a].Is("AS")) a = Next(lstFrom, a);
+                    tokRef = a < lstFrom.Count && (lstFrom[a].Kind == TK.Word || lstFrom[a].Kind == TK.Quoted) && !setKeywords.Contains(lstFrom[a].Text) ? lstFrom[a] : lstFrom[i];
+                }
+                else
+                {
+                    if (lstFrom[b].Is("AS")) { b--; while (b >= 0 && lstFrom[b].Kind == TK.Space) b--; }
+                    if (b >= 0 && (lstFrom[b].Kind == TK.Word || lstFrom[b].Kind == TK.Quoted) && !setKeywords.Contains(lstFrom[b].Text)) { tokTable = lstFrom[b]; tokRef = lstFrom[i]; }
+                }
+            }
+            if (tokTable == null) lstOut.AddRange(lstTarget);
+            else lstOut.Add(tokTable);
+            if (tokTable != null) lstOut.Add(W(" AS mssql_target"));
+            lstOut.Add(W(" SET"));
+            lstOut.AddRange(lstAssign);
+            lstOut.Add(W(" FROM "));
+            lstOut.AddRange(lstFrom);
+            if (tokTable != null)
+            {
+                lstOut.Add(W(" WHERE mssql_target.ctid = "));
+                lstOut.Add(tokRef);
+                lstOut.Add(W(".ctid"));
+                if (intWhere > 0) { lstOut.Add(W(" AND ("));  lstOut.AddRange(t.Skip(intWhere + 1)); lstOut.Add(W(")")); }
+            }
+            else if (intWhere > 0) lstOut.AddRange(t.Skip(intWhere));
+            return lstOut;
+        }
+
+        /// <summary>
+        /// (source) alias PIVOT (AGG(value) FOR column IN ([v1], ..)) alias2 becomes a grouped select with one
+        /// filtered aggregate a value; the grouping columns are the source's other columns, asked of the server.
+        /// </summary>
+        static int Pivot(List<Tok> t, int i, PgStatement stmOut)
+        {
+            int a = i - 1;
+            while (t[a].Kind == TK.Space) a--;
+            Tok tokAlias = t[a];
+            int c = a - 1;
+            while (t[c].Kind == TK.Space) c--;
+            if (t[c].Is("AS")) { c--; while (t[c].Kind == TK.Space) c--; }
+            int o = c, intDepth = 0;
+            for (; o >= 0; o--)
+            {
+                if (t[o].IsSym(")")) intDepth++;
+                if (t[o].IsSym("(") && --intDepth == 0) break;
+            }
+            string strSource = Text(t.GetRange(o, c - o + 1)) + " AS " + tokAlias;
+            int j = Next(t, i), k = Close(t, j);
+            List<Tok> lstInner = Trim(t.GetRange(j + 1, k - j - 1));
+            int f = lstInner.FindIndex(x => x.Is("FOR"));
+            List<Tok> lstAgg = Trim(lstInner.Take(f).ToList());
+            int n = Next(lstInner, f);
+            Tok tokColumn = lstInner[n];
+            int p = Next(lstInner, Next(lstInner, n));
+            List<Tok> lstValues = Args(lstInner.GetRange(p + 1, Close(lstInner, p) - p - 1)).Select(Trim).Select(x => x[0]).ToList();
+            int q = Close(lstAgg, lstAgg.FindIndex(x => x.IsSym("(")));
+            List<Tok> lstValueExpr = Trim(lstAgg.GetRange(lstAgg.FindIndex(x => x.IsSym("(")) + 1, q - lstAgg.FindIndex(x => x.IsSym("(")) - 1));
+            string strValue = lstValueExpr.Count == 1 ? lstValueExpr[0].Text.ToLowerInvariant() : "";
+            List<string> lstGroup = stmOut.Columns("SELECT * FROM " + strSource + " LIMIT 0")
+                .Where(x => x != tokColumn.Text.ToLowerInvariant() && x != strValue).Select(x => new Tok(TK.Quoted, x).ToString()).ToList();
+            StringBuilder sbNew = new StringBuilder("(SELECT " + string.Join(", ", lstGroup));
+            foreach (Tok tokValue in lstValues)
+            {
+                sbNew.Append(", " + lstAgg[0].Text + "(" + Text(lstValueExpr) + ") FILTER (WHERE " + new Tok(TK.Quoted, tokColumn.Text) + " = '" + tokValue.Text.Replace("'", "''") + "') AS " + new Tok(TK.Quoted, tokValue.Text));
+                stmOut.Names[tokValue.Text.ToLowerInvariant()] = tokValue.Text;
+            }
+            sbNew.Append(" FROM " + strSource + (lstGroup.Count > 0 ? " GROUP BY " + string.Join(", ", lstGroup) : "") + ")");
+            int e = Next(t, k);
+            if (e < t.Count && t[e].Is("AS")) e = Next(t, e);
+            t.RemoveRange(o, e - o);
+            t.Insert(o, W(sbNew.ToString() + " AS "));
+            return o;
         }
 
         static List<Tok> TableName(List<Tok> t, ref int i)
