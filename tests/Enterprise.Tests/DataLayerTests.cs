@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.IO;
+using BasicTools.BOL;
+using SQLDBAccess.BLL;
+using SQLDBAccess.BOL;
+using SQLDBAccess.DAL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// SQLDBAccess (DADataAccess through BLDataAccess) against the SQL Server stand-in. The
+    /// connection is static, so these run in the one "Database" collection.
+    /// </summary>
+    [Collection("Database")]
+    public class DataLayerTests : IClassFixture<DatabaseFixture>
+    {
+        readonly DatabaseFixture fixDatabase;
+
+        public DataLayerTests(DatabaseFixture fixture)
+        {
+            fixDatabase = fixture;
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(new BLDataAccess(Database.Server, fixDatabase.Name).CheckConnection(), BLDataAccess.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void ConnectsAndReportsWhichStepFailed()
+        {
+            Assert.Contains("Database Name : " + fixDatabase.Name, DADataAccess.ActiveDatabase());
+
+            // No settings at all: the program's start shows this message and opens the settings.
+            Assert.False(new BLDataAccess("", "").CheckConnection());
+            Assert.Equal(1, BLDataAccess.objErr.ErrorNumber);
+            Assert.Equal("No server name specified.", BLDataAccess.objErr.ErrorMessage);
+
+            Assert.False(new BLDataAccess("127.0.0.1,1", fixDatabase.Name).CheckConnection());
+            Assert.Equal(4, BLDataAccess.objErr.ErrorNumber);
+            Assert.StartsWith("Can not connect to sepecifed server '127.0.0.1,1'.", BLDataAccess.objErr.ErrorMessage);
+
+            // DataAccess reaches the same connection through EADataAccess.
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixDatabase.Name));
+            Assert.Equal(0, DataAccess.BLL.BLDataAccess.objErr.ErrorNumber);
+        }
+
+        [Fact]
+        public void QueriesReturnRowsValuesAndTheirErrors()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrQueryTest (ItemNumber int, ItemName varchar(50), ItemRate float)"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrQueryTest (ItemNumber, ItemName, ItemRate) VALUES (1, 'Pen', 2.5)"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrQueryTest (ItemNumber, ItemName, ItemRate) VALUES (2, 'Ink', 4)"));
+
+            DataTable dtbRows = BLDataAccess.ExecuteDataQuery("SELECT ItemNumber, ItemName FROM MstrQueryTest ORDER BY ItemNumber");
+            Assert.Equal(2, dtbRows.Rows.Count);
+            Assert.Equal("Ink", dtbRows.Rows[1]["ItemName"]);
+            Assert.Equal(6.5, BLDataAccess.ExecuteScalarQuery("SELECT SUM(ItemRate) FROM MstrQueryTest"));
+            Assert.Equal(0, BLDataAccess.ExecuteScalarQuery("SELECT SUM(ItemRate) FROM MstrQueryTest WHERE ItemNumber > 5"));
+
+            Assert.False(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrNoSuchTable VALUES (1)"));
+            Assert.StartsWith("Execution Failed - ", BLDataAccess.objErr.ErrorMessage);
+            Assert.Null(BLDataAccess.ExecuteDataQuery("SELECT * FROM MstrNoSuchTable"));
+            Assert.Equal(-1, BLDataAccess.objErr.ErrorNumber);
+        }
+
+        [Fact]
+        public void NextKeyNumberFollowsTheHighestKey()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrKeyTest (KeyNumber int, KeyName varchar(20))"));
+            Assert.Equal(1, BLDataAccess.NextKeyNumber("MstrKeyTest", "KeyNumber"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrKeyTest (KeyNumber, KeyName) VALUES (7, 'Seven')"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrKeyTest (KeyNumber, KeyName) VALUES (3, 'Three')"));
+            Assert.Equal(8, BLDataAccess.NextKeyNumber("MstrKeyTest", "KeyNumber"));
+        }
+
+        [Fact]
+        public void TransactionRollsBackOrCommits()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE TransTranTest (TranNumber int)"));
+
+            BLDataAccess.BeginTransaction();
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO TransTranTest (TranNumber) VALUES (1)"));
+            BLDataAccess.EndTransaction(false);
+            Assert.Equal(0, BLDataAccess.ExecuteScalarQuery("SELECT COUNT(*) FROM TransTranTest"));
+
+            BLDataAccess.BeginTransaction();
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO TransTranTest (TranNumber) VALUES (2)"));
+            BLDataAccess.EndTransaction(true);
+            Assert.Equal(2, BLDataAccess.ExecuteScalarQuery("SELECT SUM(TranNumber) FROM TransTranTest"));
+        }
+
+        [Fact]
+        public void UpdateDatabaseCreatesTablesAndAddsColumnsFromTheStructureFile()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), fixDatabase.Name + "_DBUpdate.xml");
+            try
+            {
+                WriteStructure(strFile, "MstrUpdateTest", "UpdateNumber:int:1", "UpdateName:varchar:40:2");
+                Assert.True(BLDataAccess.UpdateDatabase(strFile));
+                Assert.True(DADataAccess.CheckTableExists("MstrUpdateTest"));
+                Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrUpdateTest (UpdateNumber, UpdateName) VALUES (1, 'One')"));
+                Assert.False(DADataAccess.CheckColumnExists("MstrUpdateTest", "UpdateRate"));
+
+                WriteStructure(strFile, "MstrUpdateTest", "UpdateNumber:int:1", "UpdateName:varchar:40:2", "UpdateRate:float:3");
+                Assert.True(BLDataAccess.UpdateDatabase(strFile));
+                Assert.True(DADataAccess.CheckColumnExists("MstrUpdateTest", "UpdateRate"));
+                Assert.Equal(0, BLDataAccess.ExecuteScalarQuery("SELECT UpdateRate FROM MstrUpdateTest WHERE UpdateNumber = 1"));
+
+                // The structure file written from the database reads back with the new column.
+                Assert.True(BLDataAccess.CreateTableStructure(strFile));
+                DataTable dtbStruct = DataPrimary.BLL.BLDataPrimary.ReadTableStructure(strFile);
+                DataRow[] drwRate = dtbStruct.Select("TABLE_NAME = 'MstrUpdateTest' AND COLUMN_NAME = 'UpdateRate'");
+                Assert.Single(drwRate);
+                Assert.Equal(3, drwRate[0]["ORDINAL_POSITION"]);
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
+        /// <summary>Columns as name:type[:length]:position, in the layout CreateTableStructure writes.</summary>
+        static void WriteStructure(string strFile, string strTable, params string[] strColumns)
+        {
+            DataTable dtbStruct = new DataTable("Columns");
+            foreach (string strName in new[] { "TABLE_NAME", "COLUMN_NAME", "ORDINAL_POSITION", "DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH" })
+                dtbStruct.Columns.Add(strName);
+            foreach (string strColumn in strColumns)
+            {
+                string[] strPart = strColumn.Split(':');
+                dtbStruct.Rows.Add(strTable, strPart[0], strPart[strPart.Length - 1], strPart[1], strPart.Length == 4 ? strPart[2] : null);
+            }
+            dtbStruct.WriteXml(strFile);
+        }
+    }
+}
