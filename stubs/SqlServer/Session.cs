@@ -18,7 +18,7 @@ namespace SqlServerStandIn
     {
         readonly TcpClient tcpClient;
         readonly TdsStream tds;
-        string strDatabase = "master";
+        string strDatabase = "master", strHost = "";
         NpgsqlConnection cnPg;
         NpgsqlTransaction trnPg;
         long lngTranId;
@@ -92,6 +92,7 @@ namespace SqlServerStandIn
             int intPacketSize = BitConverter.ToInt32(d, 8);
             string Field(int intAt) => Encoding.Unicode.GetString(d, BitConverter.ToUInt16(d, intAt), BitConverter.ToUInt16(d, intAt + 2) * 2);
             string strUser = Field(40), strRequested = Field(68);
+            strHost = Field(36);
             if (!string.IsNullOrEmpty(strRequested)) strDatabase = strRequested;
             try
             {
@@ -122,11 +123,12 @@ namespace SqlServerStandIn
             return true;
         }
 
-        static NpgsqlConnection Open(string strName)
+        NpgsqlConnection Open(string strName)
         {
             NpgsqlConnection cnNew = new NpgsqlConnection(Program.PgConnection(strName));
             cnNew.Open();
-            using NpgsqlCommand cmdSet = new NpgsqlCommand("SET search_path = public, mssql; SET DateStyle = 'ISO, DMY'", cnNew);
+            using NpgsqlCommand cmdSet = new NpgsqlCommand("SET search_path = public, mssql; SET DateStyle = 'ISO, DMY'; SET mssql.machine_name = '"
+                + Environment.MachineName.Replace("'", "") + "'; SET mssql.host_name = '" + strHost.Replace("'", "''") + "'", cnNew);
             cmdSet.ExecuteNonQuery();
             return cnNew;
         }

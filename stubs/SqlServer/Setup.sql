@@ -145,3 +145,9 @@ CREATE OR REPLACE FUNCTION mssql.datalength(text) RETURNS int LANGUAGE sql IMMUT
 $$ SELECT length($1) * 2 $$;
 CREATE OR REPLACE FUNCTION mssql.datalength(bytea) RETURNS int LANGUAGE sql IMMUTABLE AS
 $$ SELECT length($1) $$;
+CREATE OR REPLACE FUNCTION mssql.serverproperty(text) RETURNS text LANGUAGE sql STABLE AS
+$$ SELECT CASE lower($1) WHEN 'machinename' THEN current_setting('mssql.machine_name', true)
+    WHEN 'servername' THEN current_setting('mssql.machine_name', true) WHEN 'productversion' THEN '9.00.5000'
+    WHEN 'edition' THEN 'Stand-in' END $$;
+CREATE OR REPLACE FUNCTION mssql.host_name() RETURNS text LANGUAGE sql STABLE AS
+$$ SELECT current_setting('mssql.host_name', true) $$;

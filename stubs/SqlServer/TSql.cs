@@ -404,7 +404,7 @@ namespace SqlServerStandIn
         }
 
         static readonly HashSet<string> setKeywords = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-            { "INNER", "LEFT", "RIGHT", "FULL", "OUTER", "CROSS", "JOIN", "ON", "WHERE", "GROUP", "ORDER", "HAVING", "AS" };
+            { "INNER", "LEFT", "RIGHT", "FULL", "OUTER", "CROSS", "JOIN", "ON", "WHERE", "GROUP", "ORDER", "HAVING", "AS", "FROM", "SELECT" };
 
         /// <summary>
         /// T-SQL's UPDATE t SET .. FROM t JOIN .. names the updated table again in FROM; PostgreSQL would
@@ -448,9 +448,12 @@ namespace SqlServerStandIn
             int intFromEnd = intWhere > 0 ? intWhere : t.Count;
             List<Tok> lstFrom = t.GetRange(intFrom + 1, intFromEnd - intFrom - 1);
             Tok tokTable = null, tokRef = null;
+            int intLevel = 0;
             for (int i = 0; i < lstFrom.Count && tokTable == null; i++)
             {
-                if (!Same(lstFrom[i], lstTarget[0])) continue;
+                if (lstFrom[i].IsSym("(")) intLevel++;
+                if (lstFrom[i].IsSym(")")) intLevel--;
+                if (!Same(lstFrom[i], lstTarget[0]) || intLevel > 0 && !(i > 0 && lstFrom[i - 1].IsSym("("))) continue;
                 int b = i - 1;
                 while (b >= 0 && lstFrom[b].Kind == TK.Space) b--;
                 if (b >= 0 && lstFrom[b].IsSym(".")) continue;
