@@ -18,7 +18,7 @@ namespace SqlServerStandIn
     {
         readonly TcpClient tcpClient;
         readonly TdsStream tds;
-        string strDatabase = "master", strHost = "";
+        string strDatabase = "master", strHost = "", strLoginDatabase = "master";
         NpgsqlConnection cnPg;
         NpgsqlTransaction trnPg;
         long lngTranId;
@@ -41,6 +41,7 @@ namespace SqlServerStandIn
                 {
                     int intType = tds.ReadMessage(out byte[] bytData, out bool blnReset);
                     if (intType < 0) break;
+                    if (blnReset && intType != 0x10) Reset();
                     try
                     {
                         switch (intType)
@@ -94,6 +95,7 @@ namespace SqlServerStandIn
             string strUser = Field(40), strRequested = Field(68);
             strHost = Field(36);
             if (!string.IsNullOrEmpty(strRequested)) strDatabase = strRequested;
+            strLoginDatabase = strDatabase;
             try
             {
                 Program.EnsureDatabase(strDatabase);
@@ -295,6 +297,19 @@ namespace SqlServerStandIn
             using NpgsqlCommand cmd = new NpgsqlCommand(strSql, cnPg);
             using NpgsqlDataReader rdr = cmd.ExecuteReader();
             return Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).ToList();
+        }
+
+        /// <summary>sp_reset_connection (a pooled connection taken again): no transaction, the login's database.</summary>
+        void Reset()
+        {
+            if (trnPg != null) { trnPg.Rollback(); trnPg = null; }
+            if (strDatabase != strLoginDatabase)
+            {
+                cnPg.Dispose();
+                cnPg = Open(strLoginDatabase);
+                strDatabase = strLoginDatabase;
+                dicDeclared = null;
+            }
         }
 
         void UseDatabase(string strName)
@@ -510,7 +525,7 @@ namespace SqlServerStandIn
         }
 
         // ----- result sets -----
-        enum Kind { Int1, Int2, Int4, Int8, Bit, Flt4, Flt8, Dec, Date, Str, Bin, Guid }
+        enum Kind { Int1, Int2, Int4, Int8, Bit, Flt4, Flt8, Dec, Date, Time, Str, Bin, Guid }
 
         /// <summary>The SQL Server names and types kept in the comments of the database's columns.</summary>
         Dictionary<(uint, int), string> Declared()
@@ -532,11 +547,18 @@ namespace SqlServerStandIn
             public ResultSet(NpgsqlDataReader rdr)
             {
                 Schema = rdr.GetColumnSchema();
-                Types = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetFieldType).ToArray();
+                Types = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetFieldType)
+                    .Select(t => t == typeof(DateOnly) ? typeof(DateTime) : t == typeof(TimeOnly) ? typeof(TimeSpan) : t).ToArray();
                 while (rdr.Read())
                 {
                     object[] objRow = new object[rdr.FieldCount];
-                    for (int i = 0; i < objRow.Length; i++) objRow[i] = rdr.IsDBNull(i) ? null : rdr.GetValue(i);
+                    for (int i = 0; i < objRow.Length; i++)
+                    {
+                        object objValue = rdr.IsDBNull(i) ? null : rdr.GetValue(i);
+                        if (objValue is DateOnly d) objValue = d.ToDateTime(TimeOnly.MinValue);
+                        if (objValue is TimeOnly t) objValue = t.ToTimeSpan();
+                        objRow[i] = objValue;
+                    }
                     Rows.Add(objRow);
                 }
             }
@@ -568,7 +590,7 @@ namespace SqlServerStandIn
                 Kind k = typ == typeof(short) ? (strType == "bit" ? Kind.Bit : strType == "tinyint" ? Kind.Int1 : Kind.Int2)
                     : typ == typeof(int) ? Kind.Int4 : typ == typeof(long) ? Kind.Int8 : typ == typeof(bool) ? Kind.Bit
                     : typ == typeof(float) ? Kind.Flt4 : typ == typeof(double) ? Kind.Flt8 : typ == typeof(decimal) ? Kind.Dec
-                    : typ == typeof(DateTime) ? Kind.Date : typ == typeof(byte[]) ? Kind.Bin : typ == typeof(Guid) ? Kind.Guid : Kind.Str;
+                    : typ == typeof(DateTime) ? Kind.Date : typ == typeof(TimeSpan) ? Kind.Time : typ == typeof(byte[]) ? Kind.Bin : typ == typeof(Guid) ? Kind.Guid : Kind.Str;
                 enmKinds[i] = k;
                 tds.Int(0);
                 tds.UShort(0x0009);
@@ -582,6 +604,7 @@ namespace SqlServerStandIn
                     case Kind.Flt4: tds.Byte(0x6D); tds.Byte(4); break;
                     case Kind.Flt8: tds.Byte(0x6D); tds.Byte(8); break;
                     case Kind.Date: tds.Byte(0x6F); tds.Byte(8); break;
+                    case Kind.Time: tds.Byte(0x29); tds.Byte(7); break;
                     case Kind.Guid: tds.Byte(0x24); tds.Byte(16); break;
                     case Kind.Dec:
                         int intScale = col.NumericScale.HasValue && col.NumericScale.Value >= 0 && col.NumericScale.Value <= 28 && col.NumericPrecision.HasValue && col.NumericPrecision.Value > 0 ? col.NumericScale.Value : 0;
@@ -638,6 +661,7 @@ namespace SqlServerStandIn
                 case Kind.Flt4: tds.Byte(4); tds.Bytes(BitConverter.GetBytes(Convert.ToSingle(v))); break;
                 case Kind.Flt8: tds.Byte(8); tds.Bytes(BitConverter.GetBytes(Convert.ToDouble(v))); break;
                 case Kind.Guid: tds.Byte(16); tds.Bytes(((Guid)v).ToByteArray()); break;
+                case Kind.Time: tds.Byte(5); tds.Bytes(BitConverter.GetBytes(((TimeSpan)v).Ticks).Take(5).ToArray()); break;
                 case Kind.Date:
                     {
                         DateTime dtm = (DateTime)v;
