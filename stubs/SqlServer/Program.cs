@@ -61,7 +61,10 @@ namespace SqlServerStandIn
                     using NpgsqlCommand cmdFind = new NpgsqlCommand("SELECT 1 FROM pg_database WHERE datname = $1", cnAdmin);
                     cmdFind.Parameters.AddWithValue(strName);
                     if (cmdFind.ExecuteScalar() == null)
+                    {
                         new NpgsqlCommand("CREATE DATABASE \"" + strName.Replace("\"", "\"\"") + "\"", cnAdmin).ExecuteNonQuery();
+                        new NpgsqlCommand("COMMENT ON DATABASE \"" + strName.Replace("\"", "\"\"") + "\" IS '" + strDatabase.Trim().Replace("'", "''") + "'", cnAdmin).ExecuteNonQuery();
+                    }
                 }
                 using (NpgsqlConnection cnNew = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(PgConnection(strDatabase)) { Pooling = false }.ConnectionString))
                 {

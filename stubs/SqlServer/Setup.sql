@@ -102,14 +102,16 @@ CREATE OR REPLACE VIEW mssql.syscolumns AS
          (row_number() OVER (PARTITION BY a.attrelid ORDER BY a.attnum))::smallint AS colid
   FROM pg_attribute a JOIN mssql.sysobjects o ON o.id = a.attrelid::int
   WHERE a.attnum > 0 AND NOT a.attisdropped;
+CREATE OR REPLACE FUNCTION mssql.db_name() RETURNS text LANGUAGE sql STABLE AS
+$$ SELECT coalesce(shobj_description(oid, 'pg_database'), datname::text) FROM pg_database WHERE datname = current_database() $$;
 CREATE OR REPLACE VIEW mssql.databases AS
-  SELECT datname::citext AS name, oid::int AS database_id FROM pg_database WHERE NOT datistemplate AND datname NOT IN ('postgres');
+  SELECT coalesce(shobj_description(oid, 'pg_database'), datname::text)::citext AS name, oid::int AS database_id FROM pg_database WHERE NOT datistemplate AND datname NOT IN ('postgres');
 CREATE OR REPLACE VIEW mssql.tables AS
-  SELECT current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, name AS table_name,
+  SELECT mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, name AS table_name,
          (CASE xtype WHEN 'V' THEN 'VIEW' ELSE 'BASE TABLE' END)::citext AS table_type
   FROM mssql.sysobjects;
 CREATE OR REPLACE VIEW mssql.columns AS
-  SELECT current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
+  SELECT mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
          mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS column_name,
          (row_number() OVER (PARTITION BY a.attrelid ORDER BY a.attnum))::int AS ordinal_position,
          pg_get_expr(d.adbin, d.adrelid)::citext AS column_default,
@@ -129,8 +131,8 @@ CREATE OR REPLACE VIEW mssql.columns AS
   LEFT JOIN pg_attrdef d ON d.adrelid = a.attrelid AND d.adnum = a.attnum
   WHERE a.attnum > 0 AND NOT a.attisdropped;
 CREATE OR REPLACE VIEW mssql.key_column_usage AS
-  SELECT current_database()::citext AS constraint_catalog, 'dbo'::citext AS constraint_schema, k.conname::citext AS constraint_name,
-         current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
+  SELECT mssql.db_name()::citext AS constraint_catalog, 'dbo'::citext AS constraint_schema, k.conname::citext AS constraint_name,
+         mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
          mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS column_name, p.n::int AS ordinal_position
   FROM pg_constraint k JOIN mssql.sysobjects o ON o.id = k.conrelid::int
   CROSS JOIN LATERAL unnest(k.conkey) WITH ORDINALITY AS p(attnum, n)

@@ -7,7 +7,7 @@ set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 port=${1:-1433}
 pgbin=/usr/lib/postgresql/15/bin
-pgdata=${SQLSERVER_PGDATA:-/var/lib/postgresql/sqlserver-standin}
+if [ "$(id -u)" = 0 ]; then pgdata=${SQLSERVER_PGDATA:-/var/lib/postgresql/sqlserver-standin}; else pgdata=${SQLSERVER_PGDATA:-$HOME/.cache/sqlserver-standin}; fi
 pgport=${SQLSERVER_PGPORT:-5499}
 as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 
