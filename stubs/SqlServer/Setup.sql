@@ -153,3 +153,15 @@ $$ SELECT CASE lower($1) WHEN 'machinename' THEN current_setting('mssql.machine_
     WHEN 'edition' THEN 'Stand-in' END $$;
 CREATE OR REPLACE FUNCTION mssql.host_name() RETURNS text LANGUAGE sql STABLE AS
 $$ SELECT current_setting('mssql.host_name', true) $$;
+
+-- text compared with a number: SQL Server converts the text to the number
+CREATE OR REPLACE FUNCTION mssql.text_num(citext) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trim($1::text)::numeric $$;
+CREATE OR REPLACE FUNCTION mssql.eq_text_num(citext, numeric) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT mssql.text_num($1) = $2 $$;
+CREATE OR REPLACE FUNCTION mssql.ne_text_num(citext, numeric) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT mssql.text_num($1) <> $2 $$;
+DO $$ BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_operator o JOIN pg_namespace n ON n.oid = o.oprnamespace
+                 WHERE n.nspname = 'mssql' AND o.oprname = '=' AND o.oprleft = 'citext'::regtype) THEN
+    CREATE OPERATOR mssql.= (LEFTARG = citext, RIGHTARG = numeric, FUNCTION = mssql.eq_text_num);
+    CREATE OPERATOR mssql.<> (LEFTARG = citext, RIGHTARG = numeric, FUNCTION = mssql.ne_text_num);
+  END IF;
+END $$;

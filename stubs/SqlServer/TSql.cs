@@ -408,8 +408,8 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// T-SQL's UPDATE t SET .. FROM t JOIN .. names the updated table again in FROM; PostgreSQL would
-        /// join a second copy, so the target gets an alias tied to the FROM copy by ctid. SET targets lose
-        /// their table qualifier.
+        /// join a second copy, so the joined rows become a sub-select whose values are tied to the target
+        /// row by ctid. SET targets lose their table qualifier.
         /// </summary>
         static List<Tok> UpdateFrom(List<Tok> t)
         {
@@ -471,21 +471,49 @@ namespace SqlServerStandIn
                     if (b >= 0 && (lstFrom[b].Kind == TK.Word || lstFrom[b].Kind == TK.Quoted) && !setKeywords.Contains(lstFrom[b].Text)) { tokTable = lstFrom[b]; tokRef = lstFrom[i]; }
                 }
             }
-            if (tokTable == null) lstOut.AddRange(lstTarget);
-            else lstOut.Add(tokTable);
-            if (tokTable != null) lstOut.Add(W(" AS mssql_target"));
-            lstOut.Add(W(" SET"));
-            lstOut.AddRange(lstAssign);
-            lstOut.Add(W(" FROM "));
-            lstOut.AddRange(lstFrom);
-            if (tokTable != null)
+            if (tokTable == null)
             {
-                lstOut.Add(W(" WHERE mssql_target.ctid = "));
-                lstOut.Add(tokRef);
-                lstOut.Add(W(".ctid"));
-                if (intWhere > 0) { lstOut.Add(W(" AND ("));  lstOut.AddRange(t.Skip(intWhere + 1)); lstOut.Add(W(")")); }
+                lstOut.AddRange(lstTarget);
+                lstOut.Add(W(" SET"));
+                lstOut.AddRange(lstAssign);
+                lstOut.Add(W(" FROM "));
+                lstOut.AddRange(lstFrom);
+                if (intWhere > 0) lstOut.AddRange(t.Skip(intWhere));
+                return lstOut;
             }
-            else if (intWhere > 0) lstOut.AddRange(t.Skip(intWhere));
+            // the joined rows are a plain SELECT (names resolve as in T-SQL); the target row is found by ctid
+            List<Tok> lstSelect = new List<Tok> { W("(SELECT "), tokRef, W(".ctid AS mssql_ctid") };
+            List<Tok> lstSet = new List<Tok>();
+            int intValue = 0;
+            foreach (List<Tok> lstOne in Args(lstAssign).Select(Trim))
+            {
+                int e = lstOne.FindIndex(x => x.IsSym("="));
+                List<Tok> lstExpr = Trim(lstOne.Skip(e + 1).ToList());
+                if (lstSet.Count > 0) lstSet.Add(W(","));
+                lstSet.Add(W(" "));
+                lstSet.AddRange(lstOne.Take(e + 1));
+                lstSet.Add(W(" "));
+                if (lstExpr.All(x => x.Kind != TK.Word || x.Is("NULL")))
+                {
+                    lstSet.AddRange(lstExpr);
+                    continue;
+                }
+                intValue++;
+                lstSet.Add(W("mssql_src.mssql_v" + intValue));
+                lstSelect.Add(W(", ("));
+                lstSelect.AddRange(lstExpr);
+                lstSelect.Add(W(") AS mssql_v" + intValue));
+            }
+            lstSelect.Add(W(" FROM "));
+            lstSelect.AddRange(lstFrom);
+            if (intWhere > 0) lstSelect.AddRange(t.Skip(intWhere));
+            lstSelect.Add(W(") AS mssql_src"));
+            lstOut.Add(tokTable);
+            lstOut.Add(W(" AS mssql_target SET"));
+            lstOut.AddRange(lstSet);
+            lstOut.Add(W(" FROM "));
+            lstOut.AddRange(lstSelect);
+            lstOut.Add(W(" WHERE mssql_target.ctid = mssql_src.mssql_ctid"));
             return lstOut;
         }
 
