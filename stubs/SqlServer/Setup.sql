@@ -165,3 +165,14 @@ DO $$ BEGIN
     CREATE OPERATOR mssql.<> (LEFTARG = citext, RIGHTARG = numeric, FUNCTION = mssql.ne_text_num);
   END IF;
 END $$;
+
+-- datetime + n / datetime - n: n days
+CREATE OR REPLACE FUNCTION mssql.add_days(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 + $2 * interval '1 day' $$;
+CREATE OR REPLACE FUNCTION mssql.sub_days(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 - $2 * interval '1 day' $$;
+DO $$ BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_operator o JOIN pg_namespace n ON n.oid = o.oprnamespace
+                 WHERE n.nspname = 'mssql' AND o.oprname = '+' AND o.oprleft = 'timestamp'::regtype) THEN
+    CREATE OPERATOR mssql.+ (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = mssql.add_days);
+    CREATE OPERATOR mssql.- (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = mssql.sub_days);
+  END IF;
+END $$;
