@@ -92,25 +92,26 @@ $$ SELECT coalesce(nullif(split_part(col_description($1, $2), ':', 2), ''),
 CREATE OR REPLACE FUNCTION mssql.col_length(oid, int) RETURNS int LANGUAGE sql STABLE AS
 $$ SELECT nullif(split_part(col_description($1, $2), ':', 3), '')::int $$;
 
-CREATE OR REPLACE VIEW mssql.sysobjects AS
+DROP VIEW IF EXISTS mssql.key_column_usage, mssql.columns, mssql.tables, mssql.databases, mssql.syscolumns, mssql.sysobjects;
+CREATE VIEW mssql.sysobjects AS
   SELECT c.oid::int AS id, coalesce(obj_description(c.oid, 'pg_class'), c.relname::text)::citext AS name,
          (CASE c.relkind WHEN 'v' THEN 'V' ELSE 'U' END)::citext AS xtype, (CASE c.relkind WHEN 'v' THEN 'V' ELSE 'U' END)::citext AS type
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
   WHERE n.nspname = 'public' AND c.relkind IN ('r', 'v', 'p');
-CREATE OR REPLACE VIEW mssql.syscolumns AS
+CREATE VIEW mssql.syscolumns AS
   SELECT a.attrelid::int AS id, mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS name,
          (row_number() OVER (PARTITION BY a.attrelid ORDER BY a.attnum))::smallint AS colid
   FROM pg_attribute a JOIN mssql.sysobjects o ON o.id = a.attrelid::int
   WHERE a.attnum > 0 AND NOT a.attisdropped;
 CREATE OR REPLACE FUNCTION mssql.db_name() RETURNS text LANGUAGE sql STABLE AS
 $$ SELECT coalesce(shobj_description(oid, 'pg_database'), datname::text) FROM pg_database WHERE datname = current_database() $$;
-CREATE OR REPLACE VIEW mssql.databases AS
+CREATE VIEW mssql.databases AS
   SELECT coalesce(shobj_description(oid, 'pg_database'), datname::text)::citext AS name, oid::int AS database_id FROM pg_database WHERE NOT datistemplate AND datname NOT IN ('postgres');
-CREATE OR REPLACE VIEW mssql.tables AS
+CREATE VIEW mssql.tables AS
   SELECT mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, name AS table_name,
          (CASE xtype WHEN 'V' THEN 'VIEW' ELSE 'BASE TABLE' END)::citext AS table_type
   FROM mssql.sysobjects;
-CREATE OR REPLACE VIEW mssql.columns AS
+CREATE VIEW mssql.columns AS
   SELECT mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
          mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS column_name,
          (row_number() OVER (PARTITION BY a.attrelid ORDER BY a.attnum))::int AS ordinal_position,
@@ -130,7 +131,7 @@ CREATE OR REPLACE VIEW mssql.columns AS
   FROM pg_attribute a JOIN mssql.sysobjects o ON o.id = a.attrelid::int
   LEFT JOIN pg_attrdef d ON d.adrelid = a.attrelid AND d.adnum = a.attnum
   WHERE a.attnum > 0 AND NOT a.attisdropped;
-CREATE OR REPLACE VIEW mssql.key_column_usage AS
+CREATE VIEW mssql.key_column_usage AS
   SELECT mssql.db_name()::citext AS constraint_catalog, 'dbo'::citext AS constraint_schema, k.conname::citext AS constraint_name,
          mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
          mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS column_name, p.n::int AS ordinal_position
