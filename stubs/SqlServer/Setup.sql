@@ -92,24 +92,27 @@ $$ SELECT coalesce(nullif(split_part(col_description($1, $2), ':', 2), ''),
 CREATE OR REPLACE FUNCTION mssql.col_length(oid, int) RETURNS int LANGUAGE sql STABLE AS
 $$ SELECT nullif(split_part(col_description($1, $2), ':', 3), '')::int $$;
 
-CREATE OR REPLACE VIEW mssql.sysobjects AS
+DROP VIEW IF EXISTS mssql.key_column_usage, mssql.columns, mssql.tables, mssql.databases, mssql.syscolumns, mssql.sysobjects;
+CREATE VIEW mssql.sysobjects AS
   SELECT c.oid::int AS id, coalesce(obj_description(c.oid, 'pg_class'), c.relname::text)::citext AS name,
          (CASE c.relkind WHEN 'v' THEN 'V' ELSE 'U' END)::citext AS xtype, (CASE c.relkind WHEN 'v' THEN 'V' ELSE 'U' END)::citext AS type
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
   WHERE n.nspname = 'public' AND c.relkind IN ('r', 'v', 'p');
-CREATE OR REPLACE VIEW mssql.syscolumns AS
+CREATE VIEW mssql.syscolumns AS
   SELECT a.attrelid::int AS id, mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS name,
          (row_number() OVER (PARTITION BY a.attrelid ORDER BY a.attnum))::smallint AS colid
   FROM pg_attribute a JOIN mssql.sysobjects o ON o.id = a.attrelid::int
   WHERE a.attnum > 0 AND NOT a.attisdropped;
-CREATE OR REPLACE VIEW mssql.databases AS
-  SELECT datname::citext AS name, oid::int AS database_id FROM pg_database WHERE NOT datistemplate AND datname NOT IN ('postgres');
-CREATE OR REPLACE VIEW mssql.tables AS
-  SELECT current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, name AS table_name,
+CREATE OR REPLACE FUNCTION mssql.db_name() RETURNS text LANGUAGE sql STABLE AS
+$$ SELECT coalesce(shobj_description(oid, 'pg_database'), datname::text) FROM pg_database WHERE datname = current_database() $$;
+CREATE VIEW mssql.databases AS
+  SELECT coalesce(shobj_description(oid, 'pg_database'), datname::text)::citext AS name, oid::int AS database_id FROM pg_database WHERE NOT datistemplate AND datname NOT IN ('postgres');
+CREATE VIEW mssql.tables AS
+  SELECT mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, name AS table_name,
          (CASE xtype WHEN 'V' THEN 'VIEW' ELSE 'BASE TABLE' END)::citext AS table_type
   FROM mssql.sysobjects;
-CREATE OR REPLACE VIEW mssql.columns AS
-  SELECT current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
+CREATE VIEW mssql.columns AS
+  SELECT mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
          mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS column_name,
          (row_number() OVER (PARTITION BY a.attrelid ORDER BY a.attnum))::int AS ordinal_position,
          pg_get_expr(d.adbin, d.adrelid)::citext AS column_default,
@@ -128,9 +131,9 @@ CREATE OR REPLACE VIEW mssql.columns AS
   FROM pg_attribute a JOIN mssql.sysobjects o ON o.id = a.attrelid::int
   LEFT JOIN pg_attrdef d ON d.adrelid = a.attrelid AND d.adnum = a.attnum
   WHERE a.attnum > 0 AND NOT a.attisdropped;
-CREATE OR REPLACE VIEW mssql.key_column_usage AS
-  SELECT current_database()::citext AS constraint_catalog, 'dbo'::citext AS constraint_schema, k.conname::citext AS constraint_name,
-         current_database()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
+CREATE VIEW mssql.key_column_usage AS
+  SELECT mssql.db_name()::citext AS constraint_catalog, 'dbo'::citext AS constraint_schema, k.conname::citext AS constraint_name,
+         mssql.db_name()::citext AS table_catalog, 'dbo'::citext AS table_schema, o.name AS table_name,
          mssql.col_name(a.attrelid, a.attnum, a.attname)::citext AS column_name, p.n::int AS ordinal_position
   FROM pg_constraint k JOIN mssql.sysobjects o ON o.id = k.conrelid::int
   CROSS JOIN LATERAL unnest(k.conkey) WITH ORDINALITY AS p(attnum, n)
@@ -145,3 +148,32 @@ CREATE OR REPLACE FUNCTION mssql.datalength(text) RETURNS int LANGUAGE sql IMMUT
 $$ SELECT length($1) * 2 $$;
 CREATE OR REPLACE FUNCTION mssql.datalength(bytea) RETURNS int LANGUAGE sql IMMUTABLE AS
 $$ SELECT length($1) $$;
+CREATE OR REPLACE FUNCTION mssql.serverproperty(text) RETURNS text LANGUAGE sql STABLE AS
+$$ SELECT CASE lower($1) WHEN 'machinename' THEN current_setting('mssql.machine_name', true)
+    WHEN 'servername' THEN current_setting('mssql.machine_name', true) WHEN 'productversion' THEN '9.00.5000'
+    WHEN 'edition' THEN 'Stand-in' END $$;
+CREATE OR REPLACE FUNCTION mssql.host_name() RETURNS text LANGUAGE sql STABLE AS
+$$ SELECT current_setting('mssql.host_name', true) $$;
+
+-- text compared with a number: SQL Server converts the text to the number
+CREATE OR REPLACE FUNCTION mssql.text_num(citext) RETURNS numeric LANGUAGE sql IMMUTABLE AS $$ SELECT trim($1::text)::numeric $$;
+CREATE OR REPLACE FUNCTION mssql.eq_text_num(citext, numeric) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT mssql.text_num($1) = $2 $$;
+CREATE OR REPLACE FUNCTION mssql.ne_text_num(citext, numeric) RETURNS boolean LANGUAGE sql IMMUTABLE AS $$ SELECT mssql.text_num($1) <> $2 $$;
+DO $$ BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_operator o JOIN pg_namespace n ON n.oid = o.oprnamespace
+                 WHERE n.nspname = 'mssql' AND o.oprname = '=' AND o.oprleft = 'citext'::regtype) THEN
+    CREATE OPERATOR mssql.= (LEFTARG = citext, RIGHTARG = numeric, FUNCTION = mssql.eq_text_num);
+    CREATE OPERATOR mssql.<> (LEFTARG = citext, RIGHTARG = numeric, FUNCTION = mssql.ne_text_num);
+  END IF;
+END $$;
+
+-- datetime + n / datetime - n: n days
+CREATE OR REPLACE FUNCTION mssql.add_days(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 + $2 * interval '1 day' $$;
+CREATE OR REPLACE FUNCTION mssql.sub_days(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 - $2 * interval '1 day' $$;
+DO $$ BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_operator o JOIN pg_namespace n ON n.oid = o.oprnamespace
+                 WHERE n.nspname = 'mssql' AND o.oprname = '+' AND o.oprleft = 'timestamp'::regtype) THEN
+    CREATE OPERATOR mssql.+ (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = mssql.add_days);
+    CREATE OPERATOR mssql.- (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = mssql.sub_days);
+  END IF;
+END $$;
