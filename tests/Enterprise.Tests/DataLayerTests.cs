@@ -120,6 +120,86 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void DataServersAreSavedEditedAndListedWhenActive()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigDataServer (ServerNumber int, ServerName varchar(250), ServerStatus tinyint, ServerCode varchar(250), ServerRemarks varchar(250), ServerLocation varchar(250), DatabaseName varchar(250), DataUserName varchar(250), UserPassword varchar(250))"));
+            BLConfigDataServer blServer = new BLConfigDataServer();
+
+            Assert.False(blServer.SaveDetails(new BOConfigDataServer { ServerName = "127.0.0.1", DatabaseName = "Shop" }));
+            Assert.Equal(3, BLConfigDataServer.objErr.ErrorNumber);
+
+            Assert.True(blServer.SaveDetails(new BOConfigDataServer { ServerName = "127.0.0.1", DatabaseName = "Shop", ServerRemarks = "Shop's data", ServerStatus = 1 }));
+            Assert.True(blServer.SaveDetails(new BOConfigDataServer { ServerName = "127.0.0.2", DatabaseName = "Old", ServerRemarks = "Old data", ServerStatus = 1 }));
+            BOConfigDataServer boOld = blServer.FindDetails(2);
+            Assert.True(boOld.EditMode);
+            boOld.ServerStatus = 0;
+            Assert.True(blServer.SaveDetails(boOld));
+            Assert.Equal(2, blServer.SearchDetails().Rows.Count);
+
+            string strFile = Path.Combine(Path.GetTempPath(), fixDatabase.Name + "_Servers.xml");
+            try
+            {
+                Assert.True(blServer.CreateServerList(strFile));
+                DataSet dsServers = new DataSet();
+                dsServers.ReadXml(strFile);
+                DataTable dtbServers = dsServers.Tables["Servers"];
+                Assert.Equal(1, dtbServers.Rows.Count);
+                Assert.Equal("Shop's data", dtbServers.Rows[0]["ServerRemarks"]);
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void BackupRefusesAnExistingFileAndReportsTheServersAnswer()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), fixDatabase.Name + ".bak");
+            BODataBackup boBackup = new BODataBackup { ServerName = Database.Server, DatabaseName = fixDatabase.Name, BackupName = strFile };
+            try
+            {
+                File.WriteAllText(strFile, "");
+                Assert.False(boBackup.BackupDatabase());
+                Assert.Equal("Backup name specified already exists", BODataBackup.objErr.ErrorMessage);
+
+                // The stand-in takes no BACKUP DATABASE: the server's refusal comes back as the message.
+                File.Delete(strFile);
+                Assert.False(boBackup.BackupDatabase());
+                Assert.StartsWith("Execution Failed - ", BODataBackup.objErr.ErrorMessage);
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void DownloadWritesEachTableOnceADay()
+        {
+            string strPath = Path.Combine(Path.GetTempPath(), fixDatabase.Name + "_Download") + "\\";
+            Directory.CreateDirectory(strPath);
+            try
+            {
+                Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrDownTest (DownNumber int, DownName varchar(20))"));
+                Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrDownTest (DownNumber, DownName) VALUES (5, 'Five')"));
+                BODataDownload boDownload = new BODataDownload { ServerName = Database.Server, DatabaseName = fixDatabase.Name, DownloadPath = strPath };
+
+                Assert.True(BLDataAccess.DownloadDatabase(boDownload), BLDataAccess.objErr.ErrorMessage);
+                DataSet dsDown = new DataSet();
+                dsDown.ReadXml(Path.Combine(strPath, fixDatabase.Name, "XML" + DateTime.Now.ToString("yyyyMMdd"), "MstrDownTest.xml"));
+                Assert.Equal("Five", dsDown.Tables[0].Rows[0]["DownName"]);
+
+                Assert.False(BLDataAccess.DownloadDatabase(boDownload));
+                Assert.Contains("already exists", BLDataAccess.objErr.ErrorMessage);
+            }
+            finally
+            {
+                Directory.Delete(strPath, true);
+            }
+        }
+
         /// <summary>Columns as name:type[:length]:position, in the layout CreateTableStructure writes.</summary>
         static void WriteStructure(string strFile, string strTable, params string[] strColumns)
         {
