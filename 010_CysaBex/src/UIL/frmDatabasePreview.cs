@@ -71,7 +71,7 @@ namespace CysaBex.UIL
                 this.dgvPreview.DataSource = dtbRecords;
                 if (dtbRecords == null)
                 {
-                    this.lblRecords.Text = BLDataAccess.objErr.ErrorMessage;
+                    this.lblRecords.Text = CysaBex.DAL.DADataAccess.objErr.ErrorMessage;
                 }
                 else
                 {
