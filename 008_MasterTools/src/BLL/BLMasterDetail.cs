@@ -5,7 +5,6 @@ using BasicTools.BOL;
 using DataAccess.BLL;
 using MasterTools.DAL;
 using MasterTools.BOL;
-using MasterTools.UserControls;
 
 namespace MasterTools.BLL
 {

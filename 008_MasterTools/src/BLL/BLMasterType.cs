@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using MasterTools.UserControls;
 using MasterTools.DAL;
 using MasterTools.BOL;
 using DataAccess.BLL;

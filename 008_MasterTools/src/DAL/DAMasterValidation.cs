@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using MasterTools.BOL;

@@ -146,7 +146,7 @@ namespace MasterTools.UIL
                     " will automatically displayed");
             this.txtName.HelpText = "Press F8 for lookup, F10 to create, Right click for context menu.";
             this.txtName.LabelText = null;
-            this.txtName.LetterCasing = BasicTools.BOL.eLetterCase.None;
+            this.txtName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtName.Location = new System.Drawing.Point(100, 0);
             this.txtName.Name = "txtName";
             this.txtName.ReadOnly = true;
@@ -175,7 +175,7 @@ namespace MasterTools.UIL
                     "to create");
             this.txtCode.HelpText = "Press F8 for lookup, F10 to create";
             this.txtCode.LabelText = null;
-            this.txtCode.LetterCasing = BasicTools.BOL.eLetterCase.None;
+            this.txtCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCode.Location = new System.Drawing.Point(0, 0);
             this.txtCode.Name = "txtCode";
             this.txtCode.RupeeFormat = false;

@@ -141,7 +141,7 @@ namespace MasterTools.UIL
             // txtMasterName
             // 
             txtMasterName.HelpText = null;
-            txtMasterName.LetterCasing = BasicTools.BOL.eLetterCase.Default;
+            txtMasterName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtMasterName.Location = new System.Drawing.Point(140, 80);
             txtMasterName.Name = "txtMasterName";
             txtMasterName.ReadOnly = true;
@@ -235,7 +235,7 @@ namespace MasterTools.UIL
                 this.txtMasterName.Text = boMaster.MasterCaption;
                 // The caption is shown as stored in the textbox, but in proper caps in the
                 // subtitle.
-                sLetterCase = BasicTools.BLL.BLCommon.ChangeTextCase(boMaster.MasterCaption, eLetterCase.ProperCaps);
+                sLetterCase = BasicTools.BLL.BLCommon.ChangeTextCase(boMaster.MasterCaption, eLetterCase.Title_Case);
                 this.lblSubTitle.Text = "(Delete all " + sLetterCase + " master entries that have no transactions)";
             }
             catch (Exception exp)
