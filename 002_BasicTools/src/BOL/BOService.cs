@@ -76,6 +76,8 @@ namespace BasicTools.BOL
     /// </summary>
     public class BOGlobal
     {
+        public enum ErrorType : sbyte { Warning = 1 }
+
         public const int DefaultSeries = 1;
         public const int DefaultGSTSeries = 11;
 

@@ -161,9 +161,9 @@ namespace GeneralTools.BLL
                 {
                     // The machine key is the processor serial of the computer running this code.
                     // The request must therefore be made on the node being licensed.
-                    boNode.KeyMachine = WinAppTools.ManagementObjectTools.ProcessorSerial();
+                    boNode.KeyMachine = ManagementObjectTools.ProcessorSerial();
                     // The stored node value is the encrypted form of that serial.
-                    boNode.NodeValue = WinAppTools.BLCryptoSecurity.EncryptString(boNode.KeyMachine);
+                    boNode.NodeValue = BLCryptoSecurity.EncryptString(boNode.KeyMachine);
                     blnSave = daLicense.SaveNodeRequest(boNode);
                     objErr = daLicense.objErr;
                 }

@@ -74,7 +74,7 @@ namespace GeneralTools.BLL
 
             try
             {
-                strServer = "203.0.113.10";
+                strServer = GeneralTools.Properties.Settings.Default.CentralServer;
                 strDomain = "<domain>";
                 strPassword = "<password>";
                 strSource = "\\\\" + strServer + "\\Cyvilin\\" + strFileName;
@@ -192,7 +192,7 @@ namespace GeneralTools.BLL
 
             try
             {
-                strServer = "203.0.113.10";
+                strServer = GeneralTools.Properties.Settings.Default.CentralServer;
                 strDomain = "<domain>";
                 strPassword = "<password>";
 

@@ -9,5 +9,22 @@ namespace GeneralTools.BOL
         public static BOConfigCompany boCompany { get; set; }
         public static BOMstrFiscalYear boFinYear { get; set; }
         public static BOMstrUsers boUser { get; set; }
+
+        /// <summary>
+        /// Option numbers (OptionNumber, or OptionType for node keys) of the licence rows in
+        /// ConfigSoftwareLicense; the key values follow eKeyCypher and eKeyTypes.
+        /// </summary>
+        public enum VariantKey
+        {
+            LicenseKeyValue = (int)eKeyCypher.LicKey,
+            PublicKeyValue = (int)eKeyCypher.PubKey,
+            ProductKeyValue = (int)eKeyCypher.AppKey,
+            PrivateNodeKey = (int)eKeyTypes.NodeKeys,
+            LicenseOption0 = 161,
+            LicenseOption1 = 162,
+            LicenseOption2 = 163,
+            LicenseSecurity = 164,
+            PublicNodeKey = 171
+        }
     }
 }

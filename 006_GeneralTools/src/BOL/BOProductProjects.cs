@@ -81,7 +81,7 @@ namespace GeneralTools.BOL
                             dtbTools = BLGeneral.EnumToDataTable(typeof(eInventoryTools));
                             break;
                         case 44:
-                            dtbTools = BLGeneral.EnumToDataTable(typeof(eBRITETIXOnlineTools));
+                            dtbTools = BLGeneral.EnumToDataTable(typeof(eGSPOnlineTools));
                             break;
                         case 26:
                             dtbTools = BLGeneral.EnumToDataTable(typeof(eHarbourAgent));

@@ -136,7 +136,7 @@ namespace GeneralTools.DAL
                         // A new register row starts in the Approved status with null licence and
                         // renewal dates and empty key values. DAActivateRegister.SaveDetails fills
                         // these in later, and RemoveDetails puts them back to this state.
-                        strSQL += "VALUES (" + lngLicenseNumber + ", " + lngCustomerNumber + ", " + (int)eRegStatus.Approved + ", '" + SqlText(boApprove.AppTrialRemarks) + "', null, null,";
+                        strSQL += "VALUES (" + lngLicenseNumber + ", " + lngCustomerNumber + ", " + (int)eLicenseStatus.Customer_Approved + ", '" + SqlText(boApprove.AppTrialRemarks) + "', null, null,";
                         strSQL += "" + boApprove.AppTrialDays + ", '" + SqlText(boApprove.ExecutiveName) + "', " + boApprove.ProductPrice + ", " + boApprove.ProductDiscount + ", ";
                         strSQL += "" + boApprove.ProductNetPrice + ", " + boApprove.AdvanceAmount + ", " + boApprove.AnnualCharges + ", '', '', '')";
 

@@ -65,19 +65,19 @@ namespace GeneralTools.DAL
                 // Insert new records
                 //
                 strSQL += "INSERT INTO ConfigSoftwareLicense (OptionNumber, OptionValue, OptionType) ";
-                strSQL += "VALUES (" + (int)BOL.BOGlobal.VariantKey.LicenseOption1 + ",'"
+                strSQL += "VALUES (" + (int)BOL.BOGeneral.VariantKey.LicenseOption1 + ",'"
                     + SqlText(boActivate.LicenseSecurity()) + "'," + intTypeNumber + "); ";
                 //
                 strSQL += "INSERT INTO ConfigSoftwareLicense (OptionNumber, OptionValue, OptionType) ";
-                strSQL += "VALUES (" + (int)BOL.BOGlobal.VariantKey.PublicKeyValue + ",'"
+                strSQL += "VALUES (" + (int)BOL.BOGeneral.VariantKey.PublicKeyValue + ",'"
                     + SqlText(boActivate.PublicKeyValue) + "'," + intTypeNumber + "); ";
                 //
                 strSQL += "INSERT INTO ConfigSoftwareLicense (OptionNumber, OptionValue, OptionType) ";
-                strSQL += "VALUES (" + (int)BOL.BOGlobal.VariantKey.ProductKeyValue + ",'"
+                strSQL += "VALUES (" + (int)BOL.BOGeneral.VariantKey.ProductKeyValue + ",'"
                     + SqlText(boActivate.ProductKeyValue) + "'," + intTypeNumber + "); ";
                 //
                 strSQL += "INSERT INTO ConfigSoftwareLicense (OptionNumber, OptionValue, OptionType) ";
-                strSQL += "VALUES (" + (int)BOL.BOGlobal.VariantKey.LicenseKeyValue + ",'"
+                strSQL += "VALUES (" + (int)BOL.BOGeneral.VariantKey.LicenseKeyValue + ",'"
                     + SqlText(boActivate.LicenseKeyValue) + "'," + intTypeNumber + "); ";
                 //
                 blnSaved = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strSQL);
@@ -148,7 +148,7 @@ namespace GeneralTools.DAL
 
             try
             {
-                intNodeType = (int)BOL.BOGlobal.VariantKey.PublicNodeKey;
+                intNodeType = (int)BOL.BOGeneral.VariantKey.PublicNodeKey;
                 strMachineName = BasicTools.BOL.BOGlobal.MachineName;
                 //
                 strSQL = "SELECT OptionValue ";
@@ -354,7 +354,7 @@ namespace GeneralTools.DAL
                 //
                 strSQL = "SELECT OptionValue ";
                 strSQL += "FROM ConfigSoftwareLicense ";
-                strSQL += "WHERE (OptionNumber = " + (int)BOL.BOGlobal.VariantKey.LicenseSecurity + ")";
+                strSQL += "WHERE (OptionNumber = " + (int)BOL.BOGeneral.VariantKey.LicenseSecurity + ")";
                 tblRecords = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
                 //
                 if (tblRecords.Rows.Count > 0)
@@ -370,7 +370,7 @@ namespace GeneralTools.DAL
                         //
                         strSQL = "SELECT OptionValue ";
                         strSQL += "FROM ConfigSoftwareLicense ";
-                        strSQL += "WHERE (OptionNumber = " + (int)BOL.BOGlobal.VariantKey.LicenseOption0 + ")";
+                        strSQL += "WHERE (OptionNumber = " + (int)BOL.BOGeneral.VariantKey.LicenseOption0 + ")";
                         tblRecords = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
                         //
                         if (tblRecords.Rows.Count > 0)
@@ -387,7 +387,7 @@ namespace GeneralTools.DAL
                             //
                             strSQL = "SELECT OptionValue ";
                             strSQL += "FROM ConfigSoftwareLicense ";
-                            strSQL += "WHERE (OptionNumber = " + (int)BOL.BOGlobal.VariantKey.LicenseOption2 + ")";
+                            strSQL += "WHERE (OptionNumber = " + (int)BOL.BOGeneral.VariantKey.LicenseOption2 + ")";
                             tblRecords = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
                             //
                             if (tblRecords.Rows.Count > 0)
@@ -473,7 +473,7 @@ namespace GeneralTools.DAL
                                     intNodeType = BasicTools.BLL.BLCommon.UnboxInteger(boNode.NodeNumber + 200);
                                     //
                                     strSQL = "DELETE FROM ConfigSoftwareLicense ";
-                                    strSQL += "WHERE (OptionNumber = " + intNodeType + ") AND (OptionType = " + (int)BOL.BOGlobal.VariantKey.PrivateNodeKey + ")";
+                                    strSQL += "WHERE (OptionNumber = " + intNodeType + ") AND (OptionType = " + (int)BOL.BOGeneral.VariantKey.PrivateNodeKey + ")";
                                     blnDecrypted = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strSQL);
                                     objErr = DataAccess.BLL.BLDataAccess.objErr;
                                     //
@@ -493,7 +493,7 @@ namespace GeneralTools.DAL
                                         // Insert Key Value
                                         //
                                         strSQL = "INSERT INTO ConfigSoftwareLicense (OptionNumber, OptionValue, OptionType)";
-                                        strSQL += "VALUES (" + intNodeType + ", N'" + SqlText(boNode.ProductKey) + "', " + (int)BOL.BOGlobal.VariantKey.PrivateNodeKey + ")";
+                                        strSQL += "VALUES (" + intNodeType + ", N'" + SqlText(boNode.ProductKey) + "', " + (int)BOL.BOGeneral.VariantKey.PrivateNodeKey + ")";
                                         blnDecrypted = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strSQL);
                                         objErr = DataAccess.BLL.BLDataAccess.objErr;
                                     }
@@ -577,7 +577,7 @@ namespace GeneralTools.DAL
                     // Delete Configured Nodes Key
                     //
                     strSQL = "DELETE FROM ConfigSoftwareLicense ";
-                    strSQL += "WHERE (OptionNumber = " + intNodeSerial + ") AND (OptionType = " + (int)BOL.BOGlobal.VariantKey.PrivateNodeKey + ")";
+                    strSQL += "WHERE (OptionNumber = " + intNodeSerial + ") AND (OptionType = " + (int)BOL.BOGeneral.VariantKey.PrivateNodeKey + ")";
                     // The result comes from the last delete alone, so a failure deleting the local
                     // request row is not reported when the key delete succeeds.
                     blnRemoved = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strSQL);

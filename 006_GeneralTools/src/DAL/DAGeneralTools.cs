@@ -1,7 +1,6 @@
 using System;
 using BasicTools.BOL;
 using BasicTools.BLL;
-using SQLExtraAccess.BLL;
 using DataAccess.BLL;
 using System.Data;
 using System.Windows.Forms;

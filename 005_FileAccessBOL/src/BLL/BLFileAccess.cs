@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using BasicTools.BOL;
+
+namespace FileAccess.BLL
+{
+    /// <summary>
+    /// File helpers: zipping one file and unzipping it again. objErr carries the last failure.
+    /// </summary>
+    public class BLFileAccess
+    {
+        public static BOError objErr = new BOError();
+
+        /// <summary>
+        /// Writes strZipFile holding strSourceFile as its single entry.
+        /// </summary>
+        public static bool FileZip(string strSourceFile, string strZipFile)
+        {
+            try
+            {
+                if (File.Exists(strZipFile)) File.Delete(strZipFile);
+                using (ZipArchive zipMain = ZipFile.Open(strZipFile, ZipArchiveMode.Create))
+                {
+                    zipMain.CreateEntryFromFile(strSourceFile, Path.GetFileName(strSourceFile));
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError(-1, "BLFileAccess : FileZip", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Extracts the first entry of strZipFile over strTargetFile.
+        /// </summary>
+        public static bool FileUnZip(string strZipFile, string strTargetFile)
+        {
+            try
+            {
+                using (ZipArchive zipMain = ZipFile.OpenRead(strZipFile))
+                {
+                    if (zipMain.Entries.Count == 0)
+                    {
+                        objErr.SetError(1, "BLFileAccess : FileUnZip", "Zip file is empty");
+                        return false;
+                    }
+                    zipMain.Entries[0].ExtractToFile(strTargetFile, true);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError(-1, "BLFileAccess : FileUnZip", ex.Message);
+                return false;
+            }
+        }
+    }
+}
