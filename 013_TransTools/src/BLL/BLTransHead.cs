@@ -285,12 +285,12 @@ namespace TransTools.BLL
                 if (blnEditMode)
                 {
                     blnFlag = this.PrivilegeValidation(strPrivilege,
-                        BasicTools.BOL.ePrivileges.Editing);
+                        BasicTools.BOL.ePrivileges.Edit);
                 }
                 else
                 {
                     blnFlag = this.PrivilegeValidation(strPrivilege,
-                        BasicTools.BOL.ePrivileges.Adding);
+                        BasicTools.BOL.ePrivileges.Add);
                 }
                 return blnFlag;
             }
