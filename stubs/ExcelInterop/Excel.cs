@@ -72,6 +72,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         private XLWorkbook xlWorkbook;
         private string strFileName = "";
+        private bool blnSaved = false;
 
         internal Workbook(XLWorkbook xlWorkbook)
         {
@@ -93,14 +94,17 @@ namespace Microsoft.Office.Interop.Excel
             object Local)
         {
             strFileName = Convert.ToString(Filename);
-            using (FileStream fsFile = new FileStream(strFileName, FileMode.Create, FileAccess.Write))
+            using (MemoryStream msBook = new MemoryStream())
             {
-                xlWorkbook.SaveAs(fsFile);
+                xlWorkbook.SaveAs(msBook);
+                File.WriteAllBytes(strFileName, msBook.ToArray());
             }
+            blnSaved = true;
         }
 
         /// <summary>
-        /// SaveChanges true saves to Filename, or else to the file last saved to.
+        /// SaveChanges true saves to Filename when one is given; a workbook already saved is not
+        /// written again.
         /// </summary>
         public void Close(object SaveChanges, object Filename, object RouteWorkbook)
         {
@@ -110,8 +114,8 @@ namespace Microsoft.Office.Interop.Excel
             }
             if (SaveChanges is bool && (bool)SaveChanges)
             {
-                string strSaveName = Filename is string ? (string)Filename : strFileName;
-                if (!string.IsNullOrEmpty(strSaveName))
+                string strSaveName = Filename as string;
+                if (!string.IsNullOrEmpty(strSaveName) || (!blnSaved && !string.IsNullOrEmpty(strSaveName = strFileName)))
                 {
                     SaveAs(strSaveName, XlFileFormat.xlOpenXMLWorkbook, null, null, null, null,
                         XlSaveAsAccessMode.xlNoChange, null, null, null, null, null);

@@ -6,6 +6,21 @@ namespace TransTools.BOL
     /// </summary>
     public class BOReportBasic : BOReportSource
     {
+        public string ReportName { get; set; }
+        /// <summary>
+        /// The report number a drill-down from this report opens.
+        /// </summary>
+        public int ReportSource { get; set; }
+        /// <summary>
+        /// True where a change of report type reloads the record lookup.
+        /// </summary>
+        public bool RefreshReportData { get; set; }
+        /// <summary>
+        /// True where printing keeps the dates (SaveReportOnPrint) and picking a record brings
+        /// them back (ResetReportDate) through the screen's blSpecial.
+        /// </summary>
+        public bool SaveReportOnPrint { get; set; }
+        public bool ResetReportDate { get; set; }
         public string ReportTitle { get; set; }
         public string ReportCaption { get; set; }
         public string SubReportTitle { get; set; }

@@ -19,7 +19,7 @@ namespace TransTools.BOL
     /// </summary>
     public class BOReportSource
     {
-        public long ReportNumber { get; set; }
+        public int ReportNumber { get; set; }
     	public string ReportGroup { get; set; }
         public DateTime ReportStartDate { get; set; }
     	public DateTime ReportStopDate { get; set; }
@@ -33,6 +33,10 @@ namespace TransTools.BOL
 
         public long MasterKeyNumber { get; set; }
         public string MasterKeyName { get; set; }
+
+        public int GroupTypeNumber { get; set; }
+        public long GroupKeyNumber { get; set; }
+        public long FilterKeyNumber { get; set; }
 
         public BOReportSource()
         {

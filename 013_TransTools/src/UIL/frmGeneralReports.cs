@@ -287,7 +287,7 @@ namespace TransTools.UIL
                 BLMstrUserPrivileges blMstrUserPrv = new BLMstrUserPrivileges();
                 // The check runs before any query. When it fails, the grid keeps whatever it
                 // showed before.
-                if (blMstrUserPrv.PrivilegeValidation(strUserPrivilege, ePrivileges.Show) == false)
+                if (blMstrUserPrv.PrivilegeValidation(strUserPrivilege, ePrivileges.View) == false)
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -995,7 +995,7 @@ namespace TransTools.UIL
             try
             {
                 // A null or empty path skips the export.
-                strFile = FileAccess.BLL.BLFileAccess.FileSave(FileAccess.BOL.eFileTypes.XMLFiles);
+                strFile = FileAccess.BLL.BLFileAccess.FileSave(FileAccess.BOL.eFileTypes.XMLFile);
                 if (!string.IsNullOrEmpty(strFile))
                 {
                     Cursor.Current = Cursors.WaitCursor;

@@ -385,7 +385,7 @@ namespace TransTools.UIL
 			try
 			{
                 // Validation for privileges
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.AllowRead))
+                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -641,7 +641,7 @@ namespace TransTools.UIL
             try
             {
                 // Validation for privileges
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.AllowRead))
+                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);

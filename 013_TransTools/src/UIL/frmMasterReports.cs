@@ -311,7 +311,7 @@ namespace TransTools.UIL
             try
             {
                 // Check the user privilege to show the records
-                if (new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.Show) == false)
+                if (new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View) == false)
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;

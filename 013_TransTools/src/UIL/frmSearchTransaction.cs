@@ -1,0 +1,139 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using BasicTools.BLL;
+using BasicTools.BOL;
+using TransTools.BLL;
+using TransTools.BOL;
+
+namespace TransTools.UIL
+{
+    /// <summary>
+    /// Transaction search: lists the transactions of one type by number, date and ledger, and
+    /// hands back the head number of the row picked (lngHeadNumber; 0 when closed without a pick).
+    /// The caller gives the kind of transaction (boHead) and the module's listing (dlgListTrans);
+    /// without them the type is chosen here and BLTransHead lists.
+    /// </summary>
+    public partial class frmSearchTransaction : Form
+    {
+        public long lngHeadNumber;
+        public ShowTransListing dlgListTrans;
+        BOTransHead boHead;
+        BOTransSearch boSearch;
+
+        public frmSearchTransaction()
+        {
+            InitializeComponent();
+        }
+
+        public frmSearchTransaction(BOTransHead boHead)
+        {
+            InitializeComponent();
+            this.boHead = boHead;
+        }
+
+        private void frmSearchTransaction_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                dtpTranStart.Value = BOGlobal.DateYearStart > dtpTranStart.MinDate ? BOGlobal.DateYearStart : DateTime.Today;
+                dtpTranStop.Value = DateTime.Today;
+                cboTransType.DisplayMember = "NameColumn";
+                cboTransType.ValueMember = "NumberColumn";
+                if (boHead == null)
+                {
+                    // Started on its own: any configured transaction type can be searched.
+                    cboTransType.DataSource = new BLTransHead().ListConfigTransactions(0);
+                }
+                else
+                {
+                    cboTransType.Enabled = false;
+                    Text = "Search " + boHead.TransactionName;
+                }
+                if (dlgListTrans == null)
+                {
+                    dlgListTrans = new ShowTransListing(new BLTransHead().SearchDetails);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnShow_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (boHead != null)
+                {
+                    boSearch = new BOTransSearch(boHead.TransTypeNumber);
+                    boSearch.TransactionTableName = boHead.TransactionTableName;
+                    boSearch.TransDetailsTableName = boHead.TransDetailsTableName;
+                    boSearch.TransServiceTableName = boHead.TransServiceTableName;
+                }
+                else
+                {
+                    boSearch = new BOTransSearch(BLCommon.UnboxInteger(cboTransType.SelectedValue));
+                }
+                boSearch.TransKeyNumber = BLCommon.UnboxLongInt(txtTransNumber.Text);
+                boSearch.DateCondition = chkDateCheck.Checked;
+                boSearch.StartDate = dtpTranStart.Value;
+                boSearch.StopDate = dtpTranStop.Value;
+                boSearch.FilterLedger = BLCommon.UnboxString(txtFilterLedger.Text, 250);
+                boSearch.FilterEnabled = !string.IsNullOrEmpty(boSearch.FilterLedger);
+
+                Cursor.Current = Cursors.WaitCursor;
+                dgvSearch.DataSource = dlgListTrans(boSearch);
+                if (dgvSearch.Columns.Contains("TransHeadNumber"))
+                {
+                    dgvSearch.Columns["TransHeadNumber"].Visible = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Show", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+        }
+
+        private void btnSubmit_Click(object sender, EventArgs e)
+        {
+            SelectHeadValue();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void dgvSearch_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            SelectHeadValue();
+        }
+
+        /// <summary>
+        /// The head number comes from the row's TransHeadNumber column.
+        /// </summary>
+        private void SelectHeadValue()
+        {
+            try
+            {
+                if (dgvSearch.CurrentRow == null || !dgvSearch.Columns.Contains("TransHeadNumber"))
+                {
+                    MessageBox.Show("Please select one transaction", "Accept", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                lngHeadNumber = BLCommon.UnboxLongInt(dgvSearch.CurrentRow.Cells["TransHeadNumber"].Value);
+                Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Accept", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+    }
+}
