@@ -1,0 +1,236 @@
+using System;
+using System.Windows.Forms;
+using BasicTools.BLL;
+using DataAccess.BLL;
+using GeneralTools.EAL;
+using Accounts.EAL;
+
+namespace Accounts.UIL
+{
+    /// <summary>
+    /// Main window of the Accounts program: an MDI parent whose menu opens the EAAccounts entry
+    /// points (masters, vouchers, reports, tools) and the GeneralTools ones (company, year, users,
+    /// settings). File commands are handed to the active child through the IWinChild interfaces.
+    /// </summary>
+    public class MDIMain : Form
+    {
+        private MenuStrip msMain;
+        private StatusStrip ssMain;
+        private ToolStripStatusLabel tsStatusLabel;
+
+        public MDIMain()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            msMain = new MenuStrip();
+            ssMain = new StatusStrip();
+            tsStatusLabel = new ToolStripStatusLabel();
+            SuspendLayout();
+
+            msMain.Items.Add(MenuGroup("&File",
+                MenuItem("&New", Keys.Control | Keys.N, (s, e) => NewDetails()),
+                MenuItem("&Save", Keys.Control | Keys.S, (s, e) => SaveDetails()),
+                MenuItem("&Find", Keys.Control | Keys.F, (s, e) => SearchDetails()),
+                MenuItem("&Delete", Keys.None, (s, e) => DeleteDetails()),
+                MenuItem("&Print", Keys.Control | Keys.P, (s, e) => PrintDetails(false)),
+                MenuItem("Print Pre&view", Keys.None, (s, e) => PrintDetails(true)),
+                MenuItem("&Close", Keys.Control | Keys.W, (s, e) => { if (ActiveMdiChild != null) ActiveMdiChild.Close(); }),
+                MenuItem("E&xit", Keys.None, (s, e) => Close())));
+
+            msMain.Items.Add(MenuGroup("&Masters",
+                MenuItem("&Ledgers", Keys.None, (s, e) => EAAccounts.AccountMasters(1)),
+                MenuItem("Ledger &Groups", Keys.None, (s, e) => EAAccounts.AccountMasters(2)),
+                MenuItem("Ledger &Details", Keys.None, (s, e) => EAAccounts.AccountMasters(5)),
+                MenuItem("&Cost Centres", Keys.None, (s, e) => EAAccounts.AccountMasters(3)),
+                MenuItem("Cost Centre G&roups", Keys.None, (s, e) => EAAccounts.CreateCostCentreGroup()),
+                MenuItem("Credit C&ards", Keys.None, (s, e) => EAAccounts.AccountMasters(6)),
+                MenuItem("&Salesman", Keys.None, (s, e) => EAAccounts.CreateSalesman()),
+                MenuItem("Asset &Items", Keys.None, (s, e) => EAAccounts.CreateAssetItem()),
+                MenuItem("Asset Cla&sses", Keys.None, (s, e) => EAAccounts.CreateAssetClass())));
+
+            msMain.Items.Add(MenuGroup("&Transactions",
+                MenuItem("&Receipts", Keys.F5, (s, e) => EAAccounts.AccountTransaction(11)),
+                MenuItem("&Payments", Keys.F6, (s, e) => EAAccounts.AccountTransaction(12)),
+                MenuItem("&Contra", Keys.F7, (s, e) => EAAccounts.AccountTransaction(13)),
+                MenuItem("&Journal", Keys.F8, (s, e) => EAAccounts.AccountTransaction(20)),
+                MenuItem("&Book Entry", Keys.None, (s, e) => EAAccounts.AccountTransaction(14)),
+                MenuItem("&Multiple Entry", Keys.None, (s, e) => EAAccounts.AccountTransaction(16)),
+                MenuItem("Cost Centre Pa&yment", Keys.None, (s, e) => EAAccounts.AccountTransaction(21)),
+                MenuItem("Cost Centre Recei&pt", Keys.None, (s, e) => EAAccounts.AccountTransaction(22)),
+                MenuItem("Special Journal - &Transfer", Keys.None, (s, e) => EAAccounts.AccountTransaction(23)),
+                MenuItem("Special Journal - &Opening Stock", Keys.None, (s, e) => EAAccounts.AccountTransaction(24)),
+                MenuItem("Co&llection Receipts", Keys.None, (s, e) => EAAccounts.AccountTransaction(25)),
+                MenuItem("C&ustomer Vouchers", Keys.None, (s, e) => EAAccounts.CustomerVoucherEntry()),
+                MenuItem("Asset P&urchase", Keys.None, (s, e) => EAAccounts.AssetItemTransaction(63)),
+                MenuItem("Asset &Donation", Keys.None, (s, e) => EAAccounts.AssetItemTransaction(64)),
+                MenuItem("Asset D&isposal", Keys.None, (s, e) => EAAccounts.AssetItemTransaction(65)),
+                MenuItem("Asset &Hand Over", Keys.None, (s, e) => EAAccounts.AssetItemHandOver()),
+                MenuItem("&Employee Wages", Keys.None, (s, e) => EAAccounts.OtherTransaction(36)),
+                MenuItem("Mark &Attendance", Keys.None, (s, e) => EAAccounts.OtherTransaction(71)),
+                MenuItem("Contact Post&pone", Keys.None, (s, e) => EAAccounts.CreateContactPostpone()),
+                MenuItem("Receipt Co&nversion", Keys.None, (s, e) => EAAccounts.ReceiptConversion())));
+
+            msMain.Items.Add(MenuGroup("&Reports",
+                MenuItem("&Day Book", Keys.None, (s, e) => EAAccounts.AccountReports(1)),
+                MenuItem("Account &Ledger", Keys.None, (s, e) => EAAccounts.AccountReports(2)),
+                MenuItem("Account &Books", Keys.None, (s, e) => EAAccounts.AccountReports(3)),
+                MenuItem("&Trial Balance", Keys.None, (s, e) => EAAccounts.AccountReports(4)),
+                MenuItem("&Profit and Loss", Keys.None, (s, e) => EAAccounts.AccountReports(5)),
+                MenuItem("Balance &Sheet", Keys.None, (s, e) => EAAccounts.AccountReports(6)),
+                MenuItem("Ledger S&chedule", Keys.None, (s, e) => EAAccounts.AccountReports(8)),
+                MenuItem("&Ageing", Keys.None, (s, e) => EAAccounts.AccountReports(9)),
+                MenuItem("Bank &Reconciliation", Keys.None, (s, e) => EAAccounts.AccountReports(10)),
+                MenuItem("&Voucher Listing", Keys.None, (s, e) => EAAccounts.AccountReports(12)),
+                MenuItem("&Fund Flow", Keys.None, (s, e) => EAAccounts.AccountReports(13)),
+                MenuItem("Book S&ummary", Keys.None, (s, e) => EAAccounts.AccountReports(14)),
+                MenuItem("Book &Monthly Statement", Keys.None, (s, e) => EAAccounts.AccountReports(15)),
+                MenuItem("C&ost Centre Report", Keys.None, (s, e) => EAAccounts.AccountReports(21)),
+                MenuItem("Sub L&edger", Keys.None, (s, e) => EAAccounts.AccountSubLedger(31)),
+                MenuItem("Ledger List &View", Keys.None, (s, e) => EAAccounts.AccountReportExtended(32)),
+                MenuItem("Asset Re&gister", Keys.None, (s, e) => EAAccounts.ReportsAdditional(52))));
+
+            msMain.Items.Add(MenuGroup("T&ools",
+                MenuItem("Ledger &Opening", Keys.None, (s, e) => EAAccounts.LedgerOpening()),
+                MenuItem("Ledger &Grouping", Keys.None, (s, e) => EAAccounts.LedgerGrouping()),
+                MenuItem("Ledger &Merging", Keys.None, (s, e) => EAAccounts.LedgerMerging()),
+                MenuItem("&HSN Code Merging", Keys.None, (s, e) => EAAccounts.HSNCodeMerging()),
+                MenuItem("&Bank Reconciliation", Keys.None, (s, e) => EAAccounts.BankReconciliation()),
+                MenuItem("&Repost Transactions", Keys.None, (s, e) => EAAccounts.RepostTransaction()),
+                MenuItem("Account &Options", Keys.None, (s, e) => EAAccounts.OptionAccounts()),
+                MenuItem("&Date Settings", Keys.None, (s, e) => EAGeneralTools.DateSettings()),
+                MenuItem("&Year Settings", Keys.None, (s, e) => EAGeneralTools.YearSettings()),
+                MenuItem("&Create Company", Keys.None, (s, e) => EAGeneralTools.CreateCompany()),
+                MenuItem("&Select Company", Keys.None, (s, e) => { EAGeneralTools.SelectCompany(); Text = GeneralTools.BLL.BLGeneralTools.MainWindowCaption(); }),
+                MenuItem("&User Creation", Keys.None, (s, e) => EAGeneralTools.UserCreation()),
+                MenuItem("User &Privileges", Keys.None, (s, e) => EAGeneralTools.UserPrivileges(this)),
+                MenuItem("User Pass&word", Keys.None, (s, e) => EAGeneralTools.UserPassword())));
+
+            msMain.Items.Add(MenuGroup("&Data",
+                MenuItem("&Backup Database", Keys.None, (s, e) => BLDataAccess.BackupDatabase()),
+                MenuItem("&Update Database", Keys.None, (s, e) => BLDataAccess.UpdateDatabase()),
+                MenuItem("Database &Connection", Keys.None, (s, e) => BLDataAccess.DatabaseSettings())));
+
+            msMain.Items.Add(MenuGroup("&Window",
+                MenuItem("&Cascade", Keys.None, (s, e) => LayoutMdi(MdiLayout.Cascade)),
+                MenuItem("Tile &Vertical", Keys.None, (s, e) => LayoutMdi(MdiLayout.TileVertical)),
+                MenuItem("Tile &Horizontal", Keys.None, (s, e) => LayoutMdi(MdiLayout.TileHorizontal)),
+                MenuItem("Close &All", Keys.None, (s, e) => { foreach (Form child in MdiChildren) child.Close(); })));
+            msMain.MdiWindowListItem = (ToolStripMenuItem)msMain.Items[msMain.Items.Count - 1];
+
+            tsStatusLabel.Text = "Ready";
+            ssMain.Items.Add(tsStatusLabel);
+
+            Controls.Add(ssMain);
+            Controls.Add(msMain);
+            MainMenuStrip = msMain;
+            IsMdiContainer = true;
+            Name = "MDIMain";
+            Text = "Accounts";
+            WindowState = FormWindowState.Maximized;
+            Load += MDIMain_Load;
+            ResumeLayout(false);
+            PerformLayout();
+        }
+
+        private static ToolStripMenuItem MenuGroup(string strText, params ToolStripItem[] tsmItems)
+        {
+            ToolStripMenuItem tsmGroup = new ToolStripMenuItem(strText);
+            tsmGroup.DropDownItems.AddRange(tsmItems);
+            return tsmGroup;
+        }
+
+        private static ToolStripMenuItem MenuItem(string strText, Keys keyShortcut, EventHandler evtClick)
+        {
+            ToolStripMenuItem tsmItem = new ToolStripMenuItem(strText, null, evtClick);
+            tsmItem.ShortcutKeys = keyShortcut;
+            return tsmItem;
+        }
+
+        private void MDIMain_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                // The entry points open their screens as children of this window and write their
+                // progress into its status label.
+                EAAccounts.frmMdiParent = this;
+                EAGeneralTools.frmMdiParent = this;
+                EAAccounts.StatusLabel = tsStatusLabel;
+                EAPrintReceipt.StatusLabel = tsStatusLabel;
+                EAGeneralTools.StatusLabel = tsStatusLabel;
+                Text = GeneralTools.BLL.BLGeneralTools.MainWindowCaption();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "MDIMain Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        #region Methods
+
+        private void NewDetails()
+        {
+            try
+            {
+                if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).NewDetails();
+                else if (ActiveMdiChild is IWinChildTransBasic) (ActiveMdiChild as IWinChildTransBasic).NewDetails();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void SaveDetails()
+        {
+            try
+            {
+                if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).SaveDetails();
+                else if (ActiveMdiChild is IWinChildTransBasic) (ActiveMdiChild as IWinChildTransBasic).SaveDetails();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void SearchDetails()
+        {
+            try
+            {
+                if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).SearchDetails();
+                else if (ActiveMdiChild is IWinChildTransBasic) (ActiveMdiChild as IWinChildTransBasic).SearchDetails();
+                else if (ActiveMdiChild is IWinChildReports) (ActiveMdiChild as IWinChildReports).SearchDetails();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void DeleteDetails()
+        {
+            try
+            {
+                if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).DeleteDetails();
+                else if (ActiveMdiChild is IWinChildTransaction) (ActiveMdiChild as IWinChildTransaction).DeleteDetails();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void PrintDetails(bool blnPreview)
+        {
+            try
+            {
+                if (ActiveMdiChild is IWinChildReports) (ActiveMdiChild as IWinChildReports).PrintReport();
+                else if (ActiveMdiChild is IWinChildTransaction) (ActiveMdiChild as IWinChildTransaction).PrintDetails(blnPreview);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #endregion
+    }
+}
