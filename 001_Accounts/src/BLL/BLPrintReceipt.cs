@@ -3,6 +3,7 @@ using System.Data;
 using DataAccess.ORM;
 using DataAccess.ORM.Schema;
 using BasicTools.BLL;
+using Accounts.BOL;
 using TransTools.UIL;
 using GeneralTools.BLL;
 

@@ -131,7 +131,7 @@ namespace Accounts.BLL
                     case (int) eRptGroups.CostCentreDetailed: //---------COST CENTRES
                         {
                             // Both cost centre report numbers start with the Summary type.
-                            boRptBasic.ReportTypeNumber = (int) eRptCostCentre.Summary;
+                            boRptBasic.ReportTypeNumber = (int) eRptCostCentre.Cost_Centre_Summary;
                             boRptBasic.ReportName = "Cost Centre Report";
                             boRptBasic.ReportStartDate = BOGlobal.DateYearStart;
                             boRptBasic.ReportStopDate = BOGlobal.DateYearStop;
@@ -141,7 +141,7 @@ namespace Accounts.BLL
                     case (int) eRptGroups.CustomerLedgerOpen: //---------CUSTOMER LEDGER
                     case (int) eRptGroups.MemberLedgerOpen: //---------MEMBER LEDGER
                         {
-                            boRptBasic.ReportTypeNumber = (int) eRptCostCentre.Summary;
+                            boRptBasic.ReportTypeNumber = (int) eRptCostCentre.Cost_Centre_Summary;
                             boRptBasic.ReportName = "Customer Ledger Report";
                             // One case serves two report numbers, and only the name differs for
                             // members.
@@ -155,7 +155,7 @@ namespace Accounts.BLL
                     case (int) eRptGroups.LedgerSchedule: //---------LEDGER SCHEDULE
                     case (int) eRptGroups.LedgerScheduleOpen:
                         {
-                            boRptBasic.ReportTypeNumber = (int) eRptCostCentre.Summary;
+                            boRptBasic.ReportTypeNumber = (int) eRptCostCentre.Cost_Centre_Summary;
                             boRptBasic.RDLCFileName = "CreditSummary.rdlc";
                             boRptBasic.ReportName = "Account Schedule Report";
                             // This sets the default selection on the base class, not on the report
@@ -380,13 +380,13 @@ namespace Accounts.BLL
                             dt_Filter = BLGeneral.EnumToDataTable(typeof(eRptAccountLedger));
                             // This sets the default type shown when the list appears. Cases
                             // without such a line keep whatever DefaultTypeValue was set earlier.
-                            base.DefaultTypeValue = (int) eRptAccountLedger.Standard;
+                            base.DefaultTypeValue = (int) eRptAccountLedger.Account_Ledger;
                             break;
                         }
                     case (int)eRptGroups.LedgerBookWise: //---------LEDGER BOOK WISE
                         {
                             dt_Filter = BLGeneral.EnumToDataTable(typeof(eRptLedgerBookWise));
-                            base.DefaultTypeValue = (int)eRptAccountLedger.Standard;
+                            base.DefaultTypeValue = (int)eRptAccountLedger.Account_Ledger;
                             break;
                         }
                     case (int) eRptGroups.VoucherListing: //---------VoucherListing
@@ -406,7 +406,7 @@ namespace Accounts.BLL
                             dt_Filter = BLGeneral.EnumToDataTable(typeof(eRptAccountBook));
                             // The book reports reuse the ledger enum's Standard value as their
                             // default, while the list itself comes from eRptAccountBook.
-                            base.DefaultTypeValue = (int) eRptAccountLedger.Standard;
+                            base.DefaultTypeValue = (int) eRptAccountLedger.Account_Ledger;
                             break;
                         }
                     case (int) eRptGroups.TrialBalance: //---------TRIAL BALANCE
@@ -418,13 +418,13 @@ namespace Accounts.BLL
                     case (int) eRptGroups.TradingProfitLoss: //---------TRADING AND PROFIT LOSS BALANCE
                         {
                             dt_Filter = BLGeneral.EnumToDataTable(typeof(eRptProfitLoss));
-                            base.DefaultTypeValue = (int) eRptProfitLoss.Secondary;
+                            base.DefaultTypeValue = (int) eRptProfitLoss.Profit_And_Loss;
                             break;
                         }
                     case (int) eRptGroups.BalanceSheet: //---------BALANCE SHEET
                         {
                             dt_Filter = BLGeneral.EnumToDataTable(typeof(eRptBalanceSheet));
-                            base.DefaultTypeValue = (int) eRptBalanceSheet.Secondary;
+                            base.DefaultTypeValue = (int) eRptBalanceSheet.Balance_Sheet;
                             break;
                         }
                     case (int) eRptGroups.CostCentreSummary: //---------COST CENTRES
@@ -478,10 +478,10 @@ namespace Accounts.BLL
                         }
                     case (int)eRptGroups.BookReconcile: //---------BANK RECONCILE
                         {
-                            // Bank reconciliation lists transaction kinds and defaults to all
-                            // transactions.
+                            // Bank reconciliation lists transaction kinds and defaults to
+                            // receipts.
                             dt_Filter = BLGeneral.EnumToDataTable(typeof(eAccTransMain));
-                            base.DefaultTypeValue = (int)eAccTransMain.AllTransactions;
+                            base.DefaultTypeValue = (int)eAccTransMain.Receipt;
                             break;
                         }
 
@@ -563,9 +563,9 @@ namespace Accounts.BLL
                     case (int) eRptGroups.BookMonthly: //---------BOOK MONTHLY
                         {
                             dt_Filter = new BLMstrLedger().ListAccountBooks();
-                            // The default data value for the book reports is an eRptAccountBook
-                            // value.
-                            base.DefaultDataValue = (int) eRptAccountBook.LedgerName;
+                            // The default data value for the book reports is the cash book
+                            // ledger.
+                            base.DefaultDataValue = (int) eAccLedgers.CashBook;
                             break;                            
                         }
                     case (int) eRptGroups.VoucherListing: //---------VoucherListing
@@ -725,7 +725,7 @@ namespace Accounts.BLL
                         {
                             // The summary cost centre layout comes from the cost centre report
                             // class, with the Summary type.
-                            boColSets = new BLReportCostCentre().ColumnSettings((int) eRptCostCentre.Summary);
+                            boColSets = new BLReportCostCentre().ColumnSettings((int) eRptCostCentre.Cost_Centre_Summary);
                             break;
                         }
                     case (int) eRptGroups.LedgerSchedule: //---------LEDGER SCHEDULE
@@ -1729,7 +1729,7 @@ namespace Accounts.BLL
                 // There are three layouts. Transaction gives 7 columns with book and head ledgers,
                 // None gives 6 columns with one ledger, and any other value gives 7 columns that
                 // compare the book total with the head total.
-                if (intKeyValue == (int)eRptJournalDifference.Transaction)
+                if (intKeyValue == (int)eRptJournalDifference.Entries_Without_Ledger)
                 {
                     intColumnCount = 7;
                     arrColumns = new string[7, 7] {
@@ -1742,7 +1742,7 @@ namespace Accounts.BLL
                         {"TransactionAmount", "7", "TransactionAmount", "150", "1", "1", "1"}
                     };
                 }
-                else if (intKeyValue == (int)eRptJournalDifference.None)
+                else if (intKeyValue == (int)eRptJournalDifference.Ledger_Master_Not_Created)
                 {
                     intColumnCount = 6;
                     arrColumns = new string[6, 7] {
@@ -1856,11 +1856,11 @@ namespace Accounts.BLL
                             {
                                 dt_Filter = new BLMasterBasic().SearchDetails(new BOMstrAreaCodes());
                             }
-                            else if (intTypeNumber == (int) eFilterGroups.AreaState)
+                            else if (intTypeNumber == (int) eFilterGroups.StateCode)
                             {
                                 dt_Filter = new BLMstrStateCode().SearchDetails();
                             }
-                            else if (intTypeNumber == (int) eFilterGroups.Agents)
+                            else if (intTypeNumber == (int) eFilterGroups.AgentName)
                             {
                                 dt_Filter = new BLMstrLedger().ListAccountAgents();
                             }

@@ -176,7 +176,7 @@ namespace Accounts.BOL
     /// </summary>
     public enum eAssetGroups : byte { Asset_Class = 9, GSTRate = 10, HSN_Code = 11 }
 
-    public enum eFilterGroups : int { AreaCode = 1, StateCode = 2, AgentName = 3, Salesman = 4 }
+    public enum eFilterGroups : int { AreaCode = 1, StateCode = 2, AgentName = 3, Salesman = 4, CostCenter = 5 }
 
     public enum eGroupType : byte { Ledger_Group = 1, State_Code = 2, Area_Code = 3, Cost_Group = 4, Agent_Name = 6, Salesman_Name = 7, Ledger_Series = 8, Asset_Class = 9, GST_Rate = 10, HSN_Code = 11 }
 

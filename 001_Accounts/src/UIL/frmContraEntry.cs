@@ -14,7 +14,7 @@ namespace Accounts.UIL
     /// Entry window for a transfer voucher between two account books. Clear() resets it to a new
     /// voucher, and FindDetails() loads a saved one into it.
     /// </summary>
-    public class frmContraEntry : UserControls.UIL.WinForm
+    public class frmContraEntry : WinForm
 
     {
 

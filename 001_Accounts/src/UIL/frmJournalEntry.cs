@@ -29,8 +29,8 @@ namespace Accounts.UIL
         private Label lblHead;
         private Label label5;
         private Label label6;
-        private LookupDropdown lupDebitLedgers;
-        private LookupDropdown lupCreditLedgers;
+        private MasterTools.UIL.LookupDropdown lupDebitLedgers;
+        private MasterTools.UIL.LookupDropdown lupCreditLedgers;
         private MaskedControl mskTransDate;
         private bool blnEditMode;
         private BOError objErr = new BOError();
