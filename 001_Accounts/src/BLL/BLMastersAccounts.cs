@@ -33,21 +33,21 @@ namespace Accounts.BLL
                     {
                         // The sync results are ignored, so one table failing does not stop the
                         // others and still gives true overall.
-                        if (lngMstrTableNo == (long)EnumMasterTables.Ledger_Group)
+                        if (lngMstrTableNo == (long)BasicTools.BOL.eMasterTypes.LedgerGroup)
                         {                            
                             new BLMstrLedgerGroup().MasterDataSynchronize();
                         }
-                        else if(lngMstrTableNo == (long)EnumMasterTables.Cost_Group)
+                        else if(lngMstrTableNo == (long)BasicTools.BOL.eMasterTypes.CostGroup)
                         {                            
                             // Cost groups use the generic master sync; the other tables use their
                             // own business classes.
                             objBLMstr.MasterDataSynchronize(new BOMstrCostGroup());
                         }
-                        else if(lngMstrTableNo == (long)EnumMasterTables.Ledger)
+                        else if(lngMstrTableNo == (long)BasicTools.BOL.eMasterTypes.Ledger)
                         {                            
                             new BLMstrLedger().MasterDataSynchronize();
                         }
-                        else if (lngMstrTableNo == (long)EnumMasterTables.Cost_Centre)
+                        else if (lngMstrTableNo == (long)BasicTools.BOL.eMasterTypes.CostCentre)
                         {
                             new BLMstrCostCentres().MasterDataSynchronize();
                         }

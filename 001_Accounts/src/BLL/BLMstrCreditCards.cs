@@ -138,7 +138,7 @@ namespace Accounts.BLL
             {
                 // Credit-card payment types may be saved without a posting ledger; any other type
                 // with ledger 0 is rejected.
-                intCreCard =(int)EnumTransHeads.CreditCards;
+                intCreCard =(int)TransTools.BOL.eAccType.Card;
                                 
                 blnSave = objBLMasterVald.SaveValidate(boMain);
                 BLMaster.objErr = BLMasterValidation.objErr;

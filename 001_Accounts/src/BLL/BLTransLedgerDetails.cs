@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TransTools.BLL;
 using Accounts.BOL;
+using BasicTools.BOL;
 
 namespace Accounts.BLL
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using TransTools.BLL;
 using Accounts.BOL;
+using BasicTools.BOL;
 
 namespace Accounts.BLL
 {

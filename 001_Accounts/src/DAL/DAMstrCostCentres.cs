@@ -39,7 +39,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : SaveDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : SaveDetails", ex.Message);
                 return false;
             }
         }
@@ -71,7 +71,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : InsertDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : InsertDetails", ex.Message);
                 return false;
             }
         }
@@ -91,7 +91,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : EditDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : EditDetails", ex.Message);
                 return false;
             }
         }
@@ -111,7 +111,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : ListDetailsTable", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : ListDetailsTable", ex.Message);
             }
             // On failure the empty table is returned, and the error stays in objErr.
             return dtbSearch;
@@ -133,7 +133,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : SearchDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : SearchDetails", ex.Message);
             }
             return dtbSearch;
         }
@@ -154,7 +154,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : FindDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : FindDetails", ex.Message);
                 // Null signals a failure, so callers must check for it before use.
                 return null;
             }
@@ -173,7 +173,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : SeekDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : SeekDetails", ex.Message);
                 return null;
             }
         }
@@ -194,7 +194,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : DeleteDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : DeleteDetails", ex.Message);
                 return false;
             }
         }
@@ -215,7 +215,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : SaveValidation", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : SaveValidation", ex.Message);
                 return false;
             }
         }
@@ -271,7 +271,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : ObtainDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : ObtainDetails", ex.Message);
                 return null;
             }
         }
@@ -308,7 +308,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : ObtainDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : ObtainDetails", ex.Message);
                 return null;
             }
         }
@@ -326,7 +326,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : ObtainDetails", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : ObtainDetails", ex.Message);
                 return "";
             }
         }
@@ -375,7 +375,7 @@ namespace Accounts.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((SByte)ErrorCode.ErrMsg, "DAMstrCostCentres : MakeDataQuery", ex.Message);
+                objErr.SetError(BasicTools.BOL.BOError.ERROR_SYSTEM, "DAMstrCostCentres : MakeDataQuery", ex.Message);
                 return false;
             }
         }

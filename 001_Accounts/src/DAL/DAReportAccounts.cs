@@ -169,7 +169,7 @@ namespace Accounts.DAL
             }
             catch (Exception exc)
             {
-                objErr.SetError((sbyte)CommonVariables.ErrorTypes.ErrorMessage, "ShowReport", exc.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "ShowReport", exc.Message);
                 return null;
             }
         }
@@ -221,7 +221,7 @@ namespace Accounts.DAL
             }
             catch (Exception exc)
             {
-                objErr.SetError((sbyte)CommonVariables.ErrorTypes.ErrorMessage, "", exc.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "", exc.Message);
                 return null;
             }
         }
@@ -278,7 +278,7 @@ namespace Accounts.DAL
             }
             catch (Exception exc)
             {
-                objErr.SetError((sbyte)CommonVariables.ErrorTypes.ErrorMessage, "", exc.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "", exc.Message);
                 return null;
             }
         }
@@ -472,7 +472,7 @@ namespace Accounts.DAL
             }
             catch (Exception exc)
             {
-                objErr.SetError((sbyte)CommonVariables.ErrorTypes.ErrorMessage, "ShowLedger", exc.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "ShowLedger", exc.Message);
                 return null;
             }
         }
@@ -515,7 +515,7 @@ namespace Accounts.DAL
                 strSQLQuery += "WHERE (AccTransaction.ReconcileDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // The listed ledger must not be in group 0 or in the cash or bank groups.
                 // ReportKeyNumber can narrow this further to a single group.
-                strSQLQuery += "AND (MstrLedgerHead.LedgerGroupNumber NOT IN (0, " + (int)BOStockVariables.defLedgerGroup.Cash + ", " + (int)BOStockVariables.defLedgerGroup.Bank + "))";
+                strSQLQuery += "AND (MstrLedgerHead.LedgerGroupNumber NOT IN (0, " + (int)eAccGroups.CashInHand + ", " + (int)eAccGroups.BankBalance + "))";
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
                     strSQLQuery += "AND (MstrLedgerHead.LedgerGroupNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -598,7 +598,7 @@ namespace Accounts.DAL
             }
             catch (Exception exc)
             {
-                objErr.SetError((sbyte)CommonVariables.ErrorTypes.ErrorMessage, "ShowLedgerBookWise", exc.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "ShowLedgerBookWise", exc.Message);
                 return null;
             }
         }

@@ -172,7 +172,7 @@ namespace Accounts.DAL
 
             try
             {
-                const int intTransType = (int)AtiTransType.Wages;
+                const int intTransType = (int)BasicTools.BOL.eTransTypes.EmployeeWages;
 
                 strQuery = "DELETE FROM AccTransaction ";
                 strQuery = strQuery + "WHERE (TransTypeNumber = " + intTransType + ") AND (TransHeadNumber = " + lngKeyNumber + ")";
