@@ -6,7 +6,7 @@ namespace Accounts.BOL
     /// Address, tax, bank and trade terms of a ledger (MstrLedgerDetails); boLedger holds the
     /// ledger itself, saved first so that its number keys the details row.
     /// </summary>
-    public class BOMstrLedgerDetails : BOMasterBasic
+    public class BOMstrLedgerDetails : BOMasterDetail
     {
         public BOMstrLedger boLedger { get; set; }
 

@@ -48,7 +48,7 @@ namespace Accounts.DAL
 				if (BOSettingAccounts.BankReconcile)
 					dateQuote = "ReconcileDate";
 
-				if (boRptBasic.ReportTypeNumber != (byte)BOReportType.COVER)
+				if (boRptBasic.ReportTypeNumber != (byte)eRptCostCentre.Cost_Centre_Summary)
 				{
 					TimeSpan tsOpening = boRptBasic.ReportStartDate - BOGlobal.DateYearStart;
 					// Prior movements are summed only when the start date is at least one whole
@@ -103,7 +103,7 @@ namespace Accounts.DAL
 				dtbl = BLDataAccess.ExecuteDataQuery(sqlString);
 				objErr = BLDataAccess.objErr;
 
-				if (boRptBasic.ReportTypeNumber != (byte)BOReportType.COVER)
+				if (boRptBasic.ReportTypeNumber != (byte)eRptCostCentre.Cost_Centre_Summary)
 				{
 					// The opening row is dated at the year start, not the report start, even when
 					// it also includes movements up to the start date.
@@ -203,7 +203,7 @@ namespace Accounts.DAL
 				reportNumber = (byte)boRptBasic.ReportNumber;
 				keyNumber = boRptBasic.ReportKeyNumber;
 				if (reportNumber == 0)
-					reportNumber = (byte)BOReport.CostCentreLedger;
+					reportNumber = (byte)ReportNumbers.CostCentreLedger;
 				dateQuote = "ISNULL(AccTransDetails.ReconcileDate, AccTransDetails.TransactionDate)";
 				if (BLDataAccess.IsMDBEngine)
 					dateQuote = "AccTransDetails.TransactionDate";
@@ -213,22 +213,22 @@ namespace Accounts.DAL
 				// The opening is the stored opening for the year, plus, when the start date is
 				// after the year start, detail movements from the year start up to the day before
 				// the start date.
-				if (boRptBasic.ReportTypeNumber != (byte)BOReportType.COVER)
+				if (boRptBasic.ReportTypeNumber != (byte)eRptCostCentre.Cost_Centre_Summary)
 				{
 					sqlString = "SELECT SUM(DebitAmount) AS DebitOpening, SUM(CreditAmount)AS CreditOpening ";
 					sqlString = sqlString + "FROM( ";
 					sqlString = sqlString + "SELECT DebitAmount, CreditAmount ";
-					if (reportNumber == (byte)BOReport.CustomerLedger)
+					if (reportNumber == (byte)ReportNumbers.CustomerLedger)
 					{
 						sqlString = sqlString + "FROM TransCustomerOpening ";
 						sqlString = sqlString + "WHERE (CustomerNumber = " + keyNumber + ") ";
 					}
-					else if (reportNumber == (byte)BOReport.MemberLedger)
+					else if (reportNumber == (byte)ReportNumbers.MemberLedger)
 					{
 						sqlString = sqlString + "FROM TransMemberOpening ";
 						sqlString = sqlString + "WHERE (MemberNumber = " + keyNumber + ") ";
 					}
-					else if (reportNumber == (byte)BOReport.CostCentreLedger)
+					else if (reportNumber == (byte)ReportNumbers.CostCentreLedger)
 					{
 						sqlString = sqlString + "FROM TransCostCentreOpening ";
 						sqlString = sqlString + "WHERE (CostCentreNumber = " + keyNumber + ") ";
@@ -247,11 +247,11 @@ namespace Accounts.DAL
 						sqlString = sqlString + "SELECT LedgerDebitAmount AS DebitAmount, LedgerCreditAmount AS CreditAmount ";
 						sqlString = sqlString + "FROM AccTransDetails ";
 						sqlString = sqlString + "WHERE (" + dateQuote + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + dateQuote + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-						if (reportNumber == (byte)BOReport.CustomerLedger)
+						if (reportNumber == (byte)ReportNumbers.CustomerLedger)
 							sqlString = sqlString + "AND (CustomerNumber = " + keyNumber + ") ";
-						else if (reportNumber == (byte)BOReport.MemberLedger)
+						else if (reportNumber == (byte)ReportNumbers.MemberLedger)
 							sqlString = sqlString + "AND (MemberNumber = " + keyNumber + ") ";
-						else if (reportNumber == (byte)BOReport.CostCentreLedger)
+						else if (reportNumber == (byte)ReportNumbers.CostCentreLedger)
 							sqlString = sqlString + "AND (CostCentreNumber = " + keyNumber + ") ";
 					}
 					sqlString = sqlString + ")AS LedgerOpening; ";
@@ -275,19 +275,19 @@ namespace Accounts.DAL
 				// LedgerName comes from the master table of the chosen ledger kind. The INNER JOIN
 				// drops detail rows that have no matching master record.
 				sqlString = "SELECT AccTransDetails.AccTransNumber, AccTransDetails.TransHeadNumber, AccTransDetails.TransTypeNumber, " + dateQuote + " AS TransDate, AccTransDetails.TransactionRemarks AS TransNarration, AccTransDetails.LedgerDebitAmount AS DebitAmount, AccTransDetails.LedgerCreditAmount AS CreditAmount, ";
-				if (reportNumber == (byte)BOReport.CostCentreLedger)
+				if (reportNumber == (byte)ReportNumbers.CostCentreLedger)
 				{
 					sqlString = sqlString + "MstrCostCentres.CostCentreName AS LedgerName ";
 					sqlString = sqlString + "FROM AccTransDetails INNER JOIN MstrCostCentres ON AccTransDetails.CostCentreNumber = MstrCostCentres.CostCentreNumber ";
 					sqlString = sqlString + "WHERE (AccTransDetails.CostCentreNumber = " + keyNumber + ") ";
 				}
-				else if (reportNumber == (byte)BOReport.CustomerLedger)
+				else if (reportNumber == (byte)ReportNumbers.CustomerLedger)
 				{
 					sqlString = sqlString + "MstrCustomer.CustomerName AS LedgerName ";
 					sqlString = sqlString + "FROM AccTransDetails INNER JOIN MstrCustomer ON AccTransDetails.CustomerNumber = MstrCustomer.CustomerNumber ";
 					sqlString = sqlString + "WHERE (AccTransDetails.CustomerNumber = " + keyNumber + ") ";
 				}
-				else if (reportNumber == (byte)BOReport.MemberLedger)
+				else if (reportNumber == (byte)ReportNumbers.MemberLedger)
 				{
 					sqlString = sqlString + "MstrMember.MemberName AS LedgerName ";
 					sqlString = sqlString + "FROM AccTransDetails INNER JOIN MstrMember ON AccTransDetails.MemberNumber = MstrMember.MemberNumber ";
@@ -300,7 +300,7 @@ namespace Accounts.DAL
 				dtbl = BLDataAccess.ExecuteDataQuery(sqlString);
 				objErr = BLDataAccess.objErr;
 
-				if (boRptBasic.ReportTypeNumber != (byte)BOReportType.COVER)
+				if (boRptBasic.ReportTypeNumber != (byte)eRptCostCentre.Cost_Centre_Summary)
 				{
 					xRow = dtbl.NewRow();
 					xRow["TransDate"] = BOGlobal.DateYearStart.ToString("dd/MMM/yyyy");
@@ -382,11 +382,11 @@ namespace Accounts.DAL
 
 			try
 			{
-				transTypeNumber = (int)BOAccountsTransType.Invoice;
+				transTypeNumber = (int)eTransTypes.Sales;
 				yearNumber = BOGlobal.YearNumber;
 				// Receipt reports read the credit side and the head ledger. Every other type reads
 				// the debit side and the book ledger.
-				if (boRptBasic.ReportTypeNumber == (int)BOAccountsTransType.Receipt)
+				if (boRptBasic.ReportTypeNumber == (int)eTransTypes.ReceiptEntry)
 				{
 					amountField = "CreditAmount";
 					ledgerField = "LedgerNumberHead";
@@ -444,7 +444,7 @@ namespace Accounts.DAL
 			}
 			catch (Exception Ex)
 			{
-				objErr.SetError((sbyte)BOErrorCode.Unknown_Error, "DAAccTransMatching : ShowVoucherMatching", Ex.Message);
+				objErr.SetError(BOError.ERROR_SYSTEM, "DAAccTransMatching : ShowVoucherMatching", Ex.Message);
 				return null;
 			}
 		}
@@ -489,7 +489,7 @@ namespace Accounts.DAL
 				sqlCommand = sqlCommand + ") AS AccountBook INNER JOIN MstrLedger ON AccountBook.LedgerBook = MstrLedger.LedgerNumber) LEFT OUTER JOIN ConfigTransType ON AccountBook.TransTypeNumber = ConfigTransType.TransTypeNumber) LEFT OUTER JOIN MstrLedger AS MstrLedgerHead ON AccountBook.LedgerHead = MstrLedgerHead.LedgerNumber) ";
 				// Contra entries are left out. Only rows whose book ledger belongs to group 11 or
 				// 12 are kept.
-				sqlCommand = sqlCommand + "WHERE (AccountBook.TransTypeNumber <> " + (int)BOAccountsTransType.Contra + ") AND ((MstrLedger.LedgerGroupNumber = 11) OR (MstrLedger.LedgerGroupNumber = 12)) ";
+				sqlCommand = sqlCommand + "WHERE (AccountBook.TransTypeNumber <> " + (int)eTransTypes.ContraEntry + ") AND ((MstrLedger.LedgerGroupNumber = 11) OR (MstrLedger.LedgerGroupNumber = 12)) ";
 				// ReportTypeNumber is used here as a book ledger number and ReportKeyNumber as the
 				// other-side ledger. A value of 0 means no filter.
 				if (boRptBasic.ReportTypeNumber != 0)
@@ -504,7 +504,7 @@ namespace Accounts.DAL
 			}
 			catch (Exception Ex)
 			{
-				objErr.SetError((sbyte)BOErrorCode.Unknown_Error, "ShowFundFlow", Ex.Message);
+				objErr.SetError(BOError.ERROR_SYSTEM, "ShowFundFlow", Ex.Message);
 				return null;
 			}
 		}
