@@ -1,0 +1,31 @@
+namespace Accounts.UIL
+{
+    /// <summary>
+    /// Creates one ledger with its address in the group given in LedgerGroupNumber, then closes;
+    /// LedgerNumber and LedgerName hold the ledger saved (0 and empty when none was).
+    /// </summary>
+    public class frmLedgerAddress : frmLedgerDetails
+    {
+        public int LedgerGroupNumber { get; set; }
+        public long LedgerNumber { get; set; }
+        public string LedgerName { get; set; } = "";
+
+        public frmLedgerAddress()
+        {
+            Text = "Create Ledger";
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            Shown += (sender, e) =>
+            {
+                cboLedgerGroup.SelectedValue = LedgerGroupNumber;
+                cboLedgerGroup.Enabled = false;
+            };
+        }
+
+        protected override void SavedDetails()
+        {
+            LedgerNumber = boMain.boLedger.Number;
+            LedgerName = boMain.boLedger.Name;
+            Close();
+        }
+    }
+}
