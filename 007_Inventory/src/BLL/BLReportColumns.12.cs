@@ -11,14 +11,8 @@ namespace Inventory.BLL
     /// width, then three flag strings, where "1" sets a flag and empty leaves it unset. Each method
     /// returns null on failure and records the error in objErr instead of throwing.
     /// </summary>
-    public class BLReportColumns
+    public partial class BLReportColumns
     {
-        /// <summary>
-        /// Callers must assign this before calling any method here, because each catch block calls
-        /// SetError on it.
-        /// </summary>
-        public BOError objErr;
-
         /// <summary>
         /// intKeyValue picks the layout: 1 is stock items, 2 is ledgers, 3 has original-invoice
         /// captions, and 4 or any other value falls to the reference layout.

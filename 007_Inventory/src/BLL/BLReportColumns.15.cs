@@ -10,15 +10,8 @@ namespace Inventory.BLL
     /// <summary>
     /// Define reports and grid columns for inventory
     /// </summary>
-    public class BLReportColumns
+    public partial class BLReportColumns
     {
-        /// <summary>
-        /// Every method below reports failures through this object and then returns null, so it
-        /// must be assigned before any call. If it is null, the catch block itself throws instead
-        /// of returning.
-        /// </summary>
-        public BOError objErr;
-
         /// <summary>
         /// Column settings for top ten transactions report on invoice that refer top ten invoice
         /// </summary>

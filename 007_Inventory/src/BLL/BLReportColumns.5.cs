@@ -5,7 +5,7 @@ using TransTools.BLL;
 
 namespace Inventory.BLL
 {
-    public class BLReportColumns
+    public partial class BLReportColumns
     {
         /// <summary>
         /// Callers must assign this before calling any builder. The catch blocks call SetError on

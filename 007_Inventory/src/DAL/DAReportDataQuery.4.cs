@@ -11,10 +11,8 @@ namespace Inventory.DAL
     using System.Linq;
     using TransTools.BOL;
 
-    public class DAReportDataQuery
+    public partial class DAReportDataQuery
     {
-        public BOError objErr;
-        private static char chrDate;
 
         /// <summary>
         /// Returns, for each item (and each batch when multiple batches are enabled), the net stock

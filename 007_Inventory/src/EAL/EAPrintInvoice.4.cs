@@ -12,7 +12,7 @@ using Inventory.BOL;
 
 namespace Inventory.EAL
 {
-    public class EAPrintInvoice
+    public partial class EAPrintInvoice
     {
         /// <summary>
         /// Writes a sample design with the fixed section layout that the readers expect. Title
