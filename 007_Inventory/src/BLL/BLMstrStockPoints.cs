@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using Inventory.BOL;
 using Inventory.DAL;
+using BOMstrStockPoints = GeneralTools.BOL.BOMstrStockPoints;
 
 
 using MastersDAL =  MasterTools.DAL;

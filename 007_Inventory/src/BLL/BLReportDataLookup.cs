@@ -80,7 +80,7 @@ namespace Inventory.BLL
                 else if (lngTypeNumber == 112)
                 {
                     MasterTools.BLL.BLMasterBasic objLookupMethods = new MasterTools.BLL.BLMasterBasic();
-                    MasterTools.BOL.BOMasterBasic objExistingMaster = new Inventory.BOL.BOMstrStockPoints();
+                    MasterTools.BOL.BOMasterBasic objExistingMaster = new GeneralTools.BOL.BOMstrStockPoints();
                     dtbAllRecords = objLookupMethods.SearchDetails(objExistingMaster);
                 }
                 else

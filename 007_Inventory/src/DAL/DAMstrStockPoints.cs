@@ -6,6 +6,7 @@ using DataAccess.BLL;
 using MasterTools.BOL;
 using MasterTools.DAL;
 using Inventory.BOL;
+using BOMstrStockPoints = GeneralTools.BOL.BOMstrStockPoints;
 
 namespace Inventory.DAL
 {
