@@ -1,4 +1,5 @@
 using BasicTools;
+using INVOptionColumn = Inventory.BOL.eInvOptNumber;
 
 namespace Inventory.BOL
 {
