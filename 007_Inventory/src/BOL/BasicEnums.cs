@@ -58,7 +58,12 @@ namespace Inventory.BOL
         /// <summary>
         /// Printing jumps to 10, leaving 5 to 9 unused, so a loop over 1..4 never reaches it.
         /// </summary>
-        Printing = 10
+        Printing = 10,
+        // Names of BLConfigOptionInventory: Common rows keep one enable flag, Custom rows an
+        // OptionBase (enable, warning, let user); All saves every row.
+        Common = Enable,
+        Custom = Warning,
+        All = Complete
     }
     //--- Enum Declaration for Sales Options Structure
     public enum eInvOptions : int // Option Position in Settings Table
