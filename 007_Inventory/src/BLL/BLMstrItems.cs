@@ -529,7 +529,7 @@ namespace Inventory.BLL
                 // In textile batch mode, a code that is not found is read as a number and turned
                 // into a textile batch code, and the lookup is tried once more. This changes
                 // boItem.ItemCode.
-                if (!blnRetItem && Inventory.BOL.BOGeneralOption.ItemBatchType == (int)Inventory.BOL.BOMstrItemBatch.BatchTypes.Textile)
+                if (!blnRetItem && Inventory.BOL.BOGeneralOption.ItemBatchType == (int)Inventory.BOL.eBatchType.Textile)
                 {
                     boItem.ItemCode = BLMstrItemBatch.GenerateTextileBatchCode(BasicTools.BLL.BLCommon.UnboxLongInt(boItem.ItemCode));
                     blnRetItem = daMain.FindItemNumber(boItem);

@@ -10,6 +10,11 @@ namespace Inventory.BOL
     public class BOMstrPriceGroup : BOMasterDetail
     {
         #region Declarations ...
+        /// <summary>
+        /// Calculation used when a group has none: sales price as a markup on cost.
+        /// </summary>
+        public const byte SALES_COST_CALC = (byte)ePriceCalculation.CostPlusRate;
+
         public override string MasterCaption
         {
             get { return "PRICE GROUPS"; }

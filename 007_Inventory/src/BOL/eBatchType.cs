@@ -9,6 +9,10 @@ namespace Inventory.BOL
         Medical = 1,
         IMEI,
         MRP,
-        Textile
+        Textile,
+        /// <summary>
+        /// No batch kind: with multiple batches on, each new item gets one default batch.
+        /// </summary>
+        BATCHSINGLE = 0
     }
 }
