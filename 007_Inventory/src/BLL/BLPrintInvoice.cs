@@ -87,7 +87,7 @@ namespace Inventory.BLL
                 // The amount in words is built from the rounded whole amount, so paise or cents
                 // are dropped, e.g. 1234.60 becomes 1235 and 1234.40 becomes 1234.
                 lngAmount = Convert.ToInt64(Math.Round(objReturn.Header.InvoiceAmount));
-                objReturn.Header.AmountInWords = BLGeneral.Number2Words(lngAmount).Trim();
+                objReturn.Header.AmountInWords = BasicTools.BLL.BLGeneral.Number2Words(lngAmount).Trim();
 
                 objReturn.PrintCopies = boPrintSetting.PrintCopies;
                 objReturn.PrinterName = boPrintSetting.PrinterName;

@@ -1003,7 +1003,7 @@ namespace Inventory.BLL
                         base.DefaultTypeValue = 102;
                         break;
                     case 125:
-                        oDT = new BLMstrCreditCards().ListFinanciers();
+                        oDT = new Accounts.BLL.BLMstrCreditCards().ListFinanciers();
                         base.DefaultTypeValue = 0;
                         break;
                     case 128:

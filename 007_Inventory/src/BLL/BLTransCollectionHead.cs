@@ -73,7 +73,7 @@ namespace Inventory.BLL
                             //to mark as credit sales                                                        
                             if (boMain.CashTender.PayMultiple.Count == 1)
                             {
-                                BLMstrCreditCards blCreditCard = new BLMstrCreditCards();
+                                Accounts.BLL.BLMstrCreditCards blCreditCard = new Accounts.BLL.BLMstrCreditCards();
                                 intCashLedgerNumber = (int)blCreditCard.FindCardAccountType(boMain.CashTender.PayMultiple[0].CreditCardNumber);
                                 if (intCashLedgerNumber == 1)
                                 {

@@ -113,7 +113,7 @@ namespace Inventory.DAL
                 // Dates are sent as dd/MMM/yyyy text, for example 05/Jan/2024, and the server
                 // parses them. The month name comes from the current culture. BETWEEN includes
                 // both end dates. A time part stored on the final day can fall outside the range.
-                strQuery += "AND (TransactionDate BETWEEN '" + DADataImport.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DADataImport.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "AND (TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
 
                 // The import method picks which purchase series pairs are read. Any other method
                 // reads every series.
@@ -145,7 +145,7 @@ namespace Inventory.DAL
                 strQuery = "SELECT TransHeadNumber, TransactionDate, DespatchDocNumber, DespatchDocDate, DeliveryTerms, SeriesNumber, TransactionNumber, CASE WHEN UPPER(TransactionType) = 'CASH' THEN 1 ELSE 2 END AS AccountType, TransPriceTypeNumber, (AccountNumberClient + " + AccIncrement + ") AS AccountNumberClient, ClientName, ClientAddress, AreaCodeNumber, TransGrossAmount, TransDiscRate, TransDiscAmount, TransSplDiscRate, TransSplDiscAmount, TransNetAmount, TransTotalAmount, TransFreightAmount, TransCoolyAmount, TransRoundOffAmount, TransactionAmount, ClientPhone, ClientPlace, GSTNumber, StateNumber ";
                 strQuery += "FROM TransPurchReturnHead ";
                 strQuery += "WHERE (YearNumber = " + BOGlobal.YearNumber + ") ";
-                strQuery += "AND (TransactionDate BETWEEN '" + DADataImport.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DADataImport.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "AND (TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
                 strQuery += "ORDER BY TransHeadNumber";
 
                 dtbl = BLExtraAccess.ExecuteDataQuery(strQuery);
@@ -171,7 +171,7 @@ namespace Inventory.DAL
                 strQuery = "SELECT TransHeadNumber, TransactionDate, DespatchDocNumber, DespatchDocDate, DeliveryTerms, SeriesNumber, TransactionNumber, CASE WHEN UPPER(TransactionType) = 'CASH' THEN 1 ELSE 2 END AS AccountType, TransPriceTypeNumber, AccountNumberClient + " + AccIncrement + " AS AccountNumberClient, ClientName, ClientAddress, (AccountNumberSalesman + " + AccIncrement + ") AS AccountNumberSalesman, (AccountNumberAgent + " + AccIncrement + ") AS AccountNumberAgent, AreaCodeNumber, TransGrossAmount, TransDiscRate, TransDiscAmount, TransSplDiscRate, TransSplDiscAmount, TransNetAmount, TransTotalAmount, TransFreightAmount, TransCoolyAmount, TransRoundOffAmount, TransactionAmount, ClientPhone, ClientPlace, GSTNumber, StateNumber ";
                 strQuery += "FROM TransSalesHead ";
                 strQuery += "WHERE (YearNumber = " + BOGlobal.YearNumber + ") ";
-                strQuery += "AND (TransactionDate BETWEEN '" + DADataImport.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DADataImport.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "AND (TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
                 strQuery += "ORDER BY TransHeadNumber ";
 
                 dtbl = BLExtraAccess.ExecuteDataQuery(strQuery);
@@ -197,7 +197,7 @@ namespace Inventory.DAL
                 strQuery = "SELECT TransHeadNumber, TransactionDate, DespatchDocNumber, DespatchDocDate, DeliveryTerms, SeriesNumber, TransactionNumber, CASE WHEN UPPER(TransactionType) = 'CASH' THEN 1 ELSE 2 END AS AccountType, TransPriceTypeNumber, AccountNumberClient + " + AccIncrement + " AS AccountNumberClient, ClientName, ClientAddress, (AccountNumberSalesman + " + AccIncrement + ") AS AccountNumberSalesman, (AccountNumberAgent + " + AccIncrement + ") AS AccountNumberAgent, AreaCodeNumber, TransGrossAmount, TransDiscRate, TransDiscAmount, TransSplDiscRate, TransSplDiscAmount, TransNetAmount, TransTotalAmount, TransFreightAmount, TransCoolyAmount, TransRoundOffAmount, TransactionAmount, ClientPhone, ClientPlace, GSTNumber, StateNumber ";
                 strQuery += "FROM TransSalesReturnHead ";
                 strQuery += "WHERE (YearNumber = " + BOGlobal.YearNumber + ") ";
-                strQuery += "AND (TransactionDate BETWEEN '" + DADataImport.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DADataImport.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "AND (TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
                 strQuery += "ORDER BY TransHeadNumber ";
 
                 dtbl = BLExtraAccess.ExecuteDataQuery(strQuery);
@@ -297,7 +297,7 @@ namespace Inventory.DAL
                 strQuery += "FROM TransSalesHead ";
                 strQuery += "WHERE (YearNumber = " + BasicTools.BOL.BOGlobal.YearNumber + ") ";
                 strQuery += "AND ((SeriesNumber = 15) OR (SeriesNumber = 16)) ";
-                strQuery += "AND (TransactionDate BETWEEN '" + DADataImport.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DADataImport.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "AND (TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
                 // The subquery keeps only bills that hold a matching item. The head amounts still
                 // cover every line on the bill, not just the matching items.
                 strQuery += "AND ((TransHeadNumber IN ";
