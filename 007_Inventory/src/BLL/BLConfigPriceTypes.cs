@@ -7,10 +7,6 @@ using BasicTools.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
 using Inventory.DAL;
-using FileAccess.DAL;
-using FileAccess.DAL.Config;
-using FileAccess.BOL.Files;
-using FileAccess.BOL.Data;
 using System.Windows.Forms;
 
 namespace Inventory.BLL

@@ -4,7 +4,6 @@ using System;
 using BasicBLL = BasicTools.BLL;
 using BasicBOL = BasicTools.BOL;
 using BasicDAL = BasicTools.DAL;
-using BasicDTO = BasicTools.DTO;
 using Inventory.BOL;
 using Inventory.DAL;
 

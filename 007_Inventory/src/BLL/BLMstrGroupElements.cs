@@ -7,7 +7,6 @@ using Inventory.DAL;
 using MastersDAL = MasterTools.DAL;
 using MastersBLL = MasterTools.BLL;
 using MastersBOL = MasterTools.BOL;
-using MastersDTO = MasterTools.DTO;
 #endregion
 
 namespace Inventory.BLL

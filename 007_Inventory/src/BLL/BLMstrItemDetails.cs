@@ -6,7 +6,6 @@ using Inventory.BOL;
 using Inventory.DAL;
 using TransTools.BLL;
 using TransTools.DAL;
-using MasterTools.Common ;
 namespace Inventory.BLL
 {
     /// <summary>

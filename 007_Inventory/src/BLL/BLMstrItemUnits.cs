@@ -4,7 +4,6 @@ using MasterTools.BLL;
 using Inventory.BOL;
 using Inventory.DAL;
 using TransTools.BLL;
-using MasterTools.Common;
 using System.Data;
 
 namespace Inventory.BLL

@@ -10,7 +10,6 @@ using BOMstrStockPoints = GeneralTools.BOL.BOMstrStockPoints;
 using MastersDAL =  MasterTools.DAL;
 using MastersBLL =  MasterTools.BLL;
 using MastersBOL =  MasterTools.BOL;
-using MastersDTO =  MasterTools.DTO;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Data;
 using MastersDAL = MasterTools.DAL;
 using MastersBLL = MasterTools.BLL;
 using MastersBOL = MasterTools.BOL;
-using MastersDTO = MasterTools.DTO;
 using Inventory.BOL;
 using Inventory.DAL;
 

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using BasicTools;
 using BasicTools.BOL;
 using BasicTools.BLL;
-using TransTools.Masters.BLL;
 using TransTools.BOL;
 using TransTools.BLL;
 

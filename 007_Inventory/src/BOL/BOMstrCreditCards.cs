@@ -1,5 +1,4 @@
 using BasicTools.BLL;
-using MasterTools.ConFormat;
 using MasterTools.BOL;
 
 namespace Inventory.BOL

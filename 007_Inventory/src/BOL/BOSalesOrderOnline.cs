@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BasicTools.BLL;
 using BasicTools.DAL;
-using GSPOnline.BOL;
 
 namespace Inventory.BOL {
     public class BOSalesOrderOnline {

@@ -6,7 +6,6 @@ using TransTools.BOL;
 using GeneralTools.BOL;
 using System.Windows.Forms;
 using UserControls;
-using FileAccess.DAL;
 namespace Inventory.DAL
 {
     public partial class DAReportDataQuery

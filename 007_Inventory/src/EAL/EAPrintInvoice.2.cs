@@ -2,7 +2,6 @@ namespace Inventory.EAL
 {
     using BasicTools.BLL;
     using BasicTools.BOL;
-    using BasicTools.EAL;
     using Inventory.BLL;
     using Inventory.BOL;
     using System;

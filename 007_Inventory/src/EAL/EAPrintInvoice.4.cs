@@ -5,7 +5,6 @@ using System.Xml;
 using System.IO;
 
 using BasicTools.BLL;
-using BasicTools.ECS;
 
 using Inventory.BOL;
 
