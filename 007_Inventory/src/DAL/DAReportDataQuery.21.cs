@@ -4,7 +4,6 @@ using System;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
-using General.DLException;
 using BasicTools.BOL;
 using GeneralTools.BOL;
 using Inventory.BOL;
@@ -55,7 +54,7 @@ namespace Inventory.DAL
 
                     // A counter report filters on the counter name. Any other report type filters
                     // on the user number in ReportKeyNumber.
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransSalesHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransSalesHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -74,7 +73,7 @@ namespace Inventory.DAL
                     Query += "" + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND ";
                     Query += "" + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransSalesHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransSalesHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -92,7 +91,7 @@ namespace Inventory.DAL
                     Query += "FROM TransCardPayment ";
                     Query += "WHERE (TransTypeNumber = " + 103 + ")))) ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransSalesReturnHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransSalesReturnHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -107,7 +106,7 @@ namespace Inventory.DAL
                     Query += "" + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND ";
                     Query += "" + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransSalesReturnHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransSalesReturnHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -126,7 +125,7 @@ namespace Inventory.DAL
                     Query += "FROM TransCardPayment ";
                     Query += "WHERE (TransTypeNumber = " + 114 + ")))) ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransSalesOrderHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransSalesOrderHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -141,7 +140,7 @@ namespace Inventory.DAL
                     Query += "" + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND ";
                     Query += "" + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransSalesOrderHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransSalesOrderHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -158,7 +157,7 @@ namespace Inventory.DAL
                     Query += "FROM TransCardPayment ";
                     Query += "WHERE (TransTypeNumber = " + 131 + ")))) ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransCollectionHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransCollectionHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -173,7 +172,7 @@ namespace Inventory.DAL
                     Query += "" + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND ";
                     Query += "" + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransCollectionHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransCollectionHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -190,7 +189,7 @@ namespace Inventory.DAL
                     Query += "FROM TransCardPayment ";
                     Query += "WHERE (TransTypeNumber = " + 113 + ")))) ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransQuotationHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransQuotationHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -205,7 +204,7 @@ namespace Inventory.DAL
                     Query += "" + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND ";
                     Query += "" + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransQuotationHead.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransQuotationHead.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -235,7 +234,7 @@ namespace Inventory.DAL
                     Query += "" + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND ";
                     Query += "" + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-                    if (boRptBasic.ReportTypeNumber == (short)ReportType.Counter)
+                    if (boRptBasic.ReportTypeNumber == (short)eCounterReports.Counter_Wise)
                         Query += "AND (TransLedgerMain.CounterName = '" + counterName + "')";
                     else
                         Query += "AND (TransLedgerMain.UserNumber = " + boRptBasic.ReportKeyNumber + ")";
@@ -306,27 +305,27 @@ namespace Inventory.DAL
                 stQry3 = "WHERE (MstrItems.ItemStatus = 1) ";
                 // A group, category, HSN, manufacturer or supplier choice narrows the items by
                 // GroupKeyNumber.
-                if (boRptBasic.GroupTypeNumber == (short)GroupType.Group)
+                if (boRptBasic.GroupTypeNumber == (short)eGroupType.ItemGroup)
                 {
                     stQry2 += ")";
                     stQry3 += "AND (MstrItems.ItemGroupNumber = " + boRptBasic.GroupKeyNumber + ") ";
                 }
-                else if (boRptBasic.GroupTypeNumber == (short)GroupType.Category)
+                else if (boRptBasic.GroupTypeNumber == (short)eGroupType.Category)
                 {
                     stQry2 += ")";
                     stQry3 += "AND (MstrItems.CategoryNumber = " + boRptBasic.GroupKeyNumber + ") ";
                 }
-                else if (boRptBasic.GroupTypeNumber == (short)GroupType.HSN)
+                else if (boRptBasic.GroupTypeNumber == (short)eGroupType.HSNCode)
                 {
                     stQry2 += ")";
                     stQry3 += "AND (MstrItems.HSNNumber = " + boRptBasic.GroupKeyNumber + ") ";
                 }
-                else if (boRptBasic.GroupTypeNumber == (short)GroupType.Manufacture)
+                else if (boRptBasic.GroupTypeNumber == (short)eGroupType.Manufacture)
                 {
                     stQry2 += ")";
                     stQry3 += "AND (MstrItemDetails.ManufactureNumber = " + boRptBasic.GroupKeyNumber + ") ";
                 }
-                else if (boRptBasic.GroupTypeNumber == (short)GroupType.Supplier)
+                else if (boRptBasic.GroupTypeNumber == (short)eGroupType.Supplier)
                 {
                     stQry2 += ")";
                     stQry3 += "AND (MstrItemDetails.LedgerNumberSupplier = " + boRptBasic.GroupKeyNumber + ") ";
@@ -345,9 +344,9 @@ namespace Inventory.DAL
 
                     // The minimum and reorder tests use <=. Any other report type falls through to
                     // the maximum test with >=.
-                    if (boRptBasic.ReportTypeNumber == (short)BOSStockReportType.StockMinimum)
+                    if (boRptBasic.ReportTypeNumber == (short)eStockLevels.Minimum_Level)
                         stQry5 = "HAVING (SUM(CurrentStock) <= MstrItemDetails.StockMinimum) ";
-                    else if (boRptBasic.ReportTypeNumber == (short)BOSStockReportType.StockReorder)
+                    else if (boRptBasic.ReportTypeNumber == (short)eStockLevels.Reorder_Level)
                         stQry5 = "HAVING (SUM(CurrentStock) <= MstrItemDetails.StockReorder) ";
                     else
                         stQry5 = "HAVING (SUM(CurrentStock) >= MstrItemDetails.StockMaximum) ";
