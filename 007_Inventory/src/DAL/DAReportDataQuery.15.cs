@@ -6,7 +6,6 @@ using GeneralTools.BOL;
 using TransTools.BOL;
 using DataAccess.BLL;
 using Accounts;
-using EnumTypes;
 
 namespace Inventory.DAL
 {
@@ -47,9 +46,9 @@ namespace Inventory.DAL
 				AssignReportTables(boRptBasic.ReportTypeNumber, ref strPartQ,
 					ref strPartR, ref strPartS);
 
-				// For projects both halves of the UNION read the same detail table, so the goods
+				// For services only both halves of the UNION read the same detail table, so the goods
 				// half uses the service table as well.
-				if(boRptBasic.FilterKeyNumber == (long)DocFilterKeys.Projects)
+				if(boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
 				{
 					strPartR = strPartS;
 				}
@@ -394,13 +393,13 @@ namespace Inventory.DAL
 				}
 				// Registered business means a GST number that is not blank after trimming.
 				// Unregistered means a blank one. Any other group type applies no filter.
-				if(boRptBasic.GroupTypeNumber == (long)DocGroupTypes.GSTBusiness)
+				if(boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
 				{
 					strPartX += "AND (LTRIM(RTRIM(" + strPartQ
 						+ ".GSTNumber)) <> '') ";
 				}
 				else if(boRptBasic.GroupTypeNumber ==
-					(long)DocGroupTypes.Non_GSTBusiness)
+					(long)BOL.eTaxCategory.B2C_Non_GSTIN)
 				{
 					strPartX += "AND (LTRIM(RTRIM(" + strPartQ
 						+ ".GSTNumber)) = '') ";
@@ -408,13 +407,13 @@ namespace Inventory.DAL
 
 				// Home state compares the invoice state with the company state in
 				// BOGlobal.StateNumber. Other state includes everything else.
-				if(boRptBasic.GroupKeyNumber == (long)KeyNames.LocalState)
+				if(boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
 				{
 					strPartX += "AND (" + strPartQ + ".StateNumber = "
 						+ BOGlobal.StateNumber + ") ";
 				}
 				else if(boRptBasic.GroupKeyNumber ==
-					(long)KeyNames.OtherState)
+					(long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
 				{
 					strPartX += "AND (" + strPartQ + ".StateNumber <> "
 						+ BOGlobal.StateNumber + ") ";
@@ -457,17 +456,17 @@ namespace Inventory.DAL
 			{
 				switch(boRptBasic.ReportKeyNumber)
 				{
-					case (long)StReport.TaxInvoiceWiseSimple:
+					case (long)BOL.eTaxWiseSimple.Invoice_Wise_General:
 						dtbInput = ReportTaxInvoiceSimple(boRptBasic);
 						boRptBasic.RDLCFileName = "TaxInvoiceWiseReport.rdlc";
 						break;
 
-					case (long)StReport.TaxInvoiceWiseSplitup:
+					case (long)BOL.eTaxWiseSimple.Invoice_Wise_Tax_Splitup:
 
 						// Goods and services together use the split query that unions both detail
 						// tables. Any other filter uses the single-table split.
 						if(boRptBasic.FilterKeyNumber ==
-							(long)DocFilterKeys.GoodsAndServices)
+							(long)BOL.eItemEntry.Goods_And_Service_)
 						{
 							dtbInput = ReportTaxInvoiceSplitupGoodsService(
 								boRptBasic);
@@ -480,7 +479,7 @@ namespace Inventory.DAL
 						boRptBasic.RDLCFileName = "TaxInvoiceWiseSplitup.rdlc";
 						break;
 
-					case (long)StReport.TaxInvoiceWiseTaxableSplit:
+					case (long)BOL.eTaxWiseSimple.Invoice_Wise_Taxable_Splitup:
 
 						dtbInput = ReportTaxSimpleTaxableSplitup(boRptBasic);
 
@@ -521,7 +520,7 @@ namespace Inventory.DAL
 				AssignReportTables(boRptBasic.ReportTypeNumber, ref strPartQ, 
 					ref strPartR, ref strPartS);
 
-				if(boRptBasic.FilterKeyNumber == (long)DocFilterKeys.Projects)
+				if(boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
 				{
 					strPartR = strPartS;
 				}
@@ -593,25 +592,25 @@ namespace Inventory.DAL
 					strQueryFilter += "AND (" + strPartQ + ".LocationNumber = "
 						+ BOGlobal.LocationNumber + ") ";
 				}
-				if(boRptBasic.GroupTypeNumber == (long)DocGroupTypes.GSTBusiness)
+				if(boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
 				{
 					strQueryFilter += "AND (LTRIM(RTRIM(" + strPartQ
 						+ ".GSTNumber)) <> '') ";
 				}
 				else if(boRptBasic.GroupTypeNumber ==
-					(long)DocGroupTypes.Non_GSTBusiness)
+					(long)BOL.eTaxCategory.B2C_Non_GSTIN)
 				{
 					strQueryFilter += "AND (LTRIM(RTRIM(" + strPartQ
 						+ ".GSTNumber)) = '') ";
 				}
 
-				if(boRptBasic.GroupKeyNumber == (long)KeyNames.LocalState)
+				if(boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
 				{
 					strQueryFilter += "AND (" + strPartQ + ".StateNumber = "
 						+ BOGlobal.StateNumber + ") ";
 				}
 				else if(boRptBasic.GroupKeyNumber ==
-					(long)KeyNames.OtherState)
+					(long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
 				{
 					strQueryFilter += "AND (" + strPartQ + ".StateNumber <> "
 						+ BOGlobal.StateNumber + ") ";
