@@ -270,25 +270,25 @@ namespace Inventory.DAL
                     // A group type not handled here adds no WHERE clause, so all items are listed.
                     switch (intGroupType)
                     {
-                        case (int)eListValue.ItemGroup:
+                        case (int)eGroupType.ItemGroup:
                             strFilters += "WHERE (MstrItems.ItemGroupNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.Category:
+                        case (int)eGroupType.Category:
                             strFilters += "WHERE (MstrItems.CategoryNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.HSNCode:
+                        case (int)eGroupType.HSNCode:
                             strFilters += "WHERE (MstrItems.HSNNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.PriceList:
+                        case (int)eGroupType.PriceGroup:
                             strFilters += "WHERE (MstrItems.PriceGroupNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.Manufacturer:
+                        case (int)eGroupType.Manufacture:
                             strFilters += "WHERE (MstrItemDetails.ManufactureNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.SeriesName:
+                        case (int)eGroupType.Series:
                             strFilters += "WHERE (MstrItemDetails.SeriesNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.BranchCounter:
+                        case (int)eGroupType.Supplier:
                             strFilters += "WHERE (MstrItemDetails.LedgerNumberSupplier " + strOperator + " " + lngGroupElement + ")";
                             break;
                     }
@@ -427,7 +427,7 @@ namespace Inventory.DAL
                     }
                     // MstrItemDetails is joined only when the filter needs one of its columns. The
                     // inner join to MstrItemRates drops items that have no rates row.
-                    if (intGroupType == (int)eListValue.Manufacturer || intGroupType == (int)eListValue.SeriesName || intGroupType == (int)eListValue.BranchCounter)
+                    if (intGroupType == (int)eGroupType.Manufacture || intGroupType == (int)eGroupType.Series || intGroupType == (int)eGroupType.Supplier)
                     {
                         strTempFilters += "INNER JOIN MstrItemDetails ON MstrItems.ItemNumber = MstrItemDetails.ItemNumber ";
                     }
@@ -442,25 +442,25 @@ namespace Inventory.DAL
                     }
                     switch (intGroupType)
                     {
-                        case (int)eListValue.ItemGroup:
+                        case (int)eGroupType.ItemGroup:
                             strFilters = "WHERE (MstrItems.ItemGroupNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.Category:
+                        case (int)eGroupType.Category:
                             strFilters = "WHERE (MstrItems.CategoryNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.HSNCode:
+                        case (int)eGroupType.HSNCode:
                             strFilters = "WHERE (MstrItems.HSNNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.PriceList:
+                        case (int)eGroupType.PriceGroup:
                             strFilters = "WHERE (MstrItems.PriceGroupNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.Manufacturer:
+                        case (int)eGroupType.Manufacture:
                             strFilters = "WHERE (MstrItemDetails.ManufactureNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.SeriesName:
+                        case (int)eGroupType.Series:
                             strFilters = "WHERE (MstrItemDetails.SeriesNumber " + strOperator + " " + lngGroupElement + ")";
                             break;
-                        case (int)eListValue.BranchCounter:
+                        case (int)eGroupType.Supplier:
                             strFilters = "WHERE (MstrItemDetails.LedgerNumberSupplier " + strOperator + " " + lngGroupElement + ")";
                             break;
                     }
@@ -531,7 +531,7 @@ namespace Inventory.DAL
                     strSQlCommands = "DELETE FROM TransItemStock ";
                     // Opening-stock ledger rows store the year number in TransHeadNumber,
                     // identified by the StockOpening transaction type.
-                    strSQlCommands += "WHERE (TransHeadNumber = " + BOGlobal.YearNumber + ") AND (TransTypeNumber = " + (int)eTransactionType.StockOpening + ") ";
+                    strSQlCommands += "WHERE (TransHeadNumber = " + BOGlobal.YearNumber + ") AND (TransTypeNumber = " + (int)eTransTypes.OpeningStock + ") ";
                     strSQlCommands += "AND (ItemNumber = " + boMain.ItemNumber + ")";
                     if (BOGlobal.LocationNumber != 0)
                     {
@@ -552,7 +552,7 @@ namespace Inventory.DAL
                     objErr = BLDataAccess.objErr;
 
                     strSQlCommands = "INSERT INTO TransItemStock (TransHeadNumber, TransTypeNumber, LocationNumber, TransactionDate, ItemNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, ItemSalesPrice, StockInward, StockOutward)";
-                    strSQlCommands += "VALUES (" + BOGlobal.YearNumber + "," + (int)eTransactionType.StockOpening + ", " + BOGlobal.LocationNumber + ",'" + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + "'," + boMain.ItemNumber + ",0," + boMain.OpeningPrice + "," + boMain.OpeningCost + ", " + boMain.OpeningPrice + "," + boMain.OpeningStock + ",0)";
+                    strSQlCommands += "VALUES (" + BOGlobal.YearNumber + "," + (int)eTransTypes.OpeningStock + ", " + BOGlobal.LocationNumber + ",'" + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + "'," + boMain.ItemNumber + ",0," + boMain.OpeningPrice + "," + boMain.OpeningCost + ", " + boMain.OpeningPrice + "," + boMain.OpeningStock + ",0)";
 
                     bSaveStatus = BLDataAccess.ExecuteNonQuery(strSQlCommands);
                     objErr = BLDataAccess.objErr;
