@@ -73,9 +73,9 @@ namespace Inventory.DAL
                     if (boRptBasic.ReportTypeNumber == 102)
                     {
                         blConfigSettingsPrint = new Inventory.BLL.BLConfigSettingsPrint();
-                        iPrintPreLen = BasicTools.BLL.BLCommon.UnboxInteger(blConfigSettingsPrint.PrintSettingsValue(boRptBasic.ReportTypeNumber, Convert.ToByte(PrintSettings.NumberLength)));
-                        strPrintPrefix = blConfigSettingsPrint.PrintSettingsValue(boRptBasic.ReportTypeNumber, Convert.ToByte(PrintSettings.PrintPrefix)).ToUpper();
-                        strPrintPostfix = blConfigSettingsPrint.PrintSettingsValue(boRptBasic.ReportTypeNumber, Convert.ToByte(PrintSettings.PrintPostFix)).ToUpper();
+                        iPrintPreLen = BasicTools.BLL.BLCommon.UnboxInteger(blConfigSettingsPrint.PrintSettingsValue(boRptBasic.ReportTypeNumber, Convert.ToByte(BOL.eInvPrinting.FormatPrintDigits)));
+                        strPrintPrefix = blConfigSettingsPrint.PrintSettingsValue(boRptBasic.ReportTypeNumber, Convert.ToByte(BOL.eInvPrinting.FormatPrintPrefix)).ToUpper();
+                        strPrintPostfix = blConfigSettingsPrint.PrintSettingsValue(boRptBasic.ReportTypeNumber, Convert.ToByte(BOL.eInvPrinting.FormatPrintPostfix)).ToUpper();
                     }
                     #endregion Simple Convesrion Column Modification
 

@@ -325,7 +325,7 @@ namespace Inventory.DAL
                 // TransItemOpening, so Opening transactions are excluded here to keep them from
                 // being counted again as inward stock.
                 if (blnYearIgnore)
-                { strQrySQL = strQrySQL + "AND (TransTypeNumber <> " + (int)BOTrans.Opening + ") "; }
+                { strQrySQL = strQrySQL + "AND (TransTypeNumber <> " + (int)eTransTypes.OpeningStock + ") "; }
 
                 if ((BOGlobal.LocationNumber != 0) && !BOGeneralOption.StockConsolidated)
                 { strQrySQL = strQrySQL + "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }

@@ -332,7 +332,7 @@ namespace Inventory.DAL
                     strSQLFld = "ItemTotalAmount";
 
                 strSQL = "SELECT MstrItems.ItemName, MstrItems.ItemCode, ";
-                if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOTransTools.enumReportCaption.Week)
+                if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Day_Wise)
                 {
                     for (int intDay = 1; intDay <= 7; intDay++)
                     {
@@ -341,7 +341,7 @@ namespace Inventory.DAL
                         strSQL = strSQL + "SUM(CASE WHEN DATEPART (dw,TransSalesHead.TransactionDate) = " + intDay + " THEN " + strSQLFld + " ELSE 0 END) AS [Day" + intDay + "], ";
                     }
                 }
-                else if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOTransTools.enumReportCaption.Month)
+                else if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Date_Wise)
                 {
                     for (int intDate = 1; intDate <= 31; intDate++)
                     {
@@ -350,7 +350,7 @@ namespace Inventory.DAL
                         strSQL = strSQL + "SUM(CASE WHEN DAY(TransSalesHead.TransactionDate) = " + intDate + " THEN " + strSQLFld + " ELSE 0 END) AS [Date" + intDate + "], ";
                     }
                 }
-                else if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOTransTools.enumReportCaption.Year)
+                else if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Month_Wise)
                 {
                     for (int intMonth = 1; intMonth <= 12; intMonth++)
                     {
@@ -392,7 +392,7 @@ namespace Inventory.DAL
                 // Here the amount column is chosen by the report type being Month, while
                 // ShowItemMovement chooses it by ReportKeyNumber. Callers must set the matching
                 // field for each method.
-                if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOTransTools.enumReportCaption.Month)
+                if (((GeneralTools.BOL.BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Date_Wise)
                     strSQLFld = "ItemTotalAmount";
 
                 // The same report is built two ways because the target engine decides the SQL
