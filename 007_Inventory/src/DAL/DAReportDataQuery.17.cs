@@ -30,7 +30,7 @@ namespace Inventory.DAL
             {
                 // Quotations have the same head and detail layout as sales, so only the table
                 // names change.
-                if (boRptBasic.ReportTypeNumber == (long)Inventory.Report.Sales.EnumReportType.Quotation)
+                if (boRptBasic.ReportTypeNumber == (long)BasicTools.BOL.eTransTypes.Quotation)
                 {
                     TransSalesHead = "TransQuotationHead";
                     TransSalesDetails = "TransQuotationDetails";
@@ -45,7 +45,7 @@ namespace Inventory.DAL
                 if (boRptBasic.ReportKeyNumber != 0) SQLWhereClause = SQLWhereClause + "AND (" + TransSalesHead + ".SeriesNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
 
-                if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.Item)
+                if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Invoice_Item)
                 {
                     SQLColumn = "SELECT " + TransSalesHead + ".TransHeadNumber, " + TransSalesHead + ".TransactionNumber, " + TransSalesHead + ".TransactionDate, " + TransSalesHead + ".CustomerName, MstrItems.ItemName, " + TransSalesDetails + ".ItemUnitPrice, " + TransSalesDetails + ".ItemNetPrice, " + TransSalesDetails + ".ItemQuantity, " + TransSalesDetails + ".ItemCostAmount, (" + TransSalesDetails + ".ItemCostAmount * " + TransSalesDetails + ".ItemQuantity) AS TotalCostAmount, ";
                     SQLColumn = SQLColumn + TransSalesDetails + ".GrossAmount AS SumOfGrossAmount, " + TransSalesDetails + ".ItemNetAmount AS SumOfNetAmount, " + TransSalesDetails + ".SalesTaxAmount AS SumOfTaxAmount, " + TransSalesDetails + ".ItemTotalAmount AS SumOfTotalAmount, ";
@@ -81,7 +81,7 @@ namespace Inventory.DAL
                     if (Inventory.BOL.BOGeneralOption.CostTaxExclusive == true) SQLColumn = SQLColumn + "- (" + TransSalesDetails + ".SalesTaxAmount + " + TransSalesDetails + ".ItemCessAmount + " + TransSalesDetails + ".ItemKFCAmount + " + TransSalesDetails + ".AddCessAmount) ";
                     SQLColumn = SQLColumn + ") AS ItemProfitAmount ";
 
-                    if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.Transaction)
+                    if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Invoice_Wise)
                     {
                         // For grouping by transaction the date range moves into HAVING. The WHERE
                         // is rebuilt here so it keeps only the series filter.
@@ -94,14 +94,14 @@ namespace Inventory.DAL
                         SQLHavingClause = "HAVING (" + TransSalesHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                         if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.ItemGroup)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Item_Summary)
                     {
                         SQLColumn = SQLColumn + ", MstrItems.ItemName ";
                         SQLFromTable = SQLFromTable + "INNER JOIN MstrItems ON " + TransSalesDetails + ".ItemNumber = MstrItems.ItemNumber ";
                         SQLGroupBy = "GROUP BY MstrItems.ItemName ";
                         SQLOrderBy = "ORDER BY MstrItems.ItemName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.ItemNestedGroup)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Group_Wise)
                     {
                         SQLColumn = SQLColumn + ", MstrItemGroups.ItemGroupName AS GroupName ";
                         SQLFromTable = SQLFromTable + "INNER JOIN MstrItems ON " + TransSalesDetails + ".ItemNumber = MstrItems.ItemNumber ";
@@ -111,7 +111,7 @@ namespace Inventory.DAL
                         SQLGroupBy = "GROUP BY MstrItemGroups.ItemGroupName ";
                         SQLOrderBy = "ORDER BY MstrItemGroups.ItemGroupName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.Category)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Category_Wise)
                     {
                         SQLColumn = SQLColumn + ", MstrCategory.CategoryName AS GroupName ";
                         SQLFromTable = SQLFromTable + "INNER JOIN MstrItems ON " + TransSalesDetails + ".ItemNumber = MstrItems.ItemNumber ";
@@ -119,7 +119,7 @@ namespace Inventory.DAL
                         SQLGroupBy = "GROUP BY MstrCategory.CategoryName ";
                         SQLOrderBy = "ORDER BY MstrCategory.CategoryName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.HSNCode)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.HSN_Code_Wise)
                     {
                         SQLColumn = SQLColumn + ", MstrHSNCode.HSNName AS GroupName ";
                         SQLFromTable = SQLFromTable + "INNER JOIN MstrItems ON " + TransSalesDetails + ".ItemNumber = MstrItems.ItemNumber ";
@@ -127,13 +127,13 @@ namespace Inventory.DAL
                         SQLGroupBy = "GROUP BY MstrHSNCode.HSNName ";
                         SQLOrderBy = "ORDER BY MstrHSNCode.HSNName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.Customer)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Customer_Wise)
                     {
                         SQLColumn = SQLColumn + ", " + TransSalesHead + ".CustomerName ";
                         SQLGroupBy = "GROUP BY " + TransSalesHead + ".CustomerName ";
                         SQLOrderBy = "ORDER BY " + TransSalesHead + ".CustomerName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.SalesMan)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Salesman_Wise)
                     {
                         // The ledger name is aliased as CustomerName so the report can use the
                         // same field as customer grouping.
@@ -145,7 +145,7 @@ namespace Inventory.DAL
                         SQLGroupBy = "GROUP BY " + TransSalesHead + ".LedgerNumberSalesman, MstrLedger.LedgerName ";
                         SQLOrderBy = "ORDER BY MstrLedger.LedgerName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.Agent)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Agent_Wise)
                     {
                         SQLColumn = SQLColumn + ", MstrLedger.LedgerName AS CustomerName ";
                         SQLFromTable = SQLFromTable + "LEFT OUTER JOIN MstrLedger ON " + TransSalesHead + ".LedgerNumberAgent = MstrLedger.LedgerNumber ";
@@ -153,7 +153,7 @@ namespace Inventory.DAL
                         SQLGroupBy = "GROUP BY " + TransSalesHead + ".LedgerNumberAgent, MstrLedger.LedgerName ";
                         SQLOrderBy = "ORDER BY MstrLedger.LedgerName";
                     }
-                    else if (boRptBasic.GroupTypeNumber == (long)TransTools.Report.EnumTrans.ReportGroupType.DateWise)
+                    else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Date_Wise)
                     {
                         // As with transaction grouping, the date range moves to HAVING because
                         // TransactionDate is the grouped column.
@@ -214,7 +214,7 @@ namespace Inventory.DAL
             {
                 // On failure, the error is recorded and null is returned instead of a table, so
                 // callers must check for null.
-                objErr.SetError((sbyte)BasicTools.BOL.EnumGlobal.ErrorType.System, "ShowProfitCalculation", ex.Message);
+                objErr.SetError((sbyte)BasicTools.BOL.BOError.ErrorSystem.Exception, "ShowProfitCalculation", ex.Message);
                 return null;
             }
         }
@@ -305,7 +305,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BasicTools.BOL.EnumGlobal.ErrorType.System, "ShowReportDateWise", ex.Message);
+                objErr.SetError((sbyte)BasicTools.BOL.BOError.ErrorSystem.Exception, "ShowReportDateWise", ex.Message);
                 return null;
             }
         }
