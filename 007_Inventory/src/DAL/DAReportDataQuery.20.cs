@@ -49,7 +49,7 @@ namespace Inventory.DAL
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     // Sales with card payment rows are left out here and counted instead through
                     // their TransCardPayment rows below, so a single bill is not counted twice.
-                    strSql += "AND (NOT (TransHeadNumber IN(SELECT DISTINCT TransHeadNumber FROM TransCardPayment WHERE (TransTypeNumber = " + (int)TransactionTypes.Sales + ")))) ";
+                    strSql += "AND (NOT (TransHeadNumber IN(SELECT DISTINCT TransHeadNumber FROM TransCardPayment WHERE (TransTypeNumber = " + (int)eTransTypes.Sales + ")))) ";
                     strSql += "UNION ALL ";
                     // Each card payment row takes its AccountType from the card master, so a bill
                     // paid partly by card and partly otherwise is spread over the pivot columns by
@@ -64,7 +64,7 @@ namespace Inventory.DAL
                     strSql += (boRptBasic.ReportTypeNumber == 1) ? "LEFT OUTER JOIN MstrUsers ON TransSalesHead.UserNumber = MstrUsers.UserNumber " : "";
                     strSql += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
-                    strSql += "AND (TransCardPayment.TransTypeNumber = " + (int)TransactionTypes.Sales +")";
+                    strSql += "AND (TransCardPayment.TransTypeNumber = " + (int)eTransTypes.Sales +")";
                     // The pivot keys 1 to 4 map in order to cash, credit, card and counter; an
                     // AccountType outside these values is dropped from the report.
                     strSql += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR AccountType IN([1],[2],[3],[4])) AS PivotTable ";
@@ -80,7 +80,7 @@ namespace Inventory.DAL
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesReturnHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     // Same rule as for sales: returns with card rows are counted only through the
                     // TransCardPayment branch below.
-                    strSql += "AND (NOT (TransHeadNumber IN(SELECT DISTINCT TransHeadNumber FROM TransCardPayment WHERE (TransTypeNumber = " + (int)TransactionTypes.Return + ")))) ";
+                    strSql += "AND (NOT (TransHeadNumber IN(SELECT DISTINCT TransHeadNumber FROM TransCardPayment WHERE (TransTypeNumber = " + (int)eTransTypes.SalesReturn + ")))) ";
                     strSql += "UNION ALL ";
                     strSql += "SELECT MstrCreditCards.AccountType, TransCardPayment.TransactionAmount, ";
                     strSql += (boRptBasic.ReportTypeNumber == 2) ? "TransSalesReturnHead.CounterName AS CounterUser " : "";
@@ -89,13 +89,13 @@ namespace Inventory.DAL
                     strSql += (boRptBasic.ReportTypeNumber == 1) ? "LEFT OUTER JOIN MstrUsers ON TransSalesReturnHead.UserNumber = MstrUsers.UserNumber " : "";
                     strSql += "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesReturnHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
-                    strSql += "AND (TransCardPayment.TransTypeNumber = " + (int)TransactionTypes.Return +")";
+                    strSql += "AND (TransCardPayment.TransTypeNumber = " + (int)eTransTypes.SalesReturn +")";
                     strSql += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR AccountType IN([1],[2],[3],[4])) AS PivotTable ";
                     strSql += "UNION ALL ";
                     // The cash receipt and payment columns are pivoted on the transaction type
                     // numbers themselves, so these names must match the IN list of the pivot
                     // below.
-                    strSql += "SELECT CounterUser, 0 AS SalesCashAmount, 0 AS SalesCreditAmount, 0 AS SalesCardAmount, 0 AS SalesCounterAmount, 0 AS ReturnCashAmount, 0 AS ReturnCreditAmount, 0 AS ReturnCardAmount, 0 AS ReturnCounterAmount, ISNULL([" + (int)TransactionTypes.CashReceipt + "], 0) AS CashReceiptAmount, ISNULL([" + (int)TransactionTypes.CashPayment + "], 0) AS CashPaymentAmount ";
+                    strSql += "SELECT CounterUser, 0 AS SalesCashAmount, 0 AS SalesCreditAmount, 0 AS SalesCardAmount, 0 AS SalesCounterAmount, 0 AS ReturnCashAmount, 0 AS ReturnCreditAmount, 0 AS ReturnCardAmount, 0 AS ReturnCounterAmount, ISNULL([" + (int)eTransTypes.ReceiptEntry + "], 0) AS CashReceiptAmount, ISNULL([" + (int)eTransTypes.PaymentEntry + "], 0) AS CashPaymentAmount ";
                     strSql += "FROM ( ";
                     strSql += "SELECT TransLedgerMain.TransTypeNumber, TransLedgerMain.TransactionAmount, ";
                     strSql += (boRptBasic.ReportTypeNumber == 2) ? "TransLedgerMain.CounterName AS CounterUser " : "";
@@ -108,7 +108,7 @@ namespace Inventory.DAL
                     // Only ledger entries booked against a ledger in the counters group count as
                     // counter cash receipts or payments.
                     strSql += "AND (MstrLedger.LedgerGroupNumber = " + (int)LedgerGroups.Counters + ")";
-                    strSql += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR TransTypeNumber IN([" + (int)TransactionTypes.CashReceipt + "],[" + (int)TransactionTypes.CashPayment + "])) AS PivotTable ";
+                    strSql += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR TransTypeNumber IN([" + (int)eTransTypes.ReceiptEntry + "],[" + (int)eTransTypes.PaymentEntry + "])) AS PivotTable ";
                     strSql += ") AS CounterReport ";
                     // Rows with no counter name or no matching user, from the left joins, fall
                     // together into a single null CounterUser group.
