@@ -107,7 +107,7 @@ namespace Inventory.DAL
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransLedgerMain.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     // Only ledger entries booked against a ledger in the counters group count as
                     // counter cash receipts or payments.
-                    strSql += "AND (MstrLedger.LedgerGroupNumber = " + (int)LedgerGroups.Counters + ")";
+                    strSql += "AND (MstrLedger.LedgerGroupNumber = " + (int)Accounts.BOL.eAccGroups.CashInHand + ")";
                     strSql += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR TransTypeNumber IN([" + (int)eTransTypes.ReceiptEntry + "],[" + (int)eTransTypes.PaymentEntry + "])) AS PivotTable ";
                     strSql += ") AS CounterReport ";
                     // Rows with no counter name or no matching user, from the left joins, fall

@@ -265,7 +265,7 @@ namespace Inventory.DAL
 
                 // Asset sales take their HSN code through the asset master, services through the
                 // service master, and everything else through the item master.
-                if (boRptBasic.ReportTypeNumber == (int)ReportSourceType.IssueAssetSales)
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.AssetDisposal)
                 {
                     strSQL += "LEFT OUTER JOIN MstrAssetItem ON " + strItemTable + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) ";
                     strSQL += "LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";

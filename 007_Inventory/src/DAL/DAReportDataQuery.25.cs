@@ -109,7 +109,7 @@ namespace Inventory.DAL
                 // Keeps only ledgers whose parent group is 5 or 6. The stock movement ledger is
                 // left out; stock is shown instead through the opening, closing, inward and
                 // outward sections built below.
-                strSQLQuery += "WHERE (MstrLedgerGroup.LedgerGroupNumberParent IN (5, 6)) AND (LedgerBalance.LedgerNumber <> " + (short)BoSysPredefinedLedger.pdlStockMovement + ") ";
+                strSQLQuery += "WHERE (MstrLedgerGroup.LedgerGroupNumberParent IN (5, 6)) AND (LedgerBalance.LedgerNumber <> " + (short)Accounts.BOL.eAccLedgers.ClosingStock + ") ";
                 strSQLQuery += "GROUP BY LedgerBalance.LedgerNumber, MstrLedger.LedgerName, MstrLedgerGroup.LedgerGroupNumberParent ";
                 strSQLQuery += "ORDER BY MstrLedgerGroup.LedgerGroupNumberParent, MstrLedger.LedgerName ";
                 tblOptimum = BLDataAccess.ExecuteDataQuery(strSQLQuery);
