@@ -52,9 +52,9 @@ namespace Inventory.DAL
                 DocColumn = "(MstrSeries.SeriesCode + '-' + CAST(" + HeadTable + ".TransactionNumber AS varchar(20)))";
                 if (DataAccess.BLL.BLDataAccess.IsMDBEngine)
                     DocColumn = "(MstrSeries.SeriesCode & '-' & " + HeadTable + ".TransactionNumber)";
-                if (boRptBasic.ReportTypeNumber == (int)CommVouchers.DebitNote)
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.Purchase)
                     DocColumn = "DocumentNumber";
-                if (boRptBasic.ReportTypeNumber == (int)CommVouchers.SalesService)
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.Sales)
                 {
                     boConfigPrint = new BLConfigSettingsPrint();
                     // Print settings 16, 17 and 18 give the prefix, digit count and postfix for
@@ -100,16 +100,16 @@ namespace Inventory.DAL
 
                 // A non-blank GSTIN selects registered customers and a blank one selects
                 // unregistered customers. Any other GroupTypeNumber applies no filter.
-                if (boRptBasic.GroupTypeNumber == (int)TaxCode.Sales)
+                if (boRptBasic.GroupTypeNumber == (int)BOL.eTaxCategory.B2B_GST_Customers)
                     SQLWhereStmt += "AND (LTRIM(RTRIM(" + HeadTable + ".GSTNumber)) <> N'') ";//sales
-                else if (boRptBasic.GroupTypeNumber == (int)TaxCode.Service)
+                else if (boRptBasic.GroupTypeNumber == (int)BOL.eTaxCategory.B2C_Non_GSTIN)
                     SQLWhereStmt += "AND (LTRIM(RTRIM(" + HeadTable + ".GSTNumber)) = N'') ";//service
 
                 // Rows are compared with the company's own state number. StateSales keeps sales
                 // within that state, OutofStateSales keeps the rest, and any other key keeps both.
-                if (boRptBasic.GroupKeyNumber == (int)ReportGroupKeyTransaction.StateSales)//local state sales
+                if (boRptBasic.GroupKeyNumber == (int)BOL.eTaxStateWise.Intra_State_32_Kerala)//local state sales
                     SQLWhereStmt += "AND (" + HeadTable + ".StateNumber = " + BOGlobal.StateNumber + ") ";
-                else if (boRptBasic.GroupKeyNumber == (int)ReportGroupKeyTransaction.OutofStateSales)//out of state sales
+                else if (boRptBasic.GroupKeyNumber == (int)BOL.eTaxStateWise.Inter_State_Outside_Kerala)//out of state sales
                     SQLWhereStmt += "AND (" + HeadTable + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
 
                 if (DataAccess.BLL.BLDataAccess.IsSQLEngine)
@@ -241,7 +241,7 @@ namespace Inventory.DAL
                 // Invoice numbers are rewritten only for sales service, and only when a prefix or
                 // a postfix is set. Otherwise the series-hyphen-number form from the query is
                 // kept.
-                if (boRptBasic.ReportTypeNumber == (int)CommVouchers.SalesService && dt != null && dt.Rows.Count > 0 && (!string.IsNullOrEmpty(TransactionPrefix) || !string.IsNullOrEmpty(TransactionPostfix)))
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.Sales && dt != null && dt.Rows.Count > 0 && (!string.IsNullOrEmpty(TransactionPrefix) || !string.IsNullOrEmpty(TransactionPostfix)))
                 {
                     boDocFormat = new BODocFormat();
                     boDocFormat.PrintDigits = BLCommon.UnboxByte(TransactionDigits);
