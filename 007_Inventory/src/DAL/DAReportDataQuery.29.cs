@@ -229,8 +229,8 @@ namespace Inventory.DAL
             {
                 switch (boRptBasic.ReportTypeNumber)
                 {
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_SELLING_ITEMS:
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_ITEMS_BY_SALES:
+                    case (int)BOL.eRptTopTrans.Quantity:
+                    case (int)BOL.eRptTopTrans.Amount:
                         // Both item rankings share one query and differ only in ORDER BY. The
                         // INNER JOIN to MstrItems leaves out detail lines whose item is not in the
                         // master.
@@ -240,16 +240,16 @@ namespace Inventory.DAL
                         strQuery += "GROUP BY TransSalesDetails.ItemNumber, MstrItems.ItemName, MstrItems.ItemCode ";
                         // TOP (100) is applied after this ordering, so the ORDER BY decides which
                         // rows are kept. The two item rankings must each keep their own sort key.
-                        if (boRptBasic.ReportTypeNumber == (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_SELLING_ITEMS)
+                        if (boRptBasic.ReportTypeNumber == (int)BOL.eRptTopTrans.Quantity)
                         {
                             strQuery += "ORDER BY TotalQuantity DESC";
                         }
-                        else if (boRptBasic.ReportTypeNumber == (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_ITEMS_BY_SALES)
+                        else if (boRptBasic.ReportTypeNumber == (int)BOL.eRptTopTrans.Amount)
                         {
                             strQuery += "ORDER BY SumOfTotalAmount DESC";
                         }
                         break;
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_ITEMS_BY_PROFIT:
+                    case (int)BOL.eRptTopTrans.Profit:
                         // Profit is SUM(amount) minus SUM(cost) per item. For example, sales of
                         // 500 against cost of 380 give a TotalProfitAmount of 120. The ordering
                         // uses this alias, so renaming it means changing ORDER BY as well.
@@ -267,25 +267,25 @@ namespace Inventory.DAL
                         // stable order from run to run.
                         strQuery += "ORDER BY TotalProfitAmount DESC, SalesInvoices.ItemNumber";
                         break;
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_BY_CASH:
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_BY_CREDIT:
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_BY_TRANSACTION:
+                    case (int)BOL.eRptTopTrans.Ledger:
+                    case (int)BOL.eRptTopTrans.Salesman:
+                    case (int)BOL.eRptTopTrans.Agent:
                         // All three customer rankings share this column list and grouping. They
                         // differ only in which head column is joined to MstrLedger below. Because
                         // the joins are INNER, heads whose chosen ledger column finds no ledger
                         // row are left out of the ranking.
                         strQuery = "SELECT TOP (100) TransSalesHead.LedgerNumber, MstrLedger.LedgerName AS CustomerName, MstrLedger.LedgerCode AS CustomerCode, COUNT(TransHeadNumber) AS CountOfTransaction, SUM(TransSalesHead.SpecialDiscAmount) AS SumOfSpDiscAmount, SUM(TransSalesHead.DiscountAmount) AS SumOfDiscAmount, SUM(TransSalesHead.TransactionAmount) AS SumOfTransAmount ";
-                        if (boRptBasic.ReportTypeNumber == (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_BY_CASH)
+                        if (boRptBasic.ReportTypeNumber == (int)BOL.eRptTopTrans.Ledger)
                         {
                             strQuery += "FROM TransSalesHead INNER JOIN MstrLedger ON TransSalesHead.LedgerNumber = MstrLedger.LedgerNumber ";
                         }
-                        if (boRptBasic.ReportTypeNumber == (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_BY_CREDIT)
+                        if (boRptBasic.ReportTypeNumber == (int)BOL.eRptTopTrans.Salesman)
                         {
                             // This ranks ledgers reached through LedgerNumberSalesman. However,
                             // the grouped and returned key is still TransSalesHead.LedgerNumber.
                             strQuery += "FROM TransSalesHead INNER JOIN MstrLedger ON TransSalesHead.LedgerNumberSalesman = MstrLedger.LedgerNumber ";
                         }
-                        if (boRptBasic.ReportTypeNumber == (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_BY_TRANSACTION)
+                        if (boRptBasic.ReportTypeNumber == (int)BOL.eRptTopTrans.Agent)
                         {
                             // This ranks ledgers reached through LedgerNumberAgent, grouped the
                             // same way as the other customer rankings.
@@ -295,7 +295,7 @@ namespace Inventory.DAL
                         strQuery += "GROUP BY TransSalesHead.LedgerNumber, MstrLedger.LedgerName, MstrLedger.LedgerCode ";
                         strQuery += "ORDER BY SumOfTransAmount DESC, MstrLedger.LedgerName ";
                         break;
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_CUSTOMERS_QUICK:
+                    case (int)BOL.eRptTopTrans.Customer:
                         // Walk-in customers are grouped by the free-text CustomerName on the head.
                         // Names that differ in spelling become separate rows. CustomerCode is
                         // returned as an empty column so the result has the same shape as the
@@ -310,7 +310,7 @@ namespace Inventory.DAL
                         strQuery += "ORDER BY SumOfTransAmount DESC, CountOfTransaction DESC";
                         break;
                     // Any report type not listed above falls through to the member ranking.
-                    case (int)CommonTools.BOL.BOGlobal.TopTenReports.TOP_MEMBERS_BY_TRANSACTION:
+                    case (int)BOL.eRptTopTrans.Member:
                     default:
                         strQuery = "SELECT TOP (100) TransSalesHead.MemberNumber, MstrMember.MemberName AS CustomerName, MstrMember.MemberCode AS CustomerCode, SUM(TransSalesHead.SpecialDiscAmount) AS SumOfSpDiscAmount, SUM(TransSalesHead.DiscountAmount) AS SumOfDiscAmount, SUM(TransSalesHead.TransactionAmount) AS SumOfTransAmount, COUNT(TransSalesHead.TransHeadNumber) AS CountOfTransaction ";
                         strQuery += "FROM TransSalesHead INNER JOIN MstrMember ON TransSalesHead.MemberNumber = MstrMember.MemberNumber ";
