@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using BasicTools.BOL;
 using BasicTools.BLL;
-using GSPOnlineControl.BLL;
 using GSPOnlineControl.BOL;
 using DataAccess.BLL;
 using TransTools.BOL;
@@ -51,7 +50,7 @@ namespace Inventory.DAL
                 strSQLCommand += "WHERE (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // Leaves out invoices that have card rows, so their head amount isn't added on top
                 // of the card rows from the second branch.
-                strSQLCommand += "AND (NOT (TransHeadNumber IN (SELECT DISTINCT TransHeadNumber FROM TransCardPayment WHERE (TransTypeNumber = " + (byte)BOTransType.CashSales + ")))) ";
+                strSQLCommand += "AND (NOT (TransHeadNumber IN (SELECT DISTINCT TransHeadNumber FROM TransCardPayment WHERE (TransTypeNumber = " + (byte)eTransTypes.Sales + ")))) ";
                 // UNION ALL keeps repeated amounts. Plain UNION would merge two equal rows, e.g.
                 // card rows of 200 and 200 on one invoice, and the total would drop from 400 to
                 // 200.
@@ -59,7 +58,7 @@ namespace Inventory.DAL
                 strSQLCommand += "SELECT TransSalesHeadCard.TransHeadNumber, MstrCreditCards.AccountType, TransCardPaymentSales.TransactionAmount ";
                 strSQLCommand += "FROM TransCardPayment AS TransCardPaymentSales INNER JOIN MstrCreditCards ON TransCardPaymentSales.CreditCardNumber = MstrCreditCards.CreditCardNumber INNER JOIN TransSalesHead AS TransSalesHeadCard ON TransCardPaymentSales.TransHeadNumber = TransSalesHeadCard.TransHeadNumber ";
                 strSQLCommand += "WHERE (TransSalesHeadCard.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                strSQLCommand += "AND (TransCardPaymentSales.TransTypeNumber = " + (byte)BOTransType.CashSales + ") ";
+                strSQLCommand += "AND (TransCardPaymentSales.TransTypeNumber = " + (byte)eTransTypes.Sales + ") ";
                 strSQLCommand += ") AS SalesTransaction ";
                 strSQLCommand += "GROUP BY TransHeadNumber) AS CardTransaction ON TransSalesHead.TransHeadNumber = CardTransaction.TransHeadNumber ";
                 // The outer query filters the date range again because the joined totals cover
@@ -108,7 +107,7 @@ namespace Inventory.DAL
                 // match the report type. Every table name used below comes from these two.
                 AssignReportTables(boRptBasic.ReportTypeNumber, ref strCommand, ref strCommand2, ref strCommand3);
 
-                if (boRptBasic.ReportKeyNumber == (byte)BOLReportKey.DateWiseSummary)
+                if (boRptBasic.ReportKeyNumber == (byte)eRptDifferenceLiability.Date_Wise_Summary)
                 {
                     strSQLCommand = "SELECT ItemStockTable.TransactionDate, ItemStockTable.ValueTransStock, TransactionTable.ValueTransaction, TransactionTable.TotalItemDiscount, ";
                     strSQLCommand += "(ItemStockTable.ValueTransStock - TransactionTable.ValueTransaction) AS ValueDifference ";
@@ -203,7 +202,7 @@ namespace Inventory.DAL
                 // even if its account type is card.
                 strSQLCommand += "FROM TransSalesHead INNER JOIN TransCardPayment ON TransSalesHead.TransHeadNumber = TransCardPayment.TransHeadNumber ";
                 strSQLCommand += "INNER JOIN MstrSeries ON TransSalesHead.SeriesNumber = MstrSeries.SeriesNumber ";
-                strSQLCommand += "WHERE (TransCardPayment.TransTypeNumber = " + (byte)BOTransType.CashSales + ") AND (TransSalesHead.AccountType = " + (byte)BOTransAC.Card + ") ";
+                strSQLCommand += "WHERE (TransCardPayment.TransTypeNumber = " + (byte)eTransTypes.Sales + ") AND (TransSalesHead.AccountType = " + (byte)eAccTypeMain.Card + ") ";
                 strSQLCommand += "GROUP BY TransSalesHead.TransHeadNumber, TransSalesHead.SeriesNumber, TransSalesHead.TransactionNumber, TransSalesHead.TransactionDate, ";
                 strSQLCommand += "TransSalesHead.CustomerName, TransSalesHead.TransactionAmount, MstrSeries.SeriesCode ";
                 // The date filter is in HAVING, which works because TransactionDate is one of the
@@ -299,7 +298,7 @@ namespace Inventory.DAL
                 strSQLCommand += "LEFT OUTER JOIN MstrUsers AS UserAuthentic ON TransAuthentication.UserNumberAuthentic = UserAuthentic.UserNumber ";
                 strSQLCommand += "LEFT OUTER JOIN MstrUsers AS UserCreated ON TransAuthentication.UserNumberCreated = UserCreated.UserNumber ";
                 strSQLCommand += "LEFT OUTER JOIN MstrItems ON TransAuthentication.ItemNumber = MstrItems.ItemNumber ";
-                strSQLCommand += "WHERE (TransAuthentication.TransTypeNumber = " + (byte)BOTransType.CashSales + ") AND (TransSalesHead.TransactionDate BETWEEN " + chrDate +
+                strSQLCommand += "WHERE (TransAuthentication.TransTypeNumber = " + (byte)eTransTypes.Sales + ") AND (TransSalesHead.TransactionDate BETWEEN " + chrDate +
                                                          boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
                                                          chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQLCommand += "ORDER BY TransSalesHead.TransactionDate, TransSalesHead.TransHeadNumber ";
@@ -433,7 +432,7 @@ namespace Inventory.DAL
                 {
                     switch (bytSummary)
                     {
-                        case (byte)BOLReportSummary.DayBook:
+                        case (byte)eInvoiceSummary.SeriesName:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 objSum.MasterFieldName = "MstrSeries.SeriesName";
@@ -442,7 +441,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrSeries";
                                 break;
                             }
-                        case (byte)BOLReportSummary.LedgerWise:
+                        case (byte)eInvoiceSummary.Debtor:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 objSum.MasterFieldName = "MstrLedger.LedgerName";
@@ -451,7 +450,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrLedger";
                                 break;
                             }
-                        case (byte)BOLReportSummary.StateWise:
+                        case (byte)eInvoiceSummary.StateCode:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 objSum.MasterFieldName = "MstrStateCode.StateName";
@@ -460,7 +459,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrStateCode";
                                 break;
                             }
-                        case (byte)BOLReportSummary.UserWise:
+                        case (byte)eInvoiceSummary.UserName:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 objSum.MasterFieldName = "MstrUsers.UserName";
@@ -469,7 +468,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrUsers";
                                 break;
                             }
-                        case (byte)BOLReportSummary.AccountWise:
+                        case (byte)eInvoiceSummary.AccountType:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.FieldWise;
                                 // AccountType 1 shows as Cash and 2 as Credit. Every other value,
@@ -477,7 +476,7 @@ namespace Inventory.DAL
                                 objSum.TransFieldNumber = "CASE WHEN AccountType = 1 THEN 'Cash' ELSE CASE WHEN AccountType = 2 THEN 'Credit' ELSE 'Card' END END";
                                 break;
                             }
-                        case (byte)BOLReportSummary.PriceTypeWise:
+                        case (byte)eInvoiceSummary.PriceType:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.FieldWise;
                                 // Price types 1 to 8 get their own labels. Any other value,
@@ -494,31 +493,31 @@ namespace Inventory.DAL
                                 objSum.TransFieldNumber = strCommand;
                                 break;
                             }
-                        case (byte)BOLReportSummary.CustomerWise:
+                        case (byte)eInvoiceSummary.Customer:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.FieldWise;
                                 objSum.TransFieldNumber = "CustomerName";
                                 break;
                             }
-                        case (byte)BOLReportSummary.CustomerGSTWise:
+                        case (byte)eInvoiceSummary.GSTNumber:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.FieldWise;
                                 objSum.TransFieldNumber = "GSTNumber";
                                 break;
                             }
-                        case (byte)BOLReportSummary.CounterWise:
+                        case (byte)eInvoiceSummary.CounterName:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.FieldWise;
                                 objSum.TransFieldNumber = "CounterName";
                                 break;
                             }
-                        case (byte)BOLReportSummary.DateWiseSummary:
+                        case (byte)eInvoiceSummary.InvoiceDate:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.FieldWise;
                                 objSum.TransFieldNumber = "TransactionDate";
                                 break;
                             }
-                        case (byte)BOLReportSummary.AgentWise:
+                        case (byte)eInvoiceSummary.Agent:
                             {
                                 // AgentWise and SalesmanWise reuse the ledger master but join
                                 // through a different transaction column. Only TransFieldNumber
@@ -530,7 +529,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrLedger";
                                 break;
                             }
-                        case (byte)BOLReportSummary.MemberWise:
+                        case (byte)eInvoiceSummary.Member:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 objSum.MasterFieldName = "MstrMember.MemberName";
@@ -539,7 +538,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrMember";
                                 break;
                             }
-                        case (byte)BOLReportSummary.SalesmanWise:
+                        case (byte)eInvoiceSummary.Salesman:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 objSum.MasterFieldName = "MstrLedger.LedgerName";
@@ -548,7 +547,7 @@ namespace Inventory.DAL
                                 objSum.MasterTableName = "MstrLedger";
                                 break;
                             }
-                        case (byte)BOLReportSummary.LocationWise:
+                        case (byte)eInvoiceSummary.Location:
                             {
                                 objSum.SummaryTypeNumber = (byte)BOLReportSummaryType.MasterWise;
                                 // Location names come from ConfigComLocation, not from a Mstr
