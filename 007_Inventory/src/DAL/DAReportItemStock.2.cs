@@ -87,15 +87,15 @@ namespace Inventory.DAL
 
                 if (boRptBasic.GroupKeyNumber != 0)
                 {
-                    if (boRptBasic.ReportTypeNumber == (long)EnumReportType.ItemGroup)
+                    if (boRptBasic.ReportTypeNumber == (long)BOL.eGroupType.ItemGroup)
                     {
                         strCommand += "AND (MstrItems.ItemGroupNumber = " + boRptBasic.GroupKeyNumber + ")";
                     }
-                    else if (boRptBasic.ReportTypeNumber == (long)EnumReportType.ItemCategory)
+                    else if (boRptBasic.ReportTypeNumber == (long)BOL.eGroupType.Category)
                     {
                         strCommand += "AND (MstrItems.CategoryNumber = " + boRptBasic.GroupKeyNumber + ")";
                     }
-                    else if (boRptBasic.ReportTypeNumber == (long)EnumReportType.HSNClassification)
+                    else if (boRptBasic.ReportTypeNumber == (long)BOL.eGroupType.HSNCode)
                     {
                         strCommand += "AND (MstrItems.HSNNumber = " + boRptBasic.GroupKeyNumber + ")";
                     }
@@ -272,11 +272,11 @@ namespace Inventory.DAL
             {
                 // Picks the master price used as the fallback. Because it is selected outside an
                 // aggregate, it is also added to the GROUP BY.
-                if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.RetailSalesPrice)
+                if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Retail)
                 {
                     strItemUnitPrice = "MstrItemPrice.RetailSalesPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.PurchasePrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Purchase)
                 {
                     strItemUnitPrice = "MstrItemPrice.PurchasePrice";
                 }
@@ -305,7 +305,7 @@ namespace Inventory.DAL
                 strCommand += "INNER JOIN MstrItemPrice ON MstrItems.ItemNumber = MstrItemPrice.ItemNumber AND MstrItems.UnitNumberBasic = MstrItemPrice.UnitNumber) ";
                 strCommand += "LEFT OUTER JOIN ";
 
-                if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.SalesPrice)
+                if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.MRP)
                 {
                     // BasicQuantity 0 is permanently rewritten to 1 in the sales table so the
                     // per-unit division below cannot divide by zero. Example: price 50 with
@@ -325,12 +325,12 @@ namespace Inventory.DAL
                     strCommand += "INNER JOIN TransSalesDetails AS ItemSalesDetails ON LastSalesDetails.TransHeadNumber = ItemSalesDetails.TransHeadNumber AND LastSalesDetails.TransSerialNumber = ItemSalesDetails.TransSerialNumber ";
                     strCommand += "AND LastSalesDetails.ItemNumber = ItemSalesDetails.ItemNumber AND LastSalesDetails.BatchNumber = ItemSalesDetails.BatchNumber ";
                 }
-                else if ((boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.PurchasePrice) || (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.AveragePrice))
+                else if ((boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Purchase) || (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Cost))
                 {
                     strCommandA = "UPDATE TransPurchaseDetails SET BasicQuantity = 1 WHERE (BasicQuantity = 0)";
                     BLDataAccess.ExecuteNonQuery(strCommandA);
 
-                    if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.PurchasePrice)
+                    if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Purchase)
                     {
                         strCommand += "(SELECT LastPurchaseDetails.ItemNumber, ROUND(ItemPurchaseDetails.ItemUnitPrice / ItemPurchaseDetails.BasicQuantity, 4) AS ItemUnitPrice ";
                     }
@@ -348,7 +348,7 @@ namespace Inventory.DAL
                     strCommand += "INNER JOIN TransPurchaseDetails AS ItemPurchaseDetails ON LastPurchaseDetails.TransHeadNumber = ItemPurchaseDetails.TransHeadNumber AND LastPurchaseDetails.TransSerialNumber = ItemPurchaseDetails.TransSerialNumber ";
                     strCommand += "AND LastPurchaseDetails.ItemNumber = ItemPurchaseDetails.ItemNumber AND LastPurchaseDetails.BatchNumber = ItemPurchaseDetails.BatchNumber ";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.RetailSalesPrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Retail)
                 {
                     // The RetailSalesPrice option is read from the last physical stock count line,
                     // with the same zero-quantity rewrite.
@@ -401,31 +401,31 @@ namespace Inventory.DAL
             try
             {
                 // Any option not listed falls back to ItemCostPrice.
-                if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.RetailPrice)
+                if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.MRP)
                 {
                     strItemUnitPrice = "MstrItemPrice.MaxRetailPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.RetailSalesPrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Retail)
                 {
                     strItemUnitPrice = "MstrItemPrice.RetailSalesPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.MemberSalesPrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Member)
                 {
                     strItemUnitPrice = "MstrItemPrice.MemberSalesPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.DealerSalesPrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Dealer)
                 {
                     strItemUnitPrice = "MstrItemPrice.DealerSalesPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.BranchSalesPrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Branch)
                 {
                     strItemUnitPrice = "MstrItemPrice.BranchSalesPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.MinimumOperatingPrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.MOP)
                 {
                     strItemUnitPrice = "MstrItemPrice.MinOperatingPrice";
                 }
-                else if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.PurchasePrice)
+                else if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.Purchase)
                 {
                     strItemUnitPrice = "MstrItemPrice.PurchasePrice";
                 }
@@ -477,7 +477,7 @@ namespace Inventory.DAL
 
             try
             {
-                if (boRptBasic.ReportKeyNumber == (long)EnumCommonValuationPrice.SalesPrice)
+                if (boRptBasic.ReportKeyNumber == (long)BOL.ePriceType.MRP)
                 {
                     strItemUnitPrice = "TransItemStock.ItemSalesPrice";
                 }

@@ -43,7 +43,7 @@ namespace Inventory.DAL
 
                 // When the no-tax filter is chosen, the amount table replaces the quantity table.
                 // From here on strFieldQuantity is used as a table name in every clause.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)EnumTaxable.NoTax)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
 
 
@@ -71,7 +71,7 @@ namespace Inventory.DAL
                     + ".TransHeadNumber) ";
 
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
-                    + (long)EnumSeries.Tax + ") ";
+                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
                 if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //With GST Number
                     strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
@@ -154,7 +154,7 @@ namespace Inventory.DAL
                 AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
                     ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)EnumTaxable.NoTax)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
 
                 //Query
@@ -210,7 +210,7 @@ namespace Inventory.DAL
                     + ".TransHeadNumber) ";
 
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
-                    + (long)EnumSeries.Tax + ") ";
+                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
                 if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //With GST Number
                     strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
@@ -278,7 +278,7 @@ namespace Inventory.DAL
                     + ".TransHeadNumber) ";
 
                 strQueryTax = strQueryTax + "WHERE (MstrSeries.SeriesTypeNumber = "
-                    + (long)EnumSeries.Tax + ") AND (" + strTableSales + ".TransactionDate BETWEEN "
+                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") AND (" + strTableSales + ".TransactionDate BETWEEN "
                     + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
                     + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
@@ -487,7 +487,7 @@ namespace Inventory.DAL
                 AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
                     ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)EnumTaxable.NoTax)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
 
 
