@@ -41,7 +41,7 @@ namespace Inventory.DAL
                 AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
                     ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
 
-                // When the no-tax filter is chosen, the amount table replaces the quantity table.
+                // When service only is chosen, the amount (service) table replaces the quantity table.
                 // From here on strFieldQuantity is used as a table name in every clause.
                 if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
