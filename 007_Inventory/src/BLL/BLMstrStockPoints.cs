@@ -4,12 +4,12 @@ using System;
 using System.Data;
 using Inventory.BOL;
 using Inventory.DAL;
+using BOMstrStockPoints = GeneralTools.BOL.BOMstrStockPoints;
 
 
 using MastersDAL =  MasterTools.DAL;
 using MastersBLL =  MasterTools.BLL;
 using MastersBOL =  MasterTools.BOL;
-using MastersDTO =  MasterTools.DTO;
 
 #endregion
 
