@@ -7,7 +7,6 @@ using DataAccess.BLL;
 using ServiceInvoice.BOL;
 using ServiceInvoice.DAL;
 using GeneralTools.BLL;
-using GeneralTools.Controls;
 using GeneralTools.BOL;
 
 namespace ServiceInvoice.BLL

@@ -3,7 +3,6 @@ using System.Data;
 using BasicTools.BOL;
 using BasicTools.BLL;
 using DataAccess.BLL;
-using DataAccess.Controls;
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
 using ServiceInvoice.DAL;

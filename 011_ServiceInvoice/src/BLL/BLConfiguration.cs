@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using BasicTools.BOL;
 using BasicTools.BLL;
-using GeneralTools.Controls;
 using GeneralTools.BLL;
 using ServiceInvoice.BOL;
 using ServiceInvoice.DAL;

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using MasterTools.BOL;
-using MasterTools.DAO;
 using GeneralTools;
 using BasicTools;
 using ServiceInvoice.BOL;
-using ServiceInvoice.DAO;
 namespace ServiceInvoice.BOL
 {
     /// <summary>

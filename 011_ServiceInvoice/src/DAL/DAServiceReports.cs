@@ -744,7 +744,7 @@ namespace ServiceInvoice.DAL
                 {
                     objBOTransaction = new BOL.BOTransServiceReceiptHead();
                 }
-                else if (intRptType == 121)
+                else if (intRptType == 124)
                 {
                     objBOTransaction = new BOL.BOTransServicePaymentHead();
                 }
