@@ -11,10 +11,8 @@ namespace Inventory.DAL
     using System.Linq;
     using TransTools.BOL;
 
-    public class DAReportDataQuery
+    public partial class DAReportDataQuery
     {
-        public BOError objErr;
-        private static char chrDate;
 
         /// <summary>
         /// Returns, for each item (and each batch when multiple batches are enabled), the net stock
@@ -327,7 +325,7 @@ namespace Inventory.DAL
                 // TransItemOpening, so Opening transactions are excluded here to keep them from
                 // being counted again as inward stock.
                 if (blnYearIgnore)
-                { strQrySQL = strQrySQL + "AND (TransTypeNumber <> " + (int)BOTrans.Opening + ") "; }
+                { strQrySQL = strQrySQL + "AND (TransTypeNumber <> " + (int)eTransTypes.OpeningStock + ") "; }
 
                 if ((BOGlobal.LocationNumber != 0) && !BOGeneralOption.StockConsolidated)
                 { strQrySQL = strQrySQL + "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
