@@ -429,6 +429,11 @@ namespace DataAccess.BLL
             SQLDBAccess.EAL.EADataAccess.DownloadMultipleDatabase();
         }
 
+        public static void ExportDatabase()
+        {
+            SQLDBAccess.EAL.EADataAccess.ExportDatabase();
+        }//EO ExportDatabase
+
         public static void DatabaseMenu()
         {
             SQLDBAccess.EAL.EADataAccess.DatabaseMenu();
@@ -657,6 +662,126 @@ namespace DataAccess.BLL
                 return false;
             }
         }//EO CheckTableExists
+
+        public static bool CheckColumnExists(string strTableName, string strFieldName)
+        {
+            bool blnReturn = false;
+
+            try
+            {
+                blnReturn = SQLDBAccess.DAL.DADataAccess.CheckColumnExists(strTableName, strFieldName);
+                DataAccess.BLL.BLDataAccess.objErr = SQLDBAccess.DAL.DADataAccess.objErr;
+                return blnReturn;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)BasicTools.BOL.BOConstants.eFoundationError, "CheckColumnExists", ex.Message);
+                return false;
+            }
+        }//EO CheckColumnExists
+
+        /// <summary>
+        /// Creates the tables and columns of dtStruct (TABLE_NAME, COLUMN_NAME, ORDINAL_POSITION,
+        /// DATA_TYPE, CHARACTER_MAXIMUM_LENGTH) that the database lacks.
+        /// </summary>
+        public static bool UpdateTableStructure(DataTable dtStruct)
+        {
+            bool blnReturn = false;
+
+            try
+            {
+                blnReturn = SQLDBAccess.BLL.BLDataAccess.UpdateTableStructure(dtStruct);
+                DataAccess.BLL.BLDataAccess.objErr = SQLDBAccess.BLL.BLDataAccess.objErr;
+                return blnReturn;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)BasicTools.BOL.BOConstants.eFoundationError, "UpdateTableStructure", ex.Message);
+                return false;
+            }
+        }//EO UpdateTableStructure
+
+        /// <summary>
+        /// The first cell of the query as bytes (an image column); null when it is empty or fails.
+        /// </summary>
+        public static byte[] ExecuteScalarArray(string strQuery)
+        {
+            byte[] bytReturn = null;
+
+            try
+            {
+                bytReturn = SQLDBAccess.DAL.DADataAccess.ExecuteScalarArray(strQuery);
+                DataAccess.BLL.BLDataAccess.objErr = SQLDBAccess.DAL.DADataAccess.objErr;
+                return bytReturn;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)BasicTools.BOL.BOConstants.eFoundationError, "ExecuteScalarArray", ex.Message);
+                return null;
+            }
+        }//EO ExecuteScalarArray
+
+        public static bool SaveImageMaster(int intTypeNumber, long lngKeyNumber, byte[] bytImage)
+        {
+            bool blnReturn = false;
+
+            try
+            {
+                blnReturn = SQLDBAccess.DAL.DADataAccess.SaveImageMaster(intTypeNumber, lngKeyNumber, bytImage);
+                DataAccess.BLL.BLDataAccess.objErr = SQLDBAccess.DAL.DADataAccess.objErr;
+                return blnReturn;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)BasicTools.BOL.BOConstants.eFoundationError, "SaveImageMaster", ex.Message);
+                return false;
+            }
+        }//EO SaveImageMaster
+
+        public static bool DeleteImageMaster(int intTypeNumber, long lngKeyNumber)
+        {
+            bool blnReturn = false;
+
+            try
+            {
+                blnReturn = SQLDBAccess.DAL.DADataAccess.DeleteImageMaster(intTypeNumber, lngKeyNumber);
+                DataAccess.BLL.BLDataAccess.objErr = SQLDBAccess.DAL.DADataAccess.objErr;
+                return blnReturn;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)BasicTools.BOL.BOConstants.eFoundationError, "DeleteImageMaster", ex.Message);
+                return false;
+            }
+        }//EO DeleteImageMaster
+
+        /// <summary>
+        /// Days between backup reminders as set in ConfigSoftwareWarning; 0 when the table is
+        /// missing.
+        /// </summary>
+        public static int ConfigBackupReminder()
+        {
+            try
+            {
+                return (int)SQLDBAccess.DAL.DADataAccess.ConfigBackupReminder();
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)BasicTools.BOL.BOConstants.eFoundationError, "ConfigBackupReminder", ex.Message);
+                return 0;
+            }
+        }//EO ConfigBackupReminder
+
+        /// <summary>
+        /// True when the open connection is the online (VPS) server.
+        /// </summary>
+        public static bool IsVPSConnection
+        {
+            get
+            {
+                return SQLDBAccess.DAL.DADataAccess.IsVPSConnection;
+            }
+        }//EO IsVPSConnection
 
         #region *** Database Setup ***
         public static bool CreateTableStructure(string strFileName)
