@@ -119,9 +119,9 @@ namespace BasicTools.UIL
                     lcwWidth.NameWidth = 100 - lcwWidth.CodeWidth - lcwWidth.RemarksWidth;
                 }
                 intGridWidth = dgvSearch.ClientSize.Width - 20;
-                dgvSearch.Columns["NameColumn"].Width = Math.Max(intGridWidth * lcwWidth.NameWidth / 100, 2);
-                dgvSearch.Columns["CodeColumn"].Width = Math.Max(intGridWidth * lcwWidth.CodeWidth / 100, 2);
-                dgvSearch.Columns["RemarksColumn"].Width = Math.Max(intGridWidth * lcwWidth.RemarksWidth / 100, 2);
+                dgvSearch.Columns["NameColumn"].Width = Math.Max(intGridWidth * lcwWidth.NameWidth / 100, 5);
+                dgvSearch.Columns["CodeColumn"].Width = Math.Max(intGridWidth * lcwWidth.CodeWidth / 100, 5);
+                dgvSearch.Columns["RemarksColumn"].Width = Math.Max(intGridWidth * lcwWidth.RemarksWidth / 100, 5);
                 dgvSearch.Columns["CodeColumn"].Visible = (lcwWidth.CodeWidth != 0);
                 dgvSearch.Columns["RemarksColumn"].Visible = (lcwWidth.RemarksWidth != 0);
             }
