@@ -66,6 +66,26 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AMenuWithNoAvailableItemsIsHidden()
+        {
+            MenuStrip mnuMain = new MenuStrip();
+            ToolStripMenuItem tsmMasters = new ToolStripMenuItem("Masters");
+            ToolStripMenuItem tsmUnits = new ToolStripMenuItem("Units");
+            mnuMain.Items.Add(tsmMasters);
+            tsmMasters.DropDownItems.Add(tsmUnits);
+            tsmMasters.DropDownItems.Add(new ToolStripSeparator());
+            tsmUnits.DropDownItems.Add(new ToolStripMenuItem("Unit List"));
+
+            Assert.Equal(new[] { "Masters", "Units", "Unit List" }, WinAppTools.BLL.BLWinPopulate.GetMainMenuItems(mnuMain).Select(m => m.Text));
+            Assert.Single(WinAppTools.BLL.BLWinPopulate.GetMenuSeperators(tsmMasters));
+            WinAppTools.BLL.BLWinPopulate.GetMenuSubmenus(tsmMasters);
+            Assert.True(tsmMasters.Available);
+            tsmUnits.Available = false;
+            WinAppTools.BLL.BLWinPopulate.GetMenuSubmenus(tsmMasters);
+            Assert.False(tsmMasters.Available);
+        }
+
+        [Fact]
         public void MergingRefusesAnEntryIntoItself()
         {
             BLMaster blMaster = new BLMaster();
@@ -245,6 +265,20 @@ namespace Enterprise.Tests
             Assert.True(EAMasterBasic.ListMasterLookup(boPicked));
             Assert.Equal(boUnit.Number, boPicked.Number);
             Assert.Equal("Carton", boPicked.Name);
+        }
+
+        [Fact]
+        public void WindowSearchHandsBackThePickedKey()
+        {
+            BOTestUnit boUnit = new BOTestUnit { Name = "Pallet", Code = "PL", Status = 1 };
+            Assert.True(new BLMasterDetail().SaveDetails(boUnit), BLMaster.objErr.ErrorMessage);
+            DriveDialog<WinAppTools.UIL.frmMasterSearchForm>(frmOpen =>
+            {
+                frmOpen.Controls.Find("txtSearch", true)[0].Text = "pall";
+                typeof(WinAppTools.UIL.frmMasterSearchForm).GetMethod("SelectCurrentRow", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmOpen, null);
+            });
+
+            Assert.Equal(boUnit.Number, WinAppTools.BLL.BLWinMasterSerach.SearchMaster(new BOTestUnit()));
         }
 
         [Fact]
