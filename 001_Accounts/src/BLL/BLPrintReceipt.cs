@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using DataAccess.ORM;
-using DataAccess.ORM.Schema;
 using BasicTools.BLL;
 using Accounts.BOL;
 using TransTools.UIL;

@@ -1,8 +1,4 @@
-using DataAccess.ORM.Attributes;
-using DataAccess.Entity;
 using DataAccess.BOL;
-using DataAccess.ORM;
-using DataAccess.Schema;
 
 namespace Accounts.BOL
 {

@@ -2,7 +2,6 @@ using System;
 using BasicTools.BOL;
 using Accounts.BOL;
 using System.Data;
-using Accounts.DAL.AssetBLL;
 using System.Data.OleDb;
 using BasicTools.BLL;
 using DataAccess.BLL;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Accounts.BOL;
-using Accounts.DAL.AssetBLL;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;

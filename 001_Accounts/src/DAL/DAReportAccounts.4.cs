@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using BasicTools.BOL;
-using BasicTools.GUI;
 
 using TransTools.BOL;
 using Accounts.BOL;

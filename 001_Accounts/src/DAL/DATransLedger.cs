@@ -1,9 +1,5 @@
 using DataAccess;
 
-using BasicTools.Methods.Errors;
-using TransTools.Businses;
-using TransTools.DbInfo;
-using BasicTools.Methods.Expections;
 
 namespace Accounts.DAL
 {
