@@ -5,14 +5,13 @@ using System.Xml;
 using System.IO;
 
 using BasicTools.BLL;
-using BasicTools.ECS;
 
 using Inventory.BOL;
 
 
 namespace Inventory.EAL
 {
-    public class EAPrintInvoice
+    public partial class EAPrintInvoice
     {
         /// <summary>
         /// Writes a sample design with the fixed section layout that the readers expect. Title
