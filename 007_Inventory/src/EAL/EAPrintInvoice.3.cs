@@ -147,10 +147,13 @@ namespace Inventory.EAL
                 // units.
                 prDoc.DefaultPageSettings.PaperSize = new PaperSize("A4", intPageWidth, intPageHeight);
 
-                prDoc.PrintPage += (senderobj, eobj) =>
+                prDoc.PrintPage += new PrintPageContext
                 {
-                   
-                };
+                    objInvDoc = objInvDoc, strFileName = strFileName, strDetails = strDetails, dtDesign = dtDesign, distValues = distValues,
+                    sfLine = sfLine, penLine = penLine, intXPos = intXPos, intYPos = intYPos, intXCur = intXCur, intTextWidth = intTextWidth,
+                    bytTextAlign = bytTextAlign, intMarginLeft = intMarginLeft, intNetWidth = intNetWidth, dblColumnTotal = dblColumnTotal,
+                    blnPrintInvoice = blnPrintInvoice, intItemPrint = intItemPrint, intItemCount = intItemCount
+                }.OnPrintPage;
                 // Errors are cleared just before printing so that a successful run does not carry
                 // over an earlier warning.
                 objErr.Clear();
