@@ -477,13 +477,13 @@ namespace Inventory.DAL
 
                 if (BOGeneralOption.EnableMultiplePayment)
                 {
-                    if (boMain.TransTypeNumber == (int)TypeTransaction.CashSales && boMain.AccountType == (int)EnumAccountType.Cardpayment)
+                    if (boMain.TransTypeNumber == (int)TypeTransaction.CashSales && boMain.AccountType == (int)eAccTypeMain.Card)
                     {
                         blnMultiple = true;
                     }
                     else if (boMain.TransTypeNumber == (int)TypeTransaction.DeliverySales || boMain.TransTypeNumber == (int)TypeTransaction.DeliverySchool)
                     {
-                        if (boMain.AccountType == (int)EnumAccountType.Cardpayment && boMain.AdvanceAmount != 0)
+                        if (boMain.AccountType == (int)eAccTypeMain.Card && boMain.AdvanceAmount != 0)
                         {
                             blnMultiple = true;
                         }
@@ -501,7 +501,7 @@ namespace Inventory.DAL
                         blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand);
                     }
                 }
-                else if (boMain.AccountType == (int)EnumAccountType.Financepayment)
+                else if (boMain.AccountType == (int)eAccTypeMain.Finance)
                 {
                     strDate = BLCommon.UnboxDateString(boMain.TransactionDate);
                     strCommand = "INSERT INTO TransCardPayment ";
@@ -510,7 +510,7 @@ namespace Inventory.DAL
                     blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand);
 
                 }
-                else if (boMain.AccountType == (int)EnumAccountType.Cardpayment)
+                else if (boMain.AccountType == (int)eAccTypeMain.Card)
                 {
                     strDate = BLCommon.UnboxDateString(boMain.CashTender.ReconcileDate);
                     strCommand = "INSERT INTO TransCardPayment ";
@@ -535,7 +535,7 @@ namespace Inventory.DAL
             try
             {
                 boMain.CashTender.Clear();
-                if ((boMain.AccountType == (int)EnumAccountType.Cardpayment) || (boMain.AccountType == (int)EnumAccountType.Financepayment))
+                if ((boMain.AccountType == (int)eAccTypeMain.Card) || (boMain.AccountType == (int)eAccTypeMain.Finance))
                 {
 
                     strCommand = "SELECT CreditCardNumber, PaymentReference, ReconcileDate, InstallmentAmount ";
@@ -546,13 +546,13 @@ namespace Inventory.DAL
 
                     if (dtbCardPayment.Rows.Count != 0)
                     {
-                        if (boMain.AccountType == (int)EnumAccountType.Cardpayment)
+                        if (boMain.AccountType == (int)eAccTypeMain.Card)
                         {
                             boMain.CashTender.CreditCardNumber = BLCommon.UnboxInteger(dtbCardPayment.Rows[0]["CreditCardNumber"]);
                             boMain.CashTender.PaymentReference = BLCommon.UnboxString(dtbCardPayment.Rows[0]["PaymentReference"], 250);
                             boMain.CashTender.ReconcileDate = BLCommon.UnboxString(dtbCardPayment.Rows[0]["ReconcileDate"], 250);
                         }
-                        else if (boMain.AccountType == (int)EnumAccountType.Financepayment)
+                        else if (boMain.AccountType == (int)eAccTypeMain.Finance)
                         {
                             boMain.FinPayment.CreditCardNumber = BLCommon.UnboxInteger(dtbCardPayment.Rows[0]["CreditCardNumber"]);
                             boMain.FinPayment.PaymentReference = BLCommon.UnboxString(dtbCardPayment.Rows[0]["PaymentReference"], 250);
