@@ -45,7 +45,7 @@ namespace Inventory.BLL
 
                 switch (intColumn)
                 {
-                    case (int)EnumTransDamageDetailsGrid.ItemCode:
+                    case (int)eTranColsDamage.ItemCode:
                         blnError = SearchItemCode(boMain, strNewString);
                         if (!blnError)
                         {
@@ -53,24 +53,24 @@ namespace Inventory.BLL
                         }
                         break;
 
-                    case (int)EnumTransDamageDetailsGrid.ItemQuantity:
+                    case (int)eTranColsDamage.ItemQuantity:
                         boMain.ItemQuantity = BLCommon.UnboxDouble(strNewString);
                         CalculateNetAmount(boMain);
                         break;
 
-                    case (int)EnumTransDamageDetailsGrid.ItemUnitPrice:
+                    case (int)eTranColsDamage.ItemUnitPrice:
                         boMain.ItemUnitPrice = BLCommon.UnboxDouble(strNewString);
                         CalculateNetAmount(boMain);
                         break;
 
-                    case (int)EnumTransDamageDetailsGrid.ItemNetAmount:
+                    case (int)eTranColsDamage.ItemNetAmount:
                         // Editing the net amount works backward to the unit price instead of
                         // recalculating the net amount.
                         boMain.ItemNetAmount = BLCommon.UnboxDouble(strNewString);
                         CalculateUnitAmount(boMain);
                         break;
 
-                    case (int)EnumTransDamageDetailsGrid.ItemSalesTaxRate:
+                    case (int)eTranColsDamage.SalesTaxRate:
                         boMain.SalesTaxRate = BLCommon.UnboxDouble(strNewString);
                         CalculateTaxAmount(boMain);
                         break;
@@ -104,11 +104,11 @@ namespace Inventory.BLL
             {
                 switch (intColumn)
                 {
-                    case (int)EnumTransDamageDetailsGrid.ItemCode:
+                    case (int)eTranColsDamage.ItemCode:
                         blnError = true;
                         break;
 
-                    case (int)EnumTransDamageDetailsGrid.ItemNumber:
+                    case (int)eTranColsDamage.ItemNumber:
                         lngItemNumber = boMain.ItemNumber;
                         boItems = new BLMstrItems().FindDetails(lngItemNumber);
 
@@ -355,7 +355,7 @@ namespace Inventory.BLL
         {
             try
             {
-                if (TransSeriesType == (int)EnumSeriesType.CashMemo)
+                if (TransSeriesType == (int)GeneralTools.BOL.eSeriesType.Estimate)
                 {
                     boMain.ItemCessRate = 0;
                 }

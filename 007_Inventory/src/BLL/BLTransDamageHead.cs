@@ -199,7 +199,7 @@ namespace Inventory.BLL
 
                     for (int intLoop = 0; intLoop <= dtbTransaction.Rows.Count - 1; intLoop++)
                     {
-                        boAccTransaction = new BOAccTransaction((int)Enum_StockTransType.DamageEntry);
+                        boAccTransaction = new BOAccTransaction((int)eTransTypes.DamageEntry);
 
                         boAccTransaction.EditMode = blnEditMode;
                         boAccTransaction.TransHeadNumber = lngTransHeadNumber;
