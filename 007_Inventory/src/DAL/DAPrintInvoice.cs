@@ -247,7 +247,7 @@ namespace Inventory.DAL
                         // - CARD SUMMARY
                         if ((boTrans.PrintSettings.PrintPaymentMethods == 1))
                         {
-                            if ((objInvDet.Header.AccountType == (byte)eAccountType.Card))
+                            if ((objInvDet.Header.AccountType == (byte)eAccTypeMain.Card))
                             {
                                 strSQL = "SELECT MstrCreditCards.CreditCardName, TransCardPayment.TransactionAmount ";
                                 strSQL += "FROM TransCardPayment LEFT OUTER JOIN MstrCreditCards ON TransCardPayment.CreditCardNumber = MstrCreditCards.CreditCardNumber ";

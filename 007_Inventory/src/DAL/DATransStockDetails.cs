@@ -672,7 +672,7 @@ namespace Inventory.DAL
 
                         // Batch suppliers are updated only when several batches are allowed and
                         // batch mode is not NoBatch. The join is on BatchNumber alone.
-                        if ((Inventory.BOL.BOGeneralOption.MultipleBatch == true) && (Inventory.BOL.BOGeneralOption.ItemBatchType != TIBatchMode.NoBatch))
+                        if ((Inventory.BOL.BOGeneralOption.MultipleBatch == true) && (Inventory.BOL.BOGeneralOption.ItemBatchType != (byte)Inventory.BOL.eBatchType.BATCHSINGLE))
                         {
                             strSQL = "UPDATE MstrItemBatch ";
                             strSQL = strSQL + "SET LedgerNumberSupplier = " + lngLedgerNumberSupplier + " ";

@@ -78,7 +78,7 @@ namespace Inventory.EAL
                 {
                     strPrintFile = BLCommon.UnboxString(objInvDoc.Header.PrintFile);
                 }
-                if (objInvDoc.TransTypeNumber == (byte)BETransactions.DOSInvoice &&
+                if (objInvDoc.TransTypeNumber == (byte)eTransTypes.Sales &&
                     string.IsNullOrEmpty(strPrintFile))
                 {
                     strPrintFile = "DOSInvoice.xml";
@@ -88,12 +88,12 @@ namespace Inventory.EAL
                 // is reported as the wrong type.
                 if (System.IO.Path.GetExtension(strFileName).ToUpper() != ".XML")
                 {
-                    objErr.SetError((sbyte)BEError.ErrorType.Warning, "PrintWindowsInvoice", "An XML design file is expected for printing");
+                    objErr.SetError(BOError.IsUserError, "PrintWindowsInvoice", "An XML design file is expected for printing");
                     return false;
                 }
                 if (!File.Exists(strFileName))
                 {
-                    objErr.SetError((sbyte)BEError.ErrorType.Warning, "PrintWindowsInvoice", "Invoice design file not found\n(" + strFileName + ")");
+                    objErr.SetError(BOError.IsUserError, "PrintWindowsInvoice", "Invoice design file not found\n(" + strFileName + ")");
                     return false;
                 }
                 // The DOS settings on the document are only fallbacks. They are overwritten
@@ -235,7 +235,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "PrintWinStockEntry", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "PrintWinStockEntry", ex.Message);
                 return false;
             }
         }
@@ -381,11 +381,11 @@ namespace Inventory.EAL
         {
             try
             {
-                if (objTitle.AccountType == (byte)BEInvoiceHeader.AccountsType.Cash)
+                if (objTitle.AccountType == (byte)eAccTypeMain.Cash)
                 {
                     strTextPrint = strTextPrint.Replace("{{AccountType}}", "CASH");
                 }
-                if (objTitle.AccountType == (byte)BEInvoiceHeader.AccountsType.Credit)
+                if (objTitle.AccountType == (byte)eAccTypeMain.Credit)
                 {
                     strTextPrint = strTextPrint.Replace("{{AccountType}}", "CREDIT");
                 }
@@ -908,7 +908,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "ShowFilePreview", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "ShowFilePreview", ex.Message);
             }
         }
         /// <summary>
@@ -931,7 +931,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "PrintBatchFile", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "PrintBatchFile", ex.Message);
                 return false;
             }
         }
@@ -961,7 +961,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "PrintBatchFile", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "PrintBatchFile", ex.Message);
                 return false;
             }
         }
