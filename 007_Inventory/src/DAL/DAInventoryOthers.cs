@@ -4,9 +4,6 @@ using BasicTools;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
-using GSPOnline.DAL;
-using GSPOnline.BOL;
-using GSPOnline.BLL;
 
 namespace Inventory.DAL
 {
@@ -41,16 +38,16 @@ namespace Inventory.DAL
                     strText += "FROM (" + strItem;
                     switch (intGroupType)
                     {
-                        case (int)eProductGroupType.ProductGroup:
+                        case (int)BOL.eGroupMain.ItemGroup:
                             strText += "WHERE (MstrItems.ItemGroupNumber = " + lngGroupElement + ")";
                             break;
-                        case (int)eProductGroupType.CategoryGroup:
+                        case (int)BOL.eGroupMain.Category:
                             strText += "WHERE (MstrItems.CategoryNumber = " + lngGroupElement + ")";
                             break;
-                        case (int)eProductGroupType.HSNCode:
+                        case (int)BOL.eGroupMain.HSNCode:
                             strText += "WHERE (MstrItems.HSNNumber = " + lngGroupElement + ")";
                             break;
-                        case (int)eProductGroupType.PriceGroup:
+                        case (int)BOL.eGroupMain.PriceGroup:
                             strText += "WHERE (MstrItems.PriceGroupNumber = " + lngGroupElement + ")";
                             break;
                     }
