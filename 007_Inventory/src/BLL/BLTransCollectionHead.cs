@@ -343,7 +343,7 @@ namespace Inventory.BLL
                     lngTransactionHead = BLCommon.UnboxLongInt(dtbHead.Rows[0]["TransHeadNumber"]);
 
                     //main transaction one
-                    objTransaction = new BOAccTransaction(BOAccTransactionHead.enumTransactionType.CounterCollection);                    
+                    objTransaction = new BOAccTransaction((int)eTransTypes.CounterCollection);                    
 
                     //assign last 
                     strRemarks = strRemarks + ", No. " + BLCommon.UnboxString(dtbHead.Rows[0]["TransactionNumber"],250);
@@ -369,7 +369,7 @@ namespace Inventory.BLL
                     }
 
                     //cash transactions
-                    objTransaction = new BOAccTransaction(BOAccTransactionHead.enumTransactionType.CounterCollection);
+                    objTransaction = new BOAccTransaction((int)eTransTypes.CounterCollection);
                     objTransaction.EditMode = blnEditMode;
 
                     objTransaction.TransHeadNumber = lngTransactionHead;

@@ -265,9 +265,9 @@ namespace Inventory.DAL
                 // This head is used only to get the table names for the delete that follows. Each
                 // row below gets a fresh object of its own.
                 objInfo = new Inventory.BOL.BOTransSalesHead();
-                if (intTable == (int)BeTransTypes.SalesQuotation)
+                if (intTable == (int)eTransTypes.Quotation)
                     objInfo = new Inventory.BOL.BOTransQuotationHead();
-                else if (intTable == (int)BeTransTypes.SalesReturn)
+                else if (intTable == (int)eTransTypes.SalesReturn)
                     objInfo = new Inventory.BOL.BOTransSalesReturnHead();
 
                 // Deletes every existing record of this type, including its service rows and its
@@ -301,9 +301,9 @@ namespace Inventory.DAL
                         // A new object is built for every head, so no fields carry over from the
                         // previous invoice.
                         objInfo = new Inventory.BOL.BOTransSalesHead();
-                        if (intTable == (int)BeTransTypes.SalesQuotation)
+                        if (intTable == (int)eTransTypes.Quotation)
                             objInfo = new Inventory.BOL.BOTransQuotationHead();
-                        else if (intTable == (int)BeTransTypes.SalesReturn)
+                        else if (intTable == (int)eTransTypes.SalesReturn)
                             objInfo = new Inventory.BOL.BOTransSalesReturnHead();
 
                         objInfo.DataImport = true;
