@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using BasicTools.BLL;
 using DataAccess.BLL;
 using MasterTools.DAL;
@@ -39,7 +40,7 @@ namespace ServiceInvoice.DAL
 
                 if (boService.EditMode)
                 {
-                    strSQL = "SELECT MstrService.ServiceAmount, MstrService.DiscountRate, MstrService.HSNNumber, MstrHSNCode.HSNCode, MstrService.GSTRate, MstrService.CessRate, MstrService.KFCRate, MstrService.ServiceTypeNumber, MstrService.LedgerNumber, MstrService.LedgerNumberInter, MstrService.LedgerNumberCentre, MstrService.LedgerNumberState ";
+                    strSQL = "SELECT MstrService.ServiceAmount, MstrService.DiscountRate, MstrService.HSNNumber, MstrHSNCode.HSNCode, MstrService.GSTRate, MstrService.CessRate, MstrService.KFCRate, MstrService.ServiceTypeNumber, MstrService.ServiceGroupNumber, MstrService.DaysRenewal, MstrService.LedgerNumber, MstrService.LedgerNumberInter, MstrService.LedgerNumberCentre, MstrService.LedgerNumberState ";
                     strSQL = strSQL + "FROM MstrService LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber ";
                     strSQL = strSQL + "WHERE (MstrService.ServiceNumber = " + boService.Number + ")";
 
@@ -56,6 +57,8 @@ namespace ServiceInvoice.DAL
                         boService.CessRate = BLCommon.UnboxDouble(dtbService.Rows[0]["CessRate"]);
                         boService.KFCRate = BLCommon.UnboxDouble(dtbService.Rows[0]["KFCRate"]);
                         boService.ServiceTypeNumber = BLCommon.UnboxInteger(dtbService.Rows[0]["ServiceTypeNumber"]);
+                        boService.ServiceGroupNumber = BLCommon.UnboxInteger(dtbService.Rows[0]["ServiceGroupNumber"]);
+                        boService.DaysRenewal = BLCommon.UnboxInteger(dtbService.Rows[0]["DaysRenewal"]);
                         boService.LedgerNumberTaxable = BLCommon.UnboxInteger(dtbService.Rows[0]["LedgerNumber"]);
                         boService.LedgerNumberInter = BLCommon.UnboxInteger(dtbService.Rows[0]["LedgerNumberInter"]);
                         boService.LedgerNumberCentre = BLCommon.UnboxInteger(dtbService.Rows[0]["LedgerNumberCentre"]);
@@ -69,6 +72,35 @@ namespace ServiceInvoice.DAL
             {
                 objErr.SetError(-1, "DAMstrServices : FindDetails", ex.Message);
                 return boService;
+            }
+        }
+
+        /// <summary>
+        /// Saves name, code, status and remarks through the shared master code, then the service's
+        /// amount, rates, HSN code and ledgers (numbers only) on the same row.
+        /// </summary>
+        public bool SaveDetails(BOServiceMaster boService)
+        {
+            bool blnSaved = false;
+            string strSQL = "";
+
+            try
+            {
+                blnSaved = base.SaveDetails(boService);
+                if (blnSaved)
+                {
+                    strSQL = string.Format(CultureInfo.InvariantCulture, "UPDATE MstrService SET ServiceAmount = {0}, DiscountRate = {1}, HSNNumber = {2}, GSTRate = {3}, CessRate = {4}, KFCRate = {5}, ServiceTypeNumber = {6}, ServiceGroupNumber = {7}, DaysRenewal = {8}, LedgerNumber = {9}, LedgerNumberInter = {10}, LedgerNumberCentre = {11}, LedgerNumberState = {12} WHERE (ServiceNumber = {13})",
+                        boService.ServiceAmount, boService.DiscountRate, boService.HSNNumber, boService.GSTRate, boService.CessRate, boService.KFCRate, boService.ServiceTypeNumber, boService.ServiceGroupNumber, boService.DaysRenewal,
+                        boService.LedgerNumberTaxable, boService.LedgerNumberInter, boService.LedgerNumberCentre, boService.LedgerNumberState, boService.Number);
+                    blnSaved = BLDataAccess.ExecuteNonQuery(strSQL);
+                    objErr = BLDataAccess.objErr;
+                }
+                return blnSaved;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError(-1, "DAMstrServices : SaveDetails", ex.Message);
+                return false;
             }
         }
     }

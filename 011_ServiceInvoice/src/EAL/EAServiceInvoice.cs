@@ -12,6 +12,7 @@ using TransTools.UIL;
 using MasterTools.BOL;
 using MasterTools.UIL;
 using Accounts.EAL;
+using frmHSNMaster = GeneralTools.UIL.frmHSNMaster;
 
 namespace ServiceInvoice.EAL
 {

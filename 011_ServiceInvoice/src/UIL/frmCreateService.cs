@@ -1,0 +1,161 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using BasicTools.BLL;
+using MasterTools.BLL;
+using ServiceInvoice.BOL;
+using ServiceInvoice.DAL;
+
+namespace ServiceInvoice.UIL
+{
+    /// <summary>
+    /// Service master: the services on the left, the chosen one's code, name, amount, HSN code and
+    /// rates on the right. The invoice lines take their rates from here (DAMstrServices).
+    /// </summary>
+    public class frmCreateService : Form
+    {
+        private BOServiceMaster boMain = new BOServiceMaster();
+        private DAMstrServices daMain = new DAMstrServices();
+
+        private DataGridView dgvList;
+        private TableLayoutPanel tlpDetails;
+        private TextBox txtCode;
+        private TextBox txtName;
+        private TextBox txtAmount;
+        private ComboBox cboHSNCode;
+        private TextBox txtGSTRate;
+        private TextBox txtCessRate;
+        private TextBox txtKFCRate;
+        private TextBox txtDiscRate;
+        private TextBox txtRemarks;
+        private Button btnNew;
+        private Button btnSave;
+        private Button btnClose;
+
+        public frmCreateService()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(330, 330), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
+            this.tlpDetails = new TableLayoutPanel { Location = new Point(355, 12), Size = new Size(340, 290), ColumnCount = 2 };
+            this.txtCode = new TextBox { MaxLength = 20 };
+            this.txtName = new TextBox { MaxLength = 250 };
+            this.txtAmount = new TextBox();
+            this.cboHSNCode = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.txtGSTRate = new TextBox();
+            this.txtCessRate = new TextBox();
+            this.txtKFCRate = new TextBox();
+            this.txtDiscRate = new TextBox();
+            this.txtRemarks = new TextBox { MaxLength = 250 };
+            this.btnNew = new Button { Text = "&New", Location = new Point(445, 314), Size = new Size(75, 28) };
+            this.btnSave = new Button { Text = "&Save", Location = new Point(530, 314), Size = new Size(75, 28) };
+            this.btnClose = new Button { Text = "&Close", Location = new Point(615, 314), Size = new Size(75, 28) };
+
+            AddField("Code", this.txtCode);
+            AddField("Name", this.txtName);
+            AddField("Amount", this.txtAmount);
+            AddField("HSN / SAC", this.cboHSNCode);
+            AddField("GST %", this.txtGSTRate);
+            AddField("Cess %", this.txtCessRate);
+            AddField("Flood Cess %", this.txtKFCRate);
+            AddField("Discount %", this.txtDiscRate);
+            AddField("Remarks", this.txtRemarks);
+
+            this.dgvList.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
+            this.cboHSNCode.SelectionChangeCommitted += new EventHandler(this.cboHSNCode_SelectionChangeCommitted);
+            this.btnNew.Click += delegate { ShowDetails(new BOServiceMaster()); };
+            this.btnSave.Click += new EventHandler(this.btnSave_Click);
+            this.btnClose.Click += delegate { this.Close(); };
+            this.ClientSize = new Size(708, 355);
+            this.Controls.AddRange(new Control[] { this.dgvList, this.tlpDetails, this.btnNew, this.btnSave, this.btnClose });
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.Name = "frmCreateService";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Services";
+            this.Load += new EventHandler(this.frmCreateService_Load);
+        }
+
+        private void AddField(string strCaption, Control ctlValue)
+        {
+            ctlValue.Width = 200;
+            this.tlpDetails.Controls.Add(new Label { Text = strCaption, AutoSize = true, Anchor = AnchorStyles.Left });
+            this.tlpDetails.Controls.Add(ctlValue);
+        }
+
+        private void frmCreateService_Load(object sender, EventArgs e)
+        {
+            cboHSNCode.DataSource = new GeneralTools.BLL.BLMstrHSNCode().SearchDetails();
+            cboHSNCode.DisplayMember = "CodeColumn";
+            cboHSNCode.ValueMember = "NumberColumn";
+            ShowList();
+            ShowDetails(new BOServiceMaster());
+        }
+
+        private void ShowList()
+        {
+            dgvList.DataSource = new BLMasterDetail().SearchDetails(new BOServiceMaster());
+        }
+
+        private void ShowDetails(BOServiceMaster boShow)
+        {
+            boMain = boShow;
+            txtCode.Text = boMain.Code;
+            txtName.Text = boMain.Name;
+            txtAmount.Text = BLCommon.UnboxString(boMain.ServiceAmount);
+            cboHSNCode.SelectedValue = boMain.HSNNumber;
+            txtGSTRate.Text = BLCommon.UnboxString(boMain.GSTRate);
+            txtCessRate.Text = BLCommon.UnboxString(boMain.CessRate);
+            txtKFCRate.Text = BLCommon.UnboxString(boMain.KFCRate);
+            txtDiscRate.Text = BLCommon.UnboxString(boMain.DiscountRate);
+            txtRemarks.Text = boMain.Remarks;
+            txtCode.Focus();
+        }
+
+        private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            ShowDetails(daMain.FindDetails(BLCommon.UnboxLongInt(dgvList.Rows[e.RowIndex].Cells[0].Value)));
+        }
+
+        /// <summary>
+        /// A chosen HSN code brings its GST rate (shown in its list as the remarks column).
+        /// </summary>
+        private void cboHSNCode_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            System.Data.DataRowView drvHSN = cboHSNCode.SelectedItem as System.Data.DataRowView;
+            if (drvHSN != null)
+            {
+                txtGSTRate.Text = BLCommon.UnboxString(drvHSN["RemarksColumn"]);
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            boMain.Code = txtCode.Text.Trim();
+            boMain.Name = txtName.Text.Trim();
+            boMain.Remarks = txtRemarks.Text.Trim();
+            boMain.Status = 1;
+            boMain.ServiceAmount = BLCommon.UnboxDouble(txtAmount.Text);
+            boMain.HSNNumber = BLCommon.UnboxLongInt(cboHSNCode.SelectedValue);
+            boMain.GSTRate = BLCommon.UnboxDouble(txtGSTRate.Text);
+            boMain.CessRate = BLCommon.UnboxDouble(txtCessRate.Text);
+            boMain.KFCRate = BLCommon.UnboxDouble(txtKFCRate.Text);
+            boMain.DiscountRate = BLCommon.UnboxDouble(txtDiscRate.Text);
+
+            if (daMain.SaveDetails(boMain))
+            {
+                ShowList();
+                ShowDetails(new BOServiceMaster());
+            }
+            else
+            {
+                MessageBox.Show(MasterTools.DAL.DAMaster.objErr.ErrorMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+    }
+}
