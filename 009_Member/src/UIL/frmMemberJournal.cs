@@ -192,6 +192,34 @@ namespace Member.UIL
             }
         }
 
+        /// <summary>
+        /// Lists this voucher type's entries in the transaction search and loads the one picked;
+        /// closing the search without a pick leaves the screen as it is.
+        /// </summary>
+        public void SearchDetails()
+        {
+            long lngTransHeadNumber = 0;
+            TransTools.UIL.frmSearchTransaction frmSearch;
+
+            try
+            {
+                frmSearch = new TransTools.UIL.frmSearchTransaction(boHead);
+                frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blMain.SearchDetails);
+                frmSearch.ShowDialog();
+                lngTransHeadNumber = frmSearch.lngHeadNumber;
+
+                if (lngTransHeadNumber != 0)
+                {
+                    Clear();
+                    FindDetails(lngTransHeadNumber);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "SearchDetails", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
         public void FindDetails(long lngTransHeadNumber)
         {
             try
