@@ -89,7 +89,7 @@ namespace WinAppTools.UIL
         {
             try
             {
-                // Quotes would end the LIKE text, so they are doubled.
+                // Quotes are doubled and the LIKE wildcards bracketed, so the text is matched as typed.
                 ((DataView)dgvSearch.DataSource).RowFilter = "NameField LIKE '%" + txtSearch.Text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]") + "%'";
             }
             catch (Exception ex)
