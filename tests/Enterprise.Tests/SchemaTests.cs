@@ -1,0 +1,63 @@
+using System;
+using System.Data;
+using System.IO;
+using BasicTools.BOL;
+using SQLDBAccess.BLL;
+using SQLDBAccess.BOL;
+using SQLDBAccess.DAL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// The shipped table-structure file (012_SQLDBAccess/Database/DBUpdate.xml, copied beside the
+    /// program) applied by the program's own Update Database to an empty database on the stand-in.
+    /// </summary>
+    [Collection("Database")]
+    public class SchemaTests : IClassFixture<DatabaseFixture>
+    {
+        readonly DatabaseFixture fixDatabase;
+
+        public SchemaTests(DatabaseFixture fixture)
+        {
+            fixDatabase = fixture;
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(new BLDataAccess(Database.Server, fixDatabase.Name).CheckConnection(), BLDataAccess.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void UpdateDatabaseWithTheShippedFileCreatesEveryTableAndColumnTheStartReads()
+        {
+            // frmUpdateDatabase offers the file beside the program (bin/) under this name.
+            string strFile = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strFile, "bin", "DBUpdate.xml"))) strFile = Path.GetDirectoryName(strFile.TrimEnd(Path.DirectorySeparatorChar));
+            strFile = Path.Combine(strFile, "bin", "DBUpdate.xml");
+            Assert.True(BLDataAccess.UpdateDatabase(strFile));
+
+            // Settings, company and location, fiscal year, series, users, levels and privileges.
+            foreach (string strTable in new[] { "ConfigDataServer", "ConfigCompany", "ConfigComLocation", "MstrFiscalYear",
+                                                "MstrSeries", "MstrStateCode", "MstrUsers", "MstrUserLevels",
+                                                "ConfigUserLocation", "ConfigPrivilegeItems", "ConfigPrivilegeValues" })
+            {
+                Assert.True(DADataAccess.CheckTableExists(strTable), strTable);
+            }
+
+            // Every column of the file stands in the database, none dropped by a failed statement.
+            DataTable dtbFile = DataPrimary.BLL.BLDataPrimary.ReadTableStructure(strFile);
+            DataTable dtbMade = new DADataAccess().ListColumnNames();
+            foreach (DataRow drwColumn in dtbFile.Rows)
+            {
+                string strFilter = "TABLE_NAME = '" + drwColumn["TABLE_NAME"] + "' AND COLUMN_NAME = '" + drwColumn["COLUMN_NAME"] + "'";
+                Assert.True(dtbMade.Select(strFilter).Length == 1, strFilter);
+            }
+
+            // The login's own query runs on what the update made.
+            Assert.NotNull(BLDataAccess.ExecuteDataQuery("SELECT MstrUsers.UserNumber, MstrUsers.UserName, MstrUsers.UserPassword, MstrUsers.UserKey, MstrUsers.UserLevelNumber, MstrUserLevels.UserLevelName FROM MstrUsers LEFT OUTER JOIN MstrUserLevels ON MstrUsers.UserLevelNumber = MstrUserLevels.UserLevelNumber WHERE (MstrUsers.UserStatus = 1) ORDER BY MstrUsers.UserNumber"));
+
+            // A second run on the made database finds nothing to add.
+            Assert.True(BLDataAccess.UpdateDatabase(strFile));
+            Assert.Equal(dtbMade.Rows.Count, new DADataAccess().ListColumnNames().Rows.Count);
+        }
+    }
+}
