@@ -154,7 +154,7 @@ namespace GeneralTools.BLL
             {
                 strServerPlace = BODBInfo.DataLocation;
                 // Replaces the masked server name with the shown one before display.
-                strServerPlace = strServerPlace.Replace(BODataAccess.ServerOnlineUnmask, BODataAccess.ServerOnline);
+                strServerPlace = strServerPlace.Replace(SQLDBAccess.BOL.BODataAccess.ServerOnlineUnmask, SQLDBAccess.BOL.BODataAccess.ServerOnline);
                 strInformation = "Server : " + strServerPlace;
                 strInformation = strInformation + "\nDatabase : " + BODBInfo.DataSource;
                 strInformation = strInformation + "\nCompany : " + BOGlobal.CompanyName;

@@ -42,7 +42,7 @@ namespace GeneralTools.BLL
                 // A placeholder is used so the same template serves the server and node checks.
                 // Each check swaps in KeyMachine before encrypting.
                 KeyApplication += "<<KeyProcessor>>";
-                KeyApplication += DataAccess.BLL.BODataAccess.DatabaseName;
+                KeyApplication += SQLDBAccess.BOL.BODataAccess.DatabaseName;
                 // The checks are tried in order: server key, then node key from configuration,
                 // then service machine. The first match wins.
                 flgResult = DecryptActivationServer();
@@ -179,7 +179,7 @@ namespace GeneralTools.BLL
                 strCryptPermit += BasicTools.BOL.BOGlobal.ApplicationNumber.ToString();
                 boNode.KeyMachine = BLCryptoSecurity.DecryptString(boNode.NodeValue);
                 strCryptPermit += boNode.KeyMachine;
-                strCryptPermit += DataAccess.BLL.BODataAccess.DatabaseName;
+                strCryptPermit += SQLDBAccess.BOL.BODataAccess.DatabaseName;
                 boNode.ProductKey = blSecurity.PermitEncryption(strCryptPermit);
                 return true;
             }

@@ -7,16 +7,16 @@ namespace GeneralTools.BLL
     /// </summary>
     public class WrappedImpersonationContext
     {
+        private readonly string strServer;
         private readonly string strDomain;
-        private readonly string strUserName;
         private readonly string strPassword;
 
         public bool IsEntered { get; private set; }
 
-        public WrappedImpersonationContext(string domain, string username, string password)
+        public WrappedImpersonationContext(string server, string domain, string password)
         {
+            strServer = server;
             strDomain = domain;
-            strUserName = username;
             strPassword = password;
         }
 
