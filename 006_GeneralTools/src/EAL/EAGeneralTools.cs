@@ -51,6 +51,8 @@ namespace GeneralTools.EAL
                         frmSplashWindow = new frmSplash();
                     frmSplashWindow.Show();
                     frmSplashWindow.Refresh();
+                    // The start-up runs on this thread before any message loop: let the window paint.
+                    Application.DoEvents();
                 }
                 else if (frmSplashWindow != null)
                 {
@@ -77,6 +79,7 @@ namespace GeneralTools.EAL
                     SplashScreen(true);
                 dlgReadConfig(frmSplashWindow.pbrConfig);
                 frmSplashWindow.Refresh();
+                Application.DoEvents();
             }
             catch (Exception ex)
             {
