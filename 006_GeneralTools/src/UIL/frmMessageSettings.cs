@@ -38,6 +38,7 @@ namespace GeneralTools.UIL
         private void ListSettings()
         {
             dgvSettings.DataSource = new BLConfigMessageSettings().SearchDetails();
+            if (dgvSettings.Columns.Contains("SlNumber")) dgvSettings.Columns["SlNumber"].Visible = false;
             if (dgvSettings.Columns.Contains("NumberColumn")) dgvSettings.Columns["NumberColumn"].Visible = false;
             if (dgvSettings.Columns.Contains("NameColumn"))
             {

@@ -38,6 +38,7 @@ namespace GeneralTools.UIL
         private void ListSeries()
         {
             dgvSeries.DataSource = new BLMstrSeries().SearchDetails();
+            if (dgvSeries.Columns.Contains("SlNumber")) dgvSeries.Columns["SlNumber"].Visible = false;
             if (dgvSeries.Columns.Contains("NumberColumn")) dgvSeries.Columns["NumberColumn"].Visible = false;
             if (dgvSeries.Columns.Contains("NameColumn"))
             {
