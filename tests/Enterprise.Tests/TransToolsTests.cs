@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using BasicTools.BOL;
+using TransTools.BLL;
+using TransTools.BOL;
+using TransTools.DAL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    public class TransToolsTests
+    {
+        [Fact]
+        public void DeleteAndCancelAskTwiceThenConfirm()
+        {
+            BLTransHead blHead = new BLTransHead();
+            BOTransHead boHead = new BOTransHead(102);
+            Assert.StartsWith("Are you sure to delete", blHead.DeleteConfirmation(boHead));
+            Assert.Contains("can not UNDO", blHead.DeleteConfirmation(boHead));
+            Assert.Equal("", blHead.DeleteConfirmation(boHead));
+            Assert.StartsWith("Are you sure to Cancel", blHead.CancelConfirmation(boHead));
+            Assert.Contains("Stock and Accounts", blHead.CancelConfirmation(boHead));
+            Assert.Equal("", blHead.CancelConfirmation(boHead));
+        }
+
+        [Fact]
+        public void TransactionLockNeedsTypeDaysOrDate()
+        {
+            BLTransHead blHead = new BLTransHead();
+            BOTransHead boHead = new BOTransHead();
+            Assert.False(blHead.SaveTransLockDetails(boHead));
+            Assert.Equal("Please specify the transaction type to lock", blHead.objErr.ErrorMessage);
+            boHead.TransTypeNumber = 102;
+            boHead.TransTypeLocked = 1;
+            Assert.False(blHead.SaveTransLockDetails(boHead));
+            Assert.Equal("Please specify lock days to lock a transaction", blHead.objErr.ErrorMessage);
+            boHead.TransTypeLocked = 2;
+            boHead.TransTypeLockDate = "null";
+            Assert.False(blHead.SaveTransLockDetails(boHead));
+            Assert.Equal("Please specify lock by date to lock a transaction", blHead.objErr.ErrorMessage);
+            boHead.SeriesNumber = 1;
+            Assert.False(blHead.SaveUnlockTransaction(boHead));
+            Assert.Equal("Please specify the transaction number to unlock", blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void TransactionDateMustFallInTheFinancialYear()
+        {
+            BOGlobal.DateYearStart = new DateTime(2024, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2025, 3, 31);
+            Assert.True(BLTransValidation.CheckDateInFinancialYear("'01/Apr/2024'"));
+            Assert.True(BLTransValidation.CheckDateInFinancialYear("31/Mar/2025"));
+            Assert.False(BLTransValidation.CheckDateInFinancialYear("31/Mar/2024"));
+            Assert.Equal("Date is not with in the financial year", BLTransValidation.objErr.ErrorMessage);
+            Assert.False(BLTransValidation.CheckDateInFinancialYear("01/Apr/2025"));
+            Assert.False(BLTransValidation.CheckDateInFinancialYear("no date"));
+            Assert.Equal("Invalid transaction date", BLTransValidation.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void SaveValidationChecksTypeSeriesYearNumberThenDate()
+        {
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.DateYearStart = new DateTime(2024, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2025, 3, 31);
+            BLTransValidation blValid = new BLTransValidation();
+            BOTransHead boHead = new BOTransHead(102);
+            Assert.False(blValid.SaveValidate(boHead));
+            Assert.Equal("Series not specified", BLTransValidation.objErr.ErrorMessage);
+            boHead.SeriesNumber = 1;
+            boHead.YearNumber = 1;
+            Assert.False(blValid.SaveValidate(boHead));
+            Assert.Equal("Transaction Number can not be zero", BLTransValidation.objErr.ErrorMessage);
+            boHead.TransactionNumber = 7;
+            boHead.TransactionDate = "'15/Jun/2024'";
+            Assert.True(blValid.SaveValidate(boHead));
+        }
+
+        [Theory]
+        [InlineData(102, "TransSalesHead", false, true)]
+        [InlineData(11, "TransLedgerMain", true, true)]
+        [InlineData(16, "TransLedgerHead", true, true)]
+        [InlineData(18, "", false, false)]
+        [InlineData(999, "", false, false)]
+        public void TransactionTypeNamesItsHeadTable(int intType, string strTable, bool blnCommon, bool blnFound)
+        {
+            BOTransTable boTable = new BOTransTable { TransTypeNumber = intType };
+            Assert.Equal(blnFound, new DATransHead().TransactionHeadTableName(ref boTable));
+            Assert.Equal(strTable, boTable.TransactionTableName);
+            Assert.Equal(blnCommon, boTable.CommonTransTypeTable);
+        }
+
+        [Fact]
+        public void ReportColumnsFollowTheirLayoutRows()
+        {
+            string[,] strColumns = {
+                { "SlNumber", "1", "SlNo", "50", "", "", "" },
+                { "ItemQuantity", "2", "Quantity", "100", "1", "1", "0" },
+                { "TransHeadNumber", "3", "TransHeadNumber", "0", "", "", "" } };
+            UserControls.UIL.DGVColumn[] grdColumns = BLReportGeneral.CreateReportColumns(strColumns, 3);
+            Assert.Equal(new[] { "SlNumber", "ItemQuantity", "TransHeadNumber" }, Array.ConvertAll(grdColumns, c => c.Binding));
+            Assert.Equal("Quantity", grdColumns[1].Title);
+            Assert.True(grdColumns[1].Total);
+            Assert.False(grdColumns[0].Total);
+            Assert.Equal(System.Drawing.ContentAlignment.MiddleRight.ToString(), grdColumns[1].Align.ToString());
+            Assert.False(grdColumns[2].Visible);
+            Assert.Equal(2, BLReportGeneral.CreateReportColumns(new string[,] { { "A", "1", "A", "10", "1" }, { "B", "2", "B", "10", "" } }, 2).Length);
+        }
+    }
+
+    /// <summary>
+    /// Transaction numbering and locks on the SQL Server stand-in, through BLTransHead and
+    /// DATransHead as the transaction screens call them.
+    /// </summary>
+    [Collection("Database")]
+    public class TransToolsDatabaseTests : IClassFixture<DatabaseFixture>
+    {
+        public TransToolsDatabaseTests(DatabaseFixture fixture)
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigTransNumber (TransSeriesNumber int, TransTypeNumber int, SeriesNumber int, YearNumber int, TransactionNumber float, TransactionDate datetime, TransactionNumberUnlock float)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigTransType (TransTypeNumber int, TransTypeName varchar(50), TransTypeGroup tinyint, TransTypeLocked tinyint, TransTypeLockDays int, TransTypeLockDate datetime)");
+            BOGlobal.YearNumber = 3;
+            BOGlobal.DateYearStart = new DateTime(2024, 4, 1);
+        }
+
+        [Fact]
+        public void SeriesNumbersStartAtOneAndFollowTheSavedNumber()
+        {
+            BLTransHead blHead = new BLTransHead();
+            BOTransMaster boSeries = new BOTransMaster(102) { SeriesNumber = 2, YearNumber = 3 };
+            Assert.Equal(1, blHead.NextTransNumber(boSeries));
+            boSeries.TransactionNumber = 41;
+            boSeries.TransactionDate = "'10/Jun/2024'";
+            Assert.True(blHead.UpdateTransNumber(boSeries));
+            Assert.Equal(42, blHead.NextTransNumber(boSeries));
+            Assert.Equal(1, new BLTransHead().NextTransNumber(new BOTransMaster(102) { SeriesNumber = 5, YearNumber = 3 }));
+        }
+
+        [Fact]
+        public void LockSettingsAreSavedPerTransactionType()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigTransType (TransTypeNumber, TransTypeName, TransTypeGroup, TransTypeLocked, TransTypeLockDays) VALUES (101, 'Purchase', 2, 0, 0)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigTransType (TransTypeNumber, TransTypeName, TransTypeGroup, TransTypeLocked, TransTypeLockDays) VALUES (11, 'Receipt', 1, 0, 0)");
+            BLTransHead blHead = new BLTransHead();
+            DataTable dtbTypes = blHead.ListConfigTransactions(2);
+            Assert.Single(dtbTypes.Rows);
+            Assert.Equal("Purchase", dtbTypes.Rows[0]["NameColumn"]);
+            Assert.Equal(2, blHead.ListConfigTransactions().Rows.Count);
+
+            BOTransHead boHead = new BOTransHead(101) { TransTypeLocked = 1, TransTypeLockDays = 15, TransTypeLockDate = "null" };
+            Assert.True(blHead.SaveTransLockDetails(boHead));
+            BOTransHead boFound = new BOTransHead(101);
+            Assert.True(blHead.SearchTransLockDetails(boFound));
+            Assert.Equal(1, boFound.TransTypeLocked);
+            Assert.Equal(15, boFound.TransTypeLockDays);
+        }
+    }
+}
