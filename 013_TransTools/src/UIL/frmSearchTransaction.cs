@@ -42,7 +42,12 @@ namespace TransTools.UIL
                 cboTransType.ValueMember = "NumberColumn";
                 if (boHead == null)
                 {
-                    // Started on its own: any configured transaction type can be searched.
+                    // Started on its own: connect with the saved settings; any configured
+                    // transaction type can be searched.
+                    if (!DataAccess.BLL.BLDataAccess.DataConnection())
+                    {
+                        MessageBox.Show(DataAccess.BLL.BLDataAccess.objErr.ErrorMessage, "Database Connection", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                     cboTransType.DataSource = new BLTransHead().ListConfigTransactions(0);
                 }
                 else
