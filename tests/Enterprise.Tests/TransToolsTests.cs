@@ -4,6 +4,7 @@ using BasicTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
 using TransTools.DAL;
+using TransTools.UIL;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -105,6 +106,50 @@ namespace Enterprise.Tests
             Assert.Equal(System.Drawing.ContentAlignment.MiddleRight.ToString(), grdColumns[1].Align.ToString());
             Assert.False(grdColumns[2].Visible);
             Assert.Equal(2, BLReportGeneral.CreateReportColumns(new string[,] { { "A", "1", "A", "10", "1" }, { "B", "2", "B", "10", "" } }, 2).Length);
+        }
+    }
+
+    public class TransToolsReportScreenTests
+    {
+        /// <summary>
+        /// A module's report as the popup screen calls it: a column layout and the rows.
+        /// </summary>
+        class BLReportSample : BLReportGeneral
+        {
+            public override BOColumnSettings ColumnSettingsPopup(int intReport)
+            {
+                string[,] strColumns = {
+                    { "SlNumber", "1", "SlNo", "50", "", "", "" },
+                    { "LedgerName", "2", "Ledger", "200", "", "", "" },
+                    { "TransactionAmount", "3", "Amount", "100", "1", "1", "1" } };
+                return new BOColumnSettings { grdColsReport = CreateReportColumns(strColumns, 3), TotalCaption = 1 };
+            }
+
+            public override DataTable ShowReportPopup(BOReportBasic boRptBasic)
+            {
+                DataTable dtbl = new DataTable();
+                dtbl.Columns.Add("SlNumber", typeof(int));
+                dtbl.Columns.Add("LedgerName");
+                dtbl.Columns.Add("TransactionAmount", typeof(double));
+                dtbl.Rows.Add(1, "Cash", 1250.5);
+                dtbl.Rows.Add(2, "Bank", 300);
+                return dtbl;
+            }
+        }
+
+        [Fact]
+        public void PopupReportShowsTheRowsAndTotalsTheMarkedColumns()
+        {
+            using (frmReportPopups frmPopup = new frmReportPopups())
+            {
+                frmPopup.blReport = new BLReportSample();
+                frmPopup.ShowReport(new BOReportGeneral { ReportNumber = 4 });
+                UserControls.UIL.EntryGridControl egcReport = (UserControls.UIL.EntryGridControl)frmPopup.Controls.Find("egcReport", true)[0];
+                Assert.Equal(2, ((DataTable)egcReport.dgcMain.DataSource).Rows.Count);
+                Assert.Equal("Total", egcReport.dgvTotal.Columns[1].HeaderText);
+                Assert.Equal("1550.5", egcReport.dgvTotal.Columns[2].HeaderText);
+                Assert.Equal(4, frmPopup.ReportNumber);
+            }
         }
     }
 
