@@ -57,5 +57,31 @@ namespace FileAccess.BLL
                 return false;
             }
         }
+
+        /// <summary>
+        /// Asks where to save a file of the given type; gives the chosen path, or "" when the
+        /// user cancels.
+        /// </summary>
+        public static string FileSave(FileAccess.BOL.eFileTypes eFileType)
+        {
+            System.Windows.Forms.SaveFileDialog dlgSave = new System.Windows.Forms.SaveFileDialog();
+            try
+            {
+                switch (eFileType)
+                {
+                    case FileAccess.BOL.eFileTypes.XMLFile: dlgSave.Filter = "XML files (*.xml)|*.xml"; break;
+                    case FileAccess.BOL.eFileTypes.Excel: dlgSave.Filter = "Excel files (*.xlsx)|*.xlsx"; break;
+                    case FileAccess.BOL.eFileTypes.CSVFile: dlgSave.Filter = "CSV files (*.csv)|*.csv"; break;
+                    case FileAccess.BOL.eFileTypes.Text: dlgSave.Filter = "Text files (*.txt)|*.txt"; break;
+                }
+                dlgSave.Filter += (dlgSave.Filter == "" ? "" : "|") + "All files (*.*)|*.*";
+                return dlgSave.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dlgSave.FileName : "";
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError(-1, "BLFileAccess : FileSave", ex.Message);
+                return "";
+            }
+        }
     }
 }

@@ -1298,7 +1298,7 @@ namespace TransTools.UIL
             try
             {
                 // method to save files
-                strPath = FileAccess.BLL.BLFileAccess.FileSave(eFileTypes.XML);
+                strPath = FileAccess.BLL.BLFileAccess.FileSave(FileAccess.BOL.eFileTypes.XMLFile);
 
                 // An empty path means no file was chosen, and nothing is written.
                 if (!string.IsNullOrEmpty(strPath))
