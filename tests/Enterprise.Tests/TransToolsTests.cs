@@ -167,8 +167,30 @@ namespace Enterprise.Tests
             Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigTransNumber (TransSeriesNumber int, TransTypeNumber int, SeriesNumber int, YearNumber int, TransactionNumber float, TransactionDate datetime, TransactionNumberUnlock float)");
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigTransType (TransTypeNumber int, TransTypeName varchar(50), TransTypeGroup tinyint, TransTypeLocked tinyint, TransTypeLockDays int, TransTypeLockDate datetime)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE TransactionTrashHead (TrashTransNumber int, TrashTypeNumber int, TrashDateTime datetime, UserNumberTrash varchar(20), CounterNameTrash varchar(50), TransTypeNumber tinyint, TransHeadNumber int, YearNumber tinyint, SeriesNumber tinyint, TransactionNumber float, TransactionDate datetime, TransactionAmount float)");
             BOGlobal.YearNumber = 3;
             BOGlobal.DateYearStart = new DateTime(2024, 4, 1);
+        }
+
+        [Fact]
+        public void CancelledTransactionIsFoundInTheTrashUntilDeleted()
+        {
+            BLTransactionTrash blTrash = new BLTransactionTrash();
+            BOTransactionTrash boTrash = new BOTransactionTrash { TrashTypeNumber = 1, TransTypeNumber = 102, TransHeadNumber = 7, SeriesNumber = 1, TransactionNumber = 15, TransactionDate = "'10/Jun/2024'", TransactionAmount = 480 };
+            Assert.True(blTrash.SaveDetails(boTrash), BLTransactionTrash.objErr.ErrorMessage);
+
+            BOTransactionTrash boFound = new BOTransactionTrash { TrashTypeNumber = 1, TransTypeNumber = 102, TransHeadNumber = 7 };
+            Assert.True(blTrash.FindDetails(boFound));
+            Assert.Equal(boTrash.TrashTransNumber, boFound.TrashTransNumber);
+            Assert.Equal(15, boFound.TransactionNumber);
+            Assert.Equal(480, boFound.TransactionAmount);
+
+            BOTransactionTrash boOther = new BOTransactionTrash { TrashTypeNumber = 1, TransTypeNumber = 101, TransHeadNumber = 7 };
+            Assert.False(blTrash.FindDetails(boOther));
+            Assert.Equal(0, boOther.TrashTransNumber);
+
+            Assert.True(blTrash.DeleteDetails(boFound));
+            Assert.False(blTrash.FindDetails(new BOTransactionTrash { TrashTypeNumber = 1, TransTypeNumber = 102, TransHeadNumber = 7 }));
         }
 
         [Fact]
