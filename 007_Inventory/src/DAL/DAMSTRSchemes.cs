@@ -6,10 +6,8 @@ using BasicTools.BOL;
 using MasterTools.DAL;
 using MasterTools.BOL;
 using DataAccess.BLL;
-using WinAppTools.EDL;
 using System.Data;
 using System.Data.SqlClient;
-using LayoutWindow.BLL;
 using Inventory.BOL;
 
 namespace Inventory.DAL
