@@ -4,7 +4,6 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using TransTools.BOL;
 using TransTools.DAL;
-using FileAccess.BLL.Local;
 using System.Data;
 using System.Data.SqlClient;
 using DataAccess.BLL;

@@ -11,7 +11,6 @@ using GeneralTools.BLL;
 using TransTools.BLL;
 using Inventory.BOL;
 using FileAccess.BLL;
-using FileAccess.BLL.Interfaces;
 using BasicTools.BOL;
 
 using System.Data.SqlClient;
