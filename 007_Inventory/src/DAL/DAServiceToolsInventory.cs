@@ -1,12 +1,6 @@
 using System;
 
 using BO = Inventory.BOL;
-using DO = DataAccess.OLD;
-using BC = BasicTools.General;
-using BOErrorHandling = BasicTools.BOL.BOErrorHandling;
-using DOErrorHandling = BasicTools.DAL.DAErrorHandling;
-using BOLanguageTools = BasicTools.BOL.BOLanguageTools;
-using DB = DataAccess.OLD.DBManager;
 
 namespace Inventory.DAL
 {
@@ -368,11 +362,11 @@ namespace Inventory.DAL
             try
             {
                 // Unknown price types keep the default column RetailSalesPrice.
-                if (intPriceType == (int)BOL.PriceType.RETAIL_SALES) __strColumn = "RetailSalesPrice";
-                else if (intPriceType == (int)BOL.PriceType.MEMBER_SALES) __strColumn = "MemberSalesPrice";
-                else if (intPriceType == (int)BOL.PriceType.DEALER_SALES) __strColumn = "DealerSalesPrice";
-                else if (intPriceType == (int)BOL.PriceType.BRANCH_SALES) __strColumn = "BranchSalesPrice";
-                else if (intPriceType == (int)BOL.PriceType.MIN_OPERATING) __strColumn = "MinOperatingPrice";
+                if (intPriceType == (int)BOL.ePriceType.Retail) __strColumn = "RetailSalesPrice";
+                else if (intPriceType == (int)BOL.ePriceType.Member) __strColumn = "MemberSalesPrice";
+                else if (intPriceType == (int)BOL.ePriceType.Dealer) __strColumn = "DealerSalesPrice";
+                else if (intPriceType == (int)BOL.ePriceType.Branch) __strColumn = "BranchSalesPrice";
+                else if (intPriceType == (int)BOL.ePriceType.MOP) __strColumn = "MinOperatingPrice";
 
                 __strCommandText = "UPDATE MstrItemPrice ";
                 __strCommandText += "SET " + __strColumn + " = TransItemPrice." + __strColumn + " ";
