@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing.Imaging;
-using BasicTools.FTP;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using BasicTools.UIL;
@@ -12,7 +11,6 @@ using TransTools.BLL;
 using TransTools.BOL;
 using TransTools.UIL;
 using Accounts.BLL;
-using FileAccess.UIL;
 
 namespace Inventory.UIL
 {

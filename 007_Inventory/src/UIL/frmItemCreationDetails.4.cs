@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using BasicTools.BOL.SessionManagement;
 using Inventory.BLL;
 using Inventory.BOL;
 using MasterTools.BOL;
@@ -14,9 +13,7 @@ using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using DataAccess.BLL;
 using Inventory.UIL;
-using GSPOnline;
 using MasterTools;
-using UserControls.UIL.MasterLookUp;
 
 namespace Inventory.UIL
 {

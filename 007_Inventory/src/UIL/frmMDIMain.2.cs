@@ -10,7 +10,6 @@ using GeneralTools.BLL;
 using GeneralTools.BOL;
 using GeneralTools.EAL;
 using DataAccess.BLL;
-using SQLExtraAccess.DAL;
 
 using Member.EAL;
 

@@ -9,10 +9,8 @@ using TransTools.BLL;
 
 using BasicTools.BLL;
 using BasicTools.BOL;
-using BasicTools.EAL;
 
 using DataAccess.BLL;
-using DataAccess.DAL;
 
 using ServiceInvoice.EAL;
 

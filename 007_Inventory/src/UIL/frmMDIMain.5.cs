@@ -1,7 +1,5 @@
 using BasicTools.BLL;
 using BasicTools.BOL;
-using GSP.BLL.UserControls;
-using GSP.UIL;
 using Inventory.BLL;
 using Inventory.EAL;
 using MasterTools.BLL;
@@ -10,17 +8,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using SQL_Extra_Access;
-using Inventory.UIL.Settings;
-using Settings.Extra;
-using Inventory.UIL.Masters;
-using GSP.UIL.MDIAct;
 using TransTools.BOL;
 using TransTools.BLL;
 using Accounts.EAL;
-using Inventory.UIL.Reports;
-using Settings.EAL;
-using BusinessObjectValidation;
 using System.Runtime.CompilerServices;
 
 namespace Inventory.UIL

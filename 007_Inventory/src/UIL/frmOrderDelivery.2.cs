@@ -6,10 +6,8 @@ using TransTools.BOL;
 using UserControls.UIL;
 using Inventory.BLL;
 using MasterTools.BLL;
-using Inventory.UIL.Report;
 using Inventory.BOL;
 using Accounts.BLL;
-using Service.UIL;
 using Member.UIL;
 using TransTools.BLL;
 

@@ -3,7 +3,6 @@ using BasicTools.BOL;
 using BasicTools.UIL;
 using Inventory.BLL;
 using Inventory.BOL;
-using Inventory.DataLib;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -16,7 +16,6 @@ using MasterTools.BLL;
 
 using Inventory.BOL;
 using Inventory.BLL;
-using DataAccess.DAL;
 
 #endregion
 

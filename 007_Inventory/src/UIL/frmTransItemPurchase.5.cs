@@ -12,7 +12,6 @@ using GeneralTools.BLL;
 using GeneralTools.BOL;
 using TransTools.BOL;
 using System.Windows.Forms;
-using Inventory.Reports;
 using WinAppTools.UIL;
 using UserControls.UIL;
 

@@ -23,10 +23,7 @@ using GeneralTools.DAL;
 using GeneralTools.UIL;
 using GeneralTools.BOL;
 
-using FileAccess.UIL;
 
-using DataAccess.UIL;
-using DataAccess.DAL;
 using DataAccess.BLL;
 using DataAccess.BOL;
 

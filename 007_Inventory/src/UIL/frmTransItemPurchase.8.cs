@@ -11,13 +11,10 @@ using GeneralTools.BOL;
 
 using BasicTools.BOL;                //For Error
 using BasicTools.BLL;                //For Data Boxing
-using UserControls.EAL;
 using TransTools.BOL;
 using FileAccess.BLL;
 using Microsoft.Reporting.WinForms;
-using DataAccess.DAL;
 using WinAppTools.UIL;
-using SQLExtraAccess.DAL;
 using Inventory.BOL;
 using Inventory.BLL;
 namespace Inventory.UIL

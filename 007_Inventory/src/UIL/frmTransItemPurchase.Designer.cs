@@ -2,7 +2,6 @@ using System;
 using BasicTools.BLL;
 using BasicTools.DAL;
 using System.Windows.Forms;
-using GSPOnline.BLL;
 using System.ComponentModel;
 using GeneralTools.BLL;
 using Inventory.BLL;

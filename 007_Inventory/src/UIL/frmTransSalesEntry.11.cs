@@ -19,7 +19,6 @@ using TransTools.BLL;
 using TransTools.BOL;
 using TransTools.UIL;
 
-using GSPOnline.EAL;
 using UserControls.UIL;
 
 using Member.UIL;

@@ -14,7 +14,6 @@ using BasicTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
 using TransTools.EAL;
-using ExtraAccess.EAL;
 using MasterTools.BOL;
 using Inventory.BOL;
 using Inventory.BLL;

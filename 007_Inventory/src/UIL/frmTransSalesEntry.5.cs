@@ -7,8 +7,6 @@ using BasicTools.UIL;
 using TransTools.BOL;
 using TransTools.BLL;
 using TransTools.DAL;
-using ExtraAccess.UIL;
-using Services.UIL;
 using Accounts.UIL;
 using Accounts.BOL;
 using UserControls.UIL;
@@ -16,8 +14,6 @@ using UserControls.BOL;
 using MasterTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
-using Inventory.Common;
-using GSPCommon;
 using MasterTools.BLL;
 using ExtraAccess.BLL;
 

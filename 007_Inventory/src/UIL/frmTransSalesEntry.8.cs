@@ -19,7 +19,6 @@ using Member.BOL;
 using Member.BLL;
 using Accounts.BOL;
 using Accounts.BLL;
-using UserControls.UII;
 
 namespace Inventory.UIL
 {

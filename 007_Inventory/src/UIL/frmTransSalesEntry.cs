@@ -22,7 +22,6 @@ using Accounts.BLL;
 using Accounts.BOL;
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
-using FileAccess.Excel;
 
 namespace Inventory.UIL
 {
