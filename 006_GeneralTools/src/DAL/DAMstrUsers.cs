@@ -43,10 +43,9 @@ namespace GeneralTools.DAL
                 string strSQL;
                 boMain.Number = NextKeyNumber(boMain);
                 strSQL = "INSERT INTO MstrUsers (UserNumber, UserName, UserPassword, UserLevelNumber, UserStatus, UserKey) ";
-                strSQL = strSQL + "VALUES (" + boMain.Number + ", " + QuoteText(boMain.Name) + ", " + QuoteText(boMain.UserPassword) + ", " +
-                    boMain.Group.Number + ", " + boMain.Status + ", " + QuoteText(boMain.KeyAuthentication) + ")";
-                blnSaved = BLDataAccess.ExecuteNonQuery(strSQL);
-                objErr = BLDataAccess.objErr;
+                strSQL = strSQL + "VALUES (@p0, @p1, @p2, @p3, @p4, @p5)";
+                blnSaved = DAParameterQuery.Execute(strSQL, boMain.Number, boMain.Name ?? "", boMain.UserPassword ?? "", boMain.Group.Number, (int)boMain.Status, boMain.KeyAuthentication ?? "") != null;
+                objErr = DAParameterQuery.objErr;
                 return blnSaved;
             }
             catch (Exception ex)
@@ -62,11 +61,10 @@ namespace GeneralTools.DAL
             {
                 bool blnSaved;
                 string strSQL;
-                strSQL = "UPDATE MstrUsers SET UserName = " + QuoteText(boMain.Name) + ", UserPassword = " + QuoteText(boMain.UserPassword) + ", " +
-                    "UserLevelNumber = " + boMain.Group.Number + ", UserStatus = " + boMain.Status + ", UserKey = " + QuoteText(boMain.KeyAuthentication) + " ";
-                strSQL = strSQL + "WHERE (UserNumber = " + boMain.Number + ")";
-                blnSaved = BLDataAccess.ExecuteNonQuery(strSQL);
-                objErr = BLDataAccess.objErr;
+                strSQL = "UPDATE MstrUsers SET UserName = @p0, UserPassword = @p1, UserLevelNumber = @p2, UserStatus = @p3, UserKey = @p4 ";
+                strSQL = strSQL + "WHERE (UserNumber = @p5)";
+                blnSaved = DAParameterQuery.Execute(strSQL, boMain.Name ?? "", boMain.UserPassword ?? "", boMain.Group.Number, (int)boMain.Status, boMain.KeyAuthentication ?? "", boMain.Number) != null;
+                objErr = DAParameterQuery.objErr;
                 return blnSaved;
             }
             catch (Exception ex)
@@ -82,10 +80,10 @@ namespace GeneralTools.DAL
             {
                 bool blnSaved;
                 string strSQL;
-                strSQL = "UPDATE MstrUsers SET UserPassword = " + QuoteText(boMain.UserPassword) + " ";
-                strSQL = strSQL + "WHERE (UserNumber = " + boMain.Number + ")";
-                blnSaved = BLDataAccess.ExecuteNonQuery(strSQL);
-                objErr = BLDataAccess.objErr;
+                strSQL = "UPDATE MstrUsers SET UserPassword = @p0 ";
+                strSQL = strSQL + "WHERE (UserNumber = @p1)";
+                blnSaved = DAParameterQuery.Execute(strSQL, boMain.UserPassword ?? "", boMain.Number) != null;
+                objErr = DAParameterQuery.objErr;
                 return blnSaved;
             }
             catch (Exception ex)
@@ -188,9 +186,9 @@ namespace GeneralTools.DAL
             {
                 strSQL = "SELECT MstrUsers.UserNumber, MstrUsers.UserName, MstrUsers.UserPassword, MstrUsers.UserKey, MstrUsers.UserStatus, MstrUsers.UserLevelNumber, MstrUserLevels.UserLevelName ";
                 strSQL = strSQL + "FROM MstrUsers LEFT OUTER JOIN MstrUserLevels ON MstrUsers.UserLevelNumber = MstrUserLevels.UserLevelNumber ";
-                strSQL = strSQL + "WHERE (MstrUsers.UserNumber = " + lngKeyNumber + ")";
-                dtbTable = BLDataAccess.ExecuteDataQuery(strSQL);
-                objErr = BLDataAccess.objErr;
+                strSQL = strSQL + "WHERE (MstrUsers.UserNumber = @p0)";
+                dtbTable = DAParameterQuery.Execute(strSQL, lngKeyNumber);
+                objErr = DAParameterQuery.objErr;
                 if (dtbTable != null && dtbTable.Rows.Count != 0)
                 {
                     boMain.EditMode = true;
@@ -269,9 +267,9 @@ namespace GeneralTools.DAL
             string strSQL;
             strSQL = "SELECT UserNumber AS NumberColumn, UserName AS NameColumn ";
             strSQL = strSQL + "FROM MstrUsers ";
-            strSQL = strSQL + "WHERE (UserLevelNumber = " + intUserLevel + ") ";
+            strSQL = strSQL + "WHERE (UserLevelNumber = @p0) ";
             strSQL = strSQL + "ORDER BY UserName";
-            return BLDataAccess.ExecuteDataQuery(strSQL);
+            return DAParameterQuery.Execute(strSQL, intUserLevel);
         }
 
         public bool DeleteDetails(long lngKeyNumber)
@@ -280,9 +278,9 @@ namespace GeneralTools.DAL
             {
                 bool blnDeleted;
                 string strSQL;
-                strSQL = "DELETE FROM MstrUsers WHERE (UserNumber = " + lngKeyNumber + ")";
-                blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);
-                objErr = BLDataAccess.objErr;
+                strSQL = "DELETE FROM MstrUsers WHERE (UserNumber = @p0)";
+                blnDeleted = DAParameterQuery.Execute(strSQL, lngKeyNumber) != null;
+                objErr = DAParameterQuery.objErr;
                 return blnDeleted;
             }
             catch (Exception ex)
@@ -297,28 +295,25 @@ namespace GeneralTools.DAL
             string strSQL;
             DeleteUserLocation(boMain);
             strSQL = "INSERT INTO ConfigUserLocation (UserNumber, LocationNumber) ";
-            strSQL = strSQL + "VALUES (" + boMain.UserNumber + ", " + boMain.LocationNumber + ")";
-            return BLDataAccess.ExecuteNonQuery(strSQL);
+            strSQL = strSQL + "VALUES (@p0, @p1)";
+            return DAParameterQuery.Execute(strSQL, boMain.UserNumber, boMain.LocationNumber) != null;
         }
 
         public int SelectUserLocation(long lngUserNumber)
         {
             string strSQL;
+            DataTable dtbTable;
             strSQL = "SELECT LocationNumber FROM ConfigUserLocation ";
-            strSQL = strSQL + "WHERE (UserNumber = " + lngUserNumber + ")";
-            return (int)BLDataAccess.ExecuteNonScalarQuery(strSQL);
+            strSQL = strSQL + "WHERE (UserNumber = @p0)";
+            dtbTable = DAParameterQuery.Execute(strSQL, lngUserNumber);
+            return (dtbTable == null || dtbTable.Rows.Count == 0) ? 0 : BLCommon.UnboxInteger(dtbTable.Rows[0]["LocationNumber"]);
         }
 
         public bool DeleteUserLocation(BOUserLocation boMain)
         {
             string strSQL;
-            strSQL = "DELETE FROM ConfigUserLocation WHERE (UserNumber = " + boMain.UserNumber + ")";
-            return BLDataAccess.ExecuteNonQuery(strSQL);
-        }
-
-        private static string QuoteText(string strValue)
-        {
-            return "N'" + (strValue ?? "").Replace("'", "''") + "'";
+            strSQL = "DELETE FROM ConfigUserLocation WHERE (UserNumber = @p0)";
+            return DAParameterQuery.Execute(strSQL, boMain.UserNumber) != null;
         }
     }
 }

@@ -552,8 +552,8 @@ namespace GeneralTools.EAL
             try
             {
                 strSQL = "SELECT ImageStreamValue FROM ImageMaster ";
-                strSQL = strSQL + "WHERE (MasterTypeNumber = " + intTypeNumber + ") AND (MasterKeyNumber = " + lngKeyNumber + ")";
-                dtImages = BLDataAccess.ExecuteDataQuery(strSQL);
+                strSQL = strSQL + "WHERE (MasterTypeNumber = @p0) AND (MasterKeyNumber = @p1)";
+                dtImages = GeneralTools.DAL.DAParameterQuery.Execute(strSQL, intTypeNumber, lngKeyNumber);
                 if (dtImages == null || dtImages.Rows.Count < intImageNumber || intImageNumber < 1) return null;
 
                 bytImage = dtImages.Rows[intImageNumber - 1]["ImageStreamValue"] as byte[];
