@@ -119,15 +119,23 @@ namespace BasicTools.UIL
                     lcwWidth.NameWidth = 100 - lcwWidth.CodeWidth - lcwWidth.RemarksWidth;
                 }
                 intGridWidth = dgvSearch.ClientSize.Width - 20;
-                dgvSearch.Columns["NameColumn"].Width = Math.Max(intGridWidth * lcwWidth.NameWidth / 100, 2);
-                dgvSearch.Columns["CodeColumn"].Width = Math.Max(intGridWidth * lcwWidth.CodeWidth / 100, 2);
-                dgvSearch.Columns["RemarksColumn"].Width = Math.Max(intGridWidth * lcwWidth.RemarksWidth / 100, 2);
-                dgvSearch.Columns["CodeColumn"].Visible = (lcwWidth.CodeWidth != 0);
-                dgvSearch.Columns["RemarksColumn"].Visible = (lcwWidth.RemarksWidth != 0);
+                SetColumnWidth("NameColumn", intGridWidth * lcwWidth.NameWidth / 100);
+                SetColumnWidth("CodeColumn", intGridWidth * lcwWidth.CodeWidth / 100);
+                SetColumnWidth("RemarksColumn", intGridWidth * lcwWidth.RemarksWidth / 100);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "SetColumnWidth", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>A width of 0 hides the column; the grid's minimum width applies.</summary>
+        private void SetColumnWidth(string strColumn, int intWidth)
+        {
+            dgvSearch.Columns[strColumn].Visible = (intWidth > 0);
+            if (intWidth > 0)
+            {
+                dgvSearch.Columns[strColumn].Width = Math.Max(intWidth, dgvSearch.Columns[strColumn].MinimumWidth);
             }
         }
 

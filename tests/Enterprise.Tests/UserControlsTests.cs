@@ -1,0 +1,184 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using BasicTools.BOL;
+using UserControls.UIL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    // The entry controls' own rules, as the forms of every part rely on them (run under Xvfb).
+    public class UserControlsTests
+    {
+        private class TextProbe : TextControl
+        {
+            public void EnterBox() { OnEnter(EventArgs.Empty); }
+            public void LeaveBox() { OnLeave(EventArgs.Empty); }
+        }
+
+        private static void Raise(Control ctl, string strMethod, EventArgs e)
+        {
+            typeof(Control).GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(ctl, new object[] { e });
+        }
+
+        private static DataTable Lookup()
+        {
+            DataTable dtLookup = new DataTable();
+            dtLookup.Columns.Add("NameColumn", typeof(string));
+            dtLookup.Columns.Add("NumberColumn", typeof(long));
+            dtLookup.Columns.Add("CodeColumn", typeof(string));
+            dtLookup.Rows.Add("Cash", 1L, "C01");
+            dtLookup.Rows.Add("Bank Account", 2L, "B01");
+            dtLookup.Rows.Add("Bank Charges", 3L, "B02");
+            return dtLookup;
+        }
+
+        [Fact]
+        public void TextControlLeaveRulesAndEditedFlag()
+        {
+            BasicTools.BOL.BOGeneralOption.CurrencyDecimals = 2;
+            TextProbe txtAmount = new TextProbe { CalculateFormula = true, RupeeFormat = true };
+            txtAmount.EnterBox();
+            txtAmount.Text = "(2+3)*4";
+            txtAmount.LeaveBox();
+            Assert.Equal("20.00", txtAmount.Text);
+            Assert.True(txtAmount.TextEdited);
+
+            // Left unchanged, and a value a host loaded as TextAtFocus, count as not edited.
+            txtAmount.EnterBox();
+            txtAmount.LeaveBox();
+            Assert.False(txtAmount.TextEdited);
+            TextProbe txtName = new TextProbe { LetterCasing = eLetterCase.UPPER_CASE, TextAtFocus = "CASH" };
+            txtName.Text = "cash";
+            txtName.LeaveBox();
+            Assert.Equal("CASH", txtName.Text);
+            Assert.False(txtName.TextEdited);
+
+            txtName.ClearValue();
+            Assert.Equal("", txtName.Text);
+            Assert.Null(txtName.Tag);
+        }
+
+        [Fact]
+        public void DataGridControlBuildsColumnsFromDefinitions()
+        {
+            DataGridControl dgcGrid = new DataGridControl();
+            dgcGrid.GridColumns = new DGVColumn[] {
+                new DGVColumn { Name = "Qty", Title = "Quantity", Width = 80, Visible = true, Format = 3, Focus = true },
+                new DGVColumn { Name = "Ledger", Title = "Ledger", Visible = true, ComboLookup = true, LookupData = Lookup() },
+                new DGVColumn { Name = "Number", Title = "No", Visible = false, Locked = true, Format = 1 } };
+            dgcGrid.SetColumnDisplay();
+
+            Assert.Equal(3, dgcGrid.Columns.Count);
+            Assert.Equal("Quantity", dgcGrid.Columns[0].HeaderText);
+            Assert.Equal(80, dgcGrid.Columns[0].Width);
+            Assert.Equal("0.000", dgcGrid.Columns[0].DefaultCellStyle.Format);
+            Assert.IsType<DataGridViewComboBoxColumn>(dgcGrid.Columns[1]);
+            Assert.Equal("NumberColumn", ((DataGridViewComboBoxColumn)dgcGrid.Columns[1]).ValueMember);
+            Assert.False(dgcGrid.Columns[2].Visible);
+            Assert.True(dgcGrid.Columns[2].ReadOnly);
+            Assert.Equal("0.00", dgcGrid.Columns[2].DefaultCellStyle.Format);
+        }
+
+        [Fact]
+        public void EntryGridNumbersRowsAndTotalsOnlyCheckedRows()
+        {
+            EntryGridControl egcItems = new EntryGridControl { SerialNumber = "SlNumber", TotalCaption = 1, TotalValidation = 3 };
+            egcItems.GridColumns = new DGVColumn[] {
+                new DGVColumn { Name = "SlNumber", Title = "No", Visible = true, Locked = true },
+                new DGVColumn { Name = "Item", Title = "Item", Visible = true, Focus = true },
+                new DGVColumn { Name = "Amount", Title = "Amount", Visible = true, Focus = true, Total = true },
+                new DGVColumn { Name = "ItemNumber", Title = "", Visible = false } };
+            egcItems.dgcMain.AllowUserToAddRows = false;
+            object[,] objRows = { { "Pen", 5, 1 }, { "Ink", 7, 0 }, { "Pad", 3, 2 } };
+            for (int intRow = 0; intRow < 3; intRow++)
+            {
+                egcItems.dgcMain.Rows.Add();
+                for (int intCol = 0; intCol < 3; intCol++)
+                    egcItems.dgcMain.Rows[intRow].Cells[intCol + 1].Value = objRows[intRow, intCol];
+            }
+            egcItems.ShowColumnTotal();
+
+            Assert.Equal(4, egcItems.TotalGridColumns.Count);
+            Assert.Equal("Total", egcItems.TotalGridColumns[1].HeaderText);
+            Assert.Equal("8", egcItems.TotalGridColumns[2].HeaderText);
+            Assert.Equal("3", egcItems.dgcMain.Rows[2].Cells["SlNumber"].Value);
+            Assert.True(egcItems.dgcMain.Columns["SlNumber"].ReadOnly);
+            Assert.False(egcItems.GridColumns[0].Focus);
+        }
+
+        [Fact]
+        public void LookupDropdownListsMatchesAndAcceptsOnlyListedNames()
+        {
+            using (Form frmHost = new Form())
+            {
+                LookupDropdown lupLedger = new LookupDropdown();
+                frmHost.Controls.Add(lupLedger);
+                lupLedger.LookupData = Lookup();
+                int intClosed = lupLedger.Height;
+
+                lupLedger.txtLookup.Text = "Bank";
+                Assert.True(lupLedger.Height > intClosed);
+                lupLedger.txtLookup.Text = "Petty";
+                Assert.Equal(intClosed, lupLedger.Height);
+
+                CancelEventArgs e = new CancelEventArgs();
+                lupLedger.NameColumn = "Bank Charges";
+                Raise(lupLedger.txtLookup, "OnValidating", e);
+                Assert.False(e.Cancel);
+                e = new CancelEventArgs();
+                lupLedger.NameColumn = "Bank";
+                Raise(lupLedger.txtLookup, "OnValidating", e);
+                Assert.True(e.Cancel);
+                e = new CancelEventArgs();
+                lupLedger.NumberColumn = 3;
+                lupLedger.NameColumn = " ";
+                Raise(lupLedger.txtLookup, "OnValidating", e);
+                Assert.False(e.Cancel);
+                Assert.Equal(0L, lupLedger.NumberColumn);
+            }
+        }
+
+        [Fact]
+        public void SearchPopupNarrowsByNameAndHandsBackThePick()
+        {
+            using (BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup())
+            {
+                frmSearch.dtDataSearch = Lookup();
+                frmSearch.Show();
+                frmSearch.Controls["txtSearch"].Text = "bank ch";
+                Assert.Equal(1, frmSearch.dgvSearch.Rows.Count);
+                Raise(frmSearch.dgvSearch, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal(3L, frmSearch.lngMstrNumber);
+                Assert.Equal("Bank Charges", frmSearch.strMstrString);
+                Assert.Equal("B02", frmSearch.strCodeString);
+                Assert.False(frmSearch.Visible);
+            }
+        }
+        [Fact]
+        public void SearchDropdownFiltersAndSizesColumnsByPercent()
+        {
+            using (frmSearchDropdown frmDrop = new frmSearchDropdown())
+            {
+                frmDrop.DropDownColumns = new DGVWidth[] {
+                    new DGVWidth { Width = 0 }, new DGVWidth { Width = 50 },
+                    new DGVWidth { Width = 25, Align = DataGridViewContentAlignment.MiddleRight },
+                    new DGVWidth { Width = 25, Format = true } };
+                frmDrop.LookupData = Lookup();
+                frmDrop.NameColumn = "bank";
+                // Two matches and the grid's new-row line, which the "not found" check (one row) counts on.
+                Assert.Equal(3, frmDrop.dgvSearch.Rows.Count);
+                int intWidth = frmDrop.dgvSearch.Width - 20;
+                Assert.Equal(intWidth * 50 / 100, frmDrop.dgvSearch.Columns[1].Width);
+                Assert.Equal(DataGridViewContentAlignment.MiddleRight, frmDrop.dgvSearch.Columns[2].DefaultCellStyle.Alignment);
+                Assert.Equal("0.00", frmDrop.dgvSearch.Columns[3].DefaultCellStyle.Format);
+                frmDrop.GetSearchValues();
+                Assert.True(frmDrop.ValidSearch);
+                Assert.Equal(2L, frmDrop.NumberColumn);
+            }
+        }
+    }
+}
