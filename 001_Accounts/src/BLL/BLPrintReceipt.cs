@@ -1,8 +1,7 @@
 using System;
 using System.Data;
-using DataAccess.ORM;
-using DataAccess.ORM.Schema;
 using BasicTools.BLL;
+using Accounts.BOL;
 using TransTools.UIL;
 using GeneralTools.BLL;
 

@@ -78,7 +78,7 @@ namespace Inventory.EAL
                 {
                     strPrintFile = BLCommon.UnboxString(objInvDoc.Header.PrintFile);
                 }
-                if (objInvDoc.TransTypeNumber == (byte)BETransactions.DOSInvoice &&
+                if (objInvDoc.TransTypeNumber == (byte)eTransTypes.Sales &&
                     string.IsNullOrEmpty(strPrintFile))
                 {
                     strPrintFile = "DOSInvoice.xml";
@@ -88,12 +88,12 @@ namespace Inventory.EAL
                 // is reported as the wrong type.
                 if (System.IO.Path.GetExtension(strFileName).ToUpper() != ".XML")
                 {
-                    objErr.SetError((sbyte)BEError.ErrorType.Warning, "PrintWindowsInvoice", "An XML design file is expected for printing");
+                    objErr.SetError(BOError.IsUserError, "PrintWindowsInvoice", "An XML design file is expected for printing");
                     return false;
                 }
                 if (!File.Exists(strFileName))
                 {
-                    objErr.SetError((sbyte)BEError.ErrorType.Warning, "PrintWindowsInvoice", "Invoice design file not found\n(" + strFileName + ")");
+                    objErr.SetError(BOError.IsUserError, "PrintWindowsInvoice", "Invoice design file not found\n(" + strFileName + ")");
                     return false;
                 }
                 // The DOS settings on the document are only fallbacks. They are overwritten
@@ -147,10 +147,13 @@ namespace Inventory.EAL
                 // units.
                 prDoc.DefaultPageSettings.PaperSize = new PaperSize("A4", intPageWidth, intPageHeight);
 
-                prDoc.PrintPage += (senderobj, eobj) =>
+                prDoc.PrintPage += new PrintPageContext
                 {
-                   
-                };
+                    objInvDoc = objInvDoc, strFileName = strFileName, strDetails = strDetails, dtDesign = dtDesign, distValues = distValues,
+                    sfLine = sfLine, penLine = penLine, intXPos = intXPos, intYPos = intYPos, intXCur = intXCur, intTextWidth = intTextWidth,
+                    bytTextAlign = bytTextAlign, intMarginLeft = intMarginLeft, intNetWidth = intNetWidth, dblColumnTotal = dblColumnTotal,
+                    blnPrintInvoice = blnPrintInvoice, intItemPrint = intItemPrint, intItemCount = intItemCount
+                }.OnPrintPage;
                 // Errors are cleared just before printing so that a successful run does not carry
                 // over an earlier warning.
                 objErr.Clear();
@@ -232,7 +235,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "PrintWinStockEntry", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "PrintWinStockEntry", ex.Message);
                 return false;
             }
         }
@@ -378,11 +381,11 @@ namespace Inventory.EAL
         {
             try
             {
-                if (objTitle.AccountType == (byte)BEInvoiceHeader.AccountsType.Cash)
+                if (objTitle.AccountType == (byte)eAccTypeMain.Cash)
                 {
                     strTextPrint = strTextPrint.Replace("{{AccountType}}", "CASH");
                 }
-                if (objTitle.AccountType == (byte)BEInvoiceHeader.AccountsType.Credit)
+                if (objTitle.AccountType == (byte)eAccTypeMain.Credit)
                 {
                     strTextPrint = strTextPrint.Replace("{{AccountType}}", "CREDIT");
                 }
@@ -905,7 +908,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "ShowFilePreview", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "ShowFilePreview", ex.Message);
             }
         }
         /// <summary>
@@ -928,7 +931,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "PrintBatchFile", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "PrintBatchFile", ex.Message);
                 return false;
             }
         }
@@ -958,7 +961,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)BEError.ErrorType.Error, "PrintBatchFile", ex.Message);
+                objErr.SetError((sbyte)BOError.enumErrorType.etError, "PrintBatchFile", ex.Message);
                 return false;
             }
         }

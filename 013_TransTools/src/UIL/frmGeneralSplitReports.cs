@@ -385,7 +385,7 @@ namespace TransTools.UIL
 			try
 			{
                 // Validation for privileges
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.AllowRead))
+                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -641,7 +641,7 @@ namespace TransTools.UIL
             try
             {
                 // Validation for privileges
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.AllowRead))
+                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1298,7 +1298,7 @@ namespace TransTools.UIL
             try
             {
                 // method to save files
-                strPath = FileAccess.BLL.BLFileAccess.FileSave(eFileTypes.XML);
+                strPath = FileAccess.BLL.BLFileAccess.FileSave(FileAccess.BOL.eFileTypes.XMLFile);
 
                 // An empty path means no file was chosen, and nothing is written.
                 if (!string.IsNullOrEmpty(strPath))
