@@ -1854,7 +1854,7 @@ namespace Accounts.BLL
                             // is loaded. Unmatched types get an empty two-column table.
                             if (intTypeNumber == (int) eFilterGroups.AreaCode)
                             {
-                                dt_Filter = new BLMasterBasic().SearchDetails(new BOMstrAreaCodes());
+                                dt_Filter = new BLMasterBasic().SearchDetails(new GeneralTools.BOL.BOMstrAreaCodes());
                             }
                             else if (intTypeNumber == (int) eFilterGroups.StateCode)
                             {

@@ -185,12 +185,12 @@ namespace Accounts.BLL
                         strRemarks += BasicTools.BLL.BLCommon.UnboxString(dtbVch.Rows[i]["TransactionNumber"], 250);
                         boMain.TransactionDate = BasicTools.BLL.BLCommon.DateDataBoxing(dtbVch.Rows[i]["TransactionDate"]);
                         boMain.ReconcileDate = BasicTools.BLL.BLCommon.DateDataBoxing(dtbVch.Rows[i]["TransactionDate"]);
-                        // Defaults the opposite ledger to 1 unless the row's account type is an
-                        // expense account, in which case its own ledger is used.
+                        // Defaults the opposite ledger to 1 (cash) unless the purchase is on
+                        // credit, in which case the row's own ledger (the supplier) is used.
                         boMain.LedgerNumberHead = 1;
                         boMain.LedgerNumberBook = (int)BOAccTransaction.StandardAccount.AssetPurchase;
 
-                        if (BasicTools.BLL.BLCommon.UnboxInteger(dtbVch.Rows[i]["AccountType"]) == (int)BOMaster.StandardLedgerAccount.ExpenseAccount)
+                        if (BasicTools.BLL.BLCommon.UnboxInteger(dtbVch.Rows[i]["AccountType"]) == (int)TransTools.BOL.eAccType.Credit)
                             boMain.LedgerNumberHead = BasicTools.BLL.BLCommon.UnboxInteger(dtbVch.Rows[i]["LedgerNumber"]);
                         boMain.TransactionAmount = BasicTools.BLL.BLCommon.UnboxDouble(dtbVch.Rows[i]["TransactionAmount"]);
                         boMain.TransactionRemarks = strRemarks;

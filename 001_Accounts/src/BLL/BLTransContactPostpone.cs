@@ -83,7 +83,7 @@ namespace Accounts.BLL
                 if (boMain.LedgerNumber == 0)
                 {
                     // This is raised as a warning level, not the -1 used for caught exceptions.
-                    objErr.SetError((sbyte)BasicTools.BLL.ErrorValue.Warning, "SaveValidation", "Customer can not be blank");
+                    objErr.SetError((sbyte)BasicTools.BOL.BOGlobal.ErrorType.Warning, "SaveValidation", "Customer can not be blank");
                     return false;
                 }
                 return blnReply;

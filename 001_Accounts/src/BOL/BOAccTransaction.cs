@@ -67,6 +67,15 @@ namespace Accounts.BOL
 
         #endregion
 
+        /// <summary>
+        /// Standard postings: AssetPurchase is both the asset purchase voucher type and the asset
+        /// stock ledger it is booked to (63).
+        /// </summary>
+        public static class StandardAccount
+        {
+            public const int AssetPurchase = (int)eAccLedgers.AssetStock;
+        }
+
         #region Constructor
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Accounts.BOL
         public override string KeyColumnName { get { return "TransHeadNumber"; } }
 
         public int AccountType { get; set; }
-        public byte LedgerTypeNumber { get; set; }
+        public int LedgerTypeNumber { get; set; }
         public long LedgerNumber { get; set; }
         public string TransactionStart { get; set; }
         public string TransactionStop { get; set; }

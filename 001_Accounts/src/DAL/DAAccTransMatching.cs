@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.OleDb;
 using BasicTools.BLL;
 using DataAccess.BLL;
-using DataAccess.DAL;
 using DataAccess.BOL;
 using GeneralTools.BLL;
 using System.Windows.Forms;

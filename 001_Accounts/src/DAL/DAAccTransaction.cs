@@ -7,7 +7,6 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using DataAccess.BOL;
-using DataAccess.DAL;
 using GeneralTools.BLL;
 using TransTools.DAL;
 using System.Linq;

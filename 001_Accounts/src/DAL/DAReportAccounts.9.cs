@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using BasicTools.BOL;
 using TransTools.BOL;
 
 namespace Accounts.DAL

@@ -24,8 +24,8 @@ namespace Accounts.DAL
     public partial class DAReportAccounts
     {
         #region Public Members
-        public static TransTools.BLL.CalculateClosingStock dlgCalcStockValueClosing = new TransTools.BLL.CalculateClosingStock();
-        public static TransTools.BLL.CalculateOpeningStockValue dlgCalcStockValueOpening = new TransTools.BLL.CalculateOpeningStockValue();
+        public static TransTools.BLL.CalculateClosingStock dlgCalcStockValueClosing = null;
+        public static TransTools.BLL.CalculateOpeningStockValue dlgCalcStockValueOpening = null;
         #endregion
         #region Methods
         /// <summary>

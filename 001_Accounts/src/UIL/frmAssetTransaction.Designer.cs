@@ -64,7 +64,7 @@ namespace Accounts.UIL
             // txtTransAmount
             // 
             this.txtTransAmount.HelpText = null;
-            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransAmount.Location = new System.Drawing.Point(921, 60);
             this.txtTransAmount.Name = "txtTransAmount";
             this.txtTransAmount.RupeeFormat = false;
@@ -93,7 +93,7 @@ namespace Accounts.UIL
             // txtOtherCharges
             // 
             this.txtOtherCharges.HelpText = null;
-            this.txtOtherCharges.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtOtherCharges.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtOtherCharges.Location = new System.Drawing.Point(921, 20);
             this.txtOtherCharges.Name = "txtOtherCharges";
             this.txtOtherCharges.RupeeFormat = false;
@@ -121,7 +121,7 @@ namespace Accounts.UIL
             // txtDocNumber
             // 
             this.txtDocNumber.HelpText = null;
-            this.txtDocNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtDocNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtDocNumber.Location = new System.Drawing.Point(314, 20);
             this.txtDocNumber.Name = "txtDocNumber";
             this.txtDocNumber.RupeeFormat = false;
@@ -151,7 +151,7 @@ namespace Accounts.UIL
             // txtTransRemarks
             // 
             this.txtTransRemarks.HelpText = null;
-            this.txtTransRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransRemarks.Location = new System.Drawing.Point(517, 60);
             this.txtTransRemarks.Name = "txtTransRemarks";
             this.txtTransRemarks.RupeeFormat = false;
@@ -181,7 +181,7 @@ namespace Accounts.UIL
             // txtTransNumber
             // 
             this.txtTransNumber.HelpText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNumber.Location = new System.Drawing.Point(86, 20);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.RupeeFormat = false;
@@ -199,7 +199,7 @@ namespace Accounts.UIL
             // txtCustName
             // 
             this.txtCustName.HelpText = null;
-            this.txtCustName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCustName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCustName.Location = new System.Drawing.Point(517, 20);
             this.txtCustName.Name = "txtCustName";
             this.txtCustName.RupeeFormat = false;

@@ -174,7 +174,7 @@ namespace Accounts.UIL
             this.txtTransRemarks.CalculateFormula = false;
             this.txtTransRemarks.HelpText = null;
             this.txtTransRemarks.LabelText = null;
-            this.txtTransRemarks.LetterCasing = BasicTools.BOL.eLetterCase.ctCaseUpper;
+            this.txtTransRemarks.LetterCasing = BasicTools.BOL.eLetterCase.UPPER_CASE;
             this.txtTransRemarks.Location = new System.Drawing.Point(100, 305);
             this.txtTransRemarks.Name = "txtTransRemarks";
             this.txtTransRemarks.RupeeFormat = false;
@@ -234,7 +234,7 @@ namespace Accounts.UIL
             this.txtTransAmount.CalculateFormula = false;
             this.txtTransAmount.HelpText = null;
             this.txtTransAmount.LabelText = null;
-            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.ctCaseUpper;
+            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.UPPER_CASE;
             this.txtTransAmount.Location = new System.Drawing.Point(100, 255);
             this.txtTransAmount.Name = "txtTransAmount";
             this.txtTransAmount.RupeeFormat = false;
@@ -268,7 +268,7 @@ namespace Accounts.UIL
             this.txtTransNumber.CalculateFormula = false;
             this.txtTransNumber.HelpText = null;
             this.txtTransNumber.LabelText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.ctCaseUpper;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.UPPER_CASE;
             this.txtTransNumber.Location = new System.Drawing.Point(100, 65);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.ReadOnly = true;

@@ -85,6 +85,20 @@ namespace Accounts.UIL
             }
             catch (Exception Excep) { MessageBox.Show(Excep.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
+        /// <summary>
+        /// Picks a saved postponement on the transaction search screen and loads it.
+        /// </summary>
+        public void SearchDetails()
+        {
+            TransTools.UIL.frmSearchTransaction frmSearch = new TransTools.UIL.frmSearchTransaction(boMain);
+            frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blMain.SearchDetails);
+            frmSearch.ShowDialog();
+            if (frmSearch.lngHeadNumber != 0)
+            {
+                FindDetails(frmSearch.lngHeadNumber);
+            }
+        }
+
         public void FindDetails(long lngHeadNumber)
         {
             try
@@ -155,7 +169,7 @@ namespace Accounts.UIL
             {
                 // Browsing requires the view privilege; on refusal blMain.objErr carries the
                 // message.
-                blnEditable = blMain.PrivilegeValidation(boMain.PrivilegeValue, ePrivileges.plView);
+                blnEditable = blMain.PrivilegeValidation(boMain.PrivilegeValue, ePrivileges.View);
                 if (blnEditable)
                 {
                     lngHeadNumber = blMain.BrowseNextNumber(boMain, blnNext);

@@ -551,7 +551,7 @@ namespace Accounts.UIL
             {
 
                 // Checks the privilege copy held on boHead.
-                blnPrivilege = blMain.PrivilegeValidation(boHead.PrivilegeValue, BasicTools.BOL.ePrivileges.List);
+                blnPrivilege = blMain.PrivilegeValidation(boHead.PrivilegeValue, BasicTools.BOL.ePrivileges.View);
 
                 if (blnPrivilege == true)
 
@@ -1032,7 +1032,7 @@ namespace Accounts.UIL
 
             this.txtTransNarration.HelpText = null;
 
-            this.txtTransNarration.LetterCasing = BasicTools.BOL.eLetterCase.AsIs;
+            this.txtTransNarration.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
 
             this.txtTransNarration.Location = new System.Drawing.Point(160, 340);
 
@@ -1094,7 +1094,7 @@ namespace Accounts.UIL
 
             this.txtTransAmount.HelpText = null;
 
-            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.AsIs;
+            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
 
             this.txtTransAmount.Location = new System.Drawing.Point(160, 290);
 
@@ -1126,7 +1126,7 @@ namespace Accounts.UIL
 
             this.txtTransNumber.HelpText = null;
 
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.AsIs;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
 
             this.txtTransNumber.Location = new System.Drawing.Point(160, 90);
 

@@ -110,7 +110,7 @@ namespace Accounts.UIL
             bool blnPrivileages = false;
             try
             {
-                blnPrivileages = blMain.PrivilegeValidation(this.strPrivilegeValue, BasicTools.BOL.ePrivileges.EDITABLE_LEVEL);
+                blnPrivileages = blMain.PrivilegeValidation(this.strPrivilegeValue, BasicTools.BOL.ePrivileges.Edit);
                 if (!blnPrivileages)
                 {
                     MessageBox.Show(MasterTools.BLL.BLMaster.objErr.ErrorMessage, MasterTools.BLL.BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -213,9 +213,9 @@ namespace Accounts.UIL
                 // a suggested code.
                 this.FormInitialize();
                 this.Clear();
-                // Set after the designer's Mixed setting so the configured ledger letter case
+                // Set after the designer's setting so the configured ledger letter case
                 // overrides it.
-                this.txtAccName.LetterCasing = Accounts.BOL.BOSettingAccounts.LetterCaseLedger;
+                this.txtAccName.LetterCasing = (BasicTools.BOL.eLetterCase)Accounts.BOL.BOSettingAccounts.LetterCaseLedger;
             }
             catch (Exception exception)
             {
@@ -333,7 +333,7 @@ namespace Accounts.UIL
             this.tspbStatus.Size = new System.Drawing.Size(100, 0x10);
             this.txtAccName.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAccName.HelpText = null;
-            this.txtAccName.LetterCasing = BasicTools.BOL.eLetterCase.Mixed;
+            this.txtAccName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtAccName.Location = new System.Drawing.Point(0x91, 120);
             this.txtAccName.Name = "txtAccName";
             this.txtAccName.RupeeFormat = false;
@@ -348,7 +348,7 @@ namespace Accounts.UIL
             this.txtAccName.KeyDown += this.txtAccName_KeyDown;
             this.txtAccOpening.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAccOpening.HelpText = null;
-            this.txtAccOpening.LetterCasing = BasicTools.BOL.eLetterCase.Mixed;
+            this.txtAccOpening.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtAccOpening.Location = new System.Drawing.Point(0x91, 0xdc);
             this.txtAccOpening.Name = "txtAccOpening";
             this.txtAccOpening.RupeeFormat = false;
@@ -386,7 +386,7 @@ namespace Accounts.UIL
             this.cboAccGroup.ValueMember = "Number";
             this.txtAccCode.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAccCode.HelpText = null;
-            this.txtAccCode.LetterCasing = BasicTools.BOL.eLetterCase.Mixed;
+            this.txtAccCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtAccCode.Location = new System.Drawing.Point(0x91, 0x47);
             this.txtAccCode.Name = "txtAccCode";
             this.txtAccCode.RupeeFormat = false;
@@ -471,7 +471,7 @@ namespace Accounts.UIL
             {
                 // Checks the privilege copy held on boMain, which FindDetails and SaveDetails set
                 // from strPrivilegeValue. Clear does not set it.
-                blnPrivileages = blMain.PrivilegeValidation(boMain.PrivilegeValue, BasicTools.BOL.ePrivileges.PRINT);
+                blnPrivileages = blMain.PrivilegeValidation(boMain.PrivilegeValue, BasicTools.BOL.ePrivileges.Print);
                 if (!blnPrivileages)
                 {
                     MessageBox.Show(MasterTools.BLL.BLMaster.objErr.ErrorMessage, MasterTools.BLL.BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -529,7 +529,7 @@ namespace Accounts.UIL
             BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup();
             try
             {
-                blnPrivileages = blMain.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.EDITABLE_LEVEL);
+                blnPrivileages = blMain.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Edit);
                 if (blnPrivileages)
                 {
                     frmSearch.dtDataSearch = blMain.SearchDetails();

@@ -247,7 +247,7 @@ namespace Accounts.UIL
             txtTransNumber.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             txtTransNumber.HelpText = null;
             txtTransNumber.LabelText = null;
-            txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.None;
+            txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtTransNumber.Location = new System.Drawing.Point(81, 20);
             txtTransNumber.Name = "txtTransNumber";
             txtTransNumber.ReadOnly = true;
@@ -269,7 +269,7 @@ namespace Accounts.UIL
             txtTransAmount.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             txtTransAmount.HelpText = null;
             txtTransAmount.LabelText = null;
-            txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.None;
+            txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtTransAmount.Location = new System.Drawing.Point(629, 17);
             txtTransAmount.Name = "txtTransAmount";
             txtTransAmount.ReadOnly = true;
@@ -313,7 +313,7 @@ namespace Accounts.UIL
             txtTransRemarks.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             txtTransRemarks.HelpText = null;
             txtTransRemarks.LabelText = null;
-            txtTransRemarks.LetterCasing = BasicTools.BOL.eLetterCase.None;
+            txtTransRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtTransRemarks.Location = new System.Drawing.Point(135, 17);
             txtTransRemarks.Name = "txtTransRemarks";
             txtTransRemarks.RupeeFormat = false;

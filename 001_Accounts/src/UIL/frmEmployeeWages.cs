@@ -402,7 +402,7 @@ namespace Accounts.UIL
             bool blnPrivilegeValid = false;
             try
             {
-                blnPrivilegeValid = blMain.PrivilegeValidation(boMain.PrivilegeValue, ePrivileges.Browse);
+                blnPrivilegeValid = blMain.PrivilegeValidation(boMain.PrivilegeValue, ePrivileges.View);
                 if (blnPrivilegeValid == true)
                 {
                     if (blnNext == true)

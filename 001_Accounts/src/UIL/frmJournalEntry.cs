@@ -244,7 +244,7 @@ namespace Accounts.UIL
                 // Resets the confirmation count so every delete starts again from the first
                 // prompt.
                 this.boHead.DelConfirmation = 0;
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(this.strPrivilegeValue, ePrivileges.eDelete))
+                if (!new BLMstrUserPrivileges().PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Delete))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -282,7 +282,7 @@ namespace Accounts.UIL
             bool flag = false;
             try
             {
-                flag = this.blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.ePrint);
+                flag = this.blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Print);
                 if (!flag)
                 {
                     MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -298,7 +298,7 @@ namespace Accounts.UIL
             bool flag = false;
             try
             {
-                flag = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.eView);
+                flag = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
                 if (flag)
                 {
                     lngBrowseNumber = blMain.BrowseNextNumber(boHead, blnNext);
@@ -612,7 +612,7 @@ namespace Accounts.UIL
             // txtTransNarration
             // 
             this.txtTransNarration.HelpText = null;
-            this.txtTransNarration.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNarration.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNarration.Location = new System.Drawing.Point(160, 340);
             this.txtTransNarration.Name = "txtTransNarration";
             this.txtTransNarration.RupeeFormat = false;
@@ -643,7 +643,7 @@ namespace Accounts.UIL
             // txtTransAmount
             // 
             this.txtTransAmount.HelpText = null;
-            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransAmount.Location = new System.Drawing.Point(160, 290);
             this.txtTransAmount.Name = "txtTransAmount";
             this.txtTransAmount.RupeeFormat = false;
@@ -660,7 +660,7 @@ namespace Accounts.UIL
             // txtTransNumber
             // 
             this.txtTransNumber.HelpText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNumber.Location = new System.Drawing.Point(160, 90);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.ReadOnly = true;

@@ -88,7 +88,7 @@ namespace Accounts.UIL
             this.txtTransNumber.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtTransNumber.HelpText = null;
             this.txtTransNumber.LabelText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNumber.Location = new System.Drawing.Point(90, 25);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.ReadOnly = true;

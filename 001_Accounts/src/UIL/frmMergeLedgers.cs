@@ -247,7 +247,7 @@ namespace Accounts.UIL
             {
                 // The labels follow the master's caption, lower-cased. With caption "Ledger" the
                 // subtitle reads "(Merge one master ledger to another ledger)".
-                vAdjName = BasicTools.BLL.BLCommon.ChangeTextCase(boMaster.MasterCaption, BasicTools.BOL.eLetterCase.Lower);
+                vAdjName = BasicTools.BLL.BLCommon.ChangeTextCase(boMaster.MasterCaption, BasicTools.BOL.eLetterCase.lower_case);
                 lblSubTitle.Text = "(Merge one master " + vAdjName + " to another " + vAdjName + ")";
                 lblSource.Text = "Source " + vAdjName + " Name";
                 lblDestination.Text = "Destination " + vAdjName + " Name";

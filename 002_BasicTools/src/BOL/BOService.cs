@@ -77,6 +77,9 @@ namespace BasicTools.BOL
     public class BOGlobal
     {
         public enum ErrorType : sbyte { Warning = 1 }
+        public enum ENumError : sbyte { Exception = -1 }
+        /// <summary>The journal difference report's kinds, as eRptJournalDifference numbers them.</summary>
+        public enum EReportType : int { JournalDifferenceGlobal = 1, JournalLedgerNotCreated = 2 }
 
         public const int DefaultSeries = 1;
         public const int DefaultGSTSeries = 11;
