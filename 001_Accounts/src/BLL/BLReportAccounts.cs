@@ -30,7 +30,7 @@ namespace Accounts.BLL
                 // Every accounts report is tagged with the same group, and the report dates
                 // default to the global report period. Individual cases below replace the dates
                 // where needed.
-                boRptBasic.ReportGroup = (int) eRptGroups.Accounts;
+                boRptBasic.ReportGroup = BLCommon.UnboxString((int) eRptGroups.Accounts);
                 boRptBasic.ReportStartDate = BOGlobal.DateReportStart;
                 boRptBasic.ReportStopDate = BOGlobal.DateReportStop;
 

@@ -25,9 +25,9 @@ namespace Accounts.DAL
             {
                 // ReportTypeNumber 1 gives the detailed listing, 2 the per-centre summary; any
                 // other value returns an empty table, not null.
-                if (((BOReportDate)boRptBasic).ReportTypeNumber == 1)
+                if (boRptBasic.ReportTypeNumber == 1)
                     dtbShow = ShowReportCostCentre(boRptBasic);
-                else if (((BOReportDate)boRptBasic).ReportTypeNumber == 2)
+                else if (boRptBasic.ReportTypeNumber == 2)
                     dtbShow = ShowReportSummary(boRptBasic);
                 return dtbShow;
             }
@@ -45,7 +45,7 @@ namespace Accounts.DAL
             try
             {
                 // Only reachable with type 1, so this defaulting never changes anything here.
-                if (((BOReportDate)boRptBasic).ReportTypeNumber == 0) ((BOReportDate)boRptBasic).ReportTypeNumber = 1;
+                if (boRptBasic.ReportTypeNumber == 0) boRptBasic.ReportTypeNumber = 1;
 
                 strSQL = "SELECT AccTransDetails.TransHeadNumber, AccTransDetails.TransactionDate, "
                         + "AccTransDetails.CustomerName, AccTransDetails.CostCentreNumber, "
@@ -55,13 +55,13 @@ namespace Accounts.DAL
                 // Dates are written as dd/MMM/yyyy text and BETWEEN includes both the start and
                 // stop day.
                 strSQL += "WHERE (AccTransDetails.TransactionDate BETWEEN '"
-                          + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
-                          + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
+                          + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
+                          + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
 
                 // A key of 0 or less means all cost centres; a positive key limits the report to
                 // that one centre.
-                if (((BOReportDate)boRptBasic).ReportKeyNumber >= 1)
-                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+                if (boRptBasic.ReportKeyNumber >= 1)
+                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + boRptBasic.ReportKeyNumber + ")";
 
                 // No space follows the cost-centre filter, so this clause relies on the SQL parser
                 // accepting ")ORDER".
@@ -84,7 +84,7 @@ namespace Accounts.DAL
             string strSQL = "";
             try
             {
-                if (((BOReportDate)boRptBasic).ReportTypeNumber == 0) ((BOReportDate)boRptBasic).ReportTypeNumber = 1;
+                if (boRptBasic.ReportTypeNumber == 0) boRptBasic.ReportTypeNumber = 1;
 
                 // Net amount is receipts minus payments, e.g. debits 500 and credits 200 give 300;
                 // COUNT is of detail rows, not distinct heads.
@@ -93,13 +93,13 @@ namespace Accounts.DAL
                 strSQL += "FROM AccTransDetails INNER JOIN MstrCostCentres "
                           + "ON AccTransDetails.CostCentreNumber = MstrCostCentres.CostCentreNumber ";
                 strSQL += "WHERE (AccTransDetails.TransactionDate BETWEEN '"
-                          + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
-                          + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
+                          + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
+                          + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
 
                 // Same optional cost-centre filter as the detailed report, again appended without
                 // a trailing space.
-                if (((BOReportDate)boRptBasic).ReportKeyNumber >= 1)
-                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+                if (boRptBasic.ReportKeyNumber >= 1)
+                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + boRptBasic.ReportKeyNumber + ")";
 
                 // Grouping by name merges two centres that share a name into one summary row.
                 strSQL += "GROUP BY MstrCostCentres.CostCentreName ";

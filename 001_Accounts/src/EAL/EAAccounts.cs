@@ -639,7 +639,7 @@ namespace Accounts.EAL
             long lngTransHeadNumber = 0;
             try
             {
-                intReportGroup = boSource.ReportGroup;
+                intReportGroup = BLCommon.UnboxInteger(boSource.ReportGroup);
                 intReportNumber = boSource.ReportNumber;
                 intTransType = boSource.TransTypeNumber;
                 lngTransHeadNumber = boSource.TransHeadNumber;
