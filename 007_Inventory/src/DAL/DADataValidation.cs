@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using DataAccess.BLL;
-using DataAccess.DAL;
 using BasicTools.BLL;
 using BasicTools.BOL;
 

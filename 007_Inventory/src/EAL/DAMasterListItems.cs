@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
 using BasicTools.BOL;
-using DataAccess.DAL;
 using DataAccess.BLL;
 using DataAccess.BOL;
 using BasicTools.BLL;
