@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using System.Data;
 using Inventory.BLL;
 using Inventory.BOL;
+using Inventory.DAL;
+using BasicTools.BOL;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -57,6 +61,55 @@ namespace Enterprise.Tests
             boPrice.CostRate = 50;
             Assert.True(new BLMstrPriceGroup().PriceCostCalculation(boPrice));
             Assert.Equal(120, boPrice.ItemCostPrice);
+        }
+    }
+
+    /// <summary>Inventory's data classes against the SQL Server stand-in.</summary>
+    [Collection("Database")]
+    public class InventoryDatabaseTests : IClassFixture<DatabaseFixture>
+    {
+        public InventoryDatabaseTests(DatabaseFixture fixture)
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
+        }
+
+        static void Run(string strQuery)
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void ItemUnitsConvertToTheBasicUnit()
+        {
+            Run("CREATE TABLE MstrUnits (UnitNumber tinyint, UnitName varchar(250), UnitStatus tinyint, UnitCode varchar(250))");
+            Run("CREATE TABLE MstrItems (ItemNumber int, ItemName varchar(250), UnitNumberBasic smallint)");
+            Run("CREATE TABLE MstrItemUnits (ItemUnitNumber int, ItemNumber int, UnitNumber tinyint, BasicQuantity float, SecondQuantity float, ItemUnitCode varchar(250))");
+            Run("INSERT INTO MstrUnits (UnitNumber, UnitName, UnitStatus, UnitCode) VALUES (1, 'Nos', 1, 'N')");
+            Run("INSERT INTO MstrUnits (UnitNumber, UnitName, UnitStatus, UnitCode) VALUES (2, 'Box', 1, 'B')");
+            Run("INSERT INTO MstrItems (ItemNumber, ItemName, UnitNumberBasic) VALUES (7, 'Pen', 1)");
+
+            DAMstrItemUnits daUnits = new DAMstrItemUnits();
+            List<BOMstrItemUnits> lstUnits = new List<BOMstrItemUnits> { new BOMstrItemUnits { ItemNumber = 7, UnitNumber = 2, BasicQuantity = 12, SecondQuantity = 1, ItemUnitCode = "PEN'S BOX" } };
+            Assert.True(daUnits.SaveDetails(lstUnits), daUnits.objErr.ErrorMessage);
+
+            // The basic unit lists first with 1; the box holds 12 of them.
+            DataTable dtbUnits = daUnits.ListItemUnits(7);
+            Assert.Equal(2, dtbUnits.Rows.Count);
+            Assert.Equal("Nos", dtbUnits.Rows[0]["NameColumn"]);
+            Assert.Equal(1.0, System.Convert.ToDouble(dtbUnits.Rows[0]["BasicQuantity"]));
+            Assert.Equal("Box", dtbUnits.Rows[1]["NameColumn"]);
+            Assert.Equal(12.0, System.Convert.ToDouble(dtbUnits.Rows[1]["BasicQuantity"]));
+
+            // Saving the units read back replaces the stored ones instead of adding to them.
+            lstUnits = daUnits.FindDetails(7);
+            Assert.Single(lstUnits);
+            Assert.True(lstUnits[0].EditMode);
+            Assert.Equal("PEN`S BOX", lstUnits[0].ItemUnitCode);
+            lstUnits[0].BasicQuantity = 10;
+            Assert.True(daUnits.SaveDetails(lstUnits));
+            Assert.Equal(10.0, Assert.Single(daUnits.FindDetails(7)).BasicQuantity);
         }
     }
 }
