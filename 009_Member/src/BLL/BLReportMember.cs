@@ -10,6 +10,7 @@ using System.Linq;
 using TransTools.BLL;
 using TransTools.BOL;
 using Member.BOL;
+using eGender = Member.BOL.eGender;
 using MasterTools.BLL;
 using MasterTools.BOL;
 

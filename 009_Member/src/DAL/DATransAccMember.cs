@@ -171,7 +171,7 @@ namespace Member.DAL
 
             try
             {
-                intTransTypeNumber = (int)TransactionType.MemberDeposit;
+                intTransTypeNumber = (int)BOTransBasic.TransactionType.MemberDeposit;
 
                 strSQL = "DELETE FROM AccTransaction ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + intTransTypeNumber + ") AND (TransHeadNumber = " + lngKeyNumber + ")";

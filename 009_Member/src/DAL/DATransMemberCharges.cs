@@ -290,7 +290,7 @@ namespace Member.DAL
 
             try
             {
-                intTransTypeNumber = (int)TransactionType.MemberSubscription;
+                intTransTypeNumber = (int)BOTransBasic.TransactionType.MemberSubscription;
 
                 strSQL = "SELECT TransMemberCharges.TransHeadNumber, TransMemberCharges.MemberNumber, TransMemberCharges.SubscriptionStart, TransMemberCharges.SubscriptionStop, MstrMemberType.SubscriptionAmount ";
                 strSQL = strSQL + "FROM TransMemberCharges INNER JOIN ";
@@ -382,7 +382,7 @@ namespace Member.DAL
 
             try
             {
-                intTransTypeNumber = (int)TransactionType.MemberSubscription;
+                intTransTypeNumber = (int)BOTransBasic.TransactionType.MemberSubscription;
 
                 strSQL = "SELECT MAX(SubscriptionStop) AS LatestCharges ";
                 strSQL = strSQL + "FROM TransMemberCharges ";

@@ -8,6 +8,7 @@ using ServiceInvoice.BOL;
 using ServiceInvoice.DAL;
 using GeneralTools.BLL;
 using GeneralTools.BOL;
+using BOGeneralOption = ServiceInvoice.BOL.BOGeneralOption;
 
 namespace ServiceInvoice.BLL
 {

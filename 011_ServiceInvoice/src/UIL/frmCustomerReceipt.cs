@@ -6,6 +6,7 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
+using BOGeneralOption = ServiceInvoice.BOL.BOGeneralOption;
 
 namespace ServiceInvoice.UIL
 {

@@ -8,6 +8,7 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
+using BOGeneralOption = ServiceInvoice.BOL.BOGeneralOption;
 using ServiceInvoice.EAL;
 
 namespace ServiceInvoice.UIL
@@ -215,6 +216,13 @@ namespace ServiceInvoice.UIL
             boMain.AccountType = (short)(eSalesType)cboAccountType.SelectedItem;
             boMain.YearNumber = (int)BOGlobal.YearNumber;
             boMain.SeriesNumber = Math.Max((int)BOGeneralOption.DefaultSeries, 1);
+            boMain.PrivilegeValue = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, (long)boMain.TransTypeNumber);
+            if (!boMain.EditMode)
+            {
+                // The number shown for a new invoice; the data layer takes the series' next
+                // number again when it inserts.
+                boMain.TransactionNumber = blMain.NextTransNumber(boMain);
+            }
             boMain.TransactionAmount = Math.Round(dblTotal, 0);
             boMain.RoundOffAmount = Math.Round(boMain.TransactionAmount - dblTotal, 2);
             boMain.AccountTransaction = true;
