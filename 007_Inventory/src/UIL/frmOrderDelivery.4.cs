@@ -23,9 +23,6 @@ namespace Inventory.UIL
         #region Define
 
         BOTransSalesGroupHead boHead = new BOTransSalesGroupHead();
-        BLTransInventoryHead blHead = new BLTransInventoryHead();
-        BLTransItemsMultiple blItems = new BLTransItemsMultiple();
-        BLTransServices blService = new BLTransServices();
 
         #endregion Define
 
@@ -161,6 +158,33 @@ namespace Inventory.UIL
             }
         }
 
+        /// <summary>
+        /// Opens the transaction search for this form's kind of document and loads the one picked.
+        /// </summary>
+        public void SearchDetails()
+        {
+            long lngKeyNumber = 0;
+            TransTools.UIL.frmSearchTransaction frmSearch;
+
+            try
+            {
+                frmSearch = new TransTools.UIL.frmSearchTransaction(boHead);
+                frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blHead.SearchDetails);
+                frmSearch.ShowDialog();
+                // A head number of 0 means the dialog was closed without a choice, and nothing is
+                // loaded.
+                lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+
+                if (lngKeyNumber != 0)
+                {
+                    FindDetails(lngKeyNumber);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "SearchDetails", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
         public void FindDetails(long lngHeadNumber)
         {
             bool blnFind = false;

@@ -65,7 +65,6 @@ namespace Inventory.UIL {
         private bool blnEditMode;
         private bool blnPrintInvoice;
         public Inventory.BOL.BOInventoryOptions boOption;
-        public Inventory.BOL.BOTransSalesGroupHead boHead;
         public System.Windows.Forms.ToolStripStatusLabel lblStatus;
         private System.Windows.Forms.Form frmCancel;
         private System.Windows.Forms.Control ctrlFocus;

@@ -446,7 +446,7 @@ namespace Inventory.UIL
         #endregion
 
         private Panel panel1;
-        private ComboControl cboGroupType;
+        private UserControls.UIL.ComboControl cboGroupType;
         private Label label2;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel tsslLabel;
@@ -457,7 +457,7 @@ namespace Inventory.UIL
         private TextControl txtSalesRate;
         private Button btnCalculate;
         private Label label3;
-        private ComboControl cboCalcBase;
+        private UserControls.UIL.ComboControl cboCalcBase;
         private Label label4;
 
         #region "Common Functions"

@@ -232,6 +232,61 @@ namespace Inventory.UIL
         }
 
         /// <summary>
+        /// Opens the transaction search for this form's kind of document and loads the one picked.
+        /// </summary>
+        public void SearchDetails()
+        {
+            long lngKeyNumber = 0;
+            TransTools.UIL.frmSearchTransaction frmSearch;
+
+            try
+            {
+                frmSearch = new TransTools.UIL.frmSearchTransaction(boHead);
+                frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blHead.SearchDetails);
+                frmSearch.ShowDialog();
+                // A head number of 0 means the dialog was closed without a choice, and nothing is
+                // loaded.
+                lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+
+                if (lngKeyNumber != 0)
+                {
+                    FindDetails(lngKeyNumber);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "SearchDetails", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        /// <summary>
+        /// Prints bar codes for the items of the saved document on screen.
+        /// </summary>
+        public void BarCodePrinting()
+        {
+            BOItemPriceUpdate bo = new BOItemPriceUpdate();
+            try
+            {
+                if (blnEditMode)
+                {
+                    bo.EditMode = blnEditMode;
+                    bo.TransHeadNumber = boHead.TransHeadNumber;
+                    bo.TransTypeNumber = boHead.TransTypeNumber;
+                    bo.TransactionNumber = boHead.TransactionNumber;
+                    bo.TransactionDate = boHead.TransactionDate;
+
+                    EAInventory.BarCodePrinting(bo);
+                }
+                else
+                {
+                    MessageBox.Show("Please save or select a transaction", "PriceUpdation", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "BarCodePrinting", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        /// <summary>
         /// Loads the document with this head number into the form. The local lists here shadow the
         /// form-level lboDetails and lboServices; PopulateDetails receives them explicitly.
         /// </summary>

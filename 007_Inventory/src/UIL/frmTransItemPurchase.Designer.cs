@@ -10,8 +10,6 @@ namespace Inventory.UIL
 {
     public partial class frmTransItemPurchase : Form, IWinChildBarCodePrint, IWinChildInventory, IWinChildTranBrowse, IWinChildTransBasic, IWinChildTransaction
     {
-        private IContainer components;
-        private ToolTip tTipInventory;
 
         private void lblWebSite_MouseHover(object sender, System.EventArgs e)
         {

@@ -234,6 +234,33 @@ namespace Inventory.UIL
         #region void FindDetails()
 
         /// <summary>
+        /// Opens the transaction search for this form's kind of document and loads the one picked.
+        /// </summary>
+        public void SearchDetails()
+        {
+            long lngKeyNumber = 0;
+            TransTools.UIL.frmSearchTransaction frmSearch;
+
+            try
+            {
+                frmSearch = new TransTools.UIL.frmSearchTransaction(boHead);
+                frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blHead.SearchDetails);
+                frmSearch.ShowDialog();
+                // A head number of 0 means the dialog was closed without a choice, and nothing is
+                // loaded.
+                lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+
+                if (lngKeyNumber != 0)
+                {
+                    FindDetails(lngKeyNumber);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "SearchDetails", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        /// <summary>
         /// Loads the transaction with this head number into the form. When it is not found, the
         /// user is told, and boHead.TransHeadNumber is moved to the next key from the business
         /// layer. blnEdited is always cleared afterwards, so a freshly loaded record never counts
