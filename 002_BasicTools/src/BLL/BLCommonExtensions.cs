@@ -40,5 +40,10 @@ namespace BasicTools.BLL
         {
             return BLCommon.UnboxByte(objNumber);
         }
+
+        public static string AmountFormat(this object objNumber)
+        {
+            return BLCommon.AmountFormat(objNumber);
+        }
     }
 }

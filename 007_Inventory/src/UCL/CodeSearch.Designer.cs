@@ -167,7 +167,7 @@ namespace Inventory.UCL
             this.txtName.Dock = System.Windows.Forms.DockStyle.Fill;
             this.txtName.Font = new System.Drawing.Font("Calibri", 12F);
             this.txtName.HelpText = "Press F8 for lookup, F10 to create, Right click for context menu.";
-            this.txtName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtName.Location = new System.Drawing.Point(100, 0);
             this.txtName.Name = "txtName";
             this.txtName.ReadOnly = true;
@@ -189,7 +189,7 @@ namespace Inventory.UCL
             this.txtCode.Dock = System.Windows.Forms.DockStyle.Left;
             this.txtCode.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCode.HelpText = "Press F8 for lookup, F10 to create";
-            this.txtCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCode.Location = new System.Drawing.Point(0, 0);
             this.txtCode.Name = "txtCode";
             this.txtCode.RupeeFormat = false;

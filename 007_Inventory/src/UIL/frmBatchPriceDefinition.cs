@@ -16,16 +16,12 @@ namespace Inventory.UIL
     using MasterTools.BLL;
     using MasterTools.BOL;    
 
-    using GSPOnline;
-    using FormValidate; 
 
     using Inventory.BOL;
     using Inventory.BLL;
     using Inventory.UCL;
     using UserControls.BOL;
     using BasicTools;
-    using BasicTools.BOL.ConfigTables;
-    using BasicTools.BOL.General;
 
     public partial class frmBatchPriceDefinition : Form, IWinChildMaster
     {
@@ -275,7 +271,7 @@ namespace Inventory.UIL
             try
             {
                 // The Find privilege is checked before any item list is loaded.
-                blnPrivilege = bLMstrItems.PrivilegeValidation(strPrivilegeValue, ePrivileges.Find);
+                blnPrivilege = bLMstrItems.PrivilegeValidation(strPrivilegeValue, ePrivileges.View);
                 if (blnPrivilege)
                 {
                     searchForm.dtDataSearch = bLMstrItems.SearchDetails();

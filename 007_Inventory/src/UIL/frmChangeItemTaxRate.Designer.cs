@@ -106,7 +106,7 @@ namespace Inventory.UIL
             // txtSalesRate
             // 
             this.txtSalesRate.HelpText = null;
-            this.txtSalesRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSalesRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSalesRate.Location = new System.Drawing.Point(110, 100);
             this.txtSalesRate.Name = "txtSalesRate";
             this.txtSalesRate.RupeeFormat = true;

@@ -75,7 +75,7 @@ namespace Inventory.UIL
             Inventory.BOL.BOItemGrouping objBORate = new Inventory.BOL.BOItemGrouping();
             try
             {
-                blnPrivilege = objBLReg.PrivilegeValidation(strPrivilegeValue, ePrivileges.Modify);
+                blnPrivilege = objBLReg.PrivilegeValidation(strPrivilegeValue, ePrivileges.Edit);
                 if (blnPrivilege == false)
                 {
                     MessageBox.Show(MasterTools.BLL.BLMaster.objErr.ErrorMessage, MasterTools.BLL.BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -221,7 +221,7 @@ namespace Inventory.UIL
                     case Inventory.BOL.eGroupType.HSNCode:
                         txtGroupElement.MasterBasic = new GeneralTools.BOL.BOMstrHSNCode();
                         break;
-                    case Inventory.BOL.eGroupType.Manufacturer:
+                    case Inventory.BOL.eGroupType.Manufacture:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrManufacture();
                         break;
                     case Inventory.BOL.eGroupType.PriceGroup:

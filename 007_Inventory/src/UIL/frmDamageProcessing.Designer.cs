@@ -79,7 +79,7 @@ namespace Inventory.UIL
             // txtTransAmount
             // 
             this.txtTransAmount.HelpText = null;
-            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransAmount.Location = new System.Drawing.Point(1162, 60);
             this.txtTransAmount.Name = "txtTransAmount";
             this.txtTransAmount.RupeeFormat = false;
@@ -106,7 +106,7 @@ namespace Inventory.UIL
             // txtOtherCharges
             // 
             this.txtOtherCharges.HelpText = null;
-            this.txtOtherCharges.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtOtherCharges.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtOtherCharges.Location = new System.Drawing.Point(1162, 20);
             this.txtOtherCharges.Name = "txtOtherCharges";
             this.txtOtherCharges.RupeeFormat = false;
@@ -133,7 +133,7 @@ namespace Inventory.UIL
             // txtDocNumber
             // 
             this.txtDocNumber.HelpText = null;
-            this.txtDocNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtDocNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtDocNumber.Location = new System.Drawing.Point(314, 20);
             this.txtDocNumber.Name = "txtDocNumber";
             this.txtDocNumber.RupeeFormat = false;
@@ -186,7 +186,7 @@ namespace Inventory.UIL
             // txtGSTNumber
             // 
             this.txtGSTNumber.HelpText = null;
-            this.txtGSTNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtGSTNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtGSTNumber.Location = new System.Drawing.Point(866, 20);
             this.txtGSTNumber.Name = "txtGSTNumber";
             this.txtGSTNumber.RupeeFormat = false;
@@ -201,7 +201,7 @@ namespace Inventory.UIL
             // txtCustPhone
             // 
             this.txtCustPhone.HelpText = null;
-            this.txtCustPhone.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCustPhone.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCustPhone.Location = new System.Drawing.Point(866, 60);
             this.txtCustPhone.Name = "txtCustPhone";
             this.txtCustPhone.RupeeFormat = false;
@@ -216,7 +216,7 @@ namespace Inventory.UIL
             // txtTransNumber
             // 
             this.txtTransNumber.HelpText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNumber.Location = new System.Drawing.Point(86, 20);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.RupeeFormat = false;
@@ -232,7 +232,7 @@ namespace Inventory.UIL
             // txtDebtor
             // 
             this.txtDebtor.HelpText = null;
-            this.txtDebtor.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtDebtor.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtDebtor.Location = new System.Drawing.Point(517, 20);
             this.txtDebtor.Name = "txtDebtor";
             this.txtDebtor.RupeeFormat = false;
@@ -249,7 +249,7 @@ namespace Inventory.UIL
             // txtCustName
             // 
             this.txtCustName.HelpText = null;
-            this.txtCustName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCustName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCustName.Location = new System.Drawing.Point(517, 60);
             this.txtCustName.Name = "txtCustName";
             this.txtCustName.RupeeFormat = false;

@@ -845,7 +845,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnReturn = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.List);
+                blnReturn = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
 
                 if (blnReturn)
                 {

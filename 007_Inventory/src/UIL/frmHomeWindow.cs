@@ -14,8 +14,6 @@ namespace Inventory.UIL
     using TransTools.BLL;
     using Inventory.BLL;
     using Inventory.EAL;
-    using Inventory.Common;
-    using Accounts.Common;
     using Accounts.BLL;
     using Accounts.EAL;
     #endregion Using Modified.

@@ -132,7 +132,7 @@ namespace Inventory.UIL
             this.txtTransNumber.CalculateFormula = false;
             this.txtTransNumber.HelpText = null;
             this.txtTransNumber.LabelText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.NoCase;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNumber.Location = new System.Drawing.Point(887, 20);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.ReadOnly = true;

@@ -289,7 +289,7 @@ namespace Inventory.UIL
             txtMaxPrice.Font = new Font("Calibri", 12F);
             txtMaxPrice.HelpText = null;
             txtMaxPrice.LabelText = null;
-            txtMaxPrice.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtMaxPrice.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtMaxPrice.Location = new Point(140, 100);
             txtMaxPrice.Name = "txtMaxPrice";
             txtMaxPrice.RupeeFormat = false;
@@ -347,7 +347,7 @@ namespace Inventory.UIL
             txtCessRate.Font = new Font("Calibri", 12F);
             txtCessRate.HelpText = null;
             txtCessRate.LabelText = null;
-            txtCessRate.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtCessRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtCessRate.Location = new Point(340, 60);
             txtCessRate.Name = "txtCessRate";
             txtCessRate.RupeeFormat = false;
@@ -369,7 +369,7 @@ namespace Inventory.UIL
             txtDiscRate.Font = new Font("Calibri", 12F);
             txtDiscRate.HelpText = null;
             txtDiscRate.LabelText = null;
-            txtDiscRate.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtDiscRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtDiscRate.Location = new Point(340, 100);
             txtDiscRate.Name = "txtDiscRate";
             txtDiscRate.RupeeFormat = false;
@@ -391,7 +391,7 @@ namespace Inventory.UIL
             txtRetailPrice.Font = new Font("Calibri", 12F);
             txtRetailPrice.HelpText = null;
             txtRetailPrice.LabelText = null;
-            txtRetailPrice.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtRetailPrice.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtRetailPrice.Location = new Point(140, 20);
             txtRetailPrice.Name = "txtRetailPrice";
             txtRetailPrice.RupeeFormat = false;
@@ -414,7 +414,7 @@ namespace Inventory.UIL
             txtCostPrice.Font = new Font("Calibri", 12F);
             txtCostPrice.HelpText = null;
             txtCostPrice.LabelText = null;
-            txtCostPrice.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtCostPrice.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtCostPrice.Location = new Point(140, 60);
             txtCostPrice.Name = "txtCostPrice";
             txtCostPrice.RupeeFormat = false;
@@ -558,7 +558,7 @@ namespace Inventory.UIL
             txtItemCode.Font = new Font("Calibri", 12F);
             txtItemCode.HelpText = null;
             txtItemCode.LabelText = null;
-            txtItemCode.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtItemCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemCode.Location = new Point(110, 70);
             txtItemCode.Name = "txtItemCode";
             txtItemCode.RupeeFormat = false;
@@ -614,7 +614,7 @@ namespace Inventory.UIL
             txtItemRemarks.Font = new Font("Calibri", 12F);
             txtItemRemarks.HelpText = null;
             txtItemRemarks.LabelText = null;
-            txtItemRemarks.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtItemRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemRemarks.Location = new Point(110, 427);
             txtItemRemarks.Name = "txtItemRemarks";
             txtItemRemarks.RupeeFormat = false;
@@ -636,7 +636,7 @@ namespace Inventory.UIL
             txtItemName.Font = new Font("Calibri", 12F);
             txtItemName.HelpText = null;
             txtItemName.LabelText = null;
-            txtItemName.LetterCasing = BasicTools.BOL.eLetterCase.NoCaseSet;
+            txtItemName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemName.Location = new Point(110, 116);
             txtItemName.Name = "txtItemName";
             txtItemName.RupeeFormat = false;

@@ -160,7 +160,7 @@ namespace Inventory.UIL
             try
             {
                 // Searching needs the Modify privilege, the same check FindDetails repeats.
-                blnRtn = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.Modify);
+                blnRtn = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.Edit);
                 if (blnRtn == true)
                 {
                     // The three widths are the lookup's column proportions.
@@ -204,7 +204,7 @@ namespace Inventory.UIL
             {
                 // Loading an item for editing needs the Modify privilege. Without it, the error
                 // from BLMaster is shown and the form is left unchanged.
-                blnRtn = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.Modify);
+                blnRtn = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.Edit);
                 if (blnRtn == false)
                 {
                     MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -345,7 +345,7 @@ namespace Inventory.UIL
             {
                 // Printing needs its own Printing privilege. This method does nothing further once
                 // that check passes.
-                blnRtn = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.Printing);
+                blnRtn = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.Print);
                 if (blnRtn == false)
                 {
                     MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -315,7 +315,7 @@ namespace Inventory.UIL
             txtDescription.Font = new System.Drawing.Font("Calibri", 12F);
             txtDescription.HelpText = null;
             txtDescription.LabelText = null;
-            txtDescription.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtDescription.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtDescription.Location = new System.Drawing.Point(120, 296);
             txtDescription.MaxLength = 250;
             txtDescription.Name = "txtDescription";
@@ -337,7 +337,7 @@ namespace Inventory.UIL
             txtItemRemarks.Font = new System.Drawing.Font("Calibri", 12F);
             txtItemRemarks.HelpText = null;
             txtItemRemarks.LabelText = null;
-            txtItemRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtItemRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemRemarks.Location = new System.Drawing.Point(120, 251);
             txtItemRemarks.MaxLength = 100;
             txtItemRemarks.Name = "txtItemRemarks";
@@ -411,7 +411,7 @@ namespace Inventory.UIL
             txtKFCRate.Font = new System.Drawing.Font("Calibri", 12F);
             txtKFCRate.HelpText = null;
             txtKFCRate.LabelText = null;
-            txtKFCRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtKFCRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtKFCRate.Location = new System.Drawing.Point(535, 205);
             txtKFCRate.Name = "txtKFCRate";
             txtKFCRate.RupeeFormat = true;
@@ -433,7 +433,7 @@ namespace Inventory.UIL
             txtAddCess.Font = new System.Drawing.Font("Calibri", 12F);
             txtAddCess.HelpText = null;
             txtAddCess.LabelText = null;
-            txtAddCess.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtAddCess.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtAddCess.Location = new System.Drawing.Point(555, 160);
             txtAddCess.Name = "txtAddCess";
             txtAddCess.RupeeFormat = true;
@@ -477,7 +477,7 @@ namespace Inventory.UIL
             txtCessRate.Font = new System.Drawing.Font("Calibri", 12F);
             txtCessRate.HelpText = null;
             txtCessRate.LabelText = null;
-            txtCessRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtCessRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtCessRate.Location = new System.Drawing.Point(535, 115);
             txtCessRate.Name = "txtCessRate";
             txtCessRate.RupeeFormat = true;
@@ -845,7 +845,7 @@ namespace Inventory.UIL
             txtMarginRate.Font = new System.Drawing.Font("Calibri", 12F);
             txtMarginRate.HelpText = null;
             txtMarginRate.LabelText = null;
-            txtMarginRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtMarginRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtMarginRate.Location = new System.Drawing.Point(415, 99);
             txtMarginRate.Name = "txtMarginRate";
             txtMarginRate.ReadOnly = true;
@@ -869,7 +869,7 @@ namespace Inventory.UIL
             txtCostRate.Font = new System.Drawing.Font("Calibri", 12F);
             txtCostRate.HelpText = null;
             txtCostRate.LabelText = null;
-            txtCostRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtCostRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtCostRate.Location = new System.Drawing.Point(126, 99);
             txtCostRate.Name = "txtCostRate";
             txtCostRate.RupeeFormat = false;
@@ -893,7 +893,7 @@ namespace Inventory.UIL
             txtPurchPrice.Font = new System.Drawing.Font("Calibri", 12F);
             txtPurchPrice.HelpText = null;
             txtPurchPrice.LabelText = null;
-            txtPurchPrice.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtPurchPrice.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtPurchPrice.Location = new System.Drawing.Point(125, 61);
             txtPurchPrice.Name = "txtPurchPrice";
             txtPurchPrice.RupeeFormat = true;
@@ -916,7 +916,7 @@ namespace Inventory.UIL
             txtCostAmount.Font = new System.Drawing.Font("Calibri", 12F);
             txtCostAmount.HelpText = null;
             txtCostAmount.LabelText = null;
-            txtCostAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtCostAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtCostAmount.Location = new System.Drawing.Point(179, 99);
             txtCostAmount.Name = "txtCostAmount";
             txtCostAmount.RupeeFormat = true;
@@ -939,7 +939,7 @@ namespace Inventory.UIL
             txtMarginAmount.Font = new System.Drawing.Font("Calibri", 12F);
             txtMarginAmount.HelpText = null;
             txtMarginAmount.LabelText = null;
-            txtMarginAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtMarginAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtMarginAmount.Location = new System.Drawing.Point(468, 99);
             txtMarginAmount.Name = "txtMarginAmount";
             txtMarginAmount.ReadOnly = true;
@@ -1032,7 +1032,7 @@ namespace Inventory.UIL
             txtLegalBasicSize.Font = new System.Drawing.Font("Calibri", 12F);
             txtLegalBasicSize.HelpText = null;
             txtLegalBasicSize.LabelText = null;
-            txtLegalBasicSize.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtLegalBasicSize.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtLegalBasicSize.Location = new System.Drawing.Point(110, 305);
             txtLegalBasicSize.MaxLength = 25;
             txtLegalBasicSize.Name = "txtLegalBasicSize";
@@ -1054,7 +1054,7 @@ namespace Inventory.UIL
             txtLegalQuantity.Font = new System.Drawing.Font("Calibri", 12F);
             txtLegalQuantity.HelpText = null;
             txtLegalQuantity.LabelText = null;
-            txtLegalQuantity.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtLegalQuantity.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtLegalQuantity.Location = new System.Drawing.Point(110, 255);
             txtLegalQuantity.MaxLength = 25;
             txtLegalQuantity.Name = "txtLegalQuantity";
@@ -1222,7 +1222,7 @@ namespace Inventory.UIL
             txtQtyVolume.Font = new System.Drawing.Font("Calibri", 12F);
             txtQtyVolume.HelpText = null;
             txtQtyVolume.LabelText = null;
-            txtQtyVolume.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtQtyVolume.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtQtyVolume.Location = new System.Drawing.Point(725, 305);
             txtQtyVolume.MaxLength = 25;
             txtQtyVolume.Name = "txtQtyVolume";
@@ -1319,7 +1319,7 @@ namespace Inventory.UIL
             txtItemLocation.Font = new System.Drawing.Font("Calibri", 12F);
             txtItemLocation.HelpText = null;
             txtItemLocation.LabelText = null;
-            txtItemLocation.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtItemLocation.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemLocation.Location = new System.Drawing.Point(349, 100);
             txtItemLocation.MaxLength = 250;
             txtItemLocation.Name = "txtItemLocation";
@@ -1352,7 +1352,7 @@ namespace Inventory.UIL
             txtConsume.Font = new System.Drawing.Font("Calibri", 12F);
             txtConsume.HelpText = null;
             txtConsume.LabelText = null;
-            txtConsume.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtConsume.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtConsume.Location = new System.Drawing.Point(399, 140);
             txtConsume.Name = "txtConsume";
             txtConsume.RupeeFormat = false;
@@ -1374,7 +1374,7 @@ namespace Inventory.UIL
             txtExpiryDays.Font = new System.Drawing.Font("Calibri", 12F);
             txtExpiryDays.HelpText = null;
             txtExpiryDays.LabelText = null;
-            txtExpiryDays.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtExpiryDays.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtExpiryDays.Location = new System.Drawing.Point(349, 60);
             txtExpiryDays.Name = "txtExpiryDays";
             txtExpiryDays.RupeeFormat = false;
@@ -1451,7 +1451,7 @@ namespace Inventory.UIL
             txtExpiryDate.Font = new System.Drawing.Font("Calibri", 12F);
             txtExpiryDate.HelpText = null;
             txtExpiryDate.LabelText = null;
-            txtExpiryDate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtExpiryDate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtExpiryDate.Location = new System.Drawing.Point(349, 20);
             txtExpiryDate.Name = "txtExpiryDate";
             txtExpiryDate.RupeeFormat = false;
@@ -1582,7 +1582,7 @@ namespace Inventory.UIL
             txtExpOthers.Font = new System.Drawing.Font("Calibri", 12F);
             txtExpOthers.HelpText = null;
             txtExpOthers.LabelText = null;
-            txtExpOthers.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtExpOthers.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtExpOthers.Location = new System.Drawing.Point(399, 303);
             txtExpOthers.Name = "txtExpOthers";
             txtExpOthers.RupeeFormat = false;
@@ -1604,7 +1604,7 @@ namespace Inventory.UIL
             txtExpSales.Font = new System.Drawing.Font("Calibri", 12F);
             txtExpSales.HelpText = null;
             txtExpSales.LabelText = null;
-            txtExpSales.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtExpSales.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtExpSales.Location = new System.Drawing.Point(399, 260);
             txtExpSales.Name = "txtExpSales";
             txtExpSales.RupeeFormat = false;
@@ -1626,7 +1626,7 @@ namespace Inventory.UIL
             txtQtyWastage.Font = new System.Drawing.Font("Calibri", 12F);
             txtQtyWastage.HelpText = null;
             txtQtyWastage.LabelText = null;
-            txtQtyWastage.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtQtyWastage.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtQtyWastage.Location = new System.Drawing.Point(399, 180);
             txtQtyWastage.Name = "txtQtyWastage";
             txtQtyWastage.RupeeFormat = false;
@@ -1648,7 +1648,7 @@ namespace Inventory.UIL
             txtExpPacking.Font = new System.Drawing.Font("Calibri", 12F);
             txtExpPacking.HelpText = null;
             txtExpPacking.LabelText = null;
-            txtExpPacking.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtExpPacking.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtExpPacking.Location = new System.Drawing.Point(399, 220);
             txtExpPacking.Name = "txtExpPacking";
             txtExpPacking.RupeeFormat = true;
@@ -1670,7 +1670,7 @@ namespace Inventory.UIL
             txtBatchCount.Font = new System.Drawing.Font("Calibri", 12F);
             txtBatchCount.HelpText = null;
             txtBatchCount.LabelText = null;
-            txtBatchCount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtBatchCount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtBatchCount.Location = new System.Drawing.Point(119, 303);
             txtBatchCount.MaxLength = 2;
             txtBatchCount.Name = "txtBatchCount";
@@ -1692,7 +1692,7 @@ namespace Inventory.UIL
             txtPLUCode.Font = new System.Drawing.Font("Calibri", 12F);
             txtPLUCode.HelpText = null;
             txtPLUCode.LabelText = null;
-            txtPLUCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtPLUCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtPLUCode.Location = new System.Drawing.Point(119, 260);
             txtPLUCode.Name = "txtPLUCode";
             txtPLUCode.RupeeFormat = false;
@@ -1713,7 +1713,7 @@ namespace Inventory.UIL
             txtEANCode.Font = new System.Drawing.Font("Calibri", 12F);
             txtEANCode.HelpText = null;
             txtEANCode.LabelText = null;
-            txtEANCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtEANCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtEANCode.Location = new System.Drawing.Point(119, 220);
             txtEANCode.Name = "txtEANCode";
             txtEANCode.RupeeFormat = false;
@@ -1735,7 +1735,7 @@ namespace Inventory.UIL
             txtROStock.Font = new System.Drawing.Font("Calibri", 12F);
             txtROStock.HelpText = null;
             txtROStock.LabelText = null;
-            txtROStock.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtROStock.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtROStock.Location = new System.Drawing.Point(119, 60);
             txtROStock.Name = "txtROStock";
             txtROStock.RupeeFormat = false;
@@ -1757,7 +1757,7 @@ namespace Inventory.UIL
             txtPackCode.Font = new System.Drawing.Font("Calibri", 12F);
             txtPackCode.HelpText = null;
             txtPackCode.LabelText = null;
-            txtPackCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtPackCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtPackCode.Location = new System.Drawing.Point(119, 140);
             txtPackCode.Name = "txtPackCode";
             txtPackCode.RupeeFormat = false;
@@ -1778,7 +1778,7 @@ namespace Inventory.UIL
             txtMaxStock.Font = new System.Drawing.Font("Calibri", 12F);
             txtMaxStock.HelpText = null;
             txtMaxStock.LabelText = null;
-            txtMaxStock.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtMaxStock.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtMaxStock.Location = new System.Drawing.Point(119, 100);
             txtMaxStock.Name = "txtMaxStock";
             txtMaxStock.RupeeFormat = false;
@@ -1800,7 +1800,7 @@ namespace Inventory.UIL
             txtBARCode.Font = new System.Drawing.Font("Calibri", 12F);
             txtBARCode.HelpText = null;
             txtBARCode.LabelText = null;
-            txtBARCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtBARCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtBARCode.Location = new System.Drawing.Point(119, 180);
             txtBARCode.Name = "txtBARCode";
             txtBARCode.RupeeFormat = false;
@@ -1821,7 +1821,7 @@ namespace Inventory.UIL
             txtMinStock.Font = new System.Drawing.Font("Calibri", 12F);
             txtMinStock.HelpText = null;
             txtMinStock.LabelText = null;
-            txtMinStock.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtMinStock.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtMinStock.Location = new System.Drawing.Point(119, 20);
             txtMinStock.Name = "txtMinStock";
             txtMinStock.RupeeFormat = false;
@@ -1975,7 +1975,7 @@ namespace Inventory.UIL
             txtItemNumber.Font = new System.Drawing.Font("Calibri", 12F);
             txtItemNumber.HelpText = null;
             txtItemNumber.LabelText = null;
-            txtItemNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtItemNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemNumber.Location = new System.Drawing.Point(120, 60);
             txtItemNumber.Name = "txtItemNumber";
             txtItemNumber.ReadOnly = true;
@@ -2023,7 +2023,7 @@ namespace Inventory.UIL
             txtPriceOpening.Font = new System.Drawing.Font("Calibri", 12F);
             txtPriceOpening.HelpText = null;
             txtPriceOpening.LabelText = null;
-            txtPriceOpening.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtPriceOpening.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtPriceOpening.Location = new System.Drawing.Point(530, 295);
             txtPriceOpening.Name = "txtPriceOpening";
             txtPriceOpening.RupeeFormat = true;
@@ -2046,7 +2046,7 @@ namespace Inventory.UIL
             txtCostOpening.Font = new System.Drawing.Font("Calibri", 12F);
             txtCostOpening.HelpText = null;
             txtCostOpening.LabelText = null;
-            txtCostOpening.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtCostOpening.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtCostOpening.Location = new System.Drawing.Point(530, 255);
             txtCostOpening.Name = "txtCostOpening";
             txtCostOpening.RupeeFormat = true;
@@ -2069,7 +2069,7 @@ namespace Inventory.UIL
             txtStockOpening.Font = new System.Drawing.Font("Calibri", 12F);
             txtStockOpening.HelpText = null;
             txtStockOpening.LabelText = null;
-            txtStockOpening.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtStockOpening.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtStockOpening.Location = new System.Drawing.Point(530, 215);
             txtStockOpening.Name = "txtStockOpening";
             txtStockOpening.RupeeFormat = false;
@@ -2165,7 +2165,7 @@ namespace Inventory.UIL
             txtBarCodeName.Font = new System.Drawing.Font("Calibri", 12F);
             txtBarCodeName.HelpText = null;
             txtBarCodeName.LabelText = null;
-            txtBarCodeName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtBarCodeName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtBarCodeName.Location = new System.Drawing.Point(120, 255);
             txtBarCodeName.MaxLength = 50;
             txtBarCodeName.Name = "txtBarCodeName";
@@ -2187,7 +2187,7 @@ namespace Inventory.UIL
             txtPrintName.Font = new System.Drawing.Font("Calibri", 12F);
             txtPrintName.HelpText = null;
             txtPrintName.LabelText = null;
-            txtPrintName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtPrintName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtPrintName.Location = new System.Drawing.Point(120, 215);
             txtPrintName.MaxLength = 50;
             txtPrintName.Name = "txtPrintName";
@@ -2421,7 +2421,7 @@ namespace Inventory.UIL
             txtItemCode.Font = new System.Drawing.Font("Calibri", 12F);
             txtItemCode.HelpText = null;
             txtItemCode.LabelText = null;
-            txtItemCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtItemCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemCode.Location = new System.Drawing.Point(100, 65);
             txtItemCode.MaxLength = 25;
             txtItemCode.Name = "txtItemCode";
@@ -2444,7 +2444,7 @@ namespace Inventory.UIL
             txtItemName.Font = new System.Drawing.Font("Calibri", 12F);
             txtItemName.HelpText = null;
             txtItemName.LabelText = null;
-            txtItemName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            txtItemName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             txtItemName.Location = new System.Drawing.Point(100, 105);
             txtItemName.MaxLength = 50;
             txtItemName.Name = "txtItemName";

@@ -73,13 +73,13 @@ namespace Inventory.UIL
                     case (int)Inventory.BOL.eGroupType.ItemGroup:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrItemGroups();
                         break;
-                    case (int)Inventory.BOL.eGroupType.ItemCategory:
+                    case (int)Inventory.BOL.eGroupType.Category:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrCategory();
                         break;
                     case (int)Inventory.BOL.eGroupType.Brand:
                         txtGroupElement.MasterBasic = new Accounts.BOL.BOMstrLedger();
                         break;
-                    case (int)Inventory.BOL.eGroupType.HSN_Code:
+                    case (int)Inventory.BOL.eGroupType.HSNCode:
                         txtGroupElement.MasterBasic = new GeneralTools.BOL.BOMstrHSNCode();
                         chkRateUpdate.Enabled = true;
                         break;
@@ -157,7 +157,7 @@ namespace Inventory.UIL
                 #region Validations
 
                 // Saving needs Modify rights; listing needs only View.
-                blnPrivilege = objIStyle.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Modify);
+                blnPrivilege = objIStyle.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Edit);
                 if (!blnPrivilege)
                 {
                     MessageBox.Show(MasterTools.BLL.BLMaster.objErr.ErrorMessage, MasterTools.BLL.BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);

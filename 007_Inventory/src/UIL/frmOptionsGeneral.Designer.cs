@@ -219,7 +219,7 @@ namespace Inventory.UIL
             this.txtQtyFormat.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtQtyFormat.HelpText = null;
             this.txtQtyFormat.LabelText = null;
-            this.txtQtyFormat.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtQtyFormat.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtQtyFormat.Location = new System.Drawing.Point(216, 220);
             this.txtQtyFormat.Name = "txtQtyFormat";
             this.txtQtyFormat.ReadOnly = true;
@@ -244,7 +244,7 @@ namespace Inventory.UIL
             this.txtCurFormat.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCurFormat.HelpText = null;
             this.txtCurFormat.LabelText = null;
-            this.txtCurFormat.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCurFormat.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCurFormat.Location = new System.Drawing.Point(216, 120);
             this.txtCurFormat.Name = "txtCurFormat";
             this.txtCurFormat.ReadOnly = true;
@@ -269,7 +269,7 @@ namespace Inventory.UIL
             this.txtQtyDecimals.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtQtyDecimals.HelpText = null;
             this.txtQtyDecimals.LabelText = null;
-            this.txtQtyDecimals.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtQtyDecimals.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtQtyDecimals.Location = new System.Drawing.Point(160, 220);
             this.txtQtyDecimals.MaxLength = 1;
             this.txtQtyDecimals.Name = "txtQtyDecimals";
@@ -303,7 +303,7 @@ namespace Inventory.UIL
             this.txtCurDecimals.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCurDecimals.HelpText = null;
             this.txtCurDecimals.LabelText = null;
-            this.txtCurDecimals.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCurDecimals.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCurDecimals.Location = new System.Drawing.Point(160, 120);
             this.txtCurDecimals.MaxLength = 1;
             this.txtCurDecimals.Name = "txtCurDecimals";
@@ -346,7 +346,7 @@ namespace Inventory.UIL
             this.txtSymbolChar.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtSymbolChar.HelpText = null;
             this.txtSymbolChar.LabelText = null;
-            this.txtSymbolChar.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSymbolChar.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSymbolChar.Location = new System.Drawing.Point(266, 70);
             this.txtSymbolChar.MaxLength = 2;
             this.txtSymbolChar.Name = "txtSymbolChar";
@@ -369,7 +369,7 @@ namespace Inventory.UIL
             this.txtCurPaisa.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCurPaisa.HelpText = null;
             this.txtCurPaisa.LabelText = null;
-            this.txtCurPaisa.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCurPaisa.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCurPaisa.Location = new System.Drawing.Point(266, 20);
             this.txtCurPaisa.Name = "txtCurPaisa";
             this.txtCurPaisa.RupeeFormat = false;
@@ -391,7 +391,7 @@ namespace Inventory.UIL
             this.txtSymbolName.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtSymbolName.HelpText = null;
             this.txtSymbolName.LabelText = null;
-            this.txtSymbolName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSymbolName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSymbolName.Location = new System.Drawing.Point(160, 70);
             this.txtSymbolName.Name = "txtSymbolName";
             this.txtSymbolName.RupeeFormat = false;
@@ -422,7 +422,7 @@ namespace Inventory.UIL
             this.txtCurRupees.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCurRupees.HelpText = null;
             this.txtCurRupees.LabelText = null;
-            this.txtCurRupees.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCurRupees.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCurRupees.Location = new System.Drawing.Point(160, 20);
             this.txtCurRupees.Name = "txtCurRupees";
             this.txtCurRupees.RupeeFormat = false;
@@ -516,7 +516,7 @@ namespace Inventory.UIL
             this.txtBatchCount.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtBatchCount.HelpText = null;
             this.txtBatchCount.LabelText = null;
-            this.txtBatchCount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtBatchCount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtBatchCount.Location = new System.Drawing.Point(400, 138);
             this.txtBatchCount.MaxLength = 2;
             this.txtBatchCount.Name = "txtBatchCount";
@@ -657,7 +657,7 @@ namespace Inventory.UIL
             this.txtRentService.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtRentService.HelpText = null;
             this.txtRentService.LabelText = null;
-            this.txtRentService.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtRentService.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtRentService.Location = new System.Drawing.Point(115, 20);
             this.txtRentService.Name = "txtRentService";
             this.txtRentService.ReadOnly = true;
@@ -709,7 +709,7 @@ namespace Inventory.UIL
             this.txtBackupPostfix.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtBackupPostfix.HelpText = null;
             this.txtBackupPostfix.LabelText = null;
-            this.txtBackupPostfix.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtBackupPostfix.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtBackupPostfix.Location = new System.Drawing.Point(150, 220);
             this.txtBackupPostfix.Name = "txtBackupPostfix";
             this.txtBackupPostfix.RupeeFormat = false;
@@ -739,7 +739,7 @@ namespace Inventory.UIL
             this.txtBackupFolder.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtBackupFolder.HelpText = null;
             this.txtBackupFolder.LabelText = null;
-            this.txtBackupFolder.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtBackupFolder.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtBackupFolder.Location = new System.Drawing.Point(150, 20);
             this.txtBackupFolder.Name = "txtBackupFolder";
             this.txtBackupFolder.RupeeFormat = false;
@@ -769,7 +769,7 @@ namespace Inventory.UIL
             this.textControl1.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textControl1.HelpText = null;
             this.textControl1.LabelText = null;
-            this.textControl1.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.textControl1.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.textControl1.Location = new System.Drawing.Point(150, 170);
             this.textControl1.Name = "textControl1";
             this.textControl1.RupeeFormat = false;
@@ -824,7 +824,7 @@ namespace Inventory.UIL
             this.txtFileName.ForeColor = System.Drawing.SystemColors.Window;
             this.txtFileName.HelpText = null;
             this.txtFileName.LabelText = null;
-            this.txtFileName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtFileName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtFileName.Location = new System.Drawing.Point(150, 120);
             this.txtFileName.Name = "txtFileName";
             this.txtFileName.RupeeFormat = false;
@@ -952,7 +952,7 @@ namespace Inventory.UIL
             this.txtActivationMessage.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtActivationMessage.HelpText = null;
             this.txtActivationMessage.LabelText = null;
-            this.txtActivationMessage.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtActivationMessage.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtActivationMessage.Location = new System.Drawing.Point(365, 186);
             this.txtActivationMessage.Multiline = true;
             this.txtActivationMessage.Name = "txtActivationMessage";
@@ -974,7 +974,7 @@ namespace Inventory.UIL
             this.txtWarningMessage.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtWarningMessage.HelpText = null;
             this.txtWarningMessage.LabelText = null;
-            this.txtWarningMessage.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtWarningMessage.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtWarningMessage.Location = new System.Drawing.Point(365, 51);
             this.txtWarningMessage.Multiline = true;
             this.txtWarningMessage.Name = "txtWarningMessage";

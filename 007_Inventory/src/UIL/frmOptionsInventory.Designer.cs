@@ -495,7 +495,7 @@ namespace Inventory.UIL
             this.txtRoundLimit.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtRoundLimit.HelpText = null;
             this.txtRoundLimit.LabelText = null;
-            this.txtRoundLimit.LetterCasing = BasicTools.BOL.eLetterCase.eNone;
+            this.txtRoundLimit.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtRoundLimit.Location = new System.Drawing.Point(118, 35);
             this.txtRoundLimit.Name = "txtRoundLimit";
             this.txtRoundLimit.RupeeFormat = false;
@@ -535,7 +535,7 @@ namespace Inventory.UIL
             this.txtQuantity.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtQuantity.HelpText = null;
             this.txtQuantity.LabelText = null;
-            this.txtQuantity.LetterCasing = BasicTools.BOL.eLetterCase.eNone;
+            this.txtQuantity.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtQuantity.Location = new System.Drawing.Point(306, 20);
             this.txtQuantity.Name = "txtQuantity";
             this.txtQuantity.RupeeFormat = false;

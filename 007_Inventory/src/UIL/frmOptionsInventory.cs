@@ -273,13 +273,13 @@ namespace Inventory.UIL
 
                 dv = new DataView(dtOptions);
                 // Rows with an empty OptionName are left out of both grids.
-                dv.RowFilter = "OptionType = " + (int)eInvOptionType.eTabEnable + " AND TransTypeNumber = "
+                dv.RowFilter = "OptionType = " + (int)eInvOptType.Enable + " AND TransTypeNumber = "
                     + intTransTypeNumber + " AND OptionName <> '' ";     // filtering the rows with eTabEnable
                 dtEnable = dv.ToTable();
                 dgvOptionEnable.DataSource = dtEnable;
 
                 dv = new DataView(dtOptions);
-                dv.RowFilter = "OptionType = " + (int)eInvOptionType.eTabWarning + " AND TransTypeNumber = "
+                dv.RowFilter = "OptionType = " + (int)eInvOptType.Warning + " AND TransTypeNumber = "
                     + intTransTypeNumber + " AND OptionName <> '' ";    // filtering the rows with eTabWarning
 
                 dtWarning = dv.ToTable();
@@ -338,7 +338,7 @@ namespace Inventory.UIL
                 //----------------------------------------
                 // Bringing BOGeneral option for checking Default Decimal value
                 //----------------------------------------
-                chrDefaultDecimals = Convert.ToChar(BOGeneralOption.CurrencyDecimals.ToString());
+                chrDefaultDecimals = Convert.ToChar(BasicTools.BOL.BOGeneralOption.CurrencyDecimals.ToString());
 
                 //----------------------------------------
                 // Here padding with the default decimal value for no records in the options.

@@ -342,7 +342,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.blnDelete);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Delete);
 
                 if (blnPrivilege)
                 {
@@ -398,7 +398,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.blnCancel);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Cancel);
 
                 if (blnPrivilege)
                 {
@@ -454,7 +454,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.blnFind);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
 
                 if (blnPrivilege)
                 {
@@ -498,7 +498,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.blnPrint);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Print);
                 if (blnPrivilege)
                 {
                     // Unsaved changes block printing because the invoice data is read from storage
@@ -632,7 +632,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.blnFind);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
 
                 if (blnPrivilege)
                 {
@@ -678,7 +678,7 @@ namespace Inventory.UIL
 
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.blnFind);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
 
                 if (blnPrivilege)
                 {

@@ -193,7 +193,7 @@ namespace Inventory.UIL
             this.txtMarginAmount.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtMarginAmount.HelpText = null;
             this.txtMarginAmount.LabelText = null;
-            this.txtMarginAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtMarginAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtMarginAmount.Location = new System.Drawing.Point(453, 94);
             this.txtMarginAmount.Name = "txtMarginAmount";
             this.txtMarginAmount.ReadOnly = true;
@@ -216,7 +216,7 @@ namespace Inventory.UIL
             this.txtCostAmount.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCostAmount.HelpText = null;
             this.txtCostAmount.LabelText = null;
-            this.txtCostAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCostAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCostAmount.Location = new System.Drawing.Point(183, 94);
             this.txtCostAmount.Name = "txtCostAmount";
             this.txtCostAmount.RupeeFormat = false;
@@ -238,7 +238,7 @@ namespace Inventory.UIL
             this.txtPurchPrice.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtPurchPrice.HelpText = null;
             this.txtPurchPrice.LabelText = null;
-            this.txtPurchPrice.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtPurchPrice.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtPurchPrice.Location = new System.Drawing.Point(130, 56);
             this.txtPurchPrice.Name = "txtPurchPrice";
             this.txtPurchPrice.RupeeFormat = false;
@@ -260,7 +260,7 @@ namespace Inventory.UIL
             this.txtCostRate.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtCostRate.HelpText = null;
             this.txtCostRate.LabelText = null;
-            this.txtCostRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtCostRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtCostRate.Location = new System.Drawing.Point(130, 94);
             this.txtCostRate.Name = "txtCostRate";
             this.txtCostRate.RupeeFormat = false;
@@ -283,7 +283,7 @@ namespace Inventory.UIL
             this.txtMarginRate.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtMarginRate.HelpText = null;
             this.txtMarginRate.LabelText = null;
-            this.txtMarginRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtMarginRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtMarginRate.Location = new System.Drawing.Point(400, 94);
             this.txtMarginRate.Name = "txtMarginRate";
             this.txtMarginRate.ReadOnly = true;

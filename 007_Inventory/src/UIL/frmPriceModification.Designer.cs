@@ -97,7 +97,7 @@ namespace Inventory.UIL
             this.txtSalesRate.CalculateFormula = false;
             this.txtSalesRate.HelpText = null;
             this.txtSalesRate.LabelText = null;
-            this.txtSalesRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSalesRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSalesRate.Location = new System.Drawing.Point(900, 20);
             this.txtSalesRate.Name = "txtSalesRate";
             this.txtSalesRate.RupeeFormat = true;

@@ -34,7 +34,7 @@ namespace Inventory.UIL
         /// <summary>
         /// Gets or sets the type of data being imported.
         /// </summary>
-        public eFileTypes DataFileType { get; set; }
+        public FileAccess.BOL.eFileTypes DataFileType { get; set; }
 
         // Inventory stuff
         BLHSNCodeExcel blImpHsn = new BLHSNCodeExcel();
@@ -57,7 +57,7 @@ namespace Inventory.UIL
             {
                 Clear();
                 cboTableType.Focus();
-                if (DataFileType == eFileTypes.eDataFile)
+                if (DataFileType == FileAccess.BOL.eFileTypes.FoxPro)
                 {
                     // The label reads "Excel File" by default and changes only for data files.
                     lblFileType.Text = "Data File";
@@ -75,13 +75,13 @@ namespace Inventory.UIL
         {
             try
             {
-                if (DataFileType == eFileTypes.eExcelFile)
+                if (DataFileType == FileAccess.BOL.eFileTypes.Excel)
                 {
                     // The list of import types depends on the file kind. Excel and data files
                     // offer different enums.
                     cboTableType.DataSource = MasterTools.BLL.BLMaster.EnumToDataTable(typeof(eImpDataExcel));
                 }
-                else if (DataFileType == eFileTypes.eDataFile)
+                else if (DataFileType == FileAccess.BOL.eFileTypes.FoxPro)
                 {
                     cboTableType.DataSource = MasterTools.BLL.BLMaster.EnumToDataTable(typeof(eImpDataFoxpro));
                 }
@@ -1241,11 +1241,11 @@ namespace Inventory.UIL
                     // The shared error holder is cleared first, so an error left from an earlier
                     // read is not reported for this one.
                     BLFileAccess.objErr.Clear();
-                    if (DataFileType == eFileTypes.eExcelFile)
+                    if (DataFileType == FileAccess.BOL.eFileTypes.Excel)
                     {
                         dt = BLFileAccess.ReadExcelData(excelFileName);
                     }
-                    else if (DataFileType == eFileTypes.eDataFile)
+                    else if (DataFileType == FileAccess.BOL.eFileTypes.FoxPro)
                     {
                         bo.FileName = excelFileName;
                         bo.DistStructure = chkDistApplication.Checked;
@@ -1706,7 +1706,7 @@ namespace Inventory.UIL
                                 // file -250 gives DEBIT 250. The type defaults to DEBIT above, and
                                 // the amount is made absolute below, so the type alone carries the
                                 // sign.
-                                if (DataFileType == eFileTypes.eDataFile)
+                                if (DataFileType == FileAccess.BOL.eFileTypes.FoxPro)
                                 {
                                     if (bo.boLedger.OpeningBalance > 0)
                                     {

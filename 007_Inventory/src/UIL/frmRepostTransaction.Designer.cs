@@ -95,7 +95,7 @@ namespace Inventory.UIL
             // txtStopNumber
             // 
             this.txtStopNumber.HelpText = null;
-            this.txtStopNumber.LetterCasing = BasicTools.BOL.eLetterCase.NormalCase;
+            this.txtStopNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtStopNumber.Location = new System.Drawing.Point(383, 198);
             this.txtStopNumber.Name = "txtStopNumber";
             this.txtStopNumber.ReadOnly = true;
@@ -113,7 +113,7 @@ namespace Inventory.UIL
             // txtStartNumber
             // 
             this.txtStartNumber.HelpText = null;
-            this.txtStartNumber.LetterCasing = BasicTools.BOL.eLetterCase.NormalCase;
+            this.txtStartNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtStartNumber.Location = new System.Drawing.Point(383, 158);
             this.txtStartNumber.Name = "txtStartNumber";
             this.txtStartNumber.ReadOnly = true;

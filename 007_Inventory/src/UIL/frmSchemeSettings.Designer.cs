@@ -208,7 +208,7 @@ namespace Inventory.UIL
             // 
             this.txtRemarks.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtRemarks.HelpText = null;
-            this.txtRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtRemarks.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtRemarks.Location = new System.Drawing.Point(530, 65);
             this.txtRemarks.Name = "txtRemarks";
             this.txtRemarks.RupeeFormat = false;
@@ -226,7 +226,7 @@ namespace Inventory.UIL
             // 
             this.txtSchemeName.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtSchemeName.HelpText = null;
-            this.txtSchemeName.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSchemeName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSchemeName.Location = new System.Drawing.Point(122, 65);
             this.txtSchemeName.Name = "txtSchemeName";
             this.txtSchemeName.RupeeFormat = false;
@@ -282,7 +282,7 @@ namespace Inventory.UIL
             // 
             this.txtSchemeCode.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtSchemeCode.HelpText = null;
-            this.txtSchemeCode.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSchemeCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSchemeCode.Location = new System.Drawing.Point(122, 20);
             this.txtSchemeCode.Name = "txtSchemeCode";
             this.txtSchemeCode.ReadOnly = true;

@@ -468,7 +468,7 @@ namespace Inventory.UIL
 
                 // The privilege result is read first, but the unsaved-changes prompt comes before
                 // acting on it, so a user without Find rights is still asked before being refused.
-                blnSuccess = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Find);
+                blnSuccess = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
                 if (blnEdited == true)
                 {
                     if (MessageBox.Show("Are you sure to search another invoice?\n" +
@@ -608,7 +608,7 @@ namespace Inventory.UIL
             {
                 // Import is allowed under the Find privilege; no separate import privilege is
                 // checked.
-                blnSuccess = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Find);
+                blnSuccess = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
 
                 if (blnSuccess)
                 {

@@ -506,7 +506,7 @@ namespace Inventory.UIL
             bool blnResult = false;
             try
             {
-                blnResult = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.PrivilDeletion);
+                blnResult = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Delete);
                 if (blnResult)
                 {
                     boHead.DelConfirmation = 0;
@@ -565,7 +565,7 @@ namespace Inventory.UIL
             bool blnResult = false;
             try
             {
-                blnResult = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.PrivilCancellation);
+                blnResult = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Cancel);
                 if (blnResult)
                 {
                     boHead.CancelConfirmation = 0;

@@ -35,7 +35,7 @@ namespace Inventory.UIL
             {
                 // The privilege is checked before the prompt, but its result is only acted on
                 // after the user agrees to discard edits.
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Search);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
                 if (blnEdited)
                 {
                     if (MessageBox.Show("Are you sure to search another invoice?\nUnsaved changes will be lost, continue?",
@@ -263,7 +263,7 @@ namespace Inventory.UIL
             List<BOTransServiceDetails> lboServiceDetails = new List<BOTransServiceDetails>();
             try
             {
-                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Search);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
                 if (blnPrivilege == true)
                 {
                     {

@@ -785,7 +785,7 @@ namespace Inventory.UIL
             bool blnValid = false;
             try
             {
-                blnValid = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.BrowseNumber);
+                blnValid = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
                 if (blnValid)
                 {
                     intHeadNumber = blHead.BrowseNextNumber(boHead, blnNext);
