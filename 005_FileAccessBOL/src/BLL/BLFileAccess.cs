@@ -8,7 +8,7 @@ namespace FileAccess.BLL
     /// <summary>
     /// File helpers: zipping one file and unzipping it again. objErr carries the last failure.
     /// </summary>
-    public class BLFileAccess
+    public partial class BLFileAccess
     {
         public static BOError objErr = new BOError();
 

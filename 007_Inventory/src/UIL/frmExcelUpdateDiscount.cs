@@ -114,7 +114,7 @@ namespace Inventory.UIL
                 // picker is offered on the next Open.
                 if (string.IsNullOrEmpty(strFileName))
                 {
-                    strFileName = BLFileAccess.FileOpen(FileAccess.BOL.eFileTypes.ExcelFiles);
+                    strFileName = BLFileAccess.FileOpen(FileAccess.BOL.eFileTypes.Excel);
                     txtFileName.Text = strFileName;
                 }
                 // If the picker is cancelled, the name stays empty and nothing is read.

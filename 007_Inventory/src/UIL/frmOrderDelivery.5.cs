@@ -719,7 +719,7 @@ namespace Inventory.UIL
             DataTable dtbExcelData = new DataTable();
             try
             {
-                strSelectedFile = BLFileAccess.FileOpen(eFileTypes.ExcelAll);
+                strSelectedFile = BLFileAccess.FileOpen(eFileTypes.Excel);
                 if (!String.IsNullOrEmpty(strSelectedFile))
                 {
                     if (!File.Exists(strSelectedFile))
