@@ -123,7 +123,7 @@ namespace Inventory.UIL
                 // the box.
                 if (string.IsNullOrEmpty(strPath))
                 {
-                    strPath = BLFileAccess.FileOpen(eFileTypes.Excel);
+                    strPath = BLFileAccess.FileOpen(FileAccess.BOL.eFileTypes.Excel);
                     txtFileName.Text = strPath;
                 }
 
@@ -135,7 +135,7 @@ namespace Inventory.UIL
                     {
                         MessageBox.Show("Specified file not found", "Excel", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         BLFileAccess.DefaultDirectory = Path.GetDirectoryName(strPath);
-                        strPath = BLFileAccess.FileOpen(eFileTypes.Excel);
+                        strPath = BLFileAccess.FileOpen(FileAccess.BOL.eFileTypes.Excel);
                         txtFileName.Text = strPath;
                     }
                     Cursor.Current = Cursors.WaitCursor;

@@ -85,7 +85,7 @@ namespace Inventory.UIL
                 BLReportInventory blReport;
                 // The privilege check runs before any query, and a failure leaves the summary grid
                 // unchanged.
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
+                if (!new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
