@@ -2,7 +2,6 @@ using System;
 using BasicTools.BLL;
 using BasicTools.DAL;
 using System.Windows.Forms;
-using GSPOnline.BLL;
 using System.ComponentModel;
 using GeneralTools.BLL;
 using Inventory.BLL;
@@ -11,8 +10,6 @@ namespace Inventory.UIL
 {
     public partial class frmTransItemPurchase : Form, IWinChildBarCodePrint, IWinChildInventory, IWinChildTranBrowse, IWinChildTransBasic, IWinChildTransaction
     {
-        private IContainer components;
-        private ToolTip tTipInventory;
 
         private void lblWebSite_MouseHover(object sender, System.EventArgs e)
         {
