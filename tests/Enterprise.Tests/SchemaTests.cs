@@ -27,7 +27,7 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void UpdateDatabaseWithTheShippedFileCreatesEveryTableAndColumnTheStartReads()
+        public void UpdateDatabaseWithTheShippedFilesCreatesTheTablesTheStartReadsAndTheUserLevels()
         {
             // frmUpdateDatabase offers the file beside the program (bin/) under this name.
             string strFile = AppDomain.CurrentDomain.BaseDirectory;
@@ -58,6 +58,16 @@ namespace Enterprise.Tests
             // A second run on the made database finds nothing to add.
             Assert.True(BLDataAccess.UpdateDatabase(strFile));
             Assert.Equal(dtbMade.Rows.Count, new DADataAccess().ListColumnNames().Rows.Count);
+
+            // The Configuration step with the shipped DBConfig.xml gives the user levels that User
+            // Creation offers, level 1 first; a second run refills rather than repeats them.
+            string strConfig = Path.Combine(Path.GetDirectoryName(strFile), "DBConfig.xml");
+            Assert.True(BLDataAccess.UpdateConfiguration(strConfig), BLDataAccess.objErr.ErrorMessage);
+            Assert.True(BLDataAccess.UpdateConfiguration(strConfig), BLDataAccess.objErr.ErrorMessage);
+            DataTable dtbLevels = new GeneralTools.BLL.BLMstrUsers().ListUserLevels();
+            Assert.Equal(5, dtbLevels.Rows.Count);
+            Assert.Equal(1, Convert.ToInt32(dtbLevels.Rows[0]["NumberColumn"]));
+            Assert.Equal("Administrator", dtbLevels.Rows[0]["NameColumn"]);
         }
     }
 }

@@ -568,6 +568,15 @@ namespace SQLDBAccess.BLL
             DataTable dtTblColumn = new DataTable();
             try
             {
+                // Mono has no OleDb provider for the Access file. A configuration given as XML lists
+                // its tables (TABLE_NAME rows, as in the structure file), and each table's rows lie
+                // beside it in <Table>.xml as Download Database writes them, for the Upload tab's
+                // reader and writer.
+                if (string.Equals(Path.GetExtension(strFileName), ".xml", StringComparison.OrdinalIgnoreCase))
+                {
+                    dtTblConfigList = BLDataPrimary.ReadTableStructure(strFileName);
+                    return UploadDatabase(Path.GetDirectoryName(Path.GetFullPath(strFileName)) + Path.DirectorySeparatorChar, dtTblConfigList);
+                }
                 DAMSAccess.DataFileName = strFileName;
                 DAMSAccess.OlderVersion = 1;
                 blnSuccess = DAMSAccess.CheckConnection();

@@ -58,6 +58,11 @@ namespace SQLDBAccess.UIL
                 {
                     this.txtConfiguration.Text = strStructure;
                 }
+                // Without OleDb (Mono) the configuration rows come as XML, read by UpdateConfiguration.
+                else if (System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "DBConfig.xml"))
+                {
+                    this.txtConfiguration.Text = AppDomain.CurrentDomain.BaseDirectory + "DBConfig.xml";
+                }
 
                 this.btnCreate.Visible = BOGlobal.TestMode;
 
