@@ -59,6 +59,17 @@ namespace Enterprise.Tests
             Assert.True(BLDataAccess.UpdateDatabase(strFile));
             Assert.Equal(dtbMade.Rows.Count, new DADataAccess().ListColumnNames().Rows.Count);
 
+            // The year the start reads back is saved as Year Settings saves it (its opening stock is a
+            // date), under the day-first culture the programs run in.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            GeneralTools.BOL.BOMstrFiscalYear boYear = new GeneralTools.BOL.BOMstrFiscalYear { YearDescription = "2026-27", YearCode = "Y26", YearStartDate = new DateTime(2026, 4, 1), YearStopDate = new DateTime(2027, 3, 31), OpeningStock = new DateTime(2026, 4, 1), CurrentYear = 1, YearRemarks = "" };
+            Assert.True(new GeneralTools.BLL.BLMstrFiscalYear().SaveDetails(boYear), GeneralTools.BLL.BLMstrFiscalYear.objErr.ErrorMessage);
+            short intYear = 0;
+            Assert.Equal(1, new GeneralTools.BLL.BLMstrFiscalYear().FindFiscalYear(ref intYear));
+            Assert.Equal(boYear.YearNumber, intYear);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+
             // The Configuration step with the shipped DBConfig.xml gives the user levels that User
             // Creation offers, level 1 first; a second run refills rather than repeats them.
             string strConfig = Path.Combine(Path.GetDirectoryName(strFile), "DBConfig.xml");
