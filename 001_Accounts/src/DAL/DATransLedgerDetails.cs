@@ -15,9 +15,26 @@ namespace Accounts.DAL
     {
         public BOError objErr = new BOError();
 
-        private static string SqlText(string strValue)
+        /// <summary>
+        /// Runs one statement with its values as parameters (@p0, @p1, ...) through sp_executesql
+        /// on the data layer's connection; false, with the reason in BLDataAccess.objErr, when it
+        /// fails.
+        /// </summary>
+        internal static bool ExecuteParameters(string strStatement, params object[] objValues)
         {
-            return strValue == null ? "" : strValue.Replace("'", "''");
+            string[] strDeclare = new string[objValues.Length];
+            for (int intParam = 0; intParam < objValues.Length; intParam++)
+            {
+                object objValue = objValues[intParam];
+                strDeclare[intParam] = "@p" + intParam + " " + (objValue is int || objValue is short || objValue is byte ? "int" : objValue is long ? "bigint" : objValue is double ? "float" : "nvarchar(4000)");
+            }
+            BLDataAccess.AddParameter("@stmt", strStatement, true);
+            BLDataAccess.AddParameter("@params", string.Join(", ", strDeclare), false);
+            for (int intParam = 0; intParam < objValues.Length; intParam++)
+            {
+                BLDataAccess.AddParameter("@p" + intParam, objValues[intParam] ?? DBNull.Value, false);
+            }
+            return BLDataAccess.ExecuteProcedure("sp_executesql") != null;
         }
 
         /// <summary>
@@ -42,10 +59,9 @@ namespace Accounts.DAL
                 {
                     boDetails[intRow].TransSerialNumber = intRow + 1;
                     strQuery = "INSERT INTO TransLedgerDetails (TransHeadNumber, TransSerialNumber, ReconcileDate, LedgerNumberBook, LedgerNumberHead, CustomerNumber, MemberNumber, TransNarration, ReceiptAmount, PaymentAmount) ";
-                    strQuery = strQuery + "VALUES (" + boDetails[intRow].TransHeadNumber + ", " + boDetails[intRow].TransSerialNumber + ", " + BLCommon.UnboxDateString(boDetails[intRow].ReconcileDate);
-                    strQuery = strQuery + ", " + boDetails[intRow].LedgerNumberBook + ", " + boDetails[intRow].LedgerNumberHead + ", " + boDetails[intRow].CustomerNumber + ", " + boDetails[intRow].MemberNumber;
-                    strQuery = strQuery + ", '" + SqlText(boDetails[intRow].TransNarration) + "', " + Convert.ToDouble(boDetails[intRow].ReceiptAmount) + ", " + Convert.ToDouble(boDetails[intRow].PaymentAmount) + ")";
-                    blnReturn = BLDataAccess.ExecuteNonQuery(strQuery);
+                    strQuery = strQuery + "VALUES (@p0, @p1, " + BLCommon.UnboxDateString(boDetails[intRow].ReconcileDate) + ", @p2, @p3, @p4, @p5, @p6, @p7, @p8)";
+                    blnReturn = ExecuteParameters(strQuery, boDetails[intRow].TransHeadNumber, boDetails[intRow].TransSerialNumber, boDetails[intRow].LedgerNumberBook, boDetails[intRow].LedgerNumberHead,
+                        boDetails[intRow].CustomerNumber, boDetails[intRow].MemberNumber, boDetails[intRow].TransNarration ?? "", boDetails[intRow].ReceiptAmount, boDetails[intRow].PaymentAmount);
                     objErr = BLDataAccess.objErr;
                 }
                 return blnReturn;

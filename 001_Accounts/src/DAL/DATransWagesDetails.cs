@@ -15,11 +15,6 @@ namespace Accounts.DAL
     {
         public BOError objErr = new BOError();
 
-        private static string SqlText(string strValue)
-        {
-            return strValue == null ? "" : strValue.Replace("'", "''");
-        }
-
         /// <summary>
         /// Replaces the lines of the head the first line names (its old lines are deleted first).
         /// </summary>
@@ -37,11 +32,10 @@ namespace Accounts.DAL
                 for (int intRow = 0; intRow < boDetails.Count && blnReturn; intRow++)
                 {
                     strQuery = "INSERT INTO TransWagesDetails (TransHeadNumber, TransSerialNumber, LedgerNumber, WagesRemarks, DailyWages, WorkingDays, TotalWages, AdditionAmount, AdditionUnits, AdditionTotal, DeductionAmount, DeductionUnits, DeductionTotal, WagesNetAmount) ";
-                    strQuery = strQuery + "VALUES (" + boDetails[intRow].TransHeadNumber + ", " + (intRow + 1) + ", " + boDetails[intRow].LedgerNumber + ", '" + SqlText(boDetails[intRow].WagesRemarks) + "'";
-                    strQuery = strQuery + ", " + boDetails[intRow].DailyWages + ", " + boDetails[intRow].WorkingDays + ", " + boDetails[intRow].TotalWages;
-                    strQuery = strQuery + ", " + boDetails[intRow].AdditionAmount + ", " + boDetails[intRow].AdditionUnits + ", " + boDetails[intRow].AdditionTotal;
-                    strQuery = strQuery + ", " + boDetails[intRow].DeductionAmount + ", " + boDetails[intRow].DeductionUnits + ", " + boDetails[intRow].DeductionTotal + ", " + boDetails[intRow].WagesNetAmount + ")";
-                    blnReturn = BLDataAccess.ExecuteNonQuery(strQuery);
+                    strQuery = strQuery + "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13)";
+                    blnReturn = DATransLedgerDetails.ExecuteParameters(strQuery, boDetails[intRow].TransHeadNumber, intRow + 1, boDetails[intRow].LedgerNumber, boDetails[intRow].WagesRemarks ?? "",
+                        boDetails[intRow].DailyWages, boDetails[intRow].WorkingDays, boDetails[intRow].TotalWages, boDetails[intRow].AdditionAmount, boDetails[intRow].AdditionUnits, boDetails[intRow].AdditionTotal,
+                        boDetails[intRow].DeductionAmount, boDetails[intRow].DeductionUnits, boDetails[intRow].DeductionTotal, boDetails[intRow].WagesNetAmount);
                     objErr = BLDataAccess.objErr;
                 }
                 return blnReturn;
