@@ -623,7 +623,7 @@ namespace Accounts.BLL
                         }
                     case (int) eRptGroups.MemberLedgerOpen: //---------MEMBER LEDGER                        
                         {
-                            dt_Filter = new BLMasterDetail().SearchDetails(new BOMstrMember());
+                            dt_Filter = new BLMasterDetail().SearchDetails(new BOMasterDetail { MasterTableName = "MstrMember", KeyField = "MemberNumber", NameField = "MemberName", StatusField = "MemberStatus", CodeField = "MemberCode", RemarkField = "MemberRemarks" });
                             break;
                         }
                     case (int) eRptGroups.BookReconcile: //---------BANK RECONCILE

@@ -835,7 +835,7 @@ namespace Accounts.UIL
         private void egcItems_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Boolean blnCalcualte = false;
-            BOMstrItems boCode = new BOMstrItems();
+            BOMstrAssetItem boCode = new BOMstrAssetItem();
 
             try
             {
