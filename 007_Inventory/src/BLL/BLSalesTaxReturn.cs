@@ -7,7 +7,6 @@ using System.Linq;
 using BasicTools.BOL;
 using GeneralTools.BOL;
 
-using AccConfigApps.BOL;
 using BasicTools.BLL;
 
 
