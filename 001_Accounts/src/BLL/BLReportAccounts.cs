@@ -30,7 +30,7 @@ namespace Accounts.BLL
                 // Every accounts report is tagged with the same group, and the report dates
                 // default to the global report period. Individual cases below replace the dates
                 // where needed.
-                boRptBasic.ReportGroup = (int) eRptGroups.Accounts;
+                boRptBasic.ReportGroup = BLCommon.UnboxString((int) eRptGroups.Accounts);
                 boRptBasic.ReportStartDate = BOGlobal.DateReportStart;
                 boRptBasic.ReportStopDate = BOGlobal.DateReportStop;
 
@@ -1854,7 +1854,7 @@ namespace Accounts.BLL
                             // is loaded. Unmatched types get an empty two-column table.
                             if (intTypeNumber == (int) eFilterGroups.AreaCode)
                             {
-                                dt_Filter = new BLMasterBasic().SearchDetails(new BOMstrAreaCodes());
+                                dt_Filter = new BLMasterBasic().SearchDetails(new GeneralTools.BOL.BOMstrAreaCodes());
                             }
                             else if (intTypeNumber == (int) eFilterGroups.StateCode)
                             {

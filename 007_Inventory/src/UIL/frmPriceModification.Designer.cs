@@ -97,7 +97,7 @@ namespace Inventory.UIL
             this.txtSalesRate.CalculateFormula = false;
             this.txtSalesRate.HelpText = null;
             this.txtSalesRate.LabelText = null;
-            this.txtSalesRate.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtSalesRate.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtSalesRate.Location = new System.Drawing.Point(900, 20);
             this.txtSalesRate.Name = "txtSalesRate";
             this.txtSalesRate.RupeeFormat = true;
@@ -446,7 +446,7 @@ namespace Inventory.UIL
         #endregion
 
         private Panel panel1;
-        private ComboControl cboGroupType;
+        private UserControls.UIL.ComboControl cboGroupType;
         private Label label2;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel tsslLabel;
@@ -457,7 +457,7 @@ namespace Inventory.UIL
         private TextControl txtSalesRate;
         private Button btnCalculate;
         private Label label3;
-        private ComboControl cboCalcBase;
+        private UserControls.UIL.ComboControl cboCalcBase;
         private Label label4;
 
         #region "Common Functions"
