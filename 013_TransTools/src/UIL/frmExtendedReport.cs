@@ -133,7 +133,7 @@ namespace TransTools.UIL
                 
                 // The privilege string is read only here; ShowRecords checks the Edit privilege
                 // against whatever it holds when it runs.
-                strUserPrivilege = new BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
 
            }
             catch (Exception exp)
@@ -272,7 +272,7 @@ namespace TransTools.UIL
             {
                 // Showing records requires the Edit privilege; without it the grid keeps its
                 // previous contents.
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.Edit))
+                if (!new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.Edit))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;

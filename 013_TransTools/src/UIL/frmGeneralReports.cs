@@ -156,7 +156,7 @@ namespace TransTools.UIL
                 {
                     LoadReport();
                 }
-                BLMstrUserPrivileges blMstrUserPrv = new BLMstrUserPrivileges();
+                GeneralTools.BLL.BLMstrUserPrivileges blMstrUserPrv = new GeneralTools.BLL.BLMstrUserPrivileges();
                 // The privilege string for this user and report is what ShowRecords checks before
                 // every query.
                 strUserPrivilege = blMstrUserPrv.GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
@@ -284,7 +284,7 @@ namespace TransTools.UIL
             int intLastRow = 0;
             try
             {
-                BLMstrUserPrivileges blMstrUserPrv = new BLMstrUserPrivileges();
+                GeneralTools.BLL.BLMstrUserPrivileges blMstrUserPrv = new GeneralTools.BLL.BLMstrUserPrivileges();
                 // The check runs before any query. When it fails, the grid keeps whatever it
                 // showed before.
                 if (blMstrUserPrv.PrivilegeValidation(strUserPrivilege, ePrivileges.View) == false)
@@ -350,7 +350,7 @@ namespace TransTools.UIL
         }
         public void PrintReport()
         {
-            BOReportDate boSpecial = new BOReportDate();
+            TransTools.BOL.BOReportDate boSpecial = new TransTools.BOL.BOReportDate();
             try
             {
                 PrintRDLCFile();
@@ -953,7 +953,7 @@ namespace TransTools.UIL
         private void cboReportDataLookup_SelectionChangeCommitted(object sender, EventArgs e)
         {
             bool blnRet = false;
-            BOReportDate boSpecial = new BOReportDate();
+            TransTools.BOL.BOReportDate boSpecial = new TransTools.BOL.BOReportDate();
             try
             {
                 if ((ReportSource == null))

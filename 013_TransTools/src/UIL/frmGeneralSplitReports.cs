@@ -214,7 +214,7 @@ namespace TransTools.UIL
                 }
 
                 // assign user privileges
-                strUserPrivilege = new BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
 
             }
             catch (Exception ex)
@@ -385,7 +385,7 @@ namespace TransTools.UIL
 			try
 			{
                 // Validation for privileges
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
+                if (!new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -473,7 +473,7 @@ namespace TransTools.UIL
         /// </summary>
         public void PrintReport()
         {
-            BOReportDate boReportDate = new BOReportDate();
+            TransTools.BOL.BOReportDate boReportDate = new TransTools.BOL.BOReportDate();
 
             try
             {
@@ -641,7 +641,7 @@ namespace TransTools.UIL
             try
             {
                 // Validation for privileges
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
+                if (!new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "ShowRecords",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1258,7 +1258,7 @@ namespace TransTools.UIL
         {
             // flag for data change
             bool blnChange = false;
-            BOReportDate boDateReport = new BOReportDate();
+            TransTools.BOL.BOReportDate boDateReport = new TransTools.BOL.BOReportDate();
 
             try
             {

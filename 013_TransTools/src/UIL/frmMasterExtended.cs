@@ -118,7 +118,7 @@ namespace TransTools.UIL
                     LoadReport();
                 }
                 // The privilege string read here is what ShowRecords checks before fetching rows.
-                strUserPrivilege = new BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
             }
             catch (Exception)
             {
@@ -246,7 +246,7 @@ namespace TransTools.UIL
         {
             try
             {
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
+                if (!new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;

@@ -10,8 +10,6 @@ using BasicTools.UIL;
 using BasicTools.BLL;
 using UserControls.UIL;
 using BasicTools.BOL;
-using WinAppTools.DAL;
-using WinAppTools.DAL.XML;
 using MasterTools.BOL;
 using TransTools.BOL;
 using TransTools.BLL;
@@ -48,7 +46,7 @@ namespace TransTools.UIL
         /// </summary>
         public BOReportSource ReportSource = null;
         public ShowReportSource dlgRptSource;
-        public ShowMasterListing dlgListMasters = null;
+        public MasterTools.BLL.ShowMasterListing dlgListMasters = null;
         public ToolStripLabel StatusLabel { get; set; }
         private BOMasterDetail boMaster = null;
 
@@ -155,7 +153,7 @@ namespace TransTools.UIL
                 }
 
                 // Assigning user privileges
-                strUserPrivilege = new BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
             }
             catch (Exception)
             {
@@ -311,7 +309,7 @@ namespace TransTools.UIL
             try
             {
                 // Check the user privilege to show the records
-                if (new BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View) == false)
+                if (new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strUserPrivilege, ePrivileges.View) == false)
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
