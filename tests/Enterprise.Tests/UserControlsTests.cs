@@ -180,5 +180,16 @@ namespace Enterprise.Tests
                 Assert.Equal(2L, frmDrop.NumberColumn);
             }
         }
+        [Fact]
+        public void ControlTestingFormOpensWithItsControls()
+        {
+            using (frmControlTesting frmTest = new frmControlTesting())
+            {
+                frmTest.Show();
+                Assert.Equal(13, frmTest.Controls.Count);
+                Assert.True(frmTest.textDropDown1.Visible);
+                frmTest.Close();
+            }
+        }
     }
 }
