@@ -8,6 +8,7 @@ using Inventory.BLL;
 using Inventory.BOL;
 using Inventory.DAL;
 using System.Windows.Forms;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.BLL
 {

@@ -11,6 +11,7 @@ using GeneralTools.BOL;
 // Additional Reference
 using Inventory.BOL;
 using TransTools.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 
 

@@ -4,6 +4,7 @@ namespace Inventory.BLL
     using Inventory.BOL;
     using Inventory.DAL;
     using System;
+    using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
     /// <summary>
     /// Customer-specific item prices: save, load, delete and scheme price lookup.

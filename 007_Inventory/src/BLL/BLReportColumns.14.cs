@@ -5,6 +5,7 @@ using UserControls.UIL;
 using BasicTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.BLL
 {

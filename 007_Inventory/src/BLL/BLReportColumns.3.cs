@@ -4,6 +4,7 @@ using TransTools.BOL;
 using Inventory.BOL;
 using TransTools.BLL;
 using Microsoft.Reporting.WinForms;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.BLL
 {

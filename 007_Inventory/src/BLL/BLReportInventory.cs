@@ -16,6 +16,7 @@ using System.Linq;
 using System.IO;
 using TransTools.BOL;
 using TransTools.BLL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 #endregion
 

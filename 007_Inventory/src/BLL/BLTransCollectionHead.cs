@@ -17,6 +17,7 @@ using Inventory.EAL;
 using Accounts.BLL;
 using Accounts.BOL;
 using GeneralTools.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.BLL
 {

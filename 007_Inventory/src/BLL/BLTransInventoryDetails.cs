@@ -8,6 +8,7 @@ using Inventory.BOL;
 using Inventory.DAL;
 using GeneralTools.BOL;
 using TransTools.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 
 namespace Inventory.BLL

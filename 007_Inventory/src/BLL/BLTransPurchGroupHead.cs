@@ -12,6 +12,7 @@ namespace Inventory.BLL
     using TransTools.BLL;
     using TransTools.BOL;
     using TransTools.DAL;
+    using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
     /// <summary>
     /// Business rules for grouped purchase invoices: saving, validating, cost spreading, cancelling

@@ -8,6 +8,7 @@ using BasicTools.BOL;
 using Inventory.BOL;
 using DataAccess.BLL;
 using MasterTools.DAL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 #endregion
 

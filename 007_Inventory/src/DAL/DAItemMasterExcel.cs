@@ -17,6 +17,7 @@ namespace Inventory.DAL
     using System.IO;
     using System.Linq;
     using System.Runtime.CompilerServices;
+    using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
     /// <summary>
     /// Data access for the ExcelMasterItem holding table. Every public method builds SQL text and

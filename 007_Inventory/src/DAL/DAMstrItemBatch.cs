@@ -11,6 +11,7 @@ using GeneralTools.BLL;
 using Accounts.BLL;
 using System.Linq;
 using Member.BLL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL 
 {

@@ -12,6 +12,7 @@ using FileAccess.BLL;
 using MasterTools.DAL;
 
 using Inventory.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL
 {

@@ -8,6 +8,7 @@ using MasterTools.DAL;
 using MasterTools.BOL;
 using DataAccess.BLL;
 using Inventory.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL
 {

@@ -9,6 +9,7 @@ using GeneralTools.BOL;
 using Inventory.BOL;
 using TransTools.BOL;
 using DataAccess.BLL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 #endregion
 

@@ -10,6 +10,7 @@ namespace Inventory.DAL
     using System.Data;
     using System.Linq;
     using TransTools.BOL;
+    using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
     public partial class DAReportDataQuery
     {

@@ -15,6 +15,7 @@ using BasicTools.BLL;
 using TransTools.BOL;
 
 using Inventory.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL
 {

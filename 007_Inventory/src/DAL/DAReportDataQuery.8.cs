@@ -9,6 +9,7 @@ namespace Inventory.DAL
     using GeneralTools.BOL;
     using TransTools.BOL;
     using BasicTools.BLL;
+    using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
     public partial class DAReportDataQuery
     {

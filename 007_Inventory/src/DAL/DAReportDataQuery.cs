@@ -6,6 +6,7 @@ using GeneralTools.BOL;
 using TransTools.BOL;
 using DataAccess.BLL;
 using Inventory.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL
 {

@@ -9,6 +9,7 @@ using BasicTools.BLL;
 using MasterTools.BOL;
 using TransTools.BOL;
 using Inventory.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL
 {

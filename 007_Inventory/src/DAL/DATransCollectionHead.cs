@@ -11,6 +11,7 @@ using TransTools.DAL;
 using TransTools.BOL;
 
 using BLC = BasicTools.BLL.BLCommon;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 
 namespace Inventory.DAL

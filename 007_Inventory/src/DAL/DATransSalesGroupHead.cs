@@ -12,6 +12,7 @@ using DataAccess.BLL;
 using Inventory.BOL;
 using Inventory.DAL;
 using System.Linq;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.DAL
 {

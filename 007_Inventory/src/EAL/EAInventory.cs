@@ -18,6 +18,7 @@ using FileAccess.BOL;
 using Inventory.BOL;
 using Inventory.BLL;
 using Inventory.UIL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.EAL
 {
