@@ -39,7 +39,7 @@ namespace Inventory.BLL
                     bReturn = objDA.SaveDetails(boMain);
                     // This takes the shared DAMaster error rather than the one on objDA, so it
                     // relies on the data-access layer setting that static object.
-                    BLMaster.objErr = DAMaster.objErr;
+                    BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 }
                 return bReturn;
             }
@@ -68,7 +68,7 @@ namespace Inventory.BLL
             {
                 // Series 0 and status 0 are passed through as they are, with no other check here.
                 dtTable = this.SearchDetails(intTransTypeNumber, 0, 0);
-                BLMaster.objErr = DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return dtTable;
             }
             catch (Exception ex)
@@ -92,7 +92,7 @@ namespace Inventory.BLL
             try
             {
                 dtTable = objDA.SearchDetails(intTransTypeNumber, intSeriesNumber, intStatus);
-                BLMaster.objErr = DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return dtTable;
             }
             catch (Exception ex)
@@ -120,7 +120,7 @@ namespace Inventory.BLL
             try
             {
                 objReturn = objDA.FindDetails(lngKeyNumber);
-                BLMaster.objErr = DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return objReturn;
             }
             catch (Exception ex)
@@ -146,7 +146,7 @@ namespace Inventory.BLL
             {
                 // Returns 0 on failure as well, so a 0 result needs objErr to be checked.
                 iReturn = objDA.SearchSeriesCounterWise(intTypeNumber, intSeriesNumber, strCounter);
-                BLMaster.objErr = DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return iReturn;
             }
             catch (Exception ex)

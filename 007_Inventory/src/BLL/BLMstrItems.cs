@@ -31,7 +31,7 @@ namespace Inventory.BLL
                     blnSave = daMain.SaveDetails(boMain);
                     // The data layer's error object is copied up so that callers read the same
                     // error through BLMaster.objErr.
-                    BLMaster.objErr = DAL.DAMaster.objErr;
+                    BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
 
                     if (blnSave)
                     {
@@ -83,7 +83,7 @@ namespace Inventory.BLL
                 // On an exception this returns null, not an empty table, so callers must check for
                 // null.
                 theResult = daMain.SearchDetails();
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return theResult;
 
             }
@@ -105,7 +105,7 @@ namespace Inventory.BLL
             try
             {
                 theResult = daMain.SearchDetailsActive();
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return theResult;
 
             }
@@ -142,7 +142,7 @@ namespace Inventory.BLL
                 boItems.UnitNumber = boItems.UnitNumberBasic;
                 boItems = (Inventory.BOL.BOMstrItems)base.FindDetails(boItems);
                 boItems = (Inventory.BOL.BOMstrItems)((BLMstrItemCodes)this).FindDetails(boItems);
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return boItems;
             }
 
@@ -168,7 +168,7 @@ namespace Inventory.BLL
                 blnReturn = daMain.FindDetails(boMain);
                 boMain.UnitNumber = boMain.UnitNumberBasic;
                 boMain = (Inventory.BOL.BOMstrItems)base.FindDetails(boMain);
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return blnReturn;
             }
 
@@ -246,7 +246,7 @@ namespace Inventory.BLL
                     if (blnSave)
                     {
                         blnSave = daMain.CheckValuesDuplication(boMain);
-                        BLMaster.objErr = DAL.DAMaster.objErr;
+                        BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                     }
                 }
                 return blnSave;
@@ -640,7 +640,7 @@ namespace Inventory.BLL
             {
                 Inventory.DAL.DAMstrItems daMain = new Inventory.DAL.DAMstrItems();
                 blnSql = daMain.CheckNameDuplication(boMain);
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return blnSql;
             }
             catch (Exception ex)
@@ -657,7 +657,7 @@ namespace Inventory.BLL
             {
                 Inventory.DAL.DAMstrItems daMain = new Inventory.DAL.DAMstrItems();
                 blnSql = daMain.CheckCodeDuplication(boMain);
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return blnSql;
             }
             catch (Exception ex)
@@ -745,7 +745,7 @@ namespace Inventory.BLL
             try
             {
                 theResult = daMain.SearchStockPriceList();
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return theResult;
 
             }
@@ -764,7 +764,7 @@ namespace Inventory.BLL
             try
             {
                 theResult = daMain.SearchItemPriceList();
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return theResult;
 
             }
@@ -783,7 +783,7 @@ namespace Inventory.BLL
             try
             {
                 theResult = daMain.SearchItemStockList();
-                BLMaster.objErr = DAL.DAMaster.objErr;
+                BLMaster.objErr = MasterTools.DAL.DAMaster.objErr;
                 return theResult;
 
             }
