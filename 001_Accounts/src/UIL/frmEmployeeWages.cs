@@ -328,7 +328,7 @@ namespace Accounts.UIL
                 // are not carried over.
                 boMain.DelConfirmation = 0;
 
-                blnPrivilege = new BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, ePrivileges.Delete);
+                blnPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, ePrivileges.Delete);
                 if (blnPrivilege == false)
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Information);

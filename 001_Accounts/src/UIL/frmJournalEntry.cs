@@ -106,7 +106,7 @@ namespace Accounts.UIL
                 this.txtTransNumber.Text = this.blMain.NextTransNumber(boHead).ToString();
                 // The privilege value is read again on each clear and is passed along by save and
                 // find.
-                this.strPrivilegeValue = BLMstrUserPrivileges.GetPrivilegeValues(21208);
+                this.strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(21208);
             }
             catch (Exception ex)
             {
@@ -244,7 +244,7 @@ namespace Accounts.UIL
                 // Resets the confirmation count so every delete starts again from the first
                 // prompt.
                 this.boHead.DelConfirmation = 0;
-                if (!new BLMstrUserPrivileges().PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Delete))
+                if (!new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Delete))
                 {
                     MessageBox.Show("No user privileges assigned for this operation", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }

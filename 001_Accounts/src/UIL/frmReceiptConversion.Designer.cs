@@ -140,7 +140,7 @@ namespace Accounts.UIL
             this.dgcReceipts.GridColumns = null;
             this.dgcReceipts.Location = new System.Drawing.Point(0, 58);
             this.dgcReceipts.LookupCancel = false;
-            this.dgcReceipts.LookupValidation = UserControls.UIL.DataGridControl.D_LookupValidation.All;
+            this.dgcReceipts.LookupValidation = 0;
             this.dgcReceipts.Name = "dgcReceipts";
             this.dgcReceipts.RowHeadersVisible = false;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -173,7 +173,7 @@ namespace Accounts.UIL
         private void btnShow_Click(object sender, EventArgs e)
         {
             int intReportTypeNumber = 0;
-            BOReportDate objReportDate = new BOReportDate();
+            GeneralTools.BOL.BOReportDate objReportDate = new GeneralTools.BOL.BOReportDate();
             try
             {
                 objReportDate.ReportStartDate = dtpRptStart.Value;
