@@ -13,6 +13,7 @@ using MasterTools.BOL;
 using MasterTools.UIL;
 using Accounts.EAL;
 using frmHSNMaster = GeneralTools.UIL.frmHSNMaster;
+using frmInvoicePreview = ServiceInvoice.UIL.frmInvoicePreview;
 
 namespace ServiceInvoice.EAL
 {
@@ -158,8 +159,8 @@ namespace ServiceInvoice.EAL
         {
             try
             {
-                // Series numbering is always opened for the bill-wise transaction group.
-                TransTools.EAL.EATransTools.SeriesNextNumber(eTransTypeGroup.AlwaysBillWise);
+                // Series numbering is opened for the service transaction group.
+                TransTools.EAL.EATransTools.SeriesNextNumber(eTransTypeGroup.Service);
             }
             catch (Exception ex)
             {
