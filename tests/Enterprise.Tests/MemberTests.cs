@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using Member.BLL;
 using Member.BOL;
@@ -66,6 +67,37 @@ namespace Enterprise.Tests
             Assert.False(blMember.SaveDetails(new BOMstrMember { Name = "Chandran", MemberTypeNumber = (int)boType.Number }));
             Assert.Equal("Code field can not be blank", BLMstrMember.objErr.ErrorMessage);
             Assert.Equal("1", blMember.NextMemberTypeWiseCode(new BOMstrMember { MemberTypeNumber = (int)boType.Number }));
+        }
+
+        [Fact]
+        public void SubscriptionReceiptIsPostedFromTheCashBookAndBecomesTheLatest()
+        {
+            BOMstrMemberType boType = MemberType("SUB", 1);
+            BOMstrMember boMember = new BOMstrMember { Name = "Devi", Code = "S1", Status = 1, MemberTypeNumber = (int)boType.Number };
+            Assert.True(new BLMstrMember().SaveDetails(boMember), BLMstrMember.objErr.ErrorMessage);
+            BLTransMemberCharges blCharges = new BLTransMemberCharges();
+
+            MemberChargeLatest boLatest = blCharges.MemberLatestSubscription(boMember.Number);
+            Assert.False(boLatest.IsCharged);
+            Assert.Equal(120, boLatest.MemberAmount);
+
+            BOTransMemberSubscription boCharge = new BOTransMemberSubscription
+            {
+                MemberNumber = boMember.Number, CustomerName = boMember.Name, TransactionAmount = 120, MemberAmount = 120,
+                TransactionDate = "'01/May/2026'", SubscriptionStart = "'01/May/2026'", SubscriptionStop = "'30/Apr/2027'",
+                LedgerNumberBook = 1, SeriesNumber = 1, YearNumber = 1, TransactionNumber = 1, TransactionRemarks = "Subscription"
+            };
+            Assert.True(blCharges.SaveDetails(boCharge), blCharges.objErr.ErrorMessage);
+
+            DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, LedgerNumberHead, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 602 AND TransHeadNumber = " + boCharge.TransHeadNumber);
+            Assert.Equal(1, dtbPosted.Rows.Count);
+            Assert.Equal(1, Convert.ToInt32(dtbPosted.Rows[0]["LedgerNumberBook"]));
+            Assert.Equal(602, Convert.ToInt32(dtbPosted.Rows[0]["LedgerNumberHead"]));
+            Assert.Equal(120, Convert.ToDouble(dtbPosted.Rows[0]["TransactionAmount"]));
+
+            boLatest = blCharges.MemberLatestSubscription(boMember.Number);
+            Assert.True(boLatest.IsCharged);
+            Assert.Equal(new DateTime(2027, 4, 30), Convert.ToDateTime(boLatest.ChargeStop).Date);
         }
     }
 }

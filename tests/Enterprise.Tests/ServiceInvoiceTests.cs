@@ -7,6 +7,11 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
+    /// <summary>
+    /// Service invoice lines and saves through the part's own business layer. The save checks read
+    /// the shared year dates, so these run in the "Database" collection with the other tests that set them.
+    /// </summary>
+    [Collection("Database")]
     public class ServiceInvoiceTests
     {
         /// <summary>A line for a service of the given amount and GST rate, then the quantity typed in.</summary>
@@ -72,6 +77,46 @@ namespace Enterprise.Tests
 
             Assert.Equal(0, boLine.ItemTaxAmount);
             Assert.Equal(200, boLine.ItemTotalAmount);
+        }
+
+        /// <summary>A new receipt that passes the shared checks (admin user, date in the year).</summary>
+        static BOTransServiceHead Receipt(string strCustomer, params BOTransServiceDetails[] boLines)
+        {
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2027, 3, 31);
+            return new BOTransServiceReceiptHead
+            {
+                TransactionNumber = 1, SeriesNumber = 1, YearNumber = 1, TransactionDate = "'01/May/2026'",
+                CustomerName = strCustomer, AccountType = (short)eSalesType.Cash, TransactionAmount = 354,
+                TransDetails = new List<BOTransServiceDetails>(boLines)
+            };
+        }
+
+        [Fact]
+        public void SaveIsRefusedWithoutCustomerOrServices()
+        {
+            BLTransServiceDetails blDetails = new BLTransServiceDetails { TaxCalculation = 1, TransSeriesType = 1 };
+            BLTransServiceHead blHead = new BLTransServiceHead();
+
+            Assert.False(blHead.SaveDetails(Receipt("", Line(blDetails, 100, 18, 3))));
+            Assert.Contains("Customer can not be blank", blHead.objErr.ErrorMessage);
+
+            Assert.False(blHead.SaveDetails(Receipt("Anil Kumar")));
+            Assert.Equal("No services selected", blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void CreditInvoiceNeedsTheCustomersLedger()
+        {
+            BLTransServiceDetails blDetails = new BLTransServiceDetails { TaxCalculation = 1, TransSeriesType = 1 };
+            BLTransServiceHead blHead = new BLTransServiceHead();
+            BOTransServiceHead boHead = Receipt("Anil Kumar", Line(blDetails, 100, 18, 3));
+
+            boHead.AccountType = (short)eSalesType.Credit;
+
+            Assert.False(blHead.SaveDetails(boHead));
+            Assert.Contains("credit invoice", blHead.objErr.ErrorMessage);
         }
     }
 }
