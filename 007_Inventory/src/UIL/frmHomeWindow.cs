@@ -54,7 +54,7 @@ namespace Inventory.UIL
                 {
                     this.BackgroundImageLayout = ImageLayout.Stretch;
                 }
-                else if (GeneralTools.BOL.BOSoftwareCompany.CompanyNumber == (int)eCompany.DorterenCorporation)
+                else if (GeneralTools.BOL.BOSoftwareCompany.CompanyNumber == (int)GeneralTools.BOL.eSoftCom.DORTEREN)
                 {
                     this.BackgroundImageLayout = ImageLayout.Stretch;
                     this.BackgroundImage = Inventory.Properties.Resources.HomeDorteren;
@@ -174,10 +174,10 @@ namespace Inventory.UIL
                         EAAccounts.AccountMasters(4);
                         break;
                     case "SALES":
-                        EAInventory.SalesTransaction((byte)eTransaction.Sales, 0);
+                        EAInventory.SalesTransaction((byte)BasicTools.BOL.eTransTypes.Sales, 0);
                         break;
                     case "PURCHASE":
-                        EAInventory.PurchaseTransaction((byte)eTransaction.Purchase, 0);
+                        EAInventory.PurchaseTransaction((byte)BasicTools.BOL.eTransTypes.Purchase, 0);
                         break;
                     case "REPORTGENERAL":
                         EAInventory.ShowReportsFilter(31);

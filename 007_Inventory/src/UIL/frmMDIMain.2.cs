@@ -67,7 +67,7 @@ namespace Inventory.UIL
                 EAGeneralTools.StatusLabel = tsStatusLabel;
                 // The accounts settings copy the tax calculation mode from the general options
                 // once, at load time.
-                BOSettingAccounts.TaxCalculation = BOGeneralOption.TaxCalculation;
+                BOSettingAccounts.TaxCalculation = Inventory.BOL.BOGeneralOption.TaxCalculation;
 
                 this.tsStatusCompany.Text = BasicTools.BLL.BLCommon.UnboxString(BOSoftwareCompany.CompanyCode, 250).ToUpper();
 
@@ -492,30 +492,30 @@ namespace Inventory.UIL
 
         private void tsmAccReceipts_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountTransaction((int)TransactionCategoty.AccountReceipt, 0);
+            EAAccounts.AccountTransaction((int)eTransTypes.ReceiptEntry, 0);
         }
 
         private void tsmAccPayments_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountTransaction((int)TransactionCategoty.AccountPayment, 0);
+            EAAccounts.AccountTransaction((int)eTransTypes.PaymentEntry, 0);
         }
 
         private void tsmAccContra_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountTransaction((int)TransactionCategoty.AccountContra, 0);
+            EAAccounts.AccountTransaction((int)eTransTypes.ContraEntry, 0);
         }
         private void tsmAccJournal_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountTransaction((int)TransactionCategoty.AccountJournalKB, 0);
+            EAAccounts.AccountTransaction((int)eTransTypes.JournalEntry, 0);
         }
         private void tsmAccBook_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountTransaction((int)TransactionCategoty.AccountBook, 0);
+            EAAccounts.AccountTransaction((int)eTransTypes.BookEntry, 0);
         }
 
         private void tsmAccDayBook_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountReports((int)RegisterType.AccountDayBook, new ShowReportSource(EAInventory.ShowReportSource) , false);
+            EAAccounts.AccountReports((int)Accounts.BOL.BOReportBasic.ReportType.DayBook, new ShowReportSource(EAInventory.ShowReportSource) , false);
         }
         private void tsmAccLedger_Click(object sender, System.EventArgs e)
         {
@@ -523,12 +523,12 @@ namespace Inventory.UIL
             // ResetMenuVisibility has hidden it. This also applies if its shortcut key is pressed.
             if (tsmAccLedger.Available)
             {
-                EAAccounts.AccountReports((int)RegisterType.AccountLedger, new ShowReportSource(EAInventory.ShowReportSource), false);
+                EAAccounts.AccountReports((int)Accounts.BOL.BOReportBasic.ReportType.Ledger, new ShowReportSource(EAInventory.ShowReportSource), false);
             }
         }
         private void tsmAccCashBooks_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountReports((int)RegisterType.AccountCash, new ShowReportSource(EAInventory.ShowReportSource), false);
+            EAAccounts.AccountReports((int)Accounts.BOL.BOReportBasic.ReportType.CashBook, new ShowReportSource(EAInventory.ShowReportSource), false);
         }
 
         private void tsmAccTrialBalance_Click(object sender, System.EventArgs e)
@@ -539,7 +539,7 @@ namespace Inventory.UIL
             DAReportAccounts.dlgCalcStockValueOpening = new CalculateOpeningStockValue(new DAReportDataQuery().CalculateOpeningStockValue);
             DAReportAccounts.dlgCalcStockValueClosing = new CalculateClosingStock(new DAReportDataQuery().CalculateClosingStockValue);
 
-            EAAccounts.AccountReports((int)RegisterType.AccountTrialBalanceGroup, new ShowReportSource(EAInventory.ShowReportSource), false);
+            EAAccounts.AccountReports((int)Accounts.BOL.BOReportBasic.ReportType.TrialBalance, new ShowReportSource(EAInventory.ShowReportSource), false);
         }
         private void tsmAccProfitLoss_Click(object sender, System.EventArgs e)
         {
@@ -548,7 +548,7 @@ namespace Inventory.UIL
             DAReportAccounts.dlgCalcStockValueOpening = new CalculateOpeningStockValue(new DAReportDataQuery().CalculateOpeningStockValue);
             DAReportAccounts.dlgCalcStockValueClosing = new CalculateClosingStock(new DAReportDataQuery().CalculateClosingStockValue);
 
-            EAAccounts.AccountReports((int)RegisterType.AccountProfitLossGroup, new ShowReportSource(EAInventory.ShowReportSource), false);
+            EAAccounts.AccountReports((int)Accounts.BOL.BOReportBasic.ReportType.ProfitnLoss, new ShowReportSource(EAInventory.ShowReportSource), false);
         }
         private void tsmAccBalanceSheet_Click(object sender, System.EventArgs e)
         {
@@ -556,17 +556,17 @@ namespace Inventory.UIL
             DAReportAccounts.dlgCalcStockValueOpening = new CalculateOpeningStockValue(new DAReportDataQuery().CalculateOpeningStockValue );
             DAReportAccounts.dlgCalcStockValueClosing = new CalculateClosingStock(new DAReportDataQuery().CalculateClosingStockValue  );
 
-            EAAccounts.AccountReports((int)RegisterType.AccountBalanceSheetGroup, new ShowReportSource(EAInventory.ShowReportSource), false);
+            EAAccounts.AccountReports((int)Accounts.BOL.BOReportBasic.ReportType.BalanceSheet, new ShowReportSource(EAInventory.ShowReportSource), false);
         }
 
         private void tsmAccCreditSummary_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountReportExtended((int)Accounts.ReportAccounts.AccountCreditSummary, new ShowReportSource(EAInventory.ShowReportSource));
+            EAAccounts.AccountReportExtended((int)Accounts.BOL.BOReportBasic.ReportType.CustomerCreditSummary, new ShowReportSource(EAInventory.ShowReportSource));
         }
 
         private void tsmAccAgeingReport_Click(object sender, System.EventArgs e)
         {
-            EAAccounts.AccountReportExtended((int)Accounts.ReportAccounts.AccountOutstanding, new ShowReportSource(EAInventory.ShowReportSource));
+            EAAccounts.AccountReportExtended((int)Accounts.BOL.BOReportBasic.ReportType.AgeingAccounts, new ShowReportSource(EAInventory.ShowReportSource));
         }
 
         private void tsmAccBankReconciliation_Click(object sender, System.EventArgs e)
@@ -788,7 +788,7 @@ namespace Inventory.UIL
                 // still runs either way.
                 if (tsmSalesInvoice.Available)
                 {
-                    EAInventory.SalesTransaction((int)TransactionCategoty.SalesInvoice, 0);
+                    EAInventory.SalesTransaction((int)eTransTypes.Sales, 0);
                 }
                 // After an invoice window opens, focus moves to its active control. A null active
                 // control is reported as failed validation, so the user is told to switch windows
@@ -814,7 +814,7 @@ namespace Inventory.UIL
             {
                 if (tsmPurchaseInvoice.Available)
                 {
-                    EAInventory.PurchaseTransaction((int)TransactionCategoty.PurchaseInvoice, 0);
+                    EAInventory.PurchaseTransaction((int)eTransTypes.Purchase, 0);
                 }
 
             }
@@ -826,12 +826,12 @@ namespace Inventory.UIL
 
         private void tsmPurchaseReturn_Click(object sender, System.EventArgs e)
         {
-            EAInventory.PurchaseTransaction((int)TransactionCategoty.PurchaseReturn, 0);
+            EAInventory.PurchaseTransaction((int)eTransTypes.PurchaseReturn, 0);
         }
 
         private void tsmPurchaseOrder_Click(object sender, System.EventArgs e)
         {
-            EAInventory.PurchaseTransaction((int)TransactionCategoty.PurchaseOrder, 0);
+            EAInventory.PurchaseTransaction((int)eTransTypes.PurchaseOrder, 0);
         }
         #endregion
 
@@ -843,12 +843,12 @@ namespace Inventory.UIL
 
         private void tsmEditItmGroup_Click(object sender, System.EventArgs e)
         {
-            EAInventory.CreateMasterBasic((int)TransactionType.MasterGroup);
+            EAInventory.CreateMasterBasic((int)Inventory.BOL.eGroupType.ItemGroup);
         }
 
         private void tsmMasterCategory_Click(object sender, System.EventArgs e)
         {
-            EAInventory.CreateMasterBasic((int)TransactionType.MasterCategory);
+            EAInventory.CreateMasterBasic((int)Inventory.BOL.eGroupType.Category);
         }
         private void tsmMasterCode_Click(object sender, System.EventArgs e)
         {
@@ -879,27 +879,27 @@ namespace Inventory.UIL
 
         private void tsmRptSaleStatement_Click(object sender, System.EventArgs e)
         {
-            EAInventory.ShowReports((int)Inventory.ReportInventory.ReportSalesStatement, false);
+            EAInventory.ShowReports((int)Inventory.BOL.ReportNumbers.ItemMovement, false);
         }
 
         private void tsmRptStockLedger_Click(object sender, System.EventArgs e)
         {
-            EAInventory.ShowReports((int)Inventory.ReportInventory.ReportStockLedger, false);
+            EAInventory.ShowReports((int)Inventory.BOL.ReportNumbers.StockLedger, false);
         }
 
         private void tsmRptStockRegister_Click(object sender, System.EventArgs e)
         {
-            EAInventory.ShowReportsItem((int)Inventory.ReportInventory.ReportStockStatement);
+            EAInventory.ShowReportsItem((int)Inventory.BOL.ReportNumbers.StockRegister);
         }
 
         private void tsmRptStockValuation_Click(object sender, System.EventArgs e)
         {
-            EAInventory.ShowReportExtended((int)Inventory.ReportInventory.ReportStockValuation);
+            EAInventory.ShowReportExtended((int)Inventory.BOL.ReportNumbers.StockValue);
         }
 
         private void tsmRptStockSummary_Click(object sender, System.EventArgs e)
         {
-            EAInventory.ShowReportExtended((int)Inventory.ReportInventory.ReportStockSummary);
+            EAInventory.ShowReportExtended((int)Inventory.BOL.ReportNumbers.StockSummary);
         }
 
         #endregion
@@ -920,7 +920,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAInventory.StockTransaction((int)TransactionCategoty.StockPhysical, 0);
+                EAInventory.StockTransaction((int)eTransTypes.PhysicalStock, 0);
             }
             catch (System.Exception ex)
             {
@@ -932,7 +932,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAInventory.StockTransaction((int)TransactionCategoty.StockAdjustment, 0);
+                EAInventory.StockTransaction((int)eTransTypes.StockAdjust, 0);
             }
             catch (System.Exception ex)
             {
@@ -944,7 +944,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAInventory.StockTransaction((int)TransactionCategoty.StockDamage, 0);
+                EAInventory.StockTransaction((int)eTransTypes.DamageStock, 0);
             }
             catch (System.Exception ex)
             {

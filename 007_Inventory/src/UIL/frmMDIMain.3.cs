@@ -393,7 +393,7 @@ namespace Inventory.UIL
             {
                 // Batch type 4 uses the price definition by batch; every other batch type uses the
                 // plain item price definition.
-                if (BOGeneralOption.ItemBatchType == 4)
+                if (Inventory.BOL.BOGeneralOption.ItemBatchType == 4)
                 {
                     EAInventory.BatchPriceDefinition();
                 }

@@ -574,8 +574,8 @@ namespace Inventory.UIL
 
         private void tsmLockTransaction_Click(object sender, EventArgs e)
         {
-            // Locking is applied to the Inventories transaction group only.
-            EATransTools.LockTransaction(eTransTypeGroup.Inventories);
+            // Locking is applied to the Inventory transaction group only.
+            EATransTools.LockTransaction(eTransTypeGroup.Inventory);
         }
 
         private void tsmAccBookSummary_Click(object sender, EventArgs e)
