@@ -70,7 +70,7 @@ namespace GarsaTroProfessional
             try
             {
                 eSoftCom SoftCom = eSoftCom.IxtaLin;
-                eProductName ProductName = eProductName.eGarsaTroProfessional;
+                eProductName ProductName = eProductName.GarsaTro_Professional_48;
                 EAGeneralTools.ProductInitialization(SoftCom, ProductName);
             }
             catch (Exception ex)
