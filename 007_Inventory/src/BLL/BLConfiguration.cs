@@ -5,6 +5,7 @@ using BasicTools.BOL;
 using Inventory.DAL;
 using Accounts.BLL;
 using Accounts.DAL;
+using DAConfigOptionGeneral = Inventory.DAL.DAConfigOptionGeneral;
 using DataAccess.BLL;
 
 namespace Inventory.BLL
