@@ -109,6 +109,7 @@ namespace Enterprise.Tests
         }
     }
 
+    [Collection("TransToolsScreens")]
     public class TransToolsReportScreenTests
     {
         /// <summary>
