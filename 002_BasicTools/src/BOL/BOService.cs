@@ -80,6 +80,20 @@ namespace BasicTools.BOL
         public enum ENumError : sbyte { Exception = -1 }
         /// <summary>The journal difference report's kinds, as eRptJournalDifference numbers them.</summary>
         public enum EReportType : int { JournalDifferenceGlobal = 1, JournalLedgerNotCreated = 2 }
+        /// <summary>Error numbers for objErr.SetError: a caught exception, a user entry or an entry field.</summary>
+        public const sbyte ErrorTotal = BOError.ERROR_SYSTEM;
+        public const sbyte UserException = BOError.IsUserError;
+        public const sbyte FieldException = 2;
+        public enum SystemErrors : sbyte { ExceptionError = BOError.ERROR_SYSTEM }
+        /// <summary>The stock report's row filter: all items, only stock above zero or below zero.</summary>
+        public enum ReportStockSelect : long { AllItems = 0, PositiveStock = 1, NegativeStock = 2 }
+        /// <summary>Transaction type numbers under the names the inventory calculations use.</summary>
+        public enum TransactionType : int { DeliveryNote = eTransTypes.DeliveryChellan, Collection = eTransTypes.CollectionReceipt }
+        public const int TRANS_PURCHASE = (int)eTransTypes.Purchase;
+        public const int TRANS_SALES = (int)eTransTypes.Sales;
+        public const int TRANS_KOT_ORDER = (int)eTransTypes.SalesOrder;
+        public const int TRANS_STOCK_TRANSFER = (int)eTransTypes.TransferInward;
+        public const int TRANS_NORMAL_ISSUE = (int)eTransTypes.MakeStoreIssue;
 
         public const int DefaultSeries = 1;
         public const int DefaultGSTSeries = 11;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using TransTools.BOL;
 using MasterTools.BLL;
 using Inventory.BOL;
+using BOColumnSettings = TransTools.BOL.BOColumnSettings;
 
 namespace Inventory.BLL
 

@@ -6,6 +6,7 @@ using BasicTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BOColumnSettings = TransTools.BOL.BOColumnSettings;
 
 namespace Inventory.BLL
 {

@@ -5,6 +5,7 @@ using Inventory.BOL;
 using TransTools.BLL;
 using Microsoft.Reporting.WinForms;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BOColumnSettings = TransTools.BOL.BOColumnSettings;
 
 namespace Inventory.BLL
 {

@@ -17,6 +17,7 @@ using System.IO;
 using TransTools.BOL;
 using TransTools.BLL;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BOColumnSettings = TransTools.BOL.BOColumnSettings;
 
 #endregion
 

@@ -11,6 +11,7 @@ using MasterTools.BLL;
 
 using GeneralTools.BOL;
 using GeneralTools.BLL;
+using BOReportDate = GeneralTools.BOL.BOReportDate;
 
 namespace Inventory.BLL
 {

@@ -27,6 +27,8 @@ namespace Inventory.BOL
 
         public static byte TaxCalculation { get; set; }
         public static byte PresumptiveScheme { get; set; }
+        /// <summary>The value a byte option (such as PresumptiveScheme) holds when it is on.</summary>
+        public const byte OPTION_ON = 1;
         public static bool ItemNameDuplication { get; set; }
         public static bool HidePriceCompareRatio { get; set; }
         public static bool HidePriceCompareMargin { get; set; }

@@ -7,6 +7,7 @@ using MasterTools.DAL;
 using Accounts.BOL;
 using Accounts.DAL;
 using Inventory.BOL;
+using BOMstrCreditCards = Inventory.BOL.BOMstrCreditCards;
 
 namespace Inventory.DAL
 {
