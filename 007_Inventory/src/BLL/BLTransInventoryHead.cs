@@ -19,6 +19,7 @@ using MasterTools.BOL;
 using Accounts.DAL;
 using System.Windows.Forms;
 using System.Globalization;
+using BLTransValidation = TransTools.BLL.BLTransValidation;
 
 namespace Inventory.BLL
 {
@@ -1339,9 +1340,9 @@ namespace Inventory.BLL
                     boMain.LedgerPlace = BLCommon.UnboxString(dtSearch.Rows[0]["CustomerPlace"], 250);
                     boMain.PhoneNumber = BLCommon.UnboxString(dtSearch.Rows[0]["CustomerPhone"], 250);
                     boMain.GSTNumber = BLCommon.UnboxString(dtSearch.Rows[0]["GSTNumber"], 250);
-                    boMain.StateNumber = (int)BLCommon.UnboxShortInt(dtSearch.Rows[0]["StateNumber"]);
-                    boMain.PriceTypeNumber = (int)BLCommon.UnboxShortInt(dtSearch.Rows[0]["PriceTypeNumber"]);
-                    boMain.AreaCodeNumber = (int)BLCommon.UnboxShortInt(dtSearch.Rows[0]["AreaCodeNumber"]);
+                    boMain.StateNumber = BLCommon.UnboxShortInt(dtSearch.Rows[0]["StateNumber"]);
+                    boMain.PriceTypeNumber = BLCommon.UnboxShortInt(dtSearch.Rows[0]["PriceTypeNumber"]);
+                    boMain.AreaCodeNumber = BLCommon.UnboxShortInt(dtSearch.Rows[0]["AreaCodeNumber"]);
                     boMain.LedgerNumberAgent = BLCommon.UnboxInteger(dtSearch.Rows[0]["LedgerNumberAgent"]);
                 }
                 return boMain;

@@ -18,6 +18,8 @@ namespace Inventory.DAL
     using System.Linq;
     using System.Runtime.CompilerServices;
     using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+    using BOMstrUnits = Inventory.BOL.BOMstrUnits;
+    using BLMstrUnits = Inventory.BLL.BLMstrUnits;
 
     /// <summary>
     /// Data access for the ExcelMasterItem holding table. Every public method builds SQL text and

@@ -1,0 +1,35 @@
+using MasterTools.BOL;
+
+namespace Inventory.BOL
+{
+    /// <summary>
+    /// Colour group master of items, stored in MstrColourGroup.
+    /// </summary>
+    public class BOMstrColourGroup : BOMasterBasic
+    {
+        public override string MasterCaption
+        {
+            get { return "COLOUR GROUPS"; }
+        }
+
+        public override string MasterTableName
+        {
+            get { return "MstrColourGroup"; }
+        }
+
+        public override string KeyField
+        {
+            get { return "ColourNumber"; }
+        }
+
+        public override string NameField
+        {
+            get { return "ColourName"; }
+        }
+
+        public override string StatusField
+        {
+            get { return "ColourStatus"; }
+        }
+    }
+}
