@@ -62,6 +62,22 @@ namespace Enterprise.Tests
             Assert.True(new BLMstrPriceGroup().PriceCostCalculation(boPrice));
             Assert.Equal(120, boPrice.ItemCostPrice);
         }
+
+        [Fact]
+        public void InvoiceTotalRoundsByTheRoundOffMode()
+        {
+            // Mode 3 rounds down, 2 up, 1 to the nearest (halves to even); others leave the total.
+            double[] dblTotals = { 10.4, 10.4, 10.6, 10.5, 10.4 };
+            byte[] bytModes = { 3, 2, 1, 1, 0 };
+            double[] dblRounded = { 10, 11, 11, 10, 10.4 };
+            for (int i = 0; i < dblTotals.Length; i++)
+            {
+                double dblTotal = dblTotals[i];
+                double dblRoundOff = new BLTransInventoryHead().RoundTransactionAmount(ref dblTotal, bytModes[i]);
+                Assert.Equal(dblRounded[i], dblTotal);
+                Assert.Equal(dblRounded[i] - dblTotals[i], dblRoundOff, 6);
+            }
+        }
     }
 
     /// <summary>Inventory's data classes against the SQL Server stand-in.</summary>
@@ -110,6 +126,21 @@ namespace Enterprise.Tests
             lstUnits[0].BasicQuantity = 10;
             Assert.True(daUnits.SaveDetails(lstUnits));
             Assert.Equal(10.0, Assert.Single(daUnits.FindDetails(7)).BasicQuantity);
+        }
+
+        [Fact]
+        public void InvoiceIsFoundByItsSeriesAndNumber()
+        {
+            Run("CREATE TABLE TransSalesHead (TransHeadNumber bigint, YearNumber int, SeriesNumber int, TransactionNumber int)");
+            Run("INSERT INTO TransSalesHead VALUES (501, " + BOGlobal.YearNumber + ", 1, 5)");
+            Run("INSERT INTO TransSalesHead VALUES (502, " + BOGlobal.YearNumber + ", 2, 5)");
+            Run("INSERT INTO TransSalesHead VALUES (503, " + (BOGlobal.YearNumber + 1) + ", 2, 6)");
+
+            // Each series numbers its invoices on its own, within the year.
+            BLTransInventoryHead blHead = new BLTransInventoryHead();
+            Assert.Equal(501, blHead.SearchTransHeadNumber((int)eTransTypes.Sales, 1, 5));
+            Assert.Equal(502, blHead.SearchTransHeadNumber((int)eTransTypes.Sales, 2, 5));
+            Assert.Equal(0, blHead.SearchTransHeadNumber((int)eTransTypes.Sales, 2, 6));
         }
     }
 }

@@ -88,7 +88,7 @@ namespace BasicTools.BOL
         /// <summary>The stock report's row filter: all items, only stock above zero or below zero.</summary>
         public enum ReportStockSelect : long { AllItems = 0, PositiveStock = 1, NegativeStock = 2 }
         /// <summary>Transaction type numbers under the names the inventory calculations use.</summary>
-        public enum TransactionType : int { DeliveryNote = eTransTypes.DeliveryChellan, Collection = eTransTypes.CollectionReceipt }
+        public enum TransactionType : int { DeliveryNote = eTransTypes.DeliveryChellan, Collection = eTransTypes.CounterCollection }
         public const int TRANS_PURCHASE = (int)eTransTypes.Purchase;
         public const int TRANS_SALES = (int)eTransTypes.Sales;
         public const int TRANS_KOT_ORDER = (int)eTransTypes.SalesOrder;
