@@ -22,7 +22,7 @@ namespace Inventory
 
                 BLConfiguration objConfig = new BLConfiguration();
                 ReadConfiguration objRead = new ReadConfiguration(objConfig.ReadSettings);
-                EAInventory.AppInitialize( GeneralTools.BOL.eSoftCom.Inventory);
+                EAInventory.AppInitialize( GeneralTools.BOL.eSoftCom.DORTEREN);
                 EAGeneralTools.SplashScreen(true);
                 //Database Connection
                 blnConnection = BLDataAccess.DataConnection();

@@ -5,7 +5,7 @@ namespace Inventory.BOL
     /// <summary>
     /// Brand group master of items, stored in MstrBrandGroup.
     /// </summary>
-    public class BOMstrBrandGroup : BOMasterBasic
+    public class BOMstrBrandGroup : BOMasterDetail
     {
         public override string MasterCaption
         {
@@ -30,6 +30,16 @@ namespace Inventory.BOL
         public override string StatusField
         {
             get { return "BrandStatus"; }
+        }
+
+        public override string CodeField
+        {
+            get { return "BrandCode"; }
+        }
+
+        public override string RemarkField
+        {
+            get { return "BrandRemarks"; }
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Inventory.BOL
     /// <summary>
     /// Colour group master of items, stored in MstrColourGroup.
     /// </summary>
-    public class BOMstrColourGroup : BOMasterBasic
+    public class BOMstrColourGroup : BOMasterDetail
     {
         public override string MasterCaption
         {
@@ -30,6 +30,16 @@ namespace Inventory.BOL
         public override string StatusField
         {
             get { return "ColourStatus"; }
+        }
+
+        public override string CodeField
+        {
+            get { return "ColourCode"; }
+        }
+
+        public override string RemarkField
+        {
+            get { return "ColourRemarks"; }
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Inventory.BOL
     /// <summary>
     /// Size group master of items, stored in MstrSizeGroup.
     /// </summary>
-    public class BOMstrSizeGroup : BOMasterBasic
+    public class BOMstrSizeGroup : BOMasterDetail
     {
         public override string MasterCaption
         {
@@ -30,6 +30,16 @@ namespace Inventory.BOL
         public override string StatusField
         {
             get { return "SizeStatus"; }
+        }
+
+        public override string CodeField
+        {
+            get { return "SizeCode"; }
+        }
+
+        public override string RemarkField
+        {
+            get { return "SizeRemarks"; }
         }
     }
 }

@@ -19,6 +19,8 @@ using Inventory.BOL;
 using Inventory.BLL;
 using Inventory.UIL;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BOMstrUnits = Inventory.BOL.BOMstrUnits;
+using eFileTypes = FileAccess.BOL.eFileTypes;
 
 namespace Inventory.EAL
 {
@@ -683,7 +685,7 @@ namespace Inventory.EAL
             frmReadExcel frmRead = new frmReadExcel();
             try
             {
-                frmRead.DataFileType = eFileTypes.XLS;
+                frmRead.DataFileType = eFileTypes.Excel;
                 frmRead.WindowState = FormWindowState.Maximized;
                 frmRead.MdiParent = frmMdiParent;
                 frmRead.tsLblExcel = StatusLabel;
@@ -703,7 +705,7 @@ namespace Inventory.EAL
             try
             {
                 frmRead.Text = "Read Foxpro";
-                frmRead.DataFileType = eFileTypes.DBF;
+                frmRead.DataFileType = eFileTypes.FoxPro;
                 frmRead.WindowState = FormWindowState.Maximized;
                 frmRead.MdiParent = frmMdiParent;
                 frmRead.tsLblExcel = StatusLabel;
@@ -1116,7 +1118,7 @@ namespace Inventory.EAL
         {
             try
             {
-                TransTools.EAL.EATransTools.SeriesNextNumber(eTransTypeGroup.INVENTORY);
+                TransTools.EAL.EATransTools.SeriesNextNumber(eTransTypeGroup.Inventory);
             }
             catch (Exception Ex)
             {
@@ -1458,7 +1460,7 @@ namespace Inventory.EAL
             Accounts.BOL.BOMstrLedger objSManMaster = new Accounts.BOL.BOMstrLedger();
             try
             {
-                CreateLedger(Accounts.BOL.eAccGroups.SALESMAN);
+                CreateLedger(Accounts.BOL.eAccGroups.Salesman);
 
                 return objSManMaster;
             }
@@ -1475,7 +1477,7 @@ namespace Inventory.EAL
             try
             {
                 // create ledger under agents
-                CreateLedger(Accounts.BOL.eAccGroups.AGENTS);
+                CreateLedger(Accounts.BOL.eAccGroups.Agents);
                 return objLedger;
             }
             catch (Exception Ex)
