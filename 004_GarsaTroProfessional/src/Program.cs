@@ -69,7 +69,7 @@ namespace GarsaTroProfessional
         {
             try
             {
-                eSoftCom SoftCom = eSoftCom.IxtaLin;
+                eSoftCom SoftCom = eSoftCom.IXVOTRO;
                 eProductName ProductName = eProductName.GarsaTro_Professional_48;
                 EAGeneralTools.ProductInitialization(SoftCom, ProductName);
             }

@@ -38,7 +38,7 @@ namespace Inventory.UIL
             try
             {
                 GeneralTools.BLL.BLGeneralOptions objREG = new GeneralTools.BLL.BLGeneralOptions();
-                strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues((long)GeneralTools.BOL.ePrivilegeMenu.mnChangeItemTaxRate);
+                strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues((long)Inventory.BOL.eAppPrivileges.PRV_OTH_INV_ChangeItemValue);
                 // Binding the enum table raises SelectedIndexChanged, which sets the element
                 // lookup before the user picks anything.
                 cboGroupType.DataSource = objREG.EnumToDataTable(typeof(Inventory.BOL.eGroupType));

@@ -208,7 +208,7 @@ namespace Inventory.UIL
             this.dgcSummary.GridColumns = null;
             this.dgcSummary.Location = new System.Drawing.Point(0, 150);
             this.dgcSummary.LookupCancel = false;
-            this.dgcSummary.LookupValidation = UserControls.UIL.DataGridControl.ValidationType.NONE;
+            this.dgcSummary.LookupValidation = 0;
             this.dgcSummary.MultiSelect = false;
             this.dgcSummary.Name = "dgcSummary";
             this.dgcSummary.RowHeadersVisible = false;
@@ -283,7 +283,7 @@ namespace Inventory.UIL
             this.dgcValidItems.GridColumns = null;
             this.dgcValidItems.Location = new System.Drawing.Point(0, 0);
             this.dgcValidItems.LookupCancel = false;
-            this.dgcValidItems.LookupValidation = UserControls.UIL.DataGridControl.ValidationType.NONE;
+            this.dgcValidItems.LookupValidation = 0;
             this.dgcValidItems.Name = "dgcValidItems";
             this.dgcValidItems.RowHeadersVisible = false;
             dataGridViewCellStyle4.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

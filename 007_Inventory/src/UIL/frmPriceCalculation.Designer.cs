@@ -230,7 +230,7 @@ namespace Inventory.UIL
             this.dgvItemPrice.GridColumns = null;
             this.dgvItemPrice.Location = new System.Drawing.Point(0, 65);
             this.dgvItemPrice.LookupCancel = false;
-            this.dgvItemPrice.LookupValidation = UserControls.UIL.LookupValidationColumn.CurrentRowColumn;
+            this.dgvItemPrice.LookupValidation = 0;
             this.dgvItemPrice.Name = "dgvItemPrice";
             this.dgvItemPrice.RowHeadersWidth = 30;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

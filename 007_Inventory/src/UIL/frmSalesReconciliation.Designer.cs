@@ -289,7 +289,7 @@ namespace Inventory.UIL
             this.dgvItemPrice.GridColumns = null;
             this.dgvItemPrice.Location = new System.Drawing.Point(0, 105);
             this.dgvItemPrice.LookupCancel = false;
-            this.dgvItemPrice.LookupValidation = UserControls.UIL.DataGridControl.ValidationType.NumberValidation;
+            this.dgvItemPrice.LookupValidation = 0;
             this.dgvItemPrice.Name = "dgvItemPrice";
             this.dgvItemPrice.RowHeadersVisible = false;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 12F);

@@ -482,7 +482,7 @@ namespace Inventory.UIL
         {
             int intColIndex = 0;
             int intItemRow = 0;
-            UserControls.UIL.frmSearchPopup frmSearch = new UserControls.UIL.frmSearchPopup();
+            BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup();
 
             try
             {
