@@ -132,7 +132,7 @@ namespace Inventory.UIL
                 // The privilege value is reloaded on every Clear, and SearchDetails checks the
                 // Find privilege against it.
                 privilegeTypeNumber = 11301;
-                strPrivilegeValue = BLMstrUserPrivileges.GetPrivilegeValues(privilegeTypeNumber);
+                strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(privilegeTypeNumber);
             }
             catch (Exception err)
             {
@@ -181,7 +181,7 @@ namespace Inventory.UIL
                     intPriceTypeNumber = BLCommon.UnboxInteger(dgvItemPrice["PriceTypeNumber", intRow].Value);
                     switch (intPriceTypeNumber)
                     {
-                        case (int)PriceType.PriceTypes.MaxRetailPrice:
+                        case (int)ePriceType.MRP:
                             boMain.MaxRetailPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                             boMain.DiscRateMaxPrice = BLCommon.UnboxDouble(dgvItemPrice["Discount", intRow].Value);
                             boMain.ProfitRateMaxPrice = BLCommon.UnboxDouble(dgvItemPrice["ProfitRate", intRow].Value);
@@ -189,7 +189,7 @@ namespace Inventory.UIL
                             boMain.CommRateMaxPrice = BLCommon.UnboxDouble(dgvItemPrice["Commission", intRow].Value);
                             break;
 
-                        case (int)PriceType.PriceTypes.RetailPriceUnit:
+                        case (int)ePriceType.Retail:
                             boMain.RetailSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                             boMain.DiscRateRetail = BLCommon.UnboxDouble(dgvItemPrice["Discount", intRow].Value);
                             boMain.ProfitRateRetail = BLCommon.UnboxDouble(dgvItemPrice["ProfitRate", intRow].Value);
@@ -197,7 +197,7 @@ namespace Inventory.UIL
                             boMain.CommRateRetail = BLCommon.UnboxDouble(dgvItemPrice["Commission", intRow].Value);
                             break;
 
-                        case (int)PriceType.PriceTypes.MemberPriceUnit:
+                        case (int)ePriceType.Member:
                             boMain.MemberSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                             boMain.DiscRateMember = BLCommon.UnboxDouble(dgvItemPrice["Discount", intRow].Value);
                             boMain.ProfitRateMember = BLCommon.UnboxDouble(dgvItemPrice["ProfitRate", intRow].Value);
@@ -205,7 +205,7 @@ namespace Inventory.UIL
                             boMain.CommRateMember = BLCommon.UnboxDouble(dgvItemPrice["Commission", intRow].Value);
                             break;
 
-                        case (int)PriceType.PriceTypes.DealerPriceUnit:
+                        case (int)ePriceType.Dealer:
                             boMain.DealerSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                             boMain.DiscRateDealer = BLCommon.UnboxDouble(dgvItemPrice["Discount", intRow].Value);
                             boMain.ProfitRateDealer = BLCommon.UnboxDouble(dgvItemPrice["ProfitRate", intRow].Value);
@@ -213,7 +213,7 @@ namespace Inventory.UIL
                             boMain.CommRateDealer = BLCommon.UnboxDouble(dgvItemPrice["Commission", intRow].Value);
                             break;
 
-                        case (int)PriceType.PriceTypes.CompanyPriceUnit:
+                        case (int)ePriceType.Branch:
                             // The CompanyPriceUnit row is stored in the Branch fields.
                             boMain.BranchSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                             boMain.DiscRateBranch = BLCommon.UnboxDouble(dgvItemPrice["Discount", intRow].Value);
@@ -222,7 +222,7 @@ namespace Inventory.UIL
                             boMain.CommRateBranch = BLCommon.UnboxDouble(dgvItemPrice["Commission", intRow].Value);
                             break;
 
-                        case (int)PriceType.PriceTypes.MinimumOperatingPrice:
+                        case (int)ePriceType.MOP:
                             boMain.MinOperatingPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                             boMain.DiscRateMinPrice = BLCommon.UnboxDouble(dgvItemPrice["Discount", intRow].Value);
                             boMain.ProfitRateMinPrice = BLCommon.UnboxDouble(dgvItemPrice["ProfitRate", intRow].Value);
@@ -682,14 +682,14 @@ namespace Inventory.UIL
                     intPriceTypeNumber = BLCommon.UnboxInteger(dgvItemPrice["PriceTypeNumber", intRow1].Value);
                     switch (intPriceTypeNumber)
                     {
-                        case (int)PriceType.PriceTypes.MaxRetailPrice:
+                        case (int)ePriceType.MRP:
                             dgvItemPrice["ProfitRate", intRow1].Value = BOMain.ProfitRateMaxPrice;
                             dgvItemPrice["Discount", intRow1].Value = BOMain.DiscRateMaxPrice;
                             dgvItemPrice["Incentive", intRow1].Value = BOMain.IncenRateMaxPrice;
                             dgvItemPrice["Commission", intRow1].Value = BOMain.CommRateMaxPrice;
                             break;
 
-                        case (int)PriceType.PriceTypes.RetailPriceUnit:
+                        case (int)ePriceType.Retail:
                             // The RetailPriceUnit row takes the price group's Customer rates, and
                             // CompanyPriceUnit below takes the Branch rates.
                             dgvItemPrice["ProfitRate", intRow1].Value = BOMain.ProfitRateCustomer;
@@ -698,28 +698,28 @@ namespace Inventory.UIL
                             dgvItemPrice["Commission", intRow1].Value = BOMain.CommRateCustomer;
                             break;
 
-                        case (int)PriceType.PriceTypes.MemberPriceUnit:
+                        case (int)ePriceType.Member:
                             dgvItemPrice["ProfitRate", intRow1].Value = BOMain.ProfitRateMember;
                             dgvItemPrice["Discount", intRow1].Value = BOMain.DiscRateMember;
                             dgvItemPrice["Incentive", intRow1].Value = BOMain.IncenRateMember;
                             dgvItemPrice["Commission", intRow1].Value = BOMain.CommRateMember;
                             break;
 
-                        case (int)PriceType.PriceTypes.DealerPriceUnit:
+                        case (int)ePriceType.Dealer:
                             dgvItemPrice["ProfitRate", intRow1].Value = BOMain.ProfitRateDealer;
                             dgvItemPrice["Discount", intRow1].Value = BOMain.DiscRateDealer;
                             dgvItemPrice["Incentive", intRow1].Value = BOMain.IncenRateDealer;
                             dgvItemPrice["Commission", intRow1].Value = BOMain.CommRateDealer;
                             break;
 
-                        case (int)PriceType.PriceTypes.CompanyPriceUnit:
+                        case (int)ePriceType.Branch:
                             dgvItemPrice["ProfitRate", intRow1].Value = BOMain.ProfitRateBranch;
                             dgvItemPrice["Discount", intRow1].Value = BOMain.DiscRateBranch;
                             dgvItemPrice["Incentive", intRow1].Value = BOMain.IncenRateBranch;
                             dgvItemPrice["Commission", intRow1].Value = BOMain.CommRateBranch;
                             break;
 
-                        case (int)PriceType.PriceTypes.MinimumOperatingPrice:
+                        case (int)ePriceType.MOP:
                             dgvItemPrice["ProfitRate", intRow1].Value = BOMain.ProfitRateMinPrice;
                             dgvItemPrice["Discount", intRow1].Value = BOMain.DiscRateMinPrice;
                             dgvItemPrice["Incentive", intRow1].Value = BOMain.IncenRateMinPrice;
@@ -801,29 +801,29 @@ namespace Inventory.UIL
 
                     // Each row's colour comes from the configured colour for its own price type,
                     // matched by PriceTypeNumber.
-                    if (intPriceType == (int)PriceType.PriceTypes.MaxRetailPrice && BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour != 0)
+                    if (intPriceType == (int)ePriceType.MRP && Inventory.BOL.BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour != 0)
                     {
-                        intPriceColour = BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour;
+                        intPriceColour = Inventory.BOL.BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour;
                     }
-                    else if (intPriceType == (int)PriceType.PriceTypes.RetailPriceUnit && BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour != 0)
+                    else if (intPriceType == (int)ePriceType.Retail && Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour != 0)
                     {
-                        intPriceColour = BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour;
+                        intPriceColour = Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour;
                     }
-                    else if (intPriceType == (int)PriceType.PriceTypes.MemberPriceUnit && BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour != 0)
+                    else if (intPriceType == (int)ePriceType.Member && Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour != 0)
                     {
-                        intPriceColour = BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour;
+                        intPriceColour = Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour;
                     }
-                    else if (intPriceType == (int)PriceType.PriceTypes.DealerPriceUnit && BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour != 0)
+                    else if (intPriceType == (int)ePriceType.Dealer && Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour != 0)
                     {
-                        intPriceColour = BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour;
+                        intPriceColour = Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour;
                     }
-                    else if (intPriceType == (int)PriceType.PriceTypes.CompanyPriceUnit && BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour != 0)
+                    else if (intPriceType == (int)ePriceType.Branch && Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour != 0)
                     {
-                        intPriceColour = BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour;
+                        intPriceColour = Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour;
                     }
-                    else if (intPriceType == (int)PriceType.PriceTypes.MinimumOperatingPrice && BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour != 0)
+                    else if (intPriceType == (int)ePriceType.MOP && Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour != 0)
                     {
-                        intPriceColour = BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour;
+                        intPriceColour = Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour;
                     }
 
                     // Zero means no colour is configured, and the row keeps the grid default.
@@ -861,27 +861,27 @@ namespace Inventory.UIL
                 for (int intRow = 0; intRow < dgvItemPrice.Rows.Count; intRow++)
                 {
                     intPriceTypeNumber = BLCommon.UnboxInteger(dgvItemPrice["PriceTypeNumber",intRow].Value);
-                    if (intPriceTypeNumber == (int)PriceType.PriceTypes.MaxRetailPrice)
+                    if (intPriceTypeNumber == (int)ePriceType.MRP)
                     {
                         BOMain.MaxRetailPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                     }
-                    else if (intPriceTypeNumber == (int)PriceType.PriceTypes.RetailPriceUnit)
+                    else if (intPriceTypeNumber == (int)ePriceType.Retail)
                     {
                         BOMain.RetailSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                     }
-                    else if (intPriceTypeNumber == (int)PriceType.PriceTypes.MemberPriceUnit)
+                    else if (intPriceTypeNumber == (int)ePriceType.Member)
                     {
                         BOMain.MemberSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                     }
-                    else if (intPriceTypeNumber == (int)PriceType.PriceTypes.DealerPriceUnit)
+                    else if (intPriceTypeNumber == (int)ePriceType.Dealer)
                     {
                         BOMain.DealerSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                     }
-                    else if (intPriceTypeNumber == (int)PriceType.PriceTypes.CompanyPriceUnit)
+                    else if (intPriceTypeNumber == (int)ePriceType.Branch)
                     {
                         BOMain.BranchSalesPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                     }
-                    else if (intPriceTypeNumber == (int)PriceType.PriceTypes.MinimumOperatingPrice)
+                    else if (intPriceTypeNumber == (int)ePriceType.MOP)
                     {
                         BOMain.MinOperatingPrice = BLCommon.UnboxDouble(dgvItemPrice["SalesPrice", intRow].Value);
                     }
@@ -960,7 +960,7 @@ namespace Inventory.UIL
                 {
                     // For textile batches, the typed text is read as a number and replaced by the
                     // generated batch code. The lookup then uses that code, and the box shows it.
-                    if (BOGeneralOption.ItemBatchType == (int)ItemBatchType.Textile)
+                    if (Inventory.BOL.BOGeneralOption.ItemBatchType == (int)EnumInventory.ItemBatchType.Textile)
                     {
                         strBatchCode = BLMstrItemBatch.GenerateTextileBatchCode(BLCommon.UnboxLongInt(strBatchCode));
                         txtBatchCode.Text = strBatchCode;

@@ -215,7 +215,7 @@ namespace Inventory.UIL
                     case Inventory.BOL.eGroupType.Category:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrCategory();
                         break;
-                    case Inventory.BOL.eGroupType.Customer:
+                    case Inventory.BOL.eGroupType.Supplier:
                         txtGroupElement.MasterBasic = new Accounts.BOL.BOMstrLedger();
                         break;
                     case Inventory.BOL.eGroupType.HSNCode:

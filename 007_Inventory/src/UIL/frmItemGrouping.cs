@@ -76,7 +76,7 @@ namespace Inventory.UIL
                     case (int)Inventory.BOL.eGroupType.Category:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrCategory();
                         break;
-                    case (int)Inventory.BOL.eGroupType.Brand:
+                    case (int)Inventory.BOL.eGroupType.Supplier:
                         txtGroupElement.MasterBasic = new Accounts.BOL.BOMstrLedger();
                         break;
                     case (int)Inventory.BOL.eGroupType.HSNCode:
