@@ -13,6 +13,7 @@ using FileAccess.BOL;
 using Inventory.BOL;
 using MasterTools.BLL;
 using BasicTools.BOL;
+using BOColumnSettings = TransTools.BOL.BOColumnSettings;
 
 namespace Inventory.UIL
 {

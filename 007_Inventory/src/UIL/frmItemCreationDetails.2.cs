@@ -11,6 +11,7 @@ using TransTools.BLL;
 using TransTools.BOL;
 using TransTools.UIL;
 using Accounts.BLL;
+using ShowMasterListing = BasicTools.BLL.ShowMasterListing;
 
 namespace Inventory.UIL
 {

@@ -13,6 +13,7 @@ using BasicTools.BLL;
 using Inventory.BOL;
 using Inventory.BLL;
 using System.Linq;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 
 namespace Inventory.UIL

@@ -18,6 +18,9 @@ using MasterTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
 using UserControls;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BLMstrUserPrivileges = GeneralTools.BLL.BLMstrUserPrivileges;
+using BLMstrUnits = Inventory.BLL.BLMstrUnits;
 
 namespace Inventory.UIL
 {

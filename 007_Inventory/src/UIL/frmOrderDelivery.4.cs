@@ -15,6 +15,7 @@ using ServiceInvoice.BOL;
 
 using TransTools.BLL;
 using TransTools.BOL;
+using InvoiceDocument = Inventory.BOL.InvoiceDocument;
 
 namespace Inventory.UIL
 {

@@ -19,6 +19,9 @@ using Accounts.BLL;
 using MasterTools.BLL;
 using FileAccess.BLL;
 using FileAccess.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using eFileTypes = FileAccess.BOL.eFileTypes;
+using BOMstrAreaCodes = GeneralTools.BOL.BOMstrAreaCodes;
 
 namespace Inventory.UIL
 {

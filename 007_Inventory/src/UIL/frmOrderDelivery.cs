@@ -13,6 +13,7 @@ using GeneralTools.BOL;
 using ServiceInvoice.BLL;
 
 using ServiceInvoice.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.UIL
 {

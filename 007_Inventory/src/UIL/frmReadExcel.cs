@@ -26,6 +26,8 @@ using System.Linq;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using Workbook = Microsoft.Office.Interop.Excel.Workbook;
 using Worksheet = Microsoft.Office.Interop.Excel.Worksheet;
+using BOColumnSettings = TransTools.BOL.BOColumnSettings;
+using BOMstrAreaCodes = GeneralTools.BOL.BOMstrAreaCodes;
 
 namespace Inventory.UIL
 {

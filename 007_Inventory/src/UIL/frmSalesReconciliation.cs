@@ -10,6 +10,7 @@ using MasterTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
 using Accounts.BLL;
+using BLMstrCreditCards = Accounts.BLL.BLMstrCreditCards;
 
 namespace Inventory.UIL
 {

@@ -16,6 +16,8 @@ using Inventory.BOL;
 using Inventory.EAL;
 using Microsoft.Reporting.WinForms;
 using static BasicTools.BLL.BLCommon;
+using InvoiceDocument = Inventory.BOL.InvoiceDocument;
+using BLPrintInvoice = Inventory.BLL.BLPrintInvoice;
 
 namespace Inventory.UIL
 {

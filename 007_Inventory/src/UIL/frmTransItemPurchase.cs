@@ -16,6 +16,8 @@ using Inventory.BOL;
 using Inventory.BLL;
 using ServiceInvoice.BOL;
 using ServiceInvoice.BLL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BLMstrStockPoints = Inventory.BLL.BLMstrStockPoints;
 
 namespace Inventory.UIL
 {

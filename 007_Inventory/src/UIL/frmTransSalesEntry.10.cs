@@ -13,6 +13,7 @@ using TransTools.UIL;
 using Inventory.BLL;
 using BasicTools.BOL;
 using GeneralTools.BLL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.UIL
 {

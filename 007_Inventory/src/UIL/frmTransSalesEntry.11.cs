@@ -39,6 +39,8 @@ using Inventory.BOL;
 using Inventory.EAL;
 
 using System.Runtime.CompilerServices;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using eFileTypes = FileAccess.BOL.eFileTypes;
 
 
 

@@ -18,6 +18,8 @@ using GeneralTools.BLL;
 using GeneralTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
+using InvoiceDocument = Inventory.BOL.InvoiceDocument;
+using BLPrintInvoice = Inventory.BLL.BLPrintInvoice;
 namespace Inventory.UIL
 {
     public partial class frmTransSalesEntry : Form, IWinChildInventory, IWinChildTranBrowse, IWinChildTransaction, IWinChildTransBasic

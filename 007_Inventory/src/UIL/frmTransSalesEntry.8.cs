@@ -19,6 +19,7 @@ using Member.BOL;
 using Member.BLL;
 using Accounts.BOL;
 using Accounts.BLL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.UIL
 {

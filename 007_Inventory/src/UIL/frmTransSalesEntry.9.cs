@@ -21,6 +21,7 @@ using Member.EAL;
 
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 
 namespace Inventory.UIL
 {

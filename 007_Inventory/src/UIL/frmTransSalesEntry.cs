@@ -22,6 +22,8 @@ using Accounts.BLL;
 using Accounts.BOL;
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using BLMstrCreditCards = Accounts.BLL.BLMstrCreditCards;
 
 namespace Inventory.UIL
 {

@@ -19,6 +19,7 @@ using UserControls.UIL;
 using Inventory.BOL;
 using Inventory.BLL;
 using Inventory.EAL;
+using BLMstrUserPrivileges = GeneralTools.BLL.BLMstrUserPrivileges;
 
 namespace Inventory.UIL
 {
