@@ -45,5 +45,15 @@ namespace BasicTools.BLL
         {
             return BLCommon.AmountFormat(objNumber);
         }
+
+        public static byte CheckStateToByte(this bool blnCheckState)
+        {
+            return BLCommon.CheckStateToByte(blnCheckState);
+        }
+
+        public static bool CheckStateToBool(this byte bytCheckState)
+        {
+            return BLCommon.CheckStateToBool(bytCheckState);
+        }
     }
 }
