@@ -949,7 +949,7 @@ namespace Inventory.UIL
                 // current item, or on nothing for a row without a detail.
                 if (egcItems.GridColumns[e.ColumnIndex].HasLookup
                     &&
-                    e.ColumnIndex == (int)eTranDamageDetails.ItemName)
+                    e.ColumnIndex == (int)Inventory.BOL.eTranColsDamage.ItemName)
                 {
                     if (lboDetails.Count > e.RowIndex)
                     {
@@ -1037,7 +1037,7 @@ namespace Inventory.UIL
 
                 if (egcItems.GridColumns[e.ColumnIndex].HasLookup)
                 {
-                    if (e.ColumnIndex == (int)eTranDamageDetails.ItemName
+                    if (e.ColumnIndex == (int)Inventory.BOL.eTranColsDamage.ItemName
                         &&
                         lboDetails.Count > e.RowIndex)
                     {
@@ -1103,7 +1103,7 @@ namespace Inventory.UIL
                 {
                     // F8 takes the current lookup selection into the row's ItemNumber and ItemName
                     // without running CellEditCompleted.
-                    if (lboDetails.Count > intRow && intCol == (int)eTranDamageDetails.ItemName)
+                    if (lboDetails.Count > intRow && intCol == (int)Inventory.BOL.eTranColsDamage.ItemName)
                     {
                         lboDetails[intRow].ItemNumber = egcItems.dgcMain.GridColumns[intCol].LookupValue;
                         lboDetails[intRow].ItemName = egcItems.dgcMain.GridColumns[intCol].LookupString;

@@ -28,6 +28,7 @@ using Workbook = Microsoft.Office.Interop.Excel.Workbook;
 using Worksheet = Microsoft.Office.Interop.Excel.Worksheet;
 using BOColumnSettings = TransTools.BOL.BOColumnSettings;
 using BOMstrAreaCodes = GeneralTools.BOL.BOMstrAreaCodes;
+using frmRichTextEditor = TransTools.UIL.frmRichTextEditor;
 
 namespace Inventory.UIL
 {
