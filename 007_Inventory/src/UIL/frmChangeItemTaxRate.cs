@@ -38,7 +38,7 @@ namespace Inventory.UIL
             try
             {
                 GeneralTools.BLL.BLGeneralOptions objREG = new GeneralTools.BLL.BLGeneralOptions();
-                strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues((long)GeneralTools.BOL.ePrivilegeMenu.mnChangeItemTaxRate);
+                strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues((long)Inventory.BOL.eAppPrivileges.PRV_OTH_INV_ChangeItemValue);
                 // Binding the enum table raises SelectedIndexChanged, which sets the element
                 // lookup before the user picks anything.
                 cboGroupType.DataSource = objREG.EnumToDataTable(typeof(Inventory.BOL.eGroupType));
@@ -215,7 +215,7 @@ namespace Inventory.UIL
                     case Inventory.BOL.eGroupType.Category:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrCategory();
                         break;
-                    case Inventory.BOL.eGroupType.Customer:
+                    case Inventory.BOL.eGroupType.Supplier:
                         txtGroupElement.MasterBasic = new Accounts.BOL.BOMstrLedger();
                         break;
                     case Inventory.BOL.eGroupType.HSNCode:
