@@ -35,7 +35,7 @@ namespace ServiceInvoice
                 ReadConfiguration blConfig = new ReadConfiguration(new BLConfiguration().ReadSettings);
                 // Product and company details are set before the splash screen, which may show
                 // them.
-                AppInitialize(eSoftCom.Prime);
+                AppInitialize(eSoftCom.MELDANIA);
 
                 EAGeneralTools.SplashScreen(true);
                 blnRights = BLDataAccess.DataConnection();

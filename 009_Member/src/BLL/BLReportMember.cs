@@ -13,6 +13,7 @@ using Member.BOL;
 using eGender = Member.BOL.eGender;
 using MasterTools.BLL;
 using MasterTools.BOL;
+using BOMstrAreaCodes = GeneralTools.BOL.BOMstrAreaCodes;
 
 namespace Member.BLL
 {
@@ -36,7 +37,7 @@ namespace Member.BLL
             {
                 // The global report dates are applied first. The default branch then replaces them
                 // with the financial year range.
-                boRptBasic.ReportGroup = 1;
+                boRptBasic.ReportGroup = BLCommon.UnboxString(1);
                 boRptBasic.ReportStartDate = BOGlobal.DateReportStart;
                 boRptBasic.ReportStopDate = BOGlobal.DateReportStop;
                 switch (boRptBasic.ReportNumber)

@@ -422,7 +422,7 @@ namespace Member.EAL
             long lngTransHeadNumber = 0;
             try
             {
-                intReportGroup = boSource.ReportGroup;
+                intReportGroup = BasicTools.BLL.BLCommon.UnboxInteger(boSource.ReportGroup);
                 intReportNumber = boSource.ReportNumber;
                 intTransTypeNumber = boSource.TransTypeNumber;
                 lngTransHeadNumber = boSource.TransHeadNumber;

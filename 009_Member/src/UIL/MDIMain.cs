@@ -1667,7 +1667,7 @@ namespace Member.UIL
             // The form is shown with ShowDialog and is not given an MdiParent, because a modal
             // form cannot be an MDI child. It is created outside the try, so a constructor failure
             // is not caught here.
-            Accounts.UIL.frmLedgerRepost frmLedgerRepost = new Accounts.UIL.frmLedgerRepost();
+            Accounts.UIL.frmRepostTransaction frmLedgerRepost = new Accounts.UIL.frmRepostTransaction();
             try
             {
                 frmLedgerRepost.ShowDialog();

@@ -200,7 +200,7 @@ namespace Member.UIL
             this.txtTransNumber.CalculateFormula = false;
             this.txtTransNumber.HelpText = null;
             this.txtTransNumber.LabelText = null;
-            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNumber.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNumber.Location = new System.Drawing.Point(150, 90);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.ReadOnly = true;
@@ -255,7 +255,7 @@ namespace Member.UIL
             this.txtTransAmount.CalculateFormula = false;
             this.txtTransAmount.HelpText = null;
             this.txtTransAmount.LabelText = null;
-            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransAmount.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransAmount.Location = new System.Drawing.Point(150, 340);
             this.txtTransAmount.Name = "txtTransAmount";
             this.txtTransAmount.RupeeFormat = false;
@@ -276,7 +276,7 @@ namespace Member.UIL
             this.txtTransNarration.CalculateFormula = false;
             this.txtTransNarration.HelpText = null;
             this.txtTransNarration.LabelText = null;
-            this.txtTransNarration.LetterCasing = BasicTools.BOL.eLetterCase.Normal;
+            this.txtTransNarration.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
             this.txtTransNarration.Location = new System.Drawing.Point(150, 390);
             this.txtTransNarration.Name = "txtTransNarration";
             this.txtTransNarration.RupeeFormat = false;

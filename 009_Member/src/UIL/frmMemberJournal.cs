@@ -143,11 +143,11 @@ namespace Member.UIL
             {
                 if (blnEditMode)
                 {
-                    blnAccess = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.UpdateEntries);
+                    blnAccess = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Edit);
                 }
                 else
                 {
-                    blnAccess = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.AddEntries);
+                    blnAccess = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Add);
                 }
 
                 if (!blnAccess)
@@ -271,7 +271,7 @@ namespace Member.UIL
                 // Resetting the count to 0 means every delete attempt goes through the full
                 // confirmation sequence again.
                 boHead.DelConfirmation = 0;
-                blnAccess = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.DeleteEntries);
+                blnAccess = new GeneralTools.BLL.BLMstrUserPrivileges().PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Delete);
 
                 if (!blnAccess)
                 {
@@ -324,7 +324,7 @@ namespace Member.UIL
             {
                 // When access is denied, the message comes from MasterTools.BLL.BLMaster.objErr
                 // rather than from blMain.
-                blnAccess = blMain.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.ViewPrintEntries);
+                blnAccess = blMain.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Print);
 
                 if (!blnAccess)
                 {
@@ -386,7 +386,7 @@ namespace Member.UIL
             try
             {
                 // This check uses the privilege string held on boHead.
-                blnAccess = blMain.PrivilegeValidation(boHead.PrivilegeValue, BasicTools.BOL.ePrivileges.ViewEntries);
+                blnAccess = blMain.PrivilegeValidation(boHead.PrivilegeValue, BasicTools.BOL.ePrivileges.View);
 
                 if (blnAccess)
                 {

@@ -356,7 +356,7 @@ namespace ServiceInvoice.EAL
 
             try
             {
-                intReportGroup = boSource.ReportGroup;
+                intReportGroup = BasicTools.BLL.BLCommon.UnboxInteger(boSource.ReportGroup);
                 intReportNumber = boSource.ReportNumber;
                 intTransTypeNumber = boSource.TransTypeNumber;
                 lngTransHeadNumber = boSource.TransHeadNumber;
