@@ -1405,7 +1405,7 @@ namespace Member.UIL
 
         private void tsmEditLedger_Click(object sender, EventArgs e)
         {
-            // This is the only Edit entry that opens a screen, through AccountMasters with 1.
+            // Account heads open through AccountMasters with 1.
             Accounts.EAL.EAAccounts.AccountMasters(1);
         }
 
@@ -1415,10 +1415,12 @@ namespace Member.UIL
 
         private void tsmEditMember_Click(object sender, EventArgs e)
         {
+            Member.EAL.EAMember.MemberMasters(1, this);
         }
 
         private void tsmEditMemberTypes_Click(object sender, EventArgs e)
         {
+            Member.EAL.EAMember.MemberMasters(4, this);
         }
 
         private void tsmEditSearch_Click(object sender, EventArgs e)
