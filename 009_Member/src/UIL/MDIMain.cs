@@ -1405,7 +1405,7 @@ namespace Member.UIL
 
         private void tsmEditLedger_Click(object sender, EventArgs e)
         {
-            // This is the only Edit entry that opens a screen, through AccountMasters with 1.
+            // Account heads open through AccountMasters with 1.
             Accounts.EAL.EAAccounts.AccountMasters(1);
         }
 
@@ -1415,10 +1415,12 @@ namespace Member.UIL
 
         private void tsmEditMember_Click(object sender, EventArgs e)
         {
+            Member.EAL.EAMember.MemberMasters(1, this);
         }
 
         private void tsmEditMemberTypes_Click(object sender, EventArgs e)
         {
+            Member.EAL.EAMember.MemberMasters(4, this);
         }
 
         private void tsmEditSearch_Click(object sender, EventArgs e)
@@ -1667,7 +1669,7 @@ namespace Member.UIL
             // The form is shown with ShowDialog and is not given an MdiParent, because a modal
             // form cannot be an MDI child. It is created outside the try, so a constructor failure
             // is not caught here.
-            Accounts.UIL.frmLedgerRepost frmLedgerRepost = new Accounts.UIL.frmLedgerRepost();
+            Accounts.UIL.frmRepostTransaction frmLedgerRepost = new Accounts.UIL.frmRepostTransaction();
             try
             {
                 frmLedgerRepost.ShowDialog();
