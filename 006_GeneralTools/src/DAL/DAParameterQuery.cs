@@ -11,7 +11,7 @@ namespace GeneralTools.DAL
     /// the data layer's connection. Gives the rows (empty for a statement without a result), or
     /// null when it fails, with the reason in objErr.
     /// </summary>
-    internal static class DAParameterQuery
+    public static class DAParameterQuery
     {
         public static BOError objErr = new BOError();
 

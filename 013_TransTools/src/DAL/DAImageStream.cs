@@ -1,4 +1,5 @@
 using System;
+using GeneralTools.DAL;
 using System.Data;
 using System.Drawing;
 using System.IO;
