@@ -48,6 +48,11 @@ namespace GeneralTools.BOL
             get { return (11101); }
         }
 
+        // Series type numbers (SeriesTypeNumber, see eSeriesType): a state series is taxed, an
+        // English series is an estimate with no tax.
+        public const byte SERIES_TYPE_STATE = (byte)eSeriesType.TaxSeries;
+        public const byte SERIES_TYPE_ENGLISH = (byte)eSeriesType.Estimate;
+
         /// <summary>
         /// Flags stored as byte values, set by callers.
         /// </summary>

@@ -41,7 +41,7 @@ namespace Inventory.BLL
             {
                 // Every report set up by this class is placed in report group 2, whatever its
                 // number.
-                boRptBasic.ReportGroup = 2;
+                boRptBasic.ReportGroup = BLCommon.UnboxString(2);
                 // These are only defaults. The cases below that set their own dates overwrite
                 // them, and all other cases keep the general report range.
                 boRptBasic.ReportStartDate = BOGlobal.DateReportStart;

@@ -1899,7 +1899,7 @@ namespace Inventory.EAL
 
             try
             {
-                intReportGroup = boSource.ReportGroup;
+                intReportGroup = BLCommon.UnboxInteger(boSource.ReportGroup);
                 intReportNumber = boSource.ReportNumber;
                 intTransTypeNumber = boSource.TransTypeNumber;
                 lngTransHeadNumber = boSource.TransHeadNumber;
