@@ -89,6 +89,12 @@ namespace Microsoft.Reporting.WinForms
         /// The report as plain text: the file, the parameters, then each data source with a header
         /// line and one tab-separated line per row.
         /// </summary>
+        /// <summary>The stand-in renders no layout: any format gives the plain text above, UTF-8.</summary>
+        public byte[] Render(string format)
+        {
+            return Encoding.UTF8.GetBytes(ReportText());
+        }
+
         internal string ReportText()
         {
             StringBuilder sbText = new StringBuilder();

@@ -50,5 +50,18 @@ namespace TransTools.BLL
                 pdcReport.Print();
             }
         }
+
+        /// <summary>Saves the report as a PDF file the user names, instead of printing it.</summary>
+        public static void SavePDFReport(LocalReport rptPrint)
+        {
+            using (System.Windows.Forms.SaveFileDialog dlgSave = new System.Windows.Forms.SaveFileDialog())
+            {
+                dlgSave.Filter = "PDF files (*.pdf)|*.pdf";
+                if (dlgSave.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    System.IO.File.WriteAllBytes(dlgSave.FileName, rptPrint.Render("PDF"));
+                }
+            }
+        }
     }
 }

@@ -29,6 +29,9 @@ namespace Accounts.EAL
         public static System.Windows.Forms.Form frmMdiParent {get; set;}
         public static ToolStripLabel StatusLabel { get; set; }
 
+        /// <summary>The extended account reports other parts' menus open by name.</summary>
+        public enum eAccFormReport : int { arChequeRegister = eRptGroups.BookReconcile, arVouchers = eRptGroups.VoucherListing }
+
         /// <summary>
         /// Codes are 1 ledger, 2 ledger groups, 3 cost centre, 5 ledger details, 6 credit card.
         /// Code 4 and any other value open nothing.

@@ -53,6 +53,7 @@ namespace ServiceInvoice.UIL
         private ToolStripMenuItem tsmToolsOptions;
         private ToolStripMenuItem tsmToolsSeriesNumber;
         private ToolStripMenuItem tsmToolsDateSettings;
+        private ToolStripMenuItem tsmToolsYearSettings;
         private ToolStripMenuItem tsmCreateCompany;
         private ToolStripMenuItem tsmSelectCompany;
         private ToolStripMenuItem tsmToolsUserCreation;
@@ -121,13 +122,14 @@ namespace ServiceInvoice.UIL
             this.tsmToolsOptions = MenuItem("&Options", this.tsmToolsOptions_Click);
             this.tsmToolsSeriesNumber = MenuItem("Series &Next Number", this.tsmToolsSeriesNumber_Click);
             this.tsmToolsDateSettings = MenuItem("&Date Settings", this.tsmToolsDateSettings_Click);
+            this.tsmToolsYearSettings = MenuItem("&Year Settings", this.tsmToolsYearSettings_Click);
             this.tsmCreateCompany = MenuItem("Create Co&mpany", this.tsmCreateCompany_Click);
             this.tsmSelectCompany = MenuItem("Se&lect Company", this.tsmSelectCompany_Click);
             this.tsmToolsUserCreation = MenuItem("&User Creation", this.tsmToolsUserCreation_Click);
             this.tsmToolsUserPrivileges = MenuItem("User &Privileges", this.tsmToolsUserPrivileges_Click);
             this.tsmToolsUserPassword = MenuItem("Change Pass&word", this.tsmToolsUserPassword_Click);
             this.tsmToolsCalculator = MenuItem("&Calculator", this.tsmToolsCalculator_Click);
-            this.tsmTools = MenuItem("T&ools", null, this.tsmToolsOptions, this.tsmToolsSeriesNumber, this.tsmToolsDateSettings, new ToolStripSeparator(),
+            this.tsmTools = MenuItem("T&ools", null, this.tsmToolsOptions, this.tsmToolsSeriesNumber, this.tsmToolsDateSettings, this.tsmToolsYearSettings, new ToolStripSeparator(),
                 this.tsmCreateCompany, this.tsmSelectCompany, new ToolStripSeparator(), this.tsmToolsUserCreation, this.tsmToolsUserPrivileges,
                 this.tsmToolsUserPassword, new ToolStripSeparator(), this.tsmToolsCalculator);
 
@@ -333,6 +335,11 @@ namespace ServiceInvoice.UIL
         private void tsmToolsDateSettings_Click(object sender, EventArgs e)
         {
             EAGeneralTools.DateSettings();
+        }
+
+        private void tsmToolsYearSettings_Click(object sender, EventArgs e)
+        {
+            EAGeneralTools.YearSettings();
         }
 
         private void tsmCreateCompany_Click(object sender, EventArgs e)

@@ -286,7 +286,7 @@ namespace ServiceInvoice.UIL
             string strValue = Convert.ToString(e.FormattedValue).Trim();
 
             // A service code must name a service in the master; the line then takes its rates.
-            if (e.ColumnIndex == (int)eColTransService.ServiceCode && dgvServices.IsCurrentCellDirty && strValue != "")
+            if (e.ColumnIndex == (int)eColTransService.ServiceCode && strValue != "" && strValue != lboServices[e.RowIndex].ServiceCode)
             {
                 if (!blDetails.CellValidating(lboServices[e.RowIndex], e.ColumnIndex, strValue))
                 {

@@ -26,6 +26,25 @@ namespace TransTools.UIL
             }
         }
 
+        /// <summary>The name Inventory's screens call ShowTextContent by.</summary>
+        public void ShowString(string strContent)
+        {
+            ShowTextContent(strContent);
+        }
+
+        /// <summary>Shows a text file that a screen wrote (validation lists, bar code files).</summary>
+        public void ShowTextFile(string strFileName)
+        {
+            try
+            {
+                rtbContent.LoadFile(strFileName, RichTextBoxStreamType.PlainText);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "ShowTextFile", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         private void tsmSave_Click(object sender, EventArgs e)
         {
             SaveFileDialog dlgSave = new SaveFileDialog();
