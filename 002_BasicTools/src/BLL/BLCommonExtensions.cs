@@ -46,6 +46,11 @@ namespace BasicTools.BLL
             return BLCommon.AmountFormat(objNumber);
         }
 
+        public static double AmountRound(this double dblAmount)
+        {
+            return BLCommon.AmountRound(dblAmount);
+        }
+
         public static byte CheckStateToByte(this bool blnCheckState)
         {
             return BLCommon.CheckStateToByte(blnCheckState);

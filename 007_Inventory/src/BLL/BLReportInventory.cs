@@ -18,6 +18,7 @@ using TransTools.BOL;
 using TransTools.BLL;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 using BOColumnSettings = TransTools.BOL.BOColumnSettings;
+using BOMstrAreaCodes = GeneralTools.BOL.BOMstrAreaCodes;
 
 #endregion
 

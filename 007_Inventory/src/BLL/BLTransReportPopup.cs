@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TransTools.BLL;
 using TransTools.BOL;
+using BOReportDate = TransTools.BOL.BOReportBasic;
 using BasicTools.BLL;
 using GeneralTools.BOL;
 using Inventory.DAL;

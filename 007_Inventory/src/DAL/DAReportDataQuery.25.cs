@@ -45,7 +45,7 @@ namespace Inventory.DAL
 
             try
             {
-                shtReportType = boRptBasic.ReportTypeNumber;
+                shtReportType = (short)boRptBasic.ReportTypeNumber;
 
                 // Picks the date that places a transaction in the period. The bank-reconcile
                 // setting is checked last, so it overrides the engine choice.
@@ -472,8 +472,8 @@ namespace Inventory.DAL
                 strSQLQuery += "INNER JOIN " + strTransactionTable + " ON TransCardPayment.TransHeadNumber = " + strTransactionTable + ".TransHeadNumber ";
                 strSQLQuery += "WHERE (" + strTransactionTable + ".TransactionDate BETWEEN '" + Convert.ToDateTime(boRptBasic.ReportStartDate).ToString("dd/MMM/yyyy");
                 strSQLQuery += "' AND '" + Convert.ToDateTime(boRptBasic.ReportStopDate).ToString("dd/MMM/yyyy") + "') ";
-                // Leaves out card accounts of the bank-ledger type.
-                strSQLQuery += "AND (MstrCreditCards.AccountType <> " + (short)BoSysBankType.bstBankLedger + ")";
+                // Leaves out the financier accounts, which the finance reports list.
+                strSQLQuery += "AND (MstrCreditCards.AccountType <> " + (short)eAccTypeFin.Finance + ")";
                 // TransTypeNumber is matched to the same type that chose the head table. This
                 // keeps head numbers from one transaction type from matching heads of another.
                 strSQLQuery += "AND (TransCardPayment.TransTypeNumber = " + boRptBasic.ReportTypeNumber + ") ";

@@ -4,6 +4,7 @@ using System.Linq;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using TransTools.BOL;
+using BOReportDate = TransTools.BOL.BOReportBasic;
 using GeneralTools.BOL;
 using DataAccess.BLL;
 using static BasicTools.BLL.BLCommon;

@@ -36,9 +36,9 @@ namespace Inventory.DAL
                 //Populate SQL Invoice
                 AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransactionTable, ref strTransDetailTable,
                                    ref strItemDescDetailTable);
-                // Group-sourced reports read the item-description detail table in place of the
+                // Service-only reports read the item-description detail table in place of the
                 // normal detail table. All later SQL uses this substituted name.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)TransTools.BOL.BOGlobal.ReportSourceEnum.GROUP)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -50,9 +50,9 @@ namespace Inventory.DAL
                 {
                     strSQLInvoice = string.Format("(MstrSeries.SeriesName & '-' & {0}.TransactionNumber)", strTransactionTable);
                 }
-                if (boRptBasic.ReportTypeNumber == (long) TransTools.BOL.BOGlobal.ReportTypeEnum.STOCK_ISSUE_CLIENT)
+                if (boRptBasic.ReportTypeNumber == (long) eTransTypes.Purchase)
                 {
-                    // For client stock issues the stored DocumentNumber replaces the built series
+                    // For purchases the stored DocumentNumber replaces the built series
                     // label. The same expression is also used in the SQL Server GROUP BY.
                     strSQLInvoice = string.Format("DocumentNumber");
                 }
@@ -115,25 +115,25 @@ namespace Inventory.DAL
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
                 // A transaction counts as GST-registered when its trimmed GSTNumber is not empty.
-                // NON_GST keeps only blank GSTNumbers. Any other group type applies no
+                // B2C_Non_GSTIN keeps only blank GSTNumbers. Any other group type applies no
                 // registration filter.
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.GST)
+                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> N'') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.NON_GST)
+                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = N'') ";
                 }
                 // Intra-state means the transaction's state equals the configured home
                 // StateNumber, and inter-state means it differs. Any other key leaves state
                 // unfiltered.
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTRA)
+                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTER)
+                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
@@ -398,7 +398,7 @@ namespace Inventory.DAL
 
                 
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)TransTools.BOL.BOGlobal.ReportSourceEnum.GROUP)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -420,22 +420,22 @@ namespace Inventory.DAL
 
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.GST)
+                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     // Unlike the invoice-wise report, this compares with a non-Unicode '' literal.
                     // The result is the same for a blank-after-trim test.
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> '') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.NON_GST)
+                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = '') ";
                 }
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTRA)
+                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTER)
+                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
@@ -491,7 +491,7 @@ namespace Inventory.DAL
 
                 
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)TransTools.BOL.BOGlobal.ReportSourceEnum.GROUP)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -511,10 +511,10 @@ namespace Inventory.DAL
                                       strTransDetailTable + ".TransHeadNumber) LEFT OUTER JOIN MstrUnits ON " +
                                       strTransDetailTable + ".UnitNumber = MstrUnits.UnitNumber) ";
                 
-                // Group-sourced rows are service lines, so their code is taken through
+                // Service-only rows are service lines, so their code is taken through
                 // MstrService. Otherwise it is taken through MstrItems. Both paths end at
                 // MstrHSNCode.HSNNumber.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)TransTools.BOL.BOGlobal.ReportSourceEnum.GROUP)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strSQLConsolidation = strSQLConsolidation + "LEFT OUTER JOIN MstrService ON " + strTransDetailTable + ".ServiceNumber = MstrService.ServiceNumber LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber ";
                 }
@@ -527,20 +527,20 @@ namespace Inventory.DAL
 
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.GST)
+                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> '') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.NON_GST)
+                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = '') ";
                 }
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTRA)
+                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTER)
+                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
@@ -594,7 +594,7 @@ namespace Inventory.DAL
 
                 
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)TransTools.BOL.BOGlobal.ReportSourceEnum.GROUP)
+                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -620,20 +620,20 @@ namespace Inventory.DAL
 
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.GST)
+                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> '') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)TransTools.BOL.BOGlobal.GroupEnum.NON_GST)
+                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = '') ";
                 }
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTRA)
+                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)TransTools.BOL.BOGlobal.TaxGroupEnum.INTER)
+                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";

@@ -4,6 +4,7 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using TransTools.BOL;
+using BOReportDate = TransTools.BOL.BOReportBasic;
 using Inventory.BLL;
 using UserControls.BLL;
 using MasterTools.BOL;

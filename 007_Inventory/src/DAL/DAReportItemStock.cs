@@ -10,6 +10,7 @@ using BasicTools.BOL;
 using DataAccess.BLL;
 
 using TransTools.BOL;
+using BOReportDate = TransTools.BOL.BOReportBasic;
 
 
 

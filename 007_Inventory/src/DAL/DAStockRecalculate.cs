@@ -1,12 +1,7 @@
 using System;
 
 using BO = Inventory.BOL;
-using DO = DataAccess.OLD;
-using BC = BasicTools.General;
-using BOErrorHandling = BasicTools.BOL.BOErrorHandling;
 using DOErrorHandling = BasicTools.DAL.DAErrorHandling;
-using BOLanguageTools = BasicTools.BOL.BOLanguageTools;
-using DB = DataAccess.OLD.DBManager;
 
 namespace Inventory.DAL
 {
@@ -50,11 +45,10 @@ namespace Inventory.DAL
                     // delete has already run.
                     switch (boStock.TransTypeNumber)
                     {
-                        // For Sales Transactions
                         // Inward
-                        case (int)BO.TransType.SALES_RETURN:
-                        case (int)BO.TransType.JOB_WORK_IN_COUNTER:
-                        case (int)BO.TransType.CREDIT_NOTE:
+                        case (int)BasicTools.BOL.eTransTypes.SalesReturn:
+                        case (int)BasicTools.BOL.eTransTypes.TransferInward:
+                        case (int)BasicTools.BOL.eTransTypes.Purchase:
                             __strCommandText += "SELECT " + __strTransTable + ".TransHeadNumber, " + boStock.TransTypeNumber + " AS TransTypeNumber, ";
                             __strCommandText += __strTransTable + ".TransactionDate, " + __strTransTable + ".LocationNumber, ";
                             __strCommandText += __strTransDetailsTable + ".ItemNumber, " + __strTransDetailsTable + ".UnitNumber, " + __strTransDetailsTable + ".BatchNumber, ";
@@ -64,9 +58,9 @@ namespace Inventory.DAL
                             __strCommandText += "((" + __strTransDetailsTable + ".ItemQuantity + " + __strTransDetailsTable + ".DiscQuantity) * (CASE WHEN (BasicQuantity = 0) THEN 10 ELSE BasicQuantity END)) AS StockInward, 0 AS StockOutward ";
                             break;
                         // Outward
-                        case (int)BO.TransType.SALES_JOB_OUT:
-                        case (int)BO.TransType.WASTAGE:
-                        case (int)BO.TransType.SALES_INVOICE:
+                        case (int)BasicTools.BOL.eTransTypes.TransferOutward:
+                        case (int)BasicTools.BOL.eTransTypes.PurchaseReturn:
+                        case (int)BasicTools.BOL.eTransTypes.Sales:
                             __strCommandText += "SELECT " + __strTransTable + ".TransHeadNumber, " + boStock.TransTypeNumber + " AS TransTypeNumber, ";
                             __strCommandText += __strTransTable + ".TransactionDate, " + __strTransTable + ".LocationNumber, ";
                             __strCommandText += __strTransDetailsTable + ".ItemNumber, " + __strTransDetailsTable + ".UnitNumber, " + __strTransDetailsTable + ".BatchNumber, ";

@@ -11,6 +11,7 @@ using Inventory.BLL;
 using Inventory.BOL;
 using Accounts.BLL;
 using BLMstrCreditCards = Accounts.BLL.BLMstrCreditCards;
+using BLGeneral = BasicTools.BLL.BLGeneral;
 
 namespace Inventory.UIL
 {
