@@ -1,0 +1,122 @@
+using System;
+using System.Data;
+using BasicTools.BOL;
+using Inventory.BLL;
+using Inventory.BOL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>Inventory's reports, recalculations and tax return on the SQL Server stand-in.</summary>
+    [Collection("Database")]
+    public class InventoryReportsTests : IClassFixture<DatabaseFixture>
+    {
+        public InventoryReportsTests(DatabaseFixture fixture)
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            BOGlobal.StateNumber = 32;
+        }
+
+        static void Run(string strQuery)
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+        }
+
+        /// <summary>Creates the tables afresh: the tests of the class share one database.</summary>
+        static void Create(params string[] strTables)
+        {
+            foreach (string strTable in strTables)
+            {
+                DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DROP TABLE " + strTable.Substring(0, strTable.IndexOf(' ')));
+                Run("CREATE TABLE " + strTable);
+            }
+        }
+
+        static DataTable Query(string strQuery)
+        {
+            return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery);
+        }
+
+        static string SqlDate(int intDay)
+        {
+            return "'" + new DateTime(2026, 4, intDay).ToString("dd/MMM/yyyy") + "'";
+        }
+
+        [Fact]
+        public void TaxRateChangeWorksTheLineBackFromItsTotal()
+        {
+            Create("TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionDate datetime, StateNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemQuantity float, GrossAmount float, ItemDiscRate float, ItemDiscAmount float, ItemNetAmount float, " +
+                       "SalesTaxRate float, SalesTaxAmount float, ItemCessRate float, ItemKFCRate float, CGSTRate float, CGSTAmount float, SGSTRate float, SGSTAmount float, " +
+                       "IGSTRate float, IGSTAmount float, ItemTotalAmount float, ItemUnitPrice float, ItemNetPrice float)");
+            // A home-state sale and an other-state sale at 18%, and a home-state sale at 5%.
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, " + SqlDate(2) + ", 32)");
+            Run("INSERT INTO TransSalesHead VALUES (2, 1, " + SqlDate(3) + ", 29)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2, 100, 0, 0, 100, 18, 18, 0, 0, 9, 9, 9, 9, 0, 0, 118, 50, 59)");
+            Run("INSERT INTO TransSalesDetails VALUES (2, 1, 100, 0, 0, 100, 18, 18, 0, 0, 0, 0, 0, 0, 18, 18, 118, 100, 118)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 100, 0, 0, 100, 5, 5, 0, 0, 2.5, 2.5, 2.5, 2.5, 0, 0, 105, 100, 105)");
+
+            BLTaxRecalculate blTax = new BLTaxRecalculate();
+            BOTaxRecalculate boTax = new BOTaxRecalculate { SeriesNumber = 1, EntryTypeValue = 1, TaxRateOld = 18, TaxRateNew = 12, CheckTaxRate = true,
+                TransDateStart = SqlDate(1), TransDateStop = SqlDate(30) };
+            Assert.True(blTax.TaxRateChange(boTax), blTax.objErr.ErrorMessage);
+
+            // The total stays; net, tax and unit price are worked back at 12%, split by state.
+            DataTable dtbLines = Query("SELECT TransHeadNumber, SalesTaxRate, ItemNetAmount, SalesTaxAmount, CGSTAmount, IGSTAmount, ItemTotalAmount, ItemUnitPrice FROM TransSalesDetails ORDER BY TransHeadNumber, SalesTaxRate DESC");
+            DataRow drwHome = dtbLines.Rows[0], drwOther = dtbLines.Rows[2];
+            Assert.Equal(12.0, Convert.ToDouble(drwHome["SalesTaxRate"]));
+            Assert.Equal(105.3571, Convert.ToDouble(drwHome["ItemNetAmount"]), 4);
+            Assert.Equal(12.6429, Convert.ToDouble(drwHome["SalesTaxAmount"]), 4);
+            Assert.Equal(6.3215, Convert.ToDouble(drwHome["CGSTAmount"]), 4);
+            Assert.Equal(0.0, Convert.ToDouble(drwHome["IGSTAmount"]));
+            Assert.Equal(118.0, Convert.ToDouble(drwHome["ItemTotalAmount"]));
+            Assert.Equal(52.6786, Convert.ToDouble(drwHome["ItemUnitPrice"]), 4);
+            Assert.Equal(12.6429, Convert.ToDouble(drwOther["IGSTAmount"]), 4);
+            Assert.Equal(0.0, Convert.ToDouble(drwOther["CGSTAmount"]));
+            // The line at another rate is left as it was.
+            Assert.Equal(5.0, Convert.ToDouble(dtbLines.Rows[1]["SalesTaxRate"]));
+            Assert.Equal(100.0, Convert.ToDouble(dtbLines.Rows[1]["ItemNetAmount"]));
+        }
+
+        [Fact]
+        public void TaxReturnListsRegisteredBuyersPerInvoiceAndRate()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
+                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
+                       "GSTNumber varchar(20), StateNumber int, LocationNumber int, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, " +
+                       "ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            Run("INSERT INTO MstrStateCode VALUES (32, '32', 'Kerala')");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Anu Traders', '32ABCDE1234F1Z5', 32, 0, 218)");
+            Run("INSERT INTO TransSalesHead VALUES (2, 1, 13, " + SqlDate(3) + ", 'Walk-in', ' ', 32, 0, 105)");
+            Run("INSERT INTO TransSalesHead VALUES (3, 1, 14, '01/May/2026', 'Anu Traders', '32ABCDE1234F1Z5', 32, 0, 118)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 18, 50, 9, 0, 59, 0, 4.5, 4.5)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 18, 50, 9, 0, 59, 0, 4.5, 4.5)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 0, 100, 0, 0, 100, 0, 0, 0)");
+            Run("INSERT INTO TransSalesDetails VALUES (2, 5, 100, 5, 0, 105, 0, 2.5, 2.5)");
+            Run("INSERT INTO TransSalesDetails VALUES (3, 18, 100, 18, 0, 118, 0, 9, 9)");
+
+            BOGlobal.LocationNumber = 0;
+            BLSalesTaxReturn.SalesTypeNumber = 1;
+            BLSalesTaxReturn.ReportStartDate = new DateTime(2026, 4, 1);
+            BLSalesTaxReturn.ReportStopDate = new DateTime(2026, 4, 30);
+            DataTable dtbB2B = new BLSalesTaxReturn().B2BInvoices();
+
+            // One row per rate of the April invoice with a GST number; the consumer sale and the
+            // May invoice are left out.
+            Assert.NotNull(dtbB2B);
+            Assert.Equal(2, dtbB2B.Rows.Count);
+            Assert.Equal(new object[] { 1, 2 }, new object[] { dtbB2B.Rows[0]["SlNumber"], dtbB2B.Rows[1]["SlNumber"] });
+            Assert.Equal("GT12", dtbB2B.Rows[0]["InvoiceNumber"]);
+            Assert.Equal(0.0, Convert.ToDouble(dtbB2B.Rows[0]["SalesTaxRate"]));
+            Assert.Equal(18.0, Convert.ToDouble(dtbB2B.Rows[1]["SalesTaxRate"]));
+            Assert.Equal(100.0, Convert.ToDouble(dtbB2B.Rows[1]["SumOfNetAmount"]));
+            Assert.Equal(9.0, Convert.ToDouble(dtbB2B.Rows[1]["SumOfCGSTAmount"]));
+            Assert.Equal("32-Kerala", dtbB2B.Rows[1]["PlaceOfSupply"]);
+        }
+    }
+}
