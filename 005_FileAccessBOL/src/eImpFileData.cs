@@ -9,6 +9,8 @@ namespace FileAccess.BOL
         LedgerOpening =5,
         ItemHSNCode=6,
         AreaCode =7,
+        ITEM = ItemMaster,
+        LEDGER = LedgerMaster,
 
         //Fox Pro DBF Files
         FoxLedger = 11,

@@ -6,8 +6,10 @@ namespace Inventory.BOL
     public enum eImpDataExcel : byte
     {
         /// <summary>
-        /// Values 1 to 7 match the master members of eImpDataFoxpro.
+        /// Values 1 to 7 match the master members of eImpDataFoxpro, 12, 16 and 17 its account
+        /// receipt, sales and purchase invoices; the rest are Excel layouts of their own.
         /// </summary>
-        Item_Master = 1, Ledger_Master, Item_Groups, Opening_Stock, Ledger_Opening, Item_HSN_Code, Area_Code
+        Item = 1, Ledger, Item_Groups, StockOpening, LedgerOpening, HSN, AreaCode,
+        AccTrans = 12, TranSales = 16, TranPurchase = 17, EPOSTransaction = 21, AndromedaSales, BizSoftSales, BizSoftPurchase
     }
 }

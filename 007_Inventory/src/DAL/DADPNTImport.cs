@@ -48,7 +48,7 @@ namespace Inventory.DAL
 
                     // Every imported item is stored as active whatever its state was in the
                     // source. DataImport and PriceChanged are also forced on for every row.
-                    boItem.ItemStatus = (int)MasterTools.BOL.CommonVariables.MasterStatus.Active;
+                    boItem.ItemStatus = (int)MasterTools.BOL.eMasterStatus.Enabled;
                     boItem.DataImport = true;
                     boItem.PriceChanged = true;
 
@@ -122,7 +122,7 @@ namespace Inventory.DAL
                     boMasterLedger = new Accounts.BOL.BOMstrLedgerDetails();
 
                     // Imported ledgers are always stored as active.
-                    boMasterLedger.Status = (byte)MasterTools.BOL.CommonVariables.MasterStatus.Active;
+                    boMasterLedger.Status = (byte)MasterTools.BOL.eMasterStatus.Enabled;
                     // Both the inner ledger object and the detail object carry the DataImport
                     // flag.
                     boMasterLedger.boLedger.DataImport = true;

@@ -27,26 +27,26 @@ namespace Inventory.DAL
 				// For RV rows the credit head becomes the account and the debit head becomes the
 				// book, and the amount goes to DebitAmount. Both heads are shifted by
 				// AccIncrement, so with an increment of 1000 a source head 5 becomes 1005.
-				text += "FROM (SELECT acc.TransAccHead.TransAccHeadNumber AS AccTransNumber, 'RV' AS TransType, 1 AS SeriesNumber, acc.TransAccHead.TransHeadNumber AS TransNumber, acc.TransAccDetails.DebitNarration AS Narration, acc.TransAccDetails.TransactionDate AS TransDate, acc.TransAccDetails.ReconciliationDate AS ChqPassedDate, (acc.TransAccDetails.AccHeadNumberCredit + " + DAImportTransaction.AccIncrement + ") AS AccountNumber, (acc.TransAccDetails.AccHeadNumberDebit + " + DAImportTransaction.AccIncrement + ") AS BookNumber, acc.TransAccDetails.TransAmount AS DebitAmount, 0 AS CreditAmount ";
+				text += "FROM (SELECT acc.TransAccHead.TransAccHeadNumber AS AccTransNumber, 'RV' AS TransType, 1 AS SeriesNumber, acc.TransAccHead.TransHeadNumber AS TransNumber, acc.TransAccDetails.DebitNarration AS Narration, acc.TransAccDetails.TransactionDate AS TransDate, acc.TransAccDetails.ReconciliationDate AS ChqPassedDate, (acc.TransAccDetails.AccHeadNumberCredit + " + AccIncrement + ") AS AccountNumber, (acc.TransAccDetails.AccHeadNumberDebit + " + AccIncrement + ") AS BookNumber, acc.TransAccDetails.TransAmount AS DebitAmount, 0 AS CreditAmount ";
 				text += "FROM acc.TransAccHead INNER JOIN acc.TransAccDetails ON acc.TransAccHead.TransAccHeadNumber = acc.TransAccDetails.TransAccHeadNumber ";
 				text += "WHERE (acc.TransAccHead.TransTypeNumber = 22) ";
 				text += "UNION ALL ";
 				// PV mirrors RV. The debit head becomes the account, the credit head becomes the
 				// book, and the amount goes to CreditAmount, so the two halves keep opposite
 				// signs.
-				text = text + "SELECT acc.TransAccHead.TransAccHeadNumber AS AccTransNumber, 'PV' AS TransType, 1 AS SeriesNumber, acc.TransAccHead.TransHeadNumber AS TransNumber, acc.TransAccDetails.DebitNarration AS Narration, acc.TransAccDetails.TransactionDate AS TransDate, acc.TransAccDetails.ReconciliationDate AS ChqPassedDate, (acc.TransAccDetails.AccHeadNumberDebit + " + DAImportTransaction.AccIncrement + ") AS AccountNumber, (acc.TransAccDetails.AccHeadNumberCredit + " + DAImportTransaction.AccIncrement + ") AS BookNumber, 0 AS DebitAmount, acc.TransAccDetails.TransAmount AS CreditAmount ";
+				text = text + "SELECT acc.TransAccHead.TransAccHeadNumber AS AccTransNumber, 'PV' AS TransType, 1 AS SeriesNumber, acc.TransAccHead.TransHeadNumber AS TransNumber, acc.TransAccDetails.DebitNarration AS Narration, acc.TransAccDetails.TransactionDate AS TransDate, acc.TransAccDetails.ReconciliationDate AS ChqPassedDate, (acc.TransAccDetails.AccHeadNumberDebit + " + AccIncrement + ") AS AccountNumber, (acc.TransAccDetails.AccHeadNumberCredit + " + AccIncrement + ") AS BookNumber, 0 AS DebitAmount, acc.TransAccDetails.TransAmount AS CreditAmount ";
 				text += "FROM acc.TransAccHead INNER JOIN acc.TransAccDetails ON acc.TransAccHead.TransAccHeadNumber = acc.TransAccDetails.TransAccHeadNumber ";
 				text += "WHERE (acc.TransAccHead.TransTypeNumber = 23) ";
 				// Wrapping the union in a derived table lets a single date filter and ORDER BY
 				// apply to both halves.
 				text += ") AS TransAccounts ";
-				if (DAImportTransaction.DateCondition)
+				if (DateCondition)
 				{
 					string text2 = text;
 					// The dates are written as dd/MMM/yyyy text under the current culture, for
 					// example 05/Mar/2021. BETWEEN includes both ends, so a stop date with no time
 					// part drops rows stamped later that day.
-					text = text2 + "WHERE (TransDate BETWEEN '" + DAImportTransaction.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DAImportTransaction.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+					text = text2 + "WHERE (TransDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
 				}
 				// Sorting by type, then date, then number puts every RV before every PV, in
 				// voucher order within each.
@@ -89,15 +89,15 @@ namespace Inventory.DAL
 				// A LEFT OUTER JOIN keeps purchase heads that have no reference row. For those,
 				// AccountNumberClient and AreaCodeNumber come back null, because null plus
 				// AccIncrement is null.
-				text = "SELECT inv.TransPurchaseHead.TransHeadNumber, inv.TransPurchaseHead.TransactionDate, inv.TransPurchaseHead.SeriesNumber, inv.TransPurchaseHead.TransactionNumber, inv.TransPurchaseHead.TransDiscRate, (inv.TransPurchaseHeadRefrence.AccHeadNumber + " + DAImportTransaction.AccIncrement + ") AS AccountNumberClient, inv.TransPurchaseHead.TransDiscAmount, inv.TransPurchaseHead.TransSplDiscRate, inv.TransPurchaseHead.TransSplDiscAmount, inv.TransPurchaseHead.TransactionAmount, inv.TransPurchaseHead.GSTNumber, inv.TransPurchaseHead.StateNumber, inv.TransPurchaseHead.AccountTypeNumber AS AccountType, inv.TransPurchaseHead.PriceTypeNumber AS TransPriceTypeNumber, ";
+				text = "SELECT inv.TransPurchaseHead.TransHeadNumber, inv.TransPurchaseHead.TransactionDate, inv.TransPurchaseHead.SeriesNumber, inv.TransPurchaseHead.TransactionNumber, inv.TransPurchaseHead.TransDiscRate, (inv.TransPurchaseHeadRefrence.AccHeadNumber + " + AccIncrement + ") AS AccountNumberClient, inv.TransPurchaseHead.TransDiscAmount, inv.TransPurchaseHead.TransSplDiscRate, inv.TransPurchaseHead.TransSplDiscAmount, inv.TransPurchaseHead.TransactionAmount, inv.TransPurchaseHead.GSTNumber, inv.TransPurchaseHead.StateNumber, inv.TransPurchaseHead.AccountTypeNumber AS AccountType, inv.TransPurchaseHead.PriceTypeNumber AS TransPriceTypeNumber, ";
 				// Source column names are aliased to the names the importer expects. For example,
 				// TransOtherExpense becomes TransCoolyAmount, and DeliveryTerms is always empty.
 				text += "inv.TransPurchaseHead.CustomerName AS ClientName, inv.TransPurchaseHead.CustomerAddress AS ClientAddress, inv.TransPurchaseHead.CustomerPhone AS ClientPhone, inv.TransPurchaseHead.DeliveryAddress AS ClientPlace, inv.TransPurchaseHead.RoundOffAmount AS TransRoundOffAmount, inv.TransPurchaseHead.DocumentNumber AS DespatchDocNumber, inv.TransPurchaseHead.DocumentDate AS DespatchDocDate, inv.TransPurchaseHead.TCSAmount, inv.TransPurchaseHeadRefrence.AreaNumber AS AreaCodeNumber, inv.TransPurchaseHead.TransFreightAmount, inv.TransPurchaseHead.TransOtherExpense AS TransCoolyAmount, '' AS DeliveryTerms  ";
 				text += "FROM inv.TransPurchaseHead LEFT OUTER JOIN inv.TransPurchaseHeadRefrence ON inv.TransPurchaseHead.TransHeadNumber = inv.TransPurchaseHeadRefrence.TransHeadNumber ";
-				if (DAImportTransaction.DateCondition)
+				if (DateCondition)
 				{
 					string text2 = text;
-					text = text2 + "WHERE (inv.TransPurchaseHead.TransactionDate BETWEEN '" + DAImportTransaction.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DAImportTransaction.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+					text = text2 + "WHERE (inv.TransPurchaseHead.TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
 				}
 				text += "ORDER BY inv.TransPurchaseHead.TransHeadNumber";
 				dataTable = BLExtraAccess.ExecuteDataQuery(text);
@@ -116,13 +116,13 @@ namespace Inventory.DAL
 			{
 				// Same shape and join rules as the purchase read, so the importer can handle both
 				// tables the same way.
-				text = "SELECT inv.TransSalesHead.TransHeadNumber, inv.TransSalesHead.TransactionDate, inv.TransSalesHead.SeriesNumber, inv.TransSalesHead.TransactionNumber, inv.TransSalesHead.TransDiscRate, (inv.TransSalesHeadRefrence.AccHeadNumber + " + DAImportTransaction.AccIncrement + ") AS AccountNumberClient, inv.TransSalesHead.TransDiscAmount, inv.TransSalesHead.TransSplDiscRate, inv.TransSalesHead.TransSplDiscAmount, inv.TransSalesHead.TransactionAmount, inv.TransSalesHead.GSTNumber, inv.TransSalesHead.StateNumber, inv.TransSalesHead.AccountTypeNumber AS AccountType, inv.TransSalesHead.PriceTypeNumber AS TransPriceTypeNumber, ";
+				text = "SELECT inv.TransSalesHead.TransHeadNumber, inv.TransSalesHead.TransactionDate, inv.TransSalesHead.SeriesNumber, inv.TransSalesHead.TransactionNumber, inv.TransSalesHead.TransDiscRate, (inv.TransSalesHeadRefrence.AccHeadNumber + " + AccIncrement + ") AS AccountNumberClient, inv.TransSalesHead.TransDiscAmount, inv.TransSalesHead.TransSplDiscRate, inv.TransSalesHead.TransSplDiscAmount, inv.TransSalesHead.TransactionAmount, inv.TransSalesHead.GSTNumber, inv.TransSalesHead.StateNumber, inv.TransSalesHead.AccountTypeNumber AS AccountType, inv.TransSalesHead.PriceTypeNumber AS TransPriceTypeNumber, ";
 				text += "inv.TransSalesHead.CustomerName AS ClientName, inv.TransSalesHead.CustomerAddress AS ClientAddress, inv.TransSalesHead.CustomerPhone AS ClientPhone, inv.TransSalesHead.DeliveryAddress AS ClientPlace, inv.TransSalesHead.RoundOffAmount AS TransRoundOffAmount, inv.TransSalesHead.DocumentNumber AS DespatchDocNumber, inv.TransSalesHead.DocumentDate AS DespatchDocDate, inv.TransSalesHead.TCSAmount, inv.TransSalesHeadRefrence.AreaNumber AS AreaCodeNumber, inv.TransSalesHead.TransFreightAmount, inv.TransSalesHead.TransOtherExpense AS TransCoolyAmount, '' AS DeliveryTerms  ";
 				text += "FROM inv.TransSalesHead LEFT OUTER JOIN inv.TransSalesHeadRefrence ON inv.TransSalesHead.TransHeadNumber = inv.TransSalesHeadRefrence.TransHeadNumber ";
-				if (DAImportTransaction.DateCondition)
+				if (DateCondition)
 				{
 					string text2 = text;
-					text = text2 + "WHERE (inv.TransSalesHead.TransactionDate BETWEEN '" + DAImportTransaction.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DAImportTransaction.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+					text = text2 + "WHERE (inv.TransSalesHead.TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
 				}
 				text += "ORDER BY inv.TransSalesHead.TransHeadNumber";
 				dataTable = BLExtraAccess.ExecuteDataQuery(text);
@@ -140,13 +140,13 @@ namespace Inventory.DAL
 			try
 			{
 				// Same shape and join rules as the purchase read, applied to quotation heads.
-				text = "SELECT inv.TransQuotationHead.TransHeadNumber, inv.TransQuotationHead.TransactionDate, inv.TransQuotationHead.SeriesNumber, inv.TransQuotationHead.TransactionNumber, inv.TransQuotationHead.TransDiscRate, (inv.TransQuotationHeadRefrence.AccHeadNumber + " + DAImportTransaction.AccIncrement + ") AS AccountNumberClient, inv.TransQuotationHead.TransDiscAmount, inv.TransQuotationHead.TransSplDiscRate, inv.TransQuotationHead.TransSplDiscAmount, inv.TransQuotationHead.TransactionAmount, inv.TransQuotationHead.GSTNumber, inv.TransQuotationHead.StateNumber, inv.TransQuotationHead.AccountTypeNumber AS AccountType, inv.TransQuotationHead.PriceTypeNumber AS TransPriceTypeNumber, ";
+				text = "SELECT inv.TransQuotationHead.TransHeadNumber, inv.TransQuotationHead.TransactionDate, inv.TransQuotationHead.SeriesNumber, inv.TransQuotationHead.TransactionNumber, inv.TransQuotationHead.TransDiscRate, (inv.TransQuotationHeadRefrence.AccHeadNumber + " + AccIncrement + ") AS AccountNumberClient, inv.TransQuotationHead.TransDiscAmount, inv.TransQuotationHead.TransSplDiscRate, inv.TransQuotationHead.TransSplDiscAmount, inv.TransQuotationHead.TransactionAmount, inv.TransQuotationHead.GSTNumber, inv.TransQuotationHead.StateNumber, inv.TransQuotationHead.AccountTypeNumber AS AccountType, inv.TransQuotationHead.PriceTypeNumber AS TransPriceTypeNumber, ";
 				text += "inv.TransQuotationHead.CustomerName AS ClientName, inv.TransQuotationHead.CustomerAddress AS ClientAddress, inv.TransQuotationHead.CustomerPhone AS ClientPhone, inv.TransQuotationHead.DeliveryAddress AS ClientPlace, inv.TransQuotationHead.RoundOffAmount AS TransRoundOffAmount, inv.TransQuotationHead.DocumentNumber AS DespatchDocNumber, inv.TransQuotationHead.DocumentDate AS DespatchDocDate, inv.TransQuotationHead.TCSAmount, inv.TransQuotationHeadRefrence.AreaNumber AS AreaCodeNumber, inv.TransQuotationHead.TransFreightAmount, inv.TransQuotationHead.TransOtherExpense AS TransCoolyAmount, '' AS DeliveryTerms  ";
 				text += "FROM inv.TransQuotationHead LEFT OUTER JOIN inv.TransQuotationHeadRefrence ON inv.TransQuotationHead.TransHeadNumber = inv.TransQuotationHeadRefrence.TransHeadNumber ";
-				if (DAImportTransaction.DateCondition)
+				if (DateCondition)
 				{
 					string text2 = text;
-					text = text2 + "WHERE (inv.TransQuotationHead.TransactionDate BETWEEN '" + DAImportTransaction.ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + DAImportTransaction.ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
+					text = text2 + "WHERE (inv.TransQuotationHead.TransactionDate BETWEEN '" + ImportDateStart.ToString("dd/MMM/yyyy") + "' AND '" + ImportDateStop.ToString("dd/MMM/yyyy") + "') ";
 				}
 				text += "ORDER BY inv.TransQuotationHead.TransHeadNumber";
 				dataTable = BLExtraAccess.ExecuteDataQuery(text);

@@ -1729,7 +1729,7 @@ namespace Inventory.UIL
                                 bo.LedgerPost = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["LedgerPost"], 250);
                                 bo.PhoneNumber = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["LedgerPhone"], 250);
                                 bo.GSTNumber = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["GSTNumber"], 250);
-                                bo.AreaCodeNumber = BasicTools.BLL.BLCommon.UnboxInteger(dtLedger.Rows[rowno]["AreaCodeNumber"]);
+                                bo.AreaCodeNumber = BasicTools.BLL.BLCommon.UnboxShortInt(dtLedger.Rows[rowno]["AreaCodeNumber"]);
                                 bo.LedgerNumberSalesman = BasicTools.BLL.BLCommon.UnboxInteger(dtLedger.Rows[rowno]["LedgerNumberSalesman"]);
 
                                 blLedger.SaveDetails(bo);
