@@ -86,7 +86,7 @@ namespace Inventory.BLL
                                 // split.
                                 if (boMain.CashTender.PayMultiple.Count == 1)
                                 {
-                                    intAccountType = new Accounts.BLL.BLMstrCreditCards().FindCardAccountType(boMain.CashTender.PayMultiple[0].CreditCardNumber);
+                                    intAccountType = (int)new Accounts.BLL.BLMstrCreditCards().FindCardAccountType(boMain.CashTender.PayMultiple[0].CreditCardNumber);
 
                                     if (intAccountType == 1)
                                     {

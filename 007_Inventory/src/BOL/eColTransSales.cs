@@ -12,6 +12,8 @@ namespace Inventory.BOL
         NetUnitPrice, GrossAmount,DiscRate , DiscAmount,SpDiscRate,SpDiscAmount, NetAmount, GSTRate, GSTAmount, CessRate, CessAmount,
         AddCessRate, AddCessAmount, TotalAmount, ItemCostAmount, ItemIncenRate, ItemCommRate,
         LedgerName, IGSTRate, IGSTAmount,CGSTRate, CGSTAmount, SGSTRate, SGSTAmount,
-        ItemNumber
+        ItemNumber,
+        /// <summary>Name the totals use for the TotalAmount column.</summary>
+        ItemTotalAmount = TotalAmount
     }
 }

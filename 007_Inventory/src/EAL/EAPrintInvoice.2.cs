@@ -11,6 +11,7 @@ namespace Inventory.EAL
     using System.Windows.Forms;
     using System.Collections.Generic;
     using System.Linq;
+    using BLGeneral = BasicTools.BLL.BLGeneral;
 
     public partial class EAPrintInvoice
     {

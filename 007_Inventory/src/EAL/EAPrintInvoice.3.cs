@@ -209,7 +209,7 @@ namespace Inventory.EAL
                 reportsrcinvdetails = new ReportDataSource("DSInvoiceDetails", lstInvItems);
                 if (objInvDoc.ShowPreview)
                 {
-                    frmInvoicePreview frminvprint = new frmInvoicePreview();
+                    TransTools.UIL.frmInvoicePreview frminvprint = new TransTools.UIL.frmInvoicePreview();
                     // The viewer's sources are cleared first so that only these three datasets are
                     // bound to the report.
                     frminvprint.rptVwrInvoice.LocalReport.DataSources.Clear();

@@ -554,7 +554,7 @@ namespace Inventory.EAL
         {
             // FileMode.Create empties an existing file before the XML is read. The file is emptied
             // even when loading fails later and null is returned.
-            FileStream d_fstRep = new FileStream("D:/Invoice.txt", FileMode.Create, FileAccess.Write);
+            FileStream d_fstRep = new FileStream("D:/Invoice.txt", FileMode.Create, System.IO.FileAccess.Write);
 
             try
             {

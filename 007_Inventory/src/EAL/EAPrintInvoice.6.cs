@@ -66,7 +66,7 @@ namespace Inventory.EAL
                 }
                 // testing report
 
-                Inventory.UIL.frmInvoicePreview frmReportView = new Inventory.UIL.frmInvoicePreview();
+                TransTools.UIL.frmInvoicePreview frmReportView = new TransTools.UIL.frmInvoicePreview();
                 Cursor.Current = Cursors.WaitCursor;
 
                 boSubmit = new BLTransSubmitHead().PrintDetails(boCounter.TransHeadNumber);
@@ -159,7 +159,7 @@ namespace Inventory.EAL
                 }
                 // testing report
 
-                Inventory.UIL.frmInvoicePreview frmReportView = new Inventory.UIL.frmInvoicePreview();
+                TransTools.UIL.frmInvoicePreview frmReportView = new TransTools.UIL.frmInvoicePreview();
                 Cursor.Current = Cursors.WaitCursor;
 
                 boCounter = new BLTransCollectionHead().PrintDetails(lngHeadNumber);
@@ -239,7 +239,7 @@ namespace Inventory.EAL
                     strRptPath = @"D:\MELDANIAIndia\MELDANIASolutions\Inventory\RDLC\Reports\" + strRptPath;
                 }
 
-                Inventory.UIL.frmInvoicePreview frmReportView = new Inventory.UIL.frmInvoicePreview();
+                TransTools.UIL.frmInvoicePreview frmReportView = new TransTools.UIL.frmInvoicePreview();
                 Cursor.Current = Cursors.WaitCursor;
 
                 // The report is built if either side has amounts. The missing side is still added

@@ -137,7 +137,7 @@ namespace Inventory.EAL
                 }
                 if (objInvDoc.ShowPreview)
                 {
-                    Inventory.UIL.frmInvoicePreview objPreview = new Inventory.UIL.frmInvoicePreview();
+                    TransTools.UIL.frmInvoicePreview objPreview = new TransTools.UIL.frmInvoicePreview();
                     objPreview.rptVwrInvoice.LocalReport.DataSources.Clear();
                     objPreview.rptVwrInvoice.LocalReport.DataSources.Add(rdsCompany);
                     objPreview.rptVwrInvoice.LocalReport.DataSources.Add(rdsHeader);

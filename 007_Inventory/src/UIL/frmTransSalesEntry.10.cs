@@ -307,7 +307,7 @@ namespace Inventory.UIL
                 if (intRow < lboDetails.Count)
                 {
                     lngItemNumber = lboDetails[intRow].ItemNumber;
-                    ShowReportPopup((int)eReportPopup.ReportSameItem, (int)eTypeReportSameItem.ItemSameGroup, lngItemNumber);
+                    ShowReportPopup((int)eSalesPopupReport.Resembling, (int)eGroupMain.ItemGroup, lngItemNumber);
                 }
                 else
                 {
@@ -331,7 +331,7 @@ namespace Inventory.UIL
                 if (intRow < lboDetails.Count)
                 {
                     lngItemNumber = lboDetails[intRow].ItemNumber;
-                    ShowReportPopup((int)eReportPopup.ReportSameItem, (int)eTypeReportSameItem.ItemSameCategory, lngItemNumber);
+                    ShowReportPopup((int)eSalesPopupReport.Resembling, (int)eGroupMain.Category, lngItemNumber);
                 }
                 else
                 {
@@ -356,7 +356,7 @@ namespace Inventory.UIL
                 if (intRow < lboDetails.Count)
                 {
                     lngItemNumber = lboDetails[intRow].ItemNumber;
-                    ShowReportPopup((int)eReportPopup.ReportSalesPrevious, intCustomerNumber, lngItemNumber);
+                    ShowReportPopup((int)eSalesPopupReport.Previous, intCustomerNumber, lngItemNumber);
                 }
                 else
                 {
@@ -408,7 +408,7 @@ namespace Inventory.UIL
                 if (intRow < lboDetails.Count)
                 {
                     lngItemNumber = lboDetails[intRow].ItemNumber;
-                    ShowReportPopup((int)eReportPopup.ReportSalesSummary, 0, lngItemNumber);
+                    ShowReportPopup((int)eSalesPopupReport.Summary, 0, lngItemNumber);
                 }
                 else
                 {
@@ -425,7 +425,7 @@ namespace Inventory.UIL
         {
             try
             {
-                ShowReportPopup((int)eReportPopup.ReportProfitDetails, 0, 0);
+                ShowReportPopup((int)eSalesPopupReport.ItemProfit, 0, 0);
             }
             catch (Exception ex)
             {
@@ -437,7 +437,7 @@ namespace Inventory.UIL
         {
             try
             {
-                ShowReportPopup((int)eReportPopup.ReportTaxWiseTotal, 0, 0); 
+                ShowReportPopup((int)eSalesPopupReport.TaxTotal, 0, 0); 
             }
             catch (Exception ex)
             {
@@ -521,7 +521,7 @@ namespace Inventory.UIL
                 // Only the previous-sales report gets an item caption and a fixed size. A non-zero
                 // intTypeReport carries the customer number, so the customer subtitle is added
                 // only then.
-                if (intReport == (int)eReportPopup.ReportSalesPrevious)
+                if (intReport == (int)eSalesPopupReport.Previous)
                 {
                     intRow = egcItems.dgcMain.CurrentRow.Index;    
                     frmReportPopup.ReportCaption = "Item: " + lboDetails[intRow].ItemName;
@@ -551,7 +551,7 @@ namespace Inventory.UIL
             try
             {
 
-                if (intReport == (int)eReportPopup.ReportProfitDetails || intReport == (int)eReportPopup.ReportTaxWiseTotal)
+                if (intReport == (int)eSalesPopupReport.ItemProfit || intReport == (int)eSalesPopupReport.TaxTotal)
                 {
                     dtbData.Columns.Add("ItemName", typeof(string));
                     dtbData.Columns.Add("MRPrice", typeof(double));

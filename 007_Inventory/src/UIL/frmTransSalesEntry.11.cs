@@ -89,7 +89,7 @@ namespace Inventory.UIL
                 }
                 catch (Exception ex)
                 {
-                    objErr.SetError((sbyte)SysError.BLLError, "MergeItemRepetition", ex.Message);
+                    objErr.SetError(BOError.ERROR_SYSTEM, "MergeItemRepetition", ex.Message);
                     return false;
                 }
             }
@@ -277,7 +277,7 @@ namespace Inventory.UIL
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             boItem = new BOMstrItems();
-                            strItemCode = BLCommon.UnboxString(dt.Rows[i]["ItemCode"], (int)eFieldLength.Code);
+                            strItemCode = BLCommon.UnboxString(dt.Rows[i]["ItemCode"], 250);
 
                             // A missing optional column leaves its value at the 0 set at
                             // declaration for every row, because the variable is only assigned
@@ -535,7 +535,7 @@ namespace Inventory.UIL
                     // A summary needs a saved invoice, and EditMode marks one that is loaded.
                     if (boHead.EditMode)
                     {
-                        ShowReportPopup((int)eReportListInventory.HSNSalesSummary, boHead.TransTypeNumber, boHead.TransHeadNumber); 
+                        ShowReportPopup((int)eSalesPopupReport.HSNSummary, boHead.TransTypeNumber, boHead.TransHeadNumber); 
                     }
                     else
                     {
@@ -808,7 +808,7 @@ namespace Inventory.UIL
                 {
                     // Runs only for a purchase voucher with AccountType 2 and a ledger set, and
                     // only when the ledger has mapping turned on.
-                    if (boHead.TransTypeNumber == (int)eTransactionTypeGeneral.PurchaseVoucher && boHead.AccountType == 2 &&  boHead.LedgerNumber != 0)
+                    if (boHead.TransTypeNumber == (int)eTransTypes.Purchase && boHead.AccountType == 2 &&  boHead.LedgerNumber != 0)
                     {                        
                         BLAccTransMatching blAccMapping = new BLAccTransMatching();
                         blnMapping = blAccMapping.VoucherMappingStatus(boHead.LedgerNumber);

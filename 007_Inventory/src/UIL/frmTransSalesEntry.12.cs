@@ -123,7 +123,7 @@ namespace Inventory.UIL
                     CurrentRow = ((DataGridView)egcItems.dgcMain).CurrentCell.RowIndex;
                     CurrentColumn = ((DataGridView)egcItems.dgcMain).CurrentCell.ColumnIndex;
 
-                    if (CurrentColumn == (int)TransSalesGroupDetails.UnitPrice || CurrentColumn == (int)TransSalesGroupDetails.SpUnitPrice)
+                    if (CurrentColumn == (int)eColTransSales.UnitPriceInc || CurrentColumn == (int)eColTransSales.UnitPriceExc)
                     {
                         //check option enabled or not
                         if (!OptionInventory.Sales.PriceEdit.Enabled)
@@ -150,7 +150,7 @@ namespace Inventory.UIL
 
                                         // The unit price is saved as the before-edit value even
                                         // when the SpUnitPrice cell is the one unlocked.
-                                        if (CurrentColumn == (int)TransSalesGroupDetails.UnitPrice || CurrentColumn == (int)TransSalesGroupDetails.SpUnitPrice)
+                                        if (CurrentColumn == (int)eColTransSales.UnitPriceInc || CurrentColumn == (int)eColTransSales.UnitPriceExc)
                                             lboDetails[CurrentRow].PriceBeforeEdit = lboDetails[CurrentRow].ItemUnitPrice;
                                     }
                                     else
@@ -193,7 +193,7 @@ namespace Inventory.UIL
                     CurrentRow = ((DataGridView)egcItems.dgcMain).CurrentCell.RowIndex;
                     CurrentColumn = ((DataGridView)egcItems.dgcMain).CurrentCell.ColumnIndex;
 
-                    if (CurrentColumn == (int)TransSalesGroupDetails.DiscountRate || CurrentColumn == (int)TransSalesGroupDetails.DiscountAmount)
+                    if (CurrentColumn == (int)eColTransSales.DiscRate || CurrentColumn == (int)eColTransSales.DiscAmount)
                     {
                         //check option enabled or not
                         if (!OptionInventory.Sales.DiscountEdit.Enabled)
@@ -213,7 +213,7 @@ namespace Inventory.UIL
                                         // the discount edit.
                                         lboDetails[CurrentRow].UserNumberDiscount = boLogin.UserNumber;
 
-                                        if (CurrentColumn == (int)TransSalesGroupDetails.DiscountRate || CurrentColumn == (int)TransSalesGroupDetails.DiscountAmount)
+                                        if (CurrentColumn == (int)eColTransSales.DiscRate || CurrentColumn == (int)eColTransSales.DiscAmount)
                                             lboDetails[CurrentRow].DiscBeforeEdit = lboDetails[CurrentRow].ItemDiscAmount;
                                     }
                                     else

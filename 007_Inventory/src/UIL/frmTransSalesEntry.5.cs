@@ -314,7 +314,7 @@ namespace Inventory.UIL
                     // and no limit is checked. In the other modes rounding runs only when the
                     // amount is above RoundOffLimit. At or below the limit, the round-off box
                     // keeps its last value but is not added to the amount.
-                    if (boOption.RoundOffMethod == (byte)EnumRoundOff.MouseClick)
+                    if (boOption.RoundOffMethod == (byte)eRoundOffMethod.Manual)
                     {
                         dblRoundOff = txtRoundOff.Text.UnboxDouble();
                         dblTransAmount += dblRoundOff;

@@ -20,6 +20,7 @@ using TransTools.BLL;
 using TransTools.BOL;
 using InvoiceDocument = Inventory.BOL.InvoiceDocument;
 using BLPrintInvoice = Inventory.BLL.BLPrintInvoice;
+using BLGeneral = Inventory.BLL.BLGeneral;
 namespace Inventory.UIL
 {
     public partial class frmTransSalesEntry : Form, IWinChildInventory, IWinChildTranBrowse, IWinChildTransaction, IWinChildTransBasic
@@ -619,7 +620,7 @@ namespace Inventory.UIL
                 }
                 if (!blnValid && string.IsNullOrEmpty(strMessage) == false)
                 {
-                    egcItems.dgcMain.PopupMessage(strMessage, "Cell Validating", blnError: true);
+                    egcItems.dgcMain.PopupMessage(strMessage, "Cell Validating", true);
                 }
                 egcItems.dgcMain.CellValidResult = blnValid;
                 // Cancelling keeps focus in the cell until a valid value is entered.
@@ -706,7 +707,7 @@ namespace Inventory.UIL
                         if (egcItems.RowValueState > 1)
                         {
                             lpItems = lboDetails[e.RowIndex].ValidationNote;
-                            egcItems.dgcMain.PopupMessage(lpItems, "Row Validated", blnError: true);
+                            egcItems.dgcMain.PopupMessage(lpItems, "Row Validated", true);
                         }
                     }
                 }

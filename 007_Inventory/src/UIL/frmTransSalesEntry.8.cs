@@ -114,10 +114,10 @@ namespace Inventory.UIL
                     if (e.Shift == true) {
                         switch (intCol) {
                             case (int)eColTransBasic.ItemQuantity:
-                            case (int)eColTransBasic.DisplayDiscount:
-                            case (int)eColTransBasic.TaxRate:
-                            case (int)eColTransBasic.CessRate:
-                            case (int)eColTransBasic.AdditionalCess:
+                            case (int)eColTransSales.DiscRate:
+                            case (int)eColTransSales.GSTRate:
+                            case (int)eColTransSales.CessRate:
+                            case (int)eColTransSales.AddCessRate:
 
                                 // SelectedCells is not ordered by row, so the first and last
                                 // entries can come in either order; they are swapped below so the
@@ -138,16 +138,16 @@ namespace Inventory.UIL
                                     // by rwIndex
                                     if (intCol == (int)eColTransBasic.ItemQuantity) {
                                         this.lboDetails[rwIndex].ItemQuantity = this.lboDetails[intFromRow].ItemQuantity;
-                                    } else if (intCol == (int)eColTransBasic.DisplayDiscount) {
+                                    } else if (intCol == (int)eColTransSales.DiscRate) {
                                         this.lboDetails[rwIndex].ItemDiscRate = this.lboDetails[intFromRow].ItemDiscRate;
-                                    } else if (intCol == (int)eColTransBasic.TaxRate) {
+                                    } else if (intCol == (int)eColTransSales.GSTRate) {
                                         // The tax column copies the source row's SalesTaxRate into
                                         // TaxRateCache on each target, not the same property, so
                                         // the value goes through the cached field.
                                         this.lboDetails[rwIndex].TaxRateCache = this.lboDetails[intFromRow].SalesTaxRate;
-                                    } else if (intCol == (int)eColTransBasic.CessRate) {
+                                    } else if (intCol == (int)eColTransSales.CessRate) {
                                         this.lboDetails[rwIndex].ItemCessRate = this.lboDetails[intFromRow].ItemCessRate;
-                                    } else if (intCol == (int)eColTransBasic.AdditionalCess) {
+                                    } else if (intCol == (int)eColTransSales.AddCessRate) {
                                         this.lboDetails[rwIndex].AddCessRate = this.lboDetails[intFromRow].AddCessRate;
                                     }
                                     // Each changed row is recalculated and redrawn one at a time;
@@ -382,7 +382,7 @@ namespace Inventory.UIL
 
                     // Search phone only if member not found
                     if (boMemberFound == null || boMemberFound.Number == 0) {
-                        boAccount = blHead.SearchCustomerPhoneTax(strSearchText, bytFindType, (int)eAccountGroup.SundryDebtors);
+                        boAccount = blHead.SearchCustomerPhoneTax(strSearchText, bytFindType, (int)eAccGroups.Debtors);
                         // A ledger result with an empty phone number counts as not found, and the
                         // form is left unchanged.
                         if (string.IsNullOrEmpty(BLCommon.UnboxString(boAccount.PhoneNumber, 250)) == false)
@@ -462,7 +462,7 @@ namespace Inventory.UIL
                     // The account type box keeps its configured tab stop only for credit
                     // customers; for any other type it always gets a tab stop.
                     cboAccType.TabStop = this.blnAccTypeFocus;
-                    if (BLCommon.UnboxInteger(cboAccType.SelectedValue) != (byte)eAccountsLedgerType.CreditCustomer)
+                    if (BLCommon.UnboxInteger(cboAccType.SelectedValue) != (byte)TransTools.BOL.eAccTypeMain.Credit)
                         cboAccType.TabStop = true;
 
                 }

@@ -24,6 +24,7 @@ using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 using BLMstrCreditCards = Accounts.BLL.BLMstrCreditCards;
+using BLGeneral = Inventory.BLL.BLGeneral;
 
 namespace Inventory.UIL
 {
@@ -347,9 +348,9 @@ namespace Inventory.UIL
                 Cursor.Current = Cursors.WaitCursor;
                 cboState.DataSource = new GeneralTools.BLL.BLMstrStateCode().SearchDetails();
                 cboAccType.DataSource = BLGeneral.ListAccPaymentTypes();
-                boSalesman.SearchCondition = "LedgerGroupNumber = " + (byte)eLedgerGroup.PurchaseSalesRepresentative;
+                boSalesman.SearchCondition = "LedgerGroupNumber = " + (int)eAccGroups.Salesman;
                 lupSalesman.MasterDetail = boSalesman;
-                boAgent.SearchCondition = "LedgerGroupNumber = " + (byte)eLedgerGroup.CommissionAgent;
+                boAgent.SearchCondition = "LedgerGroupNumber = " + (int)eAccGroups.Agents;
                 lupAgentName.MasterDetail = boAgent;
                 cboCostCentre.DataSource = new Accounts.BLL.BLMstrCostCentres().SearchDetails();
                 cboStockPoint.DataSource = new Inventory.BLL.BLMstrStockPoints().SearchDetails();
@@ -471,7 +472,7 @@ namespace Inventory.UIL
 
                 if (BOGeneralOption.EnableMultiplePayment)
                 {
-                    boHead.CashTender.CreditCardCredit = new BLMstrCreditCards().FindCreditCardNumber((byte)CreditCardTypes.Default);
+                    boHead.CashTender.CreditCardCredit = new BLMstrCreditCards().FindCreditCardNumber((byte)TransTools.BOL.eAccTypeMain.Credit);
                 }
 
                 lblProfitAmount.Visible = boOption.ShowItemProfit;

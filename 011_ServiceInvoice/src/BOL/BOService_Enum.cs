@@ -84,6 +84,10 @@ namespace ServiceInvoice.BOL
         SGSTAmount,
         ServiceNumber,
 
+        // Names Inventory's sales and purchase screens use for the same columns.
+        SlNo = SlNumber, HSNCode = SACCode, ItemDescription = Description, ServiceDescription = Description,
+        Quantity = ItemQuantity, PriceInclusive = PriceInclude, ItemGrossAmount = GrossAmount,
+        ItemDiscAmount = DiscAmount, ItemNetAmount = NetAmount, ItemTotalAmount = TotalAmount,
     }
 
     /// <summary>
