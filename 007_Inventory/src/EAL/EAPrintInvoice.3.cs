@@ -899,7 +899,7 @@ namespace Inventory.EAL
         /// </summary>
         public static void ShowFilePreview(string strFileName)
         {
-            frmRichTextEditor frmRtfEditor = new frmRichTextEditor();
+            TransTools.UIL.frmRichTextEditor frmRtfEditor = new TransTools.UIL.frmRichTextEditor();
             try
             {
                 frmRtfEditor.MdiParent = frmMdiParent;
