@@ -41,6 +41,16 @@ namespace BasicTools.BLL
             return BLCommon.UnboxByte(objNumber);
         }
 
+        public static string DateDataBoxing(this object objNumber)
+        {
+            return BLCommon.DateDataBoxing(objNumber);
+        }
+
+        public static bool CheckIsDate(this object objString)
+        {
+            return BLCommon.CheckIsDate(objString);
+        }
+
         public static string AmountFormat(this object objNumber)
         {
             return BLCommon.AmountFormat(objNumber);

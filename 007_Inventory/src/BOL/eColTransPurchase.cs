@@ -11,6 +11,6 @@ namespace Inventory.BOL
         DiscRate , DiscAmount,SpDiscRate, SpDiscAmount, NetAmount, GSTRate, GSTAmount, CessRate, CessAmount, 
         AddCessRate, AddCessAmount ,DiscAftTaxRate, DiscAftTaxAmount, TotalAmount, ItemCostRate, ItemCostAmount, 
         IGSTRate, IGSTAmount, CGSTRate, CGSTAmount, SGSTRate, SGSTAmount, WastageRate, WasQuantity, PackingRate, 
-        PackingAmount, OtherExpRate, OtherExpAmount,ItemSalesPrice, ItemNumber
+        PackingAmount, OtherExpRate, OtherExpAmount,ItemSalesPrice, ItemNumber, DiscountRate = DiscRate
     }
 }

@@ -8,6 +8,7 @@ using Inventory.BLL;
 using Inventory.BOL;
 
 using GeneralTools.BLL;
+using BLGeneral = BasicTools.BLL.BLGeneral;
 
 namespace Inventory.UIL
 {
@@ -191,7 +192,7 @@ namespace Inventory.UIL
                 intReportType = BLCommon.UnboxInteger(cboReportType.SelectedValue);
                 // Picking lists have no item panel (it is collapsed), so their details are not
                 // loaded.
-                if (intReportType != (int)OrderConvertList.PickingList && dgcSalesOrder.Columns.Contains("OrderNumber"))
+                if (intReportType != (int)OrderConvertList.Item_Summary && dgcSalesOrder.Columns.Contains("OrderNumber"))
                 {
                     intOrderNumber = BLCommon.UnboxInteger(dgcSalesOrder["OrderNumber", e.RowIndex].Value);
                     Cursor.Current = Cursors.WaitCursor;
@@ -215,7 +216,7 @@ namespace Inventory.UIL
             try
             {
                 intReportType = BLCommon.UnboxInteger(cboReportType.SelectedValue);
-                if (intReportType == (int)OrderConvertList.PickingList)
+                if (intReportType == (int)OrderConvertList.Item_Summary)
                 {
                     spcSalesOrder.Panel2Collapsed = true;
                 }

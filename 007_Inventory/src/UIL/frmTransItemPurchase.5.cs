@@ -282,7 +282,7 @@ namespace Inventory.UIL
                             // MRP batches are created only when the batch type parameter is
                             // MRP-based and the line's item has batches enabled. Otherwise an
                             // invalid MRP is accepted without a message.
-                            if (blItems.ItemBatchType == (int)eParameterItemBatch.MRPBatch && lboDetails[e.RowIndex].OptBatchEnabled)
+                            if (blItems.ItemBatchType == (int)eBatchType.MRP && lboDetails[e.RowIndex].OptBatchEnabled)
                             {
                                 boBatch.ItemNumber = lboDetails[e.RowIndex].ItemNumber;
                                 boBatch.UnitNumber = lboDetails[e.RowIndex].UnitNumber;
@@ -576,7 +576,7 @@ namespace Inventory.UIL
                     {
                         if (e.Shift)
                         {
-                            if (this.boHead.TransTypeNumber == (int)eTransType.PackJob && BOGeneralOption.ItemBatchType == (int)eParameterItemBatch.TextileQualityJob && lboDetails.Count>intCurrRow)
+                            if (this.boHead.TransTypeNumber == (int)eTransType.PackJob && BOGeneralOption.ItemBatchType == (int)eBatchType.Textile && lboDetails.Count>intCurrRow)
                             {
                                 if (lboDetails[intCurrRow].BatchNumber == 0)
                                 {
@@ -620,7 +620,7 @@ namespace Inventory.UIL
                 {
                     // Delete clears the batch only under the textile quality job batch type, and
                     // only in the batch column.
-                    if (intCurrCol == (int)eColTransBasic.BatchCode && BOGeneralOption.ItemBatchType == (int)eParameterItemBatch.TextileQualityJob)
+                    if (intCurrCol == (int)eColTransBasic.BatchCode && BOGeneralOption.ItemBatchType == (int)eBatchType.Textile)
                     {
                         lboDetails[intCurrRow].BatchNumber = 0;
                         lboDetails[intCurrRow].BatchCode = "";

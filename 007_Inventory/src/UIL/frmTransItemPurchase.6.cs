@@ -187,7 +187,7 @@ namespace Inventory.UIL
                 }
                 // The cast result is not used. A column index outside GridColumns still throws
                 // here, and the catch below reports it.
-                ETransPurchaseItemGrid eGridPurchColumn = (ETransPurchaseItemGrid)egcItems.dgcMain.GridColumns[intColIndex].Number;
+                eColTransPurchase eGridPurchColumn = (eColTransPurchase)egcItems.dgcMain.GridColumns[intColIndex].Number;
                 // The row is written back from the list straight away, so any conversion or
                 // truncation done by the Unbox helpers is shown in the grid at once.
                 RefreshControl(intRowIndex);

@@ -601,7 +601,7 @@ namespace Inventory.UIL
             {
                 // New customers created from this screen go into the sundry debtors group. Their
                 // names follow the ledger letter-case setting.
-                frmCustomer.LedgerGroupNumber = (long)eDefaultGroups.SundryDebtors;
+                frmCustomer.LedgerGroupNumber = (long)eAccGroups.Debtors;
                 frmCustomer.LetterCasing = (eLetterCase)Accounts.BOL.BOSettingAccounts.LetterCaseLedger;
                 frmCustomer.ShowDialog();
 

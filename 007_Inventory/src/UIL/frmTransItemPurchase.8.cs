@@ -83,7 +83,7 @@ namespace Inventory.UIL
         {
             try
             {
-                ExportDataGridToExcel();
+                BLFileAccess.ExportDataGridToExcel(egcItems.dgcMain);
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "CMS ExportExcel", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }

@@ -544,7 +544,7 @@ namespace Inventory.UIL
                 }
                 else if (e.KeyCode == Keys.F11 && e.Control)
                 {
-                    PrintBarCodeItemWise(false);
+                    BarCodePrinting();
                     // Handled stops Ctrl+F11 from also reaching the active control.
                     e.Handled = true;
                 }
