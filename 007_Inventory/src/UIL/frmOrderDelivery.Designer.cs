@@ -150,34 +150,34 @@ namespace Inventory.UIL {
             // 
             // panHeader
             // 
-            this.panHeader.Controls.Add(this.lblSeries);
-            this.panHeader.Controls.Add(this.cboSeries);
-            this.panHeader.Controls.Add(this.lblNumber);
-            this.panHeader.Controls.Add(this.txtTransNumber);
-            this.panHeader.Controls.Add(this.lblDate);
-            this.panHeader.Controls.Add(this.mskTransDate);
-            this.panHeader.Controls.Add(this.dtpTransTime);
-            this.panHeader.Controls.Add(this.lblDocNumber);
-            this.panHeader.Controls.Add(this.txtDocNumber);
-            this.panHeader.Controls.Add(this.lblDocDate);
-            this.panHeader.Controls.Add(this.mskDocDate);
-            this.panHeader.Controls.Add(this.lblSalesman);
-            this.panHeader.Controls.Add(this.cboSalesman);
-            this.panHeader.Controls.Add(this.lblMember);
-            this.panHeader.Controls.Add(this.txtMemCode);
-            this.panHeader.Controls.Add(this.btnSearchMember);
-            this.panHeader.Controls.Add(this.btnCreateMember);
-            this.panHeader.Controls.Add(this.lblCustName);
-            this.panHeader.Controls.Add(this.txtCustName);
-            this.panHeader.Controls.Add(this.lblCustPhone);
-            this.panHeader.Controls.Add(this.txtCustPhone);
-            this.panHeader.Controls.Add(this.lblAgent);
-            this.panHeader.Controls.Add(this.cboAreaCode);
-            this.panHeader.Controls.Add(this.lblCustAddress);
-            this.panHeader.Controls.Add(this.txtCustAddress);
-            this.panHeader.Controls.Add(this.lblCustPlace);
-            this.panHeader.Controls.Add(this.txtCustPlace);
             this.panHeader.Controls.Add(this.label2);
+            this.panHeader.Controls.Add(this.txtCustPlace);
+            this.panHeader.Controls.Add(this.lblCustPlace);
+            this.panHeader.Controls.Add(this.txtCustAddress);
+            this.panHeader.Controls.Add(this.lblCustAddress);
+            this.panHeader.Controls.Add(this.cboAreaCode);
+            this.panHeader.Controls.Add(this.lblAgent);
+            this.panHeader.Controls.Add(this.txtCustPhone);
+            this.panHeader.Controls.Add(this.lblCustPhone);
+            this.panHeader.Controls.Add(this.txtCustName);
+            this.panHeader.Controls.Add(this.lblCustName);
+            this.panHeader.Controls.Add(this.btnCreateMember);
+            this.panHeader.Controls.Add(this.btnSearchMember);
+            this.panHeader.Controls.Add(this.txtMemCode);
+            this.panHeader.Controls.Add(this.lblMember);
+            this.panHeader.Controls.Add(this.cboSalesman);
+            this.panHeader.Controls.Add(this.lblSalesman);
+            this.panHeader.Controls.Add(this.mskDocDate);
+            this.panHeader.Controls.Add(this.lblDocDate);
+            this.panHeader.Controls.Add(this.txtDocNumber);
+            this.panHeader.Controls.Add(this.lblDocNumber);
+            this.panHeader.Controls.Add(this.dtpTransTime);
+            this.panHeader.Controls.Add(this.mskTransDate);
+            this.panHeader.Controls.Add(this.lblDate);
+            this.panHeader.Controls.Add(this.txtTransNumber);
+            this.panHeader.Controls.Add(this.lblNumber);
+            this.panHeader.Controls.Add(this.cboSeries);
+            this.panHeader.Controls.Add(this.lblSeries);
             this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.panHeader.Name = "panHeader";
             this.panHeader.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -186,12 +186,12 @@ namespace Inventory.UIL {
             // 
             // panMiddle
             // 
-            this.panMiddle.Controls.Add(this.lblUser);
-            this.panMiddle.Controls.Add(this.lblTotalAmount);
-            this.panMiddle.Controls.Add(this.lblCostStock);
-            this.panMiddle.Controls.Add(this.lblProfitAmount);
-            this.panMiddle.Controls.Add(this.lblTransAmount);
             this.panMiddle.Controls.Add(this.txtTransAmount);
+            this.panMiddle.Controls.Add(this.lblTransAmount);
+            this.panMiddle.Controls.Add(this.lblProfitAmount);
+            this.panMiddle.Controls.Add(this.lblCostStock);
+            this.panMiddle.Controls.Add(this.lblTotalAmount);
+            this.panMiddle.Controls.Add(this.lblUser);
             this.panMiddle.Dock = System.Windows.Forms.DockStyle.Top;
             this.panMiddle.Name = "panMiddle";
             this.panMiddle.TabIndex = 3;
@@ -199,25 +199,25 @@ namespace Inventory.UIL {
             // 
             // panFooter
             // 
-            this.panFooter.Controls.Add(this.lblDiscount);
-            this.panFooter.Controls.Add(this.txtDiscRate);
-            this.panFooter.Controls.Add(this.txtDiscAmount);
-            this.panFooter.Controls.Add(this.lblSpDiscount);
-            this.panFooter.Controls.Add(this.txtSpDiscRate);
-            this.panFooter.Controls.Add(this.txtSpDiscAmount);
-            this.panFooter.Controls.Add(this.lblExpenses);
-            this.panFooter.Controls.Add(this.txtExpenses);
-            this.panFooter.Controls.Add(this.lblOtherCharges);
-            this.panFooter.Controls.Add(this.txtOtherCharges);
-            this.panFooter.Controls.Add(this.lblRoundOff);
-            this.panFooter.Controls.Add(this.txtRoundOff);
-            this.panFooter.Controls.Add(this.lblDescription);
-            this.panFooter.Controls.Add(this.txtDescription);
-            this.panFooter.Controls.Add(this.lblTransRemarks);
-            this.panFooter.Controls.Add(this.txtTransRemarks);
-            this.panFooter.Controls.Add(this.lblTender);
-            this.panFooter.Controls.Add(this.txtCashReceived);
             this.panFooter.Controls.Add(this.txtCashBalance);
+            this.panFooter.Controls.Add(this.txtCashReceived);
+            this.panFooter.Controls.Add(this.lblTender);
+            this.panFooter.Controls.Add(this.txtTransRemarks);
+            this.panFooter.Controls.Add(this.lblTransRemarks);
+            this.panFooter.Controls.Add(this.txtDescription);
+            this.panFooter.Controls.Add(this.lblDescription);
+            this.panFooter.Controls.Add(this.txtRoundOff);
+            this.panFooter.Controls.Add(this.lblRoundOff);
+            this.panFooter.Controls.Add(this.txtOtherCharges);
+            this.panFooter.Controls.Add(this.lblOtherCharges);
+            this.panFooter.Controls.Add(this.txtExpenses);
+            this.panFooter.Controls.Add(this.lblExpenses);
+            this.panFooter.Controls.Add(this.txtSpDiscAmount);
+            this.panFooter.Controls.Add(this.txtSpDiscRate);
+            this.panFooter.Controls.Add(this.lblSpDiscount);
+            this.panFooter.Controls.Add(this.txtDiscAmount);
+            this.panFooter.Controls.Add(this.txtDiscRate);
+            this.panFooter.Controls.Add(this.lblDiscount);
             this.panFooter.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panFooter.Name = "panFooter";
             this.panFooter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -645,9 +645,9 @@ namespace Inventory.UIL {
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1280, 700);
             this.Controls.Add(this.egcItems);
-            this.Controls.Add(this.panHeader);
-            this.Controls.Add(this.panMiddle);
             this.Controls.Add(this.panFooter);
+            this.Controls.Add(this.panMiddle);
+            this.Controls.Add(this.panHeader);
             this.Font = new System.Drawing.Font("Calibri", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.KeyPreview = true;
             this.Name = "frmOrderDelivery";

@@ -48,19 +48,19 @@ namespace Inventory.UIL
             // 
             // panHeader
             // 
-            this.panHeader.Controls.Add(this.lblRptDate);
-            this.panHeader.Controls.Add(this.dtpRptStart);
-            this.panHeader.Controls.Add(this.lblRptTo);
-            this.panHeader.Controls.Add(this.dtpRptStop);
-            this.panHeader.Controls.Add(this.lblItemGroup);
-            this.panHeader.Controls.Add(this.cboItemGroup);
-            this.panHeader.Controls.Add(this.lblSupplier);
-            this.panHeader.Controls.Add(this.cboSupplier);
-            this.panHeader.Controls.Add(this.lblOrderDays);
-            this.panHeader.Controls.Add(this.txtOrderDays);
-            this.panHeader.Controls.Add(this.lblOrderExtra);
-            this.panHeader.Controls.Add(this.txtOrderExtra);
             this.panHeader.Controls.Add(this.btnShow);
+            this.panHeader.Controls.Add(this.txtOrderExtra);
+            this.panHeader.Controls.Add(this.lblOrderExtra);
+            this.panHeader.Controls.Add(this.txtOrderDays);
+            this.panHeader.Controls.Add(this.lblOrderDays);
+            this.panHeader.Controls.Add(this.cboSupplier);
+            this.panHeader.Controls.Add(this.lblSupplier);
+            this.panHeader.Controls.Add(this.cboItemGroup);
+            this.panHeader.Controls.Add(this.lblItemGroup);
+            this.panHeader.Controls.Add(this.dtpRptStop);
+            this.panHeader.Controls.Add(this.lblRptTo);
+            this.panHeader.Controls.Add(this.dtpRptStart);
+            this.panHeader.Controls.Add(this.lblRptDate);
             this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.panHeader.Name = "panHeader";
             this.panHeader.TabIndex = 1;

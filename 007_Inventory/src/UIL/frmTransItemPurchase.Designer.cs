@@ -210,59 +210,59 @@ namespace Inventory.UIL
             // 
             // tabInvoice
             // 
-            this.tabInvoice.TabPages.Add(this.tabPageItem);
             this.tabInvoice.TabPages.Add(this.tabPageService);
+            this.tabInvoice.TabPages.Add(this.tabPageItem);
             this.tabInvoice.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabInvoice.Name = "tabInvoice";
             this.tabInvoice.TabIndex = 2;
             // 
             // panHeader
             // 
-            this.panHeader.Controls.Add(this.lblSeries);
-            this.panHeader.Controls.Add(this.cboSeries);
-            this.panHeader.Controls.Add(this.lblNumber);
-            this.panHeader.Controls.Add(this.txtTransNumber);
-            this.panHeader.Controls.Add(this.lblDate);
-            this.panHeader.Controls.Add(this.mskTransDate);
-            this.panHeader.Controls.Add(this.lblDocNumber);
-            this.panHeader.Controls.Add(this.txtDocNumber);
-            this.panHeader.Controls.Add(this.lblDocDate);
-            this.panHeader.Controls.Add(this.mskDocDate);
-            this.panHeader.Controls.Add(this.lblDocAmount);
-            this.panHeader.Controls.Add(this.txtDocAmount);
-            this.panHeader.Controls.Add(this.lblPriceType);
-            this.panHeader.Controls.Add(this.cboPriceType);
-            this.panHeader.Controls.Add(this.lblDebtor);
-            this.panHeader.Controls.Add(this.txtDebtor);
-            this.panHeader.Controls.Add(this.btnSearchDebtor);
-            this.panHeader.Controls.Add(this.btnCreateDebtor);
-            this.panHeader.Controls.Add(this.lblCustName);
-            this.panHeader.Controls.Add(this.txtCustName);
-            this.panHeader.Controls.Add(this.lblAccType);
-            this.panHeader.Controls.Add(this.cboAccType);
-            this.panHeader.Controls.Add(this.lblState);
-            this.panHeader.Controls.Add(this.cboState);
-            this.panHeader.Controls.Add(this.lblGSTNumber);
-            this.panHeader.Controls.Add(this.txtGSTNumber);
-            this.panHeader.Controls.Add(this.btnGSTSearch);
-            this.panHeader.Controls.Add(this.lblCustAddress);
-            this.panHeader.Controls.Add(this.txtCustAddress);
-            this.panHeader.Controls.Add(this.lblCustPlace);
-            this.panHeader.Controls.Add(this.txtCustPlace);
-            this.panHeader.Controls.Add(this.label1);
-            this.panHeader.Controls.Add(this.txtCustPost);
-            this.panHeader.Controls.Add(this.label2);
-            this.panHeader.Controls.Add(this.txtPINCustomer);
-            this.panHeader.Controls.Add(this.lblCustPhone);
-            this.panHeader.Controls.Add(this.txtCustPhone);
-            this.panHeader.Controls.Add(this.lblVehNumber);
-            this.panHeader.Controls.Add(this.txtVehNumber);
-            this.panHeader.Controls.Add(this.lblWebSite);
-            this.panHeader.Controls.Add(this.txtKMDistance);
-            this.panHeader.Controls.Add(this.label3);
-            this.panHeader.Controls.Add(this.cboStockPoint);
-            this.panHeader.Controls.Add(this.label4);
             this.panHeader.Controls.Add(this.cboCostCentre);
+            this.panHeader.Controls.Add(this.label4);
+            this.panHeader.Controls.Add(this.cboStockPoint);
+            this.panHeader.Controls.Add(this.label3);
+            this.panHeader.Controls.Add(this.txtKMDistance);
+            this.panHeader.Controls.Add(this.lblWebSite);
+            this.panHeader.Controls.Add(this.txtVehNumber);
+            this.panHeader.Controls.Add(this.lblVehNumber);
+            this.panHeader.Controls.Add(this.txtCustPhone);
+            this.panHeader.Controls.Add(this.lblCustPhone);
+            this.panHeader.Controls.Add(this.txtPINCustomer);
+            this.panHeader.Controls.Add(this.label2);
+            this.panHeader.Controls.Add(this.txtCustPost);
+            this.panHeader.Controls.Add(this.label1);
+            this.panHeader.Controls.Add(this.txtCustPlace);
+            this.panHeader.Controls.Add(this.lblCustPlace);
+            this.panHeader.Controls.Add(this.txtCustAddress);
+            this.panHeader.Controls.Add(this.lblCustAddress);
+            this.panHeader.Controls.Add(this.btnGSTSearch);
+            this.panHeader.Controls.Add(this.txtGSTNumber);
+            this.panHeader.Controls.Add(this.lblGSTNumber);
+            this.panHeader.Controls.Add(this.cboState);
+            this.panHeader.Controls.Add(this.lblState);
+            this.panHeader.Controls.Add(this.cboAccType);
+            this.panHeader.Controls.Add(this.lblAccType);
+            this.panHeader.Controls.Add(this.txtCustName);
+            this.panHeader.Controls.Add(this.lblCustName);
+            this.panHeader.Controls.Add(this.btnCreateDebtor);
+            this.panHeader.Controls.Add(this.btnSearchDebtor);
+            this.panHeader.Controls.Add(this.txtDebtor);
+            this.panHeader.Controls.Add(this.lblDebtor);
+            this.panHeader.Controls.Add(this.cboPriceType);
+            this.panHeader.Controls.Add(this.lblPriceType);
+            this.panHeader.Controls.Add(this.txtDocAmount);
+            this.panHeader.Controls.Add(this.lblDocAmount);
+            this.panHeader.Controls.Add(this.mskDocDate);
+            this.panHeader.Controls.Add(this.lblDocDate);
+            this.panHeader.Controls.Add(this.txtDocNumber);
+            this.panHeader.Controls.Add(this.lblDocNumber);
+            this.panHeader.Controls.Add(this.mskTransDate);
+            this.panHeader.Controls.Add(this.lblDate);
+            this.panHeader.Controls.Add(this.txtTransNumber);
+            this.panHeader.Controls.Add(this.lblNumber);
+            this.panHeader.Controls.Add(this.cboSeries);
+            this.panHeader.Controls.Add(this.lblSeries);
             this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.panHeader.Size = new System.Drawing.Size(1280, 136);
             this.panHeader.Name = "panHeader";
@@ -272,11 +272,11 @@ namespace Inventory.UIL
             // 
             // panMiddle
             // 
-            this.panMiddle.Controls.Add(this.lblUser);
-            this.panMiddle.Controls.Add(this.lblTotalAmount);
-            this.panMiddle.Controls.Add(this.lblCostStock);
-            this.panMiddle.Controls.Add(this.label29);
             this.panMiddle.Controls.Add(this.txtTransAmount);
+            this.panMiddle.Controls.Add(this.label29);
+            this.panMiddle.Controls.Add(this.lblCostStock);
+            this.panMiddle.Controls.Add(this.lblTotalAmount);
+            this.panMiddle.Controls.Add(this.lblUser);
             this.panMiddle.Dock = System.Windows.Forms.DockStyle.Top;
             this.panMiddle.Name = "panMiddle";
             this.panMiddle.TabIndex = 3;
@@ -284,48 +284,48 @@ namespace Inventory.UIL
             // 
             // tabPageMain
             // 
-            this.tabPageMain.Controls.Add(this.lblDiscount);
-            this.tabPageMain.Controls.Add(this.txtDiscRate);
-            this.tabPageMain.Controls.Add(this.txtDiscAmount);
-            this.tabPageMain.Controls.Add(this.lblSpDiscount);
-            this.tabPageMain.Controls.Add(this.txtSpDiscRate);
-            this.tabPageMain.Controls.Add(this.txtSpDiscAmount);
-            this.tabPageMain.Controls.Add(this.lblExpenses);
-            this.tabPageMain.Controls.Add(this.txtExpenses);
-            this.tabPageMain.Controls.Add(this.lblOtherCharges);
-            this.tabPageMain.Controls.Add(this.txtOtherCharges);
-            this.tabPageMain.Controls.Add(this.lblRoundOff);
-            this.tabPageMain.Controls.Add(this.txtRoundOff);
-            this.tabPageMain.Controls.Add(this.lblCommission);
-            this.tabPageMain.Controls.Add(this.txtComAmount);
-            this.tabPageMain.Controls.Add(this.lblIncentive);
-            this.tabPageMain.Controls.Add(this.txtIncAmount);
-            this.tabPageMain.Controls.Add(this.lblTCSAmount);
-            this.tabPageMain.Controls.Add(this.txtTCSAmount);
-            this.tabPageMain.Controls.Add(this.lblKFCAmount);
-            this.tabPageMain.Controls.Add(this.txtKFCAmount);
-            this.tabPageMain.Controls.Add(this.lblTender);
-            this.tabPageMain.Controls.Add(this.txtCashReceived);
             this.tabPageMain.Controls.Add(this.txtCashBalance);
+            this.tabPageMain.Controls.Add(this.txtCashReceived);
+            this.tabPageMain.Controls.Add(this.lblTender);
+            this.tabPageMain.Controls.Add(this.txtKFCAmount);
+            this.tabPageMain.Controls.Add(this.lblKFCAmount);
+            this.tabPageMain.Controls.Add(this.txtTCSAmount);
+            this.tabPageMain.Controls.Add(this.lblTCSAmount);
+            this.tabPageMain.Controls.Add(this.txtIncAmount);
+            this.tabPageMain.Controls.Add(this.lblIncentive);
+            this.tabPageMain.Controls.Add(this.txtComAmount);
+            this.tabPageMain.Controls.Add(this.lblCommission);
+            this.tabPageMain.Controls.Add(this.txtRoundOff);
+            this.tabPageMain.Controls.Add(this.lblRoundOff);
+            this.tabPageMain.Controls.Add(this.txtOtherCharges);
+            this.tabPageMain.Controls.Add(this.lblOtherCharges);
+            this.tabPageMain.Controls.Add(this.txtExpenses);
+            this.tabPageMain.Controls.Add(this.lblExpenses);
+            this.tabPageMain.Controls.Add(this.txtSpDiscAmount);
+            this.tabPageMain.Controls.Add(this.txtSpDiscRate);
+            this.tabPageMain.Controls.Add(this.lblSpDiscount);
+            this.tabPageMain.Controls.Add(this.txtDiscAmount);
+            this.tabPageMain.Controls.Add(this.txtDiscRate);
+            this.tabPageMain.Controls.Add(this.lblDiscount);
             this.tabPageMain.Name = "tabPageMain";
             this.tabPageMain.Text = "Amounts";
             this.tabPageMain.UseVisualStyleBackColor = true;
             // 
             // tabPageMore
             // 
-            this.tabPageMore.Controls.Add(this.dgvLastPrice);
-            this.tabPageMore.Controls.Add(this.lblDescription);
-            this.tabPageMore.Controls.Add(this.txtDescription);
-            this.tabPageMore.Controls.Add(this.lblTransRemarks);
             this.tabPageMore.Controls.Add(this.txtTransRemarks);
+            this.tabPageMore.Controls.Add(this.lblTransRemarks);
+            this.tabPageMore.Controls.Add(this.txtDescription);
+            this.tabPageMore.Controls.Add(this.lblDescription);
+            this.tabPageMore.Controls.Add(this.dgvLastPrice);
             this.tabPageMore.Name = "tabPageMore";
             this.tabPageMore.Text = "More";
             this.tabPageMore.UseVisualStyleBackColor = true;
             // 
             // tabFooter
             // 
-            this.tabFooter.TabPages.Add(this.tabPageMain);
             this.tabFooter.TabPages.Add(this.tabPageMore);
+            this.tabFooter.TabPages.Add(this.tabPageMain);
             this.tabFooter.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.tabFooter.Name = "tabFooter";
             this.tabFooter.TabIndex = 4;
@@ -1177,9 +1177,9 @@ namespace Inventory.UIL
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1280, 700);
             this.Controls.Add(this.tabInvoice);
-            this.Controls.Add(this.panHeader);
-            this.Controls.Add(this.panMiddle);
             this.Controls.Add(this.tabFooter);
+            this.Controls.Add(this.panMiddle);
+            this.Controls.Add(this.panHeader);
             this.Font = new System.Drawing.Font("Calibri", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.KeyPreview = true;
             this.Name = "frmTransItemPurchase";

@@ -47,14 +47,14 @@ namespace Inventory.UIL
             // 
             // panHeader
             // 
-            this.panHeader.Controls.Add(this.lblSeries);
-            this.panHeader.Controls.Add(this.cboSeries);
-            this.panHeader.Controls.Add(this.lblNumber);
-            this.panHeader.Controls.Add(this.txtTransNumber);
-            this.panHeader.Controls.Add(this.lblDate);
-            this.panHeader.Controls.Add(this.mskTransDate);
-            this.panHeader.Controls.Add(this.lblTransRemarks);
             this.panHeader.Controls.Add(this.txtTransRemarks);
+            this.panHeader.Controls.Add(this.lblTransRemarks);
+            this.panHeader.Controls.Add(this.mskTransDate);
+            this.panHeader.Controls.Add(this.lblDate);
+            this.panHeader.Controls.Add(this.txtTransNumber);
+            this.panHeader.Controls.Add(this.lblNumber);
+            this.panHeader.Controls.Add(this.cboSeries);
+            this.panHeader.Controls.Add(this.lblSeries);
             this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.panHeader.Name = "panHeader";
             this.panHeader.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -63,9 +63,9 @@ namespace Inventory.UIL
             // 
             // panFooter
             // 
-            this.panFooter.Controls.Add(this.lblUser);
-            this.panFooter.Controls.Add(this.lblTransAmount);
             this.panFooter.Controls.Add(this.txtTransAmount);
+            this.panFooter.Controls.Add(this.lblTransAmount);
+            this.panFooter.Controls.Add(this.lblUser);
             this.panFooter.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panFooter.Name = "panFooter";
             this.panFooter.TabIndex = 3;
@@ -162,8 +162,8 @@ namespace Inventory.UIL
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1000, 600);
             this.Controls.Add(this.egcItems);
-            this.Controls.Add(this.panHeader);
             this.Controls.Add(this.panFooter);
+            this.Controls.Add(this.panHeader);
             this.Font = new System.Drawing.Font("Calibri", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.KeyPreview = true;
             this.Name = "frmTransStockEntry";

@@ -380,9 +380,11 @@ namespace Inventory.UIL
             }
         }
 
+        /// <summary>
+        /// No print design is kept for these entries, as with the damage processing screen.
+        /// </summary>
         public void PrintDetails(bool blnPView)
         {
-            MessageBox.Show("No print design for this transaction", "Print", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         public void BrowseDetails(bool blnNext)
