@@ -129,11 +129,11 @@ namespace Inventory.BLL
                 boMsg.SalesmanName = boSales.SalesmanName;
                 // A salesman phone is looked up only for point of sale bills with a salesman set;
                 // other sales leave it empty.
-                if (boSales.TransTypeNumber == (Int32)TransTools.BOL.eTransactionTypes.POS_Sales
+                if (boSales.TransTypeNumber == (Int32)BasicTools.BOL.eTransTypes.Sales
                     && boSales.SalesmanNumber != 0)
                 {
                     boMsg.SalesmanPhone = new Accounts.BLL.BLMstrLedger().FindLedgerValue(boSales.SalesmanNumber
-                        , (byte)TransTools.BOL.eAccountColumns.Phone);
+                        , (byte)Accounts.BOL.eLedgerValueType.Phone);
                 }
 
                 blnRlt = GeneralTools.BLL.BLGeneralTools.SendTextMessage(boMsg);

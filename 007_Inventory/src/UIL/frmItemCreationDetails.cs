@@ -21,6 +21,7 @@ using UserControls;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 using BLMstrUserPrivileges = GeneralTools.BLL.BLMstrUserPrivileges;
 using BLMstrUnits = Inventory.BLL.BLMstrUnits;
+using BLGeneral = Inventory.BLL.BLGeneral;
 
 namespace Inventory.UIL
 {
@@ -244,7 +245,7 @@ namespace Inventory.UIL
                 cboStatus.DataSource = new BLMaster().ListMasterStatus();
                 // New items start as Active. Clear sets the same value again, because Load runs
                 // Clear after this constructor.
-                cboStatus.SelectedValue = (int)eMasterStatus.Active;
+                cboStatus.SelectedValue = (int)eMasterStatus.Enabled;
             }
             catch (Exception ex)
             {
@@ -434,7 +435,7 @@ namespace Inventory.UIL
                 {
                     cboGSTRate.SelectedIndex = 0;
                 }
-                cboStatus.SelectedValue = (int)eMasterStatus.Active;
+                cboStatus.SelectedValue = (int)eMasterStatus.Enabled;
                 // The letter casing option applies to all three name fields alike, so the name,
                 // print name and barcode name stay in the same case.
                 txtItemName.LetterCasing = (eLetterCase)BOGeneralOption.LetterCaseItem;
