@@ -1,0 +1,87 @@
+namespace Inventory.UIL
+{
+    partial class frmGroupTypeGrouping
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ComboBox cboGroupType;
+        private MasterTools.UIL.TextMaster txtGroupElement;
+        private System.Windows.Forms.TextBox txtItemName;
+        private System.Windows.Forms.DataGridView dgvBatches;
+        private System.Windows.Forms.Button btnFind;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnClose;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.cboGroupType = new System.Windows.Forms.ComboBox();
+            this.txtGroupElement = new MasterTools.UIL.TextMaster();
+            this.txtItemName = new System.Windows.Forms.TextBox();
+            this.dgvBatches = new System.Windows.Forms.DataGridView();
+            this.btnFind = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvBatches)).BeginInit();
+            this.SuspendLayout();
+            AddField("Group Type", this.cboGroupType, 15);
+            AddField("Group", this.txtGroupElement, 49);
+            AddField("Item", this.txtItemName, 83);
+            this.cboGroupType.DisplayMember = "NameColumn";
+            this.cboGroupType.ValueMember = "NumberColumn";
+            this.cboGroupType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboGroupType.SelectedIndexChanged += new System.EventHandler(this.cboGroupType_SelectedIndexChanged);
+            this.txtGroupElement.CreateButton = false;
+            this.txtItemName.ReadOnly = true;
+            this.dgvBatches.AllowUserToAddRows = false;
+            this.dgvBatches.AllowUserToDeleteRows = false;
+            this.dgvBatches.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvBatches.Location = new System.Drawing.Point(15, 120);
+            this.dgvBatches.Size = new System.Drawing.Size(560, 260);
+            this.dgvBatches.TabIndex = this.Controls.Count;
+            this.Controls.Add(this.dgvBatches);
+            SetButton(this.btnFind, "&Find", 319, new System.EventHandler(this.btnFind_Click));
+            SetButton(this.btnSave, "&Save", 406, new System.EventHandler(this.btnSave_Click));
+            SetButton(this.btnClose, "&Close", 493, new System.EventHandler(this.btnClose_Click));
+            this.ClientSize = new System.Drawing.Size(590, 440);
+            this.Font = new System.Drawing.Font("Calibri", 12F);
+            this.Name = "frmGroupTypeGrouping";
+            this.Text = "Batch Grouping";
+            this.Load += new System.EventHandler(this.frmGroupTypeGrouping_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvBatches)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
+        {
+            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
+            lblField.AutoSize = true;
+            lblField.Location = new System.Drawing.Point(15, intTop + 3);
+            lblField.Text = strCaption;
+            ctlField.Location = new System.Drawing.Point(110, intTop);
+            ctlField.Size = new System.Drawing.Size(320, 27);
+            ctlField.TabIndex = this.Controls.Count;
+            this.Controls.Add(lblField);
+            this.Controls.Add(ctlField);
+        }
+
+        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, System.EventHandler ehClick)
+        {
+            btnItem.Location = new System.Drawing.Point(intLeft, 392);
+            btnItem.Size = new System.Drawing.Size(82, 32);
+            btnItem.TabIndex = this.Controls.Count;
+            btnItem.Text = strText;
+            btnItem.UseVisualStyleBackColor = true;
+            btnItem.Click += ehClick;
+            this.Controls.Add(btnItem);
+        }
+    }
+}

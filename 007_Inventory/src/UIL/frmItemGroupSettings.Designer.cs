@@ -1,0 +1,106 @@
+namespace Inventory.UIL
+{
+    partial class frmItemGroupSettings
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ComboBox cboItemGroup;
+        private System.Windows.Forms.TextBox txtTotalSales;
+        private System.Windows.Forms.TextBox txtIncentive;
+        private System.Windows.Forms.TextBox txtCommission;
+        private System.Windows.Forms.DataGridView dgvSlabs;
+        private System.Windows.Forms.ComboBox cboSetting;
+        private System.Windows.Forms.CheckBox chkEnable;
+        private System.Windows.Forms.Button btnApply;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnRemove;
+        private System.Windows.Forms.Button btnClose;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.cboItemGroup = new System.Windows.Forms.ComboBox();
+            this.txtTotalSales = new System.Windows.Forms.TextBox();
+            this.txtIncentive = new System.Windows.Forms.TextBox();
+            this.txtCommission = new System.Windows.Forms.TextBox();
+            this.dgvSlabs = new System.Windows.Forms.DataGridView();
+            this.cboSetting = new System.Windows.Forms.ComboBox();
+            this.chkEnable = new System.Windows.Forms.CheckBox();
+            this.btnApply = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnRemove = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSlabs)).BeginInit();
+            this.SuspendLayout();
+            AddField("Item Group", this.cboItemGroup, 15);
+            AddField("Sales Target", this.txtTotalSales, 49);
+            AddField("Incentive", this.txtIncentive, 83);
+            AddField("Commission", this.txtCommission, 117);
+            this.cboItemGroup.DisplayMember = "NameColumn";
+            this.cboItemGroup.ValueMember = "NumberColumn";
+            this.cboItemGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboItemGroup.SelectedIndexChanged += new System.EventHandler(this.cboItemGroup_SelectedIndexChanged);
+            this.dgvSlabs.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dgvSlabs.Location = new System.Drawing.Point(15, 152);
+            this.dgvSlabs.Size = new System.Drawing.Size(560, 180);
+            this.dgvSlabs.TabIndex = this.Controls.Count;
+            this.Controls.Add(this.dgvSlabs);
+            AddField("Item Setting", this.cboSetting, 344);
+            this.cboSetting.DisplayMember = "NameColumn";
+            this.cboSetting.ValueMember = "NumberColumn";
+            this.cboSetting.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboSetting.Size = new System.Drawing.Size(250, 27);
+            this.chkEnable.AutoSize = true;
+            this.chkEnable.Location = new System.Drawing.Point(370, 346);
+            this.chkEnable.Text = "Enable";
+            this.Controls.Add(this.chkEnable);
+            SetButton(this.btnApply, "&Apply", 493, 342, new System.EventHandler(this.btnApply_Click));
+            SetButton(this.btnSave, "&Save", 319, 392, new System.EventHandler(this.btnSave_Click));
+            SetButton(this.btnRemove, "&Remove", 406, 392, new System.EventHandler(this.btnRemove_Click));
+            SetButton(this.btnClose, "&Close", 493, 392, new System.EventHandler(this.btnClose_Click));
+            this.ClientSize = new System.Drawing.Size(590, 440);
+            this.Font = new System.Drawing.Font("Calibri", 12F);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmItemGroupSettings";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Item Group Settings";
+            this.Load += new System.EventHandler(this.frmItemGroupSettings_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSlabs)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
+        {
+            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
+            lblField.AutoSize = true;
+            lblField.Location = new System.Drawing.Point(15, intTop + 3);
+            lblField.Text = strCaption;
+            ctlField.Location = new System.Drawing.Point(110, intTop);
+            ctlField.Size = new System.Drawing.Size(320, 27);
+            ctlField.TabIndex = this.Controls.Count;
+            this.Controls.Add(lblField);
+            this.Controls.Add(ctlField);
+        }
+
+        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, int intTop, System.EventHandler ehClick)
+        {
+            btnItem.Location = new System.Drawing.Point(intLeft, intTop);
+            btnItem.Size = new System.Drawing.Size(82, 32);
+            btnItem.TabIndex = this.Controls.Count;
+            btnItem.Text = strText;
+            btnItem.UseVisualStyleBackColor = true;
+            btnItem.Click += ehClick;
+            this.Controls.Add(btnItem);
+        }
+    }
+}
