@@ -40,6 +40,10 @@ namespace Inventory.UIL
             this.cboGroupType.SelectedIndexChanged += new System.EventHandler(this.cboGroupType_SelectedIndexChanged);
             this.txtGroupElement.CreateButton = false;
             this.txtItemName.ReadOnly = true;
+            this.dgvBatches.AutoGenerateColumns = false;
+            this.dgvBatches.Columns.Add(new System.Windows.Forms.DataGridViewCheckBoxColumn() { Name = "GroupItem", DataPropertyName = "GroupItem", HeaderText = "Group", TrueValue = "1", FalseValue = "0", FillWeight = 20 });
+            this.dgvBatches.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn() { Name = "BatchCode", DataPropertyName = "BatchCode", HeaderText = "Batch Code", ReadOnly = true });
+            this.dgvBatches.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn() { Name = "BatchName", DataPropertyName = "BatchName", HeaderText = "Batch Name", ReadOnly = true });
             this.dgvBatches.AllowUserToAddRows = false;
             this.dgvBatches.AllowUserToDeleteRows = false;
             this.dgvBatches.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;

@@ -77,7 +77,7 @@ namespace Inventory.UIL
         }
 
         /// <summary>
-        /// Picks an item and lists its batches, all ticked.
+        /// Picks an item and lists its batches.
         /// </summary>
         public void SearchDetails()
         {
@@ -91,13 +91,8 @@ namespace Inventory.UIL
 
                 lngItemNumber = dlgSearch.lngMstrNumber;
                 txtItemName.Text = dlgSearch.strMstrString;
+                // The batches come with GroupItem 0; the ticked ones (1) are grouped.
                 dtBatches = new BLMstrItemBatch().ListItemBatches((int)lngItemNumber);
-                if (dtBatches == null) return;
-                dtBatches.Columns.Add("GroupItem", typeof(bool)).SetOrdinal(0);
-                foreach (DataRow drBatch in dtBatches.Rows)
-                {
-                    drBatch["GroupItem"] = true;
-                }
                 dgvBatches.DataSource = dtBatches;
             }
             catch (Exception ex)
@@ -125,7 +120,7 @@ namespace Inventory.UIL
                 }
                 dgvBatches.EndEdit();
                 dvBatches = new DataView((DataTable)dgvBatches.DataSource);
-                dvBatches.RowFilter = "GroupItem = true";
+                dvBatches.RowFilter = "GroupItem = 1";
                 boGrouping.BatchNumbers = dvBatches.ToTable("BatchGrouping", false, new string[] { "BatchNumber" });
                 boGrouping.GroupTypeNumber = BLCommon.UnboxInteger(cboGroupType.SelectedValue);
                 boGrouping.GroupElementNumber = txtGroupElement.NumberColumn;

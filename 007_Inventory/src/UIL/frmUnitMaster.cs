@@ -54,7 +54,7 @@ namespace Inventory.UIL
             txtUnitCode.Text = boMain.UnitCode;
             txtRemarks.Text = boMain.UnitRemarks;
             chkAvoidFraction.Checked = boMain.AvoidFraction != 0;
-            cboUnitType.SelectedValue = boMain.UnitTypeNumber;
+            cboUnitType.SelectedValue = (byte)boMain.UnitTypeNumber;
             cboStatus.SelectedValue = boMain.Status;
         }
 
