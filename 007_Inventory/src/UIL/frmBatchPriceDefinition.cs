@@ -18,6 +18,7 @@ namespace Inventory.UIL
 
 
     using Inventory.BOL;
+    using BLGeneral = Inventory.BLL.BLGeneral;
     using Inventory.BLL;
     using Inventory.UCL;
     using UserControls.BOL;

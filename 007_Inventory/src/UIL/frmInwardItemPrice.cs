@@ -9,6 +9,7 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using MasterTools.BLL;
 using Inventory.BLL;
+using BLGeneral = BasicTools.BLL.BLGeneral;
 using Inventory.BOL;
 using Inventory.EAL;
 using TransTools.UIL;

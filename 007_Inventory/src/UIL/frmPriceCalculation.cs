@@ -3,6 +3,7 @@ using GeneralTools.BLL;
 using System;
 using Inventory.BOL;
 using Inventory.BLL;
+using BLGeneral = Inventory.BLL.BLGeneral;
 using MasterTools.BLL;
 using System.Data;
 using System.Windows.Forms;

@@ -16,6 +16,7 @@ using MasterTools.BLL;
 
 using Inventory.BOL;
 using Inventory.BLL;
+using BLGeneral = BasicTools.BLL.BLGeneral;
 
 #endregion
 
