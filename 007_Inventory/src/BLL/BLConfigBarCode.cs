@@ -165,6 +165,8 @@ namespace Inventory.BLL
 
             try
             {
+                blnReturn = daMain.DeleteDetails(boMain.SettingsNumber);
+                this.objErr = DAConfigBarCode.objErr;
                 return blnReturn;
             }
             catch (Exception Ex)

@@ -1,0 +1,181 @@
+namespace Inventory.UIL
+{
+    partial class frmSettingsOthers
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.lblTransType = new System.Windows.Forms.Label();
+            this.cboTransType = new System.Windows.Forms.ComboBox();
+            this.dgvOptions = new System.Windows.Forms.DataGridView();
+            this.NumberColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.pgdOption = new System.Windows.Forms.PropertyGrid();
+            this.btnNew = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnDelete = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvOptions)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lblTransType
+            // 
+            this.lblTransType.AutoSize = true;
+            this.lblTransType.Location = new System.Drawing.Point(15, 18);
+            this.lblTransType.Text = "Transaction";
+            this.lblTransType.Name = "lblTransType";
+            // 
+            // cboTransType
+            // 
+            this.cboTransType.DisplayMember = "NameColumn";
+            this.cboTransType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboTransType.Location = new System.Drawing.Point(120, 14);
+            this.cboTransType.Size = new System.Drawing.Size(250, 27);
+            this.cboTransType.TabIndex = 0;
+            this.cboTransType.ValueMember = "NumberColumn";
+            this.cboTransType.Name = "cboTransType";
+            this.cboTransType.SelectedIndexChanged += new System.EventHandler(this.cboTransType_SelectedIndexChanged);
+            // 
+            // dgvOptions
+            // 
+            this.dgvOptions.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.NumberColumn, this.NameColumn });
+            this.dgvOptions.AllowUserToAddRows = false;
+            this.dgvOptions.AllowUserToDeleteRows = false;
+            this.dgvOptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
+            this.dgvOptions.AutoGenerateColumns = false;
+            this.dgvOptions.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvOptions.Location = new System.Drawing.Point(15, 52);
+            this.dgvOptions.Size = new System.Drawing.Size(300, 460);
+            this.dgvOptions.TabIndex = 1;
+            this.dgvOptions.ReadOnly = true;
+            this.dgvOptions.RowHeadersVisible = false;
+            this.dgvOptions.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvOptions.Name = "dgvOptions";
+            this.dgvOptions.SelectionChanged += new System.EventHandler(this.dgvOptions_SelectionChanged);
+            // 
+            // NumberColumn
+            // 
+            this.NumberColumn.DataPropertyName = "NumberColumn";
+            this.NumberColumn.HeaderText = "No";
+            this.NumberColumn.Width = 50;
+            this.NumberColumn.ReadOnly = true;
+            this.NumberColumn.Name = "NumberColumn";
+            // 
+            // NameColumn
+            // 
+            this.NameColumn.DataPropertyName = "NameColumn";
+            this.NameColumn.HeaderText = "Print Option";
+            this.NameColumn.Width = 220;
+            this.NameColumn.ReadOnly = true;
+            this.NameColumn.Name = "NameColumn";
+            // 
+            // pgdOption
+            // 
+            this.pgdOption.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.pgdOption.Location = new System.Drawing.Point(325, 52);
+            this.pgdOption.Size = new System.Drawing.Size(400, 460);
+            this.pgdOption.TabIndex = 2;
+            this.pgdOption.ToolbarVisible = false;
+            this.pgdOption.Name = "pgdOption";
+            // 
+            // btnNew
+            // 
+            this.btnNew.Location = new System.Drawing.Point(365, 525);
+            this.btnNew.Size = new System.Drawing.Size(84, 30);
+            this.btnNew.TabIndex = 3;
+            this.btnNew.Text = "&New";
+            this.btnNew.UseVisualStyleBackColor = true;
+            this.btnNew.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnNew.Name = "btnNew";
+            this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
+            // 
+            // btnSave
+            // 
+            this.btnSave.Location = new System.Drawing.Point(455, 525);
+            this.btnSave.Size = new System.Drawing.Size(84, 30);
+            this.btnSave.TabIndex = 4;
+            this.btnSave.Text = "&Save";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.Location = new System.Drawing.Point(545, 525);
+            this.btnDelete.Size = new System.Drawing.Size(84, 30);
+            this.btnDelete.TabIndex = 5;
+            this.btnDelete.Text = "&Delete";
+            this.btnDelete.UseVisualStyleBackColor = true;
+            this.btnDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(635, 525);
+            this.btnCancel.Size = new System.Drawing.Size(84, 30);
+            this.btnCancel.TabIndex = 6;
+            this.btnCancel.Text = "&Close";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // frmSettingsOthers
+            // 
+            this.ClientSize = new System.Drawing.Size(740, 570);
+            this.Controls.Add(this.lblTransType);
+            this.Controls.Add(this.cboTransType);
+            this.Controls.Add(this.dgvOptions);
+            this.Controls.Add(this.pgdOption);
+            this.Controls.Add(this.btnNew);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnDelete);
+            this.Controls.Add(this.btnCancel);
+            this.CancelButton = this.btnCancel;
+            this.Font = new System.Drawing.Font("Calibri", 12F);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmSettingsOthers";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Other Settings";
+            this.Load += new System.EventHandler(this.frmSettingsOthers_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvOptions)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lblTransType;
+        private System.Windows.Forms.ComboBox cboTransType;
+        private System.Windows.Forms.DataGridView dgvOptions;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NumberColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn NameColumn;
+        private System.Windows.Forms.PropertyGrid pgdOption;
+        private System.Windows.Forms.Button btnNew;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Button btnCancel;
+    }
+}

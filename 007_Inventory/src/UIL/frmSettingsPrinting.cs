@@ -1,0 +1,113 @@
+using System;
+using System.Windows.Forms;
+using BasicTools.BLL;
+using BasicTools.BOL;
+using GeneralTools.BLL;
+using MasterTools.BLL;
+using Inventory.BLL;
+using Inventory.BOL;
+
+namespace Inventory.UIL
+{
+    /// <summary>
+    /// Print settings of one transaction type and series (printer, copies, header and footer
+    /// texts, paper sizes, what the invoice prints), edited on a property grid and saved as the
+    /// numbered setting rows of BLConfigSettingsPrint.
+    /// </summary>
+    public partial class frmSettingsPrinting : Form
+    {
+        BOSettingsPrinting boSetting = new BOSettingsPrinting();
+        BLConfigSettingsPrint blSetting = new BLConfigSettingsPrint();
+
+        public frmSettingsPrinting()
+        {
+            InitializeComponent();
+        }
+
+        private void frmSettingsPrinting_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eTransInventory));
+                cboSeries.DataSource = new BLMstrSeries().SearchDetails();
+                cboTransType.SelectedIndex = -1;
+                cboSeries.SelectedIndex = -1;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void FindDetails()
+        {
+            int intTransType = 0;
+            int intSeries = 0;
+            try
+            {
+                intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+                intSeries = BLCommon.UnboxInteger(cboSeries.SelectedValue);
+                pgdSettings.SelectedObject = null;
+                if (intTransType != 0)
+                {
+                    boSetting = blSetting.FindDetails(intTransType, intSeries);
+                    if (boSetting == null)
+                    {
+                        MessageBox.Show(BLConfigSettingsPrint.objErr.ErrorMessage, "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
+                    boSetting.TransTypeNumber = intTransType;
+                    boSetting.SeriesNumber = intSeries;
+                    pgdSettings.SelectedObject = boSetting;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (pgdSettings.SelectedObject == null)
+                {
+                    MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    cboTransType.Focus();
+                    return;
+                }
+                // The settings are kept under the transaction and series chosen above.
+                boSetting.TransTypeNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+                boSetting.SeriesNumber = BLCommon.UnboxInteger(cboSeries.SelectedValue);
+                if (blSetting.SaveDetails(boSetting))
+                {
+                    MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else
+                {
+                    MessageBox.Show(BLConfigSettingsPrint.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void cboTransType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            FindDetails();
+        }
+
+        private void cboSeries_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            FindDetails();
+        }
+    }
+}
