@@ -1,0 +1,156 @@
+using System.Data;
+using System.Windows.Forms;
+using BasicTools.BOL;
+using Inventory.BLL;
+using Inventory.BOL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>Inventory's price and settings jobs (the settings screens' data) on the SQL Server stand-in.</summary>
+    [Collection("Database")]
+    public class InventorySettingsTests : IClassFixture<DatabaseFixture>
+    {
+        public InventorySettingsTests(DatabaseFixture fixture)
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
+        }
+
+        static void Run(string strQuery)
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void SeriesSettingsAreKeptPerTransactionAndSeries()
+        {
+            Run("CREATE TABLE MstrSeriesSettings (TransTypeNumber tinyint, SeriesNumber tinyint, PriceTypeNumber tinyint, CustomerRequired tinyint, GSTINRequired tinyint, PhoneRequired tinyint, SalesmanRequired tinyint, SettingsRemarks varchar(2500))");
+            BLMstrSeriesSettings blSettings = new BLMstrSeriesSettings();
+            Assert.True(blSettings.SaveSeriesSettings(new BOMstrSeriesSettings { TransTypeNumber = 102, SeriesNumber = 1, PriceTypeNumber = 3, ClientRequired = 1, SettingsRemarks = "Counter's" }), blSettings.objErr.ErrorMessage);
+            Assert.True(blSettings.SaveSeriesSettings(new BOMstrSeriesSettings { TransTypeNumber = 102, SeriesNumber = 2, PhoneRequired = 1 }));
+            // Saving a pair again replaces its settings.
+            Assert.True(blSettings.SaveSeriesSettings(new BOMstrSeriesSettings { TransTypeNumber = 102, SeriesNumber = 1, PriceTypeNumber = 2, GSTINRequired = 1, SettingsRemarks = "Counter's" }));
+
+            BOMstrSeriesSettings boFind = new BOMstrSeriesSettings { TransTypeNumber = 102, SeriesNumber = 1 };
+            Assert.True(blSettings.FindSeriesSettings(boFind));
+            Assert.Equal(2, boFind.PriceTypeNumber);
+            Assert.Equal(0, boFind.ClientRequired);
+            Assert.Equal(1, boFind.GSTINRequired);
+            Assert.Equal(0, boFind.PhoneRequired);
+            Assert.Equal("Counter`s", boFind.SettingsRemarks);
+            Assert.Equal(2, DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT SeriesNumber FROM MstrSeriesSettings").Rows.Count);
+
+            // No series chosen: refused before the database is asked.
+            Assert.False(blSettings.SaveSeriesSettings(new BOMstrSeriesSettings { TransTypeNumber = 102 }));
+            Assert.Equal("Please select the Series", blSettings.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void PrintSettingsComeBackUnderTheirNumbers()
+        {
+            Run("CREATE TABLE ConfigSettingsPrinting (SettingsValue varchar(250), SettingsNumber tinyint, TransTypeNumber tinyint, SeriesNumber tinyint)");
+            // The save updates the rows the configuration ships with for each transaction and series.
+            for (int i = 1; i <= 39; i++)
+            {
+                Run("INSERT INTO ConfigSettingsPrinting VALUES ('', " + i + ", 102, 1)");
+            }
+            BLConfigSettingsPrint blPrint = new BLConfigSettingsPrint();
+            BOSettingsPrinting boSave = new BOSettingsPrinting { TransTypeNumber = 102, SeriesNumber = 1, PrinterName = "Counter", PrintCopies = 2, PrintCounterWise = 1, DefaultPaperSize = "5", DOSPageWidth = 300, PrintFooterText = "Thank you" };
+            Assert.True(blPrint.SaveDetails(boSave), BLConfigSettingsPrint.objErr.ErrorMessage);
+
+            BOSettingsPrinting boFind = blPrint.FindDetails(102, 1);
+            Assert.Equal("Counter", boFind.PrinterName);
+            Assert.Equal(2, boFind.PrintCopies);
+            Assert.Equal(1, boFind.PrintCounterWise);
+            Assert.Equal("5.00", boFind.DefaultPaperSize);
+            Assert.Equal(300, boFind.DOSPageWidth);
+            Assert.Equal("Thank you", boFind.PrintFooterText);
+            // Another series has none of them.
+            Assert.True(string.IsNullOrEmpty(blPrint.FindDetails(102, 2).PrinterName));
+        }
+
+        [Fact]
+        public void GSPServiceCodeTurnsOnTheServicesByDigit()
+        {
+            DataTable dtbOptions = new DataTable();
+            dtbOptions.Columns.Add("OptionNumber", typeof(int));
+            dtbOptions.Columns.Add("OptionValue", typeof(string));
+            dtbOptions.Rows.Add(5, "1110");
+            dtbOptions.Rows.Add(6, "gspuser");
+            using (ProgressBar pbrConfig = new ProgressBar { Maximum = 10 })
+            {
+                new BLConfigServerOnline().ConvertDataTableToObject(dtbOptions, pbrConfig);
+            }
+            Assert.True(BOServerOnline.EnableGSPOnline);
+            Assert.True(BOServerOnline.EnableIRNOnline);
+            Assert.True(BOServerOnline.EnableEWBOnline);
+            Assert.False(BOServerOnline.EnableGSTSearch);
+            Assert.Equal("gspuser", BOServerOnline.GSPUserName);
+
+            // Saved switched off, every service is off.
+            BOServerOnline.EnableGSPServices = 0;
+            dtbOptions.Rows[0]["OptionValue"] = "0";
+            using (ProgressBar pbrConfig = new ProgressBar { Maximum = 10 })
+            {
+                new BLConfigServerOnline().ConvertDataTableToObject(dtbOptions, pbrConfig);
+            }
+            Assert.False(BOServerOnline.EnableGSPOnline);
+            Assert.False(BOServerOnline.EnableIRNOnline);
+        }
+
+        [Fact]
+        public void BarCodeDesignIsSavedFoundAsDefaultAndDeleted()
+        {
+            Run("CREATE TABLE ConfigBarCode (SettingsNumber tinyint, SettingsName varchar(250), SettingsStatus tinyint, SettingsRemarks varchar(2500), PrinterTypeNumber tinyint, PrintingModeNumber tinyint, PrintCodeNumber tinyint, PriceTypeNumber tinyint, RowLabelCount tinyint, PrinterName varchar(250), DesignFileName varchar(250), PrintTextDesign varchar(250), LabelPageHeight int, LabelPageWidth int, LabelRowCount tinyint, LabelColumnCount tinyint, PackedDateRequired tinyint, ItemDefaultDesign tinyint)");
+            Run("CREATE TABLE ConfigBarCodeMatrix (SettingsNumber tinyint, ConfigSerialNumber int, RowYPosition varchar(250), ColumnXPosition varchar(250))");
+            BLConfigBarCode blBarCode = new BLConfigBarCode();
+
+            // A text-mode design needs its text.
+            BOConfigBarCode boDesign = new BOConfigBarCode { SettingsName = "Shelf", PrintingModeNumber = 1, PrinterTypeNumber = 1, RowLabelCount = 2, DefaultDesign = 1 };
+            Assert.False(blBarCode.SaveDetails(boDesign));
+            Assert.Equal("Please specify print design", blBarCode.objErr.ErrorMessage);
+
+            boDesign.PrintTextDesign = "<<itemname>> <<maxprice>>";
+            Assert.True(blBarCode.SaveDetails(boDesign), blBarCode.objErr.ErrorMessage);
+            long lngDesign = blBarCode.SearchDefaultDesign();
+            Assert.Equal(boDesign.SettingsNumber, lngDesign);
+            BOConfigBarCode boFind = blBarCode.FindDetails(lngDesign);
+            Assert.Equal("Shelf", boFind.SettingsName);
+            Assert.Equal("<<itemname>> <<maxprice>>", boFind.PrintTextDesign);
+            Assert.Equal(2, boFind.RowLabelCount);
+
+            Assert.True(blBarCode.DeleteDetails(boFind));
+            Assert.Equal(0, blBarCode.SearchDetails().Rows.Count);
+            Assert.Equal(0, blBarCode.SearchDefaultDesign());
+        }
+
+        [Fact]
+        public void NutrientLinesReplaceTheItemsEarlierLines()
+        {
+            Run("CREATE TABLE MstrItemNutrients (ItemNumber int, SerialNumber int, NutritionalValues varchar(250), ItemIngredients varchar(250))");
+            BLItemNutrients blNutrients = new BLItemNutrients();
+            DataTable dtbLines = blNutrients.FindDetails(7);
+            Assert.Equal(0, dtbLines.Rows.Count);
+            // Nothing to save is refused.
+            Assert.False(blNutrients.SaveDetails(dtbLines));
+
+            dtbLines.Rows.Add(7, 1, "Energy 120 kcal", "Wheat");
+            dtbLines.Rows.Add(7, 2, "Sugar 4 g", "Salt");
+            Assert.True(blNutrients.SaveDetails(dtbLines), blNutrients.objErr.ErrorMessage);
+            dtbLines = blNutrients.FindDetails(7);
+            Assert.Equal(2, dtbLines.Rows.Count);
+
+            dtbLines.Rows[1].Delete();
+            dtbLines.AcceptChanges();
+            Assert.True(blNutrients.SaveDetails(dtbLines));
+            dtbLines = blNutrients.FindDetails(7);
+            Assert.Equal(1, dtbLines.Rows.Count);
+            Assert.Equal("Energy 120 kcal", dtbLines.Rows[0]["NutritionalValues"]);
+
+            Assert.True(blNutrients.DeleteDetails(7));
+            Assert.Equal(0, blNutrients.FindDetails(7).Rows.Count);
+        }
+    }
+}
