@@ -25,9 +25,9 @@ namespace Inventory.UIL
             try
             {
                 PaymentAccepted = false;
-                cboCreditCard.DisplayMember = "NameColumn";
-                cboCreditCard.ValueMember = "NumberColumn";
-                cboCreditCard.DataSource = new Accounts.BLL.BLMstrCreditCards().ListActiveCreditCards();
+                cboCreditCard.DisplayMember = "CreditCardName";
+                cboCreditCard.ValueMember = "CreditCardNumber";
+                cboCreditCard.DataSource = new Accounts.BLL.BLMstrCreditCards().ListCreditCards();
                 txtAmount.Text = BLCommon.AmountFormat(CashTender.TransactionAmount);
                 if (CashTender.CreditCardNumber != 0) cboCreditCard.SelectedValue = CashTender.CreditCardNumber;
                 txtReference.Text = CashTender.PaymentReference;
