@@ -58,7 +58,7 @@ namespace Inventory.UIL
         {
             try
             {
-                boMain.TransactionDate = txtTransDate.Text;
+                boMain.TransactionDate = BLCommon.UnboxDateString(txtTransDate.Text);
                 boMain.TransactionAmount = BLCommon.UnboxDouble(txtAmount.Text);
                 boMain.TransactionRemarks = BLCommon.UnboxString(txtRemarks.Text.Trim(), 250);
                 boMain.CustomerName = BOGlobal.UserName;
