@@ -44,7 +44,11 @@ namespace Inventory.BOL
             ttDamageReturn = eTransTypes.DamageReturn,
             ttDamageDisposal = eTransTypes.DamageDispose,
             ttStoreIssue = eTransTypes.MakeStoreIssue,
-            ttStoreReturn = eTransTypes.MakeStoreReturn
+            ttStoreReturn = eTransTypes.MakeStoreReturn,
+            // eTransTypes has no TDS types: these take Accounts' TDS ledger numbers, the numbers
+            // the menu items' privilege tags 21409 and 21410 carry.
+            ttTDSDeducted = Accounts.BOL.eAccLedgers.TDSByDebtors,
+            ttTDSCollected = Accounts.BOL.eAccLedgers.TDSFromCreditors
         }
     }
 }

@@ -21,6 +21,7 @@ using Inventory.UIL;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 using BOMstrUnits = Inventory.BOL.BOMstrUnits;
 using eFileTypes = FileAccess.BOL.eFileTypes;
+using frmCreateCreditCard = Accounts.UIL.frmCreateCreditCard;
 
 namespace Inventory.EAL
 {
@@ -2737,7 +2738,7 @@ namespace Inventory.EAL
 
         static public void ShowTextFile(string strFileName)
         {
-            GeneralTools.UIL.frmRichTextEditor frmEdit = new GeneralTools.UIL.frmRichTextEditor();
+            TransTools.UIL.frmRichTextEditor frmEdit = new TransTools.UIL.frmRichTextEditor();
             try
             {
                 // Checked before the editor opens, so a missing file gives a message instead of an
@@ -2808,7 +2809,7 @@ namespace Inventory.EAL
             DataTable dtDetails = new DataTable();
             int[] intColSize = { 80,80,80,80,80,80 };
             UserControls.UIL.DGVColumn[] gvColumns = new UserControls.UIL.DGVColumn[10];
-            UserControls.UIL.frmSearchPopup frmSeach = new UserControls.UIL.frmSearchPopup();
+            BasicTools.UIL.frmSearchPopup frmSeach = new BasicTools.UIL.frmSearchPopup();
 
             try
             {

@@ -662,6 +662,9 @@ namespace Inventory.UIL
         private System.Drawing.Point lstPos;
         public System.Windows.Forms.ToolStrip tsHome;
         public System.Windows.Forms.StatusStrip sbHome;
+        public GeneralTools.BLL.HomeIconClickGeneral dlgClickGeneral;
+        public GeneralTools.BLL.HomeIconClickLedger dlgClickLedger;
+        public GeneralTools.BLL.HomeIconClickSales dlgClickSales;
         #endregion declarations
     }
 }

@@ -518,8 +518,8 @@ namespace Inventory.UIL
 
         private void tsmCollectionReceipts_Click(object sender, EventArgs e)
         {
-            // The transaction type enum is cast to Int64 to match this overload.
-            EAAccounts.AccountTransaction((Int64)BOTransaction.eTransactionType.ttCollectionReceipt);
+            // The transaction type enum is cast to int to match this overload.
+            EAAccounts.AccountTransaction((int)BOTransaction.eTransactionType.ttCollectionReceipt);
         }
 
         private void tsmRepLoadingSheet_Click(object sender, EventArgs e)
@@ -544,22 +544,22 @@ namespace Inventory.UIL
 
         private void tsmDamageEntry_Click(object sender, EventArgs e)
         {
-            EAInventory.DamageTransaction((Int64)BOTransaction.eTransactionType.ttDamageEntry);
+            EAInventory.DamageTransaction((int)BOTransaction.eTransactionType.ttDamageEntry);
         }
 
         private void tsmDamageIssue_Click(object sender, EventArgs e)
         {
-            EAInventory.DamageTransaction((Int64)BOTransaction.eTransactionType.ttDamageIssue);
+            EAInventory.DamageTransaction((int)BOTransaction.eTransactionType.ttDamageIssue);
         }
 
         private void tsmDamageReturn_Click(object sender, EventArgs e)
         {
-            EAInventory.DamageTransaction((Int64)BOTransaction.eTransactionType.ttDamageReturn);
+            EAInventory.DamageTransaction((int)BOTransaction.eTransactionType.ttDamageReturn);
         }
 
         private void tsmDamageDisposal_Click(object sender, EventArgs e)
         {
-            EAInventory.DamageTransaction((Int64)BOTransaction.eTransactionType.ttDamageDisposal);
+            EAInventory.DamageTransaction((int)BOTransaction.eTransactionType.ttDamageDisposal);
         }
 
         private void tsmAccessCustomerPrice_Click(object sender, EventArgs e)
@@ -639,7 +639,7 @@ namespace Inventory.UIL
 
         private void tsmPurchaseGoods_Click(object sender, EventArgs e)
         {
-            EAInventory.PurchaseTransaction((Int64)BOTransaction.eTransactionType.ttPurchaseGoods);
+            EAInventory.PurchaseTransaction((int)BOTransaction.eTransactionType.ttPurchaseGoods);
         }
 
         private void tsmToolsInsertItems_Click(object sender, EventArgs e)
@@ -703,14 +703,14 @@ namespace Inventory.UIL
 
         private void tsmAccTDSDeducted_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt64 on the enum gives the same value as the casts used in the other
+            // Convert.ToInt32 on the enum gives the same value as the casts used in the other
             // handlers.
-            EAAccounts.AccountTransaction(Convert.ToInt64(BOTransaction.eTransactionType.ttTDSDeducted));
+            EAAccounts.AccountTransaction(Convert.ToInt32(BOTransaction.eTransactionType.ttTDSDeducted));
         }
 
         private void tsmAccTDSCollected_Click(object sender, EventArgs e)
         {
-            EAAccounts.AccountTransaction(Convert.ToInt64(BOTransaction.eTransactionType.ttTDSCollected));
+            EAAccounts.AccountTransaction(Convert.ToInt32(BOTransaction.eTransactionType.ttTDSCollected));
         }
 
         private void tsmRptBatchStockRegister_Click(object sender, EventArgs e)
@@ -994,7 +994,7 @@ namespace Inventory.UIL
 
         private void markAttendanceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            EAAccounts.OtherTransaction(Convert.ToInt64(BOTransaction.eTransactionType.ttMarkAttendance));
+            EAAccounts.OtherTransaction(Convert.ToInt32(BOTransaction.eTransactionType.ttMarkAttendance));
         }
 
         private void tsmReceiptOnline_Click(object sender, EventArgs e)
@@ -1024,12 +1024,12 @@ namespace Inventory.UIL
 
         private void tsmProcessStoreIssue_Click(object sender, EventArgs e)
         {
-            EAInventory.StoreTransaction((Int64)BOTransaction.eTransactionType.ttStoreIssue);
+            EAInventory.StoreTransaction((int)BOTransaction.eTransactionType.ttStoreIssue);
         }
 
         private void tsmProcessStoreReturn_Click(object sender, EventArgs e)
         {
-            EAInventory.StoreTransaction((Int64)BOTransaction.eTransactionType.ttStoreReturn);
+            EAInventory.StoreTransaction((int)BOTransaction.eTransactionType.ttStoreReturn);
         }
 
         private void tsmRptStoreInventory_Click(object sender, EventArgs e)

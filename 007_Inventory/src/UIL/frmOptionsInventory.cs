@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TransTools.BOL;
 using System.Drawing;
+using BLGeneral = BasicTools.BLL.BLGeneral;
 
 namespace Inventory.UIL
 {
