@@ -126,6 +126,7 @@ namespace Accounts.UIL
             Controls.Add(ssMain);
             Controls.Add(msMain);
             MainMenuStrip = msMain;
+            ClientSize = new System.Drawing.Size(1024, 700);
             IsMdiContainer = true;
             Name = "MDIMain";
             Text = "Accounts";
