@@ -84,7 +84,7 @@ namespace Inventory.UIL
             this.grpInvoice.Controls.Add(this.cboAccountType);
             this.grpInvoice.Location = new System.Drawing.Point(20, 50);
             this.grpInvoice.Name = "grpInvoice";
-            this.grpInvoice.Size = new System.Drawing.Size(420, 240);
+            this.grpInvoice.Size = new System.Drawing.Size(440, 240);
             this.grpInvoice.Text = "Invoice";
             // 
             // lblSeries
@@ -97,7 +97,7 @@ namespace Inventory.UIL
             // cboSeriesName
             // 
             this.cboSeriesName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboSeriesName.Location = new System.Drawing.Point(120, 24);
+            this.cboSeriesName.Location = new System.Drawing.Point(140, 24);
             this.cboSeriesName.Name = "cboSeriesName";
             this.cboSeriesName.Size = new System.Drawing.Size(280, 24);
             this.cboSeriesName.TabIndex = 1;
@@ -111,7 +111,7 @@ namespace Inventory.UIL
             // 
             // txtCustomerName
             // 
-            this.txtCustomerName.Location = new System.Drawing.Point(120, 56);
+            this.txtCustomerName.Location = new System.Drawing.Point(140, 56);
             this.txtCustomerName.Name = "txtCustomerName";
             this.txtCustomerName.Size = new System.Drawing.Size(280, 24);
             this.txtCustomerName.TabIndex = 2;
@@ -125,7 +125,7 @@ namespace Inventory.UIL
             // 
             // txtPhoneNumber
             // 
-            this.txtPhoneNumber.Location = new System.Drawing.Point(120, 88);
+            this.txtPhoneNumber.Location = new System.Drawing.Point(140, 88);
             this.txtPhoneNumber.Name = "txtPhoneNumber";
             this.txtPhoneNumber.Size = new System.Drawing.Size(130, 24);
             this.txtPhoneNumber.TabIndex = 3;
@@ -139,7 +139,7 @@ namespace Inventory.UIL
             // 
             // txtGSTNumber
             // 
-            this.txtGSTNumber.Location = new System.Drawing.Point(120, 120);
+            this.txtGSTNumber.Location = new System.Drawing.Point(140, 120);
             this.txtGSTNumber.Name = "txtGSTNumber";
             this.txtGSTNumber.Size = new System.Drawing.Size(130, 24);
             this.txtGSTNumber.TabIndex = 4;
@@ -153,14 +153,14 @@ namespace Inventory.UIL
             // 
             // txtTransNumberStart
             // 
-            this.txtTransNumberStart.Location = new System.Drawing.Point(120, 152);
+            this.txtTransNumberStart.Location = new System.Drawing.Point(140, 152);
             this.txtTransNumberStart.Name = "txtTransNumberStart";
             this.txtTransNumberStart.Size = new System.Drawing.Size(130, 24);
             this.txtTransNumberStart.TabIndex = 5;
             // 
             // txtTransNumberStop
             // 
-            this.txtTransNumberStop.Location = new System.Drawing.Point(270, 152);
+            this.txtTransNumberStop.Location = new System.Drawing.Point(290, 152);
             this.txtTransNumberStop.Name = "txtTransNumberStop";
             this.txtTransNumberStop.Size = new System.Drawing.Size(130, 24);
             this.txtTransNumberStop.TabIndex = 6;
@@ -174,14 +174,14 @@ namespace Inventory.UIL
             // 
             // txtTransAmountStart
             // 
-            this.txtTransAmountStart.Location = new System.Drawing.Point(120, 184);
+            this.txtTransAmountStart.Location = new System.Drawing.Point(140, 184);
             this.txtTransAmountStart.Name = "txtTransAmountStart";
             this.txtTransAmountStart.Size = new System.Drawing.Size(130, 24);
             this.txtTransAmountStart.TabIndex = 7;
             // 
             // txtTransAmountStop
             // 
-            this.txtTransAmountStop.Location = new System.Drawing.Point(270, 184);
+            this.txtTransAmountStop.Location = new System.Drawing.Point(290, 184);
             this.txtTransAmountStop.Name = "txtTransAmountStop";
             this.txtTransAmountStop.Size = new System.Drawing.Size(130, 24);
             this.txtTransAmountStop.TabIndex = 8;
@@ -196,7 +196,7 @@ namespace Inventory.UIL
             // cboAccountType
             // 
             this.cboAccountType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboAccountType.Location = new System.Drawing.Point(120, 210);
+            this.cboAccountType.Location = new System.Drawing.Point(140, 210);
             this.cboAccountType.Name = "cboAccountType";
             this.cboAccountType.Size = new System.Drawing.Size(130, 22);
             this.cboAccountType.TabIndex = 9;
@@ -213,7 +213,7 @@ namespace Inventory.UIL
             this.grpItem.Controls.Add(this.cboGSTRate);
             this.grpItem.Location = new System.Drawing.Point(20, 300);
             this.grpItem.Name = "grpItem";
-            this.grpItem.Size = new System.Drawing.Size(420, 150);
+            this.grpItem.Size = new System.Drawing.Size(440, 150);
             this.grpItem.Text = "Item";
             // 
             // lblItemGroup
@@ -226,7 +226,7 @@ namespace Inventory.UIL
             // cboItemGroup
             // 
             this.cboItemGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboItemGroup.Location = new System.Drawing.Point(120, 24);
+            this.cboItemGroup.Location = new System.Drawing.Point(140, 24);
             this.cboItemGroup.Name = "cboItemGroup";
             this.cboItemGroup.Size = new System.Drawing.Size(280, 24);
             this.cboItemGroup.TabIndex = 10;
@@ -241,7 +241,7 @@ namespace Inventory.UIL
             // cboCategory
             // 
             this.cboCategory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboCategory.Location = new System.Drawing.Point(120, 56);
+            this.cboCategory.Location = new System.Drawing.Point(140, 56);
             this.cboCategory.Name = "cboCategory";
             this.cboCategory.Size = new System.Drawing.Size(280, 24);
             this.cboCategory.TabIndex = 11;
@@ -256,7 +256,7 @@ namespace Inventory.UIL
             // cboHSNCode
             // 
             this.cboHSNCode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboHSNCode.Location = new System.Drawing.Point(120, 88);
+            this.cboHSNCode.Location = new System.Drawing.Point(140, 88);
             this.cboHSNCode.Name = "cboHSNCode";
             this.cboHSNCode.Size = new System.Drawing.Size(280, 24);
             this.cboHSNCode.TabIndex = 12;
@@ -271,14 +271,14 @@ namespace Inventory.UIL
             // cboGSTRate
             // 
             this.cboGSTRate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboGSTRate.Location = new System.Drawing.Point(120, 118);
+            this.cboGSTRate.Location = new System.Drawing.Point(140, 118);
             this.cboGSTRate.Name = "cboGSTRate";
             this.cboGSTRate.Size = new System.Drawing.Size(130, 22);
             this.cboGSTRate.TabIndex = 13;
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(200, 464);
+            this.btnOK.Location = new System.Drawing.Point(220, 464);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(115, 30);
             this.btnOK.TabIndex = 14;
@@ -287,7 +287,7 @@ namespace Inventory.UIL
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(325, 464);
+            this.btnCancel.Location = new System.Drawing.Point(345, 464);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(115, 30);
             this.btnCancel.TabIndex = 15;
@@ -297,7 +297,7 @@ namespace Inventory.UIL
             // frmFilterInventory
             // 
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(460, 510);
+            this.ClientSize = new System.Drawing.Size(480, 510);
             this.Controls.Add(this.lblCondition);
             this.Controls.Add(this.cboCondition);
             this.Controls.Add(this.grpInvoice);

@@ -50,7 +50,7 @@ namespace Inventory.UIL
             // rdoPurchase
             // 
             this.rdoPurchase.AutoSize = true;
-            this.rdoPurchase.Location = new System.Drawing.Point(100, 16);
+            this.rdoPurchase.Location = new System.Drawing.Point(120, 16);
             this.rdoPurchase.Name = "rdoPurchase";
             this.rdoPurchase.TabIndex = 1;
             this.rdoPurchase.Text = "Purchase";
@@ -58,7 +58,7 @@ namespace Inventory.UIL
             // lblDate
             // 
             this.lblDate.AutoSize = true;
-            this.lblDate.Location = new System.Drawing.Point(220, 18);
+            this.lblDate.Location = new System.Drawing.Point(240, 18);
             this.lblDate.Name = "lblDate";
             this.lblDate.Text = "Date From / To";
             // 
@@ -66,7 +66,7 @@ namespace Inventory.UIL
             // 
             this.dtpDateStart.CustomFormat = "dd/MMM/yyyy";
             this.dtpDateStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpDateStart.Location = new System.Drawing.Point(320, 14);
+            this.dtpDateStart.Location = new System.Drawing.Point(345, 14);
             this.dtpDateStart.Name = "dtpDateStart";
             this.dtpDateStart.Size = new System.Drawing.Size(115, 24);
             this.dtpDateStart.TabIndex = 2;
@@ -75,7 +75,7 @@ namespace Inventory.UIL
             // 
             this.dtpDateStop.CustomFormat = "dd/MMM/yyyy";
             this.dtpDateStop.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpDateStop.Location = new System.Drawing.Point(440, 14);
+            this.dtpDateStop.Location = new System.Drawing.Point(465, 14);
             this.dtpDateStop.Name = "dtpDateStop";
             this.dtpDateStop.Size = new System.Drawing.Size(115, 24);
             this.dtpDateStop.TabIndex = 3;

@@ -34,8 +34,10 @@ namespace Inventory.UIL
                 dtbSection.Rows.Add(4, "HSN Summary");
                 dtbSection.Rows.Add(5, "Documents");
                 cboSection.DataSource = dtbSection;
-                dtpDateStart.Value = BLCommon.MonthFirstDate(BasicTools.BOL.BOGlobal.DateToday.AddMonths(-1));
-                dtpDateStop.Value = BLCommon.MonthFirstDate(BasicTools.BOL.BOGlobal.DateToday).AddDays(-1);
+                // The last month, the period a return is filed for.
+                DateTime dtMonthFirst = new DateTime(BasicTools.BOL.BOGlobal.DateToday.Year, BasicTools.BOL.BOGlobal.DateToday.Month, 1);
+                dtpDateStart.Value = dtMonthFirst.AddMonths(-1);
+                dtpDateStop.Value = dtMonthFirst.AddDays(-1);
             }
             catch (Exception eX)
             {
