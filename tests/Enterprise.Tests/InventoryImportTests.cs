@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using BasicTools.BOL;
 using Inventory.BLL;
+using Inventory.BOL;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -118,6 +121,51 @@ namespace Enterprise.Tests
             Assert.Equal(7.0, Convert.ToDouble(dtRates.Rows[1]["DiscRateRetail"]));
             Assert.Equal(0.0, Convert.ToDouble(dtRates.Rows[1]["DiscRateMaxPrice"]));
             Assert.Equal(0.0, Convert.ToDouble(dtRates.Rows[1]["DiscRateDealer"]));
+        }
+        [Fact]
+        public void ExcelItemSheetIsStagedAndItsDuplicateCodesReported()
+        {
+            Run("DROP TABLE IF EXISTS ExcelMasterItem; DROP TABLE IF EXISTS MstrUnits; DROP TABLE IF EXISTS MstrHSNCode; DROP TABLE IF EXISTS MstrLedger");
+            Run("CREATE TABLE ExcelMasterItem (SlNo int, ItemCode varchar(250), ItemName nvarchar(250), Unit varchar(250), MRP float, Price float, Cost float, Tax float, Cess float, Stock float, Category varchar(250), Price2 float, Price3 float, Price4 float, PPRice float, DiscRate float, HSNCode varchar(250), EANCode varchar(250), BARCode varchar(250), Supplier varchar(250), Remarks nvarchar(250), ItemGroup varchar(250), BrandName varchar(250), Description nvarchar(250), UnitNumber tinyint, LedgerNumber int, BrandNumber int, CategoryNumber int, HSNNumber int, ItemGroupNumber int)");
+            Run("CREATE TABLE MstrUnits (UnitNumber tinyint, UnitName varchar(250), UnitStatus tinyint, UnitCode varchar(250))");
+            Run("CREATE TABLE MstrHSNCode (HSNNumber int, HSNCode varchar(250))");
+            Run("CREATE TABLE MstrLedger (LedgerNumber int, LedgerCode varchar(250))");
+            Run("INSERT INTO MstrUnits VALUES (3, 'Numbers', 1, 'NOS')");
+            Run("INSERT INTO MstrHSNCode VALUES (9, '4820')");
+
+            // The sheet as the user fills it, read back through the Excel file access.
+            string strFile = Path.Combine(Path.GetTempPath(), Database.NewName("Items") + ".xlsx");
+            using (ClosedXML.Excel.XLWorkbook wbItems = new ClosedXML.Excel.XLWorkbook())
+            {
+                ClosedXML.Excel.IXLWorksheet wsItems = wbItems.Worksheets.Add("Sheet1");
+                string[,] strCells = { { "ItemCode", "ItemName", "Unit", "MRP", "HSNCode", "EANCode" }, { "P1", "Pen", "NOS", "20", "4820", "" }, { "N1", "Note", "NOS", "40", "", "P1" } };
+                for (int intRow = 0; intRow < 3; intRow++)
+                    for (int intCol = 0; intCol < 6; intCol++) wsItems.Cell(intRow + 1, intCol + 1).Value = strCells[intRow, intCol];
+                wbItems.SaveAs(strFile);
+            }
+            DataTable dtSheet = FileAccess.BLL.BLFileAccess.ReadExcelData(strFile);
+            File.Delete(strFile);
+
+            List<BOItemMasterExcel> lstItems = new List<BOItemMasterExcel>();
+            foreach (DataRow drRow in dtSheet.Rows)
+            {
+                lstItems.Add(new BOItemMasterExcel { SlNumber = lstItems.Count + 1, ItemCode = drRow["ItemCode"].ToString(), ItemName = drRow["ItemName"].ToString(), Unit = drRow["Unit"].ToString(), MRP = Convert.ToDouble(drRow["MRP"]), HSNCode = drRow["HSNCode"].ToString(), EANCode = drRow["EANCode"].ToString() });
+            }
+            BLItemMasterExcel blItems = new BLItemMasterExcel();
+            Assert.True(blItems.SaveDetails(lstItems), BLItemMasterExcel.objErr.ErrorMessage);
+
+            // The unit and HSN codes of the sheet are tied to the masters that hold them.
+            DataTable dtStaged = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT ItemCode, UnitNumber, HSNNumber, MRP FROM ExcelMasterItem ORDER BY SlNo");
+            Assert.Equal(3, Convert.ToInt32(dtStaged.Rows[0]["UnitNumber"]));
+            Assert.Equal(9, Convert.ToInt32(dtStaged.Rows[0]["HSNNumber"]));
+            Assert.Equal(40.0, Convert.ToDouble(dtStaged.Rows[1]["MRP"]));
+
+            // The second item's EAN repeats the first item's code: validation fails on it, and the
+            // correction screen's code check lists it.
+            BOGlobal.AppStartupPath = Path.GetTempPath();
+            Assert.False(blItems.SaveValidation());
+            DataRow drDuplicate = Assert.Single(blItems.ShowSummaryValidation((int)UserDefinedOrder.VALIDATION.CODE_DUPLICATION).Select());
+            Assert.Equal("P1", drDuplicate["ItemCode"]);
         }
     }
 }
