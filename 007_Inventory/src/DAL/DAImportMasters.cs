@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using BasicTools.BLL;
+using BasicTools.BOL;
 using DataAccess.BLL;
 using GeneralTools.DAL;
 using Inventory.BLL;
@@ -38,7 +39,7 @@ namespace Inventory.DAL
         /// </summary>
         public long ReadStartNumberItems()
         {
-            return ReadLastNumber(new BOMstrItemDetails().MasterTableName, "ItemNumber");
+            return ReadLastNumber("MstrItems", "ItemNumber");
         }
 
         public long ReadStartNumberLedgers()
@@ -269,30 +270,31 @@ namespace Inventory.DAL
         }
 
         /// <summary>
-        /// Opening balances of the imported ledgers for the current year: debit less credit,
-        /// debit when it is not negative.
+        /// Opening balances of the imported ledgers for the current year, saved as the ledger
+        /// opening screen saves them.
         /// </summary>
         public bool WriteAccountOpening(DataTable dtOpening)
         {
-            double dblOpening = 0;
+            bool blnSaved = false;
+            DataTable dtYear = new DataTable();
             try
             {
-                ShowProgress(dtOpening);
+                dtYear.Columns.Add("LedgerNumber", typeof(Int64));
+                dtYear.Columns.Add("DebitBalance", typeof(double));
+                dtYear.Columns.Add("CreditBalance", typeof(double));
                 foreach (DataRow drRow in dtOpening.Rows)
                 {
-                    dblOpening = BLCommon.UnboxDouble(drRow["DebitOpening"]) - BLCommon.UnboxDouble(drRow["CreditOpening"]);
-                    DAParameterQuery.Execute("UPDATE MstrLedger SET OpeningBalance = @p0, OpeningType = @p1 WHERE LedgerNumber = @p2",
-                        Math.Abs(dblOpening), dblOpening < 0 ? "CREDIT" : "DEBIT", BLCommon.UnboxLongInt(drRow["AccountNumber"]));
-                    StepProgress();
+                    dtYear.Rows.Add(BLCommon.UnboxLongInt(drRow["AccountNumber"]), BLCommon.UnboxDouble(drRow["DebitOpening"]), BLCommon.UnboxDouble(drRow["CreditOpening"]));
                 }
-                return true;
+                blnSaved = new Accounts.BLL.BLMstrLedgerOpening().SaveYearOpening(dtYear, (byte)BOGlobal.YearNumber);
+                if (!blnSaved) objErr = Accounts.BLL.BLMstrLedgerOpening.objErr;
+                return blnSaved;
             }
             catch (Exception ex)
             {
                 objErr.SetError(-1, "DAImportMasters : WriteAccountOpening", ex.Message);
                 return false;
             }
-            finally { HideProgress(); }
         }
         #endregion
 
