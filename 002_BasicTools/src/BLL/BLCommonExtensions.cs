@@ -41,9 +41,24 @@ namespace BasicTools.BLL
             return BLCommon.UnboxByte(objNumber);
         }
 
+        public static string DateDataBoxing(this object objNumber)
+        {
+            return BLCommon.DateDataBoxing(objNumber);
+        }
+
+        public static bool CheckIsDate(this object objString)
+        {
+            return BLCommon.CheckIsDate(objString);
+        }
+
         public static string AmountFormat(this object objNumber)
         {
             return BLCommon.AmountFormat(objNumber);
+        }
+
+        public static double AmountRound(this double dblAmount)
+        {
+            return BLCommon.AmountRound(dblAmount);
         }
 
         public static byte CheckStateToByte(this bool blnCheckState)

@@ -209,7 +209,7 @@ namespace Inventory.EAL
                 reportsrcinvdetails = new ReportDataSource("DSInvoiceDetails", lstInvItems);
                 if (objInvDoc.ShowPreview)
                 {
-                    frmInvoicePreview frminvprint = new frmInvoicePreview();
+                    TransTools.UIL.frmInvoicePreview frminvprint = new TransTools.UIL.frmInvoicePreview();
                     // The viewer's sources are cleared first so that only these three datasets are
                     // bound to the report.
                     frminvprint.rptVwrInvoice.LocalReport.DataSources.Clear();
@@ -899,7 +899,7 @@ namespace Inventory.EAL
         /// </summary>
         public static void ShowFilePreview(string strFileName)
         {
-            frmRichTextEditor frmRtfEditor = new frmRichTextEditor();
+            TransTools.UIL.frmRichTextEditor frmRtfEditor = new TransTools.UIL.frmRichTextEditor();
             try
             {
                 frmRtfEditor.MdiParent = frmMdiParent;
