@@ -15,15 +15,43 @@ using Accounts.EAL;
 
 using Inventory.BLL;
 using Inventory.BOL;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
 using eFileTypes = FileAccess.BOL.eFileTypes;
 
 namespace Inventory.UIL
 {
     /// <summary>
-    /// The save checks, the voucher matching and the Excel import that the purchase screen calls.
+    /// The KFC date check, the save checks, the voucher matching and the Excel import that the
+    /// purchase screen calls.
     /// </summary>
     public partial class frmTransItemPurchase
     {
+        /// <summary>
+        /// Sets blnKFCDateOut from the document date and recomputes TransKFCEnabled.
+        /// </summary>
+        private void CheckKFCEnabled()
+        {
+            long lngTransDate = 0;
+            try
+            {
+                lngTransDate = BLCommon.DateToNumber(mskTransDate.Text);
+                // A KFCWithdrawed of 0 means no cut-off applies.
+                if (BOGeneralOption.KFCWithdrawed == 0 || lngTransDate < BOGeneralOption.KFCWithdrawed)
+                {
+                    blnKFCDateOut = false;
+                }
+                else
+                {
+                    blnKFCDateOut = true;
+                }
+                TransKFCEnabled = !blnInterState && !blnGSTEntered && !blnKFCDateOut;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "CheckKFCEnabled", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         /// <summary>
         /// With ExcludeZeroQuantity on, offers to drop the zero-quantity lines before saving.
         /// Returns false only on an exception.
