@@ -58,7 +58,7 @@ namespace Inventory.UIL
             lblField.AutoSize = true;
             lblField.Location = new System.Drawing.Point(15, intTop + 3);
             lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(110, intTop);
+            ctlField.Location = new System.Drawing.Point(125, intTop);
             ctlField.Size = new System.Drawing.Size(320, 27);
             ctlField.TabIndex = this.Controls.Count;
             this.Controls.Add(lblField);

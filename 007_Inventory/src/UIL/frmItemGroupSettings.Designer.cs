@@ -58,7 +58,7 @@ namespace Inventory.UIL
             this.cboSetting.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboSetting.Size = new System.Drawing.Size(250, 27);
             this.chkEnable.AutoSize = true;
-            this.chkEnable.Location = new System.Drawing.Point(370, 346);
+            this.chkEnable.Location = new System.Drawing.Point(385, 346);
             this.chkEnable.Text = "Enable";
             this.Controls.Add(this.chkEnable);
             SetButton(this.btnApply, "&Apply", 493, 342, new System.EventHandler(this.btnApply_Click));
@@ -85,7 +85,7 @@ namespace Inventory.UIL
             lblField.AutoSize = true;
             lblField.Location = new System.Drawing.Point(15, intTop + 3);
             lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(110, intTop);
+            ctlField.Location = new System.Drawing.Point(125, intTop);
             ctlField.Size = new System.Drawing.Size(320, 27);
             ctlField.TabIndex = this.Controls.Count;
             this.Controls.Add(lblField);

@@ -89,6 +89,8 @@ namespace Inventory.UIL
             {
                 if (cboItemGroup.SelectedIndex < 0) return;
                 dgvSlabs.EndEdit();
+                // A slab typed into the grid's new row reaches the table only once its edit ends.
+                this.BindingContext[dgvSlabs.DataSource].EndCurrentEdit();
                 boGroup.Number = BLCommon.UnboxLongInt(cboItemGroup.SelectedValue);
                 boGroup.TotalSalesAmount = BLCommon.UnboxDouble(txtTotalSales.Text);
                 boGroup.IncentiveAmount = BLCommon.UnboxDouble(txtIncentive.Text);
