@@ -17,6 +17,7 @@ namespace Inventory.UIL
     {
         BOMstrPriceGroup boMain = new BOMstrPriceGroup();
         BLMstrPriceGroup blMain = new BLMstrPriceGroup();
+        bool blnListing = false;
 
         public frmPriceGroups()
         {
@@ -43,12 +44,17 @@ namespace Inventory.UIL
             boMain.Status = (byte)MasterTools.BOL.eMasterStatus.Enabled;
             boMain.PriceCalculation = BOMstrPriceGroup.SALES_COST_CALC;
             boMain.PrivilegeValue = MasterTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
-            pgdGroup.SelectedObject = boMain;
+            pgdGroup.SelectedObject = PropertyView.Show(boMain, new string[0], "Name", "Code", "Remarks", "Status");
         }
 
         private void ShowDetails()
         {
+            // Rebinding selects the first row; that is no choice of the user, so it loads nothing and
+            // leaves no row current (a click on any row loads it).
+            blnListing = true;
             dgvGroups.DataSource = blMain.SearchDetails();
+            dgvGroups.CurrentCell = null;
+            blnListing = false;
         }
 
         private void btnNew_Click(object sender, EventArgs e)
@@ -117,7 +123,7 @@ namespace Inventory.UIL
             BOMstrPriceGroup boFind;
             try
             {
-                if (dgvGroups.CurrentRow == null)
+                if (blnListing || dgvGroups.CurrentRow == null)
                 {
                     return;
                 }
@@ -127,7 +133,7 @@ namespace Inventory.UIL
                     boMain = boFind;
                     boMain.EditMode = true;
                     boMain.PrivilegeValue = MasterTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
-                    pgdGroup.SelectedObject = boMain;
+                    pgdGroup.SelectedObject = PropertyView.Show(boMain, new string[0], "Name", "Code", "Remarks", "Status");
                 }
             }
             catch (Exception ex)

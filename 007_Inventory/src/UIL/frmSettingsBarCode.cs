@@ -16,6 +16,7 @@ namespace Inventory.UIL
     {
         BOConfigBarCode boMain = new BOConfigBarCode();
         BLConfigBarCode blMain = new BLConfigBarCode();
+        bool blnListing = false;
 
         public frmSettingsBarCode()
         {
@@ -40,13 +41,18 @@ namespace Inventory.UIL
             boMain = new BOConfigBarCode();
             boMain.EditMode = false;
             boMain.SettingsStatus = 1;
-            pgdDesign.SelectedObject = boMain;
+            pgdDesign.SelectedObject = PropertyView.Show(boMain, new[] { "EditMode", "SettingsNumber", "LabelMatrix", "PrintTextDesign" });
             txtPrintTextDesign.Text = "";
         }
 
         private void ShowDetails()
         {
+            // Rebinding selects the first row; that is no choice of the user, so it loads nothing and
+            // leaves no row current (a click on any row loads it).
+            blnListing = true;
             dgvDesigns.DataSource = blMain.SearchDetails();
+            dgvDesigns.CurrentCell = null;
+            blnListing = false;
         }
 
         private void btnNew_Click(object sender, EventArgs e)
@@ -116,7 +122,7 @@ namespace Inventory.UIL
             BOConfigBarCode boFind;
             try
             {
-                if (dgvDesigns.CurrentRow == null)
+                if (blnListing || dgvDesigns.CurrentRow == null)
                 {
                     return;
                 }
@@ -125,7 +131,7 @@ namespace Inventory.UIL
                 {
                     boMain = boFind;
                     boMain.EditMode = true;
-                    pgdDesign.SelectedObject = boMain;
+                    pgdDesign.SelectedObject = PropertyView.Show(boMain, new[] { "EditMode", "SettingsNumber", "LabelMatrix", "PrintTextDesign" });
                     txtPrintTextDesign.Text = boMain.PrintTextDesign;
                 }
             }

@@ -18,6 +18,7 @@ namespace Inventory.UIL
     {
         BOConfigOptionsPrinting boMain = new BOConfigOptionsPrinting();
         BLConfigOptionsPrinting blMain = new BLConfigOptionsPrinting();
+        bool blnListing = false;
 
         public frmSettingsOthers()
         {
@@ -45,7 +46,7 @@ namespace Inventory.UIL
             boMain.Status = 1;
             boMain.TransTypeNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
             boMain.PrivilegeValue = MasterTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
-            pgdOption.SelectedObject = boMain;
+            pgdOption.SelectedObject = PropertyView.Show(boMain, new string[0], "Name", "Status");
         }
 
         private void ShowDetails()
@@ -54,7 +55,12 @@ namespace Inventory.UIL
             try
             {
                 intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+                // Rebinding selects the first row; that is no choice of the user, so it loads nothing and
+                // leaves no row current (a click on any row loads it).
+                blnListing = true;
                 dgvOptions.DataSource = intTransType == 0 ? null : blMain.SearchDetails(intTransType);
+                dgvOptions.CurrentCell = null;
+                blnListing = false;
             }
             catch (Exception ex)
             {
@@ -141,7 +147,7 @@ namespace Inventory.UIL
             BOConfigOptionsPrinting boFind;
             try
             {
-                if (dgvOptions.CurrentRow == null)
+                if (blnListing || dgvOptions.CurrentRow == null)
                 {
                     return;
                 }
@@ -151,7 +157,7 @@ namespace Inventory.UIL
                     boMain = boFind;
                     boMain.EditMode = true;
                     boMain.PrivilegeValue = MasterTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
-                    pgdOption.SelectedObject = boMain;
+                    pgdOption.SelectedObject = PropertyView.Show(boMain, new string[0], "Name", "Status");
                 }
             }
             catch (Exception ex)
