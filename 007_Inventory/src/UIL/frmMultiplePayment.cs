@@ -19,6 +19,8 @@ namespace Inventory.UIL
         public BOPaymentPopup CashTender { get; set; } = new BOPaymentPopup();
         public bool PaymentAccepted { get; set; }
 
+        private DataTable dtbCards = new DataTable();
+
         public frmMultiplePayment()
         {
             InitializeComponent();
@@ -33,9 +35,12 @@ namespace Inventory.UIL
                 PaymentAccepted = false;
                 colCard.Name = "CreditCardNumber";
                 colCard.HeaderText = "Payment";
+                // The cell holds the payment name (shown as it is everywhere); its number is looked
+                // up in the list when the lines are read.
+                dtbCards = new Accounts.BLL.BLMstrCreditCards().ListActiveCreditCards();
                 colCard.DisplayMember = "NameColumn";
-                colCard.ValueMember = "NumberColumn";
-                colCard.DataSource = new Accounts.BLL.BLMstrCreditCards().ListActiveCreditCards();
+                colCard.ValueMember = "NameColumn";
+                colCard.DataSource = dtbCards;
                 colCard.Width = 170;
                 dgvPayment.Columns.Add(colCard);
                 dgvPayment.Columns.Add("PaymentReference", "Reference");
@@ -53,7 +58,7 @@ namespace Inventory.UIL
                 {
                     foreach (BOPayMultiple boPay in CashTender.PayMultiple)
                     {
-                        dgvPayment.Rows.Add(boPay.CreditCardNumber, boPay.PaymentReference, BLCommon.AmountFormat(boPay.PaymentAmount));
+                        dgvPayment.Rows.Add(CardName(boPay.CreditCardNumber), boPay.PaymentReference, BLCommon.AmountFormat(boPay.PaymentAmount));
                     }
                 }
                 else if (CashTender.EditMode)
@@ -63,7 +68,7 @@ namespace Inventory.UIL
                     {
                         foreach (DataRow drwPay in dtbSaved.Rows)
                         {
-                            dgvPayment.Rows.Add(BLCommon.UnboxInteger(drwPay["NumberColumn"]), "", BLCommon.AmountFormat(drwPay["PaymentAmount"]));
+                            dgvPayment.Rows.Add(CardName(BLCommon.UnboxInteger(drwPay["NumberColumn"])), "", BLCommon.AmountFormat(drwPay["PaymentAmount"]));
                         }
                     }
                 }
@@ -87,7 +92,7 @@ namespace Inventory.UIL
             {
                 if (dgrPay.IsNewRow) continue;
                 boPay = new BOPayMultiple();
-                boPay.CreditCardNumber = BLCommon.UnboxInteger(dgrPay.Cells["CreditCardNumber"].Value);
+                boPay.CreditCardNumber = CardNumber(dgrPay.Cells["CreditCardNumber"].Value);
                 boPay.PaymentReference = BLCommon.UnboxString(dgrPay.Cells["PaymentReference"].Value, 25);
                 boPay.PaymentAmount = BLCommon.UnboxDouble(dgrPay.Cells["PaymentAmount"].Value);
                 boPay.LedgerNumber = CashTender.LedgerNumber;
@@ -97,6 +102,24 @@ namespace Inventory.UIL
                 }
             }
             return lboPayments;
+        }
+
+        private string CardName(int intCardNumber)
+        {
+            foreach (DataRow drwCard in dtbCards.Rows)
+            {
+                if (BLCommon.UnboxInteger(drwCard["NumberColumn"]) == intCardNumber) return BLCommon.UnboxString(drwCard["NameColumn"]);
+            }
+            return null;
+        }
+
+        private int CardNumber(object objCardName)
+        {
+            foreach (DataRow drwCard in dtbCards.Rows)
+            {
+                if (BLCommon.UnboxString(drwCard["NameColumn"]) == BLCommon.UnboxString(objCardName)) return BLCommon.UnboxInteger(drwCard["NumberColumn"]);
+            }
+            return 0;
         }
 
         private void ShowPaidAmount()
