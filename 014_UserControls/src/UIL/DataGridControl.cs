@@ -288,7 +288,7 @@ namespace UserControls.UIL
                         }
 
                         this.Columns[iCtr].HeaderText               = this.GridColumns[iCtr].Title;
-                        this.Columns[iCtr].Width                    = this.GridColumns[iCtr].Width;
+                        this.Columns[iCtr].Width                    = Math.Max(this.GridColumns[iCtr].Width, this.Columns[iCtr].MinimumWidth);
                         this.Columns[iCtr].Visible                  = this.GridColumns[iCtr].Visible;
                         this.Columns[iCtr].ReadOnly                 = this.GridColumns[iCtr].Locked;
                         this.Columns[iCtr].DefaultCellStyle.Alignment = this.GridColumns[iCtr].Align;

@@ -263,7 +263,7 @@ namespace UserControls.UIL
 							// Left blank because ShowColumnTotal later writes the sums here.
 							this.dgvTotal.Columns[num2].HeaderText = "";
 							this.dgvTotal.Columns[num2].ReadOnly = true;
-							this.dgvTotal.Columns[num2].Width = this.GridColumns[num2].Width;
+							this.dgvTotal.Columns[num2].Width = Math.Max(this.GridColumns[num2].Width, this.dgvTotal.Columns[num2].MinimumWidth);
 							this.dgvTotal.Columns[num2].Visible = this.GridColumns[num2].Visible;
 							this.dgvTotal.Columns[num2].DefaultCellStyle.Alignment = this.GridColumns[num2].Align;
 							this.dgvTotal.Columns[num2].HeaderCell.Style.Alignment = this.GridColumns[num2].Align;
@@ -703,6 +703,7 @@ namespace UserControls.UIL
 
 		private void dgcMain_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
 		{
+			if (e.RowCount == 0) return;	// Mono reports clearing an empty grid; .NET does not
 			try
 			{
 				if (this.RowsRemoved != null)

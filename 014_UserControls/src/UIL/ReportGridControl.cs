@@ -168,7 +168,7 @@ namespace UserControls.UIL
                         dgvTotal.Columns.Add(GridColumns[intCtr].Name, GridColumns[intCtr].Title);
                         dgvTotal.Columns[intCtr].HeaderText = "";
                         dgvTotal.Columns[intCtr].ReadOnly = true;
-                        dgvTotal.Columns[intCtr].Width = GridColumns[intCtr].Width;
+                        dgvTotal.Columns[intCtr].Width = Math.Max(GridColumns[intCtr].Width, dgvTotal.Columns[intCtr].MinimumWidth);
                         dgvTotal.Columns[intCtr].Visible = GridColumns[intCtr].Visible;
                         dgvTotal.Columns[intCtr].DefaultCellStyle.Alignment = GridColumns[intCtr].Align;
                         dgvTotal.Columns[intCtr].HeaderCell.Style.Alignment = GridColumns[intCtr].Align;
@@ -176,7 +176,7 @@ namespace UserControls.UIL
 
                         dgvHeader.Columns.Add(GridColumns[intCtr].Name, GridColumns[intCtr].Title);
                         dgvHeader.Columns[intCtr].ReadOnly = false;
-                        dgvHeader.Columns[intCtr].Width = GridColumns[intCtr].Width;
+                        dgvHeader.Columns[intCtr].Width = Math.Max(GridColumns[intCtr].Width, dgvHeader.Columns[intCtr].MinimumWidth);
                         dgvHeader.Columns[intCtr].Visible = GridColumns[intCtr].Visible;
                         dgvHeader.Columns[intCtr].DefaultCellStyle.Alignment = GridColumns[intCtr].Align;
                         dgvHeader.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
