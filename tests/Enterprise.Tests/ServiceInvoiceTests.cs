@@ -120,3 +120,40 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>The service register and customer summary (reports 2 and 4) over saved receipts.</summary>
+    [Collection("Database")]
+    public class ServiceReportTests : IClassFixture<AccountsDatabase>
+    {
+        public ServiceReportTests(AccountsDatabase dbAccounts)
+        {
+            dbAccounts.Connect();
+        }
+
+        [Fact]
+        public void RegisterListsTheReceiptsOfThePeriodAndSummaryOrdersThemByCustomer()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM TransServiceReceiptHead");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransServiceReceiptHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount) VALUES (1, 1, '02/May/2026', N'Vinod', 590)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransServiceReceiptHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount) VALUES (2, 2, '03/May/2026', N'Anil', 1180)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransServiceReceiptHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount) VALUES (3, 3, '01/Jun/2026', N'Anil', 100)");
+
+            foreach (int intReport in new[] { 2, 4 })
+            {
+                TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = intReport };
+                BLReportService blReport = new BLReportService();
+                blReport.ReportInitialize(boReport);
+                boReport.ReportStartDate = new DateTime(2026, 5, 1);
+                boReport.ReportStopDate = new DateTime(2026, 5, 31);
+                boReport.ReportColumns = blReport.ColumnSettings(intReport);
+                System.Data.DataTable dtbReport = blReport.ShowReport(boReport);
+
+                Assert.Equal(2, dtbReport.Rows.Count);
+                Assert.Equal(intReport == 2 ? "Vinod" : "Anil", dtbReport.Rows[0]["CustomerName"]);
+                Assert.Equal(1, dtbReport.Rows[0]["SlNumber"]);
+            }
+        }
+    }
+}

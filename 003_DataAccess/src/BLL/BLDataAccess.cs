@@ -567,6 +567,14 @@ namespace DataAccess.BLL
             }
         }//EO ExecuteDataQuery
 
+        /// <summary>ExecuteDataQuery with the values as parameters @p0, @p1 ... in list order.</summary>
+        public static DataTable ExecuteDataQuery(string strQuery, System.Collections.Generic.List<object> lstValues)
+        {
+            DataTable dtbl = SQLDBAccess.DAL.DADataAccess.ExecuteDataQuery(strQuery, lstValues);
+            DataAccess.BLL.BLDataAccess.objErr = SQLDBAccess.DAL.DADataAccess.objErr;
+            return dtbl;
+        }
+
         /// <summary>
         /// Unlike the other Execute methods, exceptions are not caught here.
         /// </summary>

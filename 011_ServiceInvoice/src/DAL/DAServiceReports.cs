@@ -19,6 +19,7 @@ namespace ServiceInvoice.DAL
                 switch (boRptBasic.ReportNumber)
                 {
                     case 1: dtblRptData = ShowReportGeneral(boRptBasic); break;
+                    case 2: case 3: case 4: dtblRptData = ShowServiceReceipts(boRptBasic); break;
                     case 21: dtblRptData = ShowTaxWiseReport(boRptBasic); break;
                     case 14: dtblRptData = ShowServiceRenewal(boRptBasic); break;                    
                     default: dtblRptData = null; break;
@@ -30,6 +31,18 @@ namespace ServiceInvoice.DAL
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// The service receipts of the report period, with the columns reports 2 to 4 show
+        /// (number, date, customer, amount); the customer summary (4) lists them by customer.
+        /// </summary>
+        public System.Data.DataTable ShowServiceReceipts(TransTools.BOL.BOReportBasic boRptBasic)
+        {
+            string strSQLCommand = "SELECT TransactionNumber, TransactionDate, CustomerName, TransactionAmount FROM TransServiceReceiptHead ";
+            strSQLCommand += "WHERE (TransactionDate BETWEEN @p0 AND @p1) ";
+            strSQLCommand += boRptBasic.ReportNumber == 4 ? "ORDER BY CustomerName, TransactionDate, TransactionNumber" : "ORDER BY TransactionDate, TransactionNumber";
+            return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQLCommand, new System.Collections.Generic.List<object> { boRptBasic.ReportStartDate.Date, boRptBasic.ReportStopDate.Date });
         }
 
         /// <summary>

@@ -614,6 +614,29 @@ namespace SQLDBAccess.DAL
             }
         }
 
+        /// <summary>ExecuteDataQuery with the values as parameters @p0, @p1 ... in list order.</summary>
+        public static DataTable ExecuteDataQuery(String strQuery, List<Object> lstValues)
+        {
+            DataTable dtiRecordSet = new DataTable();
+            try
+            {
+                objErr.ErrorNumber = 0;
+                DADataAccess.SetQueryParameters(strQuery, lstValues);
+                DADataAccess.daSqldb.SelectCommand = DADataAccess.cmdSqldb;
+                DADataAccess.daSqldb.Fill(dtiRecordSet);
+                return dtiRecordSet;
+            }
+            catch (Exception Err)
+            {
+                objErr.SetError((SByte)(-1), "ExecuteDataQuery", "Execution Failed - " + Err.Message);
+                return null;
+            }
+            finally
+            {
+                DADataAccess.cmdSqldb.Parameters.Clear();
+            }
+        }
+
         public static DataTable ExecuteProcedure(String strProcedure)
         {
             DataTable dtiRecordSet = new DataTable();
