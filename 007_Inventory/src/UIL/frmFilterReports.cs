@@ -25,7 +25,10 @@ namespace TransTools.UIL
                 Control[] ctlFound = this.Controls.Find("egcReport", true);
                 if (ctlFound.Length == 0) { return; }
                 egcReport = (ReportGridControl)ctlFound[0];
+                // The layout by report and keys, else the report's own (as the general reports take it).
                 boColumns = blReport.ColumnSettings(ReportNumber, 0, 0, 0, 0);
+                if (boColumns == null || boColumns.grdColsReport == null)
+                { boColumns = blReport.ColumnSettings(ReportNumber); }
                 if (boColumns != null && boColumns.grdColsReport != null)
                 {
                     egcReport.GridColumns = boColumns.grdColsReport;
