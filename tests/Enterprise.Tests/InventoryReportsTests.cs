@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Data;
 using BasicTools.BOL;
 using Inventory.BLL;
@@ -117,6 +118,104 @@ namespace Enterprise.Tests
             Assert.Equal(100.0, Convert.ToDouble(dtbB2B.Rows[1]["SumOfNetAmount"]));
             Assert.Equal(9.0, Convert.ToDouble(dtbB2B.Rows[1]["SumOfCGSTAmount"]));
             Assert.Equal("32-Kerala", dtbB2B.Rows[1]["PlaceOfSupply"]);
+        }
+    
+
+        [Fact]
+        public void StockValueSummaryValuesTheMovementOfEachTransactionType()
+        {
+            Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
+                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
+                       "BatchNumber int, ItemSalesPrice float, ItemCostPrice float, StockInward float, StockOutward float)",
+                   "MstrItemPrice (ItemNumber int, UnitNumber int, MaxRetailPrice float, ItemCostPrice float)");
+            Run("INSERT INTO ConfigTransType VALUES (101, 'Purchase')");
+            Run("INSERT INTO ConfigTransType VALUES (102, 'Sales')");
+            Run("INSERT INTO TransItemStock VALUES (1, 101, " + SqlDate(5) + ", 0, 1, 1, 0, 12, 8, 10, 0)");
+            Run("INSERT INTO TransItemStock VALUES (2, 102, " + SqlDate(6) + ", 0, 1, 1, 0, 12, 8, 0, 4)");
+            Run("INSERT INTO TransItemStock VALUES (3, 102, '10/May/2026', 0, 1, 1, 0, 12, 8, 0, 1)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 15, 9)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+
+            // Real-time value at the cost and at the sales price of each movement; master value at the MRP.
+            Assert.Equal(new[] { 80.0, -32.0 }, ValueSummary(BOReport.StockValueTypeValueAnalysis, 2));
+            Assert.Equal(new[] { 120.0, -48.0 }, ValueSummary(BOReport.StockValueTypeValueAnalysis, 3));
+            Assert.Equal(new[] { 150.0, -60.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
+        }
+
+        static double[] ValueSummary(BOReport eType, long lngPriceKey)
+        {
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.ValueSummary,
+                ReportTypeNumber = (int)eType, ReportKeyNumber = lngPriceKey, ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbValues = new BLReportInventory().ShowReport(boReport);
+            return dtbValues.Select("", "TransTypeNumber").Select(drw => Convert.ToDouble(drw["SumOfStockValue"])).ToArray();
+        }
+
+        [Fact]
+        public void StockRecalculationRebuildsTheStockOfOneTransactionType()
+        {
+            Create("TransSalesHead (TransHeadNumber bigint, TransactionDate datetime, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, UnitNumber int, BatchNumber int, ItemUnitPrice float, ItemCostAmount float, " +
+                       "ItemQuantity float, DiscQuantity float, BasicQuantity float)",
+                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
+                       "BatchNumber int, ItemUnitPrice float, ItemCostPrice float, StockInward float, StockOutward float)");
+            Run("INSERT INTO TransSalesHead VALUES (7, " + SqlDate(8) + ", 1)");
+            Run("INSERT INTO TransSalesDetails VALUES (7, 3, 2, 0, 25, 20, 2, 1, 12)");
+            // A stale sales row and a purchase row.
+            Run("INSERT INTO TransItemStock VALUES (6, 102, " + SqlDate(7) + ", 1, 3, 2, 0, 25, 20, 0, 99)");
+            Run("INSERT INTO TransItemStock VALUES (5, 101, " + SqlDate(1) + ", 1, 3, 2, 0, 18, 18, 50, 0)");
+
+            BLStockRecalculate blStock = new BLStockRecalculate();
+            Assert.True(blStock.StockRecalculate(new BOStockRecalculate { TransTypeNumber = (int)eTransTypes.Sales, StockAction = (byte)StockAction.REBUILD,
+                TransDateStart = SqlDate(1), TransDateStop = SqlDate(30) }), blStock.objErr.ErrorMessage);
+
+            // The sale goes out in basic units, sold and free quantity together; the purchase stays.
+            DataTable dtbStock = Query("SELECT TransHeadNumber, TransTypeNumber, StockInward, StockOutward FROM TransItemStock ORDER BY TransHeadNumber");
+            Assert.Equal(2, dtbStock.Rows.Count);
+            Assert.Equal(50.0, Convert.ToDouble(dtbStock.Rows[0]["StockInward"]));
+            Assert.Equal(7L, Convert.ToInt64(dtbStock.Rows[1]["TransHeadNumber"]));
+            Assert.Equal(36.0, Convert.ToDouble(dtbStock.Rows[1]["StockOutward"]));
+        }
+
+        [Fact]
+        public void InvoiceReportKeepsOneCustomerAndTheFilter()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, EnrtyDateTime datetime, AccountType int, " +
+                       "CustomerName varchar(50), CustomerAddress varchar(50), CustomerPlace varchar(50), CustomerPhone varchar(20), GSTNumber varchar(20), " +
+                       "InvoiceExpense float, OtherCharges float, DiscountAmount float, RoundOffAmount float, TransactionRemarks varchar(50), " +
+                       "TransactionAmount float, LocationNumber int, LedgerNumber int)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT')");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 1, " + SqlDate(2) + ", " + SqlDate(2) + ", 2, 'Anu Traders', '', '', '', '', 0, 0, 0, 0, '', 500, 0, 5)");
+            Run("INSERT INTO TransSalesHead VALUES (2, 1, 2, " + SqlDate(3) + ", " + SqlDate(3) + ", 1, 'Walk-in', '', '', '', '', 0, 0, 0, 0, '', 90, 0, 1)");
+            Run("INSERT INTO TransSalesHead VALUES (3, 1, 3, " + SqlDate(4) + ", " + SqlDate(4) + ", 2, 'Anu Traders', '', '', '', '', 0, 0, 0, 0, '', 1500, 0, 5)");
+            BOGlobal.LocationNumber = 0;
+
+            // The sales entry's previous invoices of one customer ledger.
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)eReportListGeneral.LedgerWiseInvoice, GroupKeyNumber = 5,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbInvoices = new BLReportInventory().ShowReport(boReport);
+            Assert.Equal(new[] { 1L, 3L }, dtbInvoices.Select().Select(drw => Convert.ToInt64(drw["TransHeadNumber"])).ToArray());
+
+            // A filter from the filter screen narrows it further: all conditions, amount 1000 to 2000.
+            boReport.boReportFilter = new TransTools.BOL.BOReportFilter { FilterEnabled = true, ConditionType = 1, TRN_CustomerName = "", TRN_PhoneNumber = "",
+                TRN_GSTNumber = "", TRN_CounterName = "", TRN_TransAmountStart = 1000, TRN_TransAmountStop = 2000 };
+            dtbInvoices = new BLReportInventory().ShowReport(boReport);
+            Assert.Equal(3L, Convert.ToInt64(Assert.Single(dtbInvoices.Select())["TransHeadNumber"]));
+        }
+
+        [Fact]
+        public void SameItemPopupListsTheItemsOfTheGroup()
+        {
+            Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20), ItemGroupNumber int, CategoryNumber int, HSNNumber int)");
+            Run("INSERT INTO MstrItems VALUES (1, 'Pen Blue', 'P1', 4, 0, 0)");
+            Run("INSERT INTO MstrItems VALUES (2, 'Pen Red', 'P2', 4, 0, 0)");
+            Run("INSERT INTO MstrItems VALUES (3, 'Book', 'B1', 6, 0, 0)");
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)eReportPopup.ReportSameItem,
+                ReportTypeNumber = (int)eTypeReportSameItem.ItemSameGroup, ReportKeyNumber = 2 };
+            DataTable dtbItems = new BLTransReportPopup().ShowReportPopup(boReport);
+            Assert.Equal(new[] { "Pen Blue", "Pen Red" }, dtbItems.Select().Select(drw => (string)drw["ItemName"]).ToArray());
+            Assert.Equal(2, Convert.ToInt32(dtbItems.Rows[1]["SlNumber"]));
         }
     }
 }
