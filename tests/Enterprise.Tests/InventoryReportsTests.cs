@@ -119,7 +119,6 @@ namespace Enterprise.Tests
             Assert.Equal(9.0, Convert.ToDouble(dtbB2B.Rows[1]["SumOfCGSTAmount"]));
             Assert.Equal("32-Kerala", dtbB2B.Rows[1]["PlaceOfSupply"]);
         }
-    
 
         [Fact]
         public void StockValueSummaryValuesTheMovementOfEachTransactionType()
