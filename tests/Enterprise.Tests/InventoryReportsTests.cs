@@ -203,6 +203,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TrashReportCountsTheEditsOfEachInvoice()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesName varchar(20))",
+                   "TransactionTrashHead (TrashTransNumber int, TrashTypeNumber int, TrashDateTime datetime, TransTypeNumber int, TransHeadNumber bigint, " +
+                       "SeriesNumber int, TransactionNumber int, LocationNumber int)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GST Sales')");
+            Run("INSERT INTO TransactionTrashHead VALUES (1, 3, '05/Apr/2026 10:15', 102, 11, 1, 4, 0)");
+            Run("INSERT INTO TransactionTrashHead VALUES (2, 3, '09/Apr/2026 18:40', 102, 11, 1, 4, 0)");
+            Run("INSERT INTO TransactionTrashHead VALUES (3, 5, '09/Apr/2026 18:45', 102, 12, 1, 5, 0)");
+            Run("INSERT INTO TransactionTrashHead VALUES (4, 3, '09/Apr/2026 18:50', 101, 13, 1, 6, 0)");
+            BOGlobal.LocationNumber = 0;
+
+            // The trash screen's first level: one row per edited sales invoice, with its count.
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TransactionTrash, GroupTypeNumber = 1,
+                ReportTypeNumber = (int)eTransTypes.Sales, ReportKeyNumber = (int)eTrashType.Edit, ReportStartDate = new DateTime(2026, 4, 5), ReportStopDate = new DateTime(2026, 4, 9) };
+            DataRow drwTrash = Assert.Single(new BLReportInventory().ShowReport(boReport).Select());
+            Assert.Equal(11L, Convert.ToInt64(drwTrash["TransHeadNumber"]));
+            Assert.Equal(2, Convert.ToInt32(drwTrash["TrashCount"]));
+            Assert.Equal("GST Sales", drwTrash["SeriesName"]);
+        }
+
+        [Fact]
         public void SameItemPopupListsTheItemsOfTheGroup()
         {
             Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20), ItemGroupNumber int, CategoryNumber int, HSNNumber int)");
