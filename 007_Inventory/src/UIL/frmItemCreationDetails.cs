@@ -245,7 +245,7 @@ namespace Inventory.UIL
                 cboStatus.DataSource = new BLMaster().ListMasterStatus();
                 // New items start as Active. Clear sets the same value again, because Load runs
                 // Clear after this constructor.
-                cboStatus.SelectedValue = (int)eMasterStatus.Enabled;
+                cboStatus.SelectedValue = (byte)eMasterStatus.Enabled;
             }
             catch (Exception ex)
             {
@@ -435,7 +435,7 @@ namespace Inventory.UIL
                 {
                     cboGSTRate.SelectedIndex = 0;
                 }
-                cboStatus.SelectedValue = (int)eMasterStatus.Enabled;
+                cboStatus.SelectedValue = (byte)eMasterStatus.Enabled;
                 // The letter casing option applies to all three name fields alike, so the name,
                 // print name and barcode name stay in the same case.
                 txtItemName.LetterCasing = (eLetterCase)BOGeneralOption.LetterCaseItem;
