@@ -1,0 +1,183 @@
+using System;
+using System.Data;
+using System.IO;
+using BasicTools.BOL;
+using Inventory.BLL;
+using Inventory.BOL;
+using MasterTools.BLL;
+using Xunit;
+using BLGeneral = Inventory.BLL.BLGeneral;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// Inventory's item masters (items, prices, codes, opening stock, group settings) on a database
+    /// the program's own Update Database made from the shipped table structure.
+    /// </summary>
+    [Collection("Database")]
+    public class InventoryItemTests : IClassFixture<DatabaseFixture>
+    {
+        public InventoryItemTests(DatabaseFixture fixture)
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
+            if (!SQLDBAccess.DAL.DADataAccess.CheckTableExists("MstrItems"))
+            {
+                string strDir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(strDir, "bin", "DBUpdate.xml"))) strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+                Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(Path.Combine(strDir, "bin", "DBUpdate.xml")));
+            }
+            // The administrator (user type 1) holds every privilege the item rules ask for.
+            BOGlobal.UserTypeNumber = 1;
+            OptionInventory.Sales = null;
+        }
+
+        static BOMstrItems NewItem(string strName, string strCode)
+        {
+            return new BOMstrItems { ItemName = strName, ItemCode = strCode, ItemStatus = 1, UnitNumberBasic = 1, ItemCostPrice = 80,
+                RetailSalesPrice = 100, MaxRetailPrice = 120, PrivilegeValue = "1111111" };
+        }
+
+        [Fact]
+        public void ItemIsSavedWithItsPriceAndCodeAndReadBack()
+        {
+            BLMstrItems blItems = new BLMstrItems();
+            BOMstrItems boItem = NewItem("Sugar", "SUG");
+            Assert.True(blItems.SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            Assert.NotEqual(0, boItem.ItemNumber);
+
+            BOMstrItems boFound = blItems.FindDetails(boItem.ItemNumber);
+            Assert.Equal("Sugar", boFound.ItemName);
+            Assert.Equal("SUG", boFound.ItemCode);
+            Assert.Equal(80, boFound.ItemCostPrice);
+            Assert.Equal(100, boFound.RetailSalesPrice);
+            Assert.Equal(120, boFound.MaxRetailPrice);
+        }
+
+        [Fact]
+        public void ItemWithoutNameOrWithAnotherItemsCodeIsRefused()
+        {
+            BLMstrItems blItems = new BLMstrItems();
+            Assert.False(blItems.SaveDetails(NewItem("", "NONAME")));
+            Assert.Equal("Name field can not be blank", BLMaster.objErr.ErrorMessage);
+
+            Assert.True(blItems.SaveDetails(NewItem("Salt", "SLT")), BLMaster.objErr.ErrorMessage);
+            Assert.False(blItems.SaveDetails(NewItem("Rock Salt", "SLT")));
+
+            // An item's own codes must differ from each other.
+            BOMstrItems boItem = NewItem("Tea", "TEA");
+            boItem.BARCode = "TEA";
+            Assert.False(blItems.SaveDetails(boItem));
+            Assert.Equal("Item Code and Bar Code are same", BLMaster.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void PriceAboveMrpIsRefusedOnlyWhileTheSalesOptionForbidsIt()
+        {
+            BOMstrItems boItem = NewItem("Rice", "RCE");
+            boItem.RetailSalesPrice = 130;
+            OptionInventory.Sales = new BOInventoryOptions { MRPGreater = new OptionBase { Enabled = false } };
+            Assert.False(new BLMstrItems().SaveDetails(boItem));
+            Assert.Equal("Item Retail Sales Price is greater than Max Retail Price", BLMaster.objErr.ErrorMessage);
+
+            OptionInventory.Sales.MRPGreater.Enabled = true;
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void ChangedValuesKeepPriceAndExpenseBetweenCostAndMrpAndArchiveTheOldPrice()
+        {
+            BOMstrItems boItem = NewItem("Oil", "OIL");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            BLMstrItemDetails blDetails = new BLMstrItemDetails();
+            BOMstrItemDetails boChange = new BOMstrItemDetails { ItemNumber = boItem.ItemNumber, UnitNumber = 1, ItemCostPrice = 80, RetailSalesPrice = 110, MaxRetailPrice = 120 };
+
+            // 110 + 15 expense is over the MRP of 120; 70 + 5 is under the cost of 80.
+            boChange.SalesExpense = 15;
+            Assert.False(blDetails.SaveChangeItemValues(boChange));
+            boChange.RetailSalesPrice = 70;
+            boChange.SalesExpense = 5;
+            Assert.False(blDetails.SaveChangeItemValues(boChange));
+
+            // The old price is archived with the time read back in the day-first culture the programs run in.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            boChange.RetailSalesPrice = 110;
+            boChange.SalesExpense = 10;
+            Assert.True(blDetails.SaveChangeItemValues(boChange));
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            DataRow drwItem = blDetails.ListChangeItemValues(0, 0, 0).Select("ItemNumber = " + boItem.ItemNumber)[0];
+            Assert.Equal(110, Convert.ToDouble(drwItem["RetailSalesPrice"]));
+            Assert.Equal(10, Convert.ToDouble(drwItem["SalesExpense"]));
+            DataTable dtbOld = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT RetailSalesPrice FROM RecycleItemPrice WHERE ItemNumber = " + boItem.ItemNumber);
+            Assert.Equal(100, Convert.ToDouble(((DataRow)Assert.Single(dtbOld.Rows))[0]));
+        }
+
+        [Fact]
+        public void ItemCodesAreEditedTogetherAndABlankItemCodeIsRefused()
+        {
+            BOMstrItems boItem = NewItem("Soap", "SOP");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            BLItemCodeEditing blCodes = new BLItemCodeEditing();
+
+            BOItemCodeEditing boCodes = blCodes.FindDetails(boItem.ItemNumber);
+            Assert.Equal("SOP", boCodes.ItemCode);
+            boCodes.ItemCode = "";
+            Assert.False(blCodes.SaveDetails(boCodes));
+            Assert.Equal("Item Code can not be blank", BLItemCodeEditing.objErr.ErrorMessage);
+
+            boCodes.ItemCode = "SOAP1";
+            boCodes.BARCode = "890123";
+            Assert.True(blCodes.SaveDetails(boCodes), BLItemCodeEditing.objErr.ErrorMessage);
+            boCodes = blCodes.FindDetails(boItem.ItemNumber);
+            Assert.Equal("SOAP1", boCodes.ItemCode);
+            Assert.Equal("890123", boCodes.BARCode);
+        }
+
+        [Fact]
+        public void OpeningStockIsReplacedAndAZeroQuantityClearsIt()
+        {
+            BLMstrItemOpening blOpening = new BLMstrItemOpening();
+            BOMstrItemOpening boOpening = new BOMstrItemOpening { YearNumber = BOGlobal.YearNumber, ItemNumber = 901, ItemQuantity = 10, ItemUnitPrice = 8, ItemTotalAmount = 80 };
+            Assert.True(blOpening.SaveDetails(boOpening, false));
+            boOpening.ItemQuantity = 12;
+            boOpening.ItemTotalAmount = 96;
+            Assert.True(blOpening.SaveDetails(boOpening, true));
+            Assert.Equal(12, blOpening.FindDetails(901).ItemQuantity);
+
+            boOpening.ItemQuantity = 0;
+            Assert.True(blOpening.SaveDetails(boOpening, true));
+            Assert.Equal(0, blOpening.FindDetails(901).ItemQuantity);
+        }
+
+        [Fact]
+        public void GroupSettingsKeepOnlySlabsWithIncentiveOrCommission()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemGroups (ItemGroupNumber, ItemGroupName, ItemGroupStatus) VALUES (7, 'Grocery', 1)");
+            BOMstrItemGroups boGroup = new BOMstrItemGroups { Number = 7, TotalSalesAmount = 5000, IncentiveAmount = 100, SalesPromotion = new DataTable() };
+            foreach (string strColumn in new[] { "TotalSalesMinimum", "TotalSalesMaximum", "IncentiveAmount", "CommissionAmount" })
+                boGroup.SalesPromotion.Columns.Add(strColumn, typeof(double));
+            boGroup.SalesPromotion.Rows.Add(0, 1000, 0, 0);
+            boGroup.SalesPromotion.Rows.Add(1000, 5000, 10, 5);
+            BLItemGroupCategory blGroups = new BLItemGroupCategory();
+            Assert.True(blGroups.SaveGroupSettings(boGroup));
+
+            BOMstrItemGroups boFound = blGroups.FindGroupSettings(7);
+            Assert.Equal(5000, boFound.TotalSalesAmount);
+            DataRow drwSlab = (DataRow)Assert.Single(boFound.SalesPromotion.Rows);
+            Assert.Equal(1000, Convert.ToDouble(drwSlab["TotalSalesMinimum"]));
+
+            Assert.True(blGroups.RemoveGroupSettings(7));
+            Assert.Equal(0, blGroups.FindGroupSettings(7).TotalSalesAmount);
+        }
+
+        [Fact]
+        public void OpeningStockDateReadsDayFirstAndFallsBackToTheYearStart()
+        {
+            Assert.Equal(new DateTime(2023, 4, 5), BLGeneral.OpeningStockDate("05-04-2023"));
+            BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            Assert.Equal(new DateTime(2026, 4, 1), BLGeneral.OpeningStockDate("no date"));
+        }
+    }
+}
