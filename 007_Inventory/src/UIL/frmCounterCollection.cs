@@ -17,6 +17,7 @@ namespace Inventory.UIL
     public partial class frmCounterCollection : Form
     {
         private const int SALES = 102, SALES_RETURN = 103;
+        private const string SALES_NAME = "Sales", SALES_RETURN_NAME = "Sales Return";
 
         private BOTransCollectionHead boMain = new BOTransCollectionHead();
         private BLTransCollectionHead blMain = new BLTransCollectionHead();
@@ -29,7 +30,6 @@ namespace Inventory.UIL
 
         private void frmCounterCollection_Load(object sender, EventArgs e)
         {
-            DataTable dtbTypes = new DataTable();
             DataGridViewComboBoxColumn colType = new DataGridViewComboBoxColumn();
             try
             {
@@ -40,15 +40,10 @@ namespace Inventory.UIL
                 cboAccType.ValueMember = "NumberColumn";
                 cboAccType.DataSource = MasterTools.BLL.BLMaster.EnumToDataTable(typeof(eAccTypeCounter));
 
-                dtbTypes.Columns.Add("NumberColumn", typeof(int));
-                dtbTypes.Columns.Add("NameColumn", typeof(string));
-                dtbTypes.Rows.Add(SALES, "Sales");
-                dtbTypes.Rows.Add(SALES_RETURN, "Sales Return");
+                // The cell holds the type's name; TypeNumber gives its transaction type.
                 colType.Name = "TransTypeNumberMain";
                 colType.HeaderText = "Type";
-                colType.DataSource = dtbTypes;
-                colType.DisplayMember = "NameColumn";
-                colType.ValueMember = "NumberColumn";
+                colType.Items.AddRange(SALES_NAME, SALES_RETURN_NAME);
                 colType.Width = 110;
                 dgvDetails.Columns.Add(colType);
                 dgvDetails.Columns.Add("TransactionNumber", "Invoice No.");
@@ -97,11 +92,16 @@ namespace Inventory.UIL
             {
                 if (dgrLine.IsNewRow) continue;
                 dblAmount = BLCommon.UnboxDouble(dgrLine.Cells["TransactionAmount"].Value);
-                dblTotal += (BLCommon.UnboxInteger(dgrLine.Cells["TransTypeNumberMain"].Value) == SALES_RETURN) ? -dblAmount : dblAmount;
+                dblTotal += (TypeNumber(dgrLine) == SALES_RETURN) ? -dblAmount : dblAmount;
             }
             txtTransAmount.Text = BLCommon.AmountFormat(dblTotal);
             ShowBalance();
             return dblTotal;
+        }
+
+        private static int TypeNumber(DataGridViewRow dgrLine)
+        {
+            return (Convert.ToString(dgrLine.Cells["TransTypeNumberMain"].Value) == SALES_RETURN_NAME) ? SALES_RETURN : SALES;
         }
 
         private void ShowBalance()
@@ -121,13 +121,13 @@ namespace Inventory.UIL
             try
             {
                 dgrLine = dgvDetails.Rows[e.RowIndex];
-                if (dgrLine.Cells["TransTypeNumberMain"].Value == null) dgrLine.Cells["TransTypeNumberMain"].Value = SALES;
+                if (dgrLine.Cells["TransTypeNumberMain"].Value == null) dgrLine.Cells["TransTypeNumberMain"].Value = SALES_NAME;
                 if (dgvDetails.Columns[e.ColumnIndex].Name == "TransactionNumber" || dgvDetails.Columns[e.ColumnIndex].Name == "TransTypeNumberMain")
                 {
                     dgrLine.Cells["TransactionAmount"].Value = "";
                     dgrLine.Cells["TransactionRemarks"].Value = "";
                     dgrLine.Cells["TransHeadNumberMain"].Value = 0;
-                    boItem.TransTypeNumberMain = BLCommon.UnboxInteger(dgrLine.Cells["TransTypeNumberMain"].Value);
+                    boItem.TransTypeNumberMain = TypeNumber(dgrLine);
                     boItem.TransactionNumber = BLCommon.UnboxLongInt(dgrLine.Cells["TransactionNumber"].Value);
                     boItem.TransHeadNumber = boMain.TransHeadNumber;
                     boItem.EditMode = boMain.EditMode;
@@ -190,7 +190,7 @@ namespace Inventory.UIL
                 {
                     if (dgrLine.IsNewRow || BLCommon.UnboxLongInt(dgrLine.Cells["TransHeadNumberMain"].Value) == 0) continue;
                     boItem = new BOTransCollectionDetails();
-                    boItem.TransTypeNumberMain = BLCommon.UnboxInteger(dgrLine.Cells["TransTypeNumberMain"].Value);
+                    boItem.TransTypeNumberMain = TypeNumber(dgrLine);
                     boItem.TransactionNumber = BLCommon.UnboxLongInt(dgrLine.Cells["TransactionNumber"].Value);
                     boItem.TransHeadNumberMain = BLCommon.UnboxLongInt(dgrLine.Cells["TransHeadNumberMain"].Value);
                     boItem.TransactionAmount = BLCommon.UnboxDouble(dgrLine.Cells["TransactionAmount"].Value);
