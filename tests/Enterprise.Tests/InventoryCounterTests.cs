@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using GeneralTools.BOL;
@@ -9,8 +10,9 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The sales counter's cash jobs (remittance to another user, cash submission by currency)
-    /// through Inventory's business layer, on a database made by Update Database.
+    /// The sales counter's cash jobs (collection of the counter's invoices, remittance to another
+    /// user, cash submission by currency) through Inventory's business layer, on a database made
+    /// by Update Database.
     /// </summary>
     [Collection("Database")]
     public class InventoryCounterTests : IClassFixture<AccountsDatabase>
@@ -63,6 +65,37 @@ namespace Enterprise.Tests
             var lstCount = new BLTransSubmitDetails().FindDetails(boSubmit.TransHeadNumber);
             Assert.Equal(2, lstCount.Count);
             Assert.Equal(4700, lstCount[0].CurrencyAmount + lstCount[1].CurrencyAmount);
+        }
+        [Fact]
+        public void CollectionTakesEachInvoiceOnceAndPostsTheCounterCash()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount, TransactionRemarks) VALUES (901, 1, 1, 15, '13/Dec/2026', 'Walk in', 1200, 'counter sale')");
+            BLTransCollectionDetails blLine = new BLTransCollectionDetails();
+            BOTransCollectionDetails boLine = new BOTransCollectionDetails { TransTypeNumberMain = 102, TransactionNumber = 15 };
+            Assert.True(blLine.CellEditCompleted(boLine, 1));
+            Assert.Equal(901, boLine.TransHeadNumberMain);
+            Assert.Equal(1200, boLine.TransactionAmount);
+            Assert.False(blLine.CellEditCompleted(new BOTransCollectionDetails { TransTypeNumberMain = 102, TransactionNumber = 16 }, 1));
+
+            BLTransCollectionHead blHead = new BLTransCollectionHead();
+            BOTransCollectionHead boHead = new BOTransCollectionHead { YearNumber = 1, SeriesNumber = 1, TransactionNumber = 1, TransactionDate = "'13/Dec/2026'", AccountType = 1, TransactionAmount = 1200, PrivilegeValue = "1111111" };
+            Assert.False(blHead.SaveDetails(boHead));
+            boHead.TransDetails.Add(boLine);
+            boHead.TransDetails.Add(new BOTransCollectionDetails { TransTypeNumberMain = 102, TransactionNumber = 15, TransHeadNumberMain = 901, TransactionAmount = 1200 });
+            Assert.False(blHead.SaveDetails(boHead));
+            boHead.TransDetails.RemoveAt(1);
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            // The cash counter's ledger against ledger 2, and ledger 2 against the cash book.
+            DataTable dtbPosted = BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, LedgerNumberHead, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 131 ORDER BY LedgerNumberHead DESC");
+            Assert.Equal(2, dtbPosted.Rows.Count);
+            Assert.Equal("2,1721,1200", string.Join(",", dtbPosted.Rows[0].ItemArray));
+            Assert.Equal("1,2,1200", string.Join(",", dtbPosted.Rows[1].ItemArray));
+
+            // Another collection finds the invoice taken.
+            BOTransCollectionDetails boAgain = new BOTransCollectionDetails { TransTypeNumberMain = 102, TransactionNumber = 15 };
+            Assert.True(blLine.CellEditCompleted(boAgain, 1));
+            Assert.True(boAgain.CollectionExists);
         }
     }
 }
