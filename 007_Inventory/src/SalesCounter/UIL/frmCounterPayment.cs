@@ -31,9 +31,9 @@ namespace Inventory.SalesCounter.UIL
                 cboLedger.DisplayMember = "NameColumn";
                 cboLedger.ValueMember = "NumberColumn";
                 cboLedger.DataSource = new Accounts.BLL.BLMstrLedger().ListAccountDebtors();
-                cboCreditCard.DisplayMember = "NameColumn";
-                cboCreditCard.ValueMember = "NumberColumn";
-                cboCreditCard.DataSource = new Accounts.BLL.BLMstrCreditCards().ListActiveCreditCards();
+                cboCreditCard.DisplayMember = "CreditCardName";
+                cboCreditCard.ValueMember = "CreditCardNumber";
+                cboCreditCard.DataSource = new Accounts.BLL.BLMstrCreditCards().ListCreditCards();
                 cboAccType.DisplayMember = "NameColumn";
                 cboAccType.ValueMember = "NumberColumn";
                 cboAccType.DataSource = Inventory.BLL.BLGeneral.ListAccPaymentTypes();
