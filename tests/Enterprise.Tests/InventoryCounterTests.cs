@@ -5,14 +5,16 @@ using DataAccess.BLL;
 using GeneralTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
+using Inventory.EAL;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The sales counter's cash jobs (collection of the counter's invoices, remittance to another
-    /// user, cash submission by currency) through Inventory's business layer, on a database made
-    /// by Update Database.
+    /// The sales counter's jobs (split payment and customer creation from a bill, collection of the
+    /// counter's invoices, remittance to another user, cash submission by currency) through
+    /// Inventory's entry points and business layer, on a database made by Update Database.
     /// </summary>
     [Collection("Database")]
     public class InventoryCounterTests : IClassFixture<AccountsDatabase>
@@ -96,6 +98,70 @@ namespace Enterprise.Tests
             BOTransCollectionDetails boAgain = new BOTransCollectionDetails { TransTypeNumberMain = 102, TransactionNumber = 15 };
             Assert.True(blLine.CellEditCompleted(boAgain, 1));
             Assert.True(boAgain.CollectionExists);
+        }
+        /// <summary>Runs a modal job; once its window of type T is up, acts on it.</summary>
+        static void WithDialog<T>(Action actJob, Action<Form> actOnDialog) where T : Form
+        {
+            Timer tmrWait = new Timer { Interval = 200 };
+            tmrWait.Tick += (s, e) =>
+            {
+                foreach (Form frmOpen in Application.OpenForms)
+                {
+                    if (frmOpen is T && frmOpen.Visible) { tmrWait.Stop(); actOnDialog(frmOpen); return; }
+                }
+            };
+            tmrWait.Start();
+            actJob();
+            tmrWait.Stop();
+        }
+
+        static T Find<T>(Form frmDialog, string strName) where T : Control
+        {
+            return (T)frmDialog.Controls.Find(strName, true)[0];
+        }
+
+        [Fact]
+        public void SplitPaymentComesBackInTheTenderOnlyWhenAccepted()
+        {
+            BLDataAccess.ExecuteNonQuery("DELETE FROM MstrCreditCards");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrCreditCards (CreditCardNumber, CreditCardName, CreditCardStatus, CreditCardCode, CreditCardRemarks, LedgerNumberCard, AccountType) VALUES (1, 'Cash', 1, 'C', '', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrCreditCards (CreditCardNumber, CreditCardName, CreditCardStatus, CreditCardCode, CreditCardRemarks, LedgerNumberCard, AccountType) VALUES (2, 'Visa', 1, 'V', '', 3, 3)");
+            BOPaymentPopup boTender = new BOPaymentPopup { TransactionAmount = 1000, CustomerName = "Walk in" };
+            bool blnAccepted = false;
+            WithDialog<Inventory.UIL.frmMultiplePayment>(() => blnAccepted = EAInventory.ShowMultiplePayment(ref boTender), frmPay =>
+            {
+                DataGridView dgvPayment = Find<DataGridView>(frmPay, "dgvPayment");
+                dgvPayment.Rows.Add("Cash", "", "400");
+                dgvPayment.Rows.Add("Visa", "4321", "600");
+                Find<TextBox>(frmPay, "txtTenderCash").Text = "1100";
+                Find<Button>(frmPay, "btnAccept").PerformClick();
+            });
+            Assert.True(blnAccepted);
+            Assert.Equal(2, boTender.PayMultiple.Count);
+            Assert.Equal(1, boTender.PayMultiple[0].CreditCardNumber);
+            Assert.Equal(2, boTender.PayMultiple[1].CreditCardNumber);
+            Assert.Equal("4321", boTender.PayMultiple[1].PaymentReference);
+            Assert.Equal(100, boTender.BalanceCash);
+
+            // Cancelled, the caller's tender stays as it was passed in.
+            BOPaymentPopup boOther = new BOPaymentPopup { TransactionAmount = 500 };
+            WithDialog<Inventory.UIL.frmMultiplePayment>(() => blnAccepted = EAInventory.ShowMultiplePayment(ref boOther), frmPay => Find<Button>(frmPay, "btnCancel").PerformClick());
+            Assert.False(blnAccepted);
+            Assert.Null(boOther.PayMultiple);
+        }
+
+        [Fact]
+        public void SalesmanCreatedFromTheBillIsALedgerOfTheSalesmanGroup()
+        {
+            WithDialog<Inventory.UIL.frmCreateCustomer>(() => EAInventory.CreateSalesman(), frmLedger =>
+            {
+                Find<Control>(frmLedger, "txtLedgerCode").Text = "SM1";
+                Find<Control>(frmLedger, "txtLedgerName").Text = "Suresh";
+                Find<Button>(frmLedger, "btnSave").PerformClick();
+            });
+            DataTable dtbLedger = BLDataAccess.ExecuteDataQuery("SELECT LedgerGroupNumber FROM MstrLedger WHERE LedgerCode = 'SM1'");
+            Assert.Equal(1, dtbLedger.Rows.Count);
+            Assert.Equal(30, Convert.ToInt32(dtbLedger.Rows[0]["LedgerGroupNumber"]));
         }
     }
 }
