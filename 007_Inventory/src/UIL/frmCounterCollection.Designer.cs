@@ -58,6 +58,7 @@ namespace Inventory.UIL
             this.cboSeries.Size = new System.Drawing.Size(200, 21);
             this.cboSeries.TabIndex = 0;
             this.cboSeries.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboSeries.SelectionChangeCommitted += new System.EventHandler(this.cboSeries_SelectionChangeCommitted);
             // 
             // lblTransNumber
             // 

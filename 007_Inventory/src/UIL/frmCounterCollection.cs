@@ -83,6 +83,17 @@ namespace Inventory.UIL
         }
 
         /// <summary>
+        /// Receipts are numbered within their series, so a new receipt takes the next number of
+        /// the series chosen.
+        /// </summary>
+        private void cboSeries_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (boMain.EditMode) return;
+            boMain.SeriesNumber = BLCommon.UnboxInteger(cboSeries.SelectedValue);
+            txtTransNumber.Text = blMain.NextTransNumber(boMain).ToString();
+        }
+
+        /// <summary>
         /// The receipt amount is the sales lines less the sales return lines.
         /// </summary>
         private double CalculateTotal()
