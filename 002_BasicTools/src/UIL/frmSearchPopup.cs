@@ -84,7 +84,8 @@ namespace BasicTools.UIL
                     dgvCol.Name = BLCommon.UnboxString(pdcCol["Name"].GetValue(objCol), 250);
                     dgvCol.DataPropertyName = dgvCol.Name;
                     dgvCol.HeaderText = BLCommon.UnboxString(pdcCol["Title"].GetValue(objCol), 250);
-                    dgvCol.Width = BLCommon.UnboxInteger(pdcCol["Width"].GetValue(objCol));
+                    // A zero width (a hidden column) is kept at the grid's minimum, which refuses less.
+                    dgvCol.Width = Math.Max(BLCommon.UnboxInteger(pdcCol["Width"].GetValue(objCol)), dgvCol.MinimumWidth);
                     dgvCol.Visible = (bool)pdcCol["Visible"].GetValue(objCol);
                     dgvCol.DefaultCellStyle.Alignment = (DataGridViewContentAlignment)pdcCol["Align"].GetValue(objCol);
                     dgvCol.HeaderCell.Style.Alignment = dgvCol.DefaultCellStyle.Alignment;

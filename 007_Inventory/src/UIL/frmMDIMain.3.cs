@@ -1141,12 +1141,15 @@ namespace Inventory.UIL
                     {
                         tbfNew = new TabPage(ActiveMdiChild.Text);
                         // The tab and the form each point to the other, which lets a tab change
-                        // find its form and lets the close handler find the tab.
+                        // find its form and lets the close handler find the tab. The form holds
+                        // its tab before the tab is selected: selecting it activates the form
+                        // again (under Mono even when it is already active), and that second
+                        // pass must find the tab instead of making another one.
                         tbfNew.Tag = ActiveMdiChild;
+                        ActiveMdiChild.Tag = tbfNew;
 
                         tbfNew.Parent = tabWinForms;
                         tabWinForms.SelectedTab = tbfNew;
-                        ActiveMdiChild.Tag = tbfNew;
                         // The close handler is attached only once, when the tab is first made, so
                         // closing a window runs it once.
                         ActiveMdiChild.FormClosed += new FormClosedEventHandler(frmMDIMain_FormClosed);
