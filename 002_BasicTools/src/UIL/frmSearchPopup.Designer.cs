@@ -61,6 +61,7 @@ namespace BasicTools.UIL
             this.dgvSearch.RowHeadersVisible = false;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.dgvSearch.RowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.dgvSearch.RowTemplate.Height = 28;
             this.dgvSearch.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvSearch.TabIndex = 1;
             this.dgvSearch.TabStop = false;
