@@ -120,6 +120,13 @@ namespace Enterprise.Tests
                     .Invoke(egcReport, new object[] { dgvHeader, new DataGridViewCellEventArgs(2, 0) });
                 Assert.Equal("Bank", ((DataTable)egcReport.dgcMain.DataSource).Rows.Cast<DataRow>().Single()["LedgerName"]);
                 Assert.Equal("300.00", egcReport.dgvTotal.Columns[2].HeaderText);
+                // A text column keeps the names that begin with what is typed.
+                dgvHeader.Rows[0].Cells[2].Value = "";
+                dgvHeader.Rows[0].Cells[1].Value = "Ca";
+                typeof(UserControls.UIL.ReportGridControl).GetMethod("dgvHeader_CellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(egcReport, new object[] { dgvHeader, new DataGridViewCellEventArgs(1, 0) });
+                Assert.All(((DataTable)egcReport.dgcMain.DataSource).Rows.Cast<DataRow>(), drw => Assert.StartsWith("Ca", (string)drw["LedgerName"]));
+                Assert.Equal(2, ((DataTable)egcReport.dgcMain.DataSource).Rows.Count);
             }
         }
 

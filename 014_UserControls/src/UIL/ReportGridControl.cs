@@ -499,13 +499,15 @@ namespace UserControls.UIL
                         dvFilter = new DataView(dt);
                         if (BLCommon.UnboxString(dgvHeader.Rows[0].Cells[c].Value, 250) != "" && dgvHeader.Rows[0].Cells[c].Value != null)
                         {
-                            if (dgcMain.Columns[c].ValueType == typeof(string))
+                            // Mono leaves a bound column's ValueType unset: the table column's type stands for it.
+                            Type typValue = dgcMain.Columns[c].ValueType ?? (dt.Columns.Contains(dgcMain.Columns[c].Name) ? dt.Columns[dgcMain.Columns[c].Name].DataType : null);
+                            if (typValue == typeof(string))
                             {
                                 // Prefix match: typing "Sm" keeps "Smith" and "Small" but not
                                 // "Osmond".
                                 dvFilter.RowFilter = dgcMain.Columns[c].Name + " LIKE '" + EscapeFilterValue(dgvHeader.Rows[0].Cells[c].Value, true) + "%'";
                             }
-                            else if (dgcMain.Columns[c].ValueType == typeof(DateTime))
+                            else if (typValue == typeof(DateTime))
                             {
                                 // A value that is not a date leaves this column unfiltered.
                                 if (BLCommon.CheckIsDate(dgvHeader.Rows[0].Cells[c].Value))
