@@ -242,7 +242,10 @@ namespace UserControls.UIL
 				this.dgcMain.GridColumns = this.GridColumns;
 				// The loop below indexes dgcMain.Columns by the same position, so the inner grid
 				// must hold a column for every entry once this call returns.
+				blnSettingColumns = true;
+				intRowsRemade = 0;
 				this.dgcMain.SetColumnDisplay();
+				blnSettingColumns = false;
 				if (this.GridColumns == null)
 				{
 					MessageBox.Show("Grid Columns not specified", "SetColumnDisplay", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -682,6 +685,7 @@ namespace UserControls.UIL
 
 		private void dgcMain_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 		{
+			if (blnSettingColumns && intRowsRemade > 0) { intRowsRemade--; return; }
 			try
 			{
 				if (this.RowsAdded != null)
@@ -704,6 +708,8 @@ namespace UserControls.UIL
 		private void dgcMain_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
 		{
 			if (e.RowCount == 0) return;	// Mono reports clearing an empty grid; .NET does not
+			// Mono also re-makes the new row for each column added; .NET keeps it, raising nothing.
+			if (blnSettingColumns) { intRowsRemade++; return; }
 			try
 			{
 				if (this.RowsRemoved != null)
@@ -1164,6 +1170,10 @@ namespace UserControls.UIL
 		private DataTable dtPopupSearch;
 
 		private bool blnScrolling;
+
+		private bool blnSettingColumns;
+
+		private int intRowsRemade;
 
 		private bool blnTotalRow = true;
 
