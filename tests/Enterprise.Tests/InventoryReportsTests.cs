@@ -225,6 +225,32 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ReconciliationListsTheCardPaymentsStillPending()
+        {
+            Create("MstrCreditCards (CreditCardNumber int, CreditCardName varchar(50))",
+                   "TransSalesHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), CustomerPhone varchar(20))",
+                   "TransCardPayment (TransTypeNumber int, TransHeadNumber bigint, CreditCardNumber int, PaymentReference varchar(50), ReconcileDate datetime, TransactionAmount float)");
+            Run("INSERT INTO MstrCreditCards VALUES (1, 'Visa')");
+            Run("INSERT INTO TransSalesHead VALUES (21, 8, " + SqlDate(2) + ", 'Anu', '9447')");
+            Run("INSERT INTO TransSalesHead VALUES (22, 9, " + SqlDate(3) + ", 'Binu', '9446')");
+            Run("INSERT INTO TransCardPayment VALUES (102, 21, 1, 'R1', " + SqlDate(4) + ", 300)");
+            Run("INSERT INTO TransCardPayment VALUES (102, 22, 1, 'R2', NULL, 450)");
+
+            // The sales reconciliation screen's list: every card sale, or only those not yet received.
+            // The screen hands its dates on as text in the Indian order the program runs with.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            BOFilterReconcile boFilter = new BOFilterReconcile { StartDate = new DateTime(2026, 4, 1).ToString(), StopDate = new DateTime(2026, 4, 30).ToString(),
+                TypeNumber = (int)eTransTypes.Sales };
+            DataTable dtbPayments = new BLTransSalesGroupHead().ShowSalesReconciliation(boFilter);
+            boFilter.PaymentPending = true;
+            DataTable dtbPending = new BLTransSalesGroupHead().ShowSalesReconciliation(boFilter);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.Equal(new[] { 1, 0 }, dtbPayments.Select().Select(drw => Convert.ToInt32(drw["PaymentReceived"])).ToArray());
+            Assert.Equal(22L, Convert.ToInt64(Assert.Single(dtbPending.Select())["TransHeadNumber"]));
+        }
+
+        [Fact]
         public void SameItemPopupListsTheItemsOfTheGroup()
         {
             Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20), ItemGroupNumber int, CategoryNumber int, HSNNumber int)");
