@@ -169,3 +169,62 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>Data importing (frmDataImporting): another package's masters read through the extra connection and written here.</summary>
+    [Collection("Database")]
+    public class InventoryDataImportTests : IClassFixture<DatabaseFixture>
+    {
+        readonly string strSource = Database.NewName("Source");
+
+        public InventoryDataImportTests(DatabaseFixture fixture)
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
+        }
+
+        static void Run(string strDatabase, string strQuery)
+        {
+            using (System.Data.SqlClient.SqlConnection cnRun = new System.Data.SqlClient.SqlConnection(Database.ConnectionString(strDatabase)))
+            {
+                cnRun.Open();
+                new System.Data.SqlClient.SqlCommand(strQuery, cnRun).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void SourceMastersAreImportedUnderTheirOwnNumbersOnce()
+        {
+            Run(strSource, "CREATE TABLE MstrCategory (CategoryNumber int, CategoryName varchar(50))");
+            Run(strSource, "INSERT INTO MstrCategory VALUES (5, 'Stationery')");
+            Run(strSource, "INSERT INTO MstrCategory VALUES (7, 'Books')");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrCategory (CategoryNumber int, CategoryName varchar(250), CategoryStatus tinyint, CategoryCode varchar(250))");
+            ExtraAccess.BOL.BOExtraAccess.ServerName = Database.Server;
+            ExtraAccess.BOL.BOExtraAccess.DatabaseName = strSource;
+            ExtraAccess.BOL.BOExtraAccess.UserName = Database.UserName;
+            ExtraAccess.BOL.BOExtraAccess.Password = Database.Password;
+            try
+            {
+                BLDataImporting blImport = new BLDataImporting { AppsImport = (byte)GeneralTools.BOL.Params.AppsImport.Garsatro };
+                DataTable dtCategory = blImport.ReadDataMaster((int)AccConfigApps.BOL.ConfigTransactions.Category);
+                Assert.Equal(2, dtCategory.Rows.Count);
+
+                // Importing twice keeps one row per source number.
+                Assert.True(blImport.WriteDataMaster((int)AccConfigApps.BOL.ConfigTransactions.Category, dtCategory), blImport.objErr.ErrorMessage);
+                Assert.True(blImport.WriteDataMaster((int)AccConfigApps.BOL.ConfigTransactions.Category, dtCategory));
+                DataTable dtLocal = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT CategoryNumber, CategoryName, CategoryStatus FROM MstrCategory ORDER BY CategoryNumber");
+                Assert.Equal(2, dtLocal.Rows.Count);
+                Assert.Equal(7, Convert.ToInt32(dtLocal.Rows[1]["CategoryNumber"]));
+                Assert.Equal("Books", dtLocal.Rows[1]["CategoryName"]);
+                Assert.Equal(1, Convert.ToInt32(dtLocal.Rows[1]["CategoryStatus"]));
+            }
+            finally
+            {
+                ExtraAccess.BOL.BOExtraAccess.DatabaseName = null;
+                Database.Drop(strSource);
+            }
+        }
+    }
+}
