@@ -164,10 +164,10 @@ namespace Inventory.UIL
         {
             try
             {
-                if (MessageBox.Show("Renumber the imported sales of the period and the imported ledgers?", "Renumber", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+                if (MessageBox.Show("Renumber the imported sales of the period, series by series?", "Renumber", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
                 Cursor.Current = Cursors.WaitCursor;
                 SetImport();
-                if (blImport.ResetSalesTransactionNumber() && blImport.ResetAccountNumber())
+                if (blImport.ResetSalesTransactionNumber())
                 {
                     MessageBox.Show("Renumbering completed", "Renumber", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
