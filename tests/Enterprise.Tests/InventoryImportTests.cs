@@ -167,6 +167,37 @@ namespace Enterprise.Tests
             DataRow drDuplicate = Assert.Single(blItems.ShowSummaryValidation((int)UserDefinedOrder.VALIDATION.CODE_DUPLICATION).Select());
             Assert.Equal("P1", drDuplicate["ItemCode"]);
         }
+        [Fact]
+        public void SalesSheetIsStagedWithItsHeadNumbersAndLedgers()
+        {
+            Run("DROP TABLE IF EXISTS ExcelTransHead; DROP TABLE IF EXISTS MstrLedger");
+            Run("CREATE TABLE ExcelTransHead (SerialNumber int, TransactionNumber int, TransactionDate datetime, SeriesName varchar(250), TransactionRemarks varchar(250), GSTNumber varchar(250), DocumentNumber varchar(250), DocumentDate datetime, TransDescription varchar(250), YearNumber tinyint, AccountType tinyint, PriceTypeNumber tinyint, CustomerName varchar(250), LedgerCode varchar(250), LedgerCodeSman varchar(250), FreightCharge float, CoolyCharge float, CommissionAmount float, TenderCash float, AdvanceAmount float, OtherExpAmount float, DisplayCharges float, DiscountAmount float, RoundOffAmount float, TransactionAmount float, TransHeadNumber int, LedgerNumber int)");
+            Run("CREATE TABLE MstrLedger (LedgerNumber int, LedgerCode varchar(250))");
+            Run("INSERT INTO MstrLedger VALUES (1005, 'C5')");
+
+            // The sales sheet's columns as frmReadExcel lays them out.
+            DataTable dtSales = new DataTable();
+            foreach (string strColumn in "SlNumber,TransactionNumber,TransactionDate,SeriesName,TransactionRemarks,GSTNumber,DocumentNumber,DocumentDate,TransDescription,YearNumber,AccountType,PriceTypeNumber,CustomerName,LedgerCode,LedgerCodeSman,FreightCharge,CoolyCharge,CommissionAmount,TenderCash,AdvanceAmount,OtherExpAmount,DisplayCharges,DiscountAmount,RoundOffAmount,TransactionAmount".Split(','))
+                dtSales.Columns.Add(strColumn, typeof(string));
+            DataRow drSale = dtSales.Rows.Add();
+            drSale["SlNumber"] = "1"; drSale["TransactionNumber"] = "41"; drSale["TransactionDate"] = "05/01/2024"; drSale["CustomerName"] = "O'Neil"; drSale["LedgerCode"] = "C5"; drSale["TransactionAmount"] = "250";
+            drSale = dtSales.Rows.Add();
+            drSale["SlNumber"] = "2"; drSale["TransactionNumber"] = "42"; drSale["TransactionDate"] = "06/01/2024"; drSale["LedgerCode"] = "XX"; drSale["TransactionAmount"] = "90";
+
+            BLFoxproTransactions blTrans = new BLFoxproTransactions();
+            Assert.True(blTrans.SaveDetails(dtSales), BLFoxproTransactions.objErr.ErrorMessage);
+            Assert.True(blTrans.SaveDetails(dtSales));
+
+            // A second staging replaces the first; each head takes its invoice number as key and
+            // the ledger whose code it names, if any. Text quotes come back as backquotes.
+            DataTable dtHead = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber, CustomerName, LedgerNumber, TransactionAmount FROM ExcelTransHead ORDER BY TransHeadNumber");
+            Assert.Equal(2, dtHead.Rows.Count);
+            Assert.Equal(41, Convert.ToInt32(dtHead.Rows[0]["TransHeadNumber"]));
+            Assert.Equal("O`Neil", dtHead.Rows[0]["CustomerName"]);
+            Assert.Equal(1005, Convert.ToInt32(dtHead.Rows[0]["LedgerNumber"]));
+            Assert.Equal(DBNull.Value, dtHead.Rows[1]["LedgerNumber"]);
+            Assert.Equal(90.0, Convert.ToDouble(dtHead.Rows[1]["TransactionAmount"]));
+        }
     }
 }
 
