@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BasicTools.BOL;
+using Inventory.BLL;
+using Inventory.BOL;
+using Inventory.EAL;
+using Microsoft.Reporting.WinForms;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>Sales entry: the amounts of a sales line and the checks before an invoice is saved.</summary>
+    public class InventorySalesTests
+    {
+        internal static BOInventoryOptions Options()
+        {
+            BOInventoryOptions boOption = new BOInventoryOptions { AmountDecimalPoints = "22222222" };
+            foreach (System.Reflection.PropertyInfo piOption in typeof(BOInventoryOptions).GetProperties())
+            {
+                if (piOption.PropertyType == typeof(OptionBase)) piOption.SetValue(boOption, new OptionBase { Enabled = true, LetUser = 9 });
+            }
+            return boOption;
+        }
+
+        internal static BLTransSalesGroupDetails SalesItems(BOInventoryOptions boOption)
+        {
+            BLTransSalesGroupDetails blItems = new BLTransSalesGroupDetails { TransTypeNumber = 102, TransSeriesType = 1, TransOptions = boOption };
+            blItems.SetAmountDecimalPoints();
+            return blItems;
+        }
+
+        /// <summary>3 pens at 50 less 10%, taxed at 18%, entered through the quantity column.</summary>
+        internal static BOTransSalesGroupDetails SalesLine(BLTransSalesGroupDetails blItems)
+        {
+            BOTransSalesGroupDetails boLine = new BOTransSalesGroupDetails { ItemNumber = 1, ItemName = "Pen", ItemQuantity = 3, ItemUnitPrice = 50, ItemDiscRate = 10, TaxRateCache = 18 };
+            blItems.CellEditCompleted(boLine, (int)eColTransSales.Quantity);
+            return boLine;
+        }
+
+        internal static BOTransSalesGroupHead Invoice(params BOTransSalesGroupDetails[] boLines)
+        {
+            BOTransSalesGroupHead boHead = new BOTransSalesHead { AccountType = 1 };
+            boHead.TransDetails = new List<BOTransSalesGroupDetails>(boLines);
+            foreach (BOTransSalesGroupDetails boLine in boLines) boHead.TransactionAmount += boLine.ItemTotalAmount;
+            return boHead;
+        }
+
+        [Fact]
+        public void SalesLineTaxIsSplitInStateAndWholeAcrossStates()
+        {
+            BLTransSalesGroupDetails blItems = SalesItems(Options());
+            // 150 less 10% is 135; 18% tax on it is 24.30, half CGST and half SGST.
+            BOTransSalesGroupDetails boLine = SalesLine(blItems);
+            Assert.Equal(150, boLine.GrossAmount);
+            Assert.Equal(135, boLine.ItemNetAmount);
+            Assert.Equal(12.15, boLine.CGSTAmount, 2);
+            Assert.Equal(12.15, boLine.SGSTAmount, 2);
+            Assert.Equal(159.3, boLine.ItemTotalAmount, 2);
+
+            blItems.TransInterState = true;
+            boLine = SalesLine(blItems);
+            Assert.Equal(24.3, boLine.IGSTAmount, 2);
+            Assert.Equal(0, boLine.CGSTAmount);
+            Assert.Equal(159.3, boLine.ItemTotalAmount, 2);
+
+            // An estimate series carries no tax.
+            blItems.TransSeriesType = 2;
+            Assert.Equal(135, SalesLine(blItems).ItemTotalAmount, 2);
+        }
+
+        [Fact]
+        public void InvoiceWithoutItemsOrWithAWrongTotalIsNotSaved()
+        {
+            BOGlobal.UserTypeNumber = 1;
+            BLTransSalesGroupHead blHead = new BLTransSalesGroupHead { TransOptions = Options() };
+            BLTransSalesGroupDetails blItems = SalesItems(blHead.TransOptions);
+
+            BOTransSalesGroupHead boHead = Invoice(new BOTransSalesGroupDetails());
+            boHead.TransactionAmount = 100;
+            Assert.False(blHead.SaveValidation(boHead));
+            Assert.Equal("No items or services entered in this transaction", blHead.objErr.ErrorMessage);
+
+            BOTransSalesGroupDetails boLine = SalesLine(blItems);
+            boLine.ItemTotalAmount += 5;
+            Assert.False(blHead.SaveValidation(Invoice(boLine)));
+            Assert.StartsWith("Item calculation mismatch in Sl.No. 1", blHead.objErr.ErrorMessage);
+
+            boHead = Invoice(SalesLine(blItems));
+            boHead.TransactionAmount += 10;
+            Assert.False(blHead.SaveValidation(boHead));
+            Assert.StartsWith("Invoice calculation mismatch", blHead.objErr.ErrorMessage);
+        }
+    }
+
+    /// <summary>A sales invoice saved, read back and shown in the invoice preview, on the stand-in.</summary>
+    [Collection("Database")]
+    public class InventorySalesDatabaseTests : IClassFixture<AccountsDatabase>
+    {
+        public InventorySalesDatabaseTests(AccountsDatabase dbAccounts)
+        {
+            dbAccounts.Connect();
+        }
+
+        static string LayoutFolder()
+        {
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(strDir, "tests", "Enterprise.Tests", "InventorySales"))) strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            return Path.Combine(strDir, "tests", "Enterprise.Tests", "InventorySales");
+        }
+
+        [Fact]
+        public void SalesInvoiceIsSavedReadBackAndPreviewed()
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (1, 'P1', 'Pen', 1, 1)"));
+            BLTransSalesGroupHead blHead = new BLTransSalesGroupHead { TransOptions = InventorySalesTests.Options() };
+            BLTransSalesGroupDetails blItems = InventorySalesTests.SalesItems(blHead.TransOptions);
+            BOTransSalesGroupHead boHead = InventorySalesTests.Invoice(InventorySalesTests.SalesLine(blItems));
+            boHead.YearNumber = 1;
+            boHead.SeriesNumber = 1;
+            boHead.TransactionNumber = 7;
+            boHead.TransactionDate = "'10/Apr/2026'";
+            boHead.DocumentDate = "'10/Apr/2026'";
+            boHead.CustomerName = "Walk-in";
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            BOTransSalesGroupHead boRead = blHead.FindDetails(102, boHead.TransHeadNumber);
+            Assert.Equal("Walk-in", boRead.CustomerName);
+            Assert.Equal(159.3, boRead.TransactionAmount, 2);
+            BOTransSalesGroupDetails boLine = Assert.Single(blItems.FindDetails(102, boHead.TransHeadNumber));
+            Assert.Equal(3, boLine.ItemQuantity);
+            Assert.Equal(24.3, boLine.SalesTaxAmount, 2);
+
+            // The invoice document read back for printing, shown in the preview window.
+            BLPrintInvoice blPrint = new BLPrintInvoice();
+            InvoiceDocument objInvoice = blPrint.FindInvoiceDetails(boRead);
+            Assert.Equal(0, blPrint.objErr.ErrorNumber);
+            objInvoice.TransTypeNumber = 102;
+            objInvoice.ShowPreview = true;
+            objInvoice.ReportFilePath = LayoutFolder();
+            Assert.True(EAPrintInvoice.PrintWinInvoice(objInvoice), EAPrintInvoice.objErr.ErrorMessage);
+            TransTools.UIL.frmInvoicePreview frmPreview = Application.OpenForms.OfType<TransTools.UIL.frmInvoicePreview>().Last();
+            ReportDataSource rdsHeader = frmPreview.rptVwrInvoice.LocalReport.DataSources.Single(r => r.Name == "DSInvoiceHead");
+            Assert.Equal("Walk-in", ((List<PrintInvoiceHeader>)rdsHeader.Value)[0].CustName);
+            Assert.Single((List<PrintInvoiceDetails>)frmPreview.rptVwrInvoice.LocalReport.DataSources.Single(r => r.Name == "DSInvoiceDetails").Value);
+            frmPreview.Close();
+        }
+    }
+}
