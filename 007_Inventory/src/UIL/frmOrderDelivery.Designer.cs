@@ -233,7 +233,7 @@ namespace Inventory.UIL {
             // 
             // cboSeries
             // 
-            this.cboSeries.Location = new System.Drawing.Point(68, 6);
+            this.cboSeries.Location = new System.Drawing.Point(71, 6);
             this.cboSeries.Size = new System.Drawing.Size(110, 27);
             this.cboSeries.Name = "cboSeries";
             this.cboSeries.DisplayMember = "NameColumn";
@@ -244,28 +244,28 @@ namespace Inventory.UIL {
             // 
             // lblNumber
             // 
-            this.lblNumber.Location = new System.Drawing.Point(190, 10);
+            this.lblNumber.Location = new System.Drawing.Point(193, 10);
             this.lblNumber.AutoSize = true;
             this.lblNumber.Name = "lblNumber";
             this.lblNumber.Text = "Number";
             // 
             // txtTransNumber
             // 
-            this.txtTransNumber.Location = new System.Drawing.Point(250, 6);
+            this.txtTransNumber.Location = new System.Drawing.Point(256, 6);
             this.txtTransNumber.Size = new System.Drawing.Size(90, 27);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.TabIndex = 2;
             // 
             // lblDate
             // 
-            this.lblDate.Location = new System.Drawing.Point(352, 10);
+            this.lblDate.Location = new System.Drawing.Point(358, 10);
             this.lblDate.AutoSize = true;
             this.lblDate.Name = "lblDate";
             this.lblDate.Text = "Date";
             // 
             // mskTransDate
             // 
-            this.mskTransDate.Location = new System.Drawing.Point(397, 6);
+            this.mskTransDate.Location = new System.Drawing.Point(404, 6);
             this.mskTransDate.Size = new System.Drawing.Size(100, 27);
             this.mskTransDate.Name = "mskTransDate";
             this.mskTransDate.Mask = "00-00-0000";
@@ -278,21 +278,21 @@ namespace Inventory.UIL {
             // 
             // dtpTransTime
             // 
-            this.dtpTransTime.Location = new System.Drawing.Point(509, 6);
+            this.dtpTransTime.Location = new System.Drawing.Point(516, 6);
             this.dtpTransTime.Size = new System.Drawing.Size(100, 27);
             this.dtpTransTime.Name = "dtpTransTime";
             this.dtpTransTime.TabIndex = 4;
             // 
             // lblDocNumber
             // 
-            this.lblDocNumber.Location = new System.Drawing.Point(621, 10);
+            this.lblDocNumber.Location = new System.Drawing.Point(628, 10);
             this.lblDocNumber.AutoSize = true;
             this.lblDocNumber.Name = "lblDocNumber";
             this.lblDocNumber.Text = "Order No";
             // 
             // txtDocNumber
             // 
-            this.txtDocNumber.Location = new System.Drawing.Point(691, 6);
+            this.txtDocNumber.Location = new System.Drawing.Point(708, 6);
             this.txtDocNumber.Size = new System.Drawing.Size(110, 27);
             this.txtDocNumber.Name = "txtDocNumber";
             this.txtDocNumber.TabIndex = 5;
@@ -300,14 +300,14 @@ namespace Inventory.UIL {
             // 
             // lblDocDate
             // 
-            this.lblDocDate.Location = new System.Drawing.Point(813, 10);
+            this.lblDocDate.Location = new System.Drawing.Point(830, 10);
             this.lblDocDate.AutoSize = true;
             this.lblDocDate.Name = "lblDocDate";
             this.lblDocDate.Text = "Order Date";
             // 
             // mskDocDate
             // 
-            this.mskDocDate.Location = new System.Drawing.Point(893, 6);
+            this.mskDocDate.Location = new System.Drawing.Point(927, 6);
             this.mskDocDate.Size = new System.Drawing.Size(100, 27);
             this.mskDocDate.Name = "mskDocDate";
             this.mskDocDate.Mask = "00-00-0000";
@@ -317,14 +317,14 @@ namespace Inventory.UIL {
             // 
             // lblSalesman
             // 
-            this.lblSalesman.Location = new System.Drawing.Point(1005, 10);
+            this.lblSalesman.Location = new System.Drawing.Point(1039, 10);
             this.lblSalesman.AutoSize = true;
             this.lblSalesman.Name = "lblSalesman";
             this.lblSalesman.Text = "Salesman";
             // 
             // cboSalesman
             // 
-            this.cboSalesman.Location = new System.Drawing.Point(1075, 6);
+            this.cboSalesman.Location = new System.Drawing.Point(1119, 6);
             this.cboSalesman.Size = new System.Drawing.Size(160, 27);
             this.cboSalesman.Name = "cboSalesman";
             this.cboSalesman.DisplayMember = "NameColumn";
@@ -343,14 +343,14 @@ namespace Inventory.UIL {
             // 
             // txtMemCode
             // 
-            this.txtMemCode.Location = new System.Drawing.Point(68, 38);
+            this.txtMemCode.Location = new System.Drawing.Point(71, 38);
             this.txtMemCode.Size = new System.Drawing.Size(100, 27);
             this.txtMemCode.Name = "txtMemCode";
             this.txtMemCode.TabIndex = 8;
             // 
             // btnSearchMember
             // 
-            this.btnSearchMember.Location = new System.Drawing.Point(180, 38);
+            this.btnSearchMember.Location = new System.Drawing.Point(183, 38);
             this.btnSearchMember.Size = new System.Drawing.Size(30, 27);
             this.btnSearchMember.Name = "btnSearchMember";
             this.btnSearchMember.Text = "...";
@@ -359,7 +359,7 @@ namespace Inventory.UIL {
             // 
             // btnCreateMember
             // 
-            this.btnCreateMember.Location = new System.Drawing.Point(222, 38);
+            this.btnCreateMember.Location = new System.Drawing.Point(225, 38);
             this.btnCreateMember.Size = new System.Drawing.Size(30, 27);
             this.btnCreateMember.Name = "btnCreateMember";
             this.btnCreateMember.Text = "+";
@@ -368,14 +368,14 @@ namespace Inventory.UIL {
             // 
             // lblCustName
             // 
-            this.lblCustName.Location = new System.Drawing.Point(264, 42);
+            this.lblCustName.Location = new System.Drawing.Point(267, 42);
             this.lblCustName.AutoSize = true;
             this.lblCustName.Name = "lblCustName";
             this.lblCustName.Text = "Name";
             // 
             // txtCustName
             // 
-            this.txtCustName.Location = new System.Drawing.Point(314, 38);
+            this.txtCustName.Location = new System.Drawing.Point(317, 38);
             this.txtCustName.Size = new System.Drawing.Size(220, 27);
             this.txtCustName.Name = "txtCustName";
             this.txtCustName.TabIndex = 11;
@@ -383,14 +383,14 @@ namespace Inventory.UIL {
             // 
             // lblCustPhone
             // 
-            this.lblCustPhone.Location = new System.Drawing.Point(546, 42);
+            this.lblCustPhone.Location = new System.Drawing.Point(549, 42);
             this.lblCustPhone.AutoSize = true;
             this.lblCustPhone.Name = "lblCustPhone";
             this.lblCustPhone.Text = "Phone";
             // 
             // txtCustPhone
             // 
-            this.txtCustPhone.Location = new System.Drawing.Point(596, 38);
+            this.txtCustPhone.Location = new System.Drawing.Point(603, 38);
             this.txtCustPhone.Size = new System.Drawing.Size(120, 27);
             this.txtCustPhone.Name = "txtCustPhone";
             this.txtCustPhone.TabIndex = 12;
@@ -398,14 +398,14 @@ namespace Inventory.UIL {
             // 
             // lblAgent
             // 
-            this.lblAgent.Location = new System.Drawing.Point(728, 42);
+            this.lblAgent.Location = new System.Drawing.Point(735, 42);
             this.lblAgent.AutoSize = true;
             this.lblAgent.Name = "lblAgent";
             this.lblAgent.Text = "Area";
             // 
             // cboAreaCode
             // 
-            this.cboAreaCode.Location = new System.Drawing.Point(773, 38);
+            this.cboAreaCode.Location = new System.Drawing.Point(781, 38);
             this.cboAreaCode.Size = new System.Drawing.Size(160, 27);
             this.cboAreaCode.Name = "cboAreaCode";
             this.cboAreaCode.DisplayMember = "NameColumn";
@@ -425,28 +425,28 @@ namespace Inventory.UIL {
             // 
             // txtCustAddress
             // 
-            this.txtCustAddress.Location = new System.Drawing.Point(68, 70);
+            this.txtCustAddress.Location = new System.Drawing.Point(79, 70);
             this.txtCustAddress.Size = new System.Drawing.Size(300, 27);
             this.txtCustAddress.Name = "txtCustAddress";
             this.txtCustAddress.TabIndex = 14;
             // 
             // lblCustPlace
             // 
-            this.lblCustPlace.Location = new System.Drawing.Point(380, 74);
+            this.lblCustPlace.Location = new System.Drawing.Point(391, 74);
             this.lblCustPlace.AutoSize = true;
             this.lblCustPlace.Name = "lblCustPlace";
             this.lblCustPlace.Text = "Place";
             // 
             // txtCustPlace
             // 
-            this.txtCustPlace.Location = new System.Drawing.Point(425, 70);
+            this.txtCustPlace.Location = new System.Drawing.Point(445, 70);
             this.txtCustPlace.Size = new System.Drawing.Size(160, 27);
             this.txtCustPlace.Name = "txtCustPlace";
             this.txtCustPlace.TabIndex = 15;
             // 
             // label2
             // 
-            this.label2.Location = new System.Drawing.Point(597, 74);
+            this.label2.Location = new System.Drawing.Point(617, 74);
             this.label2.AutoSize = true;
             this.label2.Name = "label2";
             this.label2.Text = "";
@@ -505,7 +505,7 @@ namespace Inventory.UIL {
             // 
             // txtDiscRate
             // 
-            this.txtDiscRate.Location = new System.Drawing.Point(88, 6);
+            this.txtDiscRate.Location = new System.Drawing.Point(105, 6);
             this.txtDiscRate.Size = new System.Drawing.Size(70, 27);
             this.txtDiscRate.Name = "txtDiscRate";
             this.txtDiscRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -513,7 +513,7 @@ namespace Inventory.UIL {
             // 
             // txtDiscAmount
             // 
-            this.txtDiscAmount.Location = new System.Drawing.Point(170, 6);
+            this.txtDiscAmount.Location = new System.Drawing.Point(187, 6);
             this.txtDiscAmount.Size = new System.Drawing.Size(100, 27);
             this.txtDiscAmount.Name = "txtDiscAmount";
             this.txtDiscAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -521,14 +521,14 @@ namespace Inventory.UIL {
             // 
             // lblSpDiscount
             // 
-            this.lblSpDiscount.Location = new System.Drawing.Point(282, 10);
+            this.lblSpDiscount.Location = new System.Drawing.Point(299, 10);
             this.lblSpDiscount.AutoSize = true;
             this.lblSpDiscount.Name = "lblSpDiscount";
             this.lblSpDiscount.Text = "Sp. Discount";
             // 
             // txtSpDiscRate
             // 
-            this.txtSpDiscRate.Location = new System.Drawing.Point(372, 6);
+            this.txtSpDiscRate.Location = new System.Drawing.Point(413, 6);
             this.txtSpDiscRate.Size = new System.Drawing.Size(70, 27);
             this.txtSpDiscRate.Name = "txtSpDiscRate";
             this.txtSpDiscRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -537,7 +537,7 @@ namespace Inventory.UIL {
             // 
             // txtSpDiscAmount
             // 
-            this.txtSpDiscAmount.Location = new System.Drawing.Point(454, 6);
+            this.txtSpDiscAmount.Location = new System.Drawing.Point(495, 6);
             this.txtSpDiscAmount.Size = new System.Drawing.Size(100, 27);
             this.txtSpDiscAmount.Name = "txtSpDiscAmount";
             this.txtSpDiscAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -545,14 +545,14 @@ namespace Inventory.UIL {
             // 
             // lblExpenses
             // 
-            this.lblExpenses.Location = new System.Drawing.Point(566, 10);
+            this.lblExpenses.Location = new System.Drawing.Point(607, 10);
             this.lblExpenses.AutoSize = true;
             this.lblExpenses.Name = "lblExpenses";
             this.lblExpenses.Text = "Expenses";
             // 
             // txtExpenses
             // 
-            this.txtExpenses.Location = new System.Drawing.Point(636, 6);
+            this.txtExpenses.Location = new System.Drawing.Point(687, 6);
             this.txtExpenses.Size = new System.Drawing.Size(100, 27);
             this.txtExpenses.Name = "txtExpenses";
             this.txtExpenses.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -560,14 +560,14 @@ namespace Inventory.UIL {
             // 
             // lblOtherCharges
             // 
-            this.lblOtherCharges.Location = new System.Drawing.Point(748, 10);
+            this.lblOtherCharges.Location = new System.Drawing.Point(799, 10);
             this.lblOtherCharges.AutoSize = true;
             this.lblOtherCharges.Name = "lblOtherCharges";
             this.lblOtherCharges.Text = "Other Charges";
             // 
             // txtOtherCharges
             // 
-            this.txtOtherCharges.Location = new System.Drawing.Point(848, 6);
+            this.txtOtherCharges.Location = new System.Drawing.Point(921, 6);
             this.txtOtherCharges.Size = new System.Drawing.Size(100, 27);
             this.txtOtherCharges.Name = "txtOtherCharges";
             this.txtOtherCharges.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -575,14 +575,14 @@ namespace Inventory.UIL {
             // 
             // lblRoundOff
             // 
-            this.lblRoundOff.Location = new System.Drawing.Point(960, 10);
+            this.lblRoundOff.Location = new System.Drawing.Point(1033, 10);
             this.lblRoundOff.AutoSize = true;
             this.lblRoundOff.Name = "lblRoundOff";
             this.lblRoundOff.Text = "Round Off";
             // 
             // txtRoundOff
             // 
-            this.txtRoundOff.Location = new System.Drawing.Point(1035, 6);
+            this.txtRoundOff.Location = new System.Drawing.Point(1121, 6);
             this.txtRoundOff.Size = new System.Drawing.Size(80, 27);
             this.txtRoundOff.Name = "txtRoundOff";
             this.txtRoundOff.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -597,35 +597,35 @@ namespace Inventory.UIL {
             // 
             // txtDescription
             // 
-            this.txtDescription.Location = new System.Drawing.Point(98, 38);
+            this.txtDescription.Location = new System.Drawing.Point(113, 38);
             this.txtDescription.Size = new System.Drawing.Size(250, 27);
             this.txtDescription.Name = "txtDescription";
             this.txtDescription.TabIndex = 108;
             // 
             // lblTransRemarks
             // 
-            this.lblTransRemarks.Location = new System.Drawing.Point(360, 42);
+            this.lblTransRemarks.Location = new System.Drawing.Point(375, 42);
             this.lblTransRemarks.AutoSize = true;
             this.lblTransRemarks.Name = "lblTransRemarks";
             this.lblTransRemarks.Text = "Remarks";
             // 
             // txtTransRemarks
             // 
-            this.txtTransRemarks.Location = new System.Drawing.Point(430, 38);
+            this.txtTransRemarks.Location = new System.Drawing.Point(446, 38);
             this.txtTransRemarks.Size = new System.Drawing.Size(250, 27);
             this.txtTransRemarks.Name = "txtTransRemarks";
             this.txtTransRemarks.TabIndex = 109;
             // 
             // lblTender
             // 
-            this.lblTender.Location = new System.Drawing.Point(692, 42);
+            this.lblTender.Location = new System.Drawing.Point(708, 42);
             this.lblTender.AutoSize = true;
             this.lblTender.Name = "lblTender";
             this.lblTender.Text = "Tendered";
             // 
             // txtCashReceived
             // 
-            this.txtCashReceived.Location = new System.Drawing.Point(762, 38);
+            this.txtCashReceived.Location = new System.Drawing.Point(788, 38);
             this.txtCashReceived.Size = new System.Drawing.Size(100, 27);
             this.txtCashReceived.Name = "txtCashReceived";
             this.txtCashReceived.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -634,7 +634,7 @@ namespace Inventory.UIL {
             // 
             // txtCashBalance
             // 
-            this.txtCashBalance.Location = new System.Drawing.Point(874, 38);
+            this.txtCashBalance.Location = new System.Drawing.Point(900, 38);
             this.txtCashBalance.Size = new System.Drawing.Size(100, 27);
             this.txtCashBalance.Name = "txtCashBalance";
             this.txtCashBalance.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;

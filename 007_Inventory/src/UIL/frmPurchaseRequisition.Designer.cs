@@ -75,7 +75,7 @@ namespace Inventory.UIL
             // 
             // dtpRptStart
             // 
-            this.dtpRptStart.Location = new System.Drawing.Point(88, 6);
+            this.dtpRptStart.Location = new System.Drawing.Point(105, 6);
             this.dtpRptStart.Size = new System.Drawing.Size(120, 27);
             this.dtpRptStart.Name = "dtpRptStart";
             this.dtpRptStart.TabIndex = 1;
@@ -84,14 +84,14 @@ namespace Inventory.UIL
             // 
             // lblRptTo
             // 
-            this.lblRptTo.Location = new System.Drawing.Point(220, 10);
+            this.lblRptTo.Location = new System.Drawing.Point(237, 10);
             this.lblRptTo.AutoSize = true;
             this.lblRptTo.Name = "lblRptTo";
             this.lblRptTo.Text = "to";
             // 
             // dtpRptStop
             // 
-            this.dtpRptStop.Location = new System.Drawing.Point(245, 6);
+            this.dtpRptStop.Location = new System.Drawing.Point(266, 6);
             this.dtpRptStop.Size = new System.Drawing.Size(120, 27);
             this.dtpRptStop.Name = "dtpRptStop";
             this.dtpRptStop.TabIndex = 2;
@@ -100,14 +100,14 @@ namespace Inventory.UIL
             // 
             // lblItemGroup
             // 
-            this.lblItemGroup.Location = new System.Drawing.Point(377, 10);
+            this.lblItemGroup.Location = new System.Drawing.Point(398, 10);
             this.lblItemGroup.AutoSize = true;
             this.lblItemGroup.Name = "lblItemGroup";
             this.lblItemGroup.Text = "Item Group";
             // 
             // cboItemGroup
             // 
-            this.cboItemGroup.Location = new System.Drawing.Point(457, 6);
+            this.cboItemGroup.Location = new System.Drawing.Point(495, 6);
             this.cboItemGroup.Size = new System.Drawing.Size(200, 27);
             this.cboItemGroup.Name = "cboItemGroup";
             this.cboItemGroup.TabIndex = 3;
@@ -117,14 +117,14 @@ namespace Inventory.UIL
             // 
             // lblSupplier
             // 
-            this.lblSupplier.Location = new System.Drawing.Point(669, 10);
+            this.lblSupplier.Location = new System.Drawing.Point(707, 10);
             this.lblSupplier.AutoSize = true;
             this.lblSupplier.Name = "lblSupplier";
             this.lblSupplier.Text = "Supplier";
             // 
             // cboSupplier
             // 
-            this.cboSupplier.Location = new System.Drawing.Point(734, 6);
+            this.cboSupplier.Location = new System.Drawing.Point(787, 6);
             this.cboSupplier.Size = new System.Drawing.Size(220, 27);
             this.cboSupplier.Name = "cboSupplier";
             this.cboSupplier.TabIndex = 4;
@@ -141,21 +141,21 @@ namespace Inventory.UIL
             // 
             // txtOrderDays
             // 
-            this.txtOrderDays.Location = new System.Drawing.Point(108, 38);
+            this.txtOrderDays.Location = new System.Drawing.Point(130, 38);
             this.txtOrderDays.Size = new System.Drawing.Size(60, 27);
             this.txtOrderDays.Name = "txtOrderDays";
             this.txtOrderDays.TabIndex = 5;
             // 
             // lblOrderExtra
             // 
-            this.lblOrderExtra.Location = new System.Drawing.Point(180, 42);
+            this.lblOrderExtra.Location = new System.Drawing.Point(202, 42);
             this.lblOrderExtra.AutoSize = true;
             this.lblOrderExtra.Name = "lblOrderExtra";
             this.lblOrderExtra.Text = "Extra %";
             // 
             // txtOrderExtra
             // 
-            this.txtOrderExtra.Location = new System.Drawing.Point(240, 38);
+            this.txtOrderExtra.Location = new System.Drawing.Point(273, 38);
             this.txtOrderExtra.Size = new System.Drawing.Size(60, 27);
             this.txtOrderExtra.Name = "txtOrderExtra";
             this.txtOrderExtra.TabIndex = 6;

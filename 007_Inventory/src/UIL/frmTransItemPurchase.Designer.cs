@@ -210,8 +210,8 @@ namespace Inventory.UIL
             // 
             // tabInvoice
             // 
-            this.tabInvoice.TabPages.Add(this.tabPageService);
             this.tabInvoice.TabPages.Add(this.tabPageItem);
+            this.tabInvoice.TabPages.Add(this.tabPageService);
             this.tabInvoice.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabInvoice.Name = "tabInvoice";
             this.tabInvoice.TabIndex = 2;
@@ -280,7 +280,7 @@ namespace Inventory.UIL
             this.panMiddle.Dock = System.Windows.Forms.DockStyle.Top;
             this.panMiddle.Name = "panMiddle";
             this.panMiddle.TabIndex = 3;
-            this.panMiddle.Size = new System.Drawing.Size(1280, 36);
+            this.panMiddle.Size = new System.Drawing.Size(1280, 44);
             // 
             // tabPageMain
             // 
@@ -324,8 +324,8 @@ namespace Inventory.UIL
             // 
             // tabFooter
             // 
-            this.tabFooter.TabPages.Add(this.tabPageMore);
             this.tabFooter.TabPages.Add(this.tabPageMain);
+            this.tabFooter.TabPages.Add(this.tabPageMore);
             this.tabFooter.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.tabFooter.Name = "tabFooter";
             this.tabFooter.TabIndex = 4;
@@ -386,8 +386,8 @@ namespace Inventory.UIL
             // 
             // cboSeries
             // 
-            this.cboSeries.Location = new System.Drawing.Point(68, 6);
-            this.cboSeries.Size = new System.Drawing.Size(110, 27);
+            this.cboSeries.Location = new System.Drawing.Point(71, 6);
+            this.cboSeries.Size = new System.Drawing.Size(90, 27);
             this.cboSeries.Name = "cboSeries";
             this.cboSeries.DisplayMember = "NameColumn";
             this.cboSeries.ValueMember = "NumberColumn";
@@ -398,28 +398,28 @@ namespace Inventory.UIL
             // 
             // lblNumber
             // 
-            this.lblNumber.Location = new System.Drawing.Point(190, 10);
+            this.lblNumber.Location = new System.Drawing.Point(173, 10);
             this.lblNumber.AutoSize = true;
             this.lblNumber.Name = "lblNumber";
             this.lblNumber.Text = "Number";
             // 
             // txtTransNumber
             // 
-            this.txtTransNumber.Location = new System.Drawing.Point(250, 6);
-            this.txtTransNumber.Size = new System.Drawing.Size(90, 27);
+            this.txtTransNumber.Location = new System.Drawing.Point(236, 6);
+            this.txtTransNumber.Size = new System.Drawing.Size(80, 27);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.TabIndex = 2;
             // 
             // lblDate
             // 
-            this.lblDate.Location = new System.Drawing.Point(352, 10);
+            this.lblDate.Location = new System.Drawing.Point(328, 10);
             this.lblDate.AutoSize = true;
             this.lblDate.Name = "lblDate";
             this.lblDate.Text = "Date";
             // 
             // mskTransDate
             // 
-            this.mskTransDate.Location = new System.Drawing.Point(397, 6);
+            this.mskTransDate.Location = new System.Drawing.Point(374, 6);
             this.mskTransDate.Size = new System.Drawing.Size(100, 27);
             this.mskTransDate.Name = "mskTransDate";
             this.mskTransDate.Mask = "00-00-0000";
@@ -429,29 +429,29 @@ namespace Inventory.UIL
             // 
             // lblDocNumber
             // 
-            this.lblDocNumber.Location = new System.Drawing.Point(509, 10);
+            this.lblDocNumber.Location = new System.Drawing.Point(486, 10);
             this.lblDocNumber.AutoSize = true;
             this.lblDocNumber.Name = "lblDocNumber";
             this.lblDocNumber.Text = "Doc No";
             // 
             // txtDocNumber
             // 
-            this.txtDocNumber.Location = new System.Drawing.Point(569, 6);
-            this.txtDocNumber.Size = new System.Drawing.Size(110, 27);
+            this.txtDocNumber.Location = new System.Drawing.Point(549, 6);
+            this.txtDocNumber.Size = new System.Drawing.Size(100, 27);
             this.txtDocNumber.Name = "txtDocNumber";
             this.txtDocNumber.TabIndex = 4;
             this.txtDocNumber.Validating += new System.ComponentModel.CancelEventHandler(this.txtDocNumber_Validating);
             // 
             // lblDocDate
             // 
-            this.lblDocDate.Location = new System.Drawing.Point(691, 10);
+            this.lblDocDate.Location = new System.Drawing.Point(661, 10);
             this.lblDocDate.AutoSize = true;
             this.lblDocDate.Name = "lblDocDate";
             this.lblDocDate.Text = "Doc Date";
             // 
             // mskDocDate
             // 
-            this.mskDocDate.Location = new System.Drawing.Point(761, 6);
+            this.mskDocDate.Location = new System.Drawing.Point(741, 6);
             this.mskDocDate.Size = new System.Drawing.Size(100, 27);
             this.mskDocDate.Name = "mskDocDate";
             this.mskDocDate.Mask = "00-00-0000";
@@ -462,15 +462,15 @@ namespace Inventory.UIL
             // 
             // lblDocAmount
             // 
-            this.lblDocAmount.Location = new System.Drawing.Point(873, 10);
+            this.lblDocAmount.Location = new System.Drawing.Point(853, 10);
             this.lblDocAmount.AutoSize = true;
             this.lblDocAmount.Name = "lblDocAmount";
             this.lblDocAmount.Text = "Doc Amount";
             // 
             // txtDocAmount
             // 
-            this.txtDocAmount.Location = new System.Drawing.Point(958, 6);
-            this.txtDocAmount.Size = new System.Drawing.Size(110, 27);
+            this.txtDocAmount.Location = new System.Drawing.Point(950, 6);
+            this.txtDocAmount.Size = new System.Drawing.Size(90, 27);
             this.txtDocAmount.Name = "txtDocAmount";
             this.txtDocAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtDocAmount.TabIndex = 6;
@@ -479,15 +479,15 @@ namespace Inventory.UIL
             // 
             // lblPriceType
             // 
-            this.lblPriceType.Location = new System.Drawing.Point(1080, 10);
+            this.lblPriceType.Location = new System.Drawing.Point(1052, 10);
             this.lblPriceType.AutoSize = true;
             this.lblPriceType.Name = "lblPriceType";
             this.lblPriceType.Text = "Price Type";
             // 
             // cboPriceType
             // 
-            this.cboPriceType.Location = new System.Drawing.Point(1160, 6);
-            this.cboPriceType.Size = new System.Drawing.Size(120, 27);
+            this.cboPriceType.Location = new System.Drawing.Point(1149, 6);
+            this.cboPriceType.Size = new System.Drawing.Size(100, 27);
             this.cboPriceType.Name = "cboPriceType";
             this.cboPriceType.DisplayMember = "NameColumn";
             this.cboPriceType.ValueMember = "NumberColumn";
@@ -505,7 +505,7 @@ namespace Inventory.UIL
             // 
             // txtDebtor
             // 
-            this.txtDebtor.Location = new System.Drawing.Point(68, 38);
+            this.txtDebtor.Location = new System.Drawing.Point(88, 38);
             this.txtDebtor.Size = new System.Drawing.Size(110, 27);
             this.txtDebtor.Name = "txtDebtor";
             this.txtDebtor.TabIndex = 8;
@@ -514,7 +514,7 @@ namespace Inventory.UIL
             // 
             // btnSearchDebtor
             // 
-            this.btnSearchDebtor.Location = new System.Drawing.Point(190, 38);
+            this.btnSearchDebtor.Location = new System.Drawing.Point(210, 38);
             this.btnSearchDebtor.Size = new System.Drawing.Size(30, 27);
             this.btnSearchDebtor.Name = "btnSearchDebtor";
             this.btnSearchDebtor.Text = "...";
@@ -523,7 +523,7 @@ namespace Inventory.UIL
             // 
             // btnCreateDebtor
             // 
-            this.btnCreateDebtor.Location = new System.Drawing.Point(232, 38);
+            this.btnCreateDebtor.Location = new System.Drawing.Point(252, 38);
             this.btnCreateDebtor.Size = new System.Drawing.Size(30, 27);
             this.btnCreateDebtor.Name = "btnCreateDebtor";
             this.btnCreateDebtor.Text = "+";
@@ -532,14 +532,14 @@ namespace Inventory.UIL
             // 
             // lblCustName
             // 
-            this.lblCustName.Location = new System.Drawing.Point(274, 42);
+            this.lblCustName.Location = new System.Drawing.Point(294, 42);
             this.lblCustName.AutoSize = true;
             this.lblCustName.Name = "lblCustName";
             this.lblCustName.Text = "Name";
             // 
             // txtCustName
             // 
-            this.txtCustName.Location = new System.Drawing.Point(324, 38);
+            this.txtCustName.Location = new System.Drawing.Point(344, 38);
             this.txtCustName.Size = new System.Drawing.Size(220, 27);
             this.txtCustName.Name = "txtCustName";
             this.txtCustName.TabIndex = 11;
@@ -547,14 +547,14 @@ namespace Inventory.UIL
             // 
             // lblAccType
             // 
-            this.lblAccType.Location = new System.Drawing.Point(556, 42);
+            this.lblAccType.Location = new System.Drawing.Point(576, 42);
             this.lblAccType.AutoSize = true;
             this.lblAccType.Name = "lblAccType";
             this.lblAccType.Text = "A/c Type";
             // 
             // cboAccType
             // 
-            this.cboAccType.Location = new System.Drawing.Point(621, 38);
+            this.cboAccType.Location = new System.Drawing.Point(656, 38);
             this.cboAccType.Size = new System.Drawing.Size(100, 27);
             this.cboAccType.Name = "cboAccType";
             this.cboAccType.DisplayMember = "NameColumn";
@@ -566,14 +566,14 @@ namespace Inventory.UIL
             // 
             // lblState
             // 
-            this.lblState.Location = new System.Drawing.Point(733, 42);
+            this.lblState.Location = new System.Drawing.Point(768, 42);
             this.lblState.AutoSize = true;
             this.lblState.Name = "lblState";
             this.lblState.Text = "State";
             // 
             // cboState
             // 
-            this.cboState.Location = new System.Drawing.Point(778, 38);
+            this.cboState.Location = new System.Drawing.Point(822, 38);
             this.cboState.Size = new System.Drawing.Size(170, 27);
             this.cboState.Name = "cboState";
             this.cboState.DisplayMember = "NameColumn";
@@ -585,14 +585,14 @@ namespace Inventory.UIL
             // 
             // lblGSTNumber
             // 
-            this.lblGSTNumber.Location = new System.Drawing.Point(960, 42);
+            this.lblGSTNumber.Location = new System.Drawing.Point(1004, 42);
             this.lblGSTNumber.AutoSize = true;
             this.lblGSTNumber.Name = "lblGSTNumber";
             this.lblGSTNumber.Text = "GST No";
             // 
             // txtGSTNumber
             // 
-            this.txtGSTNumber.Location = new System.Drawing.Point(1020, 38);
+            this.txtGSTNumber.Location = new System.Drawing.Point(1067, 38);
             this.txtGSTNumber.Size = new System.Drawing.Size(150, 27);
             this.txtGSTNumber.Name = "txtGSTNumber";
             this.txtGSTNumber.TabIndex = 14;
@@ -600,7 +600,7 @@ namespace Inventory.UIL
             // 
             // btnGSTSearch
             // 
-            this.btnGSTSearch.Location = new System.Drawing.Point(1182, 38);
+            this.btnGSTSearch.Location = new System.Drawing.Point(1229, 38);
             this.btnGSTSearch.Size = new System.Drawing.Size(30, 27);
             this.btnGSTSearch.Name = "btnGSTSearch";
             this.btnGSTSearch.Text = "...";
@@ -615,84 +615,84 @@ namespace Inventory.UIL
             // 
             // txtCustAddress
             // 
-            this.txtCustAddress.Location = new System.Drawing.Point(68, 70);
-            this.txtCustAddress.Size = new System.Drawing.Size(220, 27);
+            this.txtCustAddress.Location = new System.Drawing.Point(79, 70);
+            this.txtCustAddress.Size = new System.Drawing.Size(170, 27);
             this.txtCustAddress.Name = "txtCustAddress";
             this.txtCustAddress.TabIndex = 16;
             // 
             // lblCustPlace
             // 
-            this.lblCustPlace.Location = new System.Drawing.Point(300, 74);
+            this.lblCustPlace.Location = new System.Drawing.Point(261, 74);
             this.lblCustPlace.AutoSize = true;
             this.lblCustPlace.Name = "lblCustPlace";
             this.lblCustPlace.Text = "Place";
             // 
             // txtCustPlace
             // 
-            this.txtCustPlace.Location = new System.Drawing.Point(345, 70);
-            this.txtCustPlace.Size = new System.Drawing.Size(130, 27);
+            this.txtCustPlace.Location = new System.Drawing.Point(315, 70);
+            this.txtCustPlace.Size = new System.Drawing.Size(110, 27);
             this.txtCustPlace.Name = "txtCustPlace";
             this.txtCustPlace.TabIndex = 17;
             // 
             // label1
             // 
-            this.label1.Location = new System.Drawing.Point(487, 74);
+            this.label1.Location = new System.Drawing.Point(437, 74);
             this.label1.AutoSize = true;
             this.label1.Name = "label1";
             this.label1.Text = "Post";
             // 
             // txtCustPost
             // 
-            this.txtCustPost.Location = new System.Drawing.Point(527, 70);
-            this.txtCustPost.Size = new System.Drawing.Size(110, 27);
+            this.txtCustPost.Location = new System.Drawing.Point(483, 70);
+            this.txtCustPost.Size = new System.Drawing.Size(90, 27);
             this.txtCustPost.Name = "txtCustPost";
             this.txtCustPost.TabIndex = 18;
             // 
             // label2
             // 
-            this.label2.Location = new System.Drawing.Point(649, 74);
+            this.label2.Location = new System.Drawing.Point(585, 74);
             this.label2.AutoSize = true;
             this.label2.Name = "label2";
             this.label2.Text = "PIN";
             // 
             // txtPINCustomer
             // 
-            this.txtPINCustomer.Location = new System.Drawing.Point(684, 70);
+            this.txtPINCustomer.Location = new System.Drawing.Point(622, 70);
             this.txtPINCustomer.Size = new System.Drawing.Size(80, 27);
             this.txtPINCustomer.Name = "txtPINCustomer";
             this.txtPINCustomer.TabIndex = 19;
             // 
             // lblCustPhone
             // 
-            this.lblCustPhone.Location = new System.Drawing.Point(776, 74);
+            this.lblCustPhone.Location = new System.Drawing.Point(714, 74);
             this.lblCustPhone.AutoSize = true;
             this.lblCustPhone.Name = "lblCustPhone";
             this.lblCustPhone.Text = "Phone";
             // 
             // txtCustPhone
             // 
-            this.txtCustPhone.Location = new System.Drawing.Point(826, 70);
+            this.txtCustPhone.Location = new System.Drawing.Point(768, 70);
             this.txtCustPhone.Size = new System.Drawing.Size(120, 27);
             this.txtCustPhone.Name = "txtCustPhone";
             this.txtCustPhone.TabIndex = 20;
             // 
             // lblVehNumber
             // 
-            this.lblVehNumber.Location = new System.Drawing.Point(958, 74);
+            this.lblVehNumber.Location = new System.Drawing.Point(900, 74);
             this.lblVehNumber.AutoSize = true;
             this.lblVehNumber.Name = "lblVehNumber";
             this.lblVehNumber.Text = "Vehicle";
             // 
             // txtVehNumber
             // 
-            this.txtVehNumber.Location = new System.Drawing.Point(1018, 70);
+            this.txtVehNumber.Location = new System.Drawing.Point(971, 70);
             this.txtVehNumber.Size = new System.Drawing.Size(100, 27);
             this.txtVehNumber.Name = "txtVehNumber";
             this.txtVehNumber.TabIndex = 21;
             // 
             // lblWebSite
             // 
-            this.lblWebSite.Location = new System.Drawing.Point(1130, 74);
+            this.lblWebSite.Location = new System.Drawing.Point(1083, 74);
             this.lblWebSite.AutoSize = true;
             this.lblWebSite.Name = "lblWebSite";
             this.lblWebSite.Text = "Distance";
@@ -700,7 +700,7 @@ namespace Inventory.UIL
             // 
             // txtKMDistance
             // 
-            this.txtKMDistance.Location = new System.Drawing.Point(1195, 70);
+            this.txtKMDistance.Location = new System.Drawing.Point(1163, 70);
             this.txtKMDistance.Size = new System.Drawing.Size(60, 27);
             this.txtKMDistance.Name = "txtKMDistance";
             this.txtKMDistance.TabIndex = 22;
@@ -714,7 +714,7 @@ namespace Inventory.UIL
             // 
             // cboStockPoint
             // 
-            this.cboStockPoint.Location = new System.Drawing.Point(93, 102);
+            this.cboStockPoint.Location = new System.Drawing.Point(113, 102);
             this.cboStockPoint.Size = new System.Drawing.Size(160, 27);
             this.cboStockPoint.Name = "cboStockPoint";
             this.cboStockPoint.DisplayMember = "NameColumn";
@@ -725,14 +725,14 @@ namespace Inventory.UIL
             // 
             // label4
             // 
-            this.label4.Location = new System.Drawing.Point(265, 106);
+            this.label4.Location = new System.Drawing.Point(285, 106);
             this.label4.AutoSize = true;
             this.label4.Name = "label4";
             this.label4.Text = "Cost Centre";
             // 
             // cboCostCentre
             // 
-            this.cboCostCentre.Location = new System.Drawing.Point(350, 102);
+            this.cboCostCentre.Location = new System.Drawing.Point(390, 102);
             this.cboCostCentre.Size = new System.Drawing.Size(160, 27);
             this.cboCostCentre.Name = "cboCostCentre";
             this.cboCostCentre.DisplayMember = "NameColumn";
@@ -743,21 +743,21 @@ namespace Inventory.UIL
             // 
             // lblUser
             // 
-            this.lblUser.Location = new System.Drawing.Point(8, 8);
+            this.lblUser.Location = new System.Drawing.Point(8, 2);
             this.lblUser.AutoSize = true;
             this.lblUser.Name = "lblUser";
             this.lblUser.Text = "User";
             // 
             // lblTotalAmount
             // 
-            this.lblTotalAmount.Location = new System.Drawing.Point(103, 8);
+            this.lblTotalAmount.Location = new System.Drawing.Point(248, 2);
             this.lblTotalAmount.AutoSize = true;
             this.lblTotalAmount.Name = "lblTotalAmount";
             this.lblTotalAmount.Text = "";
             // 
             // lblCostStock
             // 
-            this.lblCostStock.Location = new System.Drawing.Point(403, 8);
+            this.lblCostStock.Location = new System.Drawing.Point(548, 2);
             this.lblCostStock.AutoSize = true;
             this.lblCostStock.Name = "lblCostStock";
             this.lblCostStock.Text = "";
@@ -788,7 +788,7 @@ namespace Inventory.UIL
             // 
             // txtDiscRate
             // 
-            this.txtDiscRate.Location = new System.Drawing.Point(88, 6);
+            this.txtDiscRate.Location = new System.Drawing.Point(105, 6);
             this.txtDiscRate.Size = new System.Drawing.Size(70, 27);
             this.txtDiscRate.Name = "txtDiscRate";
             this.txtDiscRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -797,7 +797,7 @@ namespace Inventory.UIL
             // 
             // txtDiscAmount
             // 
-            this.txtDiscAmount.Location = new System.Drawing.Point(170, 6);
+            this.txtDiscAmount.Location = new System.Drawing.Point(187, 6);
             this.txtDiscAmount.Size = new System.Drawing.Size(100, 27);
             this.txtDiscAmount.Name = "txtDiscAmount";
             this.txtDiscAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -806,14 +806,14 @@ namespace Inventory.UIL
             // 
             // lblSpDiscount
             // 
-            this.lblSpDiscount.Location = new System.Drawing.Point(282, 10);
+            this.lblSpDiscount.Location = new System.Drawing.Point(299, 10);
             this.lblSpDiscount.AutoSize = true;
             this.lblSpDiscount.Name = "lblSpDiscount";
             this.lblSpDiscount.Text = "Sp. Discount";
             // 
             // txtSpDiscRate
             // 
-            this.txtSpDiscRate.Location = new System.Drawing.Point(372, 6);
+            this.txtSpDiscRate.Location = new System.Drawing.Point(413, 6);
             this.txtSpDiscRate.Size = new System.Drawing.Size(70, 27);
             this.txtSpDiscRate.Name = "txtSpDiscRate";
             this.txtSpDiscRate.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -821,7 +821,7 @@ namespace Inventory.UIL
             // 
             // txtSpDiscAmount
             // 
-            this.txtSpDiscAmount.Location = new System.Drawing.Point(454, 6);
+            this.txtSpDiscAmount.Location = new System.Drawing.Point(495, 6);
             this.txtSpDiscAmount.Size = new System.Drawing.Size(100, 27);
             this.txtSpDiscAmount.Name = "txtSpDiscAmount";
             this.txtSpDiscAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -829,14 +829,14 @@ namespace Inventory.UIL
             // 
             // lblExpenses
             // 
-            this.lblExpenses.Location = new System.Drawing.Point(566, 10);
+            this.lblExpenses.Location = new System.Drawing.Point(607, 10);
             this.lblExpenses.AutoSize = true;
             this.lblExpenses.Name = "lblExpenses";
             this.lblExpenses.Text = "Expenses";
             // 
             // txtExpenses
             // 
-            this.txtExpenses.Location = new System.Drawing.Point(636, 6);
+            this.txtExpenses.Location = new System.Drawing.Point(687, 6);
             this.txtExpenses.Size = new System.Drawing.Size(100, 27);
             this.txtExpenses.Name = "txtExpenses";
             this.txtExpenses.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -845,14 +845,14 @@ namespace Inventory.UIL
             // 
             // lblOtherCharges
             // 
-            this.lblOtherCharges.Location = new System.Drawing.Point(748, 10);
+            this.lblOtherCharges.Location = new System.Drawing.Point(799, 10);
             this.lblOtherCharges.AutoSize = true;
             this.lblOtherCharges.Name = "lblOtherCharges";
             this.lblOtherCharges.Text = "Other Charges";
             // 
             // txtOtherCharges
             // 
-            this.txtOtherCharges.Location = new System.Drawing.Point(848, 6);
+            this.txtOtherCharges.Location = new System.Drawing.Point(921, 6);
             this.txtOtherCharges.Size = new System.Drawing.Size(100, 27);
             this.txtOtherCharges.Name = "txtOtherCharges";
             this.txtOtherCharges.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -861,14 +861,14 @@ namespace Inventory.UIL
             // 
             // lblRoundOff
             // 
-            this.lblRoundOff.Location = new System.Drawing.Point(960, 10);
+            this.lblRoundOff.Location = new System.Drawing.Point(1033, 10);
             this.lblRoundOff.AutoSize = true;
             this.lblRoundOff.Name = "lblRoundOff";
             this.lblRoundOff.Text = "Round Off";
             // 
             // txtRoundOff
             // 
-            this.txtRoundOff.Location = new System.Drawing.Point(1035, 6);
+            this.txtRoundOff.Location = new System.Drawing.Point(1121, 6);
             this.txtRoundOff.Size = new System.Drawing.Size(80, 27);
             this.txtRoundOff.Name = "txtRoundOff";
             this.txtRoundOff.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -883,7 +883,7 @@ namespace Inventory.UIL
             // 
             // txtComAmount
             // 
-            this.txtComAmount.Location = new System.Drawing.Point(88, 38);
+            this.txtComAmount.Location = new System.Drawing.Point(105, 38);
             this.txtComAmount.Size = new System.Drawing.Size(100, 27);
             this.txtComAmount.Name = "txtComAmount";
             this.txtComAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -892,14 +892,14 @@ namespace Inventory.UIL
             // 
             // lblIncentive
             // 
-            this.lblIncentive.Location = new System.Drawing.Point(200, 42);
+            this.lblIncentive.Location = new System.Drawing.Point(217, 42);
             this.lblIncentive.AutoSize = true;
             this.lblIncentive.Name = "lblIncentive";
             this.lblIncentive.Text = "Incentive";
             // 
             // txtIncAmount
             // 
-            this.txtIncAmount.Location = new System.Drawing.Point(270, 38);
+            this.txtIncAmount.Location = new System.Drawing.Point(305, 38);
             this.txtIncAmount.Size = new System.Drawing.Size(100, 27);
             this.txtIncAmount.Name = "txtIncAmount";
             this.txtIncAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -908,14 +908,14 @@ namespace Inventory.UIL
             // 
             // lblTCSAmount
             // 
-            this.lblTCSAmount.Location = new System.Drawing.Point(382, 42);
+            this.lblTCSAmount.Location = new System.Drawing.Point(417, 42);
             this.lblTCSAmount.AutoSize = true;
             this.lblTCSAmount.Name = "lblTCSAmount";
             this.lblTCSAmount.Text = "TCS";
             // 
             // txtTCSAmount
             // 
-            this.txtTCSAmount.Location = new System.Drawing.Point(422, 38);
+            this.txtTCSAmount.Location = new System.Drawing.Point(457, 38);
             this.txtTCSAmount.Size = new System.Drawing.Size(100, 27);
             this.txtTCSAmount.Name = "txtTCSAmount";
             this.txtTCSAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -924,14 +924,14 @@ namespace Inventory.UIL
             // 
             // lblKFCAmount
             // 
-            this.lblKFCAmount.Location = new System.Drawing.Point(534, 42);
+            this.lblKFCAmount.Location = new System.Drawing.Point(569, 42);
             this.lblKFCAmount.AutoSize = true;
             this.lblKFCAmount.Name = "lblKFCAmount";
             this.lblKFCAmount.Text = "KFC";
             // 
             // txtKFCAmount
             // 
-            this.txtKFCAmount.Location = new System.Drawing.Point(574, 38);
+            this.txtKFCAmount.Location = new System.Drawing.Point(609, 38);
             this.txtKFCAmount.Size = new System.Drawing.Size(100, 27);
             this.txtKFCAmount.Name = "txtKFCAmount";
             this.txtKFCAmount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -940,14 +940,14 @@ namespace Inventory.UIL
             // 
             // lblTender
             // 
-            this.lblTender.Location = new System.Drawing.Point(686, 42);
+            this.lblTender.Location = new System.Drawing.Point(721, 42);
             this.lblTender.AutoSize = true;
             this.lblTender.Name = "lblTender";
             this.lblTender.Text = "Tendered";
             // 
             // txtCashReceived
             // 
-            this.txtCashReceived.Location = new System.Drawing.Point(756, 38);
+            this.txtCashReceived.Location = new System.Drawing.Point(801, 38);
             this.txtCashReceived.Size = new System.Drawing.Size(100, 27);
             this.txtCashReceived.Name = "txtCashReceived";
             this.txtCashReceived.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -957,7 +957,7 @@ namespace Inventory.UIL
             // 
             // txtCashBalance
             // 
-            this.txtCashBalance.Location = new System.Drawing.Point(868, 38);
+            this.txtCashBalance.Location = new System.Drawing.Point(913, 38);
             this.txtCashBalance.Size = new System.Drawing.Size(100, 27);
             this.txtCashBalance.Name = "txtCashBalance";
             this.txtCashBalance.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -972,7 +972,7 @@ namespace Inventory.UIL
             // 
             // txtDescription
             // 
-            this.txtDescription.Location = new System.Drawing.Point(98, 6);
+            this.txtDescription.Location = new System.Drawing.Point(113, 6);
             this.txtDescription.Size = new System.Drawing.Size(300, 27);
             this.txtDescription.Name = "txtDescription";
             this.txtDescription.TabIndex = 1;

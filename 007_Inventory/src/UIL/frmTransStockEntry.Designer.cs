@@ -80,7 +80,7 @@ namespace Inventory.UIL
             // 
             // cboSeries
             // 
-            this.cboSeries.Location = new System.Drawing.Point(68, 6);
+            this.cboSeries.Location = new System.Drawing.Point(71, 6);
             this.cboSeries.Size = new System.Drawing.Size(120, 27);
             this.cboSeries.Name = "cboSeries";
             this.cboSeries.DisplayMember = "NameColumn";
@@ -91,28 +91,28 @@ namespace Inventory.UIL
             // 
             // lblNumber
             // 
-            this.lblNumber.Location = new System.Drawing.Point(200, 10);
+            this.lblNumber.Location = new System.Drawing.Point(203, 10);
             this.lblNumber.AutoSize = true;
             this.lblNumber.Name = "lblNumber";
             this.lblNumber.Text = "Number";
             // 
             // txtTransNumber
             // 
-            this.txtTransNumber.Location = new System.Drawing.Point(260, 6);
+            this.txtTransNumber.Location = new System.Drawing.Point(266, 6);
             this.txtTransNumber.Size = new System.Drawing.Size(90, 27);
             this.txtTransNumber.Name = "txtTransNumber";
             this.txtTransNumber.TabIndex = 2;
             // 
             // lblDate
             // 
-            this.lblDate.Location = new System.Drawing.Point(362, 10);
+            this.lblDate.Location = new System.Drawing.Point(368, 10);
             this.lblDate.AutoSize = true;
             this.lblDate.Name = "lblDate";
             this.lblDate.Text = "Date";
             // 
             // mskTransDate
             // 
-            this.mskTransDate.Location = new System.Drawing.Point(407, 6);
+            this.mskTransDate.Location = new System.Drawing.Point(414, 6);
             this.mskTransDate.Size = new System.Drawing.Size(100, 27);
             this.mskTransDate.Name = "mskTransDate";
             this.mskTransDate.Mask = "00-00-0000";
@@ -129,7 +129,7 @@ namespace Inventory.UIL
             // 
             // txtTransRemarks
             // 
-            this.txtTransRemarks.Location = new System.Drawing.Point(68, 38);
+            this.txtTransRemarks.Location = new System.Drawing.Point(79, 38);
             this.txtTransRemarks.Size = new System.Drawing.Size(300, 27);
             this.txtTransRemarks.Name = "txtTransRemarks";
             this.txtTransRemarks.TabIndex = 4;
