@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using BasicTools.BOL;
@@ -26,12 +27,21 @@ namespace Inventory.UIL
 
         private void frmSettingsPrinting_Load(object sender, EventArgs e)
         {
+            DataTable dtSeries;
+            DataRow drSeries;
             try
             {
                 cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eTransInventory));
-                cboSeries.DataSource = new BLMstrSeries().SearchDetails();
+                // Series 0 holds the settings of the whole transaction, which the entry screens
+                // read; a series of its own overrides them.
+                dtSeries = new BLMstrSeries().SearchDetails();
+                drSeries = dtSeries.NewRow();
+                drSeries["NumberColumn"] = 0;
+                drSeries["NameColumn"] = "All series";
+                dtSeries.Rows.InsertAt(drSeries, 0);
+                cboSeries.DataSource = dtSeries;
                 cboTransType.SelectedIndex = -1;
-                cboSeries.SelectedIndex = -1;
+                cboSeries.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
