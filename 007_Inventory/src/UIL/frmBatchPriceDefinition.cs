@@ -468,7 +468,7 @@ namespace Inventory.UIL
 
                 boMain = new BLMstrItems().FindItemPriceGroup(e.ItemNumber);
 
-                cboCalculation.SelectedValue = boMain.PriceCalculation;
+                cboCalculation.SelectedValue = (int)boMain.PriceCalculation;
                 // A calculation number that is missing from the list leaves SelectedIndex at -1,
                 // so calculation 1 is used instead.
                 if (cboCalculation.SelectedIndex < 0)

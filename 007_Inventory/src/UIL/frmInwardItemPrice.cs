@@ -80,7 +80,7 @@ namespace Inventory.UIL
 
                 if (boUpdate.TransTypeNumber != 0 && boUpdate.TransHeadNumber != 0)
                 {
-                    cboTransType.SelectedValue = boUpdate.TransTypeNumber;
+                    cboTransType.SelectedValue = (byte)boUpdate.TransTypeNumber;
                     txtTransNumber.Text = boUpdate.TransactionNumber.ToString();
                     mskTransDate.Text = boUpdate.TransactionDate;
                     // FindDetails reads the type from the combo, so SelectedValue has to be set
@@ -96,7 +96,7 @@ namespace Inventory.UIL
                 {
                     // Default type when nothing is passed in. It pairs with a purchase head whose
                     // number is the next free key.
-                    cboTransType.SelectedValue = 101;
+                    cboTransType.SelectedValue = (byte)101;
                     boHead = new BOTransPurchaseHead();
                     boHead.TransHeadNumber = new BLTransInventoryHead().NextKeyNumber(boHead);
                 }

@@ -201,7 +201,7 @@ namespace Inventory.UIL
                 boPrice = (new ItemBLL()).FindItemPriceGroup(e.ItemNumber);
                 txtPriceGroup.NumberColumn = boPrice.GroupNumber;
                 txtPriceGroup.NameColumn = boPrice.GroupName;
-                cboCalculation.SelectedValue = boPrice.PriceCalculation;
+                cboCalculation.SelectedValue = (int)boPrice.PriceCalculation;
                 // When the item's calculation value is not in the list, the combo has no selection
                 // and method 1 is used.
                 if (cboCalculation.SelectedIndex < 0)
@@ -679,7 +679,7 @@ namespace Inventory.UIL
                 // Setting SelectedValue from code does not raise SelectionChangeCommitted, so the
                 // group's calculation method is applied without the re-calculate prompt.
                 // CalculateItemPrice then reads it from the combo.
-                cboCalculation.SelectedValue = boMain.PriceCalculation;
+                cboCalculation.SelectedValue = (int)boMain.PriceCalculation;
 
                 for (int intCount = 0; intCount < dgvItemPrice.Rows.Count; intCount++)
                 {

@@ -383,8 +383,8 @@ namespace Inventory.UIL
                     txtSchemeName.Text = boMain.Name;
                     cboStatus.SelectedValue = boMain.Status;
                     txtRemarks.Text = boMain.Remarks;
-                    cboApplicable.SelectedValue = boMain.SchemeApplicable;
-                    cboOffer.SelectedValue = boMain.SchemeOfferBy;
+                    cboApplicable.SelectedValue = (byte)boMain.SchemeApplicable;
+                    cboOffer.SelectedValue = (byte)boMain.SchemeOfferBy;
                     chkMembeScheme.Checked = BLCommon.CheckStateToBool(boMain.MemberScheme);
                     chkTimeBased.Checked = false;
                     dtpValidityStart.Text = boMain.ValidityDateStart;
