@@ -23,6 +23,7 @@ namespace Inventory.UIL
         public BOItemPriceUpdate boUpdate;
 
         BLConfigBarCode blBarCode = new BLConfigBarCode();
+        byte bytPriceType = 0;
         BindingList<BOBarCodeItems> lstItems = new BindingList<BOBarCodeItems>();
 
         public frmBarCodePrinting()
@@ -34,10 +35,17 @@ namespace Inventory.UIL
         {
             DataTable dtItems;
             BOBarCodeItems boItem;
+            BOConfigBarCode boDesign;
             try
             {
                 dgvItems.AutoGenerateColumns = false;
                 dgvItems.DataSource = lstItems;
+                // The default design names the price its labels show.
+                boDesign = blBarCode.FindDetails(blBarCode.SearchDefaultDesign());
+                if (boDesign != null)
+                {
+                    bytPriceType = boDesign.PriceTypeNumber;
+                }
                 if (boUpdate != null && boUpdate.TransHeadNumber != 0)
                 {
                     this.Text = "Bar Code Printing : " + boUpdate.SupplierName;
@@ -54,6 +62,7 @@ namespace Inventory.UIL
                         {
                             // One label for each unit bought, free quantity included.
                             boItem.LabelCount = (int)BLCommon.UnboxDouble(dtItems.Rows[i]["ItemTotalQuantity"]);
+                            LabelPrice(boItem);
                             lstItems.Add(boItem);
                         }
                     }
@@ -82,6 +91,7 @@ namespace Inventory.UIL
                 if (boItem != null)
                 {
                     boItem.LabelCount = 1;
+                    LabelPrice(boItem);
                     lstItems.Add(boItem);
                 }
                 txtItemCode.Text = "";
@@ -90,6 +100,23 @@ namespace Inventory.UIL
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Add", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// The label's sales price (&lt;&lt;salesprice&gt;&gt;) is the design's price type, retail price when
+        /// the design names none.
+        /// </summary>
+        private void LabelPrice(BOBarCodeItems boItem)
+        {
+            switch ((ePriceType)bytPriceType)
+            {
+                case ePriceType.MRP: boItem.UnitPrice = boItem.MaxPrice; break;
+                case ePriceType.Member: boItem.UnitPrice = boItem.MemberPrice; break;
+                case ePriceType.Dealer: boItem.UnitPrice = boItem.DealerPrice; break;
+                case ePriceType.Branch: boItem.UnitPrice = boItem.BranchPrice; break;
+                case ePriceType.MOP: boItem.UnitPrice = boItem.MinPrice; break;
+                default: boItem.UnitPrice = boItem.RetailPrice; break;
             }
         }
 
