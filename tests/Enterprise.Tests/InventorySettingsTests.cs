@@ -152,5 +152,45 @@ namespace Enterprise.Tests
             Assert.True(blNutrients.DeleteDetails(7));
             Assert.Equal(0, blNutrients.FindDetails(7).Rows.Count);
         }
+
+        [Fact]
+        public void PriceGroupRatesAreSavedAndFound()
+        {
+            Run("CREATE TABLE MstrPriceGroup (PriceGroupNumber int, PriceGroupName varchar(250), PriceGroupStatus tinyint, PriceGroupCode varchar(250), PriceGroupRemarks varchar(250), PriceCalculation tinyint, ProfitRateMaxPrice float, DiscRateMaxPrice float, IncenRateMaxPrice float, CommRateMaxPrice float, ProfitRateRetail float, DiscRateRetail float, IncenRateRetail float, CommRateRetail float, ProfitRateMember float, DiscRateMember float, IncenRateMember float, CommRateMember float, ProfitRateDealer float, DiscRateDealer float, IncenRateDealer float, CommRateDealer float, ProfitRateBranch float, DiscRateBranch float, IncenRateBranch float, CommRateBranch float, ProfitRateMinPrice float, DiscRateMinPrice float, IncenRateMinPrice float, CommRateMinPrice float, ProfitRateCustomer float)");
+            BLMstrPriceGroup blGroup = new BLMstrPriceGroup();
+            // A group needs a name.
+            Assert.False(blGroup.SaveDetails(new BOMstrPriceGroup { Status = 1 }));
+
+            BOMstrPriceGroup boGroup = new BOMstrPriceGroup { Name = "Grocery", Code = "GR", Status = 1, PriceCalculation = 3, ProfitRateCustomer = 12.5, DiscRateDealer = 2, CommRateMinPrice = 1.5 };
+            Assert.True(blGroup.SaveDetails(boGroup), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            // A new group is coded by its number.
+            Assert.Equal(boGroup.Number.ToString(), boGroup.Code);
+
+            BOMstrPriceGroup boFind = blGroup.FindDetails(boGroup.Number);
+            Assert.Equal("Grocery", boFind.Name);
+            Assert.Equal(3, boFind.PriceCalculation);
+            Assert.Equal(12.5, boFind.ProfitRateCustomer);
+            Assert.Equal(2, boFind.DiscRateDealer);
+            Assert.Equal(1.5, boFind.CommRateMinPrice);
+            Assert.Equal(1, blGroup.SearchDetails().Rows.Count);
+        }
+
+        [Fact]
+        public void CounterPrintOptionIsFoundBySeriesAndCounter()
+        {
+            Run("CREATE TABLE ConfigOptionsPrinting (OptionNumber tinyint, OptionName varchar(250), OptionStatus tinyint, SeriesNumber tinyint, TransTypeNumber tinyint, PrintTypeNumber tinyint, PrintModeNumber tinyint, PrinterName varchar(250), PrintDesignName varchar(250), PrintItemCount int, CounterName varchar(250), DynamicPaperSize tinyint, DynamicPaperHight float, DynamicItemHeight float, DynamicTaxHeight float)");
+            BLConfigOptionsPrinting blOption = new BLConfigOptionsPrinting();
+            BOConfigOptionsPrinting boCounter = new BOConfigOptionsPrinting { Name = "Counter 1 thermal", Status = 1, TransTypeNumber = 102, SeriesNumber = 1, CounterName = "C1", PrinterName = "Thermal", PrintItemCount = 40 };
+            Assert.True(blOption.SaveDetails(boCounter), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            Assert.True(blOption.SaveDetails(new BOConfigOptionsPrinting { Name = "Office laser", Status = 0, TransTypeNumber = 102, SeriesNumber = 1, CounterName = "C2" }));
+
+            // The invoice print takes the enabled option of its series and counter.
+            Assert.Equal(boCounter.Number, blOption.SearchSeriesCounterWise(102, 1, "C1"));
+            Assert.Equal(0, blOption.SearchSeriesCounterWise(102, 1, "C2"));
+            Assert.Equal(0, blOption.SearchSeriesCounterWise(102, 2, "C1"));
+            BOConfigOptionsPrinting boFind = blOption.FindDetails(boCounter.Number);
+            Assert.Equal("Thermal", boFind.PrinterName);
+            Assert.Equal(40, boFind.PrintItemCount);
+        }
     }
 }
