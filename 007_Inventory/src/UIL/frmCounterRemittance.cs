@@ -73,7 +73,8 @@ namespace Inventory.UIL
                 }
                 else
                 {
-                    MessageBox.Show(blMain.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    // A refused receiver's key leaves its message with the users' check.
+                    MessageBox.Show(string.IsNullOrEmpty(blMain.objErr.ErrorMessage) ? GeneralTools.BLL.BLMstrUsers.objErr.ErrorMessage : blMain.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)
