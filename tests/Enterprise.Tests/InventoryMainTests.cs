@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BasicTools.BOL;
+using Inventory.BLL;
+using Inventory.BOL;
+using Inventory.UIL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// Inventory's main-window jobs on a fresh stand-in database whose tables the program's own
+    /// Update Database makes: the inventory options screen saves what the start reads back.
+    /// </summary>
+    [Collection("Database")]
+    public class InventoryMainTests : IClassFixture<DatabaseFixture>
+    {
+        public InventoryMainTests(DatabaseFixture fixture)
+        {
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBUpdate.xml")))
+                strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
+            if (!DataAccess.BLL.BLDataAccess.CheckTableExists("ConfigOptionValues"))
+                Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBUpdate.xml")));
+        }
+
+        static void Run(string strQuery)
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+        }
+
+        static void Handler(Form frmOpen, string strMethod)
+        {
+            frmOpen.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmOpen, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>Sets the sales round-off limit and default quantity on the screen and applies them.</summary>
+        static void ApplySalesOptions(string strRoundLimit, string strQuantity, bool blnThisTimeOnly)
+        {
+            Timer tmrClose = new Timer { Interval = 300 };
+            using (frmOptionsInventory frmOptions = new frmOptionsInventory())
+            {
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmOptions && f.Visible).ToList().ForEach(f => f.Close());
+                tmrClose.Start();
+                frmOptions.Show();
+                ((ComboBox)frmOptions.Controls.Find("cboTransType", true)[0]).SelectedValue = (int)eTransInventory.Sales;
+                Handler(frmOptions, "cboTransType_SelectionChangeCommitted");
+                frmOptions.Controls.Find("txtRoundLimit", true)[0].Text = strRoundLimit;
+                frmOptions.Controls.Find("txtQuantity", true)[0].Text = strQuantity;
+                ((CheckBox)frmOptions.Controls.Find("chkThisTimeOnly", true)[0]).Checked = blnThisTimeOnly;
+                Handler(frmOptions, "btnSave_Click");
+            }
+            tmrClose.Dispose();
+        }
+
+        [Fact]
+        public void InventoryOptionsAreSavedForTheChosenTransactionUnlessThisTimeOnly()
+        {
+            // The sales rows of the two "other" options, as the Configuration step loads them.
+            Run("DELETE FROM ConfigOptionValues");
+            Run("INSERT INTO ConfigOptionValues (OptionNumber, TransTypeNumber, OptionValueOthers) VALUES (" + (int)eInvOptNumber.RoundOffLimit + ", 102, '0')");
+            Run("INSERT INTO ConfigOptionValues (OptionNumber, TransTypeNumber, OptionValueOthers) VALUES (" + (int)eInvOptNumber.DefaultQuanty + ", 102, '1')");
+
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            ApplySalesOptions("5", "3", false);
+            OptionInventory.Sales = new BOInventoryOptions();
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            Assert.Equal(5, OptionInventory.Sales.RoundOffLimit);
+            Assert.Equal(3, OptionInventory.Sales.DefaultQuanty);
+
+            // "This time only" applies the values to the running program but saves nothing.
+            ApplySalesOptions("9", "4", true);
+            Assert.Equal(9, OptionInventory.Sales.RoundOffLimit);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            Assert.Equal(5, OptionInventory.Sales.RoundOffLimit);
+            Assert.Equal(3, OptionInventory.Sales.DefaultQuanty);
+        }
+    }
+}
