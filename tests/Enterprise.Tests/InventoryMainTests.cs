@@ -13,7 +13,8 @@ namespace Enterprise.Tests
 {
     /// <summary>
     /// Inventory's main-window jobs on a fresh stand-in database whose tables the program's own
-    /// Update Database makes: the inventory options screen saves what the start reads back.
+    /// Update Database makes: the main window opens its screens under tabs, and the inventory options
+    /// screen saves what the start reads back.
     /// </summary>
     [Collection("Database")]
     public class InventoryMainTests : IClassFixture<DatabaseFixture>
@@ -80,6 +81,36 @@ namespace Enterprise.Tests
             new BLConfiguration().ReadSettings(new ProgressBar());
             Assert.Equal(5, OptionInventory.Sales.RoundOffLimit);
             Assert.Equal(3, OptionInventory.Sales.DefaultQuanty);
+        }
+
+        [Fact]
+        public void MenuEntryOpensItsScreenMaximizedUnderItsOwnTab()
+        {
+            BOGlobal.UserTypeNumber = 1;
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (frmMDIMain frmMain = new frmMDIMain())
+            {
+                frmMain.Show();
+                Application.DoEvents();
+                TabControl tabWindows = (TabControl)typeof(frmMDIMain).GetField("tabWinForms", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain);
+                int intTabs = tabWindows.TabPages.Count;
+
+                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmEditItemGrouping", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
+                Application.DoEvents();
+                Form frmOpened = frmMain.ActiveMdiChild;
+                Assert.IsType<frmItemGrouping>(frmOpened);
+                Assert.Equal(FormWindowState.Maximized, frmOpened.WindowState);
+                Assert.Equal(intTabs + 1, tabWindows.TabPages.Count);
+                Assert.Same(frmOpened, tabWindows.SelectedTab.Tag);
+
+                // Closing the screen takes its tab away.
+                frmOpened.Close();
+                Application.DoEvents();
+                Assert.Equal(intTabs, tabWindows.TabPages.Count);
+            }
+            tmrClose.Dispose();
         }
     }
 }
