@@ -140,6 +140,8 @@ namespace Enterprise.Tests
             objInvoice.TransTypeNumber = 102;
             objInvoice.ShowPreview = true;
             objInvoice.ReportFilePath = LayoutFolder();
+            // The preview opens on its own, not inside a main window another test left behind.
+            EAPrintInvoice.frmMdiParent = null;
             Assert.True(EAPrintInvoice.PrintWinInvoice(objInvoice), EAPrintInvoice.objErr.ErrorMessage);
             TransTools.UIL.frmInvoicePreview frmPreview = Application.OpenForms.OfType<TransTools.UIL.frmInvoicePreview>().Last();
             ReportDataSource rdsHeader = frmPreview.rptVwrInvoice.LocalReport.DataSources.Single(r => r.Name == "DSInvoiceHead");
