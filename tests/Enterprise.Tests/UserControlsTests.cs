@@ -84,6 +84,30 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EntryGridReportsItsNewRowOnceAndClearingMakesItAgain()
+        {
+            // The entry screens keep one line object a grid row through these two events.
+            using (Form frmHost = new Form())
+            {
+                EntryGridControl egcItems = new EntryGridControl();
+                int intLines = 0;
+                egcItems.RowsAdded += (sender, e) => intLines += e.RowCount;
+                egcItems.RowsRemoved += (sender, e) => intLines -= e.RowCount;
+                frmHost.Controls.Add(egcItems);
+                egcItems.GridColumns = new DGVColumn[] {
+                    new DGVColumn { Name = "Item", Title = "Item", Visible = true, Focus = true },
+                    new DGVColumn { Name = "Amount", Title = "Amount", Visible = true, Focus = true } };
+                frmHost.Show();
+                Application.DoEvents();
+                Assert.Equal(egcItems.dgcMain.Rows.Count, intLines);
+
+                egcItems.dgcMain.Rows.Add("Pen", 5);
+                egcItems.dgcMain.Rows.Clear();
+                Assert.Equal(egcItems.dgcMain.Rows.Count, intLines);
+            }
+        }
+
+        [Fact]
         public void EntryGridNumbersRowsAndTotalsOnlyCheckedRows()
         {
             EntryGridControl egcItems = new EntryGridControl { SerialNumber = "SlNumber", TotalCaption = 1, TotalValidation = 3 };

@@ -237,15 +237,17 @@ namespace UserControls.UIL
 		{
 			int num = 0;
 			int num2 = 0;
+			// Row events are held while the columns are built (Mono re-makes the new row for each
+			// column and raises no RowsAdded for it); a first build then reports the new row once,
+			// as .NET does.
+			bool blnHadRows = this.dgcMain.Rows.Count > 0;
+			blnSettingColumns = true;
 			try
 			{
 				this.dgcMain.GridColumns = this.GridColumns;
 				// The loop below indexes dgcMain.Columns by the same position, so the inner grid
 				// must hold a column for every entry once this call returns.
-				blnSettingColumns = true;
-				intRowsRemade = 0;
 				this.dgcMain.SetColumnDisplay();
-				blnSettingColumns = false;
 				if (this.GridColumns == null)
 				{
 					MessageBox.Show("Grid Columns not specified", "SetColumnDisplay", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -298,6 +300,11 @@ namespace UserControls.UIL
 			}
 			catch (Exception)
 			{
+			}
+			blnSettingColumns = false;
+			if (!blnHadRows && this.dgcMain.NewRowIndex >= 0)
+			{
+				this.dgcMain_RowsAdded(this.dgcMain, new DataGridViewRowsAddedEventArgs(this.dgcMain.NewRowIndex, 1));
 			}
 		}
 
@@ -683,9 +690,23 @@ namespace UserControls.UIL
 			}
 		}
 
+		/// <summary>
+		/// Mono raises UserAddedRow but no RowsAdded when typing in the new row adds the next new
+		/// row; .NET raises RowsAdded for that row, once.
+		/// </summary>
+		private void dgcMain_UserAddedRow(object sender, DataGridViewRowEventArgs e)
+		{
+			int intNewRow = this.dgcMain.Rows.Count - 1;
+			if (intNewRow > 0 && this.dgcMain.Rows[intNewRow].IsNewRow && intNewRow != this.intNewRowAdded)
+			{
+				this.dgcMain_RowsAdded(sender, new DataGridViewRowsAddedEventArgs(intNewRow, 1));
+			}
+		}
+
 		private void dgcMain_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 		{
-			if (blnSettingColumns && intRowsRemade > 0) { intRowsRemade--; return; }
+			this.intNewRowAdded = e.RowIndex;
+			if (blnSettingColumns) return;
 			try
 			{
 				if (this.RowsAdded != null)
@@ -708,13 +729,21 @@ namespace UserControls.UIL
 		private void dgcMain_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
 		{
 			if (e.RowCount == 0) return;	// Mono reports clearing an empty grid; .NET does not
-			// Mono also re-makes the new row for each column added; .NET keeps it, raising nothing.
-			if (blnSettingColumns) { intRowsRemade++; return; }
+			// Mono also re-makes the new (last) row when the columns change or the handle is made;
+			// .NET keeps it, raising nothing.
+			if (blnSettingColumns || (e.RowIndex == this.dgcMain.Rows.Count && this.dgcMain.AllowUserToAddRows)) return;
 			try
 			{
 				if (this.RowsRemoved != null)
 				{
 					this.RowsRemoved(sender, e);
+				}
+				// Mono keeps the new row when the rows are cleared and raises no RowsAdded for it;
+				// .NET makes it again and raises RowsAdded(0, 1).
+				if (this.dgcMain.Rows.Count == 1 && this.dgcMain.Rows[0].IsNewRow && e.RowIndex + e.RowCount > 0)
+				{
+					this.intNewRowAdded = 0;
+					this.dgcMain_RowsAdded(sender, new DataGridViewRowsAddedEventArgs(0, 1));
 				}
 				if (this.SerialNumber != "")
 				{
@@ -1139,6 +1168,7 @@ namespace UserControls.UIL
 			this.dgcMain.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgcMain_RowEnter);
 			this.dgcMain.RowLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgcMain_RowLeave);
 			this.dgcMain.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgcMain_RowsAdded);
+			this.dgcMain.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgcMain_UserAddedRow);
 			this.dgcMain.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgcMain_RowsRemoved);
 			this.dgcMain.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgcMain_RowValidated);
 			this.dgcMain.Scroll += new System.Windows.Forms.ScrollEventHandler(this.dgcMain_Scroll);
@@ -1173,7 +1203,7 @@ namespace UserControls.UIL
 
 		private bool blnSettingColumns;
 
-		private int intRowsRemade;
+		private int intNewRowAdded;
 
 		private bool blnTotalRow = true;
 
