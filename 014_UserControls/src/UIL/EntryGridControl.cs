@@ -690,6 +690,31 @@ namespace UserControls.UIL
 			}
 		}
 
+		private void dgcMain_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			e.Control.TextChanged -= this.EditingControl_TextChanged;
+			e.Control.TextChanged += this.EditingControl_TextChanged;
+		}
+
+		/// <summary>
+		/// .NET makes a typed-in new row a row, and the next new row, on the first keystroke, so the
+		/// cell validates in a row that is no longer the last; Mono waits for the edit to end. Its
+		/// own step for that (fields and method of Mono's grid only) is taken here at the keystroke.
+		/// </summary>
+		private void EditingControl_TextChanged(object sender, EventArgs e)
+		{
+			System.Reflection.BindingFlags bflInternal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			System.Reflection.FieldInfo fldNewRowEditing = typeof(DataGridView).GetField("new_row_editing", bflInternal);
+			if (fldNewRowEditing == null || this.dgcMain.CurrentRow == null || !this.dgcMain.CurrentRow.IsNewRow || !(bool)fldNewRowEditing.GetValue(this.dgcMain))
+			{
+				return;
+			}
+			fldNewRowEditing.SetValue(this.dgcMain, false);
+			typeof(DataGridView).GetField("editing_row", bflInternal).SetValue(this.dgcMain, null);
+			typeof(DataGridView).GetMethod("PrepareEditingRow", bflInternal).Invoke(this.dgcMain, new object[] { false, false });
+			this.dgcMain_RowsAdded(this.dgcMain, new DataGridViewRowsAddedEventArgs(this.dgcMain.NewRowIndex, 1));
+		}
+
 		/// <summary>
 		/// Mono raises UserAddedRow but no RowsAdded when typing in the new row adds the next new
 		/// row; .NET raises RowsAdded for that row, once.
@@ -1169,6 +1194,7 @@ namespace UserControls.UIL
 			this.dgcMain.RowLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgcMain_RowLeave);
 			this.dgcMain.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dgcMain_RowsAdded);
 			this.dgcMain.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgcMain_UserAddedRow);
+			this.dgcMain.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgcMain_EditingControlShowing);
 			this.dgcMain.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgcMain_RowsRemoved);
 			this.dgcMain.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgcMain_RowValidated);
 			this.dgcMain.Scroll += new System.Windows.Forms.ScrollEventHandler(this.dgcMain_Scroll);
