@@ -19,11 +19,14 @@ namespace Enterprise.Tests
     [Collection("Database")]
     public class InventoryMainTests : IClassFixture<DatabaseFixture>
     {
+        readonly string strDatabaseFiles;
+
         public InventoryMainTests(DatabaseFixture fixture)
         {
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBUpdate.xml")))
                 strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            strDatabaseFiles = Path.Combine(strDir, "012_SQLDBAccess", "Database");
             BODBInfo.UserName = Database.UserName;
             BODBInfo.Password = Database.Password;
             Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixture.Name));
@@ -31,23 +34,22 @@ namespace Enterprise.Tests
                 Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBUpdate.xml")));
         }
 
-        static void Run(string strQuery)
-        {
-            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
-        }
-
         static void Handler(Form frmOpen, string strMethod)
         {
             frmOpen.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmOpen, new object[] { null, EventArgs.Empty });
         }
 
-        /// <summary>Sets the sales round-off limit and default quantity on the screen and applies them.</summary>
-        static void ApplySalesOptions(string strRoundLimit, string strQuantity, bool blnThisTimeOnly)
+        /// <summary>
+        /// Sets the sales round-off limit and default quantity on the screen and applies them; returns
+        /// the captions of the messages the screen showed (each closed).
+        /// </summary>
+        static string ApplySalesOptions(string strRoundLimit, string strQuantity, bool blnThisTimeOnly)
         {
+            string strMessages = "";
             Timer tmrClose = new Timer { Interval = 300 };
             using (frmOptionsInventory frmOptions = new frmOptionsInventory())
             {
-                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmOptions && f.Visible).ToList().ForEach(f => f.Close());
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmOptions && f.Visible).ToList().ForEach(f => { strMessages += f.Text + ";"; f.Close(); });
                 tmrClose.Start();
                 frmOptions.Show();
                 ((ComboBox)frmOptions.Controls.Find("cboTransType", true)[0]).SelectedValue = (int)eTransInventory.Sales;
@@ -58,25 +60,24 @@ namespace Enterprise.Tests
                 Handler(frmOptions, "btnSave_Click");
             }
             tmrClose.Dispose();
+            return strMessages;
         }
 
         [Fact]
         public void InventoryOptionsAreSavedForTheChosenTransactionUnlessThisTimeOnly()
         {
-            // The sales rows of the two "other" options, as the Configuration step loads them.
-            Run("DELETE FROM ConfigOptionValues");
-            Run("INSERT INTO ConfigOptionValues (OptionNumber, TransTypeNumber, OptionValueOthers) VALUES (" + (int)eInvOptNumber.RoundOffLimit + ", 102, '0')");
-            Run("INSERT INTO ConfigOptionValues (OptionNumber, TransTypeNumber, OptionValueOthers) VALUES (" + (int)eInvOptNumber.DefaultQuanty + ", 102, '1')");
+            // The option rows, as the Configuration step loads them from the shipped files.
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDatabaseFiles, "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
 
             new BLConfiguration().ReadSettings(new ProgressBar());
-            ApplySalesOptions("5", "3", false);
+            Assert.Equal("", ApplySalesOptions("5", "3", false));
             OptionInventory.Sales = new BOInventoryOptions();
             new BLConfiguration().ReadSettings(new ProgressBar());
             Assert.Equal(5, OptionInventory.Sales.RoundOffLimit);
             Assert.Equal(3, OptionInventory.Sales.DefaultQuanty);
 
             // "This time only" applies the values to the running program but saves nothing.
-            ApplySalesOptions("9", "4", true);
+            Assert.Equal("", ApplySalesOptions("9", "4", true));
             Assert.Equal(9, OptionInventory.Sales.RoundOffLimit);
             new BLConfiguration().ReadSettings(new ProgressBar());
             Assert.Equal(5, OptionInventory.Sales.RoundOffLimit);
