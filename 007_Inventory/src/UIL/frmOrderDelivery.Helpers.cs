@@ -54,8 +54,9 @@ namespace Inventory.UIL
                 boColSetting.ViewWidth = 0;
                 if (intColumn <= BOTransSalesGroupHead.ColumnNumbers.GetUpperBound(0))
                 {
+                    // No settings are loaded for a type EAInventory has not opened, so none come back.
                     arrDtbSetting = new BLConfigSettingsColumn().GetSettingsTableRow(boHead.TransTypeNumber, "ColumnNumber = " + BOTransSalesGroupHead.ColumnNumbers[intColumn]);
-                    if (arrDtbSetting.Length > 0)
+                    if (arrDtbSetting != null && arrDtbSetting.Length > 0)
                     {
                         boColSetting.ViewWidth = BLCommon.UnboxInteger(arrDtbSetting[0]["ValueViewWidth"]);
                         boColSetting.ViewCaption = BLCommon.UnboxString(arrDtbSetting[0]["ValueViewCaption"], 250);

@@ -172,7 +172,7 @@ namespace Inventory.UIL
             // frmPurchaseRequisition
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(900, 560);
+            this.ClientSize = new System.Drawing.Size(1000, 560);
             this.Controls.Add(this.dgvRequisition);
             this.Controls.Add(this.panHeader);
             this.Font = new System.Drawing.Font("Calibri", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -71,9 +71,11 @@ namespace Inventory.UIL
             txtTransRemarks.Text = "";
             txtTransAmount.Text = "";
             lblUser.Text = "Counter: " + BOGlobal.MachineName + "   User: " + BOGlobal.UserName;
-            egcItems.dgcMain.Rows.Clear();
+            // The list is emptied first: clearing the grid makes its new entry row again, and that
+            // row's RowsAdded gives it its line, so the list keeps one line a grid row.
             lboDetails.Clear();
             boMain.TransDetails.Clear();
+            egcItems.dgcMain.Rows.Clear();
         }
 
         /// <summary>
@@ -176,22 +178,54 @@ namespace Inventory.UIL
                     // The item picked in the lookup fills the line: batch, unit, price and stock.
                     lboDetails[e.RowIndex].ItemNumber = egcItems.dgcMain.GridColumns[e.ColumnIndex].LookupValue;
                     lboDetails[e.RowIndex].ItemName = egcItems.dgcMain.GridColumns[e.ColumnIndex].LookupString;
+                    blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex);
                 }
-                else if (e.ColumnIndex == (int)eColTransBasic.ItemCode)
+                else if (e.ColumnIndex != (int)eColTransBasic.ItemCode)
                 {
-                    blItems.SearchItemCode(lboDetails[e.RowIndex], BLCommon.UnboxString(egcItems.dgcMain[e.ColumnIndex, e.RowIndex].Value, 250));
-                }
-                else
-                {
+                    // A typed code was already looked up while the cell was validated.
                     RefreshObjectList(e.RowIndex);
+                    blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex);
                 }
-                blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex == (int)eColTransBasic.ItemCode ? (int)eColTransBasic.ItemName : e.ColumnIndex);
                 RefreshControl(e.RowIndex);
                 CalculateTransAmount();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "EGC CellEndEdit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// A typed item code is looked up here, with the item's price and current stock; an
+        /// unknown code keeps the cell open.
+        /// </summary>
+        private void egcItems_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            bool blnValid = true;
+            string strValue = "";
+            try
+            {
+                strValue = Convert.ToString(egcItems.dgcMain[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+                // A line with no item and nothing typed is not validated, so leaving the empty
+                // entry row cannot block focus.
+                if (lboDetails.Count <= e.RowIndex || (lboDetails[e.RowIndex].ItemNumber == 0 && string.IsNullOrEmpty(strValue)))
+                {
+                    return;
+                }
+                if (egcItems.CellValidate)
+                {
+                    blnValid = blItems.CellValidating(lboDetails[e.RowIndex], e.ColumnIndex, strValue);
+                    RefreshControl(e.RowIndex);
+                    if (!blnValid)
+                    {
+                        egcItems.dgcMain.PopupMessage("Invalid entry", "Cell Validating", true);
+                    }
+                }
+                e.Cancel = !blnValid;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "EGC CellValidating", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using BasicTools.BOL;
+using DataAccess.BLL;
+using Inventory.BLL;
+using Inventory.BOL;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// A fresh database made by the program's own Update Database, with one item that the
+    /// purchases and stock entries move.
+    /// </summary>
+    public class InventoryPurchaseDatabase : DatabaseFixture
+    {
+        public InventoryPurchaseDatabase()
+        {
+            Connect();
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strDir, "bin", "DBUpdate.xml"))) strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(Path.Combine(strDir, "bin", "DBUpdate.xml")));
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (7, 'PEN', 'Pen', 1, 1)");
+        }
+
+        public void Connect()
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(BLDataAccess.DataConnection(Database.Server, Name), BLDataAccess.objErr.ErrorMessage);
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.YearNumber = 1;
+            BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2027, 3, 31);
+        }
+    }
+
+    /// <summary>
+    /// Purchase costing and checks, and the stock that purchases and stock entries leave, through
+    /// the purchase and stock business layers.
+    /// </summary>
+    [Collection("Database")]
+    public class InventoryPurchaseTests : IClassFixture<InventoryPurchaseDatabase>
+    {
+        public InventoryPurchaseTests(InventoryPurchaseDatabase dbPurchase)
+        {
+            dbPurchase.Connect();
+        }
+
+        static BOTransPurchGroupDetails Line(double dblAmount, double dblQuantity)
+        {
+            return new BOTransPurchGroupDetails { ItemNumber = 7, UnitNumber = 1, ItemTotalAmount = dblAmount, ItemQuantity = dblQuantity, StockQuantity = dblQuantity };
+        }
+
+        [Fact]
+        public void PurchaseChargesAreSpreadOverTheLinesByAmount()
+        {
+            BOTransPurchaseGroupHead boHead = new BOTransPurchaseHead { ItemTotalAmount = 1000, InvoiceExpense = 60, OtherCharges = 40 };
+            boHead.TransDetails.Add(Line(400, 10));
+            boHead.TransDetails.Add(Line(600, 20));
+            boHead.TransDetails[1].DiscQuantity = 10;
+            new BLTransPurchGroupHead().CalculateCostAmount(boHead);
+
+            // The first line carries 40% of the 100 in charges: (400 + 40) / 10. Free quantity
+            // lowers the unit cost of the second: (600 + 60) / 30.
+            Assert.Equal(44, boHead.TransDetails[0].ItemCostAmount);
+            Assert.Equal(10, boHead.TransDetails[0].ItemCostRate);
+            Assert.Equal(22, boHead.TransDetails[1].ItemCostAmount);
+
+            // A purchase order is not costed.
+            BOTransPurchaseGroupHead boOrder = new BOTransPurchOrderHead { ItemTotalAmount = 1000, InvoiceExpense = 100 };
+            boOrder.TransDetails.Add(Line(400, 10));
+            new BLTransPurchGroupHead().CalculateCostAmount(boOrder);
+            Assert.Equal(0, boOrder.TransDetails[0].ItemCostAmount);
+        }
+
+        [Fact]
+        public void PurchaseNeedsTheSupplierBillAmountAndAnItem()
+        {
+            BLTransPurchGroupHead blHead = new BLTransPurchGroupHead();
+            Assert.False(blHead.SaveValidation(new BOTransPurchaseHead { PrivilegeValue = "1111111" }));
+            Assert.Equal("Document Amount not specified", blHead.objErr.ErrorMessage);
+
+            // A goods receive note comes without a bill, so it is stopped only by having no item.
+            blHead = new BLTransPurchGroupHead();
+            Assert.False(blHead.SaveValidation(new BOTransGoodsReceiveHead { PrivilegeValue = "1111111" }));
+            Assert.Equal("No items or services entered in this transaction", blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void PurchaseIsReadBackAndAddsItsQuantityToStock()
+        {
+            BLTransPurchGroupHead blPurchase = new BLTransPurchGroupHead();
+            BOTransPurchaseGroupHead boPurchase = new BOTransPurchaseHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'10/Apr/2026'", DocumentNumber = "B-17", DocumentDate = "'09/Apr/2026'", DocumentAmount = 500, TransactionAmount = 500 };
+            boPurchase.TransHeadNumber = blPurchase.NextKeyNumber(boPurchase);
+            boPurchase.TransactionNumber = blPurchase.NextTransNumber(boPurchase);
+            boPurchase.TransDetails.Add(Line(500, 10));
+            Assert.True(blPurchase.SaveDetails(boPurchase), blPurchase.objErr.ErrorMessage);
+
+            BOTransPurchaseGroupHead boRead = blPurchase.FindDetails((int)eTransTypes.Purchase, boPurchase.TransHeadNumber);
+            Assert.Equal("B-17", boRead.DocumentNumber);
+            Assert.Equal(500, boRead.TransactionAmount);
+            Assert.Equal(10, new BLMstrItemDetails().FindCurrentStock(7));
+        }
+
+        [Fact]
+        public void PhysicalStockLineTakesTheDifferenceFromTheCurrentStock()
+        {
+            // Counted 7 where the books hold 10: the line moves 3 out, at the line's price.
+            BOTransStockDetails boCount = new BOTransStockDetails { ItemNumber = 7, UnitNumber = 1, CurrentStock = 10, PhysicalStock = 7, NetUnitPrice = 5 };
+            new BLTransStockDetails().CellEditCompleted(boCount, (int)eColTransStock.PhysicalStock);
+            Assert.Equal(-3, boCount.ItemQuantity);
+            Assert.Equal(-15, boCount.GrossAmount);
+        }
+    }
+}
