@@ -85,16 +85,18 @@ namespace Inventory.UIL
         private void GridColumnSettings()
         {
             bool blnPhysical = (boMain.TransTypeNumber == (int)eTransType.PHYSICALSTOCK);
+            // One row a column, in the order of eColTransBasic and then eColTransStock, whose
+            // numbers BLTransStockDetails.CellEditCompleted works by.
             string[,] vstrSetting =
                 {
                     { "SlNumber", "No", "40" }, { "ItemCode", "Code", "100" }, { "ItemName", "Item", "300" },
-                    { "BatchCode", "Batch", "0" }, { "UnitCode", "Unit", "60" }, { "HSNCode", "HSN", "0" },
-                    { "ExpiryDate", "Expiry", "0" }, { "MRPrice", "MRP", "80" },
+                    { "ItemRemarks", "Remarks", "0" }, { "BatchCode", "Batch", "0" }, { "UnitCode", "Unit", "60" },
+                    { "HSNCode", "HSN", "0" }, { "ExpiryDate", "Expiry", "0" }, { "MRPrice", "MRP", "80" },
                     { "CurrentStock", "Stock", blnPhysical ? "90" : "0" }, { "PhysicalStock", "Physical", blnPhysical ? "90" : "0" },
                     { "Quantity", "Quantity", "90" }, { "UnitPrice", "Price", "90" }, { "GrossAmount", "Amount", "110" },
                     { "GSTRate", "GST%", "0" }, { "CessRate", "Cess%", "0" }, { "WastageRate", "Wastage%", "0" },
                     { "PackingExpRate", "Packing%", "0" }, { "OtherExpRate", "Expense%", "0" }, { "ItemCostRate", "Cost%", "0" },
-                    { "ItemCostAmount", "Cost", "0" }, { "ItemRemarks", "Remarks", "0" }, { "ItemNumber", "ItemNumber", "0" }
+                    { "ItemCostAmount", "Cost", "0" }, { "ItemNumber", "ItemNumber", "0" }
                 };
             int intCount = vstrSetting.GetLength(0);
             DGVColumn[] pColumns = new DGVColumn[intCount];
@@ -109,7 +111,7 @@ namespace Inventory.UIL
                 pColumns[intRow].Width = Convert.ToInt16(vstrSetting[intRow, 2]);
                 pColumns[intRow].Visible = (pColumns[intRow].Width != 0);
                 pColumns[intRow].Focus = pColumns[intRow].Visible;
-                pColumns[intRow].Align = (intRow >= 1 && intRow <= 6) ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
+                pColumns[intRow].Align = (intRow >= 1 && intRow <= 7) ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
             }
             pColumns[(int)eColTransBasic.ItemName].HasLookup = true;
             pColumns[(int)eColTransBasic.ItemName].LookupData = new BLMstrItems().SearchDetails();
@@ -169,10 +171,7 @@ namespace Inventory.UIL
         {
             try
             {
-                if (lboDetails.Count <= e.RowIndex)
-                {
-                    return;
-                }
+                PadLines(e.RowIndex);
                 if (egcItems.GridColumns[e.ColumnIndex].HasLookup)
                 {
                     // The item picked in the lookup fills the line: batch, unit, price and stock.
@@ -206,9 +205,10 @@ namespace Inventory.UIL
             try
             {
                 strValue = Convert.ToString(egcItems.dgcMain[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+                PadLines(e.RowIndex);
                 // A line with no item and nothing typed is not validated, so leaving the empty
                 // entry row cannot block focus.
-                if (lboDetails.Count <= e.RowIndex || (lboDetails[e.RowIndex].ItemNumber == 0 && string.IsNullOrEmpty(strValue)))
+                if (lboDetails[e.RowIndex].ItemNumber == 0 && string.IsNullOrEmpty(strValue))
                 {
                     return;
                 }
@@ -226,6 +226,18 @@ namespace Inventory.UIL
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "EGC CellValidating", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Gives every grid row up to intRowIndex its line. Mono makes the new entry row without
+        /// raising RowsAdded, so the row being typed in may have none yet.
+        /// </summary>
+        private void PadLines(int intRowIndex)
+        {
+            while (lboDetails.Count <= intRowIndex)
+            {
+                lboDetails.Add(new BOTransStockDetails());
             }
         }
 
