@@ -104,6 +104,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void RequisitionOrdersTheDaysToCoverOfTheAverageSalesPlusTheExtra()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate) VALUES (901, 1, 1, 901, '15/Apr/2026')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesDetails (TransHeadNumber, TransSerialNumber, ItemNumber, ItemQuantity) VALUES (901, 1, 7, 300)");
+
+            // 300 sold in the 30 days of April is 10 a day; 7 days of it and 10% more is 77.
+            BLReportInventory blReport = new BLReportInventory();
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = 71 };
+            blReport.ReportInitialize(boReport);
+            boReport.ReportStartDate = new DateTime(2026, 4, 1);
+            boReport.ReportStopDate = new DateTime(2026, 4, 30);
+            boReport.GroupTypeNumber = 7;
+            boReport.GroupKeyNumber = 10;
+            System.Data.DataRow drwPen = blReport.ShowReport(boReport).Select("ItemCode = 'PEN'")[0];
+            Assert.Equal(10, Convert.ToDouble(drwPen["SalesAvarage"]));
+            Assert.Equal(77, Convert.ToDouble(drwPen["OrderQuantity"]));
+        }
+
+        [Fact]
         public void PhysicalStockLineTakesTheDifferenceFromTheCurrentStock()
         {
             // Counted 7 where the books hold 10: the line moves 3 out, at the line's price.
