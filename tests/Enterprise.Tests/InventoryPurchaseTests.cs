@@ -20,6 +20,7 @@ namespace Enterprise.Tests
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(strDir, "bin", "DBUpdate.xml"))) strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
             Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(Path.Combine(strDir, "bin", "DBUpdate.xml")));
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDir, "bin", "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (7, 'PEN', 'Pen', 1, 1)");
         }
 
@@ -120,6 +121,19 @@ namespace Enterprise.Tests
             System.Data.DataRow drwPen = blReport.ShowReport(boReport).Select("ItemCode = 'PEN'")[0];
             Assert.Equal(10, Convert.ToDouble(drwPen["SalesAvarage"]));
             Assert.Equal(77, Convert.ToDouble(drwPen["OrderQuantity"]));
+        }
+
+        [Fact]
+        public void ShippedColumnSettingsShowThePurchaseGridColumns()
+        {
+            // The purchase grid's third column (the item name, column number 103) as the screen's
+            // own list gives it; the MRP (108), which that list leaves at 0, shows at a plain width.
+            System.Data.DataTable dtbColumns = new BLConfigSettingsColumn().FindDetails((int)eTransTypes.Purchase, eInvOptColType.Items);
+            Assert.Equal(44, dtbColumns.Rows.Count);
+            System.Data.DataRow drwItem = dtbColumns.Select("ColumnNumber = 103")[0];
+            Assert.Equal(250, Convert.ToInt32(drwItem["ValueViewWidth"]));
+            Assert.Equal("Item", drwItem["ValueViewCaption"]);
+            Assert.Equal(80, Convert.ToInt32(dtbColumns.Select("ColumnNumber = 108")[0]["ValueViewWidth"]));
         }
 
         [Fact]
