@@ -22,6 +22,7 @@ namespace Enterprise.Tests
             Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(Path.Combine(strDir, "bin", "DBUpdate.xml")));
             Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDir, "bin", "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (7, 'PEN', 'Pen', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (8, 'INK', 'Ink', 1, 1)");
         }
 
         public void Connect()
@@ -144,6 +145,22 @@ namespace Enterprise.Tests
             new BLTransStockDetails().CellEditCompleted(boCount, (int)eColTransStock.PhysicalStock);
             Assert.Equal(-3, boCount.ItemQuantity);
             Assert.Equal(-15, boCount.GrossAmount);
+        }
+
+        [Fact]
+        public void PhysicalStockEntrySetsTheStockToTheCount()
+        {
+            // Ink has no stock yet; a count of 4 brings it to 4.
+            BOTransStockDetails boCount = new BOTransStockDetails { ItemNumber = 8, UnitNumber = 1, CurrentStock = new BLMstrItemDetails().FindCurrentStock(8), PhysicalStock = 4, NetUnitPrice = 2 };
+            new BLTransStockDetails().CellEditCompleted(boCount, (int)eColTransStock.PhysicalStock);
+
+            BLTransStockHead blStock = new BLTransStockHead();
+            BOTransStockHead boStock = new BOTransPhysicalStockHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'11/Apr/2026'" };
+            boStock.TransHeadNumber = blStock.NextKeyNumber(boStock);
+            boStock.TransactionNumber = blStock.NextTransNumber(boStock);
+            boStock.TransDetails.Add(boCount);
+            Assert.True(blStock.SaveDetails(boStock), blStock.objErr.ErrorMessage);
+            Assert.Equal(4, new BLMstrItemDetails().FindCurrentStock(8));
         }
     }
 }
