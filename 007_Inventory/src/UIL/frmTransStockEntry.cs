@@ -71,9 +71,11 @@ namespace Inventory.UIL
             txtTransRemarks.Text = "";
             txtTransAmount.Text = "";
             lblUser.Text = "Counter: " + BOGlobal.MachineName + "   User: " + BOGlobal.UserName;
-            egcItems.dgcMain.Rows.Clear();
+            // The list is emptied first: clearing the grid makes its new entry row again, and that
+            // row's RowsAdded gives it its line, so the list keeps one line a grid row.
             lboDetails.Clear();
             boMain.TransDetails.Clear();
+            egcItems.dgcMain.Rows.Clear();
         }
 
         /// <summary>
@@ -83,16 +85,18 @@ namespace Inventory.UIL
         private void GridColumnSettings()
         {
             bool blnPhysical = (boMain.TransTypeNumber == (int)eTransType.PHYSICALSTOCK);
+            // One row a column, in the order of eColTransBasic and then eColTransStock, whose
+            // numbers BLTransStockDetails.CellEditCompleted works by.
             string[,] vstrSetting =
                 {
                     { "SlNumber", "No", "40" }, { "ItemCode", "Code", "100" }, { "ItemName", "Item", "300" },
-                    { "BatchCode", "Batch", "0" }, { "UnitCode", "Unit", "60" }, { "HSNCode", "HSN", "0" },
-                    { "ExpiryDate", "Expiry", "0" }, { "MRPrice", "MRP", "80" },
+                    { "ItemRemarks", "Remarks", "0" }, { "BatchCode", "Batch", "0" }, { "UnitCode", "Unit", "60" },
+                    { "HSNCode", "HSN", "0" }, { "ExpiryDate", "Expiry", "0" }, { "MRPrice", "MRP", "80" },
                     { "CurrentStock", "Stock", blnPhysical ? "90" : "0" }, { "PhysicalStock", "Physical", blnPhysical ? "90" : "0" },
                     { "Quantity", "Quantity", "90" }, { "UnitPrice", "Price", "90" }, { "GrossAmount", "Amount", "110" },
                     { "GSTRate", "GST%", "0" }, { "CessRate", "Cess%", "0" }, { "WastageRate", "Wastage%", "0" },
                     { "PackingExpRate", "Packing%", "0" }, { "OtherExpRate", "Expense%", "0" }, { "ItemCostRate", "Cost%", "0" },
-                    { "ItemCostAmount", "Cost", "0" }, { "ItemRemarks", "Remarks", "0" }, { "ItemNumber", "ItemNumber", "0" }
+                    { "ItemCostAmount", "Cost", "0" }, { "ItemNumber", "ItemNumber", "0" }
                 };
             int intCount = vstrSetting.GetLength(0);
             DGVColumn[] pColumns = new DGVColumn[intCount];
@@ -107,7 +111,7 @@ namespace Inventory.UIL
                 pColumns[intRow].Width = Convert.ToInt16(vstrSetting[intRow, 2]);
                 pColumns[intRow].Visible = (pColumns[intRow].Width != 0);
                 pColumns[intRow].Focus = pColumns[intRow].Visible;
-                pColumns[intRow].Align = (intRow >= 1 && intRow <= 6) ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
+                pColumns[intRow].Align = (intRow >= 1 && intRow <= 7) ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
             }
             pColumns[(int)eColTransBasic.ItemName].HasLookup = true;
             pColumns[(int)eColTransBasic.ItemName].LookupData = new BLMstrItems().SearchDetails();
@@ -167,31 +171,73 @@ namespace Inventory.UIL
         {
             try
             {
-                if (lboDetails.Count <= e.RowIndex)
-                {
-                    return;
-                }
+                PadLines(e.RowIndex);
                 if (egcItems.GridColumns[e.ColumnIndex].HasLookup)
                 {
                     // The item picked in the lookup fills the line: batch, unit, price and stock.
                     lboDetails[e.RowIndex].ItemNumber = egcItems.dgcMain.GridColumns[e.ColumnIndex].LookupValue;
                     lboDetails[e.RowIndex].ItemName = egcItems.dgcMain.GridColumns[e.ColumnIndex].LookupString;
+                    blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex);
                 }
-                else if (e.ColumnIndex == (int)eColTransBasic.ItemCode)
+                else if (e.ColumnIndex != (int)eColTransBasic.ItemCode)
                 {
-                    blItems.SearchItemCode(lboDetails[e.RowIndex], BLCommon.UnboxString(egcItems.dgcMain[e.ColumnIndex, e.RowIndex].Value, 250));
-                }
-                else
-                {
+                    // A typed code was already looked up while the cell was validated.
                     RefreshObjectList(e.RowIndex);
+                    blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex);
                 }
-                blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex == (int)eColTransBasic.ItemCode ? (int)eColTransBasic.ItemName : e.ColumnIndex);
                 RefreshControl(e.RowIndex);
                 CalculateTransAmount();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "EGC CellEndEdit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// A typed item code is looked up here, with the item's price and current stock; an
+        /// unknown code keeps the cell open.
+        /// </summary>
+        private void egcItems_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            bool blnValid = true;
+            string strValue = "";
+            try
+            {
+                strValue = Convert.ToString(egcItems.dgcMain[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+                PadLines(e.RowIndex);
+                // A line with no item and nothing typed is not validated, so leaving the empty
+                // entry row cannot block focus.
+                if (lboDetails[e.RowIndex].ItemNumber == 0 && string.IsNullOrEmpty(strValue))
+                {
+                    return;
+                }
+                if (egcItems.CellValidate)
+                {
+                    blnValid = blItems.CellValidating(lboDetails[e.RowIndex], e.ColumnIndex, strValue);
+                    RefreshControl(e.RowIndex);
+                    if (!blnValid)
+                    {
+                        egcItems.dgcMain.PopupMessage("Invalid entry", "Cell Validating", true);
+                    }
+                }
+                e.Cancel = !blnValid;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "EGC CellValidating", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Gives every grid row up to intRowIndex its line. Mono makes the new entry row without
+        /// raising RowsAdded, so the row being typed in may have none yet.
+        /// </summary>
+        private void PadLines(int intRowIndex)
+        {
+            while (lboDetails.Count <= intRowIndex)
+            {
+                lboDetails.Add(new BOTransStockDetails());
             }
         }
 
