@@ -165,9 +165,10 @@ namespace BasicTools.UIL
                         lngMstrNumber = Convert.ToInt64(dgvSearch.SelectedRows[0].Cells["NumberColumn"].Value);
                         strMstrString = Convert.ToString(dgvSearch.SelectedRows[0].Cells["NameColumn"].Value);
                         strCodeString = Convert.ToString(dgvSearch.SelectedRows[0].Cells["CodeColumn"].Value);
-                        // Hide keeps the form alive so the caller can still read the number, name
-                        // and code fields.
-                        Hide();
+                        // Closing a dialog keeps the form alive so the caller can still read the
+                        // number, name and code fields (Mono leaves the other windows disabled
+                        // when a dialog is only hidden).
+                        Close();
                     }
                 }
                 else
