@@ -153,8 +153,8 @@ namespace Inventory.UIL
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Only hides the dialog, so lngHeadNumber keeps whatever value it held before.
-            Hide();
+            // Closes the dialog; lngHeadNumber keeps whatever value it held before.
+            Close();
         }
         private void dgvSearch_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -181,9 +181,10 @@ namespace Inventory.UIL
                     // The server is read from the combo when the row is picked, not from boSearch,
                     // so it is whatever the combo shows at that moment.
                     intServerNumber = cboDataServers.SelectedValue.UnboxInteger();
-                    // Hide rather than Close keeps the instance alive, so the caller can still
-                    // read lngHeadNumber and intServerNumber.
-                    Hide();
+                    // Closing a dialog keeps the instance alive, so the caller can still read
+                    // lngHeadNumber and intServerNumber (Mono leaves other windows disabled after a
+                    // hidden dialog).
+                    Close();
                 }
                 else
                 {

@@ -55,7 +55,7 @@ namespace Inventory.UIL
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Nothing is written to ItemBasic, so the caller keeps its previous values.
-            this.Hide();
+            this.Close();
         }
         private void dgvItemUnits_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -95,8 +95,9 @@ namespace Inventory.UIL
                     {
                         ItemBasic.UnitNumber = EAL.EAInventory.SearchItemUnits(ItemBasic);
                     }
-                    // Hide is used, not Close, so the form instance stays usable after it returns.
-                    this.Hide();
+                    // A closed dialog stays usable after it returns (a hidden one leaves Mono's
+                    // other windows disabled).
+                    this.Close();
                 }
                 else
                 {

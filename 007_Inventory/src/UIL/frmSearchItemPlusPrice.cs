@@ -46,7 +46,7 @@ namespace Inventory.UIL
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void dgvMain_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -76,7 +76,7 @@ namespace Inventory.UIL
                     ItemBasic.BatchCode = MyLibrary.UnboxString(dgvMain.SelectedRows[0].Cells["dgvcBatchCode"].Value, 250);
                     ItemBasic.UnitNumber = MyLibrary.UnboxInteger(dgvMain.SelectedRows[0].Cells["dgvcUnitNumber"].Value);
                     ItemBasic.UnitCode = MyLibrary.UnboxString(dgvMain.SelectedRows[0].Cells["dgvcUnitCode"].Value, 250);
-                    this.Hide();
+                    this.Close();
                 }
                 else
                 {

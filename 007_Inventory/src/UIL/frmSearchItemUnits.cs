@@ -49,7 +49,7 @@ namespace Inventory.UIL
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void dgvMain_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -75,7 +75,7 @@ namespace Inventory.UIL
                     ItemBasic.UnitNumber = MyLibrary.UnboxInteger(dgvMain.SelectedRows[0].Cells["dgvcUnitNumber"].Value);
                     ItemBasic.UnitName = MyLibrary.UnboxString(dgvMain.SelectedRows[0].Cells["dgvcUnitName"].Value, 250);
                     ItemBasic.UnitCode = MyLibrary.UnboxString(dgvMain.SelectedRows[0].Cells["dgvcUnitCode"].Value, 250);
-                    this.Hide();
+                    this.Close();
                 }
                 else
                 {
