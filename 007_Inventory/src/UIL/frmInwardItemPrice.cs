@@ -10,6 +10,8 @@ using BasicTools.BOL;
 using MasterTools.BLL;
 using Inventory.BLL;
 using BLGeneral = BasicTools.BLL.BLGeneral;
+using BOGeneralOption = Inventory.BOL.BOGeneralOption;
+using DGVColumn = UserControls.UIL.DGVColumn;
 using Inventory.BOL;
 using Inventory.EAL;
 using TransTools.UIL;
@@ -163,7 +165,7 @@ namespace Inventory.UIL
             string StatusCode;
             int intPriceWidth = 65;
             int intantTakeWidth = 90;
-            UserControls.UIL.DGVColumn[] GridColumn = new UserControls.UIL.DGVColumn[22];
+            DGVColumn[] GridColumn = new DGVColumn[22];
 
             try
             {
@@ -183,16 +185,16 @@ namespace Inventory.UIL
                 { "ItemCostAmount"         , Convert.ToString(6), "Cost Amt" ,intantTakeWidth.ToString(),""},
                 { "MRPriceRate"            , Convert.ToString(7), "MRP%"    ,intPriceWidth.ToString() ,""},
                 { "MaxRetailPrice"         , Convert.ToString(8), "MRP"   , intantTakeWidth.ToString(),""},
-                { "RetailRate"             , Convert.ToString(9), Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCode+"%"    ,intPriceWidth.ToString() ,""},
-                { "RetailSalesPrice"       , Convert.ToString(10),Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption  ,intantTakeWidth.ToString() ,""},
-                { "MemberRate"             , Convert.ToString(11), Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCode+"%"  ,intPriceWidth.ToString(),""},
-                { "MemberSalesPrice"       , Convert.ToString(12),Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
-                { "DealerRate"             , Convert.ToString(13), Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCode+"%" ,intPriceWidth.ToString() ,""},
-                { "DealerSalesPrice"       , Convert.ToString(14),Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
-                { "BranchRate"             , Convert.ToString(15), Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCode+"%" ,intPriceWidth.ToString() ,""},
-                { "BranchSalesPrice"       , Convert.ToString(16),Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
-                { "MOPRate"                , Convert.ToString(17), Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCode+"%",intPriceWidth.ToString(),""},
-                { "MinOperatingPrice"      , Convert.ToString(18),Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "RetailRate"             , Convert.ToString(9), BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCode+"%"    ,intPriceWidth.ToString() ,""},
+                { "RetailSalesPrice"       , Convert.ToString(10),BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption  ,intantTakeWidth.ToString() ,""},
+                { "MemberRate"             , Convert.ToString(11), BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCode+"%"  ,intPriceWidth.ToString(),""},
+                { "MemberSalesPrice"       , Convert.ToString(12),BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "DealerRate"             , Convert.ToString(13), BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCode+"%" ,intPriceWidth.ToString() ,""},
+                { "DealerSalesPrice"       , Convert.ToString(14),BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "BranchRate"             , Convert.ToString(15), BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCode+"%" ,intPriceWidth.ToString() ,""},
+                { "BranchSalesPrice"       , Convert.ToString(16),BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "MOPRate"                , Convert.ToString(17), BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCode+"%",intPriceWidth.ToString(),""},
+                { "MinOperatingPrice"      , Convert.ToString(18),BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
                 { "UpdateItemPrice"        , Convert.ToString(19),"Update" ,"60" ,""},
                 { "UnitQuantity"           , Convert.ToString(20),"UnitQuantity" ,"0" ,""},
                 { "ItemNumber"             , Convert.ToString(21),"ItemNumber" ,"0" ,""},
@@ -200,7 +202,7 @@ namespace Inventory.UIL
 
                 for (LoopCount = 0; LoopCount <= 21; LoopCount++)
                 {
-                    GridColumn[LoopCount] = new UserControls.UIL.DGVColumn();
+                    GridColumn[LoopCount] = new DGVColumn();
                     GridColumn[LoopCount].Focus = true;
                     GridColumn[LoopCount].Visible = true;
                     GridColumn[LoopCount].Order = LoopCount;
@@ -213,27 +215,27 @@ namespace Inventory.UIL
                     GridColumn[LoopCount].Align = DataGridViewContentAlignment.MiddleRight;
                 }
                 // A price type whose status is 0 hides both its rate column and its price column.
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeStatus == 0)
+                if (BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeStatus == 0)
                 {
                     GridColumn[7].Visible = false; GridColumn[8].Visible = false;
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeStatus == 0)
+                if (BOGeneralOption.PriceTypes.RetailPrice.PriceTypeStatus == 0)
                 {
                     GridColumn[9].Visible = false; GridColumn[10].Visible = false;
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeStatus == 0)
+                if (BOGeneralOption.PriceTypes.DealerPrice.PriceTypeStatus == 0)
                 {
                     GridColumn[13].Visible = false; GridColumn[14].Visible = false;
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeStatus == 0)
+                if (BOGeneralOption.PriceTypes.MemberPrice.PriceTypeStatus == 0)
                 {
                     GridColumn[11].Visible = false; GridColumn[12].Visible = false;
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeStatus == 0)
+                if (BOGeneralOption.PriceTypes.BranchPrice.PriceTypeStatus == 0)
                 {
                     GridColumn[15].Visible = false; GridColumn[16].Visible = false;
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeStatus == 0)
+                if (BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeStatus == 0)
                 {
                     GridColumn[17].Visible = false; GridColumn[18].Visible = false;
                 }
@@ -259,7 +261,7 @@ namespace Inventory.UIL
                 // PriceUpdateSettings is turned into a binary string and padded to exactly four
                 // digits, one digit per switch. For example, 5 gives "101", then "0000101", then
                 // "0101". Bits above the fourth are dropped by the Substring.
-                StatusCode = Inventory.BOL.BOGeneralOption.PriceUpdateSettings.ToString();
+                StatusCode = BOGeneralOption.PriceUpdateSettings.ToString();
                 StatusCode = BLCommon.DecimalToBinary(StatusCode);
                 StatusCode = "0000" + StatusCode;
                 StatusCode = StatusCode.Substring(StatusCode.Length - 4);
@@ -1163,40 +1165,40 @@ namespace Inventory.UIL
             try
             {
                 // A colour of 0 in the settings means the column keeps its default background.
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.PurchasePrice.PriceTypeColour != 0)
-                    egcItems.dgcMain.Columns["PurchasePrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.PurchasePrice.PriceTypeColour);
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeColour != 0)
+                if (BOGeneralOption.PriceTypes.PurchasePrice.PriceTypeColour != 0)
+                    egcItems.dgcMain.Columns["PurchasePrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.PurchasePrice.PriceTypeColour);
+                if (BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeColour != 0)
                 {
-                    egcItems.dgcMain.Columns["ItemCostRate"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeColour);
-                    egcItems.dgcMain.Columns["ItemCostAmount"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeColour);
+                    egcItems.dgcMain.Columns["ItemCostRate"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeColour);
+                    egcItems.dgcMain.Columns["ItemCostAmount"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeColour);
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour != 0)
-                    egcItems.dgcMain.Columns["MaxRetailPrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour);
+                if (BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour != 0)
+                    egcItems.dgcMain.Columns["MaxRetailPrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeColour);
 
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour != 0)
+                if (BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour != 0)
                 {
-                    egcItems.dgcMain.Columns["RetailRate"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour);
-                    egcItems.dgcMain.Columns["RetailSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["RetailRate"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["RetailSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.RetailPrice.PriceTypeColour);
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour != 0)
+                if (BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour != 0)
                 {
-                    egcItems.dgcMain.Columns["MemberRate"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour);
-                    egcItems.dgcMain.Columns["MemberSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["MemberRate"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["MemberSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.MemberPrice.PriceTypeColour);
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour != 0)
+                if (BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour != 0)
                 {
-                    egcItems.dgcMain.Columns["DealerRate"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour);
-                    egcItems.dgcMain.Columns["DealerSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["DealerRate"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["DealerSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.DealerPrice.PriceTypeColour);
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour != 0)
+                if (BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour != 0)
                 {
-                    egcItems.dgcMain.Columns["BranchRate"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour);
-                    egcItems.dgcMain.Columns["BranchSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["BranchRate"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["BranchSalesPrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.BranchPrice.PriceTypeColour);
                 }
-                if (Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour != 0)
+                if (BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour != 0)
                 {
-                    egcItems.dgcMain.Columns["MOPRate"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour);
-                    egcItems.dgcMain.Columns["MinOperatingPrice"].DefaultCellStyle.BackColor = Color.FromArgb(Inventory.BOL.BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["MOPRate"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour);
+                    egcItems.dgcMain.Columns["MinOperatingPrice"].DefaultCellStyle.BackColor = Color.FromArgb(BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeColour);
                 }
             }
             catch (Exception) { }
