@@ -6,6 +6,7 @@ using BasicTools.BOL;
 using GeneralTools.BOL;
 
 using TransTools.BOL;
+using BOReportDate = TransTools.BOL.BOReportBasic;
 
 using DataAccess.BLL;
 
@@ -25,9 +26,9 @@ namespace Accounts.DAL
             {
                 // ReportTypeNumber 1 gives the detailed listing, 2 the per-centre summary; any
                 // other value returns an empty table, not null.
-                if (boRptBasic.ReportTypeNumber == 1)
+                if (((BOReportDate)boRptBasic).ReportTypeNumber == 1)
                     dtbShow = ShowReportCostCentre(boRptBasic);
-                else if (boRptBasic.ReportTypeNumber == 2)
+                else if (((BOReportDate)boRptBasic).ReportTypeNumber == 2)
                     dtbShow = ShowReportSummary(boRptBasic);
                 return dtbShow;
             }
@@ -45,7 +46,7 @@ namespace Accounts.DAL
             try
             {
                 // Only reachable with type 1, so this defaulting never changes anything here.
-                if (boRptBasic.ReportTypeNumber == 0) boRptBasic.ReportTypeNumber = 1;
+                if (((BOReportDate)boRptBasic).ReportTypeNumber == 0) ((BOReportDate)boRptBasic).ReportTypeNumber = 1;
 
                 strSQL = "SELECT AccTransDetails.TransHeadNumber, AccTransDetails.TransactionDate, "
                         + "AccTransDetails.CustomerName, AccTransDetails.CostCentreNumber, "
@@ -55,13 +56,13 @@ namespace Accounts.DAL
                 // Dates are written as dd/MMM/yyyy text and BETWEEN includes both the start and
                 // stop day.
                 strSQL += "WHERE (AccTransDetails.TransactionDate BETWEEN '"
-                          + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
-                          + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
+                          + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
+                          + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
 
                 // A key of 0 or less means all cost centres; a positive key limits the report to
                 // that one centre.
-                if (boRptBasic.ReportKeyNumber >= 1)
-                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + boRptBasic.ReportKeyNumber + ")";
+                if (((BOReportDate)boRptBasic).ReportKeyNumber >= 1)
+                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
 
                 // No space follows the cost-centre filter, so this clause relies on the SQL parser
                 // accepting ")ORDER".
@@ -84,7 +85,7 @@ namespace Accounts.DAL
             string strSQL = "";
             try
             {
-                if (boRptBasic.ReportTypeNumber == 0) boRptBasic.ReportTypeNumber = 1;
+                if (((BOReportDate)boRptBasic).ReportTypeNumber == 0) ((BOReportDate)boRptBasic).ReportTypeNumber = 1;
 
                 // Net amount is receipts minus payments, e.g. debits 500 and credits 200 give 300;
                 // COUNT is of detail rows, not distinct heads.
@@ -93,13 +94,13 @@ namespace Accounts.DAL
                 strSQL += "FROM AccTransDetails INNER JOIN MstrCostCentres "
                           + "ON AccTransDetails.CostCentreNumber = MstrCostCentres.CostCentreNumber ";
                 strSQL += "WHERE (AccTransDetails.TransactionDate BETWEEN '"
-                          + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
-                          + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
+                          + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '"
+                          + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
 
                 // Same optional cost-centre filter as the detailed report, again appended without
                 // a trailing space.
-                if (boRptBasic.ReportKeyNumber >= 1)
-                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + boRptBasic.ReportKeyNumber + ")";
+                if (((BOReportDate)boRptBasic).ReportKeyNumber >= 1)
+                    strSQL += "AND (AccTransDetails.CostCentreNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
 
                 // Grouping by name merges two centres that share a name into one summary row.
                 strSQL += "GROUP BY MstrCostCentres.CostCentreName ";

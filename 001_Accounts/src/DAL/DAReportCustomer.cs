@@ -7,6 +7,7 @@ using BasicTools.BLL;
 using GeneralTools.BOL;
 
 using TransTools.BOL;
+using BOReportDate = TransTools.BOL.BOReportBasic;
 
 using DataAccess.BLL;
 
@@ -40,7 +41,7 @@ namespace Accounts.DAL
 
             try
             {
-                lngLedgerNumber = boRptBasic.ReportKeyNumber;
+                lngLedgerNumber = ((BOReportDate)boRptBasic).ReportKeyNumber;
 
                 // The date used for filtering and ordering: reconcile date when set, else
                 // transaction date; MDB cannot use ISNULL so it falls back to transaction date,
@@ -50,7 +51,7 @@ namespace Accounts.DAL
                 if (BOSettingAccounts.BankReconcile) strDate = "ReconcileDate";
 
                 // Opening Balance
-                if (boRptBasic.ReportTypeNumber != 2)
+                if (((BOReportDate)boRptBasic).ReportTypeNumber != 2)
                 {
                     strSQL = "SELECT SUM(DebitAmount) AS DebitOpening, SUM(CreditAmount)AS CreditOpening ";
                     strSQL += "FROM( ";
@@ -60,7 +61,7 @@ namespace Accounts.DAL
                     strSQL += "WHERE (LedgerNumber = " + lngLedgerNumber + ") AND (YearNumber = " + BOGlobal.YearNumber + ") ";
                     // Movements before the report start are added only when the start lies after
                     // the year start; otherwise the opening is just the stored year opening.
-                    ts = boRptBasic.ReportStartDate - BOGlobal.DateYearStart;
+                    ts = ((BOReportDate)boRptBasic).ReportStartDate - BOGlobal.DateYearStart;
                     if (ts.Days > 0)
                     {
                         // Postings where this ledger is the book side keep their debit and credit
@@ -70,7 +71,7 @@ namespace Accounts.DAL
                         strSQL += "FROM TransAccounts ";
                         strSQL += "WHERE (LedgerNumberBook = " + lngLedgerNumber + ") AND (" + strDate + " >= " + chrDate 
                                   + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + strDate + " < " + chrDate
-                                  + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                                  + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                         strSQL += "GROUP BY LedgerNumberBook ";
 
                         // Postings where this ledger is the head side are mirrored, credit
@@ -80,7 +81,7 @@ namespace Accounts.DAL
                         strSQL += "FROM TransAccounts ";
                         strSQL += "WHERE (LedgerNumberHead = " + lngLedgerNumber + ") AND (" + strDate + " >= " + chrDate
                                   + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + strDate + " < " + chrDate
-                                  + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                                  + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                         strSQL += "GROUP BY LedgerNumberHead ";
                     }
                     // SUM over the union ignores empty branches; if all are empty the sums are
@@ -119,8 +120,8 @@ namespace Accounts.DAL
                               + "LedgerCreditAmount AS CreditAmount ";
                 strSQL += "FROM TransAccounts ";
                 strSQL += "WHERE (LedgerNumberBook = " + lngLedgerNumber + ") AND (" + strDate + " BETWEEN " + chrDate
-                              + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
-                              + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                              + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
+                              + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 strSQL += "UNION ALL ";
                 strSQL += "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + strDate + " AS TransDate, "
@@ -128,8 +129,8 @@ namespace Accounts.DAL
                               + "LedgerDebitAmount AS CreditAmount ";
                 strSQL += "FROM TransAccounts ";
                 strSQL += "WHERE (LedgerNumberHead = " + lngLedgerNumber + ") AND (" + strDate + " BETWEEN " 
-                              + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " 
-                              + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                              + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " 
+                              + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 strSQL += ") AS LedgerTransaction LEFT OUTER JOIN MstrLedger "
                               + "ON MstrLedger.LedgerNumber = LedgerTransaction.LedgerNumber ";
@@ -139,7 +140,7 @@ namespace Accounts.DAL
                 dtbLedger = BLDataAccess.ExecuteDataQuery(strSQL);
                 objErr = BLDataAccess.objErr;
 
-                if (boRptBasic.ReportTypeNumber != 2)
+                if (((BOReportDate)boRptBasic).ReportTypeNumber != 2)
                 {
                     // Add Opening Balance Row
                     rwLedger = dtbLedger.NewRow();
