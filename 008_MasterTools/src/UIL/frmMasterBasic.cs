@@ -11,18 +11,19 @@ namespace MasterTools.UIL
     /// <summary>
     /// Basic master screen: name and status of any BOMasterBasic table (new, save, find, delete).
     /// boMain is handed in by the caller and holds the last saved or found entry when the dialog
-    /// closes (Number 0 when none).
+    /// closes (Number 0 when none). frmMasterDetails and frmMasterGroup build on it: they add
+    /// their rows between name and status (AddFields) and read, show and save their own fields.
     /// </summary>
     public class frmMasterBasic : Form, IWinChildMaster
     {
         public BOMasterBasic boMain;
-        BLMasterBasic blMain = new BLMasterBasic();
+        protected BLMasterBasic blMain;
         BOError objErr = new BOError();
 
         private Label lblTitle;
         private Label lblName;
         private Label lblStatus;
-        private Label lblMessage;
+        protected Label lblMessage;
         private TextBox txtName;
         private ComboBox cboStatus;
         private Button btnNew;
@@ -31,9 +32,16 @@ namespace MasterTools.UIL
         private Button btnDelete;
         private Button btnClose;
 
-        public frmMasterBasic(BOMasterBasic boMaster)
+        // Top and tab index of the next entry row (rows stand 40 apart).
+        private int intRowTop = 70;
+        private int intRowTab = 0;
+
+        public frmMasterBasic(BOMasterBasic boMaster) : this(boMaster, new BLMasterBasic()) { }
+
+        protected frmMasterBasic(BOMasterBasic boMaster, BLMasterBasic blMaster)
         {
             boMain = boMaster;
+            blMain = blMaster;
             InitializeComponent();
         }
 
@@ -61,74 +69,43 @@ namespace MasterTools.UIL
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Padding = new System.Windows.Forms.Padding(10, 10, 0, 0);
             this.lblTitle.Size = new System.Drawing.Size(464, 50);
+            this.Controls.Add(this.lblTitle);
             // 
-            // lblName
+            // rows: name, the screen's own fields, status
             // 
-            this.lblName.AutoSize = true;
-            this.lblName.Location = new System.Drawing.Point(15, 74);
-            this.lblName.Name = "lblName";
-            this.lblName.Text = "Name";
-            // 
-            // txtName
-            // 
-            this.txtName.Location = new System.Drawing.Point(110, 70);
             this.txtName.MaxLength = 250;
-            this.txtName.Name = "txtName";
-            this.txtName.Size = new System.Drawing.Size(340, 27);
-            this.txtName.TabIndex = 0;
-            // 
-            // lblStatus
-            // 
-            this.lblStatus.AutoSize = true;
-            this.lblStatus.Location = new System.Drawing.Point(15, 114);
-            this.lblStatus.Name = "lblStatus";
-            this.lblStatus.Text = "Status";
-            // 
-            // cboStatus
-            // 
+            AddRow(this.lblName, this.txtName, "txtName", "Name", 340);
+            AddFields();
             this.cboStatus.DisplayMember = "NameColumn";
             this.cboStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboStatus.Location = new System.Drawing.Point(110, 110);
-            this.cboStatus.Name = "cboStatus";
-            this.cboStatus.Size = new System.Drawing.Size(160, 27);
-            this.cboStatus.TabIndex = 1;
             this.cboStatus.ValueMember = "NumberColumn";
+            AddRow(this.lblStatus, this.cboStatus, "cboStatus", "Status", 160);
             // 
             // lblMessage
             // 
             this.lblMessage.ForeColor = System.Drawing.Color.Navy;
-            this.lblMessage.Location = new System.Drawing.Point(15, 150);
+            this.lblMessage.Location = new System.Drawing.Point(15, intRowTop);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(435, 40);
+            this.Controls.Add(this.lblMessage);
             // 
             // buttons
             // 
-            SetButton(this.btnNew, "&New", 10, 2, new System.EventHandler(this.btnNew_Click));
-            SetButton(this.btnSave, "&Save", 100, 3, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnFind, "&Find", 190, 4, new System.EventHandler(this.btnFind_Click));
-            SetButton(this.btnDelete, "&Delete", 280, 5, new System.EventHandler(this.btnDelete_Click));
-            SetButton(this.btnClose, "&Close", 370, 6, new System.EventHandler(this.btnClose_Click));
+            SetButton(this.btnNew, "&New", 10, new System.EventHandler(this.btnNew_Click));
+            SetButton(this.btnSave, "&Save", 100, new System.EventHandler(this.btnSave_Click));
+            SetButton(this.btnFind, "&Find", 190, new System.EventHandler(this.btnFind_Click));
+            SetButton(this.btnDelete, "&Delete", 280, new System.EventHandler(this.btnDelete_Click));
+            SetButton(this.btnClose, "&Close", 370, new System.EventHandler(this.btnClose_Click));
             // 
             // frmMasterBasic
             // 
-            this.ClientSize = new System.Drawing.Size(464, 240);
-            this.Controls.Add(this.lblTitle);
-            this.Controls.Add(this.lblName);
-            this.Controls.Add(this.txtName);
-            this.Controls.Add(this.lblStatus);
-            this.Controls.Add(this.cboStatus);
-            this.Controls.Add(this.lblMessage);
-            this.Controls.Add(this.btnNew);
-            this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.btnFind);
-            this.Controls.Add(this.btnDelete);
-            this.Controls.Add(this.btnClose);
+            this.ClientSize = new System.Drawing.Size(464, intRowTop + 90);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmMasterBasic";
+            this.Name = GetType().Name;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Load += new System.EventHandler(this.frmMasterBasic_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMasterBasic_KeyDown);
@@ -136,14 +113,38 @@ namespace MasterTools.UIL
             this.PerformLayout();
         }
 
-        private void SetButton(Button btnItem, string strText, int intLeft, int intTab, EventHandler ehClick)
+        /// <summary>
+        /// The screen's own rows between name and status (none here).
+        /// </summary>
+        protected virtual void AddFields() { }
+
+        /// <summary>
+        /// Puts a caption and its entry control on the next row.
+        /// </summary>
+        protected void AddRow(Label lblItem, Control ctlItem, string strName, string strText, int intWidth)
         {
-            btnItem.Location = new System.Drawing.Point(intLeft, 198);
+            lblItem.AutoSize = true;
+            lblItem.Location = new System.Drawing.Point(15, intRowTop + 4);
+            lblItem.Name = "lbl" + strText;
+            lblItem.Text = strText;
+            ctlItem.Location = new System.Drawing.Point(110, intRowTop);
+            ctlItem.Name = strName;
+            ctlItem.Size = new System.Drawing.Size(intWidth, 27);
+            ctlItem.TabIndex = intRowTab++;
+            this.Controls.Add(lblItem);
+            this.Controls.Add(ctlItem);
+            intRowTop += 40;
+        }
+
+        private void SetButton(Button btnItem, string strText, int intLeft, EventHandler ehClick)
+        {
+            btnItem.Location = new System.Drawing.Point(intLeft, intRowTop + 48);
             btnItem.Size = new System.Drawing.Size(84, 30);
-            btnItem.TabIndex = intTab;
+            btnItem.TabIndex = intRowTab++;
             btnItem.Text = strText;
             btnItem.UseVisualStyleBackColor = true;
             btnItem.Click += ehClick;
+            this.Controls.Add(btnItem);
         }
 
         private void frmMasterBasic_Load(object sender, EventArgs e)
@@ -153,6 +154,7 @@ namespace MasterTools.UIL
                 this.Text = boMain.MasterCaption;
                 lblTitle.Text = (boMain.MasterCaption ?? "").ToUpper();
                 cboStatus.DataSource = blMain.ListMasterStatus();
+                LoadFields();
                 boMain.PrivilegeValue = BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
                 Clear();
             }
@@ -162,6 +164,11 @@ namespace MasterTools.UIL
             }
         }
 
+        /// <summary>
+        /// Sets up the screen's own fields when it opens.
+        /// </summary>
+        protected virtual void LoadFields() { }
+
         private void Clear()
         {
             boMain.EditMode = false;
@@ -169,13 +176,40 @@ namespace MasterTools.UIL
             boMain.Number = 0;
             boMain.Name = "";
             boMain.Status = (byte)eMasterStatus.Enabled;
+            ClearFields();
             ShowDetails();
         }
 
-        private void ShowDetails()
+        /// <summary>
+        /// Empties the screen's own fields of boMain.
+        /// </summary>
+        protected virtual void ClearFields() { }
+
+        protected virtual void ShowDetails()
         {
             txtName.Text = boMain.Name;
             cboStatus.SelectedValue = boMain.Status;
+        }
+
+        /// <summary>
+        /// Reads the screen's own fields into boMain before a save.
+        /// </summary>
+        protected virtual void ReadFields() { }
+
+        /// <summary>
+        /// Saves boMain with the table's own save.
+        /// </summary>
+        protected virtual bool SaveMaster()
+        {
+            return blMain.SaveDetails(boMain);
+        }
+
+        /// <summary>
+        /// Lets the user pick an entry into boMain.
+        /// </summary>
+        protected virtual bool FindMaster()
+        {
+            return EAMasterBasic.ListMasterLookup(boMain);
         }
 
         public void NewDetails()
@@ -197,8 +231,9 @@ namespace MasterTools.UIL
             try
             {
                 boMain.Name = BLCommon.UnboxString(txtName.Text.Trim(), 250);
+                ReadFields();
                 boMain.Status = BLCommon.UnboxByte(cboStatus.SelectedValue);
-                if (blMain.SaveDetails(boMain))
+                if (SaveMaster())
                 {
                     // The saved entry stays on screen (and in boMain for the caller) as an edit.
                     boMain.EditMode = true;
@@ -220,7 +255,7 @@ namespace MasterTools.UIL
         {
             try
             {
-                if (EAMasterBasic.ListMasterLookup(boMain))
+                if (FindMaster())
                 {
                     ShowDetails();
                     lblMessage.Text = "";

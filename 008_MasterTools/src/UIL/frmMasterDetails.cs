@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using BasicTools.BOL;
 using MasterTools.BLL;
 using MasterTools.BOL;
 using MasterTools.EAL;
@@ -10,332 +9,67 @@ namespace MasterTools.UIL
 {
     /// <summary>
     /// Detail master screen: name, code, remarks and status of any BOMasterDetail table (new,
-    /// save, find, delete).
+    /// save, find, delete); frmMasterBasic with the code and remarks rows.
     /// boMain is handed in by the caller and holds the last saved or found entry when the dialog
     /// closes (Number 0 when none).
     /// </summary>
-    public class frmMasterDetails : Form, IWinChildMaster
+    public class frmMasterDetails : frmMasterBasic
     {
-        public BOMasterDetail boMain;
-        BLMasterDetail blMain = new BLMasterDetail();
-        BOError objErr = new BOError();
+        public new BOMasterDetail boMain { get { return (BOMasterDetail)base.boMain; } }
 
-        private Label lblTitle;
-        private Label lblName;
-        private Label lblStatus;
-        private Label lblMessage;
-        private TextBox txtName;
         private Label lblCode;
         private TextBox txtCode;
         private Label lblRemarks;
         private TextBox txtRemarks;
-        private ComboBox cboStatus;
-        private Button btnNew;
-        private Button btnSave;
-        private Button btnFind;
-        private Button btnDelete;
-        private Button btnClose;
 
-        public frmMasterDetails(BOMasterDetail boMaster)
-        {
-            boMain = boMaster;
-            InitializeComponent();
-        }
+        public frmMasterDetails(BOMasterDetail boMaster) : this(boMaster, new BLMasterDetail()) { }
 
-        private void InitializeComponent()
+        protected frmMasterDetails(BOMasterDetail boMaster, BLMasterDetail blMaster) : base(boMaster, blMaster) { }
+
+        protected override void AddFields()
         {
-            this.lblTitle = new System.Windows.Forms.Label();
-            this.lblName = new System.Windows.Forms.Label();
-            this.lblStatus = new System.Windows.Forms.Label();
-            this.lblMessage = new System.Windows.Forms.Label();
-            this.txtName = new System.Windows.Forms.TextBox();
             this.lblCode = new System.Windows.Forms.Label();
             this.txtCode = new System.Windows.Forms.TextBox();
             this.lblRemarks = new System.Windows.Forms.Label();
             this.txtRemarks = new System.Windows.Forms.TextBox();
-            this.cboStatus = new System.Windows.Forms.ComboBox();
-            this.btnNew = new System.Windows.Forms.Button();
-            this.btnSave = new System.Windows.Forms.Button();
-            this.btnFind = new System.Windows.Forms.Button();
-            this.btnDelete = new System.Windows.Forms.Button();
-            this.btnClose = new System.Windows.Forms.Button();
-            this.SuspendLayout();
-            // 
-            // lblTitle
-            // 
-            this.lblTitle.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            this.lblTitle.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14.25F, System.Drawing.FontStyle.Bold);
-            this.lblTitle.ForeColor = System.Drawing.Color.DarkBlue;
-            this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Padding = new System.Windows.Forms.Padding(10, 10, 0, 0);
-            this.lblTitle.Size = new System.Drawing.Size(464, 50);
-            // 
-            // lblName
-            // 
-            this.lblName.AutoSize = true;
-            this.lblName.Location = new System.Drawing.Point(15, 74);
-            this.lblName.Name = "lblName";
-            this.lblName.Text = "Name";
-            // 
-            // txtName
-            // 
-            this.txtName.Location = new System.Drawing.Point(110, 70);
-            this.txtName.MaxLength = 250;
-            this.txtName.Name = "txtName";
-            this.txtName.Size = new System.Drawing.Size(340, 27);
-            this.txtName.TabIndex = 0;
-            // 
-            // lblCode
-            // 
-            this.lblCode.AutoSize = true;
-            this.lblCode.Location = new System.Drawing.Point(15, 114);
-            this.lblCode.Name = "lblCode";
-            this.lblCode.Text = "Code";
-            // 
-            // txtCode
-            // 
-            this.txtCode.Location = new System.Drawing.Point(110, 110);
             this.txtCode.MaxLength = 250;
-            this.txtCode.Name = "txtCode";
-            this.txtCode.Size = new System.Drawing.Size(160, 27);
-            this.txtCode.TabIndex = 1;
-            // 
-            // lblRemarks
-            // 
-            this.lblRemarks.AutoSize = true;
-            this.lblRemarks.Location = new System.Drawing.Point(15, 154);
-            this.lblRemarks.Name = "lblRemarks";
-            this.lblRemarks.Text = "Remarks";
-            // 
-            // txtRemarks
-            // 
-            this.txtRemarks.Location = new System.Drawing.Point(110, 150);
+            AddRow(this.lblCode, this.txtCode, "txtCode", "Code", 160);
             this.txtRemarks.MaxLength = 250;
-            this.txtRemarks.Name = "txtRemarks";
-            this.txtRemarks.Size = new System.Drawing.Size(340, 27);
-            this.txtRemarks.TabIndex = 2;
-            // 
-            // lblStatus
-            // 
-            this.lblStatus.AutoSize = true;
-            this.lblStatus.Location = new System.Drawing.Point(15, 194);
-            this.lblStatus.Name = "lblStatus";
-            this.lblStatus.Text = "Status";
-            // 
-            // cboStatus
-            // 
-            this.cboStatus.DisplayMember = "NameColumn";
-            this.cboStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboStatus.Location = new System.Drawing.Point(110, 190);
-            this.cboStatus.Name = "cboStatus";
-            this.cboStatus.Size = new System.Drawing.Size(160, 27);
-            this.cboStatus.TabIndex = 3;
-            this.cboStatus.ValueMember = "NumberColumn";
-            // 
-            // lblMessage
-            // 
-            this.lblMessage.ForeColor = System.Drawing.Color.Navy;
-            this.lblMessage.Location = new System.Drawing.Point(15, 230);
-            this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new System.Drawing.Size(435, 40);
-            // 
-            // buttons
-            // 
-            SetButton(this.btnNew, "&New", 10, 4, new System.EventHandler(this.btnNew_Click));
-            SetButton(this.btnSave, "&Save", 100, 5, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnFind, "&Find", 190, 6, new System.EventHandler(this.btnFind_Click));
-            SetButton(this.btnDelete, "&Delete", 280, 7, new System.EventHandler(this.btnDelete_Click));
-            SetButton(this.btnClose, "&Close", 370, 8, new System.EventHandler(this.btnClose_Click));
-            // 
-            // frmMasterDetails
-            // 
-            this.ClientSize = new System.Drawing.Size(464, 320);
-            this.Controls.Add(this.lblTitle);
-            this.Controls.Add(this.lblName);
-            this.Controls.Add(this.txtName);
-            this.Controls.Add(this.lblCode);
-            this.Controls.Add(this.txtCode);
-            this.Controls.Add(this.lblRemarks);
-            this.Controls.Add(this.txtRemarks);
-            this.Controls.Add(this.lblStatus);
-            this.Controls.Add(this.cboStatus);
-            this.Controls.Add(this.lblMessage);
-            this.Controls.Add(this.btnNew);
-            this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.btnFind);
-            this.Controls.Add(this.btnDelete);
-            this.Controls.Add(this.btnClose);
-            this.Font = new System.Drawing.Font("Calibri", 12F);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.KeyPreview = true;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmMasterDetails";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Load += new System.EventHandler(this.frmMasterDetails_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMasterDetails_KeyDown);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            AddRow(this.lblRemarks, this.txtRemarks, "txtRemarks", "Remarks", 340);
         }
 
-        private void SetButton(Button btnItem, string strText, int intLeft, int intTab, EventHandler ehClick)
+        protected override void LoadFields()
         {
-            btnItem.Location = new System.Drawing.Point(intLeft, 278);
-            btnItem.Size = new System.Drawing.Size(84, 30);
-            btnItem.TabIndex = intTab;
-            btnItem.Text = strText;
-            btnItem.UseVisualStyleBackColor = true;
-            btnItem.Click += ehClick;
+            txtCode.Enabled = !string.IsNullOrEmpty(boMain.CodeField);
         }
 
-        private void frmMasterDetails_Load(object sender, EventArgs e)
+        protected override void ClearFields()
         {
-            try
-            {
-                this.Text = boMain.MasterCaption;
-                lblTitle.Text = (boMain.MasterCaption ?? "").ToUpper();
-                cboStatus.DataSource = blMain.ListMasterStatus();
-                txtCode.Enabled = !string.IsNullOrEmpty(boMain.CodeField);
-                boMain.PrivilegeValue = BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
-                Clear();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private void Clear()
-        {
-            boMain.EditMode = false;
-            boMain.DelConfirmation = 0;
-            boMain.Number = 0;
-            boMain.Name = "";
             boMain.Code = "";
             boMain.Remarks = "";
-            boMain.Status = (byte)eMasterStatus.Enabled;
-            ShowDetails();
         }
 
-        private void ShowDetails()
+        protected override void ShowDetails()
         {
-            txtName.Text = boMain.Name;
+            base.ShowDetails();
             txtCode.Text = boMain.Code;
             txtRemarks.Text = boMain.Remarks;
-            cboStatus.SelectedValue = boMain.Status;
         }
 
-        public void NewDetails()
+        protected override void ReadFields()
         {
-            try
-            {
-                Clear();
-                lblMessage.Text = "";
-                txtName.Focus();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "New", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Code = BLCommon.UnboxString(txtCode.Text.Trim(), 250);
+            boMain.Remarks = BLCommon.UnboxString(txtRemarks.Text.Trim(), 250);
         }
 
-        public void SaveDetails()
+        protected override bool SaveMaster()
         {
-            try
-            {
-                boMain.Name = BLCommon.UnboxString(txtName.Text.Trim(), 250);
-                boMain.Code = BLCommon.UnboxString(txtCode.Text.Trim(), 250);
-                boMain.Remarks = BLCommon.UnboxString(txtRemarks.Text.Trim(), 250);
-                boMain.Status = BLCommon.UnboxByte(cboStatus.SelectedValue);
-                if (blMain.SaveDetails(boMain))
-                {
-                    // The saved entry stays on screen (and in boMain for the caller) as an edit.
-                    boMain.EditMode = true;
-                    lblMessage.Text = boMain.MasterCaption + " '" + boMain.Name + "' saved";
-                }
-                else
-                {
-                    objErr = BLMaster.objErr;
-                    MessageBox.Show(objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            return ((BLMasterDetail)blMain).SaveDetails(boMain);
         }
 
-        public void SearchDetails()
+        protected override bool FindMaster()
         {
-            try
-            {
-                if (EAMasterBasic.ListMasterDetailsLookup(boMain))
-                {
-                    ShowDetails();
-                    lblMessage.Text = "";
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        public void DeleteDetails()
-        {
-            try
-            {
-                boMain.DelConfirmation = 0;
-                if (boMain.EditMode == false)
-                {
-                    MessageBox.Show("Please find a " + boMain.MasterCaption + " to delete", "Delete",
-                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-                while (boMain.DelConfirmation < (byte)eDelConfirmFlag.DelFlagSecond)
-                {
-                    if (MessageBox.Show(blMain.DeleteConfirmation(boMain), "Delete", MessageBoxButtons.YesNo,
-                        MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
-                    {
-                        return;
-                    }
-                }
-                if (blMain.DeleteDetails(boMain))
-                {
-                    NewDetails();
-                    lblMessage.Text = boMain.MasterCaption + " deleted";
-                }
-                else
-                {
-                    MessageBox.Show(BLMaster.objErr.ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private void btnNew_Click(object sender, EventArgs e) { NewDetails(); }
-        private void btnSave_Click(object sender, EventArgs e) { SaveDetails(); }
-        private void btnFind_Click(object sender, EventArgs e) { SearchDetails(); }
-        private void btnDelete_Click(object sender, EventArgs e) { DeleteDetails(); }
-        private void btnClose_Click(object sender, EventArgs e) { Close(); }
-
-        /// <summary>
-        /// F8 finds, Escape closes.
-        /// </summary>
-        private void frmMasterDetails_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.F8)
-            {
-                SearchDetails();
-            }
-            else if (e.KeyCode == Keys.Escape)
-            {
-                Close();
-            }
+            return EAMasterBasic.ListMasterDetailsLookup(boMain);
         }
     }
 }
