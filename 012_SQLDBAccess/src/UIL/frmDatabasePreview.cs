@@ -9,6 +9,7 @@ namespace SQLDBAccess.UIL
 {
     /// <summary>
     /// Lists the tables of the current database by type and shows the rows of the chosen one.
+    /// CysaBex' frmDatabasePreview is this screen on its data file (ListTables, ReadTable).
     /// </summary>
     public partial class frmDatabasePreview : Form
     {
@@ -17,6 +18,31 @@ namespace SQLDBAccess.UIL
         public frmDatabasePreview()
         {
             InitializeComponent();
+        }
+
+        #endregion
+
+        #region Data
+
+        /// <summary>
+        /// The tables of one type (eDataTableTypes), with a TABLE_NAME column.
+        /// </summary>
+        protected virtual DataTable ListTables(int intTableType)
+        {
+            return new BLDataAccess().ListTableTypes(intTableType);
+        }
+
+        /// <summary>
+        /// The rows the query reads, null when it fails (ReadError tells why).
+        /// </summary>
+        protected virtual DataTable ReadTable(string strQuery)
+        {
+            return BLDataAccess.ExecuteDataQuery(strQuery);
+        }
+
+        protected virtual string ReadError()
+        {
+            return BLDataAccess.objErr.ErrorMessage;
         }
 
         #endregion
@@ -43,7 +69,7 @@ namespace SQLDBAccess.UIL
             try
             {
                 this.lstTables.DisplayMember = "TABLE_NAME";
-                this.lstTables.DataSource = new BLDataAccess().ListTableTypes(BLCommon.UnboxInteger(this.cboTableTypes.SelectedValue));
+                this.lstTables.DataSource = ListTables(BLCommon.UnboxInteger(this.cboTableTypes.SelectedValue));
             }
             catch (Exception) { }
         }
@@ -66,13 +92,13 @@ namespace SQLDBAccess.UIL
 
                 Cursor.Current = Cursors.WaitCursor;
                 // The name is bracketed with closing brackets doubled, as frmUpdateDatabase does.
-                dtbRecords = BLDataAccess.ExecuteDataQuery("SELECT * FROM [" + strTable.Replace("]", "]]") + "]");
+                dtbRecords = ReadTable("SELECT * FROM [" + strTable.Replace("]", "]]") + "]");
                 Cursor.Current = Cursors.Default;
 
                 this.dgvPreview.DataSource = dtbRecords;
                 if (dtbRecords == null)
                 {
-                    this.lblRecords.Text = BLDataAccess.objErr.ErrorMessage;
+                    this.lblRecords.Text = ReadError();
                 }
                 else
                 {
