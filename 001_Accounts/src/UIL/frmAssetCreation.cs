@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using MasterTools.BLL;
@@ -11,11 +12,10 @@ namespace Accounts.UIL
     /// Asset item master: the item, its class and location, serial range and depreciation terms,
     /// saved through BLMstrAssetItem.
     /// </summary>
-    public class frmAssetCreation : WinFormMaster
+    public class frmAssetCreation : frmMasterEntry
     {
         private BOMstrAssetItem boMain = new BOMstrAssetItem();
         private BLMstrAssetItem blMain = new BLMstrAssetItem();
-        private int intRow;
 
         private UserControls.UIL.TextControl txtItemCode;
         private UserControls.UIL.TextControl txtItemName;
@@ -50,61 +50,35 @@ namespace Accounts.UIL
         public override void NewDetails()
         {
             boMain = new BOMstrAssetItem();
-            foreach (Control ctlField in Controls)
-            {
-                if (ctlField is TextBox) ctlField.Text = "";
-            }
+            ClearTextFields();
             txtItemName.Focus();
         }
 
-        public override void SaveDetails()
+        protected override string SavedMessage
         {
-            try
-            {
-                boMain.Code = BLCommon.UnboxString(txtItemCode.Text, 25).Trim();
-                boMain.Name = BLCommon.UnboxString(txtItemName.Text, 150).Trim();
-                boMain.Remarks = BLCommon.UnboxString(txtItemRemarks.Text, 150);
-                boMain.Status = 1;
-                boMain.AssetClassNumber = BLCommon.UnboxLongInt(cboAssetClass.SelectedValue);
-                boMain.PhysicalLocation = BLCommon.UnboxString(txtLocation.Text, 150);
-                boMain.SerialNoStart = BLCommon.UnboxLongInt(txtSerialStart.Text);
-                boMain.SerialNoStop = BLCommon.UnboxLongInt(txtSerialStop.Text);
-                boMain.EstimatedLife = BLCommon.UnboxLongInt(txtEstimatedLife.Text);
-                boMain.SalvageValue = BLCommon.UnboxDouble(txtSalvageValue.Text);
-                boMain.YearDepreciation = BLCommon.UnboxLongInt(txtYearDepreciation.Text);
-                boMain.DecliningValue = BLCommon.UnboxDouble(txtDecliningValue.Text);
-                if (blMain.SaveDetails(boMain))
-                {
-                    MessageBox.Show("Asset item saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    NewDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            get { return "Asset item saved"; }
         }
 
-        public override void SearchDetails()
+        protected override bool SaveMaster()
         {
-            BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                frmSearch.dtDataSearch = blMain.SearchDetails();
-                frmSearch.ShowDialog();
-                if (frmSearch.lngMstrNumber != 0)
-                {
-                    FindDetails(frmSearch.lngMstrNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Search", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Code = BLCommon.UnboxString(txtItemCode.Text, 25).Trim();
+            boMain.Name = BLCommon.UnboxString(txtItemName.Text, 150).Trim();
+            boMain.Remarks = BLCommon.UnboxString(txtItemRemarks.Text, 150);
+            boMain.Status = 1;
+            boMain.AssetClassNumber = BLCommon.UnboxLongInt(cboAssetClass.SelectedValue);
+            boMain.PhysicalLocation = BLCommon.UnboxString(txtLocation.Text, 150);
+            boMain.SerialNoStart = BLCommon.UnboxLongInt(txtSerialStart.Text);
+            boMain.SerialNoStop = BLCommon.UnboxLongInt(txtSerialStop.Text);
+            boMain.EstimatedLife = BLCommon.UnboxLongInt(txtEstimatedLife.Text);
+            boMain.SalvageValue = BLCommon.UnboxDouble(txtSalvageValue.Text);
+            boMain.YearDepreciation = BLCommon.UnboxLongInt(txtYearDepreciation.Text);
+            boMain.DecliningValue = BLCommon.UnboxDouble(txtDecliningValue.Text);
+            return blMain.SaveDetails(boMain);
+        }
+
+        protected override DataTable SearchTable()
+        {
+            return blMain.SearchDetails();
         }
 
         public override void FindDetails(long lngKeyNumber)
@@ -127,31 +101,10 @@ namespace Accounts.UIL
             }
         }
 
-        private T AddField<T>(string strLabel, T ctlField) where T : Control
-        {
-            Controls.Add(new Label { Text = strLabel, AutoSize = true, Location = new System.Drawing.Point(16, 72 + intRow * 34) });
-            ctlField.Location = new System.Drawing.Point(160, 69 + intRow * 34);
-            ctlField.Size = new System.Drawing.Size(240, 25);
-            Controls.Add(ctlField);
-            intRow++;
-            return ctlField;
-        }
-
         private void InitializeComponent()
         {
-            Label lblTitle = new Label();
-            FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
             SuspendLayout();
-
-            lblTitle.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            lblTitle.BorderStyle = BorderStyle.Fixed3D;
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Font = new System.Drawing.Font("Calibri", 14.25F, System.Drawing.FontStyle.Bold);
-            lblTitle.ForeColor = System.Drawing.Color.DarkBlue;
-            lblTitle.Padding = new Padding(10, 10, 0, 0);
-            lblTitle.Size = new System.Drawing.Size(420, 50);
-            lblTitle.Text = "ASSET ITEMS";
-            Controls.Add(lblTitle);
+            AddTitle("ASSET ITEMS", 420);
 
             txtItemCode = AddField("Code", new UserControls.UIL.TextControl());
             txtItemName = AddField("Asset Item", new UserControls.UIL.TextControl());
@@ -165,19 +118,10 @@ namespace Accounts.UIL
             txtYearDepreciation = AddField("Depreciation %", new UserControls.UIL.TextControl());
             txtDecliningValue = AddField("Declining Value", new UserControls.UIL.TextControl());
 
-            pnlButtons.Dock = DockStyle.Bottom;
-            pnlButtons.Height = 40;
-            foreach (var btnItem in new[] { Tuple.Create("&New", (Action)NewDetails), Tuple.Create("&Save", (Action)SaveDetails), Tuple.Create("&Find", (Action)SearchDetails), Tuple.Create("&Close", (Action)Close) })
-            {
-                Button btnAction = new Button { Text = btnItem.Item1, Size = new System.Drawing.Size(90, 30) };
-                Action actClick = btnItem.Item2;
-                btnAction.Click += (s, e) => actClick();
-                pnlButtons.Controls.Add(btnAction);
-            }
-            Controls.Add(pnlButtons);
+            AddButtons();
 
             AutoScaleMode = AutoScaleMode.None;
-            ClientSize = new System.Drawing.Size(420, 460);
+            ClientSize = new System.Drawing.Size(420, 480);
             Font = new System.Drawing.Font("Calibri", 11F);
             Name = "frmAssetCreation";
             Text = "Asset Items";

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using MasterTools.BLL;
@@ -12,15 +13,13 @@ namespace Accounts.UIL
     /// through BLMstrCostCentres. boCostName renames the screen for its caller (its empty fields
     /// keep the cost centre wording) and, through LedgerGroup, narrows the parent ledgers.
     /// </summary>
-    public class frmCreateCostCentre : WinFormMaster
+    public class frmCreateCostCentre : frmMasterEntry
     {
         public BOCostCentreName boCostName = new BOCostCentreName();
 
         private BOMstrCostCentres boMain = new BOMstrCostCentres();
         private BLMstrCostCentres blMain = new BLMstrCostCentres();
-        private int intRow;
 
-        private Label lblTitle;
         private UserControls.UIL.TextControl txtCostCode;
         private UserControls.UIL.TextControl txtCostName;
         private UserControls.UIL.TextControl txtCostRemarks;
@@ -70,49 +69,21 @@ namespace Accounts.UIL
             txtCostName.Focus();
         }
 
-        public override void SaveDetails()
+        protected override bool SaveMaster()
         {
-            try
-            {
-                boMain.Code = BLCommon.UnboxString(txtCostCode.Text, 25).Trim();
-                boMain.Name = BLCommon.UnboxString(txtCostName.Text, 150).Trim();
-                boMain.Remarks = BLCommon.UnboxString(txtCostRemarks.Text, 150);
-                boMain.Status = 1;
-                boMain.CostGroupNumber = BLCommon.UnboxInteger(cboCostGroup.SelectedValue);
-                boMain.LedgerNumberParent = BLCommon.UnboxLongInt(cboLedgerParent.SelectedValue);
-                boMain.CostCentrePriority = BLCommon.UnboxInteger(txtPriority.Text);
-                if (blMain.SaveDetails(boMain))
-                {
-                    MessageBox.Show(Text + " saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    NewDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Code = BLCommon.UnboxString(txtCostCode.Text, 25).Trim();
+            boMain.Name = BLCommon.UnboxString(txtCostName.Text, 150).Trim();
+            boMain.Remarks = BLCommon.UnboxString(txtCostRemarks.Text, 150);
+            boMain.Status = 1;
+            boMain.CostGroupNumber = BLCommon.UnboxInteger(cboCostGroup.SelectedValue);
+            boMain.LedgerNumberParent = BLCommon.UnboxLongInt(cboLedgerParent.SelectedValue);
+            boMain.CostCentrePriority = BLCommon.UnboxInteger(txtPriority.Text);
+            return blMain.SaveDetails(boMain);
         }
 
-        public override void SearchDetails()
+        protected override DataTable SearchTable()
         {
-            BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                frmSearch.dtDataSearch = blMain.SearchDetails();
-                frmSearch.ShowDialog();
-                if (frmSearch.lngMstrNumber != 0)
-                {
-                    FindDetails(frmSearch.lngMstrNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Search", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            return blMain.SearchDetails();
         }
 
         public override void FindDetails(long lngKeyNumber)
@@ -130,49 +101,20 @@ namespace Accounts.UIL
             }
         }
 
-        private T AddField<T>(string strName, T ctlField) where T : Control
-        {
-            Controls.Add(new Label { Name = strName, AutoSize = true, Location = new System.Drawing.Point(16, 72 + intRow * 34) });
-            ctlField.Location = new System.Drawing.Point(140, 69 + intRow * 34);
-            ctlField.Size = new System.Drawing.Size(260, 25);
-            Controls.Add(ctlField);
-            intRow++;
-            return ctlField;
-        }
-
         private void InitializeComponent()
         {
-            lblTitle = new Label();
-            FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
             SuspendLayout();
+            AddTitle("", 420);
+            SetFieldLayout(140, 260, 1);
 
-            lblTitle.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            lblTitle.BorderStyle = BorderStyle.Fixed3D;
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Font = new System.Drawing.Font("Calibri", 14.25F, System.Drawing.FontStyle.Bold);
-            lblTitle.ForeColor = System.Drawing.Color.DarkBlue;
-            lblTitle.Padding = new Padding(10, 10, 0, 0);
-            lblTitle.Size = new System.Drawing.Size(420, 50);
-            Controls.Add(lblTitle);
+            txtCostCode = AddField("", new UserControls.UIL.TextControl(), "lblCostCode");
+            txtCostName = AddField("", new UserControls.UIL.TextControl(), "lblCostName");
+            txtCostRemarks = AddField("", new UserControls.UIL.TextControl(), "lblCostRemarks");
+            cboCostGroup = AddField("Cost Group", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList }, "lblCostGroup");
+            cboLedgerParent = AddField("", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList }, "lblLedgerParent");
+            txtPriority = AddField("", new UserControls.UIL.TextControl(), "lblPriority");
 
-            txtCostCode = AddField("lblCostCode", new UserControls.UIL.TextControl());
-            txtCostName = AddField("lblCostName", new UserControls.UIL.TextControl());
-            txtCostRemarks = AddField("lblCostRemarks", new UserControls.UIL.TextControl());
-            cboCostGroup = AddField("lblCostGroup", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
-            Controls["lblCostGroup"].Text = "Cost Group";
-            cboLedgerParent = AddField("lblLedgerParent", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
-            txtPriority = AddField("lblPriority", new UserControls.UIL.TextControl());
-
-            pnlButtons.Dock = DockStyle.Bottom;
-            pnlButtons.Height = 40;
-            foreach (var btnItem in new[] { Tuple.Create("&New", (Action)NewDetails), Tuple.Create("&Save", (Action)SaveDetails), Tuple.Create("&Find", (Action)SearchDetails), Tuple.Create("&Close", (Action)Close) })
-            {
-                Button btnAction = new Button { Text = btnItem.Item1, Size = new System.Drawing.Size(90, 30) };
-                Action actClick = btnItem.Item2;
-                btnAction.Click += (s, e) => actClick();
-                pnlButtons.Controls.Add(btnAction);
-            }
-            Controls.Add(pnlButtons);
+            AddButtons();
 
             AutoScaleMode = AutoScaleMode.None;
             ClientSize = new System.Drawing.Size(420, 320);

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using MasterTools.BLL;
@@ -12,16 +13,13 @@ namespace Accounts.UIL
     /// the ledger is saved first and its details row under its number, through BLMstrLedgerDetails.
     /// dlgPriceTypes, when set, lists the price types to choose from.
     /// </summary>
-    public class frmLedgerDetails : WinFormMaster
+    public class frmLedgerDetails : frmMasterEntry
     {
         public GeneralTools.BLL.ListPriceTypes dlgPriceTypes;
 
         protected BOMstrLedgerDetails boMain = new BOMstrLedgerDetails();
         private BLMstrLedgerDetails blMain = new BLMstrLedgerDetails();
-        private int intRow;
 
-        private Label lblTitle;
-        private FlowLayoutPanel pnlButtons;
         private UserControls.UIL.TextControl txtLedgerCode;
         private UserControls.UIL.TextControl txtLedgerName;
         protected UserControls.UIL.ComboControl cboLedgerGroup;
@@ -66,76 +64,42 @@ namespace Accounts.UIL
         {
             boMain = new BOMstrLedgerDetails();
             boMain.boLedger = new BOMstrLedger();
-            foreach (Control ctlField in Controls)
-            {
-                if (ctlField is TextBox) ctlField.Text = "";
-            }
+            ClearTextFields();
             cboOpeningType.SelectedIndex = 0;
             txtLedgerName.Focus();
         }
 
-        public override void SaveDetails()
+        protected override string SavedMessage
         {
-            try
-            {
-                boMain.boLedger.Code = BLCommon.UnboxString(txtLedgerCode.Text, 25).Trim();
-                boMain.boLedger.Name = BLCommon.UnboxString(txtLedgerName.Text, 150).Trim();
-                boMain.boLedger.Status = 1;
-                boMain.boLedger.LedgerGroupNumber = BLCommon.UnboxLongInt(cboLedgerGroup.SelectedValue);
-                boMain.boLedger.OpeningType = Convert.ToString(cboOpeningType.SelectedItem);
-                boMain.boLedger.OpeningBalance = BLCommon.UnboxDouble(txtOpeningBalance.Text);
-                boMain.EditMode = boMain.boLedger.EditMode;
-                boMain.HouseName = BLCommon.UnboxString(txtHouseName.Text, 150);
-                boMain.LedgerPlace = BLCommon.UnboxString(txtLedgerPlace.Text, 150);
-                boMain.LedgerPost = BLCommon.UnboxString(txtLedgerPost.Text, 150);
-                boMain.PostalCode = BLCommon.UnboxString(txtPostalCode.Text, 25);
-                boMain.PhoneNumber = BLCommon.UnboxString(txtPhoneNumber.Text, 50);
-                boMain.EmailAddress = BLCommon.UnboxString(txtEmailAddress.Text, 150);
-                boMain.GSTNumber = BLCommon.UnboxString(txtGSTNumber.Text, 25);
-                boMain.LedgerCreditDays = BLCommon.UnboxShortInt(txtCreditDays.Text);
-                boMain.LedgerCreditLimit = BLCommon.UnboxDouble(txtCreditLimit.Text);
-                boMain.DailyWagesAmount = BLCommon.UnboxDouble(txtDailyWages.Text);
-                boMain.PriceTypeNumber = BLCommon.UnboxShortInt(cboPriceType.SelectedValue);
-                if (blMain.SaveDetails(boMain))
-                {
-                    SavedDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            get { return "Ledger saved"; }
         }
 
-        /// <summary>
-        /// After a save the screen starts a new ledger.
-        /// </summary>
-        protected virtual void SavedDetails()
+        protected override bool SaveMaster()
         {
-            MessageBox.Show("Ledger saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            NewDetails();
+            boMain.boLedger.Code = BLCommon.UnboxString(txtLedgerCode.Text, 25).Trim();
+            boMain.boLedger.Name = BLCommon.UnboxString(txtLedgerName.Text, 150).Trim();
+            boMain.boLedger.Status = 1;
+            boMain.boLedger.LedgerGroupNumber = BLCommon.UnboxLongInt(cboLedgerGroup.SelectedValue);
+            boMain.boLedger.OpeningType = Convert.ToString(cboOpeningType.SelectedItem);
+            boMain.boLedger.OpeningBalance = BLCommon.UnboxDouble(txtOpeningBalance.Text);
+            boMain.EditMode = boMain.boLedger.EditMode;
+            boMain.HouseName = BLCommon.UnboxString(txtHouseName.Text, 150);
+            boMain.LedgerPlace = BLCommon.UnboxString(txtLedgerPlace.Text, 150);
+            boMain.LedgerPost = BLCommon.UnboxString(txtLedgerPost.Text, 150);
+            boMain.PostalCode = BLCommon.UnboxString(txtPostalCode.Text, 25);
+            boMain.PhoneNumber = BLCommon.UnboxString(txtPhoneNumber.Text, 50);
+            boMain.EmailAddress = BLCommon.UnboxString(txtEmailAddress.Text, 150);
+            boMain.GSTNumber = BLCommon.UnboxString(txtGSTNumber.Text, 25);
+            boMain.LedgerCreditDays = BLCommon.UnboxShortInt(txtCreditDays.Text);
+            boMain.LedgerCreditLimit = BLCommon.UnboxDouble(txtCreditLimit.Text);
+            boMain.DailyWagesAmount = BLCommon.UnboxDouble(txtDailyWages.Text);
+            boMain.PriceTypeNumber = BLCommon.UnboxShortInt(cboPriceType.SelectedValue);
+            return blMain.SaveDetails(boMain);
         }
 
-        public override void SearchDetails()
+        protected override DataTable SearchTable()
         {
-            BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                frmSearch.dtDataSearch = new BLMstrLedger().ListAccountLedgers();
-                frmSearch.ShowDialog();
-                if (frmSearch.lngMstrNumber != 0)
-                {
-                    FindDetails(frmSearch.lngMstrNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Search", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            return new BLMstrLedger().ListAccountLedgers();
         }
 
         public override void FindDetails(long lngKeyNumber)
@@ -164,32 +128,11 @@ namespace Accounts.UIL
             cboPriceType.SelectedValue = boMain.PriceTypeNumber;
         }
 
-        private T AddField<T>(string strLabel, T ctlField) where T : Control
-        {
-            int intColumn = intRow % 2, intLine = intRow / 2;
-            Controls.Add(new Label { Text = strLabel, AutoSize = true, Location = new System.Drawing.Point(16 + intColumn * 380, 72 + intLine * 34) });
-            ctlField.Location = new System.Drawing.Point(140 + intColumn * 380, 69 + intLine * 34);
-            ctlField.Size = new System.Drawing.Size(230, 25);
-            Controls.Add(ctlField);
-            intRow++;
-            return ctlField;
-        }
-
         private void InitializeComponent()
         {
-            lblTitle = new Label();
-            pnlButtons = new FlowLayoutPanel();
             SuspendLayout();
-
-            lblTitle.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            lblTitle.BorderStyle = BorderStyle.Fixed3D;
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Font = new System.Drawing.Font("Calibri", 14.25F, System.Drawing.FontStyle.Bold);
-            lblTitle.ForeColor = System.Drawing.Color.DarkBlue;
-            lblTitle.Padding = new Padding(10, 10, 0, 0);
-            lblTitle.Size = new System.Drawing.Size(770, 50);
-            lblTitle.Text = "LEDGER DETAILS";
-            Controls.Add(lblTitle);
+            AddTitle("LEDGER DETAILS", 770);
+            SetFieldLayout(140, 230, 2);
 
             txtLedgerCode = AddField("Ledger Code", new UserControls.UIL.TextControl());
             txtLedgerName = AddField("Ledger Name", new UserControls.UIL.TextControl());
@@ -208,16 +151,7 @@ namespace Accounts.UIL
             txtCreditLimit = AddField("Credit Limit", new UserControls.UIL.TextControl());
             txtDailyWages = AddField("Daily Wages", new UserControls.UIL.TextControl());
 
-            pnlButtons.Dock = DockStyle.Bottom;
-            pnlButtons.Height = 40;
-            foreach (var btnItem in new[] { Tuple.Create("&New", (Action)NewDetails), Tuple.Create("&Save", (Action)SaveDetails), Tuple.Create("&Find", (Action)SearchDetails), Tuple.Create("&Close", (Action)Close) })
-            {
-                Button btnAction = new Button { Text = btnItem.Item1, Size = new System.Drawing.Size(90, 30) };
-                Action actClick = btnItem.Item2;
-                btnAction.Click += (s, e) => actClick();
-                pnlButtons.Controls.Add(btnAction);
-            }
-            Controls.Add(pnlButtons);
+            AddButtons();
 
             AutoScaleMode = AutoScaleMode.None;
             ClientSize = new System.Drawing.Size(770, 390);

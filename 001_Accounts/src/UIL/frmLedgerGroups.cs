@@ -12,16 +12,14 @@ namespace Accounts.UIL
     /// Ledger group master: a group's name, the group it sits under and whether its ledgers may
     /// share a name; saved through BLMstrLedgerGroup.
     /// </summary>
-    public class frmLedgerGroups : WinFormMaster
+    public class frmLedgerGroups : frmMasterEntry
     {
         private BOMstrLedgerGroup boMain = new BOMstrLedgerGroup();
         private BLMstrLedgerGroup blMain = new BLMstrLedgerGroup();
 
-        private Label lblTitle;
         private UserControls.UIL.TextControl txtGroupName;
         private UserControls.UIL.ComboControl cboGroupParent;
         private CheckBox chkDuplication;
-        private FlowLayoutPanel pnlButtons;
 
         public frmLedgerGroups()
         {
@@ -52,46 +50,23 @@ namespace Accounts.UIL
             txtGroupName.Focus();
         }
 
-        public override void SaveDetails()
+        protected override string SavedMessage
         {
-            try
-            {
-                boMain.Name = BLCommon.UnboxString(txtGroupName.Text, 50).Trim();
-                boMain.Status = 1;
-                boMain.Group.Number = BLCommon.UnboxLongInt(cboGroupParent.SelectedValue);
-                boMain.LedgerDuplication = (byte)(chkDuplication.Checked ? 1 : 0);
-                if (blMain.SaveDetails(boMain))
-                {
-                    MessageBox.Show("Ledger group saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    NewDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            get { return "Ledger group saved"; }
         }
 
-        public override void SearchDetails()
+        protected override bool SaveMaster()
         {
-            BasicTools.UIL.frmSearchPopup frmSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                frmSearch.dtDataSearch = blMain.ListLedgerGroups();
-                frmSearch.ShowDialog();
-                if (frmSearch.lngMstrNumber != 0)
-                {
-                    FindDetails(frmSearch.lngMstrNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Search", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Name = BLCommon.UnboxString(txtGroupName.Text, 50).Trim();
+            boMain.Status = 1;
+            boMain.Group.Number = BLCommon.UnboxLongInt(cboGroupParent.SelectedValue);
+            boMain.LedgerDuplication = (byte)(chkDuplication.Checked ? 1 : 0);
+            return blMain.SaveDetails(boMain);
+        }
+
+        protected override DataTable SearchTable()
+        {
+            return blMain.ListLedgerGroups();
         }
 
         public override void FindDetails(long lngKeyNumber)
@@ -106,55 +81,21 @@ namespace Accounts.UIL
             }
         }
 
-        private void AddButton(string strText, EventHandler evtClick)
-        {
-            Button btnAction = new Button();
-            btnAction.Text = strText;
-            btnAction.Size = new System.Drawing.Size(90, 30);
-            btnAction.Click += evtClick;
-            pnlButtons.Controls.Add(btnAction);
-        }
-
         private void InitializeComponent()
         {
-            lblTitle = new Label();
-            txtGroupName = new UserControls.UIL.TextControl();
-            cboGroupParent = new UserControls.UIL.ComboControl();
             chkDuplication = new CheckBox();
-            pnlButtons = new FlowLayoutPanel();
             SuspendLayout();
+            AddTitle("LEDGER GROUPS", 420);
+            SetFieldLayout(140, 260, 1);
 
-            lblTitle.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-            lblTitle.BorderStyle = BorderStyle.Fixed3D;
-            lblTitle.Dock = DockStyle.Top;
-            lblTitle.Font = new System.Drawing.Font("Calibri", 14.25F, System.Drawing.FontStyle.Bold);
-            lblTitle.ForeColor = System.Drawing.Color.DarkBlue;
-            lblTitle.Padding = new Padding(10, 10, 0, 0);
-            lblTitle.Size = new System.Drawing.Size(420, 50);
-            lblTitle.Text = "LEDGER GROUPS";
-            Controls.Add(lblTitle);
-
-            Controls.Add(new Label { Text = "Group Name", AutoSize = true, Location = new System.Drawing.Point(16, 72) });
-            txtGroupName.Location = new System.Drawing.Point(140, 69);
-            txtGroupName.Size = new System.Drawing.Size(260, 25);
-            Controls.Add(txtGroupName);
-            Controls.Add(new Label { Text = "Under Group", AutoSize = true, Location = new System.Drawing.Point(16, 106) });
-            cboGroupParent.DropDownStyle = ComboBoxStyle.DropDownList;
-            cboGroupParent.Location = new System.Drawing.Point(140, 103);
-            cboGroupParent.Size = new System.Drawing.Size(260, 25);
-            Controls.Add(cboGroupParent);
+            txtGroupName = AddField("Group Name", new UserControls.UIL.TextControl());
+            cboGroupParent = AddField("Under Group", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
             chkDuplication.Text = "Ledgers may share a name";
             chkDuplication.AutoSize = true;
             chkDuplication.Location = new System.Drawing.Point(140, 137);
             Controls.Add(chkDuplication);
 
-            pnlButtons.Dock = DockStyle.Bottom;
-            pnlButtons.Height = 40;
-            AddButton("&New", (s, e) => NewDetails());
-            AddButton("&Save", (s, e) => SaveDetails());
-            AddButton("&Find", (s, e) => SearchDetails());
-            AddButton("&Close", (s, e) => Close());
-            Controls.Add(pnlButtons);
+            AddButtons();
 
             AutoScaleMode = AutoScaleMode.None;
             ClientSize = new System.Drawing.Size(420, 220);
