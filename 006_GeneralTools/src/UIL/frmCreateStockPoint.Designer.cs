@@ -42,7 +42,7 @@ namespace GeneralTools.UIL
             this.dgvStockPoints.ReadOnly = true;
             this.dgvStockPoints.MultiSelect = false;
             this.dgvStockPoints.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgvStockPoints.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvStockPoints_CellDoubleClick);
+            this.dgvStockPoints.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
             // 
             // lblStockPointName
             // 
@@ -145,7 +145,7 @@ namespace GeneralTools.UIL
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Name = "frmCreateStockPoint";
             this.Text = "Stock Points";
-            this.Load += new System.EventHandler(this.frmCreateStockPoint_Load);
+            this.Load += new System.EventHandler(this.frmListEntry_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvStockPoints)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -1,6 +1,5 @@
-using System;
+using System.Data;
 using System.Windows.Forms;
-using BasicTools.BLL;
 using GeneralTools.BOL;
 using GeneralTools.BLL;
 
@@ -8,9 +7,9 @@ namespace GeneralTools.UIL
 {
     /// <summary>
     /// Creates or edits a stock point (name, code, remarks, enabled); double-click a listed stock
-    /// point to edit it.
+    /// point to edit it (frmListEntry).
     /// </summary>
-    public partial class frmCreateStockPoint : Form
+    public partial class frmCreateStockPoint : frmListEntry
     {
         private BOMstrStockPoints boMain = new BOMstrStockPoints();
 
@@ -19,32 +18,27 @@ namespace GeneralTools.UIL
             InitializeComponent();
         }
 
-        private void frmCreateStockPoint_Load(object sender, EventArgs e)
+        protected override DataGridView ListGrid
         {
-            try
-            {
-                ListStockPoints();
-                ClearDetails();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            get { return dgvStockPoints; }
         }
 
-        private void ListStockPoints()
+        protected override string ListCaption
         {
-            dgvStockPoints.DataSource = new BLMstrStockPoints().SearchDetails();
-            if (dgvStockPoints.Columns.Contains("SlNumber")) dgvStockPoints.Columns["SlNumber"].HeaderText = "No.";
-            if (dgvStockPoints.Columns.Contains("NumberColumn")) dgvStockPoints.Columns["NumberColumn"].Visible = false;
-            if (dgvStockPoints.Columns.Contains("NameColumn"))
-            {
-                dgvStockPoints.Columns["NameColumn"].HeaderText = "Stock Point";
-                dgvStockPoints.Columns["NameColumn"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            }
+            get { return "Stock Point"; }
         }
 
-        private void ClearDetails()
+        protected override bool ShowsSerial
+        {
+            get { return true; }
+        }
+
+        protected override DataTable ListTable()
+        {
+            return new BLMstrStockPoints().SearchDetails();
+        }
+
+        protected override void ClearDetails()
         {
             boMain = new BOMstrStockPoints();
             txtStockPointName.Text = "";
@@ -54,62 +48,34 @@ namespace GeneralTools.UIL
             txtStockPointName.Focus();
         }
 
-        private void dgvStockPoints_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        protected override bool FindRecord(long lngNumber)
         {
-            try
-            {
-                if (e.RowIndex < 0) return;
-                boMain = new BLMstrStockPoints().FindDetails(BLCommon.UnboxLongInt(dgvStockPoints.Rows[e.RowIndex].Cells["NumberColumn"].Value));
-                if (boMain == null)
-                {
-                    ClearDetails();
-                    return;
-                }
-                txtStockPointName.Text = boMain.Name;
-                txtStockPointCode.Text = boMain.Code;
-                txtRemarks.Text = boMain.Remarks;
-                chkEnabled.Checked = (boMain.Status == 1);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            boMain = new BLMstrStockPoints().FindDetails(lngNumber);
+            if (boMain == null) return false;
+            txtStockPointName.Text = boMain.Name;
+            txtStockPointCode.Text = boMain.Code;
+            txtRemarks.Text = boMain.Remarks;
+            chkEnabled.Checked = (boMain.Status == 1);
+            return true;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override bool SaveRecord()
         {
-            BLMstrStockPoints blStockPoint = new BLMstrStockPoints();
-            try
-            {
-                boMain.Name = txtStockPointName.Text.Trim();
-                boMain.Code = txtStockPointCode.Text.Trim();
-                boMain.Remarks = txtRemarks.Text.Trim();
-                boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
-                if (blStockPoint.SaveDetails(boMain))
-                {
-                    MessageBox.Show("Stock point '" + boMain.Name + "' saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    ListStockPoints();
-                    ClearDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLMstrStockPoints.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Name = txtStockPointName.Text.Trim();
+            boMain.Code = txtStockPointCode.Text.Trim();
+            boMain.Remarks = txtRemarks.Text.Trim();
+            boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
+            return new BLMstrStockPoints().SaveDetails(boMain);
         }
 
-        private void btnClear_Click(object sender, EventArgs e)
+        protected override string SavedMessage
         {
-            ClearDetails();
+            get { return "Stock point '" + boMain.Name + "' saved"; }
         }
 
-        private void btnClose_Click(object sender, EventArgs e)
+        protected override string SaveError
         {
-            this.Close();
+            get { return BLMstrStockPoints.objErr.ErrorMessage; }
         }
     }
 }

@@ -45,7 +45,7 @@ namespace GeneralTools.UIL
             this.dgvSettings.ReadOnly = true;
             this.dgvSettings.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvSettings.MultiSelect = false;
-            this.dgvSettings.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSettings_CellDoubleClick);
+            this.dgvSettings.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
             // 
             // lblName
             // 
@@ -179,7 +179,7 @@ namespace GeneralTools.UIL
             this.Name = "frmMessageSettings";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Message Settings";
-            this.Load += new System.EventHandler(this.frmMessageSettings_Load);
+            this.Load += new System.EventHandler(this.frmListEntry_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,4 +1,4 @@
-using System;
+using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using GeneralTools.BOL;
@@ -8,9 +8,9 @@ namespace GeneralTools.UIL
 {
     /// <summary>
     /// Message gateways (text message, WhatsApp, e-mail ...): name, kind, URL, text and password.
-    /// Double-click a listed setting to edit it.
+    /// Double-click a listed setting to edit it (frmListEntry).
     /// </summary>
-    public partial class frmMessageSettings : Form
+    public partial class frmMessageSettings : frmListEntry
     {
         private BOConfigMessageSettings boMain = new BOConfigMessageSettings();
 
@@ -19,35 +19,29 @@ namespace GeneralTools.UIL
             InitializeComponent();
         }
 
-        private void frmMessageSettings_Load(object sender, EventArgs e)
+        protected override DataGridView ListGrid
         {
-            try
-            {
-                cboGroup.DisplayMember = "NameColumn";
-                cboGroup.ValueMember = "NumberColumn";
-                cboGroup.DataSource = new BLGeneralOptions().EnumToDataTable(typeof(eCommunicateType));
-                ListSettings();
-                ClearDetails();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            get { return dgvSettings; }
         }
 
-        private void ListSettings()
+        protected override string ListCaption
         {
-            dgvSettings.DataSource = new BLConfigMessageSettings().SearchDetails();
-            if (dgvSettings.Columns.Contains("SlNumber")) dgvSettings.Columns["SlNumber"].Visible = false;
-            if (dgvSettings.Columns.Contains("NumberColumn")) dgvSettings.Columns["NumberColumn"].Visible = false;
-            if (dgvSettings.Columns.Contains("NameColumn"))
-            {
-                dgvSettings.Columns["NameColumn"].HeaderText = "Message Setting";
-                dgvSettings.Columns["NameColumn"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            }
+            get { return "Message Setting"; }
         }
 
-        private void ClearDetails()
+        protected override DataTable ListTable()
+        {
+            return new BLConfigMessageSettings().SearchDetails();
+        }
+
+        protected override void LoadFields()
+        {
+            cboGroup.DisplayMember = "NameColumn";
+            cboGroup.ValueMember = "NumberColumn";
+            cboGroup.DataSource = new BLGeneralOptions().EnumToDataTable(typeof(eCommunicateType));
+        }
+
+        protected override void ClearDetails()
         {
             boMain = new BOConfigMessageSettings();
             txtName.Text = "";
@@ -58,66 +52,38 @@ namespace GeneralTools.UIL
             txtName.Focus();
         }
 
-        private void dgvSettings_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        protected override bool FindRecord(long lngNumber)
         {
-            try
-            {
-                if (e.RowIndex < 0) return;
-                boMain = new BLConfigMessageSettings().FindDetails(BLCommon.UnboxLongInt(dgvSettings.Rows[e.RowIndex].Cells["NumberColumn"].Value));
-                if (boMain == null)
-                {
-                    ClearDetails();
-                    return;
-                }
-                txtName.Text = boMain.Name;
-                txtValue.Text = boMain.SettingsValue;
-                txtValue02.Text = boMain.SettingsValue02;
-                txtPassword.Text = boMain.SettingsPassword;
-                chkEnabled.Checked = (boMain.Status == 1);
-                cboGroup.SelectedValue = (byte)boMain.SettingsGroup;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            boMain = new BLConfigMessageSettings().FindDetails(lngNumber);
+            if (boMain == null) return false;
+            txtName.Text = boMain.Name;
+            txtValue.Text = boMain.SettingsValue;
+            txtValue02.Text = boMain.SettingsValue02;
+            txtPassword.Text = boMain.SettingsPassword;
+            chkEnabled.Checked = (boMain.Status == 1);
+            cboGroup.SelectedValue = (byte)boMain.SettingsGroup;
+            return true;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override bool SaveRecord()
         {
-            BLConfigMessageSettings blSettings = new BLConfigMessageSettings();
-            try
-            {
-                boMain.Name = txtName.Text.Trim();
-                boMain.SettingsValue = txtValue.Text.Trim();
-                boMain.SettingsValue02 = txtValue02.Text;
-                boMain.SettingsPassword = txtPassword.Text;
-                boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
-                boMain.SettingsGroup = BLCommon.UnboxInteger(cboGroup.SelectedValue);
-                if (blSettings.SaveDetails(boMain))
-                {
-                    MessageBox.Show("Message setting saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    ListSettings();
-                    ClearDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLConfigMessageSettings.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Name = txtName.Text.Trim();
+            boMain.SettingsValue = txtValue.Text.Trim();
+            boMain.SettingsValue02 = txtValue02.Text;
+            boMain.SettingsPassword = txtPassword.Text;
+            boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
+            boMain.SettingsGroup = BLCommon.UnboxInteger(cboGroup.SelectedValue);
+            return new BLConfigMessageSettings().SaveDetails(boMain);
         }
 
-        private void btnClear_Click(object sender, EventArgs e)
+        protected override string SavedMessage
         {
-            ClearDetails();
+            get { return "Message setting saved"; }
         }
 
-        private void btnClose_Click(object sender, EventArgs e)
+        protected override string SaveError
         {
-            this.Close();
+            get { return BLConfigMessageSettings.objErr.ErrorMessage; }
         }
     }
 }

@@ -43,7 +43,7 @@ namespace GeneralTools.UIL
             this.dgvSeries.ReadOnly = true;
             this.dgvSeries.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvSeries.MultiSelect = false;
-            this.dgvSeries.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSeries_CellDoubleClick);
+            this.dgvSeries.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
             // 
             // lblSeriesName
             // 
@@ -161,7 +161,7 @@ namespace GeneralTools.UIL
             this.Name = "frmSeriesCreation";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Series Creation";
-            this.Load += new System.EventHandler(this.frmSeriesCreation_Load);
+            this.Load += new System.EventHandler(this.frmListEntry_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

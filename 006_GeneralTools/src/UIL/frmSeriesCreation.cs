@@ -1,4 +1,4 @@
-using System;
+using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using GeneralTools.BOL;
@@ -8,9 +8,9 @@ namespace GeneralTools.UIL
 {
     /// <summary>
     /// Creates or edits a document series (name, code, type, remarks); double-click a listed
-    /// series to edit it.
+    /// series to edit it (frmListEntry).
     /// </summary>
-    public partial class frmSeriesCreation : Form
+    public partial class frmSeriesCreation : frmListEntry
     {
         private BOMstrSeries boMain = new BOMstrSeries();
 
@@ -19,35 +19,29 @@ namespace GeneralTools.UIL
             InitializeComponent();
         }
 
-        private void frmSeriesCreation_Load(object sender, EventArgs e)
+        protected override DataGridView ListGrid
         {
-            try
-            {
-                cboSeriesType.DisplayMember = "NameColumn";
-                cboSeriesType.ValueMember = "NumberColumn";
-                cboSeriesType.DataSource = new BLGeneralOptions().EnumToDataTable(typeof(eSeriesType));
-                ListSeries();
-                ClearDetails();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            get { return dgvSeries; }
         }
 
-        private void ListSeries()
+        protected override string ListCaption
         {
-            dgvSeries.DataSource = new BLMstrSeries().SearchDetails();
-            if (dgvSeries.Columns.Contains("SlNumber")) dgvSeries.Columns["SlNumber"].Visible = false;
-            if (dgvSeries.Columns.Contains("NumberColumn")) dgvSeries.Columns["NumberColumn"].Visible = false;
-            if (dgvSeries.Columns.Contains("NameColumn"))
-            {
-                dgvSeries.Columns["NameColumn"].HeaderText = "Series";
-                dgvSeries.Columns["NameColumn"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            }
+            get { return "Series"; }
         }
 
-        private void ClearDetails()
+        protected override DataTable ListTable()
+        {
+            return new BLMstrSeries().SearchDetails();
+        }
+
+        protected override void LoadFields()
+        {
+            cboSeriesType.DisplayMember = "NameColumn";
+            cboSeriesType.ValueMember = "NumberColumn";
+            cboSeriesType.DataSource = new BLGeneralOptions().EnumToDataTable(typeof(eSeriesType));
+        }
+
+        protected override void ClearDetails()
         {
             boMain = new BOMstrSeries();
             txtSeriesName.Text = "";
@@ -58,64 +52,36 @@ namespace GeneralTools.UIL
             txtSeriesName.Focus();
         }
 
-        private void dgvSeries_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        protected override bool FindRecord(long lngNumber)
         {
-            try
-            {
-                if (e.RowIndex < 0) return;
-                boMain = new BLMstrSeries().FindDetails(BLCommon.UnboxLongInt(dgvSeries.Rows[e.RowIndex].Cells["NumberColumn"].Value));
-                if (boMain == null)
-                {
-                    ClearDetails();
-                    return;
-                }
-                txtSeriesName.Text = boMain.Name;
-                txtSeriesCode.Text = boMain.Code;
-                txtRemarks.Text = boMain.Remarks;
-                chkEnabled.Checked = (boMain.Status == 1);
-                cboSeriesType.SelectedValue = (byte)boMain.Group.Number;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+            boMain = new BLMstrSeries().FindDetails(lngNumber);
+            if (boMain == null) return false;
+            txtSeriesName.Text = boMain.Name;
+            txtSeriesCode.Text = boMain.Code;
+            txtRemarks.Text = boMain.Remarks;
+            chkEnabled.Checked = (boMain.Status == 1);
+            cboSeriesType.SelectedValue = (byte)boMain.Group.Number;
+            return true;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override bool SaveRecord()
         {
-            BLMstrSeries blSeries = new BLMstrSeries();
-            try
-            {
-                boMain.Name = txtSeriesName.Text.Trim();
-                boMain.Code = txtSeriesCode.Text.Trim();
-                boMain.Remarks = txtRemarks.Text.Trim();
-                boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
-                boMain.Group.Number = BLCommon.UnboxLongInt(cboSeriesType.SelectedValue);
-                if (blSeries.SaveDetails(boMain))
-                {
-                    MessageBox.Show("Series '" + boMain.Name + "' saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    ListSeries();
-                    ClearDetails();
-                }
-                else
-                {
-                    MessageBox.Show(BLMstrSeries.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.Name = txtSeriesName.Text.Trim();
+            boMain.Code = txtSeriesCode.Text.Trim();
+            boMain.Remarks = txtRemarks.Text.Trim();
+            boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
+            boMain.Group.Number = BLCommon.UnboxLongInt(cboSeriesType.SelectedValue);
+            return new BLMstrSeries().SaveDetails(boMain);
         }
 
-        private void btnClear_Click(object sender, EventArgs e)
+        protected override string SavedMessage
         {
-            ClearDetails();
+            get { return "Series '" + boMain.Name + "' saved"; }
         }
 
-        private void btnClose_Click(object sender, EventArgs e)
+        protected override string SaveError
         {
-            this.Close();
+            get { return BLMstrSeries.objErr.ErrorMessage; }
         }
     }
 }
