@@ -7,7 +7,7 @@ namespace CysaBex.UIL
     /// <summary>
     /// Copies the current data file to a time-stamped backup file (BODataAccess.BackupDatabase).
     /// </summary>
-    public partial class frmBackupDatabase : Form
+    public partial class frmBackupDatabase : SQLDBAccess.UIL.frmToolDialog
     {
         #region Constructor
 
