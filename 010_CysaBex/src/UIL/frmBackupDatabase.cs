@@ -7,7 +7,7 @@ namespace CysaBex.UIL
     /// <summary>
     /// Copies the current data file to a time-stamped backup file (BODataAccess.BackupDatabase).
     /// </summary>
-    public partial class frmBackupDatabase : SQLDBAccess.UIL.frmToolDialog
+    public partial class frmBackupDatabase : Form
     {
         #region Constructor
 

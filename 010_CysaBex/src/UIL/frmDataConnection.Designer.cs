@@ -17,18 +17,40 @@ namespace CysaBex.UIL
 
         private void InitializeComponent()
         {
+            this.panHeader = new System.Windows.Forms.Panel();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.lblDataFile = new System.Windows.Forms.Label();
             this.txtDataFile = new System.Windows.Forms.TextBox();
             this.btnBrowse = new System.Windows.Forms.Button();
             this.chkOlderVersion = new System.Windows.Forms.CheckBox();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.btnTest = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.dlgDataFile = new System.Windows.Forms.OpenFileDialog();
+            this.panHeader.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // panHeader
+            // 
+            this.panHeader.Controls.Add(this.lblTitle);
+            this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panHeader.Location = new System.Drawing.Point(0, 0);
+            this.panHeader.Name = "panHeader";
+            this.panHeader.Size = new System.Drawing.Size(524, 58);
+            this.panHeader.TabIndex = 0;
             // 
             // lblTitle
             // 
+            this.lblTitle.Location = new System.Drawing.Point(13, 12);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(498, 34);
+            this.lblTitle.TabIndex = 0;
+            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
             this.lblTitle.Text = "Database Settings";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblDataFile
             // 
@@ -68,6 +90,13 @@ namespace CysaBex.UIL
             // 
             this.panel1.Controls.Add(this.btnTest);
             this.panel1.Controls.Add(this.btnSave);
+            this.panel1.Controls.Add(this.btnClose);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 160);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(524, 58);
+            this.panel1.TabIndex = 5;
+            this.panel1.BackColor = System.Drawing.Color.Gainsboro;
             // 
             // btnTest
             // 
@@ -91,6 +120,12 @@ namespace CysaBex.UIL
             // 
             // btnClose
             // 
+            this.btnClose.Location = new System.Drawing.Point(412, 14);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 30);
+            this.btnClose.TabIndex = 2;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // dlgDataFile
@@ -101,25 +136,39 @@ namespace CysaBex.UIL
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(524, 218);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.chkOlderVersion);
             this.Controls.Add(this.btnBrowse);
             this.Controls.Add(this.txtDataFile);
             this.Controls.Add(this.lblDataFile);
+            this.Controls.Add(this.panHeader);
+            this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Margin = new System.Windows.Forms.Padding(4);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmDataConnection";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Database Settings";
             this.Load += new System.EventHandler(this.frmDataConnection_Load);
+            this.panHeader.ResumeLayout(false);
+            this.panHeader.PerformLayout();
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
+        private System.Windows.Forms.Panel panHeader;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblDataFile;
         private System.Windows.Forms.TextBox txtDataFile;
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.CheckBox chkOlderVersion;
+        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnTest;
         private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.OpenFileDialog dlgDataFile;
     }
 }

@@ -10,7 +10,7 @@ namespace CysaBex.UIL
     /// Database settings: the data file and its older-version flag, kept under the program's
     /// registry key with the value names BLDataAccess.GetRegistry reads.
     /// </summary>
-    public partial class frmDataConnection : SQLDBAccess.UIL.frmToolDialog
+    public partial class frmDataConnection : Form
     {
         #region Constructor
 

@@ -17,6 +17,8 @@ namespace CysaBex.UIL
 
         private void InitializeComponent()
         {
+            this.panHeader = new System.Windows.Forms.Panel();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.chkStructure = new System.Windows.Forms.CheckBox();
             this.txtStructure = new System.Windows.Forms.TextBox();
             this.btnStructure = new System.Windows.Forms.Button();
@@ -24,13 +26,33 @@ namespace CysaBex.UIL
             this.txtConfiguration = new System.Windows.Forms.TextBox();
             this.btnConfiguration = new System.Windows.Forms.Button();
             this.pbrUpdate = new System.Windows.Forms.ProgressBar();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.btnUpdate = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.dlgUpdate = new System.Windows.Forms.OpenFileDialog();
+            this.panHeader.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // panHeader
+            // 
+            this.panHeader.Controls.Add(this.lblTitle);
+            this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panHeader.Location = new System.Drawing.Point(0, 0);
+            this.panHeader.Name = "panHeader";
+            this.panHeader.Size = new System.Drawing.Size(524, 58);
+            this.panHeader.TabIndex = 0;
             // 
             // lblTitle
             // 
+            this.lblTitle.Location = new System.Drawing.Point(13, 12);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(498, 34);
+            this.lblTitle.TabIndex = 0;
+            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
             this.lblTitle.Text = "Update Database";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // chkStructure
             // 
@@ -97,6 +119,13 @@ namespace CysaBex.UIL
             // panel1
             // 
             this.panel1.Controls.Add(this.btnUpdate);
+            this.panel1.Controls.Add(this.btnClose);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 200);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(524, 58);
+            this.panel1.TabIndex = 8;
+            this.panel1.BackColor = System.Drawing.Color.Gainsboro;
             // 
             // btnUpdate
             // 
@@ -110,6 +139,12 @@ namespace CysaBex.UIL
             // 
             // btnClose
             // 
+            this.btnClose.Location = new System.Drawing.Point(412, 14);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 30);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // dlgUpdate
@@ -120,6 +155,7 @@ namespace CysaBex.UIL
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(524, 258);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.pbrUpdate);
             this.Controls.Add(this.btnConfiguration);
             this.Controls.Add(this.txtConfiguration);
@@ -127,15 +163,26 @@ namespace CysaBex.UIL
             this.Controls.Add(this.btnStructure);
             this.Controls.Add(this.txtStructure);
             this.Controls.Add(this.chkStructure);
+            this.Controls.Add(this.panHeader);
+            this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Margin = new System.Windows.Forms.Padding(4);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmUpdateDatabase";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Update Database";
             this.Load += new System.EventHandler(this.frmUpdateDatabase_Load);
+            this.panHeader.ResumeLayout(false);
+            this.panHeader.PerformLayout();
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
+        private System.Windows.Forms.Panel panHeader;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.CheckBox chkStructure;
         private System.Windows.Forms.TextBox txtStructure;
         private System.Windows.Forms.Button btnStructure;
@@ -143,7 +190,9 @@ namespace CysaBex.UIL
         private System.Windows.Forms.TextBox txtConfiguration;
         private System.Windows.Forms.Button btnConfiguration;
         private System.Windows.Forms.ProgressBar pbrUpdate;
+        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnUpdate;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.OpenFileDialog dlgUpdate;
     }
 }

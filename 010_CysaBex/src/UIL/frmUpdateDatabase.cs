@@ -8,7 +8,7 @@ namespace CysaBex.UIL
     /// Applies a table-structure file (BLDataAccess.UpdateDatabase) and copies configuration
     /// records from a configuration data file (BLDataAccess.UpdateConfiguration).
     /// </summary>
-    public partial class frmUpdateDatabase : SQLDBAccess.UIL.frmToolDialog
+    public partial class frmUpdateDatabase : Form
     {
         #region Constructor
 

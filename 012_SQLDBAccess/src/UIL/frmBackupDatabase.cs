@@ -10,7 +10,7 @@ namespace SQLDBAccess.UIL
     /// Backs up the current database to a .bak file (BODataBackup) and keeps the backup reminder.
     /// RecurResult is handed in by the caller and read back once the dialog closes.
     /// </summary>
-    public partial class frmBackupDatabase : frmToolDialog
+    public partial class frmBackupDatabase : Form
     {
         BODataBackup boBackup = new BODataBackup();
 

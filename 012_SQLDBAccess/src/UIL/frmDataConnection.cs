@@ -11,7 +11,7 @@ namespace SQLDBAccess.UIL
     /// Database settings: server, database, user and password, kept under the program's registry
     /// key with the value names BLDataAccess.GetRegistry reads.
     /// </summary>
-    public partial class frmDataConnection : frmToolDialog
+    public partial class frmDataConnection : Form
     {
         #region Constructor
 

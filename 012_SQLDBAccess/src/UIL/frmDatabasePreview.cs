@@ -11,7 +11,7 @@ namespace SQLDBAccess.UIL
     /// Lists the tables of the current database by type and shows the rows of the chosen one.
     /// CysaBex' frmDatabasePreview is this screen on its data file (ListTables, ReadTable).
     /// </summary>
-    public partial class frmDatabasePreview : frmToolDialog
+    public partial class frmDatabasePreview : Form
     {
         #region Constructor
 

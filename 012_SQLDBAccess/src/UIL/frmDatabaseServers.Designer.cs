@@ -17,6 +17,8 @@ namespace SQLDBAccess.UIL
 
         private void InitializeComponent()
         {
+            this.panHeader = new System.Windows.Forms.Panel();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.dgvServers = new System.Windows.Forms.DataGridView();
             this.lblServerName = new System.Windows.Forms.Label();
             this.txtServerName = new System.Windows.Forms.TextBox();
@@ -31,16 +33,36 @@ namespace SQLDBAccess.UIL
             this.lblLocation = new System.Windows.Forms.Label();
             this.txtLocation = new System.Windows.Forms.TextBox();
             this.chkActive = new System.Windows.Forms.CheckBox();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.btnNew = new System.Windows.Forms.Button();
             this.btnTest = new System.Windows.Forms.Button();
             this.btnCreateList = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.panHeader.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvServers)).BeginInit();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // panHeader
+            // 
+            this.panHeader.Controls.Add(this.lblTitle);
+            this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panHeader.Location = new System.Drawing.Point(0, 0);
+            this.panHeader.Name = "panHeader";
+            this.panHeader.Size = new System.Drawing.Size(760, 58);
+            this.panHeader.TabIndex = 0;
             // 
             // lblTitle
             // 
+            this.lblTitle.Location = new System.Drawing.Point(13, 12);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(734, 34);
+            this.lblTitle.TabIndex = 0;
+            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
             this.lblTitle.Text = "Data Servers";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // dgvServers
             // 
@@ -165,6 +187,13 @@ namespace SQLDBAccess.UIL
             this.panel1.Controls.Add(this.btnTest);
             this.panel1.Controls.Add(this.btnCreateList);
             this.panel1.Controls.Add(this.btnSave);
+            this.panel1.Controls.Add(this.btnClose);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 380);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(760, 58);
+            this.panel1.TabIndex = 15;
+            this.panel1.BackColor = System.Drawing.Color.Gainsboro;
             // 
             // btnNew
             // 
@@ -208,6 +237,12 @@ namespace SQLDBAccess.UIL
             // 
             // btnClose
             // 
+            this.btnClose.Location = new System.Drawing.Point(648, 14);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 30);
+            this.btnClose.TabIndex = 4;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // frmDatabaseServers
@@ -215,6 +250,7 @@ namespace SQLDBAccess.UIL
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(760, 438);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.chkActive);
             this.Controls.Add(this.txtLocation);
             this.Controls.Add(this.lblLocation);
@@ -229,16 +265,27 @@ namespace SQLDBAccess.UIL
             this.Controls.Add(this.txtServerName);
             this.Controls.Add(this.lblServerName);
             this.Controls.Add(this.dgvServers);
+            this.Controls.Add(this.panHeader);
+            this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Margin = new System.Windows.Forms.Padding(4);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmDatabaseServers";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Data Servers";
             this.Load += new System.EventHandler(this.frmDatabaseServers_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvServers)).EndInit();
+            this.panHeader.ResumeLayout(false);
+            this.panHeader.PerformLayout();
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
+        private System.Windows.Forms.Panel panHeader;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.DataGridView dgvServers;
         private System.Windows.Forms.Label lblServerName;
         private System.Windows.Forms.TextBox txtServerName;
@@ -253,9 +300,11 @@ namespace SQLDBAccess.UIL
         private System.Windows.Forms.Label lblLocation;
         private System.Windows.Forms.TextBox txtLocation;
         private System.Windows.Forms.CheckBox chkActive;
+        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnNew;
         private System.Windows.Forms.Button btnTest;
         private System.Windows.Forms.Button btnCreateList;
         private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnClose;
     }
 }

@@ -11,7 +11,7 @@ namespace SQLDBAccess.UIL
     /// Keeps the data servers of the ConfigDataServer table (BLConfigDataServer) and writes the
     /// active ones to Servers.xml beside the program, the list EADataAccess.ReadDataServers reads.
     /// </summary>
-    public partial class frmDatabaseServers : frmToolDialog
+    public partial class frmDatabaseServers : Form
     {
         BOConfigDataServer boServer = new BOConfigDataServer();
 

@@ -17,6 +17,8 @@ namespace SQLDBAccess.UIL
 
         private void InitializeComponent()
         {
+            this.panHeader = new System.Windows.Forms.Panel();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.lblServer = new System.Windows.Forms.Label();
             this.txtServer = new System.Windows.Forms.TextBox();
             this.lblDatabase = new System.Windows.Forms.Label();
@@ -25,13 +27,33 @@ namespace SQLDBAccess.UIL
             this.txtPath = new System.Windows.Forms.TextBox();
             this.btnBrowse = new System.Windows.Forms.Button();
             this.pbrDownload = new System.Windows.Forms.ProgressBar();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.btnDownload = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.dlgPath = new System.Windows.Forms.FolderBrowserDialog();
+            this.panHeader.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // panHeader
+            // 
+            this.panHeader.Controls.Add(this.lblTitle);
+            this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panHeader.Location = new System.Drawing.Point(0, 0);
+            this.panHeader.Name = "panHeader";
+            this.panHeader.Size = new System.Drawing.Size(524, 58);
+            this.panHeader.TabIndex = 0;
             // 
             // lblTitle
             // 
+            this.lblTitle.Location = new System.Drawing.Point(13, 12);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(498, 34);
+            this.lblTitle.TabIndex = 0;
+            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
             this.lblTitle.Text = "Download Database";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblServer
             // 
@@ -101,6 +123,13 @@ namespace SQLDBAccess.UIL
             // panel1
             // 
             this.panel1.Controls.Add(this.btnDownload);
+            this.panel1.Controls.Add(this.btnClose);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 246);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(524, 58);
+            this.panel1.TabIndex = 9;
+            this.panel1.BackColor = System.Drawing.Color.Gainsboro;
             // 
             // btnDownload
             // 
@@ -114,6 +143,12 @@ namespace SQLDBAccess.UIL
             // 
             // btnClose
             // 
+            this.btnClose.Location = new System.Drawing.Point(412, 14);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 30);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // dlgPath
@@ -124,6 +159,7 @@ namespace SQLDBAccess.UIL
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(524, 304);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.pbrDownload);
             this.Controls.Add(this.btnBrowse);
             this.Controls.Add(this.txtPath);
@@ -132,15 +168,26 @@ namespace SQLDBAccess.UIL
             this.Controls.Add(this.lblDatabase);
             this.Controls.Add(this.txtServer);
             this.Controls.Add(this.lblServer);
+            this.Controls.Add(this.panHeader);
+            this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Margin = new System.Windows.Forms.Padding(4);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmDownloadDatabase";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Download Database";
             this.Load += new System.EventHandler(this.frmDownloadDatabase_Load);
+            this.panHeader.ResumeLayout(false);
+            this.panHeader.PerformLayout();
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
+        private System.Windows.Forms.Panel panHeader;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblServer;
         private System.Windows.Forms.TextBox txtServer;
         private System.Windows.Forms.Label lblDatabase;
@@ -149,7 +196,9 @@ namespace SQLDBAccess.UIL
         private System.Windows.Forms.TextBox txtPath;
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.ProgressBar pbrDownload;
+        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnDownload;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.FolderBrowserDialog dlgPath;
     }
 }

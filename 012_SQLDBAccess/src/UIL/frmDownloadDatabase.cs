@@ -9,7 +9,7 @@ namespace SQLDBAccess.UIL
     /// Downloads every table of the current database as XML files into a dated folder under the
     /// chosen path (BLDataAccess.DownloadDatabase).
     /// </summary>
-    public partial class frmDownloadDatabase : frmToolDialog
+    public partial class frmDownloadDatabase : Form
     {
         BODataDownload boDownload = new BODataDownload();
 

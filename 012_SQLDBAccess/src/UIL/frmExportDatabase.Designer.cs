@@ -17,6 +17,8 @@ namespace SQLDBAccess.UIL
 
         private void InitializeComponent()
         {
+            this.panHeader = new System.Windows.Forms.Panel();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.grpDestination = new System.Windows.Forms.GroupBox();
             this.lblServer = new System.Windows.Forms.Label();
             this.txtServer = new System.Windows.Forms.TextBox();
@@ -32,13 +34,33 @@ namespace SQLDBAccess.UIL
             this.btnSelect = new System.Windows.Forms.Button();
             this.chkLstTables = new System.Windows.Forms.CheckedListBox();
             this.pbrExport = new System.Windows.Forms.ProgressBar();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.btnExport = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.panHeader.SuspendLayout();
             this.grpDestination.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // panHeader
+            // 
+            this.panHeader.Controls.Add(this.lblTitle);
+            this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panHeader.Location = new System.Drawing.Point(0, 0);
+            this.panHeader.Name = "panHeader";
+            this.panHeader.Size = new System.Drawing.Size(524, 58);
+            this.panHeader.TabIndex = 0;
             // 
             // lblTitle
             // 
+            this.lblTitle.Location = new System.Drawing.Point(13, 12);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(498, 34);
+            this.lblTitle.TabIndex = 0;
+            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
             this.lblTitle.Text = "Export Database";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // grpDestination
             // 
@@ -176,6 +198,13 @@ namespace SQLDBAccess.UIL
             // panel1
             // 
             this.panel1.Controls.Add(this.btnExport);
+            this.panel1.Controls.Add(this.btnClose);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 452);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(524, 58);
+            this.panel1.TabIndex = 7;
+            this.panel1.BackColor = System.Drawing.Color.Gainsboro;
             // 
             // btnExport
             // 
@@ -189,6 +218,12 @@ namespace SQLDBAccess.UIL
             // 
             // btnClose
             // 
+            this.btnClose.Location = new System.Drawing.Point(412, 14);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 30);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // frmExportDatabase
@@ -196,23 +231,35 @@ namespace SQLDBAccess.UIL
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(524, 510);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.pbrExport);
             this.Controls.Add(this.chkLstTables);
             this.Controls.Add(this.btnSelect);
             this.Controls.Add(this.cboTableTypes);
             this.Controls.Add(this.lblTableType);
             this.Controls.Add(this.grpDestination);
+            this.Controls.Add(this.panHeader);
+            this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Margin = new System.Windows.Forms.Padding(4);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmExportDatabase";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Export Database";
             this.Load += new System.EventHandler(this.frmExportDatabase_Load);
+            this.panHeader.ResumeLayout(false);
+            this.panHeader.PerformLayout();
             this.grpDestination.ResumeLayout(false);
             this.grpDestination.PerformLayout();
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
+        private System.Windows.Forms.Panel panHeader;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.GroupBox grpDestination;
         private System.Windows.Forms.Label lblServer;
         private System.Windows.Forms.TextBox txtServer;
@@ -228,6 +275,8 @@ namespace SQLDBAccess.UIL
         private System.Windows.Forms.Button btnSelect;
         private System.Windows.Forms.CheckedListBox chkLstTables;
         private System.Windows.Forms.ProgressBar pbrExport;
+        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnExport;
+        private System.Windows.Forms.Button btnClose;
     }
 }

@@ -12,7 +12,7 @@ namespace SQLDBAccess.UIL
     /// Copies the rows of the ticked tables of the current database into the same tables of a
     /// destination database (BLDataAccess.ExportDatabaseTableData), replacing the rows there.
     /// </summary>
-    public partial class frmExportDatabase : frmToolDialog
+    public partial class frmExportDatabase : Form
     {
         bool blnSelectAll = false;
 

@@ -13,7 +13,7 @@ namespace SQLDBAccess.UIL
     /// cell. The connection is set back to the current database afterwards. frmMultipleBackup and
     /// frmMultipleDownload give the job, its folder and its progress bar.
     /// </summary>
-    public abstract partial class frmMultipleDatabases : frmToolDialog
+    public abstract partial class frmMultipleDatabases : Form
     {
         DataTable dtServers = new DataTable();
         bool blnSelectAll = false;

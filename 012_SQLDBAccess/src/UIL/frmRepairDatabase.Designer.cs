@@ -17,6 +17,8 @@ namespace SQLDBAccess.UIL
 
         private void InitializeComponent()
         {
+            this.panHeader = new System.Windows.Forms.Panel();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.optRestore = new System.Windows.Forms.RadioButton();
             this.optAttach = new System.Windows.Forms.RadioButton();
             this.lblServer = new System.Windows.Forms.Label();
@@ -34,13 +36,33 @@ namespace SQLDBAccess.UIL
             this.btnLogFile = new System.Windows.Forms.Button();
             this.chkReplace = new System.Windows.Forms.CheckBox();
             this.chkSaveInfo = new System.Windows.Forms.CheckBox();
+            this.panel1 = new System.Windows.Forms.Panel();
             this.btnRepair = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.dlgFile = new System.Windows.Forms.OpenFileDialog();
+            this.panHeader.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // panHeader
+            // 
+            this.panHeader.Controls.Add(this.lblTitle);
+            this.panHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panHeader.Location = new System.Drawing.Point(0, 0);
+            this.panHeader.Name = "panHeader";
+            this.panHeader.Size = new System.Drawing.Size(524, 58);
+            this.panHeader.TabIndex = 0;
             // 
             // lblTitle
             // 
+            this.lblTitle.Location = new System.Drawing.Point(13, 12);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(498, 34);
+            this.lblTitle.TabIndex = 0;
+            this.lblTitle.Font = new System.Drawing.Font("Calibri", 14F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
             this.lblTitle.Text = "Repair Database";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // optRestore
             // 
@@ -189,6 +211,13 @@ namespace SQLDBAccess.UIL
             // panel1
             // 
             this.panel1.Controls.Add(this.btnRepair);
+            this.panel1.Controls.Add(this.btnClose);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 346);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(524, 58);
+            this.panel1.TabIndex = 18;
+            this.panel1.BackColor = System.Drawing.Color.Gainsboro;
             // 
             // btnRepair
             // 
@@ -202,6 +231,12 @@ namespace SQLDBAccess.UIL
             // 
             // btnClose
             // 
+            this.btnClose.Location = new System.Drawing.Point(412, 14);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(100, 30);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // dlgFile
@@ -212,6 +247,7 @@ namespace SQLDBAccess.UIL
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(524, 404);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.chkSaveInfo);
             this.Controls.Add(this.chkReplace);
             this.Controls.Add(this.btnLogFile);
@@ -229,15 +265,26 @@ namespace SQLDBAccess.UIL
             this.Controls.Add(this.lblServer);
             this.Controls.Add(this.optAttach);
             this.Controls.Add(this.optRestore);
+            this.Controls.Add(this.panHeader);
+            this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Margin = new System.Windows.Forms.Padding(4);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmRepairDatabase";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Repair Database";
             this.Load += new System.EventHandler(this.frmRepairDatabase_Load);
+            this.panHeader.ResumeLayout(false);
+            this.panHeader.PerformLayout();
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
+        private System.Windows.Forms.Panel panHeader;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.RadioButton optRestore;
         private System.Windows.Forms.RadioButton optAttach;
         private System.Windows.Forms.Label lblServer;
@@ -255,7 +302,9 @@ namespace SQLDBAccess.UIL
         private System.Windows.Forms.Button btnLogFile;
         private System.Windows.Forms.CheckBox chkReplace;
         private System.Windows.Forms.CheckBox chkSaveInfo;
+        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnRepair;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.OpenFileDialog dlgFile;
     }
 }

@@ -11,7 +11,7 @@ namespace SQLDBAccess.UIL
     /// data and log files (BLDataRestore.AttachDatabase). Both leave the connection on the server
     /// alone, so the current database is connected again afterwards.
     /// </summary>
-    public partial class frmRepairDatabase : frmToolDialog
+    public partial class frmRepairDatabase : Form
     {
         #region Constructor
 

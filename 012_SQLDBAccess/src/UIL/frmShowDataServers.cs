@@ -9,7 +9,7 @@ namespace SQLDBAccess.UIL
     /// Lists the saved data servers (EADataAccess.ReadDataServers) for a choice. ServerSelected is
     /// 1 only when a row was picked; MyServerName, MyDatabaseName and MyDescription then hold it.
     /// </summary>
-    public partial class frmShowDataServers : frmToolDialog
+    public partial class frmShowDataServers : Form
     {
         #region Properties
 
