@@ -47,13 +47,21 @@ namespace SQLDBAccess.UIL
         {
             BODataServer boTest = new BODataServer();
 
+            boTest.ServerName = this.txtServer.Text.Trim();
+            boTest.DatabaseName = this.txtDatabase.Text.Trim();
+            boTest.UserName = this.txtUserName.Text.Trim();
+            boTest.Password = this.txtPassword.Text;
+            TestConnection(boTest);
+        }
+
+        /// <summary>
+        /// Tries a connection with boTest's server, database and login and says whether it
+        /// succeeded (the Test buttons of this screen, Data Servers and Export Database).
+        /// </summary>
+        internal static void TestConnection(BODataServer boTest)
+        {
             try
             {
-                boTest.ServerName = this.txtServer.Text.Trim();
-                boTest.DatabaseName = this.txtDatabase.Text.Trim();
-                boTest.UserName = this.txtUserName.Text.Trim();
-                boTest.Password = this.txtPassword.Text;
-
                 Cursor.Current = Cursors.WaitCursor;
                 if (new BLDataAccess().TestConnection(boTest))
                 {

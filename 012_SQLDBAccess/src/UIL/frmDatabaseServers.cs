@@ -102,30 +102,11 @@ namespace SQLDBAccess.UIL
         {
             BODataServer boTest = new BODataServer();
 
-            try
-            {
-                boTest.ServerName = this.txtServerName.Text.Trim();
-                boTest.DatabaseName = this.txtDatabaseName.Text.Trim();
-                boTest.UserName = this.txtUserName.Text.Trim();
-                boTest.Password = this.txtPassword.Text;
-
-                Cursor.Current = Cursors.WaitCursor;
-                if (new BLDataAccess().TestConnection(boTest))
-                {
-                    Cursor.Current = Cursors.Default;
-                    MessageBox.Show("Connection succeeded", "Test Connection", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    Cursor.Current = Cursors.Default;
-                    MessageBox.Show(BLDataAccess.objErr.ErrorMessage, "Test Connection", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-            }
-            catch (Exception exc)
-            {
-                Cursor.Current = Cursors.Default;
-                MessageBox.Show(exc.Message, "Test Connection", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boTest.ServerName = this.txtServerName.Text.Trim();
+            boTest.DatabaseName = this.txtDatabaseName.Text.Trim();
+            boTest.UserName = this.txtUserName.Text.Trim();
+            boTest.Password = this.txtPassword.Text;
+            frmDataConnection.TestConnection(boTest);
         }
 
         private void btnSave_Click(object sender, EventArgs e)

@@ -66,25 +66,7 @@ namespace SQLDBAccess.UIL
 
         private void btnTest_Click(object sender, EventArgs e)
         {
-            try
-            {
-                Cursor.Current = Cursors.WaitCursor;
-                if (new BLDataAccess().TestConnection(this.Destination()))
-                {
-                    Cursor.Current = Cursors.Default;
-                    MessageBox.Show("Connection succeeded", "Test Connection", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    Cursor.Current = Cursors.Default;
-                    MessageBox.Show(BLDataAccess.objErr.ErrorMessage, "Test Connection", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-            }
-            catch (Exception exc)
-            {
-                Cursor.Current = Cursors.Default;
-                MessageBox.Show(exc.Message, "Test Connection", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            frmDataConnection.TestConnection(this.Destination());
         }
 
         private void btnSelect_Click(object sender, EventArgs e)
