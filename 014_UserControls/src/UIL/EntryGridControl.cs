@@ -462,6 +462,13 @@ namespace UserControls.UIL
 		{
 			try
 			{
+				// For Mono: it ends an edit by removing the focused editing control, then selects the
+				// form's next control and raises Enter on this control again (.NET moves the focus to
+				// the grid first), and the host's Enter handler moves the current cell away.
+				if (this.dgcMain.EditingControl != null && this.dgcMain.EditingControl.Focused)
+				{
+					this.dgcMain.Focus();
+				}
 				if (this.CellValidated != null)
 				{
 					this.CellValidated(sender, e);
