@@ -93,6 +93,37 @@ namespace Enterprise.Tests
             Assert.False(blHead.SaveValidation(boHead));
             Assert.StartsWith("Invoice calculation mismatch", blHead.objErr.ErrorMessage);
         }
+
+        [Fact]
+        public void QuantityTypedInTheGridEndsItsOwnEdit()
+        {
+            // The entry screens move the cursor to the item code when the grid is entered.
+            using (Form frmHost = new Form())
+            {
+                UserControls.UIL.EntryGridControl egcItems = new UserControls.UIL.EntryGridControl();
+                frmHost.Controls.Add(egcItems);
+                egcItems.GridColumns = new UserControls.UIL.DGVColumn[] {
+                    new UserControls.UIL.DGVColumn { Name = "ItemCode", Title = "Code", Visible = true, Focus = true },
+                    new UserControls.UIL.DGVColumn { Name = "Quantity", Title = "Quantity", Visible = true, Focus = true } };
+                egcItems.Enter += (sender, e) => egcItems.dgcMain.CurrentCell = egcItems.dgcMain[0, 0];
+                int intEndEditColumn = -1;
+                egcItems.CellEndEdit += (sender, e) => intEndEditColumn = e.ColumnIndex;
+                frmHost.Show();
+                egcItems.dgcMain.Rows.Add("1", "0");
+                egcItems.dgcMain.Focus();
+                Application.DoEvents();
+
+                egcItems.dgcMain.CurrentCell = egcItems.dgcMain[1, 0];
+                egcItems.dgcMain.BeginEdit(true);
+                egcItems.dgcMain.EditingControl.Text = "3";
+                egcItems.dgcMain.EditingControl.Focus();
+                Application.DoEvents();
+                egcItems.dgcMain.EndEdit();
+
+                Assert.Equal(1, intEndEditColumn);
+                Assert.Equal("3", egcItems.dgcMain[1, 0].Value);
+            }
+        }
     }
 
     /// <summary>A sales invoice saved, read back and shown in the invoice preview, on the stand-in.</summary>
