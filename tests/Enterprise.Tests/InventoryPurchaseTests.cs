@@ -162,5 +162,25 @@ namespace Enterprise.Tests
             Assert.True(blStock.SaveDetails(boStock), blStock.objErr.ErrorMessage);
             Assert.Equal(4, new BLMstrItemDetails().FindCurrentStock(8));
         }
+
+        [Fact]
+        public void StockEntryGridTakesTheColumnSettingsOfItsType()
+        {
+            // Stock adjust settings that name only the item (103) and the quantity (109).
+            System.Data.DataTable dtbColumns = new System.Data.DataTable();
+            foreach (string strColumn in new[] { "ColumnNumber", "ValueViewWidth", "ValueColumnFocus", "ValueColumnLocked" }) dtbColumns.Columns.Add(strColumn, typeof(int));
+            dtbColumns.Columns.Add("ValueViewCaption");
+            dtbColumns.Rows.Add(103, 200, 1, 0, "Article");
+            dtbColumns.Rows.Add(109, 90, 1, 0, "Qty");
+            BOTransInventoryHead.ColumnSettingsStockAdjust = new BOSettingsInventory { SettingsDetails = dtbColumns };
+            using (Inventory.UIL.frmTransStockEntry frmStock = new Inventory.UIL.frmTransStockEntry { boMain = new BOTransStockAdjustHead() })
+            {
+                frmStock.Show();
+                System.Windows.Forms.DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmStock.Controls.Find("egcItems", true)[0]).dgcMain;
+                Assert.Equal("Article", dgvItems.Columns["ItemName"].HeaderText);
+                Assert.True(dgvItems.Columns["Quantity"].Visible);
+                Assert.False(dgvItems.Columns["UnitPrice"].Visible);
+            }
+        }
     }
 }

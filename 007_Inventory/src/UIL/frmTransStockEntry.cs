@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 
 using BasicTools.BLL;
@@ -79,26 +80,23 @@ namespace Inventory.UIL
         }
 
         /// <summary>
-        /// Columns follow eColTransStock; the current and physical stock columns are shown only
-        /// for physical stock.
+        /// Columns follow eColTransStock. Caption, width, focus and lock come from the column
+        /// settings EAInventory.StockTransaction loads for the type, found by the configured column
+        /// number in BOTransInventoryHead.ColumnNumbers; a column with no setting is hidden.
         /// </summary>
         private void GridColumnSettings()
         {
             bool blnPhysical = (boMain.TransTypeNumber == (int)eTransType.PHYSICALSTOCK);
-            // One row a column, in the order of eColTransBasic and then eColTransStock, whose
+            DataRow[] arrSetting;
+            // One name a column, in the order of eColTransBasic and then eColTransStock, whose
             // numbers BLTransStockDetails.CellEditCompleted works by.
-            string[,] vstrSetting =
+            string[] vstrNames =
                 {
-                    { "SlNumber", "No", "40" }, { "ItemCode", "Code", "100" }, { "ItemName", "Item", "300" },
-                    { "ItemRemarks", "Remarks", "0" }, { "BatchCode", "Batch", "0" }, { "UnitCode", "Unit", "60" },
-                    { "HSNCode", "HSN", "0" }, { "ExpiryDate", "Expiry", "0" }, { "MRPrice", "MRP", "80" },
-                    { "CurrentStock", "Stock", blnPhysical ? "90" : "0" }, { "PhysicalStock", "Physical", blnPhysical ? "90" : "0" },
-                    { "Quantity", "Quantity", "90" }, { "UnitPrice", "Price", "90" }, { "GrossAmount", "Amount", "110" },
-                    { "GSTRate", "GST%", "0" }, { "CessRate", "Cess%", "0" }, { "WastageRate", "Wastage%", "0" },
-                    { "PackingExpRate", "Packing%", "0" }, { "OtherExpRate", "Expense%", "0" }, { "ItemCostRate", "Cost%", "0" },
-                    { "ItemCostAmount", "Cost", "0" }, { "ItemNumber", "ItemNumber", "0" }
+                    "SlNumber", "ItemCode", "ItemName", "ItemRemarks", "BatchCode", "UnitCode", "HSNCode", "ExpiryDate", "MRPrice",
+                    "CurrentStock", "PhysicalStock", "Quantity", "UnitPrice", "GrossAmount", "GSTRate", "CessRate", "WastageRate",
+                    "PackingExpRate", "OtherExpRate", "ItemCostRate", "ItemCostAmount", "ItemNumber"
                 };
-            int intCount = vstrSetting.GetLength(0);
+            int intCount = vstrNames.Length;
             DGVColumn[] pColumns = new DGVColumn[intCount];
 
             for (int intRow = 0; intRow < intCount; intRow++)
@@ -106,11 +104,18 @@ namespace Inventory.UIL
                 pColumns[intRow] = new DGVColumn();
                 pColumns[intRow].Order = intRow;
                 pColumns[intRow].Number = intRow;
-                pColumns[intRow].Name = vstrSetting[intRow, 0];
-                pColumns[intRow].Title = vstrSetting[intRow, 1];
-                pColumns[intRow].Width = Convert.ToInt16(vstrSetting[intRow, 2]);
+                pColumns[intRow].Name = vstrNames[intRow];
+                pColumns[intRow].Width = 0;
+                arrSetting = new BLConfigSettingsColumn().GetSettingsTableRow(boMain.TransTypeNumber, "ColumnNumber = " + BOTransInventoryHead.ColumnNumbers[intRow]);
+                if (arrSetting != null && arrSetting.Length > 0)
+                {
+                    pColumns[intRow].Title = BLCommon.UnboxString(arrSetting[0]["ValueViewCaption"], 250);
+                    pColumns[intRow].Width = BLCommon.UnboxInteger(arrSetting[0]["ValueViewWidth"]);
+                    pColumns[intRow].Focus = BLCommon.CheckStateToBool(BLCommon.UnboxByte(arrSetting[0]["ValueColumnFocus"]));
+                    pColumns[intRow].Locked = BLCommon.CheckStateToBool(BLCommon.UnboxByte(arrSetting[0]["ValueColumnLocked"]));
+                }
                 pColumns[intRow].Visible = (pColumns[intRow].Width != 0);
-                pColumns[intRow].Focus = pColumns[intRow].Visible;
+                pColumns[intRow].Focus = pColumns[intRow].Focus && pColumns[intRow].Visible;
                 pColumns[intRow].Align = (intRow >= 1 && intRow <= 7) ? DataGridViewContentAlignment.MiddleLeft : DataGridViewContentAlignment.MiddleRight;
             }
             pColumns[(int)eColTransBasic.ItemName].HasLookup = true;
@@ -122,7 +127,7 @@ namespace Inventory.UIL
             pColumns[(int)eColTransStock.GrossAmount].Locked = true;
             pColumns[(int)eColTransStock.GrossAmount].Focus = false;
             // For physical stock the quantity is worked out from the counted stock.
-            pColumns[(int)eColTransStock.Quantity].Locked = blnPhysical;
+            pColumns[(int)eColTransStock.Quantity].Locked = pColumns[(int)eColTransStock.Quantity].Locked || blnPhysical;
             pColumns[(int)eColTransStock.Quantity].Total = true;
             pColumns[(int)eColTransStock.GrossAmount].Total = true;
 
