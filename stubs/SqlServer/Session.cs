@@ -277,7 +277,7 @@ namespace SqlServerStandIn
                 {
                     if ((m = rgxCreateDb.Match(strPlain)).Success) { Program.EnsureDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
                     if ((m = rgxDropDb.Match(strPlain)).Success) { DropDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
-                    PgStatement stmPg = TSql.Rewrite(lstToks, ColumnsOf);
+                    PgStatement stmPg = TSql.Rewrite(lstToks, ColumnsOf, TypesOf);
                     Execute(stmPg, dicValues, intDone);
                 }
                 catch (Exception ex) when (ex is PostgresException || ex is NpgsqlException || ex is InvalidCastException || ex is FormatException || ex is OverflowException || ex is ArgumentException)
@@ -297,6 +297,26 @@ namespace SqlServerStandIn
             using NpgsqlCommand cmd = new NpgsqlCommand(strSql, cnPg);
             using NpgsqlDataReader rdr = cmd.ExecuteReader();
             return Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).ToList();
+        }
+
+        /// <summary>The column types of a query, asked of PostgreSQL (for a UNION's '' items); a failure leaves the transaction as it was.</summary>
+        List<string> TypesOf(string strSql)
+        {
+            if (trnPg != null) Exec("SAVEPOINT mssql_types");
+            try
+            {
+                List<string> lstTypes;
+                using (NpgsqlCommand cmd = new NpgsqlCommand(strSql, cnPg))
+                using (NpgsqlDataReader rdr = cmd.ExecuteReader())
+                    lstTypes = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetDataTypeName).ToList();
+                if (trnPg != null) Exec("RELEASE SAVEPOINT mssql_types");
+                return lstTypes;
+            }
+            catch (Exception)
+            {
+                if (trnPg != null) Exec("ROLLBACK TO SAVEPOINT mssql_types");
+                throw;
+            }
         }
 
         /// <summary>sp_reset_connection (a pooled connection taken again): no transaction, the login's database.</summary>

@@ -248,7 +248,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>Rewrites one T-SQL statement for PostgreSQL.</summary>
-        public static PgStatement Rewrite(List<Tok> lstIn, Func<string, List<string>> fncColumns)
+        public static PgStatement Rewrite(List<Tok> lstIn, Func<string, List<string>> fncColumns, Func<string, List<string>> fncTypes = null)
         {
             PgStatement stmOut = new PgStatement();
             List<Tok> t = Trim(lstIn);
@@ -261,7 +261,9 @@ namespace SqlServerStandIn
             if (t.Count > 2 && t[0].Is("ALTER") && t[Next(t, 0)].Is("TABLE")) return AlterTable(t, stmOut);
             if (t.Count > 2 && t[0].Is("UPDATE")) t = UpdateFrom(t);
             stmOut.Columns = fncColumns;
-            stmOut.Sql.Add(Text(Expressions(t, stmOut)));
+            List<Tok> lstOut = Expressions(t, stmOut);
+            if (fncTypes != null) UnionBlanks(lstOut, fncTypes);
+            stmOut.Sql.Add(Text(lstOut));
             stmOut.Ddl = t.Count > 0 && (t[0].Is("DROP") || t[0].Is("CREATE"));
             return stmOut;
         }
@@ -561,6 +563,60 @@ namespace SqlServerStandIn
             t.RemoveRange(o, e - o);
             t.Insert(o, W(sbNew.ToString() + " AS "));
             return o;
+        }
+
+        static readonly HashSet<string> setNumbers = new HashSet<string> { "smallint", "integer", "bigint", "real", "double precision" };
+
+        /// <summary>
+        /// SQL Server gives a UNION column the type of highest precedence among its branches, so a bare ''
+        /// select item beside an int or float column of another branch becomes 0; PostgreSQL refuses '' as a
+        /// number. The union's column types are asked of the server (those items as NULL) and each such
+        /// item under a number column is written 0.
+        /// </summary>
+        static void UnionBlanks(List<Tok> t, Func<string, List<string>> fncTypes)
+        {
+            HashSet<int> setDone = new HashSet<int>();
+            for (int u = 0; u < t.Count; u++)
+            {
+                if (!t[u].Is("UNION")) continue;
+                int o = u - 1, d = 0;
+                for (; o >= 0; o--)
+                {
+                    if (t[o].IsSym(")")) d++;
+                    else if (t[o].IsSym("(")) { if (d == 0) break; d--; }
+                }
+                if (!setDone.Add(o)) continue;
+                int e = o < 0 ? t.Count : Close(t, o);
+                // The select items of each branch at the union's own depth: (index of a bare '', or -1).
+                List<List<int>> lstBranches = new List<List<int>>();
+                List<int> lstItems = null;
+                bool blnList = false, blnBlank = false;
+                d = 0;
+                for (int i = o + 1; i < e; i++)
+                {
+                    if (t[i].IsSym("(")) d++;
+                    if (t[i].IsSym(")")) d--;
+                    if (d != 0 || t[i].Kind == TK.Space) continue;
+                    if (t[i].Is("SELECT")) { lstItems = new List<int> { -1 }; lstBranches.Add(lstItems); blnList = true; continue; }
+                    if (t[i].Is("FROM") || t[i].Is("UNION")) { blnList = false; continue; }
+                    if (!blnList) continue;
+                    if (t[i].IsSym(",")) { lstItems.Add(-1); continue; }
+                    int p = i - 1;
+                    while (t[p].Kind == TK.Space) p--;
+                    int n = Next(t, i);
+                    if (t[i].Kind == TK.Str && t[i].Text == "" && (t[p].Is("SELECT") || t[p].IsSym(",")) && (n >= e || t[n].IsSym(",") || t[n].Is("AS") || t[n].Is("FROM")))
+                    { lstItems[lstItems.Count - 1] = i; blnBlank = true; }
+                }
+                if (!blnBlank) continue;
+                List<Tok> lstProbe = t.GetRange(o + 1, e - o - 1).ToList();
+                foreach (int i in lstBranches.SelectMany(b => b).Where(i => i >= 0)) lstProbe[i - o - 1] = W("NULL");
+                List<string> lstTypes;
+                try { lstTypes = fncTypes("SELECT * FROM (" + Text(lstProbe) + ") AS mssql_union LIMIT 0"); }
+                catch (Exception) { continue; }
+                foreach (List<int> lstBranch in lstBranches)
+                    for (int k = 0; k < lstBranch.Count && k < lstTypes.Count; k++)
+                        if (lstBranch[k] >= 0 && setNumbers.Contains(lstTypes[k])) t[lstBranch[k]] = new Tok(TK.Num, "0");
+            }
         }
 
         static List<Tok> TableName(List<Tok> t, ref int i)

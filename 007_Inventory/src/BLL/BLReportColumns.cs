@@ -25,7 +25,7 @@ namespace Inventory.BLL
                 // space; Time and TransHeadNumber are set up this way.
                 string[,] strCols = {
                                     {"SlNumber","1","SlNo"          ,"50","","","" },
-                                    {"SeriesName","2","Series"          ,"60","","","" },
+                                    {"SeriesCode","2","Series"          ,"60","","","" },
                                     {"TransactionNumber","3","Number"   ,"80","","","" },
                                     {"TransactionDate","4","Date"         ,"100","","","" },
                                     {"EnrtyDateTime","5","Time"        ,"0","","","" },
@@ -45,7 +45,7 @@ namespace Inventory.BLL
                 int intColCount = 16;
 
                 UserControls.UIL.DGVColumn[] dgvCol = TransTools.BLL.BLReportGeneral.CreateReportColumns(strCols, intColCount);
-                // Indexes 0 and 1 are SlNumber and SeriesName. Reordering the rows above would
+                // Indexes 0 and 1 are SlNumber and SeriesCode. Reordering the rows above would
                 // move this left alignment onto other columns.
                 dgvCol[0].Align = DataGridViewContentAlignment.MiddleLeft;
                 dgvCol[1].Align = DataGridViewContentAlignment.MiddleLeft;

@@ -216,6 +216,10 @@ namespace TransTools.UIL
                 {
                     boReport.ReportColumns = blReport.ColumnSettings(ReportNumber, intReportTypeNumber, intReportKeyNumber, 0, 0);
                 }
+                // Last the report's own layout, as frmGeneralReports tries it: the filter screen
+                // (frmFilterReports) shows the invoice and item reports whose layout stands there.
+                if (boReport.ReportColumns.grdColsReport == null)
+                { boReport.ReportColumns = blReport.ColumnSettings(ReportNumber); }
 
                 // An empty RDLC name keeps the one already in boReport instead of blanking it.
                 if (!string.IsNullOrEmpty(boReport.ReportColumns.RDLCFileName))
