@@ -203,6 +203,68 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void FilterScreenShowsTheInvoicesUnderTheInvoiceLayout()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, EnrtyDateTime datetime, AccountType int, " +
+                       "CustomerName varchar(50), CustomerAddress varchar(50), CustomerPlace varchar(50), CustomerPhone varchar(20), GSTNumber varchar(20), " +
+                       "InvoiceExpense float, OtherCharges float, DiscountAmount float, RoundOffAmount float, TransactionRemarks varchar(50), " +
+                       "TransactionAmount float, LocationNumber int, LedgerNumber int)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT')");
+            string strToday = "'" + DateTime.Today.ToString("dd/MMM/yyyy") + "'";
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 4, " + strToday + ", " + strToday + ", 1, 'Walk-in', '', '', '', '', 0, 0, 0, 0, '', 47.2, 0, 0)");
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.LocationNumber = 0;
+
+            // Invoice Wise from the Report menu: the filter screen takes the report's own layout.
+            TransTools.UIL.frmFilterReports frmReport = new TransTools.UIL.frmFilterReports { ReportNumber = 1, blReport = new BLReportInventory() };
+            System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f != frmReport && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (frmReport)
+            {
+                frmReport.Show();
+                frmReport.ShowReport();
+                System.Windows.Forms.DataGridView dgvReport = ((UserControls.UIL.ReportGridControl)frmReport.Controls.Find("egcReport", true)[0]).dgcMain;
+                System.Windows.Forms.DataGridViewColumn dgcSeries = dgvReport.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.HeaderText == "Series");
+                Assert.Equal("GT", dgvReport.Rows[0].Cells[dgcSeries.Index].FormattedValue);
+            }
+            tmrClose.Dispose();
+        }
+
+        [Fact]
+        public void LegalMetrologyRunsTheItemsStockThroughPurchasesAndSales()
+        {
+            Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20))",
+                   "TransItemStock (TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, StockInward float, StockOutward float)",
+                   "TransPurchaseHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
+                   "TransPurchaseDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)",
+                   "TransSalesHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)");
+            Run("INSERT INTO MstrItems VALUES (1, 'Pen', 'P1')");
+            Run("INSERT INTO MstrItems VALUES (2, 'Ink', 'I1')");
+            // 5 in stock before the report starts; then a purchase of 10 and a sale of 4 pens, and a sale of ink.
+            Run("INSERT INTO TransItemStock VALUES (101, " + SqlDate(3) + ", 0, 1, 5, 0)");
+            Run("INSERT INTO TransPurchaseHead VALUES (1, 31, " + SqlDate(10) + ", 'Anu Traders')");
+            Run("INSERT INTO TransPurchaseDetails VALUES (1, 1, 10)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 7, " + SqlDate(12) + ", 'Walk-in')");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 4)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2, 2)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.LegalMetroReport, ReportKeyNumber = 1,
+                ReportStartDate = new DateTime(2026, 4, 5), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbStock = new BLReportInventory().ShowReport(boReport);
+
+            // A purchase row (no sales invoice) and a sales row (no purchase invoice), the stock running on from the opening.
+            Assert.Equal(new[] { 5.0, 15.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["OpeningStock"])).ToArray());
+            Assert.Equal(new[] { 15.0, 11.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
+            Assert.Equal(new[] { 31, 0 }, dtbStock.Select().Select(drw => Convert.ToInt32(drw["PurchaseInvoice"])).ToArray());
+            Assert.Equal(new[] { "", "Walk-in" }, dtbStock.Select().Select(drw => (string)drw["Customer"]).ToArray());
+        }
+
+        [Fact]
         public void TrashReportCountsTheEditsOfEachInvoice()
         {
             Create("MstrSeries (SeriesNumber int, SeriesName varchar(20))",
