@@ -87,6 +87,8 @@ namespace Member.UIL
         private System.Windows.Forms.ToolStripMenuItem tsmAccCostPayment;
         private System.Windows.Forms.ToolStripMenuItem memberVoucherToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsmAccMemPayment;
+        private System.Windows.Forms.ToolStripMenuItem tsmAccMemSubscription;
+        private System.Windows.Forms.ToolStripMenuItem tsmAccMemFine;
         private System.Windows.Forms.ToolStripMenuItem tsmAccMemReceipt;
         private System.Windows.Forms.ToolStripSeparator tsmAccSep3;
         private System.Windows.Forms.ToolStripMenuItem tsmAccDayBook;
@@ -190,6 +192,8 @@ namespace Member.UIL
             this.memberVoucherToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAccMemReceipt = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAccMemPayment = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmAccMemSubscription = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmAccMemFine = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAccSep3 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmAccDayBook = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAccLedger = new System.Windows.Forms.ToolStripMenuItem();
@@ -616,7 +620,9 @@ namespace Member.UIL
             // 
             this.memberVoucherToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmAccMemReceipt,
-            this.tsmAccMemPayment});
+            this.tsmAccMemPayment,
+            this.tsmAccMemSubscription,
+            this.tsmAccMemFine});
             this.memberVoucherToolStripMenuItem.Name = "memberVoucherToolStripMenuItem";
             this.memberVoucherToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
             this.memberVoucherToolStripMenuItem.Text = "Member Voucher";
@@ -634,6 +640,20 @@ namespace Member.UIL
             this.tsmAccMemPayment.Size = new System.Drawing.Size(169, 22);
             this.tsmAccMemPayment.Text = "Member Payment";
             this.tsmAccMemPayment.Click += new System.EventHandler(this.tsmAccMemPayment_Click);
+            // 
+            // tsmAccMemSubscription
+            // 
+            this.tsmAccMemSubscription.Name = "tsmAccMemSubscription";
+            this.tsmAccMemSubscription.Size = new System.Drawing.Size(169, 22);
+            this.tsmAccMemSubscription.Text = "Member Subscription";
+            this.tsmAccMemSubscription.Click += new System.EventHandler(this.tsmAccMemSubscription_Click);
+            // 
+            // tsmAccMemFine
+            // 
+            this.tsmAccMemFine.Name = "tsmAccMemFine";
+            this.tsmAccMemFine.Size = new System.Drawing.Size(169, 22);
+            this.tsmAccMemFine.Text = "Member Fine";
+            this.tsmAccMemFine.Click += new System.EventHandler(this.tsmAccMemFine_Click);
             // 
             // tsmAccSep3
             // 
@@ -1095,6 +1115,7 @@ namespace Member.UIL
             this.tsbReport.Size = new System.Drawing.Size(70, 50);
             this.tsbReport.Text = "Report";
             this.tsbReport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.tsbReport.Click += new System.EventHandler(this.tsbReport_Click);
             // 
             // tsbSupport
             // 
@@ -1415,7 +1436,7 @@ namespace Member.UIL
 
         private void tsmEditMember_Click(object sender, EventArgs e)
         {
-            Member.EAL.EAMember.MemberMasters(1, this);
+            Member.EAL.EAMember.MemberMasters(2, this);
         }
 
         private void tsmEditMemberTypes_Click(object sender, EventArgs e)
@@ -1497,6 +1518,27 @@ namespace Member.UIL
         private void tsmAccMemPayment_Click(object sender, EventArgs e)
         {
             Member.EAL.EAMember.MemberTransaction(32);
+        }
+
+        /// <summary>
+        /// Member charges: subscription and fine receipts.
+        /// </summary>
+        private void tsmAccMemSubscription_Click(object sender, EventArgs e)
+        {
+            Member.EAL.EAMember.ShowReceiptSubscription();
+        }
+
+        private void tsmAccMemFine_Click(object sender, EventArgs e)
+        {
+            Member.EAL.EAMember.ShowReceiptMemberFine();
+        }
+
+        /// <summary>
+        /// The Report button opens the member list, the member reports' report 1.
+        /// </summary>
+        private void tsbReport_Click(object sender, EventArgs e)
+        {
+            Member.EAL.EAMember.ShowReports(1);
         }
 
         /// <summary>

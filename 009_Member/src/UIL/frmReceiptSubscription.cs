@@ -149,6 +149,8 @@ namespace Member.UIL
             boMain.SubscriptionStop = BLCommon.UnboxDateString(dtpStop.Value.ToString("dd/MMM/yyyy"));
             boMain.YearNumber = (int)BOGlobal.YearNumber;
             boMain.SeriesNumber = 1;
+            // The charge's data layer keeps the number it is given: the next one of the type's series.
+            boMain.TransactionNumber = blMain.NextTransNumber(boMain);
             boMain.TransactionAmount = BLCommon.UnboxDouble(txtAmount.Text);
             boMain.MemberAmount = boMain.TransactionAmount;
             boMain.TransactionRemarks = txtRemarks.Text.Trim();
@@ -156,6 +158,7 @@ namespace Member.UIL
 
             if (blMain.SaveDetails(boMain))
             {
+                blMain.UpdateTransNumber(boMain);
                 MessageBox.Show(this.Text + " No. " + boMain.TransactionNumber + " saved" + Environment.NewLine + blMain.objErr.ErrorMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 NewDetails();
             }

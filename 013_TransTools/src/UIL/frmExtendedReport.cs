@@ -681,6 +681,8 @@ namespace TransTools.UIL
                 // remark text.
                 cboReportDataLookup.Text = dlg.strMstrString;
                 cboReportDataLookup.SelectedValue = dlg.lngMstrNumber;
+                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
+                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(dlg.strMstrString);
                 cboReportDataLookup.Tag = dlg.strRemarkString;
                 dtpRptStart.Focus();
             }

@@ -431,6 +431,8 @@ namespace TransTools.UIL
                 // in Tag later feeds the report caption.
                 cboReportDataLookup.Text = frmSearch.strMstrString;
                 cboReportDataLookup.SelectedValue = frmSearch.lngMstrNumber;
+                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
+                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(frmSearch.strMstrString);
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
                 dtpRptStart.Focus();
             }

@@ -576,6 +576,8 @@ namespace TransTools.UIL
                 
                 cboReportDataLookup.Text = frmSearch.strMstrString;
                 cboReportDataLookup.SelectedValue = frmSearch.lngMstrNumber;
+                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
+                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(frmSearch.strMstrString);
 
                 // remarks
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
