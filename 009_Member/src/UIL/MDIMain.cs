@@ -1411,6 +1411,7 @@ namespace Member.UIL
 
         private void tsmFileExit_Click(object sender, EventArgs e)
         {
+            this.Close();
         }
 
         #endregion
@@ -1432,6 +1433,7 @@ namespace Member.UIL
 
         private void tsmEditLedgerGroups_Click(object sender, EventArgs e)
         {
+            Accounts.EAL.EAAccounts.AccountMasters(2);
         }
 
         private void tsmEditMember_Click(object sender, EventArgs e)
@@ -1446,10 +1448,12 @@ namespace Member.UIL
 
         private void tsmEditSearch_Click(object sender, EventArgs e)
         {
+            this.FindDetails();
         }
 
         private void tsmEditDelete_Click(object sender, EventArgs e)
         {
+            this.DeleteDetails();
         }
 
 
@@ -1458,12 +1462,12 @@ namespace Member.UIL
 
         private void tsmViewToolbar_Click(object sender, EventArgs e)
         {
-
+            tsMain.Visible = tsmViewToolbar.Checked;
         }
 
         private void tsmViewStatusbar_Click(object sender, EventArgs e)
         {
-
+            ssMain.Visible = tsmViewStatusbar.Checked;
         }
 
         #endregion

@@ -77,6 +77,7 @@ namespace Member.UIL
         protected void AddField(string strCaption, Control ctlValue)
         {
             ctlValue.Width = 280;
+            ctlValue.Anchor = AnchorStyles.Left;
             this.tlpDetails.Controls.Add(new Label { Text = strCaption, AutoSize = true, Anchor = AnchorStyles.Left });
             this.tlpDetails.Controls.Add(ctlValue);
         }
