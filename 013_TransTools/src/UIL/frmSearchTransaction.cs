@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
@@ -12,7 +13,7 @@ namespace TransTools.UIL
     /// Transaction search: lists the transactions of one type by number, date and ledger, and
     /// hands back the head number of the row picked (lngHeadNumber; 0 when closed without a pick).
     /// The caller gives the kind of transaction (boHead) and the module's listing (dlgListTrans);
-    /// without them the type is chosen here and BLTransHead lists.
+    /// without them the type is chosen here and ListTransactions lists.
     /// </summary>
     public partial class frmSearchTransaction : Form
     {
@@ -47,6 +48,9 @@ namespace TransTools.UIL
                     if (!DataAccess.BLL.BLDataAccess.DataConnection())
                     {
                         MessageBox.Show(DataAccess.BLL.BLDataAccess.objErr.ErrorMessage, "Database Connection", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // As the other programs do: the settings screen, then the connection again.
+                        DataAccess.BLL.BLDataAccess.DatabaseSettings();
+                        DataAccess.BLL.BLDataAccess.DataConnection();
                     }
                     cboTransType.DataSource = new BLTransHead().ListConfigTransactions(0);
                 }
@@ -57,7 +61,7 @@ namespace TransTools.UIL
                 }
                 if (dlgListTrans == null)
                 {
-                    dlgListTrans = new ShowTransListing(new BLTransHead().SearchDetails);
+                    dlgListTrans = boHead == null ? new ShowTransListing(ListTransactions) : new ShowTransListing(new BLTransHead().SearchDetails);
                 }
             }
             catch (Exception ex)
@@ -118,6 +122,23 @@ namespace TransTools.UIL
         private void dgvSearch_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             SelectHeadValue();
+        }
+
+        /// <summary>
+        /// The listing used when no module hands one in: the rows of the chosen type in the head
+        /// table that DATransHead names for it, by number, period and customer name.
+        /// </summary>
+        private DataTable ListTransactions(BOTransSearch boSearch)
+        {
+            BOTransTable boTable = new BOTransTable { TransTypeNumber = boSearch.TransTypeNumber };
+            if (!new TransTools.DAL.DATransHead().TransactionHeadTableName(ref boTable)) return new DataTable();
+            List<object> lstValues = new List<object>();
+            string strQuery = "SELECT TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount FROM " + boTable.TransactionTableName + " WHERE (1 = 1)";
+            if (boTable.CommonTransTypeTable) { lstValues.Add(boSearch.TransTypeNumber); strQuery += " AND (TransTypeNumber = @p" + (lstValues.Count - 1) + ")"; }
+            if (boSearch.TransKeyNumber != 0) { lstValues.Add(boSearch.TransKeyNumber); strQuery += " AND (TransactionNumber = @p" + (lstValues.Count - 1) + ")"; }
+            if (boSearch.DateCondition) { lstValues.Add(boSearch.StartDate.Date); lstValues.Add(boSearch.StopDate.Date); strQuery += " AND (TransactionDate BETWEEN @p" + (lstValues.Count - 2) + " AND @p" + (lstValues.Count - 1) + ")"; }
+            if (boSearch.FilterEnabled) { lstValues.Add("%" + boSearch.FilterLedger + "%"); strQuery += " AND (CustomerName LIKE @p" + (lstValues.Count - 1) + ")"; }
+            return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery + " ORDER BY TransactionDate, TransactionNumber", lstValues);
         }
 
         /// <summary>
