@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -61,12 +62,12 @@ namespace Enterprise.Tests
         /// Opens the screen and shows the report; any dialog opened over it (the save dialog, which
         /// is so cancelled, and the messages) is closed, so no test waits on one.
         /// </summary>
-        static frmGeneralReports OpenReport(BLLedgerReport blReport)
+        static frmGeneralReports OpenReport(BLLedgerReport blReport, List<string> lstDialogs = null)
         {
             BOGlobal.UserTypeNumber = 1;
             frmGeneralReports frmReport = new frmGeneralReports { ReportNumber = 7, blReport = blReport };
             Timer tmrClose = new Timer { Interval = 300 };
-            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmReport && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmReport && f.Visible).ToList().ForEach(f => { if (lstDialogs != null) lstDialogs.Add(f.Text); f.Close(); });
             frmReport.Disposed += (sender, e) => tmrClose.Dispose();
             tmrClose.Start();
             frmReport.Show();
@@ -85,7 +86,8 @@ namespace Enterprise.Tests
             BLLedgerReport blReport = new BLLedgerReport();
             string strFile = AppDomain.CurrentDomain.BaseDirectory + "output_ Ledger Summary.xlsx";
             File.Delete(strFile);
-            using (frmGeneralReports frmReport = OpenReport(blReport))
+            List<string> lstDialogs = new List<string>();
+            using (frmGeneralReports frmReport = OpenReport(blReport, lstDialogs))
             {
                 Assert.Equal("LEDGER SUMMARY", blReport.boAsked.ReportCaption);
                 Assert.Equal(new DateTime(2025, 3, 31), blReport.boAsked.ReportStopDate.Date);
@@ -94,6 +96,9 @@ namespace Enterprise.Tests
                 typeof(frmGeneralReports).GetMethod("tsmItemExcel_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(frmReport, new object[] { null, EventArgs.Empty });
             }
+            // The stand-in's workbook objects are released without a "ReleaseObject" message.
+            Assert.Equal("Export Date", lstDialogs.Last());
+            Assert.DoesNotContain("ReleaseObject", lstDialogs);
             using (XLWorkbook xlBook = new XLWorkbook(strFile))
             {
                 IXLWorksheet xlSheet = xlBook.Worksheet(1);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Runtime.CompilerServices;
 using BasicTools.BOL;
 using Inventory.DAL;
 
@@ -19,129 +20,60 @@ namespace Inventory.BLL
 
         public bool ValidateExcelPrice()
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                bool blnValid = daMain.ValidateExcelPrice();
-                objErr = DAExcelPrice.objErr;
-                return blnValid;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : ValidateExcelPrice", ex.Message);
-                return false;
-            }
+            return CallData(daMain => daMain.ValidateExcelPrice(), false);
         }
 
         public bool SaveExcelPrice(DataTable dtItemPrice)
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                bool blnSaved = daMain.SaveExcelPrice(dtItemPrice);
-                objErr = DAExcelPrice.objErr;
-                return blnSaved;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : SaveExcelPrice", ex.Message);
-                return false;
-            }
+            return CallData(daMain => daMain.SaveExcelPrice(dtItemPrice), false);
         }
 
         public DataTable SearchExcelPrice()
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                DataTable dtPrice = daMain.SearchExcelPrice();
-                objErr = DAExcelPrice.objErr;
-                return dtPrice;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : SearchExcelPrice", ex.Message);
-                return null;
-            }
+            return CallData(daMain => daMain.SearchExcelPrice(), null);
         }
 
         public bool SaveExcelItemPrice(DataTable dtItemPrice)
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                bool blnSaved = daMain.SaveExcelItemPrice(dtItemPrice);
-                objErr = DAExcelPrice.objErr;
-                return blnSaved;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : SaveExcelItemPrice", ex.Message);
-                return false;
-            }
+            return CallData(daMain => daMain.SaveExcelItemPrice(dtItemPrice), false);
         }
 
         public bool SaveExcelDiscount(DataTable dtItemPrice)
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                bool blnSaved = daMain.SaveExcelDiscount(dtItemPrice);
-                objErr = DAExcelPrice.objErr;
-                return blnSaved;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : SaveExcelDiscount", ex.Message);
-                return false;
-            }
+            return CallData(daMain => daMain.SaveExcelDiscount(dtItemPrice), false);
         }
 
         public DataTable SearchExcelDiscount()
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                DataTable dtPrice = daMain.SearchExcelDiscount();
-                objErr = DAExcelPrice.objErr;
-                return dtPrice;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : SearchExcelDiscount", ex.Message);
-                return null;
-            }
+            return CallData(daMain => daMain.SearchExcelDiscount(), null);
         }
 
         public bool SaveExcelItemDiscount(DataTable dtItemPrice)
         {
-            DAExcelPrice daMain = new DAExcelPrice();
-            try
-            {
-                bool blnSaved = daMain.SaveExcelItemDiscount(dtItemPrice);
-                objErr = DAExcelPrice.objErr;
-                return blnSaved;
-            }
-            catch (Exception ex)
-            {
-                objErr.SetError(-1, "BLExcelPrice : SaveExcelItemDiscount", ex.Message);
-                return false;
-            }
+            return CallData(daMain => daMain.SaveExcelItemDiscount(dtItemPrice), false);
         }
 
         public bool DeleteZeroPrice()
         {
-            DAExcelPrice daMain = new DAExcelPrice();
+            return CallData(daMain => daMain.DeleteZeroPrice(), false);
+        }
+
+        /// <summary>
+        /// Runs one data-layer call and takes over its error object; an exception is recorded
+        /// under the calling method's name and gives tFailed.
+        /// </summary>
+        private static T CallData<T>(Func<DAExcelPrice, T> fnCall, T tFailed, [CallerMemberName] string strMethod = "")
+        {
             try
             {
-                bool blnDeleted = daMain.DeleteZeroPrice();
+                T tResult = fnCall(new DAExcelPrice());
                 objErr = DAExcelPrice.objErr;
-                return blnDeleted;
+                return tResult;
             }
             catch (Exception ex)
             {
-                objErr.SetError(-1, "BLExcelPrice : DeleteZeroPrice", ex.Message);
-                return false;
+                objErr.SetError(-1, "BLExcelPrice : " + strMethod, ex.Message);
+                return tFailed;
             }
         }
     }

@@ -555,7 +555,7 @@ namespace TransTools.UIL
         {
             try
             { 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obj); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
                 obj = null;
             }
             catch (Exception ex)

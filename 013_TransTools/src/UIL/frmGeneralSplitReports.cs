@@ -847,7 +847,7 @@ namespace TransTools.UIL
         {
             try
             {
-                Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj)) Marshal.ReleaseComObject(obj); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
                 obj = null;
             }
             catch (Exception ex)
