@@ -2229,7 +2229,7 @@ namespace Inventory.UIL
         {
             try
             {
-                Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj)) Marshal.ReleaseComObject(obj); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
                 obj = null;
             }
             catch (Exception ex)

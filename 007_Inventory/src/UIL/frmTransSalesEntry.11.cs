@@ -218,9 +218,9 @@ namespace Inventory.UIL
 
                     // COM references are released worksheet first, then workbook, then
                     // application, after Quit, so Excel can leave memory.
-                    Marshal.ReleaseComObject(excelWorksheet);
-                    Marshal.ReleaseComObject(excelWorkbook);
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(excelWorksheet)) Marshal.ReleaseComObject(excelWorksheet); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
+                    if (Marshal.IsComObject(excelWorkbook)) Marshal.ReleaseComObject(excelWorkbook);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
 
                     excelWorksheet = null;
                     excelWorkbook = null;
