@@ -42,6 +42,18 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PriceScreenLetsThePricesBeEdited()
+        {
+            using (Inventory.UIL.frmExcelPriceUpdation frmPrice = new Inventory.UIL.frmExcelPriceUpdation())
+            {
+                frmPrice.Show();
+                System.Windows.Forms.DataGridView dgvPrice = ((UserControls.UIL.EntryGridControl)frmPrice.Controls.Find("egcReport", true)[0]).dgcMain;
+                // Edited prices are marked in CellEndEdit and saved back by SaveExcelPrice.
+                Assert.False(dgvPrice.Columns["RetailSalesPrice"].ReadOnly);
+            }
+        }
+
+        [Fact]
         public void SheetPricesReachTheItemPrice()
         {
             BLExcelPrice blPrice = new BLExcelPrice();

@@ -108,7 +108,8 @@ namespace TransTools.BLL
                 {
                     grdColumns[intCol] = new DGVColumn();
                     grdColumns[intCol].Focus = true;
-                    grdColumns[intCol].Locked = true;
+                    // Not locked: the report screens set their grid read-only after each load, and the
+                    // Excel price, discount and import screens edit their cells.
                     grdColumns[intCol].Order = intCol;
                     grdColumns[intCol].Name = strColumns[intCol, 0];
                     grdColumns[intCol].Binding = strColumns[intCol, 0];
