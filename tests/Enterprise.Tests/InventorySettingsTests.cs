@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using BasicTools.BOL;
 using Inventory.BLL;
@@ -191,6 +192,22 @@ namespace Enterprise.Tests
             BOConfigOptionsPrinting boFind = blOption.FindDetails(boCounter.Number);
             Assert.Equal("Thermal", boFind.PrinterName);
             Assert.Equal(40, boFind.PrintItemCount);
+        }
+
+        [Fact]
+        public void InventorySettingsSaveEveryFlagOfTheScreen()
+        {
+            Run("CREATE TABLE ConfigOptionValues (OptionValueEnable tinyint, OptionValueWarning tinyint, OptionValueUser tinyint, OptionValueOthers varchar(250), OptionNumber int, TransTypeNumber int)");
+            for (int i = 1; i <= 62; i++)
+            {
+                Run("INSERT INTO ConfigOptionValues VALUES (0, 0, 0, '', " + i + ", 102)");
+            }
+            BLConfigOptionInventory blConfig = new BLConfigOptionInventory();
+            blConfig.SetOptionObject(new BOInventoryOptions { ExplicitAction = true, DiscByAmount = true }, 102);
+            // The settings screen saves every row at once, the flags of the Custom rows (DiscByAmount) too.
+            Assert.True(blConfig.SaveDetails(102, (byte)eInvOptType.All), BLConfigOptionInventory.objErr.ErrorMessage);
+            DataTable dtbEnabled = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT OptionNumber FROM ConfigOptionValues WHERE OptionValueEnable = 1 ORDER BY OptionNumber");
+            Assert.Equal(new[] { 2, 22 }, dtbEnabled.Rows.Cast<DataRow>().Select(r => System.Convert.ToInt32(r[0])));
         }
     }
 }

@@ -770,10 +770,9 @@ namespace Inventory.BLL
             {
                 DataRow dtRow;
                 dtRow = dtOptions.NewRow();
-                // The value column depends on the type: Common fills OptionValueEnable and Others
-                // fills OptionValueOthers. Any other type leaves both empty, so only the number
-                // and the type are stored.
-                if (intOptionType == (int)eInvOptType.Common)
+                // The value column depends on the type: a plain flag (Common or Custom) fills
+                // OptionValueEnable and is saved as Common; Others fills OptionValueOthers.
+                if (intOptionType == (int)eInvOptType.Common || intOptionType == (int)eInvOptType.Custom)
                 {
                     intOptionType = (int)eInvOptType.Common;
                     dtRow["OptionValueEnable"] = intOptionValue;

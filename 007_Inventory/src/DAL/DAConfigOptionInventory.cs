@@ -78,10 +78,7 @@ namespace Inventory.DAL
                     case 4:
                         for (int j = 0; j < dtOptions.Rows.Count; j++)
                         {
-                            // This case reads the text from an "OptionValue" column, not
-                            // "OptionValueOthers" as case 3 does, and stores it into
-                            // OptionValueOthers.
-                            strCommand = "UPDATE ConfigOptionValues SET OptionValueEnable = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionValueEnable"]) + ", OptionValueWarning = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionValueWarning"]) + ", OptionValueUser = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionValueUser"]) + ", OptionValueOthers = '" + EscapeText(BLCommon.UnboxString(dtOptions.Rows[j]["OptionValue"], 250)) + "' ";
+                            strCommand = "UPDATE ConfigOptionValues SET OptionValueEnable = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionValueEnable"]) + ", OptionValueWarning = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionValueWarning"]) + ", OptionValueUser = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionValueUser"]) + ", OptionValueOthers = '" + EscapeText(BLCommon.UnboxString(dtOptions.Rows[j]["OptionValueOthers"], 250)) + "' ";
                             strCommand += "WHERE (OptionNumber = " + BLCommon.UnboxByte(dtOptions.Rows[j]["OptionNumber"]) + ") AND (TransTypeNumber = " + intTransTypeNumber + ")";
                             blnSave = BLDataAccess.ExecuteNonQuery(strCommand);
                         }

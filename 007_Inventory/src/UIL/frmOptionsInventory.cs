@@ -44,6 +44,7 @@ namespace Inventory.UIL
                 // Only the designer columns are shown, and they bind through DataPropertyName.
                 dgvOptionEnable.AutoGenerateColumns = false;
                 dgvOptionWarning.AutoGenerateColumns = false;
+                GridCheckBoxCell.Attach(dgvOptionEnable, dgvOptionWarning);     // for Mono: 0/1 check boxes
 
                 // No type is selected at start, so Save and Counter Settings ask for one first.
                 cboTransType.SelectedIndex = -1;
