@@ -781,6 +781,7 @@ namespace Inventory.EAL
                 // once it closes. It is not reset if the dialog throws.
                 StatusLabel.Text = "Warning: Series, Number and Date have some default settings, may not be changed";
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
                 StatusLabel.Text = "Status";
             }
             catch (Exception Ex)
@@ -795,6 +796,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -808,6 +810,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -821,6 +824,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -834,6 +838,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -847,6 +852,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -860,6 +866,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -873,6 +880,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
@@ -890,6 +898,7 @@ namespace Inventory.EAL
             try
             {
                 frmSettings.ShowDialog(frmMdiParent);
+                frmSettings.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception Ex)
             {
