@@ -1,7 +1,6 @@
-using System;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
-using BasicTools.BLL;
-using BasicTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
 
@@ -12,133 +11,69 @@ namespace Inventory.UIL
     /// row, page size, default design) with the text design whose tokens the bar code printing
     /// fills in; saved through BLConfigBarCode.
     /// </summary>
-    public partial class frmSettingsBarCode : Form
+    public class frmSettingsBarCode : frmSettingsList
     {
         BOConfigBarCode boMain = new BOConfigBarCode();
         BLConfigBarCode blMain = new BLConfigBarCode();
-        bool blnListing = false;
+        TextBox txtPrintTextDesign = new TextBox();
 
         public frmSettingsBarCode()
         {
-            InitializeComponent();
+            Name = "frmSettingsBarCode";
+            Text = "Bar Code Settings";
+            NameColumn.HeaderText = "Design";
+            strItemName = "design";
+            HideTransactions();
+            // The design text goes under the property grid.
+            pgdSettings.Height = 280;
+            pgdSettings.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            txtPrintTextDesign.Name = "txtPrintTextDesign";
+            txtPrintTextDesign.Multiline = txtPrintTextDesign.AcceptsReturn = true;
+            txtPrintTextDesign.WordWrap = false;
+            txtPrintTextDesign.ScrollBars = ScrollBars.Both;
+            txtPrintTextDesign.SetBounds(325, 330, 400, 150);
+            txtPrintTextDesign.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            Controls.Add(new Label { Name = "lblPrintTextDesign", AutoSize = true, Location = new Point(325, 304), Text = "Print design (text sent to the label printer)" });
+            Controls.Add(txtPrintTextDesign);
+            Controls.Add(new Label
+            {
+                Name = "lblTokens", Font = new Font("Calibri", 9F), Bounds = new Rectangle(325, 484, 400, 34),
+                Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
+                Text = "<<itemcode>> <<itemname>> <<barcode>> <<printname>> <<maxprice>> <<salesprice>> <<unitname>> <<packeddate>> <<expirydate>> <<packcode>> <<printcode>> <<remarks>> <<description>> <<quantity>> <<rowcount>>"
+            });
         }
 
-        private void frmSettingsBarCode_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                ShowDetails();
-                NewDetails();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private void NewDetails()
+        protected override void NewObject()
         {
             boMain = new BOConfigBarCode();
-            boMain.EditMode = false;
             boMain.SettingsStatus = 1;
-            pgdDesign.SelectedObject = PropertyView.Show(boMain, new[] { "EditMode", "SettingsNumber", "LabelMatrix", "PrintTextDesign" });
-            txtPrintTextDesign.Text = "";
         }
 
-        private void ShowDetails()
+        protected override bool FindObject(long lngNumber)
         {
-            // Rebinding selects the first row; that is no choice of the user, so it loads nothing and
-            // leaves no row current (a click on any row loads it).
-            blnListing = true;
-            dgvDesigns.DataSource = blMain.SearchDetails();
-            dgvDesigns.CurrentCell = null;
-            blnListing = false;
+            BOConfigBarCode boFind = blMain.FindDetails(lngNumber);
+            if (boFind == null || boFind.SettingsNumber == 0)
+                return false;
+            boMain = boFind;
+            return true;
         }
 
-        private void btnNew_Click(object sender, EventArgs e)
+        protected override void ShowObject()
         {
-            NewDetails();
+            pgdSettings.SelectedObject = PropertyView.Show(boMain, new[] { "EditMode", "SettingsNumber", "LabelMatrix", "PrintTextDesign" });
+            txtPrintTextDesign.Text = boMain.PrintTextDesign;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override bool SaveObject()
         {
-            try
-            {
-                boMain.PrintTextDesign = txtPrintTextDesign.Text;
-                if (blMain.SaveDetails(boMain))
-                {
-                    boMain.EditMode = true;
-                    ShowDetails();
-                    MessageBox.Show("Bar code design '" + boMain.SettingsName + "' saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    MessageBox.Show(blMain.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.PrintTextDesign = txtPrintTextDesign.Text;
+            return blMain.SaveDetails(boMain);
         }
 
-        private void btnDelete_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (boMain.EditMode == false)
-                {
-                    MessageBox.Show("Please select a design to delete", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-                if (MessageBox.Show("Are you sure to delete the design '" + boMain.SettingsName + "'?", "Delete", MessageBoxButtons.YesNo,
-                    MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
-                {
-                    return;
-                }
-                if (blMain.DeleteDetails(boMain))
-                {
-                    ShowDetails();
-                    NewDetails();
-                }
-                else
-                {
-                    MessageBox.Show(blMain.objErr.ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void dgvDesigns_SelectionChanged(object sender, EventArgs e)
-        {
-            BOConfigBarCode boFind;
-            try
-            {
-                if (blnListing || dgvDesigns.CurrentRow == null)
-                {
-                    return;
-                }
-                boFind = blMain.FindDetails(BLCommon.UnboxLongInt(dgvDesigns.CurrentRow.Cells["NumberColumn"].Value));
-                if (boFind != null && boFind.SettingsNumber != 0)
-                {
-                    boMain = boFind;
-                    boMain.EditMode = true;
-                    pgdDesign.SelectedObject = PropertyView.Show(boMain, new[] { "EditMode", "SettingsNumber", "LabelMatrix", "PrintTextDesign" });
-                    txtPrintTextDesign.Text = boMain.PrintTextDesign;
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
+        protected override DataTable SearchObjects(int intTransType) { return blMain.SearchDetails(); }
+        protected override bool DeleteObject() { return blMain.DeleteDetails(boMain); }
+        protected override bool EditMode { get { return boMain.EditMode; } set { boMain.EditMode = value; } }
+        protected override string ObjectName { get { return boMain.SettingsName; } }
+        protected override string ErrorMessage { get { return blMain.objErr.ErrorMessage; } }
     }
 }

@@ -1,6 +1,6 @@
 namespace Inventory.UIL
 {
-    partial class frmSettingsOthers
+    partial class frmSettingsList
     {
         /// <summary>
         /// Required designer variable.
@@ -25,15 +25,15 @@ namespace Inventory.UIL
         {
             this.lblTransType = new System.Windows.Forms.Label();
             this.cboTransType = new System.Windows.Forms.ComboBox();
-            this.dgvOptions = new System.Windows.Forms.DataGridView();
+            this.dgvList = new System.Windows.Forms.DataGridView();
             this.NumberColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.NameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.pgdOption = new System.Windows.Forms.PropertyGrid();
+            this.pgdSettings = new System.Windows.Forms.PropertyGrid();
             this.btnNew = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            ((System.ComponentModel.ISupportInitialize)(this.dgvOptions)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvList)).BeginInit();
             this.SuspendLayout();
             // 
             // lblTransType
@@ -54,22 +54,22 @@ namespace Inventory.UIL
             this.cboTransType.Name = "cboTransType";
             this.cboTransType.SelectedIndexChanged += new System.EventHandler(this.cboTransType_SelectedIndexChanged);
             // 
-            // dgvOptions
+            // dgvList
             // 
-            this.dgvOptions.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.NumberColumn, this.NameColumn });
-            this.dgvOptions.AllowUserToAddRows = false;
-            this.dgvOptions.AllowUserToDeleteRows = false;
-            this.dgvOptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
-            this.dgvOptions.AutoGenerateColumns = false;
-            this.dgvOptions.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dgvOptions.Location = new System.Drawing.Point(15, 52);
-            this.dgvOptions.Size = new System.Drawing.Size(300, 460);
-            this.dgvOptions.TabIndex = 1;
-            this.dgvOptions.ReadOnly = true;
-            this.dgvOptions.RowHeadersVisible = false;
-            this.dgvOptions.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgvOptions.Name = "dgvOptions";
-            this.dgvOptions.SelectionChanged += new System.EventHandler(this.dgvOptions_SelectionChanged);
+            this.dgvList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.NumberColumn, this.NameColumn });
+            this.dgvList.AllowUserToAddRows = false;
+            this.dgvList.AllowUserToDeleteRows = false;
+            this.dgvList.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)));
+            this.dgvList.AutoGenerateColumns = false;
+            this.dgvList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvList.Location = new System.Drawing.Point(15, 52);
+            this.dgvList.Size = new System.Drawing.Size(300, 460);
+            this.dgvList.TabIndex = 1;
+            this.dgvList.ReadOnly = true;
+            this.dgvList.RowHeadersVisible = false;
+            this.dgvList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvList.Name = "dgvList";
+            this.dgvList.SelectionChanged += new System.EventHandler(this.dgvList_SelectionChanged);
             // 
             // NumberColumn
             // 
@@ -82,19 +82,18 @@ namespace Inventory.UIL
             // NameColumn
             // 
             this.NameColumn.DataPropertyName = "NameColumn";
-            this.NameColumn.HeaderText = "Print Option";
-            this.NameColumn.Width = 220;
+                        this.NameColumn.Width = 220;
             this.NameColumn.ReadOnly = true;
             this.NameColumn.Name = "NameColumn";
             // 
-            // pgdOption
+            // pgdSettings
             // 
-            this.pgdOption.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.pgdOption.Location = new System.Drawing.Point(325, 52);
-            this.pgdOption.Size = new System.Drawing.Size(400, 460);
-            this.pgdOption.TabIndex = 2;
-            this.pgdOption.ToolbarVisible = false;
-            this.pgdOption.Name = "pgdOption";
+            this.pgdSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.pgdSettings.Location = new System.Drawing.Point(325, 52);
+            this.pgdSettings.Size = new System.Drawing.Size(400, 460);
+            this.pgdSettings.TabIndex = 2;
+            this.pgdSettings.ToolbarVisible = false;
+            this.pgdSettings.Name = "pgdSettings";
             // 
             // btnNew
             // 
@@ -140,13 +139,13 @@ namespace Inventory.UIL
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // frmSettingsOthers
+            // frmSettingsList
             // 
             this.ClientSize = new System.Drawing.Size(740, 570);
             this.Controls.Add(this.lblTransType);
             this.Controls.Add(this.cboTransType);
-            this.Controls.Add(this.dgvOptions);
-            this.Controls.Add(this.pgdOption);
+            this.Controls.Add(this.dgvList);
+            this.Controls.Add(this.pgdSettings);
             this.Controls.Add(this.btnNew);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnDelete);
@@ -156,23 +155,22 @@ namespace Inventory.UIL
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmSettingsOthers";
+            this.Name = "frmSettingsList";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Other Settings";
-            this.Load += new System.EventHandler(this.frmSettingsOthers_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.dgvOptions)).EndInit();
+                        this.Load += new System.EventHandler(this.frmSettingsList_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         #endregion
 
-        private System.Windows.Forms.Label lblTransType;
-        private System.Windows.Forms.ComboBox cboTransType;
-        private System.Windows.Forms.DataGridView dgvOptions;
+        protected System.Windows.Forms.Label lblTransType;
+        protected System.Windows.Forms.ComboBox cboTransType;
+        protected System.Windows.Forms.DataGridView dgvList;
         private System.Windows.Forms.DataGridViewTextBoxColumn NumberColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn NameColumn;
-        private System.Windows.Forms.PropertyGrid pgdOption;
+        protected System.Windows.Forms.DataGridViewTextBoxColumn NameColumn;
+        protected System.Windows.Forms.PropertyGrid pgdSettings;
         private System.Windows.Forms.Button btnNew;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnDelete;
