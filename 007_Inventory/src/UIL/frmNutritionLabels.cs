@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using BasicTools.BOL;
 using Inventory.BLL;
-using Inventory.BOL;
 
 namespace Inventory.UIL
 {
@@ -12,129 +10,95 @@ namespace Inventory.UIL
     /// Nutritional values: the numbered nutrition and ingredient lines of one item (printed on its
     /// labels), read, saved and deleted through BLItemNutrients.
     /// </summary>
-    public partial class frmNutritionLabels : Form
+    public class frmNutritionLabels : frmSettingsSheet
     {
         BLItemNutrients blNutrients = new BLItemNutrients();
         DataTable dtNutrients = new DataTable();
 
         public frmNutritionLabels()
         {
-            InitializeComponent();
+            Name = "frmNutritionLabels";
+            Text = "Nutritional Values";
+            ClientSize = new System.Drawing.Size(790, 570);
+            lblTransType.Text = "Item";
+            cboTransType.Width = 400;
+            HideSeries();
+            btnDelete.Visible = true;
+            UseGrid(GridColumn("SerialNumber", "No", 50), GridColumn("NutritionalValues", "Nutritional Values", 330), GridColumn("ItemIngredients", "Ingredients", 330));
         }
 
-        private void frmNutritionLabels_Load(object sender, EventArgs e)
+        protected override void LoadDetails()
         {
-            try
-            {
-                dgvNutrients.AutoGenerateColumns = false;
-                cboItem.DataSource = new BLConfigBarCode().SearchItemDetails();
-                cboItem.SelectedIndex = -1;
-                ShowDetails();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            cboTransType.DataSource = new BLConfigBarCode().SearchItemDetails();
+            cboTransType.SelectedIndex = -1;
+            ShowDetails();
         }
 
-        private void ShowDetails()
+        protected override void ShowDetails()
         {
-            int intItemNumber = 0;
-            try
+            int intItemNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            dtNutrients = blNutrients.FindDetails(intItemNumber);
+            if (dtNutrients == null)
             {
-                intItemNumber = BLCommon.UnboxInteger(cboItem.SelectedValue);
-                dtNutrients = blNutrients.FindDetails(intItemNumber);
-                if (dtNutrients == null)
-                {
-                    MessageBox.Show(blNutrients.objErr.ErrorMessage, "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-                dgvNutrients.DataSource = dtNutrients;
+                MessageBox.Show(blNutrients.objErr.ErrorMessage, "Find", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            dgvSettings.DataSource = dtNutrients;
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override void SaveDetails()
         {
             int intItemNumber = 0;
             int intSerial = 0;
-            try
+            dgvSettings.EndEdit();
+            intItemNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            // Every line belongs to the selected item; lines without a number take the next one.
+            foreach (DataRow drLine in dtNutrients.Rows)
             {
-                dgvNutrients.EndEdit();
-                intItemNumber = BLCommon.UnboxInteger(cboItem.SelectedValue);
-                // Every line belongs to the selected item; lines without a number take the next one.
-                foreach (DataRow drLine in dtNutrients.Rows)
+                if (drLine.RowState == DataRowState.Deleted)
                 {
-                    if (drLine.RowState == DataRowState.Deleted)
-                    {
-                        continue;
-                    }
-                    drLine["ItemNumber"] = intItemNumber;
-                    if (BLCommon.UnboxInteger(drLine["SerialNumber"]) == 0)
-                    {
-                        drLine["SerialNumber"] = intSerial + 1;
-                    }
-                    intSerial = Math.Max(intSerial, BLCommon.UnboxInteger(drLine["SerialNumber"]));
+                    continue;
                 }
-                dtNutrients.AcceptChanges();
-                if (blNutrients.SaveDetails(dtNutrients))
+                drLine["ItemNumber"] = intItemNumber;
+                if (BLCommon.UnboxInteger(drLine["SerialNumber"]) == 0)
                 {
-                    MessageBox.Show("Nutritional values saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    drLine["SerialNumber"] = intSerial + 1;
                 }
-                else
-                {
-                    MessageBox.Show(blNutrients.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
+                intSerial = Math.Max(intSerial, BLCommon.UnboxInteger(drLine["SerialNumber"]));
             }
-            catch (Exception ex)
+            dtNutrients.AcceptChanges();
+            if (blNutrients.SaveDetails(dtNutrients))
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Nutritional values saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBox.Show(blNutrients.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
-        private void btnDelete_Click(object sender, EventArgs e)
+        protected override void DeleteDetails()
         {
-            int intItemNumber = 0;
-            try
+            int intItemNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            if (intItemNumber == 0)
             {
-                intItemNumber = BLCommon.UnboxInteger(cboItem.SelectedValue);
-                if (intItemNumber == 0)
-                {
-                    MessageBox.Show("Please select the item", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    cboItem.Focus();
-                    return;
-                }
-                if (MessageBox.Show("Are you sure to delete the nutritional values of this item?", "Delete", MessageBoxButtons.YesNo,
-                    MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
-                {
-                    return;
-                }
-                if (blNutrients.DeleteDetails(intItemNumber))
-                {
-                    ShowDetails();
-                }
-                else
-                {
-                    MessageBox.Show(blNutrients.objErr.ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
+                MessageBox.Show("Please select the item", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                cboTransType.Focus();
+                return;
             }
-            catch (Exception ex)
+            if (MessageBox.Show("Are you sure to delete the nutritional values of this item?", "Delete", MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
             {
-                MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void cboItem_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            ShowDetails();
+            if (blNutrients.DeleteDetails(intItemNumber))
+            {
+                ShowDetails();
+            }
+            else
+            {
+                MessageBox.Show(blNutrients.objErr.ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
     }
 }

@@ -1,8 +1,6 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using BasicTools.BOL;
 using MasterTools.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
@@ -14,90 +12,60 @@ namespace Inventory.UIL
     /// columns of one transaction screen, read and saved through BLConfigSettingsColumn. The
     /// screens read them again when they open.
     /// </summary>
-    public partial class frmSettingsColumns : Form
+    public class frmSettingsColumns : frmSettingsSheet
     {
         BLConfigSettingsColumn blConfig = new BLConfigSettingsColumn();
 
         public frmSettingsColumns()
         {
-            InitializeComponent();
+            Name = "frmSettingsColumns";
+            Text = "Column Settings";
+            ClientSize = new System.Drawing.Size(880, 570);
+            lblSeries.Text = "Columns";
+            dgvSettings.AllowUserToAddRows = dgvSettings.AllowUserToDeleteRows = dgvSettings.RowHeadersVisible = false;
+            UseGrid(GridColumn("ColumnNumber", "No", 50, true), GridColumn("ColumnName", "Column", 160, true), GridColumn("ColumnRemarks", "Remarks", 180, true),
+                GridColumn("ValueViewCaption", "Caption", 160), GridColumn("ValueViewWidth", "Width", 70),
+                GridColumn("ValueColumnFocus", "Focus (1/0)", 90), GridColumn("ValueColumnLocked", "Locked (1/0)", 90));
         }
 
-        private void frmSettingsColumns_Load(object sender, EventArgs e)
+        protected override void LoadDetails()
         {
-            try
-            {
-                cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eAppScreen));
-                cboColumnType.DataSource = BLMaster.EnumToDataTable(typeof(eInvOptColType));
-                cboTransType.SelectedIndex = -1;
-                cboColumnType.SelectedValue = (byte)eInvOptColType.Invoice;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eAppScreen));
+            cboSeries.DataSource = BLMaster.EnumToDataTable(typeof(eInvOptColType));
+            cboTransType.SelectedIndex = -1;
+            cboSeries.SelectedValue = (byte)eInvOptColType.Invoice;
         }
 
-        private void ShowDetails()
+        protected override void ShowDetails()
         {
-            int intTransType = 0;
-            try
+            int intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            if (intTransType == 0 || cboSeries.SelectedIndex < 0)
             {
-                intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
-                if (intTransType == 0 || cboColumnType.SelectedIndex < 0)
-                {
-                    dgvColumns.DataSource = null;
-                    return;
-                }
-                dgvColumns.DataSource = blConfig.FindDetails(intTransType, (eInvOptColType)BLCommon.UnboxByte(cboColumnType.SelectedValue));
+                dgvSettings.DataSource = null;
+                return;
             }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Show", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            dgvSettings.DataSource = blConfig.FindDetails(intTransType, (eInvOptColType)BLCommon.UnboxByte(cboSeries.SelectedValue));
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override void SaveDetails()
         {
             DataTable dtColumns;
-            try
+            dgvSettings.EndEdit();
+            dtColumns = (DataTable)dgvSettings.DataSource;
+            if (dtColumns == null || dtColumns.Rows.Count == 0)
             {
-                dgvColumns.EndEdit();
-                dtColumns = (DataTable)dgvColumns.DataSource;
-                if (dtColumns == null || dtColumns.Rows.Count == 0)
-                {
-                    MessageBox.Show("No columns listed", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    cboTransType.Focus();
-                    return;
-                }
-                if (blConfig.SaveDetails(dtColumns, BLCommon.UnboxInteger(cboTransType.SelectedValue), (eInvOptColType)BLCommon.UnboxByte(cboColumnType.SelectedValue)))
-                {
-                    MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    MessageBox.Show(BLConfigSettingsColumn.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
+                MessageBox.Show("No columns listed", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                cboTransType.Focus();
+                return;
             }
-            catch (Exception ex)
+            if (blConfig.SaveDetails(dtColumns, BLCommon.UnboxInteger(cboTransType.SelectedValue), (eInvOptColType)BLCommon.UnboxByte(cboSeries.SelectedValue)))
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void cboTransType_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            ShowDetails();
-        }
-
-        private void cboColumnType_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            ShowDetails();
+            else
+            {
+                MessageBox.Show(BLConfigSettingsColumn.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
     }
 }

@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using BasicTools.BOL;
 using MasterTools.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
@@ -13,73 +11,47 @@ namespace Inventory.UIL
     /// OptionInventory) on a property grid; Save writes all its option rows through
     /// BLConfigOptionInventory.
     /// </summary>
-    public partial class frmSettingsInventory : Form
+    public class frmSettingsInventory : frmSettingsSheet
     {
         BLConfigOptionInventory blConfig = new BLConfigOptionInventory();
 
         public frmSettingsInventory()
         {
-            InitializeComponent();
+            Name = "frmSettingsInventory";
+            Text = "Inventory Settings";
+            HideSeries();
         }
 
-        private void frmSettingsInventory_Load(object sender, EventArgs e)
+        protected override void LoadDetails()
         {
-            try
-            {
-                cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eAppScreen));
-                cboTransType.SelectedIndex = -1;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eAppScreen));
+            cboTransType.SelectedIndex = -1;
         }
 
-        private void cboTransType_SelectedIndexChanged(object sender, EventArgs e)
+        protected override void ShowDetails()
         {
-            int intTransType = 0;
-            try
-            {
-                intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
-                // The grid edits the options in use, so a change applies to the next window opened.
-                pgdOptions.SelectedObject = intTransType == 0 ? null : blConfig.GetOptionObject(intTransType);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            int intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            // The grid edits the options in use, so a change applies to the next window opened.
+            pgdSettings.SelectedObject = intTransType == 0 ? null : blConfig.GetOptionObject(intTransType);
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override void SaveDetails()
         {
-            int intTransType = 0;
-            try
+            int intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            if (intTransType == 0)
             {
-                intTransType = BLCommon.UnboxInteger(cboTransType.SelectedValue);
-                if (intTransType == 0)
-                {
-                    MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    cboTransType.Focus();
-                    return;
-                }
-                if (blConfig.SaveDetails(intTransType, (byte)eInvOptType.All))
-                {
-                    MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    MessageBox.Show(BLConfigOptionInventory.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
+                MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                cboTransType.Focus();
+                return;
             }
-            catch (Exception ex)
+            if (blConfig.SaveDetails(intTransType, (byte)eInvOptType.All))
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
+            else
+            {
+                MessageBox.Show(BLConfigOptionInventory.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
     }
 }

@@ -15,41 +15,35 @@ namespace Inventory.UIL
     /// texts, paper sizes, what the invoice prints), edited on a property grid and saved as the
     /// numbered setting rows of BLConfigSettingsPrint.
     /// </summary>
-    public partial class frmSettingsPrinting : Form
+    public class frmSettingsPrinting : frmSettingsSheet
     {
         BOSettingsPrinting boSetting = new BOSettingsPrinting();
         BLConfigSettingsPrint blSetting = new BLConfigSettingsPrint();
 
         public frmSettingsPrinting()
         {
-            InitializeComponent();
+            Name = "frmSettingsPrinting";
+            Text = "Print Settings";
         }
 
-        private void frmSettingsPrinting_Load(object sender, EventArgs e)
+        protected override void LoadDetails()
         {
             DataTable dtSeries;
             DataRow drSeries;
-            try
-            {
-                cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eTransInventory));
-                // Series 0 holds the settings of the whole transaction, which the entry screens
-                // read; a series of its own overrides them.
-                dtSeries = new BLMstrSeries().SearchDetails();
-                drSeries = dtSeries.NewRow();
-                drSeries["NumberColumn"] = 0;
-                drSeries["NameColumn"] = "All series";
-                dtSeries.Rows.InsertAt(drSeries, 0);
-                cboSeries.DataSource = dtSeries;
-                cboTransType.SelectedIndex = -1;
-                cboSeries.SelectedIndex = 0;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eTransInventory));
+            // Series 0 holds the settings of the whole transaction, which the entry screens
+            // read; a series of its own overrides them.
+            dtSeries = new BLMstrSeries().SearchDetails();
+            drSeries = dtSeries.NewRow();
+            drSeries["NumberColumn"] = 0;
+            drSeries["NameColumn"] = "All series";
+            dtSeries.Rows.InsertAt(drSeries, 0);
+            cboSeries.DataSource = dtSeries;
+            cboTransType.SelectedIndex = -1;
+            cboSeries.SelectedIndex = 0;
         }
 
-        private void FindDetails()
+        protected override void ShowDetails()
         {
             int intTransType = 0;
             int intSeries = 0;
@@ -77,47 +71,25 @@ namespace Inventory.UIL
             }
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override void SaveDetails()
         {
-            try
+            if (pgdSettings.SelectedObject == null)
             {
-                if (pgdSettings.SelectedObject == null)
-                {
-                    MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    cboTransType.Focus();
-                    return;
-                }
-                // The settings are kept under the transaction and series chosen above.
-                boSetting.TransTypeNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
-                boSetting.SeriesNumber = BLCommon.UnboxInteger(cboSeries.SelectedValue);
-                if (blSetting.SaveDetails(boSetting))
-                {
-                    MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    MessageBox.Show(BLConfigSettingsPrint.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
+                MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                cboTransType.Focus();
+                return;
             }
-            catch (Exception ex)
+            // The settings are kept under the transaction and series chosen above.
+            boSetting.TransTypeNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
+            boSetting.SeriesNumber = BLCommon.UnboxInteger(cboSeries.SelectedValue);
+            if (blSetting.SaveDetails(boSetting))
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Setting update successfully", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void cboTransType_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            FindDetails();
-        }
-
-        private void cboSeries_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            FindDetails();
+            else
+            {
+                MessageBox.Show(BLConfigSettingsPrint.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
     }
 }

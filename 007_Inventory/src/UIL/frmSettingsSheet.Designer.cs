@@ -1,6 +1,6 @@
 namespace Inventory.UIL
 {
-    partial class frmSettingsPrinting
+    partial class frmSettingsSheet
     {
         /// <summary>
         /// Required designer variable.
@@ -28,8 +28,11 @@ namespace Inventory.UIL
             this.lblSeries = new System.Windows.Forms.Label();
             this.cboSeries = new System.Windows.Forms.ComboBox();
             this.pgdSettings = new System.Windows.Forms.PropertyGrid();
+            this.dgvSettings = new System.Windows.Forms.DataGridView();
+            this.btnDelete = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSettings)).BeginInit();
             this.SuspendLayout();
             // 
             // lblTransType
@@ -77,11 +80,34 @@ namespace Inventory.UIL
             this.pgdSettings.ToolbarVisible = false;
             this.pgdSettings.Name = "pgdSettings";
             // 
+            // dgvSettings
+            // 
+            this.dgvSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgvSettings.AutoGenerateColumns = false;
+            this.dgvSettings.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvSettings.Location = new System.Drawing.Point(15, 92);
+            this.dgvSettings.Size = new System.Drawing.Size(460, 420);
+            this.dgvSettings.TabIndex = 2;
+            this.dgvSettings.Visible = false;
+            this.dgvSettings.Name = "dgvSettings";
+            // 
+            // btnDelete
+            // 
+            this.btnDelete.Location = new System.Drawing.Point(210, 525);
+            this.btnDelete.Size = new System.Drawing.Size(84, 30);
+            this.btnDelete.TabIndex = 3;
+            this.btnDelete.Text = "&Delete";
+            this.btnDelete.UseVisualStyleBackColor = true;
+            this.btnDelete.Visible = false;
+            this.btnDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+            // 
             // btnSave
             // 
             this.btnSave.Location = new System.Drawing.Point(300, 525);
             this.btnSave.Size = new System.Drawing.Size(84, 30);
-            this.btnSave.TabIndex = 3;
+            this.btnSave.TabIndex = 4;
             this.btnSave.Text = "&Save";
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -92,14 +118,14 @@ namespace Inventory.UIL
             // 
             this.btnCancel.Location = new System.Drawing.Point(390, 525);
             this.btnCancel.Size = new System.Drawing.Size(84, 30);
-            this.btnCancel.TabIndex = 4;
+            this.btnCancel.TabIndex = 5;
             this.btnCancel.Text = "&Close";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // frmSettingsPrinting
+            // frmSettingsSheet
             // 
             this.ClientSize = new System.Drawing.Size(490, 570);
             this.Controls.Add(this.lblTransType);
@@ -107,6 +133,8 @@ namespace Inventory.UIL
             this.Controls.Add(this.lblSeries);
             this.Controls.Add(this.cboSeries);
             this.Controls.Add(this.pgdSettings);
+            this.Controls.Add(this.dgvSettings);
+            this.Controls.Add(this.btnDelete);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
             this.CancelButton = this.btnCancel;
@@ -114,21 +142,23 @@ namespace Inventory.UIL
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmSettingsPrinting";
+            this.Name = "frmSettingsSheet";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Print Settings";
-            this.Load += new System.EventHandler(this.frmSettingsPrinting_Load);
+            this.Load += new System.EventHandler(this.frmSettingsSheet_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSettings)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         #endregion
 
-        private System.Windows.Forms.Label lblTransType;
-        private System.Windows.Forms.ComboBox cboTransType;
-        private System.Windows.Forms.Label lblSeries;
-        private System.Windows.Forms.ComboBox cboSeries;
-        private System.Windows.Forms.PropertyGrid pgdSettings;
+        protected System.Windows.Forms.Label lblTransType;
+        protected System.Windows.Forms.ComboBox cboTransType;
+        protected System.Windows.Forms.Label lblSeries;
+        protected System.Windows.Forms.ComboBox cboSeries;
+        protected System.Windows.Forms.PropertyGrid pgdSettings;
+        protected System.Windows.Forms.DataGridView dgvSettings;
+        protected System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnCancel;
     }
