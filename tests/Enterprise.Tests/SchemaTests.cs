@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using BasicTools.BOL;
 using SQLDBAccess.BLL;
 using SQLDBAccess.BOL;
@@ -79,6 +80,14 @@ namespace Enterprise.Tests
             Assert.Equal(5, dtbLevels.Rows.Count);
             Assert.Equal(1, Convert.ToInt32(dtbLevels.Rows[0]["NumberColumn"]));
             Assert.Equal("Administrator", dtbLevels.Rows[0]["NameColumn"]);
+
+            // It also gives the transaction types that TransTools lists: a group's types (the
+            // member types' numbers pass 255) and the groups named by eTransTypeGroup.
+            TransTools.BLL.BLTransHead blTypes = new TransTools.BLL.BLTransHead();
+            Assert.Contains(blTypes.ListConfigTransactions((byte)eTransTypeGroup.Account).Rows.Cast<DataRow>(), r => Convert.ToInt32(r["NumberColumn"]) == 12 && (string)r["NameColumn"] == "Payment");
+            Assert.Contains(blTypes.ListConfigTransactions((byte)eTransTypeGroup.Member).Rows.Cast<DataRow>(), r => Convert.ToInt32(r["NumberColumn"]) == 613);
+            DataTable dtbGroups = blTypes.ListConfigTransGroups();
+            Assert.Equal(new[] { "Account", "Inventory", "Service", "Payroll", "Member" }, dtbGroups.Rows.Cast<DataRow>().Select(r => r["NameColumn"].ToString()));
         }
     }
 }
