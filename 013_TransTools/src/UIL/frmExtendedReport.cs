@@ -216,6 +216,10 @@ namespace TransTools.UIL
                 {
                     boReport.ReportColumns = blReport.ColumnSettings(ReportNumber, intReportTypeNumber, intReportKeyNumber, 0, 0);
                 }
+                // Last the report's own layout, as frmGeneralReports tries it: the filter screen
+                // (frmFilterReports) shows the invoice and item reports whose layout stands there.
+                if (boReport.ReportColumns.grdColsReport == null)
+                { boReport.ReportColumns = blReport.ColumnSettings(ReportNumber); }
 
                 // An empty RDLC name keeps the one already in boReport instead of blanking it.
                 if (!string.IsNullOrEmpty(boReport.ReportColumns.RDLCFileName))
@@ -555,7 +559,7 @@ namespace TransTools.UIL
         {
             try
             { 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obj); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
                 obj = null;
             }
             catch (Exception ex)
@@ -681,6 +685,8 @@ namespace TransTools.UIL
                 // remark text.
                 cboReportDataLookup.Text = dlg.strMstrString;
                 cboReportDataLookup.SelectedValue = dlg.lngMstrNumber;
+                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
+                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(dlg.strMstrString);
                 cboReportDataLookup.Tag = dlg.strRemarkString;
                 dtpRptStart.Focus();
             }

@@ -431,6 +431,8 @@ namespace TransTools.UIL
                 // in Tag later feeds the report caption.
                 cboReportDataLookup.Text = frmSearch.strMstrString;
                 cboReportDataLookup.SelectedValue = frmSearch.lngMstrNumber;
+                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
+                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(frmSearch.strMstrString);
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
                 dtpRptStart.Focus();
             }
@@ -560,7 +562,7 @@ namespace TransTools.UIL
             try
             {
                 // Releases the COM reference held by this process.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(obj); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
                 obj = null;
             }
             catch (Exception ex)
