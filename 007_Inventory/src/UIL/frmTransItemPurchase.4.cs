@@ -319,7 +319,8 @@ namespace Inventory.UIL
                     // switches the form into edit mode.
                     blnEditMode = boHead.EditMode;
                     boHead.PrivilegeValue = strPrivilegeValue;
-                    cboSeries.SelectedValue = boHead.SeriesNumber;
+                    // The series list holds smallint numbers; Mono's combo box selects only a value of that exact type.
+                    cboSeries.SelectedValue = (short)boHead.SeriesNumber;
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
                     mskTransDate.Text = DateDataBoxing(boHead.TransactionDate);
                     lblUser.Text = "Counter: " + boHead.CounterCreated

@@ -286,7 +286,8 @@ namespace Inventory.UIL
                     cboSeries.Enabled = false;
                     blnEditMode = boHead.EditMode;
                     boHead.PrivilegeValue = strPrivilegeValue;
-                    cboSeries.SelectedValue = boHead.SeriesNumber;
+                    // The series list holds smallint numbers; Mono's combo box selects only a value of that exact type.
+                    cboSeries.SelectedValue = (short)boHead.SeriesNumber;
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
                     mskTransDate.Text = BLCommon.DateDataBoxing(boHead.TransactionDate);
 
