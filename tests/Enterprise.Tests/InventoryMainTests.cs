@@ -85,6 +85,20 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ShippedGeneralOptionsOfferEveryPaymentTypeAndCanBeSaved()
+        {
+            // The general options' data layer only updates rows, and no screen sets the payment
+            // types: the Configuration step ships the rows, every type (Cash first) enabled.
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDatabaseFiles, "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            Assert.Single(Inventory.BLL.BLGeneral.ListAccPaymentTypes().Select("NameColumn = 'Cash'"));
+            Inventory.BOL.BOGeneralOption.PaymentMethods = 1011;
+            Assert.True(new BLConfigOptionGeneral().SaveDetails());
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            Assert.Empty(Inventory.BLL.BLGeneral.ListAccPaymentTypes().Select("NameColumn = 'Credit'"));
+        }
+
+        [Fact]
         public void MenuEntryOpensItsScreenMaximizedUnderItsOwnTab()
         {
             BOGlobal.UserTypeNumber = 1;
