@@ -88,6 +88,17 @@ namespace Enterprise.Tests
             Assert.Contains(blTypes.ListConfigTransactions((byte)eTransTypeGroup.Member).Rows.Cast<DataRow>(), r => Convert.ToInt32(r["NumberColumn"]) == 613);
             DataTable dtbGroups = blTypes.ListConfigTransGroups();
             Assert.Equal(new[] { "Account", "Inventory", "Service", "Payroll", "Member" }, dtbGroups.Rows.Cast<DataRow>().Select(r => r["NameColumn"].ToString()));
+
+            // And the option rows that the Accounts and ServiceInvoice options screens update.
+            Accounts.BOL.BOSettingAccounts.PrintReceipt = true;
+            ServiceInvoice.BOL.BOGeneralOption.PrintServiceRate = 7.5;
+            Assert.True(new Accounts.BLL.BLSettingAccounts().SaveDetails() && new ServiceInvoice.BLL.BLConfigOptionGeneral().SaveDetails());
+            Accounts.BOL.BOSettingAccounts.PrintReceipt = false;
+            ServiceInvoice.BOL.BOGeneralOption.PrintServiceRate = 0;
+            new Accounts.BLL.BLSettingAccounts().AssignOptionToObject(new Accounts.DAL.DASettingAccounts().FindDetails(), new System.Windows.Forms.ProgressBar { Maximum = 100 });
+            new ServiceInvoice.BLL.BLConfigOptionGeneral().AssignOptionObject(new ServiceInvoice.DAL.DAConfigOptionGeneral().FindDetails(), new System.Windows.Forms.ProgressBar { Maximum = 100 });
+            Assert.True(Accounts.BOL.BOSettingAccounts.PrintReceipt);
+            Assert.Equal(7.5, ServiceInvoice.BOL.BOGeneralOption.PrintServiceRate);
         }
     }
 }
