@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using Inventory.BLL;
@@ -11,14 +10,32 @@ namespace Inventory.UIL
     /// expiry and remarks, saved through BLMstrItemBatch. EAInventory.CreateItemBatch opens it as
     /// a dialog.
     /// </summary>
-    public partial class frmCreateItemBatch : Form
+    public class frmCreateItemBatch : frmItemFields
     {
         private BOMstrItemBatch boMain = new BOMstrItemBatch();
         private string strItemName = "";
+        private TextBox txtBatchCode = new TextBox();
+        private TextBox txtBatchName = new TextBox();
+        private TextBox txtExpiry = new TextBox();
+        private TextBox txtRemarks = new TextBox();
 
         public frmCreateItemBatch()
         {
-            InitializeComponent();
+            Name = "frmCreateItemBatch";
+            Text = "Create Item Batch";
+            ClientSize = new System.Drawing.Size(480, 260);
+            btnFind.Text = "Find &Item";
+            // The longer captions need a wider first column; the buttons and message move with it.
+            intFieldLeft = 140;
+            txtItemName.Left = 140;
+            lblMessage.Width = 450;
+            foreach (Control ctlButton in Controls)
+                if (ctlButton is Button)
+                    ctlButton.Left += 30;
+            AddField("Batch Code", txtBatchCode, 49);
+            AddField("Batch Name", txtBatchName, 83);
+            AddField("Expiry (MM/YY)", txtExpiry, 117);
+            AddField("Remarks", txtRemarks, 151);
         }
 
         private void Clear()
@@ -33,55 +50,32 @@ namespace Inventory.UIL
             txtRemarks.Text = "";
         }
 
-        private void btnFindItem_Click(object sender, EventArgs e)
+        protected override void ItemFound(long lngItemNumber, string strName)
         {
-            BasicTools.UIL.frmSearchPopup dlgSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                dlgSearch.dtDataSearch = new BLMstrItems().SearchDetails();
-                dlgSearch.ShowDialog();
-                if (dlgSearch.lngMstrNumber != 0)
-                {
-                    boMain.ItemNumber = dlgSearch.lngMstrNumber;
-                    strItemName = dlgSearch.strMstrString;
-                    txtItemName.Text = strItemName;
-                    lblMessage.Text = "";
-                    txtBatchCode.Focus();
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            boMain.ItemNumber = lngItemNumber;
+            strItemName = strName;
+            txtItemName.Text = strItemName;
+            lblMessage.Text = "";
+            txtBatchCode.Focus();
         }
 
-        public void SaveDetails()
+        protected override void SaveDetails()
         {
-            try
+            boMain.BatchCode = BLCommon.UnboxString(txtBatchCode.Text.Trim(), 50);
+            boMain.BatchName = BLCommon.UnboxString(txtBatchName.Text.Trim(), 250);
+            boMain.ExpiryDateInfo = BLCommon.UnboxString(txtExpiry.Text.Trim(), 10);
+            boMain.BatchRemarks = BLCommon.UnboxString(txtRemarks.Text, 250);
+            boMain.BatchStatus = 1;
+            if (new BLMstrItemBatch().SaveDetails(boMain))
             {
-                boMain.BatchCode = BLCommon.UnboxString(txtBatchCode.Text.Trim(), 50);
-                boMain.BatchName = BLCommon.UnboxString(txtBatchName.Text.Trim(), 250);
-                boMain.ExpiryDateInfo = BLCommon.UnboxString(txtExpiry.Text.Trim(), 10);
-                boMain.BatchRemarks = BLCommon.UnboxString(txtRemarks.Text, 250);
-                boMain.BatchStatus = 1;
-                if (new BLMstrItemBatch().SaveDetails(boMain))
-                {
-                    lblMessage.Text = "Batch '" + boMain.BatchCode + "' of '" + strItemName + "' saved";
-                    Clear();
-                    txtBatchCode.Focus();
-                }
-                else
-                {
-                    MessageBox.Show(MasterTools.BLL.BLMaster.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
+                lblMessage.Text = "Batch '" + boMain.BatchCode + "' of '" + strItemName + "' saved";
+                Clear();
+                txtBatchCode.Focus();
             }
-            catch (Exception ex)
+            else
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(MasterTools.BLL.BLMaster.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
-
-        private void btnSave_Click(object sender, EventArgs e) { SaveDetails(); }
-        private void btnClose_Click(object sender, EventArgs e) { Close(); }
     }
 }

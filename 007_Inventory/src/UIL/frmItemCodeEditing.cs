@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using Inventory.BLL;
@@ -10,14 +9,23 @@ namespace Inventory.UIL
     /// Edits the four codes of an item's basic unit (item code, bar code, EAN code, PLU code)
     /// through BLItemCodeEditing. EAInventory.EditItemCode opens it as a dialog.
     /// </summary>
-    public partial class frmItemCodeEditing : Form
+    public class frmItemCodeEditing : frmItemFields
     {
         private BOItemCodeEditing boMain = new BOItemCodeEditing();
         private BLItemCodeEditing blMain = new BLItemCodeEditing();
+        private TextBox txtItemCode = new TextBox();
+        private TextBox txtBarCode = new TextBox();
+        private TextBox txtEANCode = new TextBox();
+        private TextBox txtPLUCode = new TextBox();
 
         public frmItemCodeEditing()
         {
-            InitializeComponent();
+            Name = "frmItemCodeEditing";
+            Text = "Edit Item Codes";
+            AddField("Item Code", txtItemCode, 49);
+            AddField("Bar Code", txtBarCode, 83);
+            AddField("EAN Code", txtEANCode, 117);
+            AddField("PLU Code", txtPLUCode, 151);
         }
 
         private void ShowDetails()
@@ -29,22 +37,9 @@ namespace Inventory.UIL
             txtPLUCode.Text = boMain.PLUCode;
         }
 
-        public void SearchDetails()
+        protected override void ItemFound(long lngItemNumber, string strItemName)
         {
-            BasicTools.UIL.frmSearchPopup dlgSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                dlgSearch.dtDataSearch = new BLMstrItems().SearchDetails();
-                dlgSearch.ShowDialog();
-                if (dlgSearch.lngMstrNumber != 0)
-                {
-                    FindDetails(dlgSearch.lngMstrNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            FindDetails(lngItemNumber);
         }
 
         public void FindDetails(long lngItemNumber)
@@ -60,36 +55,25 @@ namespace Inventory.UIL
             }
         }
 
-        public void SaveDetails()
+        protected override void SaveDetails()
         {
-            try
+            if (!boMain.EditMode)
             {
-                if (!boMain.EditMode)
-                {
-                    MessageBox.Show("Please find an item first", "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-                boMain.ItemCode = BLCommon.UnboxString(txtItemCode.Text.Trim(), 250);
-                boMain.BARCode = BLCommon.UnboxString(txtBarCode.Text.Trim(), 250);
-                boMain.EANCode = BLCommon.UnboxString(txtEANCode.Text.Trim(), 250);
-                boMain.PLUCode = BLCommon.UnboxString(txtPLUCode.Text.Trim(), 250);
-                if (blMain.SaveDetails(boMain))
-                {
-                    lblMessage.Text = "Codes of '" + boMain.ItemName + "' saved";
-                }
-                else
-                {
-                    MessageBox.Show(BLItemCodeEditing.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
+                MessageBox.Show("Please find an item first", "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
-            catch (Exception ex)
+            boMain.ItemCode = BLCommon.UnboxString(txtItemCode.Text.Trim(), 250);
+            boMain.BARCode = BLCommon.UnboxString(txtBarCode.Text.Trim(), 250);
+            boMain.EANCode = BLCommon.UnboxString(txtEANCode.Text.Trim(), 250);
+            boMain.PLUCode = BLCommon.UnboxString(txtPLUCode.Text.Trim(), 250);
+            if (blMain.SaveDetails(boMain))
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                lblMessage.Text = "Codes of '" + boMain.ItemName + "' saved";
+            }
+            else
+            {
+                MessageBox.Show(BLItemCodeEditing.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
-
-        private void btnFind_Click(object sender, EventArgs e) { SearchDetails(); }
-        private void btnSave_Click(object sender, EventArgs e) { SaveDetails(); }
-        private void btnClose_Click(object sender, EventArgs e) { Close(); }
     }
 }

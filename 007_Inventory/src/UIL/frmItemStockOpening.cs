@@ -12,15 +12,26 @@ namespace Inventory.UIL
     /// the total is their product. Saving a zero quantity clears the opening. Saved through
     /// BLMstrItemOpening; EAInventory.ItemStockOpening opens it as an MDI child.
     /// </summary>
-    public partial class frmItemStockOpening : Form
+    public class frmItemStockOpening : frmItemFields
     {
         private BOMstrItemOpening boMain = new BOMstrItemOpening();
         private BLMstrItemOpening blMain = new BLMstrItemOpening();
         private string strItemName = "";
+        private TextBox txtQuantity = new TextBox();
+        private TextBox txtUnitPrice = new TextBox();
+        private TextBox txtTotalAmount = new TextBox();
 
         public frmItemStockOpening()
         {
-            InitializeComponent();
+            Name = "frmItemStockOpening";
+            Text = "Opening Stock";
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            AddField("Quantity", txtQuantity, 49);
+            AddField("Unit Price", txtUnitPrice, 83);
+            AddField("Total", txtTotalAmount, 117);
+            txtTotalAmount.ReadOnly = true;
+            txtQuantity.Validated += new EventHandler(txtValue_Validated);
+            txtUnitPrice.Validated += new EventHandler(txtValue_Validated);
         }
 
         private void ShowDetails()
@@ -31,23 +42,10 @@ namespace Inventory.UIL
             txtTotalAmount.Text = BLCommon.AmountFormat(boMain.ItemTotalAmount);
         }
 
-        public void SearchDetails()
+        protected override void ItemFound(long lngItemNumber, string strName)
         {
-            BasicTools.UIL.frmSearchPopup dlgSearch = new BasicTools.UIL.frmSearchPopup();
-            try
-            {
-                dlgSearch.dtDataSearch = new BLMstrItems().SearchDetails();
-                dlgSearch.ShowDialog();
-                if (dlgSearch.lngMstrNumber != 0)
-                {
-                    strItemName = dlgSearch.strMstrString;
-                    FindDetails(dlgSearch.lngMstrNumber);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            strItemName = strName;
+            FindDetails(lngItemNumber);
         }
 
         public void FindDetails(long lngItemNumber)
@@ -66,36 +64,26 @@ namespace Inventory.UIL
             txtTotalAmount.Text = BLCommon.AmountFormat(BLCommon.UnboxDouble(txtQuantity.Text) * BLCommon.UnboxDouble(txtUnitPrice.Text));
         }
 
-        public void SaveDetails()
+        protected override void SaveDetails()
         {
-            try
+            if (boMain.ItemNumber == 0)
             {
-                if (boMain.ItemNumber == 0)
-                {
-                    MessageBox.Show("Please find an item first", "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    return;
-                }
-                boMain.ItemQuantity = BLCommon.UnboxDouble(txtQuantity.Text);
-                boMain.ItemUnitPrice = BLCommon.UnboxDouble(txtUnitPrice.Text);
-                boMain.ItemTotalAmount = boMain.ItemQuantity * boMain.ItemUnitPrice;
-                if (blMain.SaveDetails(boMain, true))
-                {
-                    lblMessage.Text = "Opening stock of '" + strItemName + "' saved";
-                }
-                else
-                {
-                    MessageBox.Show(BLMstrItemOpening.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                }
+                MessageBox.Show("Please find an item first", "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
-            catch (Exception ex)
+            boMain.ItemQuantity = BLCommon.UnboxDouble(txtQuantity.Text);
+            boMain.ItemUnitPrice = BLCommon.UnboxDouble(txtUnitPrice.Text);
+            boMain.ItemTotalAmount = boMain.ItemQuantity * boMain.ItemUnitPrice;
+            if (blMain.SaveDetails(boMain, true))
             {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                lblMessage.Text = "Opening stock of '" + strItemName + "' saved";
+            }
+            else
+            {
+                MessageBox.Show(BLMstrItemOpening.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
         private void txtValue_Validated(object sender, EventArgs e) { CalculateTotal(); }
-        private void btnFind_Click(object sender, EventArgs e) { SearchDetails(); }
-        private void btnSave_Click(object sender, EventArgs e) { SaveDetails(); }
-        private void btnClose_Click(object sender, EventArgs e) { Close(); }
     }
 }

@@ -1,17 +1,14 @@
 namespace Inventory.UIL
 {
-    partial class frmCreateItemBatch
+    partial class frmItemFields
     {
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.TextBox txtItemName;
-        private System.Windows.Forms.TextBox txtBatchCode;
-        private System.Windows.Forms.TextBox txtBatchName;
-        private System.Windows.Forms.TextBox txtExpiry;
-        private System.Windows.Forms.TextBox txtRemarks;
-        private System.Windows.Forms.Label lblMessage;
-        private System.Windows.Forms.Button btnFindItem;
+        protected System.Windows.Forms.TextBox txtItemName;
+        protected System.Windows.Forms.Label lblMessage;
+        protected System.Windows.Forms.Button btnFind;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnClose;
+        protected int intFieldLeft = 110;
 
         protected override void Dispose(bool disposing)
         {
@@ -25,49 +22,47 @@ namespace Inventory.UIL
         private void InitializeComponent()
         {
             this.txtItemName = new System.Windows.Forms.TextBox();
-            this.txtBatchCode = new System.Windows.Forms.TextBox();
-            this.txtBatchName = new System.Windows.Forms.TextBox();
-            this.txtExpiry = new System.Windows.Forms.TextBox();
-            this.txtRemarks = new System.Windows.Forms.TextBox();
             this.lblMessage = new System.Windows.Forms.Label();
-            this.btnFindItem = new System.Windows.Forms.Button();
+            this.btnFind = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            AddField("Item", this.txtItemName, 15);
+            AddField("Item Name", this.txtItemName, 15);
             this.txtItemName.ReadOnly = true;
-            AddField("Batch Code", this.txtBatchCode, 49);
-            AddField("Batch Name", this.txtBatchName, 83);
-            AddField("Expiry (MM/YY)", this.txtExpiry, 117);
-            AddField("Remarks", this.txtRemarks, 151);
             this.lblMessage.ForeColor = System.Drawing.Color.Navy;
             this.lblMessage.Location = new System.Drawing.Point(15, 185);
-            this.lblMessage.Size = new System.Drawing.Size(450, 22);
+            this.lblMessage.Size = new System.Drawing.Size(420, 22);
+            SetButton(this.btnFind, "&Find", 180, new System.EventHandler(this.btnFind_Click));
+            SetButton(this.btnSave, "&Save", 267, new System.EventHandler(this.btnSave_Click));
+            SetButton(this.btnClose, "&Close", 354, new System.EventHandler(this.btnClose_Click));
+            this.ClientSize = new System.Drawing.Size(450, 260);
             this.Controls.Add(this.lblMessage);
-            SetButton(this.btnFindItem, "Find &Item", 210, new System.EventHandler(this.btnFindItem_Click));
-            SetButton(this.btnSave, "&Save", 297, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnClose, "&Close", 384, new System.EventHandler(this.btnClose_Click));
-            this.ClientSize = new System.Drawing.Size(480, 260);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmCreateItemBatch";
+            this.Name = "frmItemFields";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Create Item Batch";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
+        /// <summary>
+        /// A caption with its field on the row at intTop (the rows are 34 apart).
+        /// </summary>
+        protected void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
         {
             System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
             lblField.AutoSize = true;
             lblField.Location = new System.Drawing.Point(15, intTop + 3);
             lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(140, intTop);
+            ctlField.Location = new System.Drawing.Point(intFieldLeft, intTop);
             ctlField.Size = new System.Drawing.Size(320, 27);
             ctlField.TabIndex = this.Controls.Count;
+            if (ctlField is System.Windows.Forms.TextBox)
+            {
+                ((System.Windows.Forms.TextBox)ctlField).MaxLength = 250;
+            }
             this.Controls.Add(lblField);
             this.Controls.Add(ctlField);
         }
