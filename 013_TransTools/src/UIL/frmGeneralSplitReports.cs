@@ -576,6 +576,8 @@ namespace TransTools.UIL
                 
                 cboReportDataLookup.Text = frmSearch.strMstrString;
                 cboReportDataLookup.SelectedValue = frmSearch.lngMstrNumber;
+                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
+                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(frmSearch.strMstrString);
 
                 // remarks
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
@@ -847,7 +849,7 @@ namespace TransTools.UIL
         {
             try
             {
-                Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj)) Marshal.ReleaseComObject(obj); // Mono: the Excel stand-in's objects are managed objects, not COM, and hold nothing to release
                 obj = null;
             }
             catch (Exception ex)
