@@ -31,9 +31,9 @@ namespace Inventory.UIL
             this.btnClose = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvItems)).BeginInit();
             this.SuspendLayout();
-            AddField("Listing", this.cboListing, 15);
-            AddField("Group Type", this.cboGroupType, 49);
-            AddField("Group", this.txtGroupElement, 83);
+            FormRows.AddField(this, "Listing", this.cboListing, 15, 110);
+            FormRows.AddField(this, "Group Type", this.cboGroupType, 49, 110);
+            FormRows.AddField(this, "Group", this.txtGroupElement, 83, 110);
             this.cboListing.DisplayMember = "NameColumn";
             this.cboListing.ValueMember = "NumberColumn";
             this.cboListing.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -50,9 +50,9 @@ namespace Inventory.UIL
             this.dgvItems.TabIndex = this.Controls.Count;
             this.dgvItems.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvItems_CellValueChanged);
             this.Controls.Add(this.dgvItems);
-            SetButton(this.btnShow, "S&how", 519, new System.EventHandler(this.btnShow_Click));
-            SetButton(this.btnSave, "&Save", 606, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnClose, "&Close", 693, new System.EventHandler(this.btnClose_Click));
+            FormRows.SetButton(this, this.btnShow, "S&how", 519, 492, new System.EventHandler(this.btnShow_Click));
+            FormRows.SetButton(this, this.btnSave, "&Save", 606, 492, new System.EventHandler(this.btnSave_Click));
+            FormRows.SetButton(this, this.btnClose, "&Close", 693, 492, new System.EventHandler(this.btnClose_Click));
             this.ClientSize = new System.Drawing.Size(790, 540);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.Name = "frmChangeItemValues";
@@ -61,30 +61,6 @@ namespace Inventory.UIL
             ((System.ComponentModel.ISupportInitialize)(this.dgvItems)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
-        {
-            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
-            lblField.AutoSize = true;
-            lblField.Location = new System.Drawing.Point(15, intTop + 3);
-            lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(110, intTop);
-            ctlField.Size = new System.Drawing.Size(320, 27);
-            ctlField.TabIndex = this.Controls.Count;
-            this.Controls.Add(lblField);
-            this.Controls.Add(ctlField);
-        }
-
-        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, System.EventHandler ehClick)
-        {
-            btnItem.Location = new System.Drawing.Point(intLeft, 492);
-            btnItem.Size = new System.Drawing.Size(82, 32);
-            btnItem.TabIndex = this.Controls.Count;
-            btnItem.Text = strText;
-            btnItem.UseVisualStyleBackColor = true;
-            btnItem.Click += ehClick;
-            this.Controls.Add(btnItem);
         }
     }
 }

@@ -31,9 +31,9 @@ namespace Inventory.UIL
             this.btnClose = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvBatches)).BeginInit();
             this.SuspendLayout();
-            AddField("Group Type", this.cboGroupType, 15);
-            AddField("Group", this.txtGroupElement, 49);
-            AddField("Item", this.txtItemName, 83);
+            FormRows.AddField(this, "Group Type", this.cboGroupType, 15, 110);
+            FormRows.AddField(this, "Group", this.txtGroupElement, 49, 110);
+            FormRows.AddField(this, "Item", this.txtItemName, 83, 110);
             this.cboGroupType.DisplayMember = "NameColumn";
             this.cboGroupType.ValueMember = "NumberColumn";
             this.cboGroupType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -51,9 +51,9 @@ namespace Inventory.UIL
             this.dgvBatches.Size = new System.Drawing.Size(560, 260);
             this.dgvBatches.TabIndex = this.Controls.Count;
             this.Controls.Add(this.dgvBatches);
-            SetButton(this.btnFind, "&Find", 319, new System.EventHandler(this.btnFind_Click));
-            SetButton(this.btnSave, "&Save", 406, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnClose, "&Close", 493, new System.EventHandler(this.btnClose_Click));
+            FormRows.SetButton(this, this.btnFind, "&Find", 319, 392, new System.EventHandler(this.btnFind_Click));
+            FormRows.SetButton(this, this.btnSave, "&Save", 406, 392, new System.EventHandler(this.btnSave_Click));
+            FormRows.SetButton(this, this.btnClose, "&Close", 493, 392, new System.EventHandler(this.btnClose_Click));
             this.ClientSize = new System.Drawing.Size(590, 440);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.Name = "frmGroupTypeGrouping";
@@ -62,30 +62,6 @@ namespace Inventory.UIL
             ((System.ComponentModel.ISupportInitialize)(this.dgvBatches)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
-        {
-            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
-            lblField.AutoSize = true;
-            lblField.Location = new System.Drawing.Point(15, intTop + 3);
-            lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(110, intTop);
-            ctlField.Size = new System.Drawing.Size(320, 27);
-            ctlField.TabIndex = this.Controls.Count;
-            this.Controls.Add(lblField);
-            this.Controls.Add(ctlField);
-        }
-
-        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, System.EventHandler ehClick)
-        {
-            btnItem.Location = new System.Drawing.Point(intLeft, 392);
-            btnItem.Size = new System.Drawing.Size(82, 32);
-            btnItem.TabIndex = this.Controls.Count;
-            btnItem.Text = strText;
-            btnItem.UseVisualStyleBackColor = true;
-            btnItem.Click += ehClick;
-            this.Controls.Add(btnItem);
         }
     }
 }

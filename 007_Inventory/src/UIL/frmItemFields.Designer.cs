@@ -32,9 +32,9 @@ namespace Inventory.UIL
             this.lblMessage.ForeColor = System.Drawing.Color.Navy;
             this.lblMessage.Location = new System.Drawing.Point(15, 185);
             this.lblMessage.Size = new System.Drawing.Size(420, 22);
-            SetButton(this.btnFind, "&Find", 180, new System.EventHandler(this.btnFind_Click));
-            SetButton(this.btnSave, "&Save", 267, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnClose, "&Close", 354, new System.EventHandler(this.btnClose_Click));
+            FormRows.SetButton(this, this.btnFind, "&Find", 180, 215, new System.EventHandler(this.btnFind_Click));
+            FormRows.SetButton(this, this.btnSave, "&Save", 267, 215, new System.EventHandler(this.btnSave_Click));
+            FormRows.SetButton(this, this.btnClose, "&Close", 354, 215, new System.EventHandler(this.btnClose_Click));
             this.ClientSize = new System.Drawing.Size(450, 260);
             this.Controls.Add(this.lblMessage);
             this.Font = new System.Drawing.Font("Calibri", 12F);
@@ -52,30 +52,11 @@ namespace Inventory.UIL
         /// </summary>
         protected void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
         {
-            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
-            lblField.AutoSize = true;
-            lblField.Location = new System.Drawing.Point(15, intTop + 3);
-            lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(intFieldLeft, intTop);
-            ctlField.Size = new System.Drawing.Size(320, 27);
-            ctlField.TabIndex = this.Controls.Count;
+            FormRows.AddField(this, strCaption, ctlField, intTop, intFieldLeft);
             if (ctlField is System.Windows.Forms.TextBox)
             {
                 ((System.Windows.Forms.TextBox)ctlField).MaxLength = 250;
             }
-            this.Controls.Add(lblField);
-            this.Controls.Add(ctlField);
-        }
-
-        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, System.EventHandler ehClick)
-        {
-            btnItem.Location = new System.Drawing.Point(intLeft, 215);
-            btnItem.Size = new System.Drawing.Size(82, 32);
-            btnItem.TabIndex = this.Controls.Count;
-            btnItem.Text = strText;
-            btnItem.UseVisualStyleBackColor = true;
-            btnItem.Click += ehClick;
-            this.Controls.Add(btnItem);
         }
     }
 }

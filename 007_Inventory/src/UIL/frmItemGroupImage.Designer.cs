@@ -29,8 +29,8 @@ namespace Inventory.UIL
             this.btnClose = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.picGroup)).BeginInit();
             this.SuspendLayout();
-            AddField("Group Type", this.cboMasterType, 15);
-            AddField("Group", this.cboMaster, 49);
+            FormRows.AddField(this, "Group Type", this.cboMasterType, 15, 110);
+            FormRows.AddField(this, "Group", this.cboMaster, 49, 110);
             this.cboMasterType.DisplayMember = "NameColumn";
             this.cboMasterType.ValueMember = "NumberColumn";
             this.cboMasterType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -44,9 +44,9 @@ namespace Inventory.UIL
             this.picGroup.Size = new System.Drawing.Size(240, 200);
             this.picGroup.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.Controls.Add(this.picGroup);
-            SetButton(this.btnBrowse, "&Browse", 180, new System.EventHandler(this.btnBrowse_Click));
-            SetButton(this.btnSave, "&Save", 267, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnClose, "&Close", 354, new System.EventHandler(this.btnClose_Click));
+            FormRows.SetButton(this, this.btnBrowse, "&Browse", 180, 300, new System.EventHandler(this.btnBrowse_Click));
+            FormRows.SetButton(this, this.btnSave, "&Save", 267, 300, new System.EventHandler(this.btnSave_Click));
+            FormRows.SetButton(this, this.btnClose, "&Close", 354, 300, new System.EventHandler(this.btnClose_Click));
             this.ClientSize = new System.Drawing.Size(450, 350);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -59,30 +59,6 @@ namespace Inventory.UIL
             ((System.ComponentModel.ISupportInitialize)(this.picGroup)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
-        {
-            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
-            lblField.AutoSize = true;
-            lblField.Location = new System.Drawing.Point(15, intTop + 3);
-            lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(110, intTop);
-            ctlField.Size = new System.Drawing.Size(320, 27);
-            ctlField.TabIndex = this.Controls.Count;
-            this.Controls.Add(lblField);
-            this.Controls.Add(ctlField);
-        }
-
-        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, System.EventHandler ehClick)
-        {
-            btnItem.Location = new System.Drawing.Point(intLeft, 300);
-            btnItem.Size = new System.Drawing.Size(82, 32);
-            btnItem.TabIndex = this.Controls.Count;
-            btnItem.Text = strText;
-            btnItem.UseVisualStyleBackColor = true;
-            btnItem.Click += ehClick;
-            this.Controls.Add(btnItem);
         }
     }
 }

@@ -39,10 +39,10 @@ namespace Inventory.UIL
             this.btnClose = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSlabs)).BeginInit();
             this.SuspendLayout();
-            AddField("Item Group", this.cboItemGroup, 15);
-            AddField("Sales Target", this.txtTotalSales, 49);
-            AddField("Incentive", this.txtIncentive, 83);
-            AddField("Commission", this.txtCommission, 117);
+            FormRows.AddField(this, "Item Group", this.cboItemGroup, 15, 125);
+            FormRows.AddField(this, "Sales Target", this.txtTotalSales, 49, 125);
+            FormRows.AddField(this, "Incentive", this.txtIncentive, 83, 125);
+            FormRows.AddField(this, "Commission", this.txtCommission, 117, 125);
             this.cboItemGroup.DisplayMember = "NameColumn";
             this.cboItemGroup.ValueMember = "NumberColumn";
             this.cboItemGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -52,7 +52,7 @@ namespace Inventory.UIL
             this.dgvSlabs.Size = new System.Drawing.Size(560, 180);
             this.dgvSlabs.TabIndex = this.Controls.Count;
             this.Controls.Add(this.dgvSlabs);
-            AddField("Item Setting", this.cboSetting, 344);
+            FormRows.AddField(this, "Item Setting", this.cboSetting, 344, 125);
             this.cboSetting.DisplayMember = "NameColumn";
             this.cboSetting.ValueMember = "NumberColumn";
             this.cboSetting.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -61,10 +61,10 @@ namespace Inventory.UIL
             this.chkEnable.Location = new System.Drawing.Point(385, 346);
             this.chkEnable.Text = "Enable";
             this.Controls.Add(this.chkEnable);
-            SetButton(this.btnApply, "&Apply", 493, 342, new System.EventHandler(this.btnApply_Click));
-            SetButton(this.btnSave, "&Save", 319, 392, new System.EventHandler(this.btnSave_Click));
-            SetButton(this.btnRemove, "&Remove", 406, 392, new System.EventHandler(this.btnRemove_Click));
-            SetButton(this.btnClose, "&Close", 493, 392, new System.EventHandler(this.btnClose_Click));
+            FormRows.SetButton(this, this.btnApply, "&Apply", 493, 342, new System.EventHandler(this.btnApply_Click));
+            FormRows.SetButton(this, this.btnSave, "&Save", 319, 392, new System.EventHandler(this.btnSave_Click));
+            FormRows.SetButton(this, this.btnRemove, "&Remove", 406, 392, new System.EventHandler(this.btnRemove_Click));
+            FormRows.SetButton(this, this.btnClose, "&Close", 493, 392, new System.EventHandler(this.btnClose_Click));
             this.ClientSize = new System.Drawing.Size(590, 440);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -77,30 +77,6 @@ namespace Inventory.UIL
             ((System.ComponentModel.ISupportInitialize)(this.dgvSlabs)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddField(string strCaption, System.Windows.Forms.Control ctlField, int intTop)
-        {
-            System.Windows.Forms.Label lblField = new System.Windows.Forms.Label();
-            lblField.AutoSize = true;
-            lblField.Location = new System.Drawing.Point(15, intTop + 3);
-            lblField.Text = strCaption;
-            ctlField.Location = new System.Drawing.Point(125, intTop);
-            ctlField.Size = new System.Drawing.Size(320, 27);
-            ctlField.TabIndex = this.Controls.Count;
-            this.Controls.Add(lblField);
-            this.Controls.Add(ctlField);
-        }
-
-        private void SetButton(System.Windows.Forms.Button btnItem, string strText, int intLeft, int intTop, System.EventHandler ehClick)
-        {
-            btnItem.Location = new System.Drawing.Point(intLeft, intTop);
-            btnItem.Size = new System.Drawing.Size(82, 32);
-            btnItem.TabIndex = this.Controls.Count;
-            btnItem.Text = strText;
-            btnItem.UseVisualStyleBackColor = true;
-            btnItem.Click += ehClick;
-            this.Controls.Add(btnItem);
         }
     }
 }
