@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using DataAccess.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
 
@@ -13,11 +12,31 @@ namespace Inventory.UIL
     /// GST rate in a date range, optionally of one item group, category, price group or HSN code,
     /// get the discount rate again and their net, tax and total worked out anew.
     /// </summary>
-    public partial class frmInvoiceRecalculate : Form
+    public class frmInvoiceRecalculate : frmRecalculateRange
     {
+        private UserControls.UIL.ComboControl cboTransType = NewCombo("cboTransType");
+        private UserControls.UIL.ComboControl cboGSTRate = NewCombo("cboGSTRate");
+        private UserControls.UIL.ComboControl cboGroupType = NewCombo("cboGroupType");
+        private UserControls.UIL.ComboControl cboGroupItem = NewCombo("cboGroupItem");
+        private TextBox txtDiscountRate = new TextBox { Name = "txtDiscountRate" };
+        private Label lblCurrentValue = new Label { Name = "lblCurrentValue", AutoSize = true, Location = new System.Drawing.Point(20, 230) };
+
         public frmInvoiceRecalculate()
         {
-            InitializeComponent();
+            Name = "frmInvoiceRecalculate";
+            Text = "Invoice Recalculation";
+            ClientSize = new System.Drawing.Size(560, 310);
+            AddRow("Transaction", 20, 240, cboTransType);
+            AddRow("Series", 54, 240, cboSeriesName);
+            AddRow("Date From / To", 88, 115, dtpDateStart, dtpDateStop);
+            AddRow("GST Rate", 122, 115, cboGSTRate);
+            AddRow("Group", 156, 115, cboGroupType, cboGroupItem);
+            AddRow("Discount Rate", 190, 115, txtDiscountRate);
+            Controls.Add(lblCurrentValue);
+            AddButton(new Button { Name = "btnShow" }, "&Show", 20, 262, btnShow_Click);
+            AddButton(new Button { Name = "btnRecalculate" }, "&Recalculate", 148, 262, btnRecalculate_Click);
+            AddButton(btnClose, "&Close", 276, 262, btnClose_Click);
+            cboGroupType.SelectedIndexChanged += new EventHandler(cboGroupType_SelectedIndexChanged);
             FormInitialize();
         }
 
@@ -27,7 +46,7 @@ namespace Inventory.UIL
             try
             {
                 cboTransType.DataSource = MasterTools.BLL.BLMaster.EnumToDataTable(typeof(eTransTypeRecalculate));
-                cboSeriesName.DataSource = new GeneralTools.BLL.BLMstrSeries().SearchDetails();
+                ShowRange();
                 cboGSTRate.DataSource = new GeneralTools.BLL.BLMstrHSNCode().ListGSTRates();
                 // The group types DAInvoiceRecalculate filters by (1 to 4); 0 takes every item.
                 dtbGroupType.Columns.Add("NumberColumn", typeof(int));
@@ -38,8 +57,6 @@ namespace Inventory.UIL
                     dtbGroupType.Rows.Add((int)eType, eType.ToString());
                 }
                 cboGroupType.DataSource = dtbGroupType;
-                dtpDateStart.Value = BasicTools.BOL.BOGlobal.DateYearStart;
-                dtpDateStop.Value = BasicTools.BOL.BOGlobal.DateToday;
             }
             catch (Exception eX)
             {
@@ -78,8 +95,8 @@ namespace Inventory.UIL
             boCalc.GroupTypeNumber = BLCommon.UnboxInteger(cboGroupType.SelectedValue);
             boCalc.GroupItemNumber = BLCommon.UnboxInteger(cboGroupItem.SelectedValue);
             boCalc.DiscountRate = BLCommon.UnboxDouble(txtDiscountRate.Text);
-            boCalc.TransDateStart = BLDataAccess.DateChar + dtpDateStart.Value.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar;
-            boCalc.TransDateStop = BLDataAccess.DateChar + dtpDateStop.Value.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar;
+            boCalc.TransDateStart = DateText(dtpDateStart);
+            boCalc.TransDateStop = DateText(dtpDateStop);
             return boCalc;
         }
 
@@ -129,11 +146,6 @@ namespace Inventory.UIL
             {
                 MessageBox.Show(eX.Message, "Recalculate", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BasicTools.BLL;
-using DataAccess.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
 
@@ -12,11 +11,27 @@ namespace Inventory.UIL
     /// old tax rate to a new one, takes the rates from the masters, or works the line values back
     /// from the totals at the rates the lines hold.
     /// </summary>
-    public partial class frmTaxReCalculation : Form
+    public class frmTaxReCalculation : frmRecalculateRange
     {
+        private UserControls.UIL.ComboControl cboEntryType = NewCombo("cboEntryType");
+        private TextBox txtTaxRateOld = new TextBox { Name = "txtTaxRateOld" };
+        private TextBox txtTaxRateNew = new TextBox { Name = "txtTaxRateNew" };
+        private CheckBox chkCheckTaxRate = new CheckBox { Name = "chkCheckTaxRate", AutoSize = true, Location = new System.Drawing.Point(150, 154), Text = "Only lines at the new rate" };
+
         public frmTaxReCalculation()
         {
-            InitializeComponent();
+            Name = "frmTaxReCalculation";
+            Text = "Tax Recalculation";
+            ClientSize = new System.Drawing.Size(420, 276);
+            AddRow("Series", 20, 240, cboSeriesName);
+            AddRow("Entry Type", 54, 240, cboEntryType);
+            AddRow("Date From / To", 88, 115, dtpDateStart, dtpDateStop);
+            AddRow("Tax Rate Old / New", 122, 115, txtTaxRateOld, txtTaxRateNew);
+            Controls.Add(chkCheckTaxRate);
+            AddButton(new Button { Name = "btnRateChange" }, "Rate &Change", 20, 190, btnRateChange_Click);
+            AddButton(new Button { Name = "btnRateMaster" }, "&Master Rate", 148, 190, btnRateMaster_Click);
+            AddButton(new Button { Name = "btnRecalculate" }, "&Recalculate", 276, 190, btnRecalculate_Click);
+            AddButton(btnClose, "&Close", 276, 228, btnClose_Click);
             FormInitialize();
         }
 
@@ -24,10 +39,8 @@ namespace Inventory.UIL
         {
             try
             {
-                cboSeriesName.DataSource = new GeneralTools.BLL.BLMstrSeries().SearchDetails();
+                ShowRange();
                 cboEntryType.DataSource = MasterTools.BLL.BLMaster.EnumToDataTable(typeof(eItemEntryOnly));
-                dtpDateStart.Value = BasicTools.BOL.BOGlobal.DateYearStart;
-                dtpDateStop.Value = BasicTools.BOL.BOGlobal.DateToday;
             }
             catch (Exception eX)
             {
@@ -49,8 +62,8 @@ namespace Inventory.UIL
                 return null;
             }
             boTax.EntryTypeValue = BLCommon.UnboxInteger(cboEntryType.SelectedValue);
-            boTax.TransDateStart = BLDataAccess.DateChar + dtpDateStart.Value.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar;
-            boTax.TransDateStop = BLDataAccess.DateChar + dtpDateStop.Value.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar;
+            boTax.TransDateStart = DateText(dtpDateStart);
+            boTax.TransDateStop = DateText(dtpDateStop);
             boTax.TaxRateOld = BLCommon.UnboxDouble(txtTaxRateOld.Text);
             boTax.TaxRateNew = BLCommon.UnboxDouble(txtTaxRateNew.Text);
             boTax.CheckTaxRate = chkCheckTaxRate.Checked;
@@ -112,11 +125,6 @@ namespace Inventory.UIL
             {
                 MessageBox.Show(eX.Message, "Recalculate", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
     }
 }
