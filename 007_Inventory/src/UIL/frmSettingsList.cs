@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using BasicTools.BOL;
@@ -8,21 +9,39 @@ using MasterTools.BLL;
 namespace Inventory.UIL
 {
     /// <summary>
-    /// A settings list: the saved entries on the left, the chosen one (or a new one) on a property
-    /// grid, with New, Save, Delete and Close. frmSettingsBarCode, frmPriceGroups and
-    /// frmSettingsOthers give it their settings object through the methods below; the transaction
-    /// row shows only where the entries are kept per transaction type.
+    /// A settings list (a settings sheet with the saved entries on the left): the chosen entry (or
+    /// a new one) on the property grid, with New, Save, Delete and Close. frmSettingsBarCode,
+    /// frmPriceGroups and frmSettingsOthers give it their settings object through the methods
+    /// below; the transaction row shows only where the entries are kept per transaction type.
     /// </summary>
-    public partial class frmSettingsList : Form
+    public class frmSettingsList : frmSettingsSheet
     {
         bool blnListing = false;
         bool blnTransTypes = true;
         // What one entry is called in the messages ("design", "price group", ...).
         protected string strItemName = "setting";
+        protected DataGridViewTextBoxColumn NameColumn = GridColumn("NameColumn", "", 220, true);
+        private Button btnNew = new Button { Name = "btnNew", Text = "&New", Size = new Size(84, 30), UseVisualStyleBackColor = true };
 
         public frmSettingsList()
         {
-            InitializeComponent();
+            // The entries on the left, the chosen one on the property grid at the right.
+            ClientSize = new Size(740, 570);
+            lblSeries.Visible = cboSeries.Visible = false;
+            dgvSettings.Columns.AddRange(GridColumn("NumberColumn", "No", 50, true), NameColumn);
+            dgvSettings.Visible = true;
+            dgvSettings.ReadOnly = true;
+            dgvSettings.AllowUserToAddRows = dgvSettings.AllowUserToDeleteRows = dgvSettings.RowHeadersVisible = false;
+            dgvSettings.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgvSettings.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+            dgvSettings.SetBounds(15, 52, 300, 460);
+            dgvSettings.SelectionChanged += new EventHandler(dgvSettings_SelectionChanged);
+            pgdSettings.SetBounds(325, 52, 400, 460);
+            btnDelete.Visible = true;
+            btnNew.Location = new Point(btnDelete.Left - 90, btnDelete.Top);
+            btnNew.Anchor = btnDelete.Anchor;
+            btnNew.Click += new EventHandler(btnNew_Click);
+            Controls.Add(btnNew);
         }
 
         //----------------------------------------
@@ -51,33 +70,22 @@ namespace Inventory.UIL
         {
             blnTransTypes = false;
             lblTransType.Visible = cboTransType.Visible = false;
-            dgvList.Top = pgdSettings.Top = 15;
-            dgvList.Height = pgdSettings.Height = 497;
+            dgvSettings.Top = pgdSettings.Top = 15;
+            dgvSettings.Height = pgdSettings.Height = 497;
         }
 
-        //----------------------------------------
-        // Form Methods
-        //----------------------------------------
-
-        private void frmSettingsList_Load(object sender, EventArgs e)
+        protected override void LoadDetails()
         {
-            try
+            if (blnTransTypes)
             {
-                if (blnTransTypes)
-                {
-                    cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eTransInventory));
-                    cboTransType.SelectedIndex = -1;
-                }
-                else
-                {
-                    ShowDetails();
-                }
-                NewDetails();
+                cboTransType.DataSource = BLMaster.EnumToDataTable(typeof(eTransInventory));
+                cboTransType.SelectedIndex = -1;
             }
-            catch (Exception ex)
+            else
             {
-                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowList();
             }
+            NewDetails();
         }
 
         private void NewDetails()
@@ -87,21 +95,23 @@ namespace Inventory.UIL
             ShowObject();
         }
 
-        private void ShowDetails()
+        private void ShowList()
         {
-            try
-            {
-                // Rebinding selects the first row; that is no choice of the user, so it loads nothing and
-                // leaves no row current (a click on any row loads it).
-                blnListing = true;
-                dgvList.DataSource = blnTransTypes && TransTypeNumber == 0 ? null : SearchObjects(TransTypeNumber);
-                dgvList.CurrentCell = null;
-                blnListing = false;
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Show", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            // Rebinding selects the first row; that is no choice of the user, so it loads nothing and
+            // leaves no row current (a click on any row loads it).
+            blnListing = true;
+            dgvSettings.DataSource = blnTransTypes && TransTypeNumber == 0 ? null : SearchObjects(TransTypeNumber);
+            dgvSettings.CurrentCell = null;
+            blnListing = false;
+        }
+
+        /// <summary>
+        /// Another transaction type lists its own entries and starts a new one.
+        /// </summary>
+        protected override void ShowDetails()
+        {
+            ShowList();
+            NewDetails();
         }
 
         private void btnNew_Click(object sender, EventArgs e)
@@ -109,83 +119,58 @@ namespace Inventory.UIL
             NewDetails();
         }
 
-        private void btnSave_Click(object sender, EventArgs e)
+        protected override void SaveDetails()
+        {
+            if (blnTransTypes && TransTypeNumber == 0)
+            {
+                MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                cboTransType.Focus();
+                return;
+            }
+            if (SaveObject())
+            {
+                EditMode = true;
+                ShowList();
+                MessageBox.Show(char.ToUpper(strItemName[0]) + strItemName.Substring(1) + " '" + ObjectName + "' saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBox.Show(ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        protected override void DeleteDetails()
+        {
+            if (EditMode == false)
+            {
+                MessageBox.Show("Please select a " + strItemName + " to delete", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (MessageBox.Show("Are you sure to delete the " + strItemName + " '" + ObjectName + "'?", "Delete", MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+            {
+                return;
+            }
+            if (DeleteObject())
+            {
+                ShowList();
+                NewDetails();
+            }
+            else
+            {
+                MessageBox.Show(ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void dgvSettings_SelectionChanged(object sender, EventArgs e)
         {
             try
             {
-                if (blnTransTypes && TransTypeNumber == 0)
-                {
-                    MessageBox.Show("Please select the Transaction Type", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    cboTransType.Focus();
-                    return;
-                }
-                if (SaveObject())
-                {
-                    EditMode = true;
-                    ShowDetails();
-                    MessageBox.Show(char.ToUpper(strItemName[0]) + strItemName.Substring(1) + " '" + ObjectName + "' saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    MessageBox.Show(ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private void btnDelete_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (EditMode == false)
-                {
-                    MessageBox.Show("Please select a " + strItemName + " to delete", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-                if (MessageBox.Show("Are you sure to delete the " + strItemName + " '" + ObjectName + "'?", "Delete", MessageBoxButtons.YesNo,
-                    MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (blnListing || dgvSettings.CurrentRow == null)
                 {
                     return;
                 }
-                if (DeleteObject())
-                {
-                    ShowDetails();
-                    NewDetails();
-                }
-                else
-                {
-                    MessageBox.Show(ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void cboTransType_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            ShowDetails();
-            NewDetails();
-        }
-
-        private void dgvList_SelectionChanged(object sender, EventArgs e)
-        {
-            try
-            {
-                if (blnListing || dgvList.CurrentRow == null)
-                {
-                    return;
-                }
-                if (FindObject(BLCommon.UnboxLongInt(dgvList.CurrentRow.Cells["NumberColumn"].Value)))
+                if (FindObject(BLCommon.UnboxLongInt(dgvSettings.CurrentRow.Cells["NumberColumn"].Value)))
                 {
                     EditMode = true;
                     ShowObject();
