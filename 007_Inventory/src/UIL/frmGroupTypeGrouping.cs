@@ -27,6 +27,7 @@ namespace Inventory.UIL
             DataTable dtTypes = new DataTable();
             try
             {
+                GridCheckBoxCell.Attach(dgvBatches);     // for Mono: 0/1 check boxes
                 // The group types (master type numbers) SaveBatchGrouping knows.
                 dtTypes.Columns.Add("NumberColumn", typeof(int));
                 dtTypes.Columns.Add("NameColumn", typeof(string));
