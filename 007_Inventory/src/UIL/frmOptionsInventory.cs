@@ -291,16 +291,17 @@ namespace Inventory.UIL
                 // selected type.
                 boOptObj = blConfig.GetOptionObject(intTransTypeImport);
 
-                cboSeries.SelectedValue = boOptObj.DefaultSeries.UnboxInteger();
+                // For Mono, which matches a combo value by type: series numbers are smallint, the enums here bytes.
+                cboSeries.SelectedValue = (short)boOptObj.DefaultSeries;
                 txtQuantity.Text = boOptObj.DefaultQuanty.UnboxString(250);
-                cboAccType.SelectedValue = boOptObj.DefaultACType.UnboxInteger();
-                cboPriceType.SelectedValue = boOptObj.DefaultPRType.UnboxInteger();
+                cboAccType.SelectedValue = boOptObj.DefaultACType.UnboxByte();
+                cboPriceType.SelectedValue = boOptObj.DefaultPRType.UnboxByte();
                 cboImport.SelectedValue = boOptObj.DefaultImport.UnboxInteger();
 
                 txtRoundLimit.Text = boOptObj.RoundOffLimit.UnboxString(250);
-                cboRoundMethod.SelectedValue = boOptObj.RoundOffMethod.UnboxInteger();
+                cboRoundMethod.SelectedValue = boOptObj.RoundOffMethod.UnboxByte();
 
-                cboItemEntry.SelectedValue = boOptObj.GoodsServiceItem.UnboxInteger();
+                cboItemEntry.SelectedValue = boOptObj.GoodsServiceItem.UnboxByte();
                 btnColour.BackColor = Color.FromArgb(boOptObj.WindowColour.UnboxInteger());
 
                 cboCalcIncentive.SelectedValue = boOptObj.CalcBaseIncentive.UnboxByte();
