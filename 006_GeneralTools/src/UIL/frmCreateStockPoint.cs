@@ -16,21 +16,9 @@ namespace GeneralTools.UIL
         public frmCreateStockPoint()
         {
             InitializeComponent();
-        }
-
-        protected override DataGridView ListGrid
-        {
-            get { return dgvStockPoints; }
-        }
-
-        protected override string ListCaption
-        {
-            get { return "Stock Point"; }
-        }
-
-        protected override bool ShowsSerial
-        {
-            get { return true; }
+            dgvList = dgvStockPoints;
+            strListCaption = "Stock Point";
+            blnShowsSerial = true;
         }
 
         protected override DataTable ListTable()
@@ -59,23 +47,15 @@ namespace GeneralTools.UIL
             return true;
         }
 
-        protected override bool SaveRecord()
+        protected override bool SaveRecord(out string strMessage)
         {
             boMain.Name = txtStockPointName.Text.Trim();
             boMain.Code = txtStockPointCode.Text.Trim();
             boMain.Remarks = txtRemarks.Text.Trim();
             boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
-            return new BLMstrStockPoints().SaveDetails(boMain);
-        }
-
-        protected override string SavedMessage
-        {
-            get { return "Stock point '" + boMain.Name + "' saved"; }
-        }
-
-        protected override string SaveError
-        {
-            get { return BLMstrStockPoints.objErr.ErrorMessage; }
+            bool blnSaved = new BLMstrStockPoints().SaveDetails(boMain);
+            strMessage = blnSaved ? "Stock point '" + boMain.Name + "' saved" : BLMstrStockPoints.objErr.ErrorMessage;
+            return blnSaved;
         }
     }
 }

@@ -7,85 +7,34 @@ namespace GeneralTools.UIL
 {
     /// <summary>
     /// The list-and-entry screen that message settings, series and stock points share: the
-    /// records listed in a grid (double-click one to edit it), its fields below, Save, Clear and
-    /// Close. Each screen gives its grid, list, fields and record through the overrides; its
-    /// designer wires the handlers here.
+    /// records listed in dgvList (double-click one to edit it), the fields below, Save, Clear and
+    /// Close. Each screen sets dgvList and the list heading, and reads, shows and saves its own
+    /// record; its designer wires the handlers here.
     /// </summary>
-    public class frmListEntry : Form
+    public abstract class frmListEntry : Form
     {
-        #region Screen
+        protected DataGridView dgvList;
+        protected string strListCaption = "";
+        protected bool blnShowsSerial = false;
 
-        /// <summary>
-        /// The grid that lists the records.
-        /// </summary>
-        protected virtual DataGridView ListGrid
-        {
-            get { return null; }
-        }
-
-        /// <summary>
-        /// The heading of the listed names.
-        /// </summary>
-        protected virtual string ListCaption
-        {
-            get { return ""; }
-        }
-
-        /// <summary>
-        /// Whether the list shows its serial number ("No.").
-        /// </summary>
-        protected virtual bool ShowsSerial
-        {
-            get { return false; }
-        }
-
-        /// <summary>
-        /// The records (NumberColumn, NameColumn ...).
-        /// </summary>
-        protected virtual DataTable ListTable()
-        {
-            return null;
-        }
+        protected abstract DataTable ListTable();
 
         /// <summary>
         /// Fills the screen's lists when it opens.
         /// </summary>
         protected virtual void LoadFields() { }
 
-        /// <summary>
-        /// Starts a new record with empty fields.
-        /// </summary>
-        protected virtual void ClearDetails() { }
+        protected abstract void ClearDetails();
 
         /// <summary>
         /// Reads the record numbered lngNumber and shows it; false when there is none.
         /// </summary>
-        protected virtual bool FindRecord(long lngNumber)
-        {
-            return false;
-        }
+        protected abstract bool FindRecord(long lngNumber);
 
         /// <summary>
-        /// Reads the fields into the record and saves it; false (SaveError tells why) when refused.
+        /// Reads the fields into the record and saves it; strMessage says it was saved or why not.
         /// </summary>
-        protected virtual bool SaveRecord()
-        {
-            return false;
-        }
-
-        protected virtual string SavedMessage
-        {
-            get { return ""; }
-        }
-
-        protected virtual string SaveError
-        {
-            get { return ""; }
-        }
-
-        #endregion
-
-        #region Handlers
+        protected abstract bool SaveRecord(out string strMessage);
 
         protected void frmListEntry_Load(object sender, EventArgs e)
         {
@@ -103,17 +52,16 @@ namespace GeneralTools.UIL
 
         private void ListRecords()
         {
-            DataGridView dgvList = ListGrid;
             dgvList.DataSource = ListTable();
             if (dgvList.Columns.Contains("SlNumber"))
             {
-                if (ShowsSerial) dgvList.Columns["SlNumber"].HeaderText = "No.";
+                if (blnShowsSerial) dgvList.Columns["SlNumber"].HeaderText = "No.";
                 else dgvList.Columns["SlNumber"].Visible = false;
             }
             if (dgvList.Columns.Contains("NumberColumn")) dgvList.Columns["NumberColumn"].Visible = false;
             if (dgvList.Columns.Contains("NameColumn"))
             {
-                dgvList.Columns["NameColumn"].HeaderText = ListCaption;
+                dgvList.Columns["NameColumn"].HeaderText = strListCaption;
                 dgvList.Columns["NameColumn"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
         }
@@ -123,7 +71,7 @@ namespace GeneralTools.UIL
             try
             {
                 if (e.RowIndex < 0) return;
-                if (!FindRecord(BLCommon.UnboxLongInt(ListGrid.Rows[e.RowIndex].Cells["NumberColumn"].Value)))
+                if (!FindRecord(BLCommon.UnboxLongInt(dgvList.Rows[e.RowIndex].Cells["NumberColumn"].Value)))
                 {
                     ClearDetails();
                 }
@@ -136,17 +84,18 @@ namespace GeneralTools.UIL
 
         protected void btnSave_Click(object sender, EventArgs e)
         {
+            string strMessage;
             try
             {
-                if (SaveRecord())
+                if (SaveRecord(out strMessage))
                 {
-                    MessageBox.Show(SavedMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(strMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     ListRecords();
                     ClearDetails();
                 }
                 else
                 {
-                    MessageBox.Show(SaveError, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(strMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)
@@ -164,7 +113,5 @@ namespace GeneralTools.UIL
         {
             this.Close();
         }
-
-        #endregion
     }
 }

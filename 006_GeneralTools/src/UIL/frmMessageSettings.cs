@@ -17,16 +17,8 @@ namespace GeneralTools.UIL
         public frmMessageSettings()
         {
             InitializeComponent();
-        }
-
-        protected override DataGridView ListGrid
-        {
-            get { return dgvSettings; }
-        }
-
-        protected override string ListCaption
-        {
-            get { return "Message Setting"; }
+            dgvList = dgvSettings;
+            strListCaption = "Message Setting";
         }
 
         protected override DataTable ListTable()
@@ -65,7 +57,7 @@ namespace GeneralTools.UIL
             return true;
         }
 
-        protected override bool SaveRecord()
+        protected override bool SaveRecord(out string strMessage)
         {
             boMain.Name = txtName.Text.Trim();
             boMain.SettingsValue = txtValue.Text.Trim();
@@ -73,17 +65,9 @@ namespace GeneralTools.UIL
             boMain.SettingsPassword = txtPassword.Text;
             boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
             boMain.SettingsGroup = BLCommon.UnboxInteger(cboGroup.SelectedValue);
-            return new BLConfigMessageSettings().SaveDetails(boMain);
-        }
-
-        protected override string SavedMessage
-        {
-            get { return "Message setting saved"; }
-        }
-
-        protected override string SaveError
-        {
-            get { return BLConfigMessageSettings.objErr.ErrorMessage; }
+            bool blnSaved = new BLConfigMessageSettings().SaveDetails(boMain);
+            strMessage = blnSaved ? "Message setting saved" : BLConfigMessageSettings.objErr.ErrorMessage;
+            return blnSaved;
         }
     }
 }

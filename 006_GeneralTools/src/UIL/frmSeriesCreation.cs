@@ -17,16 +17,8 @@ namespace GeneralTools.UIL
         public frmSeriesCreation()
         {
             InitializeComponent();
-        }
-
-        protected override DataGridView ListGrid
-        {
-            get { return dgvSeries; }
-        }
-
-        protected override string ListCaption
-        {
-            get { return "Series"; }
+            dgvList = dgvSeries;
+            strListCaption = "Series";
         }
 
         protected override DataTable ListTable()
@@ -64,24 +56,16 @@ namespace GeneralTools.UIL
             return true;
         }
 
-        protected override bool SaveRecord()
+        protected override bool SaveRecord(out string strMessage)
         {
             boMain.Name = txtSeriesName.Text.Trim();
             boMain.Code = txtSeriesCode.Text.Trim();
             boMain.Remarks = txtRemarks.Text.Trim();
             boMain.Status = (byte)(chkEnabled.Checked ? 1 : 2);
             boMain.Group.Number = BLCommon.UnboxLongInt(cboSeriesType.SelectedValue);
-            return new BLMstrSeries().SaveDetails(boMain);
-        }
-
-        protected override string SavedMessage
-        {
-            get { return "Series '" + boMain.Name + "' saved"; }
-        }
-
-        protected override string SaveError
-        {
-            get { return BLMstrSeries.objErr.ErrorMessage; }
+            bool blnSaved = new BLMstrSeries().SaveDetails(boMain);
+            strMessage = blnSaved ? "Series '" + boMain.Name + "' saved" : BLMstrSeries.objErr.ErrorMessage;
+            return blnSaved;
         }
     }
 }
