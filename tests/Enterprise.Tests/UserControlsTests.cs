@@ -108,6 +108,40 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EntryGridCommitsABoundRowEditWhenFocusLeaves()
+        {
+            // The Excel price screen's Validate reads the bound table as the button is clicked.
+            using (Form frmHost = new Form())
+            {
+                DataTable dtbPrices = new DataTable();
+                dtbPrices.Columns.Add("ItemCode", typeof(string));
+                dtbPrices.Columns.Add("RetailPrice", typeof(decimal));
+                dtbPrices.Rows.Add("1", 10m);
+                dtbPrices.AcceptChanges();
+                EntryGridControl egcReport = new EntryGridControl();
+                egcReport.GridColumns = new DGVColumn[] {
+                    new DGVColumn { Name = "ItemCode", Title = "ItemCode", Binding = "ItemCode", Visible = true },
+                    new DGVColumn { Name = "RetailPrice", Title = "RetailPrice", Binding = "RetailPrice", Visible = true, Focus = true } };
+                egcReport.SetColumnDisplay();
+                Button btnRead = new Button { Top = 200 };
+                frmHost.Controls.Add(egcReport);
+                frmHost.Controls.Add(btnRead);
+                frmHost.Show();
+                egcReport.dgcMain.DataSource = dtbPrices;
+                egcReport.dgcMain.Focus();
+                egcReport.dgcMain.CurrentCell = egcReport.dgcMain.Rows[0].Cells[1];
+                egcReport.dgcMain.BeginEdit(true);
+                egcReport.dgcMain.EditingControl.Text = "15";
+                egcReport.dgcMain.NotifyCurrentCellDirty(true);
+                btnRead.Focus();
+                Application.DoEvents();
+
+                Assert.Equal(DataRowState.Modified, dtbPrices.Rows[0].RowState);
+                Assert.Equal(15m, dtbPrices.Rows[0]["RetailPrice"]);
+            }
+        }
+
+        [Fact]
         public void EntryGridNumbersRowsAndTotalsOnlyCheckedRows()
         {
             EntryGridControl egcItems = new EntryGridControl { SerialNumber = "SlNumber", TotalCaption = 1, TotalValidation = 3 };

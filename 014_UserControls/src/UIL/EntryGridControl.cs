@@ -910,6 +910,19 @@ namespace UserControls.UIL
 			}
 		}
 
+		/// <summary>
+		/// For Mono: leaving the grid ends the cell edit but leaves a bound row in edit (the value
+		/// only its Proposed version) until another row is entered; .NET commits the row as the grid
+		/// loses focus, so a button's code reads the edited DataTable.
+		/// </summary>
+		private void dgcMain_Leave(object sender, EventArgs e)
+		{
+			if (this.dgcMain.DataSource != null && this.dgcMain.CurrentRow != null && !this.dgcMain.CurrentRow.IsNewRow && this.dgcMain.EndEdit())
+			{
+				this.dgcMain.BindingContext[this.dgcMain.DataSource, this.dgcMain.DataMember].EndCurrentEdit();
+			}
+		}
+
 		private void EntryGridControl_Enter(object sender, EventArgs e)
 		{
 			try
@@ -1208,6 +1221,7 @@ namespace UserControls.UIL
 			this.dgcMain.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgcMain_KeyDown);
 			this.dgcMain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.dgcMain_KeyPress);
 			this.dgcMain.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dgcMain_MouseUp);
+			this.dgcMain.Leave += new System.EventHandler(this.dgcMain_Leave);
 
 			this.Controls.Add(this.dgcMain);
 			this.Controls.Add(this.dgvTotal);
