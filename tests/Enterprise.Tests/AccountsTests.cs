@@ -2,8 +2,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Accounts.BLL;
 using Accounts.BOL;
+using Accounts.UIL;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using MasterTools.BLL;
@@ -142,6 +145,25 @@ namespace Enterprise.Tests
             // Cash: 1000 received, 300 paid, 400 deposited from the bank.
             DataRow drCash = dtTrial.Select("MasterKeyNumber = 1").Single();
             Assert.Equal(1100, BasicTools.BLL.BLCommon.UnboxDouble(drCash["DebitAmount"]), 2);
+        }
+
+        [Fact]
+        public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
+        {
+            using (frmLedgerGroups frmGroups = new frmLedgerGroups())
+            {
+                frmGroups.Show();
+                Control txtName = (Control)typeof(frmLedgerGroups).GetField("txtGroupName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmGroups);
+                ComboBox cboParent = (ComboBox)typeof(frmLedgerGroups).GetField("cboGroupParent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmGroups);
+                txtName.Text = "Office Expenses";
+                cboParent.SelectedValue = (short)41;
+                Assert.True((bool)typeof(frmLedgerGroups).GetMethod("SaveMaster", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmGroups, null), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+
+                DataRow drGroup = new BLMstrLedgerGroup().ListLedgerGroups().Select("NameColumn = 'Office Expenses'").Single();
+                frmGroups.NewDetails();
+                frmGroups.FindDetails(BasicTools.BLL.BLCommon.UnboxLongInt(drGroup["NumberColumn"]));
+                Assert.Equal(41, BasicTools.BLL.BLCommon.UnboxInteger(cboParent.SelectedValue));
+            }
         }
     }
 }

@@ -58,6 +58,8 @@ namespace Accounts.UIL
         protected override bool SaveMaster()
         {
             boMain.Name = BLCommon.UnboxString(txtGroupName.Text, 50).Trim();
+            // The data layer stores a new group's number as its code; the validation only asks that one is given.
+            if (!boMain.EditMode) boMain.Code = boMain.Name;
             boMain.Status = 1;
             boMain.Group.Number = BLCommon.UnboxLongInt(cboGroupParent.SelectedValue);
             boMain.LedgerDuplication = (byte)(chkDuplication.Checked ? 1 : 0);
@@ -76,7 +78,8 @@ namespace Accounts.UIL
             {
                 boMain = boFound;
                 txtGroupName.Text = boMain.Name;
-                cboGroupParent.SelectedValue = boMain.Group.Number;
+                // For Mono, which matches a combo value by type: group numbers are smallint.
+                cboGroupParent.SelectedValue = (short)boMain.Group.Number;
                 chkDuplication.Checked = boMain.LedgerDuplication != 0;
             }
         }
