@@ -79,6 +79,7 @@ namespace Accounts.EAL
                     if (blnDialog)
                     {
                         frmDialog.ShowDialog();
+                        frmDialog.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
                     }
                     else
                     {
@@ -145,6 +146,7 @@ namespace Accounts.EAL
                 BOMasterBasic boMaster = new Accounts.BOL.BOMstrAssetClass();
                 frmMasterBasic = new MasterTools.UIL.frmMasterBasic(boMaster);
                 frmMasterBasic.ShowDialog();
+                frmMasterBasic.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception ex)
             {
@@ -211,6 +213,7 @@ namespace Accounts.EAL
                 BOMasterBasic boMaster = new Accounts.BOL.BOMstrCostGroup();
                 frmMasterBasic = new MasterTools.UIL.frmMasterBasic(boMaster);
                 frmMasterBasic.ShowDialog();
+                frmMasterBasic.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception ex)
             {
@@ -291,6 +294,7 @@ namespace Accounts.EAL
                 frmCreateLedger.ShowDialog();
                 boReturn.Number = frmCreateLedger.LedgerNumber;
                 boReturn.Name = frmCreateLedger.LedgerName;
+                frmCreateLedger.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
                 return boReturn;
             }
             catch (Exception ex)
@@ -312,6 +316,7 @@ namespace Accounts.EAL
             {
                 frmCreateCostCentre.boCostName = boCostCentre;
                 frmCreateCostCentre.ShowDialog();
+                frmCreateCostCentre.Dispose();      // for Mono: left to the finalizer, an owned dialog's Dispose lays out the owner off the UI thread and ends the program
             }
             catch (Exception ex)
             {

@@ -90,7 +90,7 @@ namespace Accounts.UIL
                 txtItemCode.Text = boMain.Code;
                 txtItemName.Text = boMain.Name;
                 txtItemRemarks.Text = boMain.Remarks;
-                cboAssetClass.SelectedValue = boMain.AssetClassNumber;
+                cboAssetClass.SelectedValue = (int)boMain.AssetClassNumber;    // for Mono, which matches a combo value by type
                 txtLocation.Text = boMain.PhysicalLocation;
                 txtSerialStart.Text = boMain.SerialNoStart.ToString();
                 txtSerialStop.Text = boMain.SerialNoStop.ToString();

@@ -65,7 +65,7 @@ namespace Accounts.UIL
             txtCostName.Text = "";
             txtCostRemarks.Text = "";
             txtPriority.Text = "";
-            if (boCostName.CostGroup != 0) cboCostGroup.SelectedValue = boCostName.CostGroup;
+            if (boCostName.CostGroup != 0) cboCostGroup.SelectedValue = (short)boCostName.CostGroup;    // for Mono, which matches a combo value by type
             txtCostName.Focus();
         }
 
@@ -95,8 +95,8 @@ namespace Accounts.UIL
                 txtCostCode.Text = boMain.Code;
                 txtCostName.Text = boMain.Name;
                 txtCostRemarks.Text = boMain.Remarks;
-                cboCostGroup.SelectedValue = boMain.CostGroupNumber;
-                cboLedgerParent.SelectedValue = boMain.LedgerNumberParent;
+                cboCostGroup.SelectedValue = (short)boMain.CostGroupNumber;    // for Mono, which matches a combo value by type
+                cboLedgerParent.SelectedValue = (int)boMain.LedgerNumberParent;    // for Mono, which matches a combo value by type
                 txtPriority.Text = boMain.CostCentrePriority.ToString();
             }
         }

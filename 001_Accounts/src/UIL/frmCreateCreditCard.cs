@@ -87,7 +87,7 @@ namespace Accounts.UIL
                 txtCardName.Text = boMain.Name;
                 txtCardRemarks.Text = boMain.Remarks;
                 cboAccountType.SelectedValue = boMain.AccountType;
-                cboLedger.SelectedValue = boMain.LedgerNumber;
+                cboLedger.SelectedValue = (int)boMain.LedgerNumber;    // for Mono, which matches a combo value by type
                 txtServiceCharge.Text = boMain.ServiceChargeRate.ToString();
                 txtChargable.Text = boMain.ChargableAmount.ToString();
                 txtSortOrder.Text = boMain.SortOrder.ToString();

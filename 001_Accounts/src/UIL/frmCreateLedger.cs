@@ -133,8 +133,8 @@ namespace Accounts.UIL
                         // "1500.00".
                         txtAccOpening.Text = boMain.OpeningBalance.ToString("0.00");
                         cboAccOpening.Text = boMain.OpeningType;
-                        // Matched against the group combo's NumberColumn value member.
-                        cboAccGroup.SelectedValue = boMain.LedgerGroupNumber;
+                        // Matched against the group combo's NumberColumn value member (smallint; Mono matches by type).
+                        cboAccGroup.SelectedValue = (short)boMain.LedgerGroupNumber;
                     }
                     else
                     {

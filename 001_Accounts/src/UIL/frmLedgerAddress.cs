@@ -16,7 +16,7 @@ namespace Accounts.UIL
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Shown += (sender, e) =>
             {
-                cboLedgerGroup.SelectedValue = LedgerGroupNumber;
+                cboLedgerGroup.SelectedValue = (short)LedgerGroupNumber;    // for Mono, which matches a combo value by type: group numbers are smallint
                 cboLedgerGroup.Enabled = false;
             };
         }

@@ -112,7 +112,7 @@ namespace Accounts.UIL
             boMain = boFound;
             txtLedgerCode.Text = boMain.boLedger.Code;
             txtLedgerName.Text = boMain.boLedger.Name;
-            cboLedgerGroup.SelectedValue = boMain.boLedger.LedgerGroupNumber;
+            cboLedgerGroup.SelectedValue = (short)boMain.boLedger.LedgerGroupNumber;    // for Mono, which matches a combo value by type: group numbers are smallint
             cboOpeningType.SelectedItem = boMain.boLedger.OpeningType;
             txtOpeningBalance.Text = boMain.boLedger.OpeningBalance.ToString();
             txtHouseName.Text = boMain.HouseName;

@@ -165,6 +165,10 @@ namespace Accounts.UIL
             {
                 MessageBox.Show(ex.Message, "Search", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                frmSearch.Dispose();    // for Mono: left to the finalizer, an owned dialog's Dispose ends the program
+            }
         }
 
         #endregion
