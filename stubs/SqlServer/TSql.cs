@@ -665,7 +665,10 @@ namespace SqlServerStandIn
                 else if (lstRest[k].Is("CLUSTERED") || lstRest[k].Is("NONCLUSTERED") || lstRest[k].Is("ROWGUIDCOL")) lstRest[k] = W("");
                 else if (lstRest[k].Is("COLLATE")) { lstRest[k] = W(""); lstRest[Next(lstRest, k)] = W(""); }
             }
-            return strColumn + " " + strPgType + Text(Expressions(lstRest, stmOut));
+            // The ranges SQL Server's own types hold: a value outside is refused as SQL Server refuses it.
+            string strRange = strType.Equals("tinyint", StringComparison.OrdinalIgnoreCase) ? " BETWEEN 0 AND 255"
+                : strType.Equals("datetime", StringComparison.OrdinalIgnoreCase) ? " >= '1753-01-01'" : null;
+            return strColumn + " " + strPgType + Text(Expressions(lstRest, stmOut)) + (strRange == null ? "" : " CHECK (" + strColumn + strRange + ")");
         }
 
         static PgStatement CreateTable(List<Tok> t, PgStatement stmOut)

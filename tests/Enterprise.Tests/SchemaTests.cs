@@ -69,6 +69,8 @@ namespace Enterprise.Tests
             short intYear = 0;
             Assert.Equal(1, new GeneralTools.BLL.BLMstrFiscalYear().FindFiscalYear(ref intYear));
             Assert.Equal(boYear.YearNumber, intYear);
+            // Backup Database's reminder stores today as a yyMMdd number.
+            Assert.True(DADataAccess.SaveBackupReminder(7), DADataAccess.objErr.ErrorMessage);
             System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
 
             // The Configuration step with the shipped DBConfig.xml gives the user levels that User
