@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Enterprise.sln -nologo -v:q -clp:NoSummary
-bash stubs/SqlServer/start.sh 1433   # the database tests' SQL Server stand-in and its PostgreSQL
+bash stubs/SqlServer/start.sh "${STANDIN_PORT:-1433}"   # the database tests' SQL Server stand-in and its PostgreSQL
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 result=tests/Enterprise.Tests/bin/results.xml

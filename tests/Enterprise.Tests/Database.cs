@@ -15,7 +15,7 @@ namespace Enterprise.Tests
     public static class Database
     {
         public const string Server = "127.0.0.1";
-        public const int Port = 1433;
+        public static readonly int Port = int.TryParse(Environment.GetEnvironmentVariable("STANDIN_PORT"), out int intPort) ? intPort : 1433;
         public const string UserName = "sa";
         public const string Password = "standin";
         static int intCount;
