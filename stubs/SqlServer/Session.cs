@@ -24,6 +24,8 @@ namespace SqlServerStandIn
         long lngTranId;
         readonly List<string> lstSavepoints = new List<string>();
         Dictionary<(uint, int), string> dicDeclared;
+        bool blnFmtOnly;
+        PgStatement stmBulk;
         static readonly byte[] bytCollation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
         static readonly DateTime dtmBase = new DateTime(1900, 1, 1);
 
@@ -51,6 +53,7 @@ namespace SqlServerStandIn
                             case 0x01: Batch(bytData); break;
                             case 0x03: Rpc(bytData); break;
                             case 0x0E: TransactionRequest(bytData); break;
+                            case 0x07: BulkLoad(bytData); break;
                             case 0x06: tds.Done(0xFD, 0x20, 0); break;
                             default: tds.Error(4002, "Unsupported TDS packet type " + intType, 16); tds.Done(0xFD, 0x02, 0); break;
                         }
@@ -259,6 +262,10 @@ namespace SqlServerStandIn
         static readonly Regex rgxRollback = new Regex(@"^ROLLBACK(\s+(TRAN|TRANSACTION|WORK))?(\s+(\S+))?$", RegexOptions.IgnoreCase);
         static readonly Regex rgxCreateDb = new Regex(@"^CREATE\s+DATABASE\s+\[?([^\]\s;]+)\]?$", RegexOptions.IgnoreCase);
         static readonly Regex rgxDropDb = new Regex(@"^DROP\s+DATABASE\s+\[?([^\]\s;]+)\]?$", RegexOptions.IgnoreCase);
+        static readonly Regex rgxFmtOnly = new Regex(@"^SET\s+FMTONLY\s+(ON|OFF)$", RegexOptions.IgnoreCase);
+        static readonly Regex rgxCollations = new Regex(@"^EXEC(UTE)?\s+\S*\.\.sp_tablecollations_(90|100)\s+'(.*)'$", RegexOptions.IgnoreCase);
+        static readonly Regex rgxInsertBulk = new Regex(@"^INSERT\s+BULK\s+(.+?)\s*\((.*)\)(\s+WITH\s*\(.*\))?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        static readonly Regex rgxBulkColumn = new Regex(@"(""(?:[^""]|"""")*"")\s+\w+(\([^)]*\))?(\s+COLLATE\s+\w+)?");
 
         void RunSql(string strBatch, Dictionary<string, object> dicValues, bool blnRpc)
         {
@@ -266,8 +273,10 @@ namespace SqlServerStandIn
             List<List<Tok>> lstStatements = TSql.Split(TSql.Tokenize(strBatch));
             foreach (List<Tok> lstToks in lstStatements)
             {
+                foreach (Tok tok in lstToks) if (tok.Is("@@TRANCOUNT")) { tok.Kind = TK.Num; tok.Text = trnPg != null ? "1" : "0"; }
                 string strPlain = TSql.Text(lstToks).Trim();
                 Match m;
+                if ((m = rgxFmtOnly.Match(strPlain)).Success) { blnFmtOnly = m.Groups[1].Value.Equals("ON", StringComparison.OrdinalIgnoreCase); tds.Done(intDone, 0x01, 0); continue; }
                 if ((m = rgxUse.Match(strPlain)).Success) { UseDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
                 if (rgxBegin.IsMatch(strPlain)) { Begin(); tds.Done(intDone, 0x01, 0); continue; }
                 if (rgxCommit.IsMatch(strPlain)) { Commit(); tds.Done(intDone, 0x01, 0); continue; }
@@ -277,6 +286,8 @@ namespace SqlServerStandIn
                 {
                     if ((m = rgxCreateDb.Match(strPlain)).Success) { Program.EnsureDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
                     if ((m = rgxDropDb.Match(strPlain)).Success) { DropDatabase(m.Groups[1].Value); tds.Done(intDone, 0x01, 0); continue; }
+                    if ((m = rgxCollations.Match(strPlain)).Success) { TableCollations(m.Groups[3].Value, intDone); continue; }
+                    if ((m = rgxInsertBulk.Match(strPlain)).Success) { InsertBulk(m.Groups[1].Value, m.Groups[2].Value); tds.Done(intDone, 0x01, 0); continue; }
                     PgStatement stmPg = TSql.Rewrite(lstToks, ColumnsOf, TypesOf);
                     Execute(stmPg, dicValues, intDone);
                 }
@@ -322,6 +333,8 @@ namespace SqlServerStandIn
         /// <summary>sp_reset_connection (a pooled connection taken again): no transaction, the login's database.</summary>
         void Reset()
         {
+            blnFmtOnly = false;
+            stmBulk = null;
             if (trnPg != null) { trnPg.Rollback(); trnPg = null; }
             if (strDatabase != strLoginDatabase)
             {
@@ -372,7 +385,7 @@ namespace SqlServerStandIn
                             cmd.Parameters.Add(PgParameter(objValue));
                         }
                     List<ResultSet> lstResults = new List<ResultSet>();
-                    using (NpgsqlDataReader rdr = cmd.ExecuteReader())
+                    using (NpgsqlDataReader rdr = cmd.ExecuteReader(blnFmtOnly ? System.Data.CommandBehavior.SchemaOnly : System.Data.CommandBehavior.Default))
                     {
                         do
                         {
@@ -390,6 +403,89 @@ namespace SqlServerStandIn
             {
                 if (blnSavepoint) Exec("ROLLBACK TO SAVEPOINT mssql_statement");
                 throw;
+            }
+        }
+
+        // ----- bulk load (SqlBulkCopy) -----
+        /// <summary>sp_tablecollations_100: a row a column of the table, in column order, with the collation of its text columns.</summary>
+        void TableCollations(string strTable, int intDone)
+        {
+            string strName = strTable.Substring(strTable.LastIndexOf('.') + 1).Trim('[', ']').Replace("]]", "]");
+            PgStatement stmPg = new PgStatement { Verb = "SELECT" };
+            stmPg.Sql.Add("SELECT ordinal_position AS colid, column_name AS name, CASE WHEN data_type IN ('varchar', 'nvarchar', 'char', 'nchar', 'text', 'ntext') THEN '\\x0904d00034'::bytea END AS tds_collation, "
+                + "CASE WHEN data_type IN ('varchar', 'nvarchar', 'char', 'nchar', 'text', 'ntext') THEN 'SQL_Latin1_General_CP1_CI_AS' END AS collation_name FROM mssql.columns WHERE table_name = $1 ORDER BY ordinal_position");
+            stmPg.Params.Add("@table");
+            Execute(stmPg, new Dictionary<string, object> { ["@table"] = strName }, intDone);
+        }
+
+        /// <summary>insert bulk TABLE ([col] type, ...): the INSERT that the rows of the bulk load that follows go through.</summary>
+        void InsertBulk(string strTable, string strColumns)
+        {
+            List<string> lstColumns = rgxBulkColumn.Matches(strColumns).Select(mc => mc.Groups[1].Value).ToList();
+            string strInsert = "INSERT INTO " + strTable + " (" + string.Join(", ", lstColumns) + ") VALUES (" + string.Join(", ", lstColumns.Select((c, i) => "@p" + i)) + ")";
+            stmBulk = TSql.Rewrite(TSql.Split(TSql.Tokenize(strInsert))[0], ColumnsOf);
+        }
+
+        /// <summary>The bulk load message: COLMETADATA, a ROW token a row, DONE; the rows go in as one statement (all or none).</summary>
+        void BulkLoad(byte[] d)
+        {
+            if (stmBulk == null) throw new InvalidOperationException("A bulk load needs an insert bulk statement first.");
+            PgStatement stmInsert = stmBulk;
+            stmBulk = null;
+            int p = 1, intCount = d[0] == 0x81 ? BitConverter.ToUInt16(d, 1) : 0;
+            p += 2;
+            byte[][] bytInfos = new byte[intCount][];
+            for (int c = 0; c < intCount; c++)
+            {
+                p += 6; // UserType, Flags
+                int intLength = InfoLength(d[p]);
+                bytInfos[c] = d.Skip(p).Take(intLength).ToArray();
+                p += intLength;
+                p += 1 + d[p] * 2; // column name
+            }
+            if (intCount != stmInsert.Params.Count) throw new InvalidOperationException("The bulk load's columns do not match its insert bulk statement.");
+            long lngRows = 0;
+            NpgsqlTransaction trnBulk = trnPg == null ? cnPg.BeginTransaction() : null;
+            if (trnBulk == null) Exec("SAVEPOINT mssql_bulk");
+            try
+            {
+                while (p < d.Length && d[p] == 0xD1)
+                {
+                    p++;
+                    using NpgsqlCommand cmd = new NpgsqlCommand(stmInsert.Sql[0], cnPg);
+                    for (int c = 0; c < intCount; c++)
+                    {
+                        int q = 0;
+                        cmd.Parameters.Add(PgParameter(ReadValue(bytInfos[c], ref q, d, ref p)));
+                    }
+                    cmd.ExecuteNonQuery();
+                    lngRows++;
+                }
+                if (trnBulk != null) trnBulk.Commit(); else Exec("RELEASE SAVEPOINT mssql_bulk");
+            }
+            catch (Exception)
+            {
+                if (trnBulk != null) trnBulk.Rollback(); else Exec("ROLLBACK TO SAVEPOINT mssql_bulk");
+                throw;
+            }
+            finally
+            {
+                trnBulk?.Dispose();
+            }
+            tds.Done(0xFD, 0x10, lngRows);
+        }
+
+        /// <summary>The length of a TYPE_INFO that starts with this type byte.</summary>
+        static int InfoLength(int intType)
+        {
+            switch (intType)
+            {
+                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: case 0x29: case 0x2A: case 0x2B: return 2;
+                case 0x6A: case 0x6C: return 4;
+                case 0xA5: case 0xAD: return 3;
+                case 0xA7: case 0xAF: case 0xE7: case 0xEF: return 8;
+                case 0x1F: case 0x30: case 0x32: case 0x34: case 0x38: case 0x7F: case 0x3B: case 0x3E: case 0x3C: case 0x7A: case 0x3D: case 0x3A: case 0x28: return 1;
+                default: throw new NotSupportedException("Bulk load of type 0x" + intType.ToString("X2") + " is not supported by the stand-in.");
             }
         }
 
@@ -423,9 +519,12 @@ namespace SqlServerStandIn
         }
 
         // ----- parameter values (TYPE_INFO + value) -----
-        static object ReadValue(byte[] d, ref int p)
+        static object ReadValue(byte[] d, ref int p) { return ReadValue(d, ref p, d, ref p); }
+
+        /// <summary>A value whose TYPE_INFO is read from bytInfo at intAt and its data from d at p (the same place for a parameter).</summary>
+        static object ReadValue(byte[] bytInfo, ref int intAt, byte[] d, ref int p)
         {
-            int intType = d[p++];
+            int intType = bytInfo[intAt++];
             switch (intType)
             {
                 case 0x1F: return null;
@@ -442,15 +541,15 @@ namespace SqlServerStandIn
                 case 0x3A: p += 4; return Fixed(d, p - 4, 0x6F, 4);
                 case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
                     {
-                        p++;
+                        intAt++;
                         int n = d[p++];
                         p += n;
                         return n == 0 ? null : Fixed(d, p - n, intType, n);
                     }
                 case 0x6A: case 0x6C:
                     {
-                        p += 2;
-                        int intScale = d[p++];
+                        intAt += 2;
+                        int intScale = bytInfo[intAt++];
                         int n = d[p++];
                         p += n;
                         if (n == 0) return null;
@@ -466,7 +565,7 @@ namespace SqlServerStandIn
                     }
                 case 0x29: case 0x2A: case 0x2B:
                     {
-                        int intScale = d[p++];
+                        int intScale = bytInfo[intAt++];
                         int n = d[p++];
                         p += n;
                         if (n == 0) return null;
@@ -480,9 +579,9 @@ namespace SqlServerStandIn
                     }
                 case 0xA7: case 0xAF: case 0xE7: case 0xEF: case 0xA5: case 0xAD:
                     {
-                        int intMax = BitConverter.ToUInt16(d, p); p += 2;
+                        int intMax = BitConverter.ToUInt16(bytInfo, intAt); intAt += 2;
                         bool blnText = intType != 0xA5 && intType != 0xAD;
-                        if (blnText) p += 5;
+                        if (blnText) intAt += 5;
                         byte[] bytValue;
                         if (intMax == 0xFFFF) bytValue = ReadPlp(d, ref p);
                         else
@@ -497,8 +596,8 @@ namespace SqlServerStandIn
                     }
                 case 0x23: case 0x63: case 0x22:
                     {
-                        p += 4;
-                        if (intType != 0x22) p += 5;
+                        intAt += 4;
+                        if (intType != 0x22) intAt += 5;
                         int n = BitConverter.ToInt32(d, p); p += 4;
                         if (n < 0) return null;
                         byte[] bytValue = d.Skip(p).Take(n).ToArray(); p += n;
@@ -506,7 +605,7 @@ namespace SqlServerStandIn
                     }
                 case 0xF1:
                     {
-                        if (d[p++] != 0) throw new NotSupportedException("typed xml");
+                        if (bytInfo[intAt++] != 0) throw new NotSupportedException("typed xml");
                         byte[] bytValue = ReadPlp(d, ref p);
                         return bytValue == null ? null : Encoding.Unicode.GetString(bytValue);
                     }

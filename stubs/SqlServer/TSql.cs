@@ -134,20 +134,31 @@ namespace SqlServerStandIn
             return lstToks;
         }
 
-        /// <summary>Splits a batch at the semicolons outside parentheses.</summary>
+        /// <summary>Splits a batch at the semicolons outside parentheses; SET FMTONLY ON/OFF (SqlBulkCopy's first batch) stands alone.</summary>
         public static List<List<Tok>> Split(List<Tok> lstToks)
         {
             List<List<Tok>> lstStatements = new List<List<Tok>>();
             List<Tok> lstCurrent = new List<Tok>();
             int intDepth = 0;
-            foreach (Tok tok in lstToks)
+            for (int i = 0; i < lstToks.Count; i++)
             {
+                Tok tok = lstToks[i];
                 if (tok.IsSym("(")) intDepth++;
                 if (tok.IsSym(")")) intDepth--;
                 if (tok.IsSym(";") && intDepth <= 0)
                 {
                     lstStatements.Add(lstCurrent);
                     lstCurrent = new List<Tok>();
+                    continue;
+                }
+                int j = Next(lstToks, i);
+                if (tok.Is("SET") && intDepth <= 0 && j < lstToks.Count && lstToks[j].Is("FMTONLY"))
+                {
+                    int k = Next(lstToks, j);
+                    lstStatements.Add(lstCurrent);
+                    lstStatements.Add(lstToks.GetRange(i, Math.Min(k + 1, lstToks.Count) - i));
+                    lstCurrent = new List<Tok>();
+                    i = k;
                     continue;
                 }
                 lstCurrent.Add(tok);

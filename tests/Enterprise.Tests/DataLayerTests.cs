@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using BasicTools.BOL;
 using SQLDBAccess.BLL;
@@ -172,6 +173,36 @@ namespace Enterprise.Tests
             finally
             {
                 File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void ExportReplacesTheDestinationTablesRows()
+        {
+            string strDestination = Database.NewName("Export");
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrExportTest (ExportNumber int, ExportName varchar(20), ExportLevel tinyint, ExportRate float, ExportDate datetime)"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrExportTest (ExportNumber, ExportName, ExportLevel, ExportRate, ExportDate) VALUES (1, 'Pen', 3, 2.5, '01/Apr/2024')"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("INSERT INTO MstrExportTest (ExportNumber, ExportName, ExportLevel, ExportRate, ExportDate) VALUES (2, NULL, 200, 4, NULL)"));
+            using (SqlConnection cnDestination = new SqlConnection(Database.ConnectionString(strDestination)))
+            {
+                cnDestination.Open();
+                new SqlCommand("CREATE TABLE MstrExportTest (ExportNumber int, ExportName varchar(20), ExportLevel tinyint, ExportRate float, ExportDate datetime)", cnDestination).ExecuteNonQuery();
+                new SqlCommand("INSERT INTO MstrExportTest (ExportNumber, ExportName) VALUES (9, 'Old')", cnDestination).ExecuteNonQuery();
+            }
+            try
+            {
+                BODataServer boExport = new BODataServer { ServerName = Database.Server + "," + Database.Port, DatabaseName = strDestination, UserName = Database.UserName, Password = Database.Password };
+                Assert.True(BLDataAccess.ExportDatabaseTableData(boExport, "MstrExportTest"), BLDataAccess.objErr.ErrorMessage);
+                DataTable dtbCopied = new DataTable();
+                using (SqlConnection cnDestination = new SqlConnection(Database.ConnectionString(strDestination)))
+                    new SqlDataAdapter("SELECT * FROM MstrExportTest ORDER BY ExportNumber", cnDestination).Fill(dtbCopied);
+                Assert.Equal(2, dtbCopied.Rows.Count);
+                Assert.Equal(new object[] { 1, "Pen", (byte)3, 2.5, new DateTime(2024, 4, 1) }, dtbCopied.Rows[0].ItemArray);
+                Assert.Equal(new object[] { 2, DBNull.Value, (byte)200, 4.0, DBNull.Value }, dtbCopied.Rows[1].ItemArray);
+            }
+            finally
+            {
+                Database.Drop(strDestination);
             }
         }
 
