@@ -148,6 +148,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TransactionSearchFindsAPaymentByItsLedger()
+        {
+            long lngRent = CreateLedger("Shop Rent", 41);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.PaymentEntry, 1, lngRent, 750, out strError), strError);
+
+            using (TransTools.UIL.frmSearchTransaction frmSearch = new TransTools.UIL.frmSearchTransaction())
+            {
+                MethodInfo mthList = typeof(TransTools.UIL.frmSearchTransaction).GetMethod("ListTransactions", BindingFlags.NonPublic | BindingFlags.Instance);
+                BOTransSearch boSearch = new BOTransSearch((int)eAccTransTypes.PaymentEntry) { FilterLedger = "Rent", FilterEnabled = true };
+                DataTable dtFound = (DataTable)mthList.Invoke(frmSearch, new object[] { boSearch });
+                Assert.Equal(750, BasicTools.BLL.BLCommon.UnboxDouble(dtFound.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
+                boSearch.FilterLedger = "No Such Ledger";
+                Assert.Empty(((DataTable)mthList.Invoke(frmSearch, new object[] { boSearch })).Rows);
+            }
+        }
+
+        [Fact]
         public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
         {
             using (frmLedgerGroups frmGroups = new frmLedgerGroups())

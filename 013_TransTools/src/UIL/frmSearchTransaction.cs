@@ -126,7 +126,7 @@ namespace TransTools.UIL
 
         /// <summary>
         /// The listing used when no module hands one in: the rows of the chosen type in the head
-        /// table that DATransHead names for it, by number, period and customer name.
+        /// table that DATransHead names for it, by number, period and the name of a ledger it posts to.
         /// </summary>
         private DataTable ListTransactions(BOTransSearch boSearch)
         {
@@ -137,7 +137,7 @@ namespace TransTools.UIL
             if (boTable.CommonTransTypeTable) { lstValues.Add(boSearch.TransTypeNumber); strQuery += " AND (TransTypeNumber = @p" + (lstValues.Count - 1) + ")"; }
             if (boSearch.TransKeyNumber != 0) { lstValues.Add(boSearch.TransKeyNumber); strQuery += " AND (TransactionNumber = @p" + (lstValues.Count - 1) + ")"; }
             if (boSearch.DateCondition) { lstValues.Add(boSearch.StartDate.Date); lstValues.Add(boSearch.StopDate.Date); strQuery += " AND (TransactionDate BETWEEN @p" + (lstValues.Count - 2) + " AND @p" + (lstValues.Count - 1) + ")"; }
-            if (boSearch.FilterEnabled) { lstValues.Add("%" + boSearch.FilterLedger + "%"); strQuery += " AND (CustomerName LIKE @p" + (lstValues.Count - 1) + ")"; }
+            if (boSearch.FilterEnabled) { lstValues.Add(boSearch.TransTypeNumber); lstValues.Add("%" + boSearch.FilterLedger + "%"); strQuery += " AND (TransHeadNumber IN (SELECT AccTransaction.TransHeadNumber FROM AccTransaction INNER JOIN MstrLedger ON (MstrLedger.LedgerNumber = AccTransaction.LedgerNumberBook OR MstrLedger.LedgerNumber = AccTransaction.LedgerNumberHead) WHERE (AccTransaction.TransTypeNumber = @p" + (lstValues.Count - 2) + ") AND (MstrLedger.LedgerName LIKE @p" + (lstValues.Count - 1) + ")))"; }
             return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery + " ORDER BY TransactionDate, TransactionNumber", lstValues);
         }
 
