@@ -45,7 +45,7 @@ namespace SQLDBAccess.BOL
                     dtRestoreFile = SQLDBAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
                     // Rows[1] is read whenever any row exists, so a backup listing only one file
                     // throws here and the catch reports it as a restore failure.
-                    if (dtRestoreFile.Rows.Count != 0)
+                    if (dtRestoreFile != null && dtRestoreFile.Rows.Count != 0)
                     {
                         // Takes the first listed file as the data file and the second as the log
                         // file; the MOVE clauses below rely on that order.

@@ -87,6 +87,7 @@ namespace SQLDBAccess.UIL
         private void btnRepair_Click(object sender, EventArgs e)
         {
             bool blnDone = false;
+            string strMessage = "";
             string strServer = BODataAccess.ServerName;
             string strDatabase = BODataAccess.DatabaseName;
             BODataRestore boRestore = new BODataRestore();
@@ -117,6 +118,8 @@ namespace SQLDBAccess.UIL
                 {
                     blnDone = blRestore.AttachDatabase(boRestore);
                 }
+                // Read before connecting again: after an attach objErr is the data layer's, which the connection check clears.
+                strMessage = BLDataRestore.objErr.ErrorMessage;
 
                 if (string.IsNullOrEmpty(strServer) == false)
                 {
@@ -130,7 +133,7 @@ namespace SQLDBAccess.UIL
                 }
                 else
                 {
-                    MessageBox.Show(BLDataRestore.objErr.ErrorMessage, "Repair Database", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(strMessage, "Repair Database", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception exc)
