@@ -152,7 +152,7 @@ namespace Enterprise.Tests
         {
             long lngRent = CreateLedger("Shop Rent", 41);
             string strError;
-            Assert.True(PostVoucher((int)eAccTransTypes.PaymentEntry, 1, lngRent, 750, out strError), strError);
+            Assert.True(PostVoucher((int)eAccTransTypes.PaymentEntry, 3, lngRent, 750, out strError), strError);
 
             using (TransTools.UIL.frmSearchTransaction frmSearch = new TransTools.UIL.frmSearchTransaction())
             {
