@@ -1,6 +1,6 @@
 // Stand-in for SQL Server (not SQL Server): a small TDS endpoint on 127.0.0.1 that speaks the part
 // of the protocol System.Data.SqlClient uses (pre-login without encryption, SQL login, SQL batches,
-// RPC sp_executesql, transaction manager requests, attention) and hands each statement, rewritten
+// RPC sp_executesql, transaction manager requests, bulk load, attention) and hands each statement, rewritten
 // by TSql.cs, to a local PostgreSQL through Npgsql. Each database name a login or USE asks for is a
 // PostgreSQL database created on first use. Usage: SqlServer [port]  (default 1433); PostgreSQL is
 // found through the environment variable SQLSERVER_PG (an Npgsql connection string, default

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server: one client connection. Answers pre-login and login, runs SQL batches,
-// sp_executesql calls and transaction requests on the session's PostgreSQL connection, and answers
+// sp_executesql calls, transaction requests and SqlBulkCopy's bulk loads on the session's PostgreSQL connection, and answers
 // with TDS result sets (COLMETADATA/ROW/DONE) or ERROR tokens carrying PostgreSQL's message.
 using System;
 using System.Collections.Generic;
@@ -455,8 +455,8 @@ namespace SqlServerStandIn
                     using NpgsqlCommand cmd = new NpgsqlCommand(stmInsert.Sql[0], cnPg);
                     for (int c = 0; c < intCount; c++)
                     {
-                        int q = 0;
-                        cmd.Parameters.Add(PgParameter(ReadValue(bytInfos[c], ref q, d, ref p)));
+                        int intAt = 0;
+                        cmd.Parameters.Add(PgParameter(ReadValue(bytInfos[c], ref intAt, d, ref p)));
                     }
                     cmd.ExecuteNonQuery();
                     lngRows++;
