@@ -26,7 +26,7 @@ namespace DataAccess.VPS
             string strConn = "";
             try
             {
-                strConn = "SERVER=203.0.113.10;";
+                strConn = "SERVER=" + SQLDBAccess.Properties.Settings.Default.CentralServer + ";";
                 strConn = strConn + "Integrated Security=false;";
                 strConn = strConn + "User ID=YOUR_USER_ID;Password=YOUR_PASSWORD;";
                 strConn = strConn + "Database=MainDb;";

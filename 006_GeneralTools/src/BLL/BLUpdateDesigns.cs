@@ -74,7 +74,7 @@ namespace GeneralTools.BLL
 
             try
             {
-                strServer = GeneralTools.Properties.Settings.Default.CentralServer;
+                strServer = SQLDBAccess.Properties.Settings.Default.CentralServer;
                 strDomain = "<domain>";
                 strPassword = "<password>";
                 strSource = "\\\\" + strServer + "\\Cyvilin\\" + strFileName;
@@ -192,7 +192,7 @@ namespace GeneralTools.BLL
 
             try
             {
-                strServer = GeneralTools.Properties.Settings.Default.CentralServer;
+                strServer = SQLDBAccess.Properties.Settings.Default.CentralServer;
                 strDomain = "<domain>";
                 strPassword = "<password>";
 

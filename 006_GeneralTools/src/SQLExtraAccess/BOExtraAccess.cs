@@ -2,13 +2,13 @@ namespace SQLExtraAccess.BOL
 {
     /// <summary>
     /// The central (online) server and its database. The server comes from the CentralServer
-    /// setting (GeneralTools.dll.config), which points at this machine.
+    /// setting (SQLDBAccess.Properties.Settings).
     /// </summary>
     public static class BOExtraAccess
     {
         public static string ServerOnline
         {
-            get { return GeneralTools.Properties.Settings.Default.CentralServer; }
+            get { return SQLDBAccess.Properties.Settings.Default.CentralServer; }
         }
 
         public static string DatabaseOnline

@@ -36,7 +36,7 @@ namespace Inventory.DAL{
                 strSQL += "WHERE (ProductFiles.ProductNumber = " + intProductNumber + ") AND (FilesRegister.FileTypeNumber IN (" + strSafeTypeList + ")) ";
                 // Ordering by file number gives a stable sequence across lookups.
                 strSQL += "ORDER BY ProductFiles.UpdateFileNumber";
-                boServerInformation.ServerName = "203.0.113.10,1439";
+                boServerInformation.ServerName = SQLDBAccess.Properties.Settings.Default.CentralServer + ",1439";
                 boServerInformation.DatabaseName = "MyAccounts";
                 boServerInformation.UserName = "updateuser";
                 boServerInformation.Password = "<password>";

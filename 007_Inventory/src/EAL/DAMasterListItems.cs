@@ -249,7 +249,7 @@ namespace Inventory.EAL
 
             try
             {
-                strConnection = "SERVER = 203.0.113.10,1439; ";
+                strConnection = "SERVER = " + SQLDBAccess.Properties.Settings.Default.CentralServer + ",1439; ";
                 strConnection = strConnection + "Integrated Security=false;";
                 strConnection = strConnection + "User ID=<user>;Password=<password>;";
                 strConnection = strConnection + "Database=MyAccounts;";
@@ -346,7 +346,7 @@ namespace Inventory.EAL
             BOExtraServer boESvr = new BOExtraServer();
             try
             {
-                boESvr.ServerName = "203.0.113.10,1439";
+                boESvr.ServerName = SQLDBAccess.Properties.Settings.Default.CentralServer + ",1439";
                 boESvr.DatabaseName = "MyAccounts";
                 boESvr.UserName = "<user>";
                 boESvr.Password = "<password>";

@@ -62,7 +62,7 @@ namespace SQLDBAccess.BOL
         {
             get
             {
-                return "203.0.113.10,1433";
+                return SQLDBAccess.Properties.Settings.Default.CentralServer + ",1433";
             }
         }
 

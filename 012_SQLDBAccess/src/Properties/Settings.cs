@@ -1,10 +1,10 @@
 using System.Configuration;
 
-namespace GeneralTools.Properties
+namespace SQLDBAccess.Properties
 {
     /// <summary>
-    /// Application settings of the general tools. CentralServer is the central (online) server
-    /// for licences, design files and online data; it points at this machine by default.
+    /// Application settings. CentralServer is the central (online) server for licences, design
+    /// files, updates and online data; by default 127.0.0.2, where nothing listens on this machine.
     /// </summary>
     public sealed class Settings : ApplicationSettingsBase
     {
@@ -16,7 +16,7 @@ namespace GeneralTools.Properties
         }
 
         [ApplicationScopedSetting]
-        [DefaultSettingValue("127.0.0.1")]
+        [DefaultSettingValue("127.0.0.2")]
         public string CentralServer
         {
             get { return (string)this["CentralServer"]; }
