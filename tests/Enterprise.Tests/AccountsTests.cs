@@ -148,6 +148,49 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void BookEntryLinesAreFoundAgainAndReplacedWhenTheVoucherIsSavedAgain()
+        {
+            long lngRent = CreateLedger("Shop Rent", 41);
+            BLTransLedgerHead blHead = new BLTransLedgerHead();
+            BOTransLedgerHead boHead = new BOTransLedgerHead((int)eAccTransTypes.BookEntry) { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'12/Apr/2026'", TransactionRemarks = "Rent" };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 3, LedgerNumberHead = lngRent, TransNarration = "April rent", PaymentAmount = 400 });
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 3, LedgerNumberHead = lngRent, TransNarration = "Deposit", PaymentAmount = 100 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            var lboLines = new BLTransLedgerDetails().FindDetails(boHead.TransHeadNumber);
+            Assert.Equal(new[] { "April rent", "Deposit" }, lboLines.Select(boLine => boLine.TransNarration));
+            Assert.Equal("12/04/2026", lboLines[0].ReconcileDate);
+
+            boHead.EditMode = true;
+            boHead.TransDetails.RemoveAt(1);
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            Assert.Single(new BLTransLedgerDetails().FindDetails(boHead.TransHeadNumber));
+            Assert.True(blHead.DeleteDetails(boHead.TransHeadNumber, (int)eAccTransTypes.BookEntry), blHead.objErr.ErrorMessage);
+            Assert.Empty(new BLTransLedgerDetails().FindDetails(boHead.TransHeadNumber));
+        }
+
+        [Fact]
+        public void WagesLinesAreReadBackWithTheEmployeeAndGoWithTheVoucher()
+        {
+            long lngEmployee = CreateLedger("Ravi's Wages", 41);
+            BLTransWagesHead blHead = new BLTransWagesHead();
+            BOTransWagesHead boHead = new BOTransWagesHead { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'30/Apr/2026'", TransactionStart = "'01/Apr/2026'", TransactionStop = "'30/Apr/2026'", LedgerNumber = 3, AccountType = 1, TransactionAmount = 10000 };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransWagesDetails { LedgerNumber = lngEmployee, WagesRemarks = "April", DailyWages = 500, WorkingDays = 20, TotalWages = 10000, WagesNetAmount = 10000 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            DataRow drLine = new BLTransWagesDetails().SeekDetails(boHead.TransHeadNumber).Rows.Cast<DataRow>().Single();
+            Assert.Equal("Ravi's Wages", drLine["LedgerName"]);
+            Assert.Equal(10000, BasicTools.BLL.BLCommon.UnboxDouble(drLine["WagesNetAmount"]));
+            boHead.EditMode = true;
+            Assert.True(blHead.DeleteDetails(boHead), blHead.objErr.ErrorMessage);
+            Assert.Equal(0, new BLTransWagesDetails().SeekDetails(boHead.TransHeadNumber).Rows.Count);
+        }
+
+        [Fact]
         public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
         {
             using (frmLedgerGroups frmGroups = new frmLedgerGroups())

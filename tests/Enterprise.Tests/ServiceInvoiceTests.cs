@@ -157,3 +157,30 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>A service saved as the Create Service screen saves it, read back as an invoice line reads it.</summary>
+    [Collection("Database")]
+    public class ServiceMasterTests : IClassFixture<AccountsDatabase>
+    {
+        public ServiceMasterTests(AccountsDatabase dbAccounts)
+        {
+            dbAccounts.Connect();
+        }
+
+        [Fact]
+        public void ASavedServiceKeepsItsRatesFoundByNumberOrCode()
+        {
+            BOServiceMaster boService = new BOServiceMaster { Code = "AC1", Name = "AC Service", Status = 1, ServiceAmount = 1250.5, GSTRate = 18, CessRate = 1, DiscountRate = 5 };
+            Assert.True(new ServiceInvoice.DAL.DAMstrServices().SaveDetails(boService), MasterTools.DAL.DAMaster.objErr.ErrorMessage);
+            foreach (BOServiceMaster boFound in new[] { new ServiceInvoice.DAL.DAMstrServices().FindDetails(boService.Number), new ServiceInvoice.DAL.DAMstrServices().FindDetails(0, "AC1") })
+            {
+                Assert.True(boFound.EditMode);
+                Assert.Equal(1250.5, boFound.ServiceAmount);
+                Assert.Equal(18, boFound.GSTRate);
+                Assert.Equal(5, boFound.DiscountRate);
+            }
+        }
+    }
+}

@@ -26,7 +26,7 @@ namespace Accounts.DAL
             for (int intParam = 0; intParam < objValues.Length; intParam++)
             {
                 object objValue = objValues[intParam];
-                strDeclare[intParam] = "@p" + intParam + " " + (objValue is int || objValue is short || objValue is byte ? "int" : objValue is long ? "bigint" : objValue is double ? "float" : "nvarchar(4000)");
+                strDeclare[intParam] = "@p" + intParam + " " + (objValue is int || objValue is short || objValue is byte ? "int" : objValue is long ? "bigint" : objValue is double ? "float" : objValue is DateTime ? "datetime" : "nvarchar(4000)");
             }
             BLDataAccess.AddParameter("@stmt", strStatement, true);
             BLDataAccess.AddParameter("@params", string.Join(", ", strDeclare), false);
@@ -59,9 +59,10 @@ namespace Accounts.DAL
                 {
                     boDetails[intRow].TransSerialNumber = intRow + 1;
                     strQuery = "INSERT INTO TransLedgerDetails (TransHeadNumber, TransSerialNumber, ReconcileDate, LedgerNumberBook, LedgerNumberHead, CustomerNumber, MemberNumber, TransNarration, ReceiptAmount, PaymentAmount) ";
-                    strQuery = strQuery + "VALUES (@p0, @p1, " + BLCommon.UnboxDateString(boDetails[intRow].ReconcileDate) + ", @p2, @p3, @p4, @p5, @p6, @p7, @p8)";
+                    strQuery = strQuery + "VALUES (@p0, @p1, @p9, @p2, @p3, @p4, @p5, @p6, @p7, @p8)";
                     blnReturn = ExecuteParameters(strQuery, boDetails[intRow].TransHeadNumber, boDetails[intRow].TransSerialNumber, boDetails[intRow].LedgerNumberBook, boDetails[intRow].LedgerNumberHead,
-                        boDetails[intRow].CustomerNumber, boDetails[intRow].MemberNumber, boDetails[intRow].TransNarration ?? "", boDetails[intRow].ReceiptAmount, boDetails[intRow].PaymentAmount);
+                        boDetails[intRow].CustomerNumber, boDetails[intRow].MemberNumber, boDetails[intRow].TransNarration ?? "", boDetails[intRow].ReceiptAmount, boDetails[intRow].PaymentAmount,
+                        BLCommon.CheckIsDate(boDetails[intRow].ReconcileDate) ? (object)Convert.ToDateTime(boDetails[intRow].ReconcileDate.Replace("'", ""), System.Globalization.CultureInfo.CreateSpecificCulture("en-IN")) : null);
                     objErr = BLDataAccess.objErr;
                 }
                 return blnReturn;
@@ -83,9 +84,9 @@ namespace Accounts.DAL
             {
                 strQuery = "SELECT TransHeadNumber, TransSerialNumber, ReconcileDate, LedgerNumberBook, LedgerNumberHead, CustomerNumber, MemberNumber, TransNarration, ReceiptAmount, PaymentAmount ";
                 strQuery = strQuery + "FROM TransLedgerDetails ";
-                strQuery = strQuery + "WHERE (TransHeadNumber = " + lngKeyNumber + ") ";
+                strQuery = strQuery + "WHERE (TransHeadNumber = @p0) ";
                 strQuery = strQuery + "ORDER BY TransSerialNumber";
-                dtbDetails = BLDataAccess.ExecuteDataQuery(strQuery);
+                dtbDetails = BLDataAccess.ExecuteDataQuery(strQuery, new List<object> { lngKeyNumber });
                 objErr = BLDataAccess.objErr;
 
                 for (int intRow = 0; intRow < dtbDetails.Rows.Count; intRow++)
@@ -118,7 +119,7 @@ namespace Accounts.DAL
             bool blnReturn;
             try
             {
-                blnReturn = BLDataAccess.ExecuteNonQuery("DELETE FROM TransLedgerDetails WHERE (TransHeadNumber = " + lngKeyNumber + ")");
+                blnReturn = ExecuteParameters("DELETE FROM TransLedgerDetails WHERE (TransHeadNumber = @p0)", lngKeyNumber);
                 objErr = BLDataAccess.objErr;
                 return blnReturn;
             }

@@ -94,9 +94,9 @@ namespace Accounts.DAL
                 strQuery = "SELECT 0 AS SlNumber, TransWagesDetails.LedgerNumber, MstrLedger.LedgerCode, MstrLedger.LedgerName, TransWagesDetails.WagesRemarks, TransWagesDetails.DailyWages, TransWagesDetails.WorkingDays, TransWagesDetails.TotalWages, ";
                 strQuery = strQuery + "TransWagesDetails.AdditionAmount, TransWagesDetails.AdditionUnits, TransWagesDetails.AdditionTotal, TransWagesDetails.DeductionAmount, TransWagesDetails.DeductionUnits, TransWagesDetails.DeductionTotal, TransWagesDetails.WagesNetAmount ";
                 strQuery = strQuery + "FROM TransWagesDetails LEFT OUTER JOIN MstrLedger ON TransWagesDetails.LedgerNumber = MstrLedger.LedgerNumber ";
-                strQuery = strQuery + "WHERE (TransWagesDetails.TransHeadNumber = " + lngKeyNumber + ") ";
+                strQuery = strQuery + "WHERE (TransWagesDetails.TransHeadNumber = @p0) ";
                 strQuery = strQuery + "ORDER BY TransWagesDetails.TransSerialNumber";
-                dtbDetails = BLDataAccess.ExecuteDataQuery(strQuery);
+                dtbDetails = BLDataAccess.ExecuteDataQuery(strQuery, new List<object> { lngKeyNumber });
                 objErr = BLDataAccess.objErr;
                 return dtbDetails;
             }
@@ -112,7 +112,7 @@ namespace Accounts.DAL
             bool blnReturn;
             try
             {
-                blnReturn = BLDataAccess.ExecuteNonQuery("DELETE FROM TransWagesDetails WHERE (TransHeadNumber = " + lngKeyNumber + ")");
+                blnReturn = DATransLedgerDetails.ExecuteParameters("DELETE FROM TransWagesDetails WHERE (TransHeadNumber = @p0)", lngKeyNumber);
                 objErr = BLDataAccess.objErr;
                 return blnReturn;
             }

@@ -34,8 +34,8 @@ namespace Member.DAL
                     if (boMain[intLine].MemberNumber == 0) continue;
 
                     strQuery = "INSERT INTO TransMemberDetails(TransHeadNumber, MemberNumber, ReceiptAmount, PaymentAmount) ";
-                    strQuery += "VALUES (" + boMain[0].TransHeadNumber + ", " + boMain[intLine].MemberNumber + ", " + Convert.ToString(boMain[intLine].ReceiptAmount, System.Globalization.CultureInfo.InvariantCulture) + ", " + Convert.ToString(boMain[intLine].PaymentAmount, System.Globalization.CultureInfo.InvariantCulture) + ")";
-                    blnResult = BLDataAccess.ExecuteNonQuery(strQuery);
+                    strQuery += "VALUES (@p0, @p1, @p2, @p3)";
+                    blnResult = GeneralTools.DAL.DAParameterQuery.Execute(strQuery, boMain[0].TransHeadNumber, boMain[intLine].MemberNumber, boMain[intLine].ReceiptAmount, boMain[intLine].PaymentAmount) != null;
                     objErr = BLDataAccess.objErr;
                 }
                 return blnResult;
@@ -60,11 +60,11 @@ namespace Member.DAL
                 strQuery += "FROM TransMemberHead ";
                 if (boSearch.DateCondition)
                 {
-                    strQuery += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "') ";
+                    strQuery += "WHERE (TransactionDate BETWEEN @p0 AND @p1) ";
                 }
                 strQuery += "ORDER BY TransactionDate DESC";
 
-                DataTable dtbSearch = BLDataAccess.ExecuteDataQuery(strQuery);
+                DataTable dtbSearch = BLDataAccess.ExecuteDataQuery(strQuery, new List<object> { boSearch.StartDate.Date, boSearch.StopDate.Date });
                 objErr = BLDataAccess.objErr;
                 return dtbSearch;
             }
@@ -85,9 +85,9 @@ namespace Member.DAL
             {
                 strQuery = "SELECT TransMemberDetails.TransHeadNumber, TransMemberDetails.MemberNumber, MstrMember.MemberName, TransMemberDetails.ReceiptAmount, TransMemberDetails.PaymentAmount ";
                 strQuery += "FROM TransMemberDetails LEFT OUTER JOIN MstrMember ON TransMemberDetails.MemberNumber = MstrMember.MemberNumber ";
-                strQuery += "WHERE (TransMemberDetails.TransHeadNumber = " + lngKeyNumber + ")";
+                strQuery += "WHERE (TransMemberDetails.TransHeadNumber = @p0)";
 
-                DataTable dtbLines = BLDataAccess.ExecuteDataQuery(strQuery);
+                DataTable dtbLines = BLDataAccess.ExecuteDataQuery(strQuery, new List<object> { lngKeyNumber });
                 objErr = BLDataAccess.objErr;
                 for (int intRow = 0; dtbLines != null && intRow < dtbLines.Rows.Count; intRow++)
                 {
@@ -113,7 +113,7 @@ namespace Member.DAL
         {
             try
             {
-                bool blnResult = BLDataAccess.ExecuteNonQuery("DELETE FROM TransMemberDetails WHERE (TransHeadNumber = " + lngKeyNumber + ")");
+                bool blnResult = GeneralTools.DAL.DAParameterQuery.Execute("DELETE FROM TransMemberDetails WHERE (TransHeadNumber = @p0)", lngKeyNumber) != null;
                 objErr = BLDataAccess.objErr;
                 return blnResult;
             }

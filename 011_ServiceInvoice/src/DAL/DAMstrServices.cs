@@ -42,9 +42,9 @@ namespace ServiceInvoice.DAL
                 {
                     strSQL = "SELECT MstrService.ServiceAmount, MstrService.DiscountRate, MstrService.HSNNumber, MstrHSNCode.HSNCode, MstrService.GSTRate, MstrService.CessRate, MstrService.KFCRate, MstrService.ServiceTypeNumber, MstrService.ServiceGroupNumber, MstrService.DaysRenewal, MstrService.LedgerNumber, MstrService.LedgerNumberInter, MstrService.LedgerNumberCentre, MstrService.LedgerNumberState ";
                     strSQL = strSQL + "FROM MstrService LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber ";
-                    strSQL = strSQL + "WHERE (MstrService.ServiceNumber = " + boService.Number + ")";
+                    strSQL = strSQL + "WHERE (MstrService.ServiceNumber = @p0)";
 
-                    dtbService = BLDataAccess.ExecuteDataQuery(strSQL);
+                    dtbService = BLDataAccess.ExecuteDataQuery(strSQL, new System.Collections.Generic.List<object> { boService.Number });
                     objErr = BLDataAccess.objErr;
 
                     if (dtbService != null && dtbService.Rows.Count != 0)
@@ -89,10 +89,9 @@ namespace ServiceInvoice.DAL
                 blnSaved = base.SaveDetails(boService);
                 if (blnSaved)
                 {
-                    strSQL = string.Format(CultureInfo.InvariantCulture, "UPDATE MstrService SET ServiceAmount = {0}, DiscountRate = {1}, HSNNumber = {2}, GSTRate = {3}, CessRate = {4}, KFCRate = {5}, ServiceTypeNumber = {6}, ServiceGroupNumber = {7}, DaysRenewal = {8}, LedgerNumber = {9}, LedgerNumberInter = {10}, LedgerNumberCentre = {11}, LedgerNumberState = {12} WHERE (ServiceNumber = {13})",
-                        boService.ServiceAmount, boService.DiscountRate, boService.HSNNumber, boService.GSTRate, boService.CessRate, boService.KFCRate, boService.ServiceTypeNumber, boService.ServiceGroupNumber, boService.DaysRenewal,
-                        boService.LedgerNumberTaxable, boService.LedgerNumberInter, boService.LedgerNumberCentre, boService.LedgerNumberState, boService.Number);
-                    blnSaved = BLDataAccess.ExecuteNonQuery(strSQL);
+                    strSQL = "UPDATE MstrService SET ServiceAmount = @p0, DiscountRate = @p1, HSNNumber = @p2, GSTRate = @p3, CessRate = @p4, KFCRate = @p5, ServiceTypeNumber = @p6, ServiceGroupNumber = @p7, DaysRenewal = @p8, LedgerNumber = @p9, LedgerNumberInter = @p10, LedgerNumberCentre = @p11, LedgerNumberState = @p12 WHERE (ServiceNumber = @p13)";
+                    blnSaved = GeneralTools.DAL.DAParameterQuery.Execute(strSQL, boService.ServiceAmount, boService.DiscountRate, boService.HSNNumber, boService.GSTRate, boService.CessRate, boService.KFCRate, boService.ServiceTypeNumber, boService.ServiceGroupNumber, boService.DaysRenewal,
+                        boService.LedgerNumberTaxable, boService.LedgerNumberInter, boService.LedgerNumberCentre, boService.LedgerNumberState, boService.Number) != null;
                     objErr = BLDataAccess.objErr;
                 }
                 return blnSaved;
