@@ -196,5 +196,13 @@ namespace Enterprise.Tests
             BOGlobal.YearNumber = 8;
             Assert.Equal(1, Convert.ToInt32(daNumbers.FindDetails(1, (int)boSeries.Number).Select("TransTypeNumber = 101")[0]["TransNextNumber"]));
         }
+
+        [Fact]
+        public void TheLicenceServerCannotBeReachedHere()
+        {
+            // The central server's default has no listener, not even where the stand-in listens on 1433.
+            Assert.False(new DALicenseServer().OpenVPSConnection());
+            Assert.StartsWith("Can not connect to server '127.0.0.2'", ExtraAccess.DAL.DAExtraAccess.objErr.ErrorMessage);
+        }
     }
 }
