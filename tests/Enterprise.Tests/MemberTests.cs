@@ -57,6 +57,67 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EachMemberTypeNumbersItsMembersAfterItsOwnPrefix()
+        {
+            BOMstrMemberType boGeneral = new BOMstrMemberType { Code = "GEN", Name = "General", Status = 1, MemberCodePrefix = "G", MemberCodeNext = 1 };
+            BOMstrMemberType boLife = new BOMstrMemberType { Code = "LIF", Name = "Life", Status = 1, MemberCodePrefix = "L", MemberCodeNext = 1 };
+            Assert.True(new BLMstrMemberType().SaveDetails(boGeneral), BLMstrMemberType.objErr.ErrorMessage);
+            Assert.True(new BLMstrMemberType().SaveDetails(boLife), BLMstrMemberType.objErr.ErrorMessage);
+            Assert.Equal("L", new BLMstrMemberType().FindDetails(boLife.Number).MemberCodePrefix);
+            BLMstrMember blMember = new BLMstrMember();
+
+            foreach (BOMstrMemberType boType in new[] { boGeneral, boLife })
+            {
+                BOMstrMember boMember = new BOMstrMember { Name = "First " + boType.Name, Status = 1, MemberTypeNumber = (int)boType.Number };
+                boMember.Code = blMember.NextMemberTypeWiseCode(boMember);
+                Assert.Equal(boType.MemberCodePrefix + "1", boMember.Code);
+                Assert.True(blMember.SaveDetails(boMember), BLMstrMember.objErr.ErrorMessage);
+            }
+        }
+
+        [Fact]
+        public void MemberVouchersTakeTheNextNumbersAndPostTheirOwnAmounts()
+        {
+            BLTransAccMember blVoucher = new BLTransAccMember();
+            double[] dblAmounts = { 1500, 5200, 300 };
+
+            for (int intVoucher = 0; intVoucher < 3; intVoucher++)
+            {
+                // The third is a payment: the member's ledger pays out of the cash book.
+                BOTransAccMember boVoucher = new BOTransAccMember
+                {
+                    TransactionDate = "01/May/2026", MemberNumber = 1, CustomerName = "Anil Kumar", TransactionAmount = dblAmounts[intVoucher],
+                    LedgerNumberBook = intVoucher == 2 ? 45 : 1, LedgerNumberHead = intVoucher == 2 ? 1 : 45
+                };
+                Assert.True(blVoucher.SaveDetails(boVoucher), blVoucher.objErr.ErrorMessage);
+                Assert.Equal(intVoucher + 1, boVoucher.TransHeadNumber);
+
+                DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 601 AND TransHeadNumber = " + boVoucher.TransHeadNumber);
+                Assert.Equal(1, dtbPosted.Rows.Count);
+                Assert.Equal(boVoucher.LedgerNumberBook, Convert.ToInt64(dtbPosted.Rows[0]["LedgerNumberBook"]));
+                Assert.Equal(dblAmounts[intVoucher], Convert.ToDouble(dtbPosted.Rows[0]["TransactionAmount"]));
+            }
+        }
+
+        /// <summary>Accounts > Receipts opens its voucher inside Member's main window, where File > Save reaches it.</summary>
+        [Fact]
+        public void AccountsVoucherOpensInMembersMainWindow()
+        {
+            BasicTools.BOL.BOGlobal.UserTypeNumber = 1;
+            using (Member.UIL.MDIMain frmMain = new Member.UIL.MDIMain())
+            {
+                frmMain.Show();
+                System.Windows.Forms.Application.DoEvents();
+                ((System.Windows.Forms.ToolStripMenuItem)typeof(Member.UIL.MDIMain).GetField("tsmAccReceipts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frmMain)).PerformClick();
+                System.Windows.Forms.Application.DoEvents();
+
+                Assert.IsType<Accounts.UIL.frmVoucherEntry>(frmMain.ActiveMdiChild);
+                Assert.IsAssignableFrom<BasicTools.BLL.IWinChildTransaction>(frmMain.ActiveMdiChild);
+                frmMain.ActiveMdiChild.Close();
+            }
+        }
+
+        [Fact]
         public void MemberWithoutNameOrCodeIsRefused()
         {
             BOMstrMemberType boType = MemberType("NML", 1);

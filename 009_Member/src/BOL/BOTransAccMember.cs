@@ -15,7 +15,7 @@ namespace Member.BOL
         #region Transaction Head Details
         public override string TransactionName { get { return "MEMBERACCOUNTS"; } }
 
-        public override string TransactionTableName { get { return "TransMemberHead"; } }
+        public override string TransactionTableName { get { return "TransAccMember"; } }
 
         public override string TransDetailsTableName { get { return "TransMemberDetails"; } }
 

@@ -12,8 +12,9 @@ using DataAccess.BLL;
 namespace Member.DAL
 {
     /// <summary>
-    /// Data access for the MstrMemberType table. Every method builds its SQL by string
-    /// concatenation, so text values must pass through SqlText before they are embedded.
+    /// Data access for the MstrMemberType table. The methods build their SQL by string
+    /// concatenation, so text values must pass through SqlText before they are embedded (the
+    /// code prefix is saved with parameters).
     /// </summary>
     public class DAMstrMemberType : DAMasterDetails
     {
@@ -39,6 +40,11 @@ namespace Member.DAL
                     else
                     {
                         blnReturn = InsertDetails(boMain);
+                    }
+
+                    if (blnReturn)
+                    {
+                        blnReturn = SaveMemberCodePrefix(boMain);
                     }
                 }
 
@@ -124,6 +130,27 @@ namespace Member.DAL
         }
 
         /// <summary>
+        /// Stores the prefix that NextMemberTypeWiseCode puts before MemberCodeNext on the saved row.
+        /// </summary>
+        public bool SaveMemberCodePrefix(Member.BOL.BOMstrMemberType boMain)
+        {
+            try
+            {
+                String strQry = "UPDATE MstrMemberType SET MemberCodePrefix = @p0 WHERE (MemberTypeNumber = @p1)";
+                bool blnReturn = BLDataAccess.ExecuteDataQuery(strQry, new System.Collections.Generic.List<object> { boMain.MemberCodePrefix ?? "", boMain.Number }) != null;
+
+                objErr = BLDataAccess.objErr;
+
+                return blnReturn;
+            }
+            catch (Exception ex)
+            {
+                objErr.SetError((sbyte)ErrorCodes.Code.General, "DAMstrMemberType : SaveMemberCodePrefix", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Find List of Details from MstrMemberType
         /// </summary>
         public DataTable SearchDetails()
@@ -163,7 +190,7 @@ namespace Member.DAL
             {
                 strQry = "SELECT MemberTypeNumber, MemberTypeName, MemberTypeStatus, MemberTypeCode, MembershipAmount, " +
                          "SubscriptionAmount, ApplicationFee, WorkingFund, DepositAmount, OtherCharges, MemberCodeNext, " +
-                         "MemberTypeRemarks ";
+                         "MemberTypeRemarks, MemberCodePrefix ";
                 strQry += "FROM MstrMemberType ";
                 strQry += "WHERE (MemberTypeNumber = " + lngKeyNumber + ")";
 
@@ -189,6 +216,7 @@ namespace Member.DAL
                     boMain.DepositAmount = BLCommon.UnboxDouble(dtbDetails.Rows[0]["DepositAmount"]);
                     boMain.OtherCharges = BLCommon.UnboxDouble(dtbDetails.Rows[0]["OtherCharges"]);
                     boMain.MemberCodeNext = BLCommon.UnboxInteger(dtbDetails.Rows[0]["MemberCodeNext"]);
+                    boMain.MemberCodePrefix = BLCommon.UnboxString(dtbDetails.Rows[0]["MemberCodePrefix"], 250);
                 }
             }
             catch (Exception ex)

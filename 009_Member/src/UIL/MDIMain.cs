@@ -1202,9 +1202,10 @@ namespace Member.UIL
 
         private void MDIMain_Load(object sender, System.EventArgs e)
         {
-            // Registers this form with EAMember as frmMdiParent. This runs in Load, so it is set
-            // before any menu click can reach EAMember.
+            // Registers this form with EAMember and EAAccounts as frmMdiParent. This runs in Load, so
+            // it is set before any menu click can reach them.
             Member.EAL.EAMember.frmMdiParent = this;
+            Accounts.EAL.EAAccounts.frmMdiParent = this;
             this.Text   =   BLCaption.ApplicationTitle(BOConfigProduct.ProductName);
         }
 

@@ -9,8 +9,8 @@ using Member.BOL;
 namespace Member.UIL
 {
     /// <summary>
-    /// Member types: the list on the left, the chosen type's code, name, fees and the next member
-    /// code on the right (new, save, delete through BLMstrMemberType).
+    /// Member types: the list on the left, the chosen type's code, name, fees, member code prefix and
+    /// the next member code on the right (new, save, delete through BLMstrMemberType).
     /// </summary>
     public class frmMemberTypes : Form
     {
@@ -27,6 +27,7 @@ namespace Member.UIL
         private TextBox txtWorkingFund;
         private TextBox txtDeposit;
         private TextBox txtOtherCharges;
+        private TextBox txtCodePrefix;
         private TextBox txtCodeNext;
         private TextBox txtRemarks;
         private FlowLayoutPanel flpButtons;
@@ -38,8 +39,8 @@ namespace Member.UIL
 
         private void InitializeComponent()
         {
-            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(260, 330), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
-            this.tlpDetails = new TableLayoutPanel { Location = new Point(285, 12), Size = new Size(360, 330), ColumnCount = 2 };
+            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(260, 360), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
+            this.tlpDetails = new TableLayoutPanel { Location = new Point(285, 12), Size = new Size(360, 360), ColumnCount = 2 };
             this.txtCode = new TextBox { MaxLength = 20 };
             this.txtName = new TextBox { MaxLength = 250 };
             this.txtApplicationFee = new TextBox();
@@ -48,6 +49,7 @@ namespace Member.UIL
             this.txtWorkingFund = new TextBox();
             this.txtDeposit = new TextBox();
             this.txtOtherCharges = new TextBox();
+            this.txtCodePrefix = new TextBox { MaxLength = 50 };
             this.txtCodeNext = new TextBox();
             this.txtRemarks = new TextBox { MaxLength = 250 };
             this.flpButtons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
@@ -60,6 +62,7 @@ namespace Member.UIL
             AddField("Working Fund", this.txtWorkingFund);
             AddField("Deposit", this.txtDeposit);
             AddField("Other Charges", this.txtOtherCharges);
+            AddField("Member Code Prefix", this.txtCodePrefix);
             AddField("Next Member No.", this.txtCodeNext);
             AddField("Remarks", this.txtRemarks);
             AddButton("&Close", delegate { this.Close(); });
@@ -68,7 +71,7 @@ namespace Member.UIL
             AddButton("&New", delegate { ShowDetails(new BOMstrMemberType()); });
 
             this.dgvList.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
-            this.ClientSize = new Size(660, 395);
+            this.ClientSize = new Size(660, 425);
             this.Controls.AddRange(new Control[] { this.dgvList, this.tlpDetails, this.flpButtons });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -120,6 +123,7 @@ namespace Member.UIL
             txtWorkingFund.Text = BLCommon.UnboxString(boMain.WorkingFund);
             txtDeposit.Text = BLCommon.UnboxString(boMain.DepositAmount);
             txtOtherCharges.Text = BLCommon.UnboxString(boMain.OtherCharges);
+            txtCodePrefix.Text = boMain.MemberCodePrefix;
             txtCodeNext.Text = BLCommon.UnboxString(boMain.EditMode ? boMain.MemberCodeNext : 1);
             txtRemarks.Text = boMain.Remarks;
             txtCode.Focus();
@@ -146,6 +150,7 @@ namespace Member.UIL
             boMain.WorkingFund = BLCommon.UnboxDouble(txtWorkingFund.Text);
             boMain.DepositAmount = BLCommon.UnboxDouble(txtDeposit.Text);
             boMain.OtherCharges = BLCommon.UnboxDouble(txtOtherCharges.Text);
+            boMain.MemberCodePrefix = txtCodePrefix.Text.Trim();
             boMain.MemberCodeNext = BLCommon.UnboxInteger(txtCodeNext.Text);
             boMain.Remarks = txtRemarks.Text.Trim();
 
