@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using BasicTools.BOL;
 using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
@@ -123,7 +124,10 @@ namespace Enterprise.Tests
 
 namespace Enterprise.Tests
 {
-    /// <summary>The service register and customer summary (reports 2 and 4) over saved receipts.</summary>
+    /// <summary>
+    /// Services, service receipts on credit, customer receipts and the service reports, saved and
+    /// posted through ServiceInvoice's business layer on a database.
+    /// </summary>
     [Collection("Database")]
     public class ServiceReportTests : IClassFixture<AccountsDatabase>
     {
@@ -132,28 +136,141 @@ namespace Enterprise.Tests
             dbAccounts.Connect();
         }
 
-        [Fact]
-        public void RegisterListsTheReceiptsOfThePeriodAndSummaryOrdersThemByCustomer()
+        static BOServiceMaster Service(string strCode, string strName, int intDaysRenewal = 0)
         {
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM TransServiceReceiptHead");
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransServiceReceiptHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount) VALUES (1, 1, '02/May/2026', N'Vinod', 590)");
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransServiceReceiptHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount) VALUES (2, 2, '03/May/2026', N'Anil', 1180)");
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransServiceReceiptHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount) VALUES (3, 3, '01/Jun/2026', N'Anil', 100)");
+            BOServiceMaster boService = new BOServiceMaster { Code = strCode, Name = strName, Status = 1, ServiceAmount = 100, GSTRate = 18, DaysRenewal = intDaysRenewal };
+            Assert.True(new BLMstrServices().SaveDetails(boService), BLMstrServices.objErr.ErrorMessage);
+            return boService;
+        }
 
-            foreach (int intReport in new[] { 2, 4 })
+        /// <summary>A customer's ledger under Sundry Debtors (28).</summary>
+        static long Debtor(string strName)
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedgerGroup (LedgerGroupNumber, LedgerGroupCode, LedgerGroupName, LedgerGroupStatus, LedgerGroupNumberParent, LedgerSortOrder, LedgerNameDuplication) SELECT 28, '28', 'Sundry Debtors', 1, 1, 28, 0 WHERE NOT EXISTS (SELECT 1 FROM MstrLedgerGroup WHERE LedgerGroupNumber = 28)");
+            Accounts.BOL.BOMstrLedger boLedger = new Accounts.BOL.BOMstrLedger { Code = strName.ToUpper(), Name = strName, Status = 1, LedgerGroupNumber = 28 };
+            Assert.True(new Accounts.BLL.BLMstrLedger().SaveDetails(boLedger), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            return boLedger.Number;
+        }
+
+        /// <summary>A service receipt of one line (3 x 100 + 18% GST = 354) saved through BLTransServiceHead.</summary>
+        static BOTransServiceHead SaveReceipt(string strCustomer, BOServiceMaster boService, eSalesType eType = eSalesType.Cash, long lngLedger = 0)
+        {
+            BLTransServiceDetails blDetails = new BLTransServiceDetails { TaxCalculation = 1, TransSeriesType = 1 };
+            BOTransServiceDetails boLine = new BOTransServiceDetails();
+            blDetails.SearchServiceDetails(boLine, boService);
+            boLine.ItemQuantity = 3;
+            blDetails.CellEditCompleted(boLine, (int)eColTransService.ItemQuantity);
+            BLTransServiceHead blHead = new BLTransServiceHead();
+            BOTransServiceHead boHead = new BOTransServiceReceiptHead
             {
-                TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = intReport };
-                BLReportService blReport = new BLReportService();
-                blReport.ReportInitialize(boReport);
-                boReport.ReportStartDate = new DateTime(2026, 5, 1);
-                boReport.ReportStopDate = new DateTime(2026, 5, 31);
-                boReport.ReportColumns = blReport.ColumnSettings(intReport);
-                System.Data.DataTable dtbReport = blReport.ShowReport(boReport);
+                SeriesNumber = 1, YearNumber = 1, TransactionDate = "'01/May/2026'", DocumentDate = "NULL", ServiceStart = "NULL", ServiceStop = "NULL",
+                CustomerName = strCustomer, AccountType = (short)eType, LedgerNumber = lngLedger, TransactionAmount = 354, AccountTransaction = true,
+                TransDetails = new List<BOTransServiceDetails> { boLine }
+            };
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            return boHead;
+        }
 
-                Assert.Equal(2, dtbReport.Rows.Count);
-                Assert.Equal(intReport == 2 ? "Vinod" : "Anil", dtbReport.Rows[0]["CustomerName"]);
-                Assert.Equal(1, dtbReport.Rows[0]["SlNumber"]);
-            }
+        static System.Data.DataTable Report(int intReport, DateTime dtmStart, DateTime dtmStop)
+        {
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = intReport };
+            BLReportService blReport = new BLReportService();
+            blReport.ReportInitialize(boReport);
+            boReport.ReportStartDate = dtmStart;
+            boReport.ReportStopDate = dtmStop;
+            boReport.ReportColumns = blReport.ColumnSettings(intReport);
+            return blReport.ShowReport(boReport);
+        }
+
+        [Fact]
+        public void EmptyServiceIsRefusedAndOneWithRenewalDaysShowsInServiceRenewal()
+        {
+            Assert.False(new BLMstrServices().SaveDetails(new BOServiceMaster()));
+            Assert.Equal("Name field can not be blank", BLMstrServices.objErr.ErrorMessage);
+            Assert.False(new BLMstrServices().SaveDetails(new BOServiceMaster { Name = "No Code" }));
+            Assert.Equal("Code field can not be blank", BLMstrServices.objErr.ErrorMessage);
+
+            BOServiceMaster boService = Service("AMC", "Annual Maintenance", 30);
+            Assert.Equal(30, new ServiceInvoice.DAL.DAMstrServices().FindDetails(boService.Number).DaysRenewal);
+
+            // A sale of the service on 1 May 2026 comes up for renewal on 31 May.
+            long lngLedger = Debtor("Renewal Customer");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, LedgerNumber, TransactionAmount) VALUES (1, 1, '01/May/2026', N'Renewal Customer', " + lngLedger + ", 354)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesService (TransHeadNumber, TransSerialNumber, ServiceNumber, ItemTotalAmount) VALUES (1, 1, " + boService.Number + ", 354)");
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = 14, FilterKeyNumber = 1 };
+            BLReportService blReport = new BLReportService();
+            blReport.ReportInitialize(boReport);
+            boReport.ReportStartDate = new DateTime(2026, 5, 25);
+            boReport.ReportStopDate = new DateTime(2026, 6, 5);
+            boReport.ReportColumns = blReport.ColumnSettings(14, 0, 0, 0, 1);
+            System.Data.DataTable dtbRenewal = blReport.ShowReport(boReport);
+
+            Assert.Equal(1, dtbRenewal.Rows.Count);
+            Assert.Equal("Annual Maintenance", dtbRenewal.Rows[0]["ServiceName"]);
+            Assert.Equal(new DateTime(2026, 5, 31), Convert.ToDateTime(dtbRenewal.Rows[0]["NextServiceDate"]).Date);
+        }
+
+        [Fact]
+        public void CreditReceiptWithTheCustomersLedgerSavesAndPosts()
+        {
+            long lngLedger = Debtor("Credit Customer");
+            BOTransServiceHead boHead = SaveReceipt("Credit Customer", Service("RPR", "Repair"), eSalesType.Credit, lngLedger);
+
+            System.Data.DataTable dtbSaved = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT AccountType, LedgerNumber FROM TransServiceReceiptHead WHERE TransHeadNumber = " + boHead.TransHeadNumber);
+            Assert.Equal(lngLedger, Convert.ToInt64(dtbSaved.Rows[0]["LedgerNumber"]));
+            System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT SUM(TransactionAmount) AS SumOfAmount FROM AccTransaction WHERE TransTypeNumber = 121 AND TransHeadNumber = " + boHead.TransHeadNumber);
+            Assert.Equal(354, Convert.ToDouble(dtbPosted.Rows[0]["SumOfAmount"]), 2);
+        }
+
+        [Fact]
+        public void CustomerReceiptNeedsBookLedgerAndServiceThenSavesAndPosts()
+        {
+            long lngLedger = Debtor("Receipt Customer");
+            BOServiceMaster boService = Service("INS", "Installation");
+            BLTransServiceMain blMain = new BLTransServiceMain();
+            BOTransServiceMain boReceipt = new BOTransServiceMain
+            {
+                TransactionDate = "'02/May/2026'", SeriesNumber = 1, YearNumber = 1, CustomerName = "Receipt Customer",
+                TransactionAmount = 500, AmountReceived = 500, LedgerNumberHead = lngLedger, ServiceNumber = boService.Number
+            };
+
+            Assert.False(blMain.SaveDetails(boReceipt));
+            Assert.Equal("Account book can not be blank", blMain.objErr.ErrorMessage);
+
+            boReceipt.LedgerNumberBook = 1;
+            boReceipt.TransactionNumber = blMain.NextTransNumber(boReceipt);
+            Assert.True(blMain.SaveDetails(boReceipt), blMain.objErr.ErrorMessage);
+            System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, LedgerNumberHead, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 125 AND TransHeadNumber = " + boReceipt.TransHeadNumber + " AND LedgerNumberBook = 1");
+            Assert.Equal(1, dtbPosted.Rows.Count);
+            Assert.Equal(lngLedger, Convert.ToInt64(dtbPosted.Rows[0]["LedgerNumberHead"]));
+            Assert.Equal(500, Convert.ToDouble(dtbPosted.Rows[0]["TransactionAmount"]));
+        }
+
+        [Fact]
+        public void RegisterListsTheReceiptsAndTheSummariesTotalPerServiceAndPerCustomer()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM TransServiceReceiptDetails");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM TransServiceReceiptHead");
+            BOServiceMaster boWash = Service("WSH", "Washing");
+            BOServiceMaster boPolish = Service("POL", "Polishing");
+            SaveReceipt("Vinod", boWash);
+            SaveReceipt("Anil", boWash);
+            SaveReceipt("Anil", boPolish);
+
+            System.Data.DataTable dtbRegister = Report(2, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31));
+            Assert.Equal(3, dtbRegister.Rows.Count);
+            Assert.Equal("Vinod", dtbRegister.Rows[0]["CustomerName"]);
+            Assert.Equal(1, dtbRegister.Rows[0]["SlNumber"]);
+
+            System.Data.DataTable dtbServices = Report(3, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31));
+            Assert.Equal(new[] { "Polishing", "Washing" }, dtbServices.Select().Select(rw => rw["ServiceName"].ToString()));
+            Assert.Equal(new[] { 354.0, 708.0 }, dtbServices.Select().Select(rw => Convert.ToDouble(rw["TransactionAmount"])));
+
+            System.Data.DataTable dtbCustomers = Report(4, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31));
+            Assert.Equal(new[] { "Anil", "Vinod" }, dtbCustomers.Select().Select(rw => rw["CustomerName"].ToString()));
+            Assert.Equal(new[] { 708.0, 354.0 }, dtbCustomers.Select().Select(rw => Convert.ToDouble(rw["TransactionAmount"])));
+            Assert.Equal(2, Convert.ToInt32(dtbCustomers.Rows[0]["TransactionNumber"]));
         }
     }
 }

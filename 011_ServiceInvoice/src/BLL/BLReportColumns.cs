@@ -115,7 +115,7 @@ namespace ServiceInvoice.BLL
         }
 
         /// <summary>
-        /// Produces the same five columns, widths and totals as ColumnTransService.
+        /// The five columns of ColumnTransService with the service in place of the customer.
         /// </summary>
         public BOColumnSettings ColumnServiceSummary()
         {
@@ -132,7 +132,7 @@ namespace ServiceInvoice.BLL
                     { "SlNumber", "0", "SlNo","50","SlNumber"},                 
                     { "TransactionNumber", "1", "Number","100",""},            
                     { "TransactionDate", "2", "Date","150","" },
-                    { "CustomerName", "3", "Customer","250",""},
+                    { "ServiceName", "3", "Service","250",""},
                     { "TransactionAmount", "4", "Amount","100","" }
 
                 };

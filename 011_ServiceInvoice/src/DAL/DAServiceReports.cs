@@ -15,11 +15,14 @@ namespace ServiceInvoice.DAL
             
             try
             {
-                // Report 1 is the daily summary, 21 the tax reports and 14 the renewal list.
+                // Report 1 is the daily summary, 2 the register, 3 and 4 the service and customer
+                // summaries, 21 the tax reports and 14 the renewal list.
                 switch (boRptBasic.ReportNumber)
                 {
                     case 1: dtblRptData = ShowReportGeneral(boRptBasic); break;
-                    case 2: case 3: case 4: dtblRptData = ShowServiceReceipts(boRptBasic); break;
+                    case 2: dtblRptData = ShowServiceReceipts(boRptBasic); break;
+                    case 3: dtblRptData = ShowServiceSummary(boRptBasic); break;
+                    case 4: dtblRptData = ShowCustomerSummary(boRptBasic); break;
                     case 21: dtblRptData = ShowTaxWiseReport(boRptBasic); break;
                     case 14: dtblRptData = ShowServiceRenewal(boRptBasic); break;                    
                     default: dtblRptData = null; break;
@@ -34,14 +37,38 @@ namespace ServiceInvoice.DAL
         }
 
         /// <summary>
-        /// The service receipts of the report period, with the columns reports 2 to 4 show
-        /// (number, date, customer, amount); the customer summary (4) lists them by customer.
+        /// The service receipts of the report period (number, date, customer, amount).
         /// </summary>
         public System.Data.DataTable ShowServiceReceipts(TransTools.BOL.BOReportBasic boRptBasic)
         {
             string strSQLCommand = "SELECT TransactionNumber, TransactionDate, CustomerName, TransactionAmount FROM TransServiceReceiptHead ";
             strSQLCommand += "WHERE (TransactionDate BETWEEN @p0 AND @p1) ";
-            strSQLCommand += boRptBasic.ReportNumber == 4 ? "ORDER BY CustomerName, TransactionDate, TransactionNumber" : "ORDER BY TransactionDate, TransactionNumber";
+            strSQLCommand += "ORDER BY TransactionDate, TransactionNumber";
+            return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQLCommand, new System.Collections.Generic.List<object> { boRptBasic.ReportStartDate.Date, boRptBasic.ReportStopDate.Date });
+        }
+
+        /// <summary>
+        /// One row a service over the period's service receipt lines: the number of receipts, the
+        /// last date and the total of its lines.
+        /// </summary>
+        public System.Data.DataTable ShowServiceSummary(TransTools.BOL.BOReportBasic boRptBasic)
+        {
+            string strSQLCommand = "SELECT MstrService.ServiceName, COUNT(DISTINCT TransServiceReceiptHead.TransHeadNumber) AS TransactionNumber, MAX(TransServiceReceiptHead.TransactionDate) AS TransactionDate, SUM(TransServiceReceiptDetails.ItemTotalAmount) AS TransactionAmount ";
+            strSQLCommand += "FROM TransServiceReceiptHead INNER JOIN TransServiceReceiptDetails ON TransServiceReceiptHead.TransHeadNumber = TransServiceReceiptDetails.TransHeadNumber INNER JOIN MstrService ON TransServiceReceiptDetails.ServiceNumber = MstrService.ServiceNumber ";
+            strSQLCommand += "WHERE (TransServiceReceiptHead.TransactionDate BETWEEN @p0 AND @p1) ";
+            strSQLCommand += "GROUP BY MstrService.ServiceNumber, MstrService.ServiceName ORDER BY MstrService.ServiceName";
+            return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQLCommand, new System.Collections.Generic.List<object> { boRptBasic.ReportStartDate.Date, boRptBasic.ReportStopDate.Date });
+        }
+
+        /// <summary>
+        /// One row a customer over the period's service receipts: the number of receipts, the last
+        /// date and their total.
+        /// </summary>
+        public System.Data.DataTable ShowCustomerSummary(TransTools.BOL.BOReportBasic boRptBasic)
+        {
+            string strSQLCommand = "SELECT CustomerName, COUNT(*) AS TransactionNumber, MAX(TransactionDate) AS TransactionDate, SUM(TransactionAmount) AS TransactionAmount FROM TransServiceReceiptHead ";
+            strSQLCommand += "WHERE (TransactionDate BETWEEN @p0 AND @p1) ";
+            strSQLCommand += "GROUP BY CustomerName ORDER BY CustomerName";
             return DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQLCommand, new System.Collections.Generic.List<object> { boRptBasic.ReportStartDate.Date, boRptBasic.ReportStopDate.Date });
         }
 

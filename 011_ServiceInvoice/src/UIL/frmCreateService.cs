@@ -4,19 +4,22 @@ using System.Windows.Forms;
 
 using BasicTools.BLL;
 using MasterTools.BLL;
+using ServiceInvoice.BLL;
 using ServiceInvoice.BOL;
 using ServiceInvoice.DAL;
 
 namespace ServiceInvoice.UIL
 {
     /// <summary>
-    /// Service master: the services on the left, the chosen one's code, name, amount, HSN code and
-    /// rates on the right. The invoice lines take their rates from here (DAMstrServices).
+    /// Service master: the services on the left, the chosen one's code, name, amount, HSN code,
+    /// rates and renewal days on the right, saved through BLMstrServices. The invoice lines take
+    /// their rates from here (DAMstrServices).
     /// </summary>
     public class frmCreateService : Form
     {
         private BOServiceMaster boMain = new BOServiceMaster();
         private DAMstrServices daMain = new DAMstrServices();
+        private BLMstrServices blMain = new BLMstrServices();
 
         private DataGridView dgvList;
         private TableLayoutPanel tlpDetails;
@@ -28,6 +31,7 @@ namespace ServiceInvoice.UIL
         private TextBox txtCessRate;
         private TextBox txtKFCRate;
         private TextBox txtDiscRate;
+        private TextBox txtDaysRenewal;
         private TextBox txtRemarks;
         private Button btnNew;
         private Button btnSave;
@@ -40,8 +44,8 @@ namespace ServiceInvoice.UIL
 
         private void InitializeComponent()
         {
-            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(330, 330), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
-            this.tlpDetails = new TableLayoutPanel { Location = new Point(355, 12), Size = new Size(340, 290), ColumnCount = 2 };
+            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(330, 360), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
+            this.tlpDetails = new TableLayoutPanel { Location = new Point(355, 12), Size = new Size(340, 320), ColumnCount = 2 };
             this.txtCode = new TextBox { MaxLength = 20 };
             this.txtName = new TextBox { MaxLength = 250 };
             this.txtAmount = new TextBox();
@@ -50,10 +54,11 @@ namespace ServiceInvoice.UIL
             this.txtCessRate = new TextBox();
             this.txtKFCRate = new TextBox();
             this.txtDiscRate = new TextBox();
+            this.txtDaysRenewal = new TextBox();
             this.txtRemarks = new TextBox { MaxLength = 250 };
-            this.btnNew = new Button { Text = "&New", Location = new Point(445, 314), Size = new Size(75, 28) };
-            this.btnSave = new Button { Text = "&Save", Location = new Point(530, 314), Size = new Size(75, 28) };
-            this.btnClose = new Button { Text = "&Close", Location = new Point(615, 314), Size = new Size(75, 28) };
+            this.btnNew = new Button { Text = "&New", Location = new Point(445, 344), Size = new Size(75, 28) };
+            this.btnSave = new Button { Text = "&Save", Location = new Point(530, 344), Size = new Size(75, 28) };
+            this.btnClose = new Button { Text = "&Close", Location = new Point(615, 344), Size = new Size(75, 28) };
 
             AddField("Code", this.txtCode);
             AddField("Name", this.txtName);
@@ -63,6 +68,7 @@ namespace ServiceInvoice.UIL
             AddField("Cess %", this.txtCessRate);
             AddField("Flood Cess %", this.txtKFCRate);
             AddField("Discount %", this.txtDiscRate);
+            AddField("Renewal Days", this.txtDaysRenewal);
             AddField("Remarks", this.txtRemarks);
 
             this.dgvList.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
@@ -70,7 +76,7 @@ namespace ServiceInvoice.UIL
             this.btnNew.Click += delegate { ShowDetails(new BOServiceMaster()); };
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.btnClose.Click += delegate { this.Close(); };
-            this.ClientSize = new Size(708, 355);
+            this.ClientSize = new Size(708, 385);
             this.Controls.AddRange(new Control[] { this.dgvList, this.tlpDetails, this.btnNew, this.btnSave, this.btnClose });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -112,6 +118,7 @@ namespace ServiceInvoice.UIL
             txtCessRate.Text = BLCommon.UnboxString(boMain.CessRate);
             txtKFCRate.Text = BLCommon.UnboxString(boMain.KFCRate);
             txtDiscRate.Text = BLCommon.UnboxString(boMain.DiscountRate);
+            txtDaysRenewal.Text = BLCommon.UnboxString(boMain.DaysRenewal);
             txtRemarks.Text = boMain.Remarks;
             txtCode.Focus();
         }
@@ -119,18 +126,20 @@ namespace ServiceInvoice.UIL
         private void dgvList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
-            ShowDetails(daMain.FindDetails(BLCommon.UnboxLongInt(dgvList.Rows[e.RowIndex].Cells[0].Value)));
+            ShowDetails(daMain.FindDetails(BLCommon.UnboxLongInt(dgvList.Rows[e.RowIndex].Cells["NumberColumn"].Value)));
         }
 
         /// <summary>
-        /// A chosen HSN code brings its GST rate (shown in its list as the remarks column).
+        /// A chosen HSN code brings its GST, cess and flood cess rates.
         /// </summary>
         private void cboHSNCode_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            System.Data.DataRowView drvHSN = cboHSNCode.SelectedItem as System.Data.DataRowView;
-            if (drvHSN != null)
+            GeneralTools.BOL.BOMstrHSNCode boHSN = new GeneralTools.BLL.BLMstrHSNCode().FindDetails(BLCommon.UnboxLongInt(cboHSNCode.SelectedValue));
+            if (boHSN != null && boHSN.EditMode)
             {
-                txtGSTRate.Text = BLCommon.UnboxString(drvHSN["RemarksColumn"]);
+                txtGSTRate.Text = BLCommon.UnboxString(boHSN.GSTRate);
+                txtCessRate.Text = BLCommon.UnboxString(boHSN.CessRate);
+                txtKFCRate.Text = BLCommon.UnboxString(boHSN.KFCRate);
             }
         }
 
@@ -146,15 +155,16 @@ namespace ServiceInvoice.UIL
             boMain.CessRate = BLCommon.UnboxDouble(txtCessRate.Text);
             boMain.KFCRate = BLCommon.UnboxDouble(txtKFCRate.Text);
             boMain.DiscountRate = BLCommon.UnboxDouble(txtDiscRate.Text);
+            boMain.DaysRenewal = BLCommon.UnboxInteger(txtDaysRenewal.Text);
 
-            if (daMain.SaveDetails(boMain))
+            if (blMain.SaveDetails(boMain))
             {
                 ShowList();
                 ShowDetails(new BOServiceMaster());
             }
             else
             {
-                MessageBox.Show(MasterTools.DAL.DAMaster.objErr.ErrorMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(BLMstrServices.objErr.ErrorMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }

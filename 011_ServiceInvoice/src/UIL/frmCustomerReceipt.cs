@@ -11,8 +11,9 @@ using BOGeneralOption = ServiceInvoice.BOL.BOGeneralOption;
 namespace ServiceInvoice.UIL
 {
     /// <summary>
-    /// Customer receipt (TransServiceMain): the customer, the amount received and a description,
-    /// saved and posted by BLTransServiceMain.
+    /// Customer receipt (TransServiceMain): the account book, the customer and the customer's
+    /// ledger, the service, the amount received and a description, saved and posted by
+    /// BLTransServiceMain.
     /// </summary>
     public class frmCustomerReceipt : Form
     {
@@ -21,7 +22,10 @@ namespace ServiceInvoice.UIL
 
         private TableLayoutPanel tlpReceipt;
         private DateTimePicker dtpDate;
+        private ComboBox cboBook;
         private TextBox txtCustomer;
+        private ComboBox cboLedger;
+        private ComboBox cboService;
         private TextBox txtAmount;
         private TextBox txtDescription;
         private TextBox txtRemarks;
@@ -36,18 +40,24 @@ namespace ServiceInvoice.UIL
 
         private void InitializeComponent()
         {
-            this.tlpReceipt = new TableLayoutPanel { Location = new Point(12, 12), Size = new Size(460, 170), ColumnCount = 2 };
+            this.tlpReceipt = new TableLayoutPanel { Location = new Point(12, 12), Size = new Size(460, 250), ColumnCount = 2 };
             this.dtpDate = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" };
+            this.cboBook = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             this.txtCustomer = new TextBox { MaxLength = 250 };
+            this.cboLedger = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.cboService = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             this.txtAmount = new TextBox();
             this.txtDescription = new TextBox { MaxLength = 250 };
             this.txtRemarks = new TextBox { MaxLength = 250 };
-            this.btnNew = new Button { Text = "&New", Location = new Point(212, 195), Size = new Size(80, 28) };
-            this.btnSave = new Button { Text = "&Save", Location = new Point(302, 195), Size = new Size(80, 28) };
-            this.btnClose = new Button { Text = "&Close", Location = new Point(392, 195), Size = new Size(80, 28) };
+            this.btnNew = new Button { Text = "&New", Location = new Point(212, 275), Size = new Size(80, 28) };
+            this.btnSave = new Button { Text = "&Save", Location = new Point(302, 275), Size = new Size(80, 28) };
+            this.btnClose = new Button { Text = "&Close", Location = new Point(392, 275), Size = new Size(80, 28) };
 
             AddField("Date", this.dtpDate);
+            AddField("Account Book", this.cboBook);
             AddField("Customer", this.txtCustomer);
+            AddField("Customer Ledger", this.cboLedger);
+            AddField("Service", this.cboService);
             AddField("Amount", this.txtAmount);
             AddField("Description", this.txtDescription);
             AddField("Remarks", this.txtRemarks);
@@ -55,10 +65,29 @@ namespace ServiceInvoice.UIL
             this.btnNew.Click += delegate { ShowDetails(new BOTransServiceMain()); };
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.btnClose.Click += delegate { this.Close(); };
-            this.ClientSize = new Size(484, 235);
+            this.ClientSize = new Size(484, 315);
             this.Controls.AddRange(new Control[] { this.tlpReceipt, this.btnNew, this.btnSave, this.btnClose });
             this.Name = "frmCustomerReceipt";
             this.Text = "Customer Receipt";
+            this.Load += new EventHandler(this.frmCustomerReceipt_Load);
+        }
+
+        private void frmCustomerReceipt_Load(object sender, EventArgs e)
+        {
+            Accounts.BLL.BLMstrLedger blLedger = new Accounts.BLL.BLMstrLedger();
+
+            // Cash and bank books; the customers' ledgers (Sundry Debtors); the services.
+            SetList(cboBook, blLedger.ListAccountBooks());
+            SetList(cboLedger, blLedger.ListAccountDebtors());
+            SetList(cboService, new BLMstrServices().SearchDetails());
+            ShowDetails(boMain);
+        }
+
+        private static void SetList(ComboBox cboList, System.Data.DataTable dtbList)
+        {
+            cboList.DataSource = dtbList;
+            cboList.DisplayMember = "NameColumn";
+            cboList.ValueMember = "NumberColumn";
         }
 
         private void AddField(string strCaption, Control ctlValue)
@@ -82,6 +111,16 @@ namespace ServiceInvoice.UIL
             boMain = boShow;
             dtpDate.Value = boMain.EditMode ? BLCommon.UnboxDateTime(boMain.TransactionDate) : DateTime.Today;
             txtCustomer.Text = boMain.CustomerName;
+            cboBook.SelectedIndex = -1;
+            cboLedger.SelectedIndex = -1;
+            cboService.SelectedIndex = -1;
+            if (boMain.EditMode)
+            {
+                // Cast to the lists' int columns, for Mono, which matches a combo value by type.
+                cboBook.SelectedValue = (int)boMain.LedgerNumberBook;
+                cboLedger.SelectedValue = (int)boMain.LedgerNumberHead;
+                cboService.SelectedValue = (int)boMain.ServiceNumber;
+            }
             txtAmount.Text = boMain.EditMode ? BLCommon.AmountFormat(boMain.TransactionAmount) : "";
             txtDescription.Text = boMain.TransDescription;
             txtRemarks.Text = boMain.TransactionRemarks;
@@ -92,7 +131,16 @@ namespace ServiceInvoice.UIL
             boMain.TransactionDate = BLCommon.UnboxDateString(dtpDate.Value.ToString("dd/MMM/yyyy"));
             boMain.YearNumber = (int)BOGlobal.YearNumber;
             boMain.SeriesNumber = Math.Max((int)BOGeneralOption.DefaultSeries, 1);
+            if (!boMain.EditMode)
+            {
+                // The number shown for a new receipt; the data layer takes the series' next number
+                // again when it inserts.
+                boMain.TransactionNumber = blMain.NextTransNumber(boMain);
+            }
             boMain.CustomerName = txtCustomer.Text.Trim();
+            boMain.LedgerNumberBook = BLCommon.UnboxLongInt(cboBook.SelectedValue);
+            boMain.LedgerNumberHead = BLCommon.UnboxLongInt(cboLedger.SelectedValue);
+            boMain.ServiceNumber = BLCommon.UnboxLongInt(cboService.SelectedValue);
             boMain.TransactionAmount = BLCommon.UnboxDouble(txtAmount.Text);
             boMain.AmountReceived = boMain.TransactionAmount;
             boMain.TransDescription = txtDescription.Text.Trim();

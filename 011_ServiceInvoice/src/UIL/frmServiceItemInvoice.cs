@@ -15,8 +15,8 @@ namespace ServiceInvoice.UIL
 {
     /// <summary>
     /// Entry screen of one service transaction (receipt, payment, credit or debit note, quotation;
-    /// EAServiceInvoice hands in boMain for the type). The customer is typed on the invoice, the
-    /// service lines are entered in the grid laid out by TransServiceColumns and worked out by
+    /// EAServiceInvoice hands in boMain for the type). The customer is typed on the invoice (a
+    /// credit invoice also picks the customer's ledger), the service lines are entered in the grid laid out by TransServiceColumns and worked out by
     /// BLTransServiceDetails; BLTransServiceHead saves head, lines and accounts.
     /// </summary>
     public class frmServiceItemInvoice : Form
@@ -36,6 +36,7 @@ namespace ServiceInvoice.UIL
         private Label lblDate;
         private DateTimePicker dtpDate;
         private ComboBox cboAccountType;
+        private ComboBox cboLedger;
         private CheckBox chkInterState;
         private DataGridView dgvServices;
         private Label lblTotal;
@@ -61,6 +62,7 @@ namespace ServiceInvoice.UIL
             this.lblDate = new Label { Text = "Date", Location = new Point(420, 54), AutoSize = true };
             this.dtpDate = new DateTimePicker { Location = new Point(480, 50), Size = new Size(140, 24), Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" };
             this.cboAccountType = new ComboBox { Location = new Point(680, 50), Size = new Size(100, 24), DropDownStyle = ComboBoxStyle.DropDownList };
+            this.cboLedger = new ComboBox { Location = new Point(790, 50), Size = new Size(180, 24), DropDownStyle = ComboBoxStyle.DropDownList, Enabled = false };
             this.chkInterState = new CheckBox { Text = "Inter State (IGST)", Location = new Point(680, 80), AutoSize = true };
             this.dgvServices = new DataGridView { Location = new Point(12, 115), Size = new Size(960, 330), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, AllowUserToAddRows = false, RowHeadersWidth = 25 };
             this.lblTotal = new Label { Location = new Point(700, 455), Size = new Size(270, 24), TextAlign = ContentAlignment.MiddleRight, Font = new Font("Calibri", 12F, FontStyle.Bold), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
@@ -75,6 +77,7 @@ namespace ServiceInvoice.UIL
             this.dgvServices.CellValidating += new DataGridViewCellValidatingEventHandler(this.dgvServices_CellValidating);
             this.dgvServices.CellEndEdit += new DataGridViewCellEventHandler(this.dgvServices_CellEndEdit);
             this.chkInterState.CheckedChanged += new EventHandler(this.chkInterState_CheckedChanged);
+            this.cboAccountType.SelectedIndexChanged += delegate { cboLedger.Enabled = Equals(cboAccountType.SelectedItem, eSalesType.Credit); };
             this.btnNew.Click += delegate { NewDetails(); };
             this.btnSave.Click += delegate { SaveDetails(); };
             this.btnPreview.Click += delegate { PrintDetails(true); };
@@ -82,7 +85,7 @@ namespace ServiceInvoice.UIL
 
             this.ClientSize = new Size(984, 495);
             this.Controls.AddRange(new Control[] { this.dgvServices, this.lblCustomer, this.txtCustomer, this.lblAddress, this.txtAddress, this.lblGSTNumber, this.txtGSTNumber,
-                this.lblDate, this.dtpDate, this.cboAccountType, this.chkInterState, this.lblTotal, this.btnNew, this.btnSave, this.btnPreview, this.btnClose, this.lblTitle });
+                this.lblDate, this.dtpDate, this.cboAccountType, this.cboLedger, this.chkInterState, this.lblTotal, this.btnNew, this.btnSave, this.btnPreview, this.btnClose, this.lblTitle });
             this.Name = "frmServiceItemInvoice";
             this.Load += new EventHandler(this.frmServiceItemInvoice_Load);
         }
@@ -106,6 +109,10 @@ namespace ServiceInvoice.UIL
                 dgvServices.Columns.Add(dgcColumn);
             }
 
+            // A credit invoice is charged to a customer's ledger (Sundry Debtors).
+            cboLedger.DataSource = new Accounts.BLL.BLMstrLedger().ListAccountDebtors();
+            cboLedger.DisplayMember = "NameColumn";
+            cboLedger.ValueMember = "NumberColumn";
             blDetails.TaxCalculation = BOGeneralOption.TaxCalculation;
             blDetails.TransSeriesType = 1;
             NewDetails();
@@ -132,6 +139,7 @@ namespace ServiceInvoice.UIL
             txtGSTNumber.Text = "";
             dtpDate.Value = DateTime.Today;
             cboAccountType.SelectedIndex = 0;
+            cboLedger.SelectedIndex = -1;
             ShowServices();
         }
 
@@ -150,6 +158,7 @@ namespace ServiceInvoice.UIL
             txtGSTNumber.Text = boMain.GSTNumber;
             dtpDate.Value = BLCommon.UnboxDateTime(boMain.TransactionDate);
             cboAccountType.SelectedItem = (eSalesType)boMain.AccountType;
+            cboLedger.SelectedValue = (int)boMain.LedgerNumber;    // for Mono, which matches a combo value by type
             ShowServices();
         }
 
@@ -214,6 +223,7 @@ namespace ServiceInvoice.UIL
             boMain.ServiceStart = "NULL";
             boMain.ServiceStop = "NULL";
             boMain.AccountType = (short)(eSalesType)cboAccountType.SelectedItem;
+            boMain.LedgerNumber = cboLedger.Enabled ? BLCommon.UnboxLongInt(cboLedger.SelectedValue) : 0;
             boMain.YearNumber = (int)BOGlobal.YearNumber;
             boMain.SeriesNumber = Math.Max((int)BOGeneralOption.DefaultSeries, 1);
             boMain.PrivilegeValue = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, (long)boMain.TransTypeNumber);
