@@ -113,7 +113,7 @@ namespace ServiceInvoice.UIL
             txtCode.Text = boMain.Code;
             txtName.Text = boMain.Name;
             txtAmount.Text = BLCommon.UnboxString(boMain.ServiceAmount);
-            cboHSNCode.SelectedValue = boMain.HSNNumber;
+            cboHSNCode.SelectedValue = (int)boMain.HSNNumber;    // for Mono, which matches a combo value by type
             txtGSTRate.Text = BLCommon.UnboxString(boMain.GSTRate);
             txtCessRate.Text = BLCommon.UnboxString(boMain.CessRate);
             txtKFCRate.Text = BLCommon.UnboxString(boMain.KFCRate);
