@@ -198,13 +198,15 @@ namespace Enterprise.Tests
             long lngLedger = Debtor("Renewal Customer");
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, LedgerNumber, TransactionAmount) VALUES (1, 1, '01/May/2026', N'Renewal Customer', " + lngLedger + ", 354)");
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesService (TransHeadNumber, TransSerialNumber, ServiceNumber, ItemTotalAmount) VALUES (1, 1, " + boService.Number + ", 354)");
-            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = 14, FilterKeyNumber = 1 };
-            BLReportService blReport = new BLReportService();
-            blReport.ReportInitialize(boReport);
-            boReport.ReportStartDate = new DateTime(2026, 5, 25);
-            boReport.ReportStopDate = new DateTime(2026, 6, 5);
-            boReport.ReportColumns = blReport.ColumnSettings(14, 0, 0, 0, 1);
-            System.Data.DataTable dtbRenewal = blReport.ShowReport(boReport);
+            // Reports > Service Renewal over the report period (the year), shown from its own menu.
+            ServiceInvoice.EAL.EAServiceInvoice.frmMdiParent = null;
+            ServiceInvoice.EAL.EAServiceInvoice.ShowReportExtended(14);
+            TransTools.UIL.frmExtendedReport frmRenewal = System.Windows.Forms.Application.OpenForms.OfType<TransTools.UIL.frmExtendedReport>().Last();
+            System.Windows.Forms.Application.DoEvents();
+            System.Reflection.BindingFlags bfField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((System.Windows.Forms.ToolStripMenuItem)typeof(TransTools.UIL.frmExtendedReport).GetField("tsmItemShow", bfField).GetValue(frmRenewal)).PerformClick();
+            System.Data.DataTable dtbRenewal = ((UserControls.UIL.ReportGridControl)typeof(TransTools.UIL.frmExtendedReport).GetField("egcReport", bfField).GetValue(frmRenewal)).ReportSource;
+            frmRenewal.Close();
 
             Assert.Equal(1, dtbRenewal.Rows.Count);
             Assert.Equal("Annual Maintenance", dtbRenewal.Rows[0]["ServiceName"]);

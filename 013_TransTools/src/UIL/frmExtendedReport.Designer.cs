@@ -301,6 +301,7 @@ namespace TransTools.UIL
             this.tsmItemShow.Name = "tsmItemShow";
             this.tsmItemShow.Size = new System.Drawing.Size(171, 22);
             this.tsmItemShow.Text = "Show Report";
+            this.tsmItemShow.Click += new System.EventHandler(this.tsmItemShow_Click);
             // 
             // tsmReportFilter
             // 

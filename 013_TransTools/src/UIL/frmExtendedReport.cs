@@ -524,6 +524,11 @@ namespace TransTools.UIL
             { MessageBox.Show(exp.Message, "TSM Excel", MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
+        private void tsmItemShow_Click(object sender, EventArgs e)
+        {
+            ShowReport();
+        }
+
         private void tsmShowFilterRow_Click(object sender, EventArgs e)
         {
             try
