@@ -111,9 +111,12 @@ namespace ServiceInvoice.UIL
             boMain = boShow;
             dtpDate.Value = boMain.EditMode ? BLCommon.UnboxDateTime(boMain.TransactionDate) : DateTime.Today;
             txtCustomer.Text = boMain.CustomerName;
-            cboBook.SelectedIndex = -1;
-            cboLedger.SelectedIndex = -1;
-            cboService.SelectedIndex = -1;
+            foreach (ComboBox cboList in new[] { cboBook, cboLedger, cboService })
+            {
+                // Twice: under Mono a bound list leaves a chosen row for its first on the first.
+                cboList.SelectedIndex = -1;
+                cboList.SelectedIndex = -1;
+            }
             if (boMain.EditMode)
             {
                 // Cast to the lists' int columns, for Mono, which matches a combo value by type.

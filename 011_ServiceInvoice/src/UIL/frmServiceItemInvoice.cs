@@ -140,6 +140,7 @@ namespace ServiceInvoice.UIL
             dtpDate.Value = DateTime.Today;
             cboAccountType.SelectedIndex = 0;
             cboLedger.SelectedIndex = -1;
+            cboLedger.SelectedIndex = -1;    // twice: under Mono a bound list leaves a chosen row for its first on the first
             ShowServices();
         }
 
