@@ -130,7 +130,8 @@ namespace Member.DAL
         }
 
         /// <summary>
-        /// Stores the prefix that NextMemberTypeWiseCode puts before MemberCodeNext on the saved row.
+        /// Stores the prefix that NextMemberTypeWiseCode puts before MemberCodeNext on the saved
+        /// row (through the parameterized ExecuteDataQuery, which returns an empty table for it).
         /// </summary>
         public bool SaveMemberCodePrefix(Member.BOL.BOMstrMemberType boMain)
         {

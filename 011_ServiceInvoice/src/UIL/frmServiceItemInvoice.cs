@@ -16,8 +16,9 @@ namespace ServiceInvoice.UIL
     /// <summary>
     /// Entry screen of one service transaction (receipt, payment, credit or debit note, quotation;
     /// EAServiceInvoice hands in boMain for the type). The customer is typed on the invoice (a
-    /// credit invoice also picks the customer's ledger), the service lines are entered in the grid laid out by TransServiceColumns and worked out by
-    /// BLTransServiceDetails; BLTransServiceHead saves head, lines and accounts.
+    /// credit invoice also picks the customer's ledger), the service lines are entered in the grid
+    /// laid out by TransServiceColumns and worked out by BLTransServiceDetails; BLTransServiceHead
+    /// saves head, lines and accounts.
     /// </summary>
     public class frmServiceItemInvoice : Form
     {
