@@ -166,10 +166,10 @@ namespace Accounts.UIL
                 this.boHead.ReconcileDate = BLCommon.UnboxDateString(this.mskTransDate.Text);
                 this.boHead.TransactionAmount = BLCommon.UnboxDouble(this.txtTransAmount.Text);
                 this.boHead.TransactionRemarks = BLCommon.UnboxString(this.txtTransNarration.Text, 250);
-                // The debit ledger is stored as the Book side and the credit ledger as the Head
-                // side, matching the lblBook and lblHead captions.
-                this.boHead.LedgerNumberBook = this.lupDebitLedgers.NumberColumn;
-                this.boHead.LedgerNumberHead = this.lupCreditLedgers.NumberColumn;
+                // The credit ledger is stored as the Book side and the debit ledger as the Head
+                // side: the posting of a journal (type 20) swaps them, debiting the Head.
+                this.boHead.LedgerNumberBook = this.lupCreditLedgers.NumberColumn;
+                this.boHead.LedgerNumberHead = this.lupDebitLedgers.NumberColumn;
                 // Journal vouchers carry no cheque. These fields get the text "null", not a null
                 // reference.
                 this.boHead.ChequeDate = "null";
@@ -211,10 +211,10 @@ namespace Accounts.UIL
                     this.txtTransNumber.Tag = this.boHead.TransHeadNumber.ToString();
                     this.txtTransNumber.Text = this.boHead.TransactionNumber.ToString();
                     this.mskTransDate.Text = boHead.TransactionDate;
-                    lupDebitLedgers.NumberColumn = boHead.LedgerNumberBook;
-                    lupDebitLedgers.NameColumn = boHead.LedgerNameBook;
-                    lupCreditLedgers.NumberColumn = boHead.LedgerNumberHead;
-                    lupCreditLedgers.NameColumn = boHead.LedgerNameHead;
+                    lupDebitLedgers.NumberColumn = boHead.LedgerNumberHead;
+                    lupDebitLedgers.NameColumn = boHead.LedgerNameHead;
+                    lupCreditLedgers.NumberColumn = boHead.LedgerNumberBook;
+                    lupCreditLedgers.NameColumn = boHead.LedgerNameBook;
                     this.txtTransAmount.Text = this.boHead.TransactionAmount.ToString("0.00");
                     this.txtTransNarration.Text = this.boHead.TransactionRemarks;
                 }
