@@ -44,7 +44,6 @@ namespace Accounts.UIL
             try
             {
                 cboBooks.DataSource = new BLMstrLedger().ListAccountBooks();
-                colLedger.DataSource = new BLMstrLedger().ListAccountLedgers();
                 mskTransDate.Text = BOGlobal.DateToday.ToString("dd/MM/yyyy");
                 Clear();
             }
@@ -211,6 +210,7 @@ namespace Accounts.UIL
             colLedger.DisplayMember = "NameColumn";
             colLedger.ValueMember = "NumberColumn";
             colLedger.Width = 260;
+            colLedger.DataSource = new BLMstrLedger().ListAccountLedgers();     // for Mono: before the column is added, or the new row's cell lists nothing
             dgvDetails.Columns.Add(colLedger);
             dgvDetails.Columns.Add("TransNarration", "Narration");
             dgvDetails.Columns.Add("ReceiptAmount", "Receipt");
