@@ -126,8 +126,8 @@ namespace Accounts.UIL
                     boHead.PrivilegeValue = strPrivilegeValue;
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
                     mskTransDate.Text = boHead.TransactionDate;
-                    cboBooks.SelectedValue = boHead.LedgerNumberBook;
-                    cboHeads.SelectedValue = boHead.LedgerNumberHead;
+                    cboBooks.SelectedValue = (int)boHead.LedgerNumberBook;     // for Mono: the lists' LedgerNumber is int
+                    cboHeads.SelectedValue = (int)boHead.LedgerNumberHead;
                     txtTransAmount.Text = boHead.TransactionAmount.ToString();
                     txtTransNarration.Text = boHead.TransactionRemarks;
                 }
@@ -139,6 +139,42 @@ namespace Accounts.UIL
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Find", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        public override void SearchDetails()
+        {
+            TransTools.UIL.frmSearchTransaction frmSearch = new TransTools.UIL.frmSearchTransaction(boHead);
+            try
+            {
+                frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blMain.SearchDetails);
+                frmSearch.ShowDialog();
+                if (frmSearch.lngHeadNumber != 0) FindDetails(frmSearch.lngHeadNumber);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Search", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            frmSearch.Dispose();
+        }
+
+        public override void PrintDetails(bool Preview)
+        {
+            try
+            {
+                if (blMain.PrivilegeValidation(strPrivilegeValue, BasicTools.BOL.ePrivileges.Print) == false)
+                {
+                    MessageBox.Show(blMain.objErr.ErrorMessage, blMain.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                // A direct print asks first; a preview opens as a child of the main window.
+                if (Preview == false && MessageBox.Show("Print the voucher?", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
+                Accounts.EAL.EAPrintReceipt.frmMdiParent = MdiParent;
+                new Accounts.EAL.EAPrintReceipt().PrintDocument(new BOPrintDocument { TransTypeNumber = intTransType, TransHeadNumber = boHead.TransHeadNumber, ShowPreview = Preview, ReportPath = Application.StartupPath + @"\Reports\VoucherPrint.rdlc" });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
