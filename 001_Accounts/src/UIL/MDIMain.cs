@@ -35,6 +35,7 @@ namespace Accounts.UIL
                 MenuItem("&Save", Keys.Control | Keys.S, (s, e) => SaveDetails()),
                 MenuItem("&Find", Keys.Control | Keys.F, (s, e) => SearchDetails()),
                 MenuItem("&Delete", Keys.None, (s, e) => DeleteDetails()),
+                MenuItem("S&how", Keys.Control | Keys.Shift | Keys.S, (s, e) => ShowDetails()),
                 MenuItem("&Print", Keys.Control | Keys.P, (s, e) => PrintDetails(false)),
                 MenuItem("Print Pre&view", Keys.None, (s, e) => PrintDetails(true)),
                 MenuItem("&Close", Keys.Control | Keys.W, (s, e) => { if (ActiveMdiChild != null) ActiveMdiChild.Close(); }),
@@ -58,10 +59,10 @@ namespace Accounts.UIL
                 MenuItem("&Journal", Keys.F8, (s, e) => EAAccounts.AccountTransaction(20)),
                 MenuItem("&Book Entry", Keys.None, (s, e) => EAAccounts.AccountTransaction(14)),
                 MenuItem("&Multiple Entry", Keys.None, (s, e) => EAAccounts.AccountTransaction(16)),
-                MenuItem("Cost Centre Pa&yment", Keys.None, (s, e) => EAAccounts.AccountTransaction(21)),
-                MenuItem("Cost Centre Recei&pt", Keys.None, (s, e) => EAAccounts.AccountTransaction(22)),
-                MenuItem("Special Journal - &Transfer", Keys.None, (s, e) => EAAccounts.AccountTransaction(23)),
-                MenuItem("Special Journal - &Opening Stock", Keys.None, (s, e) => EAAccounts.AccountTransaction(24)),
+                MenuItem("Cost Centre Recei&pt", Keys.None, (s, e) => EAAccounts.AccountTransaction(21)),
+                MenuItem("Cost Centre Pa&yment", Keys.None, (s, e) => EAAccounts.AccountTransaction(22)),
+                MenuItem("Journal Rece&ipt", Keys.None, (s, e) => EAAccounts.AccountTransaction(23)),
+                MenuItem("Journal Pa&yment", Keys.None, (s, e) => EAAccounts.AccountTransaction(24)),
                 MenuItem("Co&llection Receipts", Keys.None, (s, e) => EAAccounts.AccountTransaction(25)),
                 MenuItem("C&ustomer Vouchers", Keys.None, (s, e) => EAAccounts.CustomerVoucherEntry()),
                 MenuItem("Asset P&urchase", Keys.None, (s, e) => EAAccounts.AssetItemTransaction(63)),
@@ -74,22 +75,22 @@ namespace Accounts.UIL
                 MenuItem("Receipt Co&nversion", Keys.None, (s, e) => EAAccounts.ReceiptConversion())));
 
             msMain.Items.Add(MenuGroup("&Reports",
-                MenuItem("&Day Book", Keys.None, (s, e) => EAAccounts.AccountReports(1)),
-                MenuItem("Account &Ledger", Keys.None, (s, e) => EAAccounts.AccountReports(2)),
-                MenuItem("Account &Books", Keys.None, (s, e) => EAAccounts.AccountReports(3)),
-                MenuItem("&Trial Balance", Keys.None, (s, e) => EAAccounts.AccountReports(4)),
-                MenuItem("&Profit and Loss", Keys.None, (s, e) => EAAccounts.AccountReports(5)),
-                MenuItem("Balance &Sheet", Keys.None, (s, e) => EAAccounts.AccountReports(6)),
-                MenuItem("Ledger S&chedule", Keys.None, (s, e) => EAAccounts.AccountReports(8)),
-                MenuItem("&Ageing", Keys.None, (s, e) => EAAccounts.AccountReports(9)),
-                MenuItem("Bank &Reconciliation", Keys.None, (s, e) => EAAccounts.AccountReports(10)),
-                MenuItem("&Voucher Listing", Keys.None, (s, e) => EAAccounts.AccountReports(12)),
-                MenuItem("&Fund Flow", Keys.None, (s, e) => EAAccounts.AccountReports(13)),
-                MenuItem("Book S&ummary", Keys.None, (s, e) => EAAccounts.AccountReports(14)),
-                MenuItem("Book &Monthly Statement", Keys.None, (s, e) => EAAccounts.AccountReports(15)),
-                MenuItem("C&ost Centre Report", Keys.None, (s, e) => EAAccounts.AccountReports(21)),
-                MenuItem("Sub L&edger", Keys.None, (s, e) => EAAccounts.AccountSubLedger(31)),
-                MenuItem("Ledger List &View", Keys.None, (s, e) => EAAccounts.AccountReportExtended(32)),
+                MenuItem("&Day Book", Keys.None, (s, e) => EAAccounts.AccountReports(1, EAAccounts.ShowReportSource)),
+                MenuItem("Account &Ledger", Keys.None, (s, e) => EAAccounts.AccountReports(2, EAAccounts.ShowReportSource)),
+                MenuItem("Account &Books", Keys.None, (s, e) => EAAccounts.AccountReports(3, EAAccounts.ShowReportSource)),
+                MenuItem("&Trial Balance", Keys.None, (s, e) => EAAccounts.AccountReports(4, EAAccounts.ShowReportSource)),
+                MenuItem("&Profit and Loss", Keys.None, (s, e) => EAAccounts.AccountReports(5, EAAccounts.ShowReportSource)),
+                MenuItem("Balance &Sheet", Keys.None, (s, e) => EAAccounts.AccountReports(6, EAAccounts.ShowReportSource)),
+                MenuItem("Ledger S&chedule", Keys.None, (s, e) => EAAccounts.AccountReports(8, EAAccounts.ShowReportSource)),
+                MenuItem("&Ageing", Keys.None, (s, e) => EAAccounts.AccountReports(9, EAAccounts.ShowReportSource)),
+                MenuItem("Bank &Reconciliation", Keys.None, (s, e) => EAAccounts.AccountReports(10, EAAccounts.ShowReportSource)),
+                MenuItem("&Voucher Listing", Keys.None, (s, e) => EAAccounts.AccountReports(12, EAAccounts.ShowReportSource)),
+                MenuItem("&Fund Flow", Keys.None, (s, e) => EAAccounts.AccountReports(13, EAAccounts.ShowReportSource)),
+                MenuItem("Book S&ummary", Keys.None, (s, e) => EAAccounts.AccountReports(14, EAAccounts.ShowReportSource)),
+                MenuItem("Book &Monthly Statement", Keys.None, (s, e) => EAAccounts.AccountReports(15, EAAccounts.ShowReportSource)),
+                MenuItem("C&ost Centre Report", Keys.None, (s, e) => EAAccounts.AccountReports(21, EAAccounts.ShowReportSource)),
+                MenuItem("Sub L&edger", Keys.None, (s, e) => EAAccounts.AccountSubLedger(31, EAAccounts.ShowReportSource)),
+                MenuItem("Ledger List &View", Keys.None, (s, e) => EAAccounts.AccountReportExtended(32, EAAccounts.ShowReportSource)),
                 MenuItem("Asset Re&gister", Keys.None, (s, e) => EAAccounts.ReportsAdditional(52))));
 
             msMain.Items.Add(MenuGroup("T&ools",
@@ -202,6 +203,17 @@ namespace Accounts.UIL
                 if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).SearchDetails();
                 else if (ActiveMdiChild is IWinChildTransBasic) (ActiveMdiChild as IWinChildTransBasic).SearchDetails();
                 else if (ActiveMdiChild is IWinChildReports) (ActiveMdiChild as IWinChildReports).SearchDetails();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ShowDetails()
+        {
+            try
+            {
+                if (ActiveMdiChild is IWinChildTransShow) (ActiveMdiChild as IWinChildTransShow).ShowDetails();
             }
             catch (Exception)
             {
