@@ -9,10 +9,6 @@ namespace Accounts.BLL
     {
         #region Function SaveDetails
 
-        /// <summary>
-        /// Errors from the data layer are not copied into the error object here, so after a failed
-        /// save it holds only errors raised by this class.
-        /// </summary>
         public bool SaveDetails(DataTable dtAttendance,long lngAttDate)
         {
             bool blnReturn = false;
@@ -21,7 +17,7 @@ namespace Accounts.BLL
 
             try
             {
-                    blnReturn = daMain.SaveDetails(dtAttendance,lngAttDate);
+                    blnReturn = daMain.SaveDetails(dtAttendance,lngAttDate); objErr = daMain.objErr;
                                       
 
                 return blnReturn;
