@@ -844,6 +844,14 @@ namespace Accounts.BLL
         #endregion
 
 
+        /// <summary>The report screens' (report, type, key) call: the cost centre layout follows the
+        /// chosen type, the others go to the filter-value settings below in the same order</summary>
+        public override BOColumnSettings ColumnSettings(int intReport, int intTypeValue, int intKeyValue)
+        {
+            if (intReport == (int)eRptGroups.CostCentreSummary) return new BLReportCostCentre().ColumnSettings(intTypeValue);
+            return ColumnSettings(intReport, intTypeValue, intKeyValue, 0, 0);
+        }
+
         /// <summary>Get column settings based on report number and filter values</summary>
         /// <param name="intReport">Report Number</param>
         /// <param name="intKeyValue">Result Filter Value</param>
