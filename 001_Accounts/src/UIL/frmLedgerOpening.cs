@@ -52,7 +52,7 @@ namespace Accounts.UIL
                 dtOpening.Columns.Add("LedgerName", typeof(string));
                 dtOpening.Columns.Add("DebitBalance", typeof(double));
                 dtOpening.Columns.Add("CreditBalance", typeof(double));
-                foreach (DataRow drLedger in new BLMstrLedger().ListAccountLedgers().Rows)
+                foreach (DataRow drLedger in new BLMstrLedger().ListAccountHeads().Rows)
                 {
                     boOpening = blOpening.FindDetails(BLCommon.UnboxLongInt(drLedger["NumberColumn"]));
                     dtOpening.Rows.Add(drLedger["NumberColumn"], drLedger["NameColumn"], boOpening == null ? 0 : boOpening.DebitAmount, boOpening == null ? 0 : boOpening.CreditAmount);
