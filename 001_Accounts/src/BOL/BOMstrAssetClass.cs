@@ -10,6 +10,7 @@ namespace Accounts.BOL
         public override string MasterCaption { get { return "ASSETCLASS"; } }
         public override string MasterTableName { get { return "MstrAssetClass"; } }
         public override string KeyField { get { return "AssetClassNumber"; } }
+        public override string[] RelatedMasters { get { return new string[] { }; } }
         public override string NameField { get { return "AssetClassName"; } }
         public override string StatusField { get { return "AssetClassStatus"; } }
     }

@@ -10,6 +10,7 @@ namespace Accounts.BOL
         public override string MasterCaption { get { return "ASSETITEM"; } }
         public override string MasterTableName { get { return "MstrAssetItem"; } }
         public override string KeyField { get { return "AssetItemNumber"; } }
+        public override string[] RelatedMasters { get { return new string[] { }; } }
         public override string NameField { get { return "AssetItemName"; } }
         public override string StatusField { get { return "AssetItemStatus"; } }
         public override string CodeField { get { return "AssetItemCode"; } }

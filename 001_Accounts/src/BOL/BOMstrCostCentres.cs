@@ -10,6 +10,7 @@ namespace Accounts.BOL
         public override string MasterCaption { get { return "COSTCENTRES"; } }
         public override string MasterTableName { get { return "MstrCostCentres"; } }
         public override string KeyField { get { return "CostCentreNumber"; } }
+        public override string[] RelatedMasters { get { return new string[] { }; } }
         public override string NameField { get { return "CostCentreName"; } }
         public override string StatusField { get { return "CostCentreStatus"; } }
         public override string CodeField { get { return "CostCentreCode"; } }

@@ -10,6 +10,7 @@ namespace Accounts.BOL
         public override string MasterCaption { get { return "CREDITCARDS"; } }
         public override string MasterTableName { get { return "MstrCreditCards"; } }
         public override string KeyField { get { return "CreditCardNumber"; } }
+        public override string[] RelatedMasters { get { return new string[] { }; } }
         public override string NameField { get { return "CreditCardName"; } }
         public override string StatusField { get { return "CreditCardStatus"; } }
         public override string CodeField { get { return "CreditCardCode"; } }

@@ -11,6 +11,7 @@ namespace Accounts.BOL
         public override string MasterCaption { get { return "LEDGER"; } }
         public override string MasterTableName { get { return "MstrLedger"; } }
         public override string KeyField { get { return "LedgerNumber"; } }
+        public override string[] RelatedMasters { get { return new string[] { "TransLedgerOpening", "MstrLedgerDetails" }; } }
         public override string NameField { get { return "LedgerName"; } }
         public override string StatusField { get { return "LedgerStatus"; } }
         public override string CodeField { get { return "LedgerCode"; } }

@@ -10,6 +10,7 @@ namespace Accounts.BOL
         public override string MasterCaption { get { return "LEDGERGROUP"; } }
         public override string MasterTableName { get { return "MstrLedgerGroup"; } }
         public override string KeyField { get { return "LedgerGroupNumber"; } }
+        public override string[] RelatedMasters { get { return new string[] { }; } }
         public override string NameField { get { return "LedgerGroupName"; } }
         public override string StatusField { get { return "LedgerGroupStatus"; } }
         public override string CodeField { get { return "LedgerGroupCode"; } }
