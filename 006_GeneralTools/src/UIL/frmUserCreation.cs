@@ -73,7 +73,7 @@ namespace GeneralTools.UIL
                 txtRetype.Text = boMain.ReTypePassward;
                 txtKey.Text = boMain.KeyAuthentication;
                 chkEnabled.Checked = (boMain.Status == 1);
-                cboUserLevel.SelectedValue = boMain.Group.Number;
+                cboUserLevel.SelectedValue = (int)boMain.Group.Number;     // for Mono: the list's UserLevelNumber is int
             }
             catch (Exception ex)
             {
