@@ -34,6 +34,7 @@ namespace Enterprise.Tests
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedgerGroup (LedgerGroupNumber, LedgerGroupCode, LedgerGroupName, LedgerGroupStatus, LedgerGroupNumberParent, LedgerSortOrder, LedgerNameDuplication) VALUES (11, '11', 'Cash In Hand', 1, 1, 11, 0)");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedgerGroup (LedgerGroupNumber, LedgerGroupCode, LedgerGroupName, LedgerGroupStatus, LedgerGroupNumberParent, LedgerSortOrder, LedgerNameDuplication) VALUES (12, '12', 'Bank Balance', 1, 1, 12, 0)");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedgerGroup (LedgerGroupNumber, LedgerGroupCode, LedgerGroupName, LedgerGroupStatus, LedgerGroupNumberParent, LedgerSortOrder, LedgerNameDuplication) VALUES (41, '41', 'Expenses', 1, 4, 41, 0)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedgerGroup (LedgerGroupNumber, LedgerGroupCode, LedgerGroupName, LedgerGroupStatus, LedgerGroupNumberParent, LedgerSortOrder, LedgerNameDuplication) VALUES (43, '43', 'Employees', 1, 4, 43, 0)");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedger (LedgerNumber, LedgerCode, LedgerName, LedgerStatus, LedgerGroupNumber, LedgerRemarks) VALUES (1, '1', 'Cash', 1, 11, '')");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedger (LedgerNumber, LedgerCode, LedgerName, LedgerStatus, LedgerGroupNumber, LedgerRemarks) VALUES (2, '2', 'Journal', 1, 11, '')");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrLedger (LedgerNumber, LedgerCode, LedgerName, LedgerStatus, LedgerGroupNumber, LedgerRemarks) VALUES (3, '3', 'Bank', 1, 12, '')");
@@ -43,7 +44,7 @@ namespace Enterprise.Tests
         {
             BODBInfo.UserName = Database.UserName;
             BODBInfo.Password = Database.Password;
-            Assert.True(BLDataAccess.DataConnection(Database.Server, Name), BLDataAccess.objErr.ErrorMessage);
+            Assert.True(BLDataAccess.DataConnection(Database.Server + "," + Database.Port, Name), BLDataAccess.objErr.ErrorMessage);
             BOGlobal.UserTypeNumber = 1;
             BOGlobal.YearNumber = 1;
             BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
@@ -83,6 +84,196 @@ namespace Enterprise.Tests
             bool blnSaved = blMain.SaveDetails(boHead);
             strError = blMain.objErr.ErrorMessage;
             return blnSaved;
+        }
+
+        static T Field<T>(object objForm, string strName)
+        {
+            return (T)objForm.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objForm);
+        }
+
+        /// <summary>Answers each dialog opened over the screens (message boxes, the search) with drAnswer, noting its caption.</summary>
+        static Timer AnswerDialogs(System.Collections.Generic.List<string> lstDialogs, DialogResult drAnswer)
+        {
+            Timer tmrAnswer = new Timer { Interval = 300 };
+            tmrAnswer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { lstDialogs.Add(f.Text); f.DialogResult = drAnswer; });
+            tmrAnswer.Start();
+            return tmrAnswer;
+        }
+
+        static ToolStripMenuItem MenuItem(MDIMain frmMain, string strGroup, string strItem)
+        {
+            return frmMain.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == strGroup).DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == strItem);
+        }
+
+        static DataRow TrialBalanceRow(long lngLedger)
+        {
+            BLReportAccounts blReport = new BLReportAccounts();
+            BOReportGeneral boReport = new BOReportGeneral { ReportNumber = (int)eRptGroups.TrialBalance };
+            blReport.ReportInitialize(boReport);
+            boReport.ReportTypeNumber = (int)eRptTrialBalance.Without_Opening;
+            return blReport.ShowReport(boReport).Select("MasterKeyNumber = " + lngLedger).Single();
+        }
+
+        [Fact]
+        public void JournalEntryDebitsTheDebitLedgerAndCreditsTheCreditLedger()
+        {
+            long lngRavi = CreateLedger("Ravi", 41);
+            long lngSales = CreateLedger("Sales", 41);
+            using (frmJournalEntry frmJournal = new frmJournalEntry())
+            {
+                frmJournal.Show();
+                Field<Control>(frmJournal, "mskTransDate").Text = "10/04/2026";
+                Field<MasterTools.UIL.LookupDropdown>(frmJournal, "lupDebitLedgers").NumberColumn = lngRavi;
+                Field<MasterTools.UIL.LookupDropdown>(frmJournal, "lupCreditLedgers").NumberColumn = lngSales;
+                Field<Control>(frmJournal, "txtTransAmount").Text = "800";
+                frmJournal.SaveDetails();
+            }
+            Assert.Equal(800, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngRavi)["DebitAmount"]), 2);
+            Assert.Equal(800, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngSales)["CreditAmount"]), 2);
+            Assert.Equal(0, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngSales)["DebitAmount"]), 2);
+        }
+
+        [Fact]
+        public void BookEntryListsTheLedgersInItsHeadCellAndSavesTwoLines()
+        {
+            long lngFees = CreateLedger("Tuition Fees", 41);
+            long lngPostage = CreateLedger("Postage", 41);
+            using (frmBookEntry frmBook = new frmBookEntry())
+            {
+                frmBook.Show();
+                DataGridView dgvDetails = Field<DataGridView>(frmBook, "dgvDetails");
+                // The head cell of the line being typed lists the ledgers.
+                Assert.NotNull(((DataGridViewComboBoxCell)dgvDetails.Rows[0].Cells["LedgerNumberHead"]).DataSource);
+                Field<Control>(frmBook, "mskTransDate").Text = "10/04/2026";
+                dgvDetails.Rows.Add((int)lngFees, "April fees", 700, 0);
+                dgvDetails.Rows.Add((int)lngPostage, "Stamps", 0, 40);
+                frmBook.SaveDetails();
+            }
+            Assert.Equal(700, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngFees)["CreditAmount"]), 2);
+            Assert.Equal(40, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngPostage)["DebitAmount"]), 2);
+        }
+
+        [Fact]
+        public void APaymentIsReachedFromTheVoucherListingEditedPreviewedAndDeleted()
+        {
+            long lngRepairs = CreateLedger("Repairs", 41);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.Yes);
+            using (MDIMain frmMain = new MDIMain())
+            {
+                frmMain.Show();
+                // The menu names the types it opens.
+                MenuItem(frmMain, "&Transactions", "Cost Centre Pa&yment").PerformClick();
+                Assert.Equal("PAYMENT COST CENTRE", frmMain.MdiChildren.Last().Text);
+
+                MenuItem(frmMain, "&Transactions", "&Payments").PerformClick();
+                frmVoucherEntry frmPayment = (frmVoucherEntry)frmMain.MdiChildren.Last();
+                Field<Control>(frmPayment, "mskTransDate").Text = "10/04/2026";
+                Field<ComboBox>(frmPayment, "cboHeads").SelectedValue = (int)lngRepairs;
+                Field<Control>(frmPayment, "txtTransAmount").Text = "250";
+                frmPayment.SaveDetails();
+                frmPayment.Close();
+
+                BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigTransType (TransTypeNumber, TransTypeName, TransTypeGroup, TransTypeSortOrder, ItemStockDirection) VALUES (12, 'Payment', 1, 12, 0)");
+                MenuItem(frmMain, "&Reports", "&Voucher Listing").PerformClick();
+                TransTools.UIL.frmGeneralReports frmListing = (TransTools.UIL.frmGeneralReports)frmMain.MdiChildren.Last();
+                frmListing.cboReportTypeLookup.SelectedIndex = 0;
+                frmListing.ShowReport();
+                DataGridView dgvListing = ((UserControls.UIL.ReportGridControl)frmListing.Controls.Find("egcReport", true)[0]).dgcMain;
+                int intRow = dgvListing.Rows.Cast<DataGridViewRow>().Single(r => BasicTools.BLL.BLCommon.UnboxDouble(r.Cells["TransactionAmount"].Value) == 250).Index;
+                typeof(TransTools.UIL.frmGeneralReports).GetMethod("egcReport_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmListing, new object[] { null, new DataGridViewCellEventArgs(1, intRow) });
+
+                frmPayment = (frmVoucherEntry)frmMain.MdiChildren.Last();
+                Assert.Equal("250", Field<Control>(frmPayment, "txtTransAmount").Text);
+                Field<Control>(frmPayment, "txtTransAmount").Text = "275";
+                frmPayment.SaveDetails();
+                long lngHead = BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerMain WHERE LedgerNumberHead = " + lngRepairs).Rows[0][0]);
+                Assert.Equal(275, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngRepairs)["DebitAmount"]), 2);
+
+                frmPayment.FindDetails(lngHead);
+                frmPayment.PrintDetails(true);
+                Assert.Contains(frmMain.MdiChildren, f => f is TransTools.UIL.frmPrintPreview);
+                frmPayment.DeleteDetails();
+                Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerMain WHERE TransHeadNumber = " + lngHead).Rows.Count);
+                foreach (Form frmChild in frmMain.MdiChildren) frmChild.Close();
+            }
+            tmrAnswer.Dispose();
+        }
+
+        [Fact]
+        public void ReportLayoutsFollowTheReportAndTheCostCentreType()
+        {
+            BLReportAccounts blReport = new BLReportAccounts();
+            Assert.Contains(blReport.ColumnSettings((int)eRptGroups.VoucherListing, 0, 0).grdColsReport, c => c.Name == "LedgerNameHead");
+            Assert.Contains(blReport.ColumnSettings((int)eRptGroups.CostCentreSummary, (int)eRptCostCentre.Cost_Centre_Report, 0).grdColsReport, c => c.Name == "ReceiptAmount");
+            Assert.Contains(blReport.ColumnSettings((int)eRptGroups.CostCentreSummary, (int)eRptCostCentre.Cost_Centre_Summary, 0).grdColsReport, c => c.Name == "TransactionAmount");
+        }
+
+        [Fact]
+        public void MarkAttendanceListsTheEmployeesOnShowAndSaysWhyASaveFails()
+        {
+            long lngAnil = CreateLedger("Anil", 43);
+            CreateLedger("Beena", 43);
+            using (MDIMain frmMain = new MDIMain())
+            {
+                frmMain.Show();
+                MenuItem(frmMain, "&Transactions", "Mark &Attendance").PerformClick();
+                frmMarkAttendance frmAttendance = (frmMarkAttendance)frmMain.MdiChildren.Last();
+                frmAttendance.Activate();
+                MenuItem(frmMain, "&File", "S&how").PerformClick();
+                DataTable dtEmployees = (DataTable)Field<DataGridView>(frmAttendance, "dgcAttendance").DataSource;
+                Assert.Equal(2, dtEmployees.Rows.Count);
+                frmAttendance.Close();
+            }
+            BLTransMarkAttendance blAttendance = new BLTransMarkAttendance();
+            Assert.False(blAttendance.SaveDetails(null, 20260410));
+            Assert.NotEqual("", blAttendance.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void LedgerOpeningKeepsTheCashOpeningAndUnusedMastersAreDeleted()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransLedgerOpening (YearNumber, LedgerNumber, LocationNumber, DebitAmount, CreditAmount) VALUES (1, 1, 0, 1500, 0)");
+            using (frmLedgerOpening frmOpening = new frmLedgerOpening())
+            {
+                frmOpening.Show();
+                DataTable dtOpening = (DataTable)Field<DataGridView>(frmOpening, "dgvOpening").DataSource;
+                Assert.Equal(1500, BasicTools.BLL.BLCommon.UnboxDouble(dtOpening.Select("LedgerNumber = 1").Single()["DebitBalance"]));
+                Assert.True(new BLMstrLedgerOpening().SaveYearOpening(dtOpening, 1));
+            }
+            Assert.Equal(1500, new BLMstrLedgerOpening().FindDetails(1).DebitAmount);
+
+            long lngUnused = CreateLedger("Old Ledger", 41, "Debit", 20);
+            Assert.True(new BLMstrLedger().DeleteDetails(new BLMstrLedger().FindDetails(lngUnused)), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT LedgerNumber FROM MstrLedger WHERE LedgerNumber = " + lngUnused).Rows.Count);
+            long lngUsed = CreateLedger("Used Ledger", 41);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.ReceiptEntry, 3, lngUsed, 10, out strError), strError);
+            Assert.False(new BLMstrLedger().DeleteDetails(new BLMstrLedger().FindDetails(lngUsed)));
+            Assert.StartsWith("Master value already in use", MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+
+            BOMstrCostGroup boGroup = new BOMstrCostGroup { Name = "Branches", Status = 1 };
+            Assert.True(new BLMasterBasic().SaveDetails(boGroup), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            boGroup.EditMode = true;
+            Assert.True(new BLMasterBasic().DeleteDetails(boGroup), BLMasterBasic.objErr.ErrorMessage);
+        }
+
+        [Fact]
+        public void UserCreationShowsAFoundUsersLevel()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrUserLevels (UserLevelNumber, UserLevelName, UserLevelStatus, UserLevelHierarchy) VALUES (1, 'Administrator', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrUserLevels (UserLevelNumber, UserLevelName, UserLevelStatus, UserLevelHierarchy) VALUES (3, 'Accountant', 1, 3)");
+            GeneralTools.BOL.BOMstrUsers boUser = new GeneralTools.BOL.BOMstrUsers { Name = "Meera", UserPassword = "m1", ReTypePassward = "m1", Status = 1, KeyAuthentication = "k" };
+            boUser.Group.Number = 3;
+            Assert.True(new GeneralTools.BLL.BLMstrUsers().SaveDetails(boUser), GeneralTools.BLL.BLMstrUsers.objErr.ErrorMessage);
+            using (GeneralTools.UIL.frmUserCreation frmUser = new GeneralTools.UIL.frmUserCreation())
+            {
+                frmUser.Show();
+                ComboBox cboUser = Field<ComboBox>(frmUser, "cboUser");
+                cboUser.SelectedValue = cboUser.Items.Cast<DataRowView>().Single(r => (string)r["NameColumn"] == "Meera")["NumberColumn"];
+                typeof(GeneralTools.UIL.frmUserCreation).GetMethod("cboUser_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmUser, new object[] { null, EventArgs.Empty });
+                Assert.Equal(3, BasicTools.BLL.BLCommon.UnboxInteger(Field<ComboBox>(frmUser, "cboUserLevel").SelectedValue));
+            }
         }
 
         [Fact]
