@@ -119,6 +119,8 @@ namespace Enterprise.Tests
         {
             long lngRavi = CreateLedger("Ravi", 41);
             long lngSales = CreateLedger("Sales", 41);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
             using (frmJournalEntry frmJournal = new frmJournalEntry())
             {
                 frmJournal.Show();
@@ -128,6 +130,8 @@ namespace Enterprise.Tests
                 Field<Control>(frmJournal, "txtTransAmount").Text = "800";
                 frmJournal.SaveDetails();
             }
+            tmrAnswer.Dispose();
+            Assert.Empty(lstDialogs);
             Assert.Equal(800, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngRavi)["DebitAmount"]), 2);
             Assert.Equal(800, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngSales)["CreditAmount"]), 2);
             Assert.Equal(0, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngSales)["DebitAmount"]), 2);
@@ -138,6 +142,8 @@ namespace Enterprise.Tests
         {
             long lngFees = CreateLedger("Tuition Fees", 41);
             long lngPostage = CreateLedger("Postage", 41);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
             using (frmBookEntry frmBook = new frmBookEntry())
             {
                 frmBook.Show();
@@ -145,10 +151,13 @@ namespace Enterprise.Tests
                 // The head cell of the line being typed lists the ledgers.
                 Assert.NotNull(((DataGridViewComboBoxCell)dgvDetails.Rows[0].Cells["LedgerNumberHead"]).DataSource);
                 Field<Control>(frmBook, "mskTransDate").Text = "10/04/2026";
-                dgvDetails.Rows.Add((int)lngFees, "April fees", 700, 0);
-                dgvDetails.Rows.Add((int)lngPostage, "Stamps", 0, 40);
+                // A ledger picked in the cell is kept by its name under Mono.
+                dgvDetails.Rows.Add("Tuition Fees", "April fees", 700, 0);
+                dgvDetails.Rows.Add("Postage", "Stamps", 0, 40);
                 frmBook.SaveDetails();
             }
+            tmrAnswer.Dispose();
+            Assert.Empty(lstDialogs);
             Assert.Equal(700, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngFees)["CreditAmount"]), 2);
             Assert.Equal(40, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngPostage)["DebitAmount"]), 2);
         }

@@ -95,7 +95,9 @@ namespace Accounts.UIL
                     if (dgrLine.IsNewRow) continue;
                     boItem = new BOTransLedgerDetails();
                     boItem.LedgerNumberBook = BLCommon.UnboxLongInt(cboBooks.SelectedValue);
-                    boItem.LedgerNumberHead = BLCommon.UnboxLongInt(dgrLine.Cells["LedgerNumberHead"].Value);
+                    object objHead = dgrLine.Cells["LedgerNumberHead"].Value;
+                    foreach (DataRow drLedger in ((DataTable)colLedger.DataSource).Rows) if (Equals(drLedger["NameColumn"], objHead)) objHead = drLedger["NumberColumn"];    // for Mono, whose cell keeps the picked ledger's name
+                    boItem.LedgerNumberHead = BLCommon.UnboxLongInt(objHead);
                     boItem.TransNarration = BLCommon.UnboxString(dgrLine.Cells["TransNarration"].Value, 250);
                     boItem.ReceiptAmount = BLCommon.UnboxDouble(dgrLine.Cells["ReceiptAmount"].Value);
                     boItem.PaymentAmount = BLCommon.UnboxDouble(dgrLine.Cells["PaymentAmount"].Value);
