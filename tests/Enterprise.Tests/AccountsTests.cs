@@ -155,6 +155,9 @@ namespace Enterprise.Tests
                 dgvDetails.Rows.Add("Tuition Fees", "April fees", 700, 0);
                 dgvDetails.Rows.Add("Postage", "Stamps", 0, 40);
                 frmBook.SaveDetails();
+                // Found again, the voucher shows its book.
+                frmBook.FindDetails(BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerDetails WHERE LedgerNumberHead = " + lngFees).Rows[0][0]));
+                Assert.NotNull(Field<ComboBox>(frmBook, "cboBooks").SelectedValue);
             }
             tmrAnswer.Dispose();
             Assert.Empty(lstDialogs);

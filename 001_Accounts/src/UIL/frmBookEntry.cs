@@ -136,7 +136,7 @@ namespace Accounts.UIL
                 dgvDetails.Rows.Clear();
                 foreach (BOTransLedgerDetails boItem in new BLTransLedgerDetails().FindDetails(lngTransHeadNumber))
                 {
-                    cboBooks.SelectedValue = boItem.LedgerNumberBook;
+                    cboBooks.SelectedValue = (int)boItem.LedgerNumberBook;    // for Mono, which matches a combo value by type
                     dgvDetails.Rows.Add(boItem.LedgerNumberHead, boItem.TransNarration, boItem.ReceiptAmount, boItem.PaymentAmount);
                 }
             }

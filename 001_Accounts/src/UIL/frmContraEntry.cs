@@ -379,9 +379,9 @@ namespace Accounts.UIL
 
                     mskTransDate.Text = boHead.TransactionDate.ToString();
 
-                    cboDebitBooks.SelectedValue = boHead.LedgerNumberBook;
+                    cboDebitBooks.SelectedValue = (int)boHead.LedgerNumberBook;    // for Mono, which matches a combo value by type
 
-                    cboCreditBooks.SelectedValue = boHead.LedgerNumberHead;
+                    cboCreditBooks.SelectedValue = (int)boHead.LedgerNumberHead;
 
                     txtTransNarration.Text = boHead.TransactionRemarks;
 
