@@ -44,7 +44,6 @@ namespace Accounts.UIL
             try
             {
                 cboBooks.DataSource = new BLMstrLedger().ListAccountBooks();
-                colLedger.DataSource = new BLMstrLedger().ListAccountLedgers();
                 mskTransDate.Text = BOGlobal.DateToday.ToString("dd/MM/yyyy");
                 Clear();
             }
@@ -96,7 +95,9 @@ namespace Accounts.UIL
                     if (dgrLine.IsNewRow) continue;
                     boItem = new BOTransLedgerDetails();
                     boItem.LedgerNumberBook = BLCommon.UnboxLongInt(cboBooks.SelectedValue);
-                    boItem.LedgerNumberHead = BLCommon.UnboxLongInt(dgrLine.Cells["LedgerNumberHead"].Value);
+                    object objHead = dgrLine.Cells["LedgerNumberHead"].Value;
+                    foreach (DataRow drLedger in ((DataTable)colLedger.DataSource).Rows) if (Equals(drLedger["NameColumn"], objHead)) objHead = drLedger["NumberColumn"];    // for Mono, whose cell keeps the picked ledger's name
+                    boItem.LedgerNumberHead = BLCommon.UnboxLongInt(objHead);
                     boItem.TransNarration = BLCommon.UnboxString(dgrLine.Cells["TransNarration"].Value, 250);
                     boItem.ReceiptAmount = BLCommon.UnboxDouble(dgrLine.Cells["ReceiptAmount"].Value);
                     boItem.PaymentAmount = BLCommon.UnboxDouble(dgrLine.Cells["PaymentAmount"].Value);
@@ -135,7 +136,7 @@ namespace Accounts.UIL
                 dgvDetails.Rows.Clear();
                 foreach (BOTransLedgerDetails boItem in new BLTransLedgerDetails().FindDetails(lngTransHeadNumber))
                 {
-                    cboBooks.SelectedValue = boItem.LedgerNumberBook;
+                    cboBooks.SelectedValue = (int)boItem.LedgerNumberBook;    // for Mono, which matches a combo value by type
                     dgvDetails.Rows.Add(boItem.LedgerNumberHead, boItem.TransNarration, boItem.ReceiptAmount, boItem.PaymentAmount);
                 }
             }
@@ -211,6 +212,7 @@ namespace Accounts.UIL
             colLedger.DisplayMember = "NameColumn";
             colLedger.ValueMember = "NumberColumn";
             colLedger.Width = 260;
+            colLedger.DataSource = new BLMstrLedger().ListAccountLedgers();     // for Mono: before the column is added, or the new row's cell lists nothing
             dgvDetails.Columns.Add(colLedger);
             dgvDetails.Columns.Add("TransNarration", "Narration");
             dgvDetails.Columns.Add("ReceiptAmount", "Receipt");
