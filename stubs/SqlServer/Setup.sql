@@ -71,6 +71,14 @@ $$ SELECT to_char($1, CASE $2
     WHEN 21 THEN 'YYYY-MM-DD HH24:MI:SS.MS' WHEN 121 THEN 'YYYY-MM-DD HH24:MI:SS.MS'
     ELSE 'Mon DD YYYY HH12:MIAM' END) $$;
 
+-- '' where SQL Server converts it: 0 in a number column, 1900-01-01 in a date column; the
+-- stand-in writes a compared or assigned '' as mssql.blank(the other side), of that side's type.
+CREATE OR REPLACE FUNCTION mssql.blank(anyelement) RETURNS anyelement LANGUAGE plpgsql IMMUTABLE AS
+$$ DECLARE v ALIAS FOR $0; BEGIN
+  v := CASE WHEN pg_typeof($1) IN ('smallint'::regtype, 'integer', 'bigint', 'real', 'double precision') THEN '0'
+            WHEN pg_typeof($1) IN ('timestamp'::regtype, 'date') THEN '1900-01-01' ELSE '' END;
+  RETURN v; END $$;
+
 -- string + string
 CREATE OR REPLACE FUNCTION mssql.concat_plus(text, text) RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT $1 || $2 $$;
 DO $$ BEGIN

@@ -263,6 +263,7 @@ namespace SqlServerStandIn
             stmOut.Columns = fncColumns;
             List<Tok> lstOut = Expressions(t, stmOut);
             if (fncTypes != null) UnionBlanks(lstOut, fncTypes);
+            Blanks(lstOut, fncTypes);
             stmOut.Sql.Add(Text(lstOut));
             stmOut.Ddl = t.Count > 0 && (t[0].Is("DROP") || t[0].Is("CREATE"));
             return stmOut;
@@ -617,6 +618,154 @@ namespace SqlServerStandIn
                     for (int k = 0; k < lstBranch.Count && k < lstTypes.Count; k++)
                         if (lstBranch[k] >= 0 && setNumbers.Contains(lstTypes[k])) t[lstBranch[k]] = new Tok(TK.Num, "0");
             }
+        }
+
+        static readonly System.Text.RegularExpressions.Regex rgxName = new System.Text.RegularExpressions.Regex(@"^[A-Za-z_#][A-Za-z0-9_#$]*$");
+        static readonly HashSet<string> setNotNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+            { "AND", "OR", "NOT", "IN", "EXISTS", "ANY", "ALL", "SOME", "CASE", "WHEN", "THEN", "ELSE", "END", "SET", "VALUES", "BY", "IS", "NULL" };
+
+        /// <summary>
+        /// SQL Server converts '' to 0 in a number column and to 1900-01-01 in a date column; PostgreSQL
+        /// refuses it. A '' compared with or assigned to a column or call (a = '', a &lt;&gt; '', ISNULL(a, ''))
+        /// is written mssql.blank(a), '' in a's type (Setup.sql); a '' value of INSERT .. VALUES or
+        /// INSERT .. SELECT takes its target column's type, asked of the server.
+        /// </summary>
+        static void Blanks(List<Tok> t, Func<string, List<string>> fncTypes)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i].Kind != TK.Str || t[i].Text != "") continue;
+                int o = i - 1;
+                while (o >= 0 && t[o].Kind == TK.Space) o--;
+                int a = -1, b = -1;
+                if (o > 0 && (t[o].IsSym("=") || t[o].IsSym(">") || t[o].IsSym("<")))
+                {
+                    b = o - 1;
+                    if (t[b].IsSym("<") || t[b].IsSym(">") || t[b].IsSym("!")) b--;
+                    while (b >= 0 && t[b].Kind == TK.Space) b--;
+                    a = Operand(t, b);
+                }
+                else if (o > 0 && t[o].IsSym(","))
+                {
+                    // the second argument of COALESCE (ISNULL) takes the first's type
+                    int c = o - 1, d = 0;
+                    for (; c >= 0; c--) { if (t[c].IsSym(")")) d++; else if (t[c].IsSym("(") && d-- == 0) break; else if (t[c].IsSym(",") && d == 0) { c = -1; break; } }
+                    int f = c - 1;
+                    while (f >= 0 && t[f].Kind == TK.Space) f--;
+                    if (f >= 0 && t[f].Is("COALESCE"))
+                    {
+                        a = Next(t, c);
+                        b = o - 1;
+                        while (b > a && t[b].Kind == TK.Space) b--;
+                        if (Operand(t, b) != a) a = -1;
+                    }
+                }
+                if (a < 0) continue;
+                List<Tok> lstNew = new List<Tok> { W("mssql"), new Tok(TK.Sym, "."), W("blank"), new Tok(TK.Sym, "(") };
+                lstNew.AddRange(t.GetRange(a, b - a + 1));
+                lstNew.Add(new Tok(TK.Sym, ")"));
+                t.RemoveAt(i);
+                t.InsertRange(i, lstNew);
+                i += lstNew.Count - 1;
+            }
+            if (fncTypes != null && t.Count > 0 && t[0].Is("INSERT")) InsertBlanks(t, fncTypes);
+        }
+
+        /// <summary>Start of the column (a.b) or call (f(..)) ending at b, or -1.</summary>
+        static int Operand(List<Tok> t, int b)
+        {
+            if (b < 0) return -1;
+            int a = b;
+            if (t[b].IsSym(")"))
+            {
+                int d = 0;
+                for (; a >= 0; a--)
+                {
+                    if (t[a].Kind == TK.Word && !rgxName.IsMatch(t[a].Text)) return -1;
+                    if (t[a].IsSym(")")) d++;
+                    else if (t[a].IsSym("(") && --d == 0) break;
+                }
+                a--;
+                while (a >= 0 && t[a].Kind == TK.Space) a--;
+                if (a < 0 || t[a].Kind != TK.Word || !rgxName.IsMatch(t[a].Text) || setKeywords.Contains(t[a].Text) || setNotNames.Contains(t[a].Text)) return -1;
+            }
+            else if (!(t[b].Kind == TK.Quoted || (t[b].Kind == TK.Word && rgxName.IsMatch(t[b].Text) && !setKeywords.Contains(t[b].Text) && !setNotNames.Contains(t[b].Text)))) return -1;
+            while (a >= 2 && t[a - 1].IsSym(".") && (t[a - 2].Kind == TK.Quoted || (t[a - 2].Kind == TK.Word && rgxName.IsMatch(t[a - 2].Text)))) a -= 2;
+            return a;
+        }
+
+        /// <summary>The bare '' values of INSERT .. VALUES (..) or of INSERT .. SELECT's list, by their column's type.</summary>
+        static void InsertBlanks(List<Tok> t, Func<string, List<string>> fncTypes)
+        {
+            int i = Next(t, 0);
+            if (i >= t.Count || !t[i].Is("INTO")) return;
+            i = Next(t, i);
+            int intName = i;
+            TableName(t, ref i);
+            string strTable = Text(t.GetRange(intName, i - intName + 1));
+            int j = Next(t, i);
+            string strColumns = "*";
+            if (j < t.Count && t[j].IsSym("("))
+            {
+                int c = Close(t, j);
+                strColumns = Text(t.GetRange(j + 1, c - j - 1));
+                j = Next(t, c);
+            }
+            // each value row: the index of its bare '' items, or -1
+            List<List<int>> lstRows = new List<List<int>>();
+            if (j < t.Count && t[j].Is("VALUES"))
+                for (int k = Next(t, j); k < t.Count && t[k].IsSym("("); k = Next(t, Next(t, Close(t, k))))
+                {
+                    lstRows.Add(Items(t, k + 1, Close(t, k)));
+                    if (!(Next(t, Close(t, k)) < t.Count && t[Next(t, Close(t, k))].IsSym(","))) break;
+                }
+            else if (j < t.Count && t[j].Is("SELECT"))
+            {
+                int e = j + 1, d = 0;
+                for (; e < t.Count; e++)
+                {
+                    if (t[e].IsSym("(")) d++;
+                    if (t[e].IsSym(")")) d--;
+                    if (d == 0 && (t[e].Is("FROM") || t[e].Is("UNION"))) break;
+                }
+                int s = Next(t, j);
+                if (s < t.Count && (t[s].Is("DISTINCT") || t[s].Is("ALL"))) s = Next(t, s);
+                lstRows.Add(Items(t, s, e));
+            }
+            if (!lstRows.Any(r => r.Any(x => x >= 0))) return;
+            List<string> lstTypes;
+            try { lstTypes = fncTypes("SELECT " + strColumns + " FROM " + strTable + " LIMIT 0"); }
+            catch (Exception) { return; }
+            foreach (List<int> lstRow in lstRows)
+                for (int k = 0; k < lstRow.Count && k < lstTypes.Count; k++)
+                {
+                    if (lstRow[k] < 0) continue;
+                    if (setNumbers.Contains(lstTypes[k])) t[lstRow[k]] = new Tok(TK.Num, "0");
+                    else if (lstTypes[k].StartsWith("timestamp") || lstTypes[k] == "date") t[lstRow[k]] = new Tok(TK.Str, "1900-01-01");
+                }
+        }
+
+        /// <summary>The items between s and e split at commas outside parentheses: each a bare '' (its index), else -1.</summary>
+        static List<int> Items(List<Tok> t, int s, int e)
+        {
+            List<int> lstItems = new List<int>();
+            int d = 0, intBlank = -1, intOther = 0;
+            for (int k = s; k <= e; k++)
+            {
+                if (k == e || (d == 0 && t[k].IsSym(",")))
+                {
+                    lstItems.Add(intOther == 0 ? intBlank : -1);
+                    intBlank = -1; intOther = 0;
+                    continue;
+                }
+                if (t[k].IsSym("(")) d++;
+                if (t[k].IsSym(")")) d--;
+                if (t[k].Kind == TK.Space) continue;
+                if (t[k].Is("AS") && intBlank >= 0 && intOther == 0) { k = Next(t, k); continue; }
+                if (t[k].Kind == TK.Str && t[k].Text == "" && intBlank < 0 && intOther == 0) intBlank = k;
+                else intOther++;
+            }
+            return lstItems;
         }
 
         static List<Tok> TableName(List<Tok> t, ref int i)
