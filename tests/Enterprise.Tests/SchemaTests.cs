@@ -102,5 +102,40 @@ namespace Enterprise.Tests
             Assert.True(Accounts.BOL.BOSettingAccounts.PrintReceipt);
             Assert.Equal(7.5, ServiceInvoice.BOL.BOGeneralOption.PrintServiceRate);
         }
+
+        [Fact]
+        public void TheShippedRowsGivePrivilegesReminderLedgersAndDecimalsAndUpdateDatabaseAddsAMissingColumn()
+        {
+            string strFile = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strFile, "bin", "DBUpdate.xml"))) strFile = Path.GetDirectoryName(strFile.TrimEnd(Path.DirectorySeparatorChar));
+            strFile = Path.Combine(strFile, "bin", "DBUpdate.xml");
+            Assert.True(BLDataAccess.UpdateDatabase(strFile));
+            Assert.True(BLDataAccess.UpdateConfiguration(Path.Combine(Path.GetDirectoryName(strFile), "DBConfig.xml")), BLDataAccess.objErr.ErrorMessage);
+
+            // Update Database gives an existing database the column it lacks.
+            Assert.True(BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrBrandGroup DROP COLUMN BrandCode"));
+            Assert.True(BLDataAccess.UpdateDatabase(strFile));
+            Assert.Single(new DADataAccess().ListColumnNames().Select("TABLE_NAME = 'MstrBrandGroup' AND COLUMN_NAME = 'BrandCode'"));
+
+            // A clerk saved as Create User saves one gets the clerk level's privileges, listed for User Privileges.
+            GeneralTools.BOL.BOMstrUsers boClerk = new GeneralTools.BOL.BOMstrUsers { Name = "Clerk", UserPassword = "c1", ReTypePassward = "c1", Status = 1 };
+            boClerk.Group.Number = 5;
+            Assert.True(new GeneralTools.BLL.BLMstrUsers().SaveDetails(boClerk), GeneralTools.BLL.BLMstrUsers.objErr.ErrorMessage);
+            Assert.True(new GeneralTools.BLL.BLMstrUserPrivileges().SaveDefaultPrivileges(5, boClerk.Number));
+            DataTable dtValues = new GeneralTools.BLL.BLMstrUserPrivileges().ListUserPrivilegeValues(boClerk.Number);
+            Assert.Equal("1100010", dtValues.Select("PrivilegeNumber = " + (int)Inventory.BOL.eAppPrivileges.PRV_TRN_INV_Sales)[0]["PrivilegeValue"]);
+            Assert.Equal(DBNull.Value, dtValues.Select("PrivilegeNumber = " + (int)Inventory.BOL.eAppPrivileges.PRV_SET_INV_InventoryOptions)[0]["PrivilegeValue"]);
+
+            // Backup Database's reminder stores its frequency in row 7.
+            Assert.True(DADataAccess.SaveBackupReminder(30));
+            Assert.Equal(30, DADataAccess.ConfigBackupReminder());
+
+            // The ledgers the postings name by number, under their groups: the cash book lists Cash Book.
+            Assert.Contains(new Accounts.DAL.DAMstrLedger().ListDetailsTable(1).Rows.Cast<DataRow>(), r => Convert.ToInt32(r["NumberColumn"]) == (int)Accounts.BOL.eAccLedgers.CashBook && (string)r["NameColumn"] == "Cash Book");
+
+            // Inventory's general options give rupees two decimals.
+            new Inventory.BLL.BLConfigOptionGeneral().AssignOptionObject(new Inventory.DAL.DAConfigOptionGeneral().FindDetails(), new System.Windows.Forms.ProgressBar { Maximum = 100 });
+            Assert.Equal(2, BasicTools.BOL.BOGeneralOption.CurrencyDecimals);
+        }
     }
 }
