@@ -106,6 +106,30 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PurchaseIsEditedAndDeletedThroughTheTrashCopy()
+        {
+            BLTransPurchGroupHead blPurchase = new BLTransPurchGroupHead();
+            BOTransPurchaseGroupHead boPurchase = new BOTransPurchaseHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'10/Apr/2026'", DocumentNumber = "B-18", DocumentDate = "'10/Apr/2026'", DocumentAmount = 100, TransactionAmount = 100 };
+            boPurchase.TransHeadNumber = blPurchase.NextKeyNumber(boPurchase);
+            boPurchase.TransactionNumber = blPurchase.NextTransNumber(boPurchase);
+            boPurchase.TransDetails.Add(new BOTransPurchGroupDetails { ItemNumber = 8, UnitNumber = 1, ItemTotalAmount = 100, ItemQuantity = 5, StockQuantity = 5 });
+            Assert.True(blPurchase.SaveDetails(boPurchase), blPurchase.objErr.ErrorMessage);
+
+            // Editing copies the saved purchase, its lines and services to the trash first (the trash
+            // time is read back in the day-first culture the programs run in).
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            boPurchase.EditMode = true;
+            boPurchase.DocumentAmount = boPurchase.TransactionAmount = boPurchase.TransDetails[0].ItemTotalAmount = 120;
+            Assert.True(blPurchase.SaveDetails(boPurchase), blPurchase.objErr.ErrorMessage);
+            Assert.Equal(120, blPurchase.FindDetails((int)eTransTypes.Purchase, boPurchase.TransHeadNumber).TransactionAmount);
+
+            Assert.True(blPurchase.DeleteDetails(boPurchase), blPurchase.objErr.ErrorMessage);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.Equal(0, Convert.ToInt32(BLDataAccess.ExecuteDataQuery("SELECT COUNT(*) AS N FROM TransPurchaseHead WHERE TransHeadNumber = " + boPurchase.TransHeadNumber).Rows[0]["N"]));
+        }
+
+        [Fact]
         public void RequisitionOrdersTheDaysToCoverOfTheAverageSalesPlusTheExtra()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate) VALUES (901, 1, 1, 901, '15/Apr/2026')");
@@ -161,6 +185,19 @@ namespace Enterprise.Tests
             boStock.TransDetails.Add(boCount);
             Assert.True(blStock.SaveDetails(boStock), blStock.objErr.ErrorMessage);
             Assert.Equal(4, new BLMstrItemDetails().FindCurrentStock(8));
+        }
+
+        [Fact]
+        public void DamageStockLowersTheStock()
+        {
+            double dblBefore = new BLMstrItemDetails().FindCurrentStock(8);
+            BLTransStockHead blStock = new BLTransStockHead();
+            BOTransStockHead boDamage = new BOTransDamageStockHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'11/Apr/2026'" };
+            boDamage.TransHeadNumber = blStock.NextKeyNumber(boDamage);
+            boDamage.TransactionNumber = blStock.NextTransNumber(boDamage);
+            boDamage.TransDetails.Add(new BOTransStockDetails { ItemNumber = 8, UnitNumber = 1, ItemQuantity = 2, StockQuantity = 2, BasicQuantity = 1, NetUnitPrice = 5, GrossAmount = 10 });
+            Assert.True(blStock.SaveDetails(boDamage), blStock.objErr.ErrorMessage);
+            Assert.Equal(dblBefore - 2, new BLMstrItemDetails().FindCurrentStock(8));
         }
 
         [Fact]
