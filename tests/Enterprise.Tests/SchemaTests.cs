@@ -136,6 +136,11 @@ namespace Enterprise.Tests
             // Inventory's general options give rupees two decimals.
             new Inventory.BLL.BLConfigOptionGeneral().AssignOptionObject(new Inventory.DAL.DAConfigOptionGeneral().FindDetails(), new System.Windows.Forms.ProgressBar { Maximum = 100 });
             Assert.Equal(2, BasicTools.BOL.BOGeneralOption.CurrencyDecimals);
+            // So a sale of 100 at 5% GST is 2.50 + 2.50 tax, 105.00 in all.
+            Inventory.BOL.BOTransSalesGroupDetails boLine = new Inventory.BOL.BOTransSalesGroupDetails { ItemNumber = 1, ItemName = "Pen", ItemQuantity = 1, ItemUnitPrice = 100, TaxRateCache = 5 };
+            InventorySalesTests.SalesItems(InventorySalesTests.Options()).CellEditCompleted(boLine, (int)Inventory.BOL.eColTransSales.Quantity);
+            Assert.Equal(2.5, boLine.CGSTAmount, 2);
+            Assert.Equal(105, boLine.ItemTotalAmount, 2);
         }
     }
 }
