@@ -35,6 +35,7 @@ namespace WinAppTools.BLL
                     frmSearchWindow.ShowDialog();
                     // Read after the modal dialog closes, whatever way it was closed.
                     _PrimaryKey = frmSearchWindow.PrimaryKeyValue;
+                    frmSearchWindow.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {

@@ -163,6 +163,7 @@ namespace Accounts.BLL
                     // picked, the number filtered on below may match no row.
                     objfrmSearch.ShowDialog();
                     lngLedNumber = objfrmSearch.lngMstrNumber;
+                    objfrmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     // The filter matches on NumberColumn, while ConvertToObject reads
                     // LedgerNumber, so the search table must carry both columns.
                     arrRowFil = dtSearch.Select("NumberColumn = " + lngLedNumber);

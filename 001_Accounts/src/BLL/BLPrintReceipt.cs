@@ -45,6 +45,7 @@ namespace Accounts.BLL
                 // This blocks until the user closes the preview.
                 printPreview.ShowDialog();
                 printPreview.Close();
+                printPreview.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
 
                 return ret;
@@ -94,6 +95,7 @@ namespace Accounts.BLL
 
                 printPreview.ShowDialog();
                 printPreview.Close();
+                printPreview.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
               
 

@@ -113,6 +113,7 @@ namespace Accounts.EAL
                 // The number is read after the dialog closes, so a cancelled dialog returns
                 // whatever LedgerNumber holds at that point.
                 lngCreateLedger = frmCreateLedger.LedgerNumber;
+                frmCreateLedger.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return lngCreateLedger;
             }
             catch (Exception ex)
@@ -258,6 +259,7 @@ namespace Accounts.EAL
             try
             {
                 frmRepostTrans.ShowDialog();
+                frmRepostTrans.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -272,6 +274,7 @@ namespace Accounts.EAL
             try
             {
                 frmContactPostpone.ShowDialog();
+                frmContactPostpone.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -546,6 +549,7 @@ namespace Accounts.EAL
                 MasterTools.UIL.frmMasterMerging frmMerging = new MasterTools.UIL.frmMasterMerging();
                 frmMerging.boMaster = new BOMstrLedger();
                 frmMerging.ShowDialog();
+                frmMerging.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -562,6 +566,7 @@ namespace Accounts.EAL
                 MasterTools.UIL.frmMasterMerging frmMerging = new MasterTools.UIL.frmMasterMerging();
                 frmMerging.boMaster = new GeneralTools.BOL.BOMstrHSNCode();
                 frmMerging.ShowDialog();
+                frmMerging.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -577,6 +582,7 @@ namespace Accounts.EAL
             try
             {
                 frmOptionAccounts.ShowDialog(frmMdiParent);
+                frmOptionAccounts.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -604,6 +610,7 @@ namespace Accounts.EAL
                 // int range; the catch then returns the empty object.
                 boSearchReturn.Number = System.Convert.ToInt32(frmSearch.lngMstrNumber);
                 boSearchReturn.Name = System.Convert.ToString(frmSearch.strMstrString);
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return boSearchReturn;
             }
             catch (Exception ex)
@@ -749,6 +756,7 @@ namespace Accounts.EAL
                     strTransSummary = strTransSummary.Replace(" ", "");
                     boMatching.TransRemarks = strTransSummary;
                 }
+                frmMatching.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return boMatching;
             }
             catch (Exception ex)

@@ -90,6 +90,7 @@ namespace Accounts.EAL
                     {
                         frmRpt.ShowDialog();
                         frmRpt.Close();
+                        frmRpt.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     }
                 }
                 else
@@ -144,6 +145,7 @@ namespace Accounts.EAL
                 frmRpt.boReport.ReportPath = boPrint.ReportPath;
                 frmRpt.ShowDialog();
                 frmRpt.Close();
+                frmRpt.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return blnReturn;
                 

@@ -97,6 +97,7 @@ namespace Accounts.UIL
             {
                 FindDetails(frmSearch.lngHeadNumber);
             }
+            frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
         }
 
         public void FindDetails(long lngHeadNumber)

@@ -535,6 +535,7 @@ namespace Accounts.UIL
                     frmSearch.dtDataSearch = blMain.SearchDetails();
                     frmSearch.ShowDialog();
                     lngMstrNumber = Convert.ToInt32(frmSearch.lngMstrNumber);
+                    frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     if (lngMstrNumber != 0L)
                     {
                         this.FindDetails(lngMstrNumber);

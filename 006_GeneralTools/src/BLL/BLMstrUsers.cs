@@ -110,6 +110,7 @@ namespace GeneralTools.BLL
                 frmUserLogin.ShowDialog();
 
                 boReturn = frmUserLogin.boUser;
+                frmUserLogin.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return boReturn;
             }
             catch (Exception ex)

@@ -1977,6 +1977,7 @@ namespace Inventory.BLL
                 {
                     boRptBasic.boReportFilter = oFrmFilterInv.boReportFilter;
                 }
+                oFrmFilterInv.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception)
             {

@@ -1309,6 +1309,7 @@ namespace Inventory.BLL
                     frmView.dtDataSearch = dtSearch;
                     frmView.ShowDialog();
                     strVehNumber = frmView.strMstrString;
+                    frmView.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 return strVehNumber;
             }

@@ -97,36 +97,42 @@ namespace Inventory.EAL
                     {
                         MasterTools.UIL.frmMasterDetails frmMaster = new MasterTools.UIL.frmMasterDetails(new Inventory.BOL.BOMstrItemGroups());
                         frmMaster.ShowDialog();
+                        frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         break;
                     }
                     case 2:
                     {
                         MasterTools.UIL.frmMasterGroup frmMaster = new MasterTools.UIL.frmMasterGroup(new Inventory.BOL.BOMstrCategory());
                         frmMaster.ShowDialog();
+                        frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         break;
                     }
                     case 11:
                     {
                         MasterTools.UIL.frmMasterBasic frmMaster = new MasterTools.UIL.frmMasterBasic(new GeneralTools.BOL.BOMstrAreaCodes());     // Area Wise
                         frmMaster.ShowDialog();
+                        frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         break;
                     }
                     case 12:
                     {
                         MasterTools.UIL.frmMasterBasic frmMaster = new MasterTools.UIL.frmMasterBasic(new GeneralTools.BOL.BOMstrStateCode());      // State Wise
                         frmMaster.ShowDialog();
+                        frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         break;
                     }
                     case 8:
                     {
                         MasterTools.UIL.frmMasterBasic frmMaster = new MasterTools.UIL.frmMasterBasic(new Inventory.BOL.BOMstrManufacture());       // Manufacture
                         frmMaster.ShowDialog();
+                        frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         break;
                     }
                     case 3:
                     {
                             frmPriceGroups frmMaster = new frmPriceGroups();                                                                         // Price Groups
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                             break;
                     }
                     case 14:
@@ -134,6 +140,7 @@ namespace Inventory.EAL
                             // create credit card master
                             frmCreateCreditCard frmCreateCard = new frmCreateCreditCard();
                             frmCreateCard.ShowDialog();
+                            frmCreateCard.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -142,6 +149,7 @@ namespace Inventory.EAL
                             // create category group
                             MasterTools.UIL.frmMasterBasic frmMaster = new MasterTools.UIL.frmMasterBasic(new BOMstrCategoryGroup());
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -150,6 +158,7 @@ namespace Inventory.EAL
                             // create group types
                             MasterTools.UIL.frmMasterBasic frmMaster = new MasterTools.UIL.frmMasterBasic(new BOMstrGroupTypes());
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -158,6 +167,7 @@ namespace Inventory.EAL
                             // create group elements
                             MasterTools.UIL.frmMasterGroup frmMaster = new MasterTools.UIL.frmMasterGroup(new BOMstrGroupElements());
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -167,6 +177,7 @@ namespace Inventory.EAL
                             // create brand group
                             MasterTools.UIL.frmMasterDetails frmMaster = new MasterTools.UIL.frmMasterDetails(new BOMstrBrandGroup());
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -175,6 +186,7 @@ namespace Inventory.EAL
                             // create colour group
                             MasterTools.UIL.frmMasterDetails frmMaster = new MasterTools.UIL.frmMasterDetails(new BOMstrColourGroup());
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -183,6 +195,7 @@ namespace Inventory.EAL
                             // create size group
                             MasterTools.UIL.frmMasterDetails frmMaster = new MasterTools.UIL.frmMasterDetails(new BOMstrSizeGroup());
                             frmMaster.ShowDialog();
+                            frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                             break;
                         }
@@ -257,6 +270,7 @@ namespace Inventory.EAL
                 MasterTools.UIL.frmMasterMerging frmMaster = new MasterTools.UIL.frmMasterMerging();
                 frmMaster.boMaster = new Inventory.BOL.BOItemMaster();
                 frmMaster.ShowDialog();
+                frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -275,6 +289,7 @@ namespace Inventory.EAL
                     frmMaster.boMaster = new Inventory.BOL.BOItemMaster();
                     frmMaster.blMaster = new Inventory.BLL.BLItemMaster();
                     frmMaster.ShowDialog();
+                    frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {
@@ -349,6 +364,7 @@ namespace Inventory.EAL
             try
             {
                 frmEditItemCode.ShowDialog();
+                frmEditItemCode.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -391,6 +407,7 @@ namespace Inventory.EAL
             try
             {
                 frmRemittance.ShowDialog();
+                frmRemittance.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -404,6 +421,7 @@ namespace Inventory.EAL
             try
             {
                 frmSubmission.ShowDialog();
+                frmSubmission.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -759,6 +777,7 @@ namespace Inventory.EAL
             try
             {
                 frmImport.ShowDialog();
+                frmImport.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -931,6 +950,7 @@ namespace Inventory.EAL
                 // A closed popup with no selection leaves the number as it was, and the caller
                 // treats 0 as nothing chosen.
                 lngItemNumber = Convert.ToInt32(frmSearchData.lngMstrNumber);
+                frmSearchData.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return lngItemNumber;
             }
@@ -947,6 +967,7 @@ namespace Inventory.EAL
             {
                 frmInvoiceRecalculate frmRecalculate = new frmInvoiceRecalculate();
                 frmRecalculate.ShowDialog();
+                frmRecalculate.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -1015,6 +1036,7 @@ namespace Inventory.EAL
                     frmUnits.ShowDialog();
 
                     intUnitNumber = frmUnits.ItemBasic.UnitNumber;
+                    frmUnits.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else if (dtItemUnits.Rows.Count == 0)
                 {
@@ -1065,6 +1087,7 @@ namespace Inventory.EAL
 
                     lngBatchNumber = frmBatch.ItemBasic.BatchNumber;
                     int intUnitNumber = frmBatch.ItemBasic.UnitNumber;
+                    frmBatch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {
@@ -1109,6 +1132,7 @@ namespace Inventory.EAL
 
                     frmSearchData.DataItemBatch = dtItemBatch;
                     frmSearchData.ShowDialog();
+                    frmSearchData.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                     lngBatchNumber = boItem.ItemNumber;
 
@@ -1150,6 +1174,7 @@ namespace Inventory.EAL
             try
             {
                 frmUnit.ShowDialog();
+                frmUnit.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return objItemUnit;
             }
@@ -1200,6 +1225,7 @@ namespace Inventory.EAL
                 else
                 {
                     frmItem.ShowDialog();
+                    frmItem.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
             }
             catch (Exception Ex)
@@ -1214,6 +1240,7 @@ namespace Inventory.EAL
             try
             {                
                 frmBatch.ShowDialog();
+                frmBatch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -1227,6 +1254,7 @@ namespace Inventory.EAL
             try
             {
                 frmDefinition.ShowDialog();
+                frmDefinition.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -1240,6 +1268,7 @@ namespace Inventory.EAL
             try
             {
                 frmDefinition.ShowDialog();
+                frmDefinition.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -1281,6 +1310,7 @@ namespace Inventory.EAL
             try
             {
                 frmSearchData.ShowDialog();
+                frmSearchData.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -1423,6 +1453,7 @@ namespace Inventory.EAL
             try
             {
                 frmHSNMaster.ShowDialog();
+                frmHSNMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return boHSN;
             }
             catch (Exception Ex)
@@ -1511,6 +1542,7 @@ namespace Inventory.EAL
                 frmLedger.LedgerGroupNumber = (int)enmAccGroup;
                 frmLedger.ShowDialog();
                 lngLedgerNumber = frmLedger.LedgerNumber;
+                frmLedger.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return lngLedgerNumber;
             }
@@ -2017,6 +2049,7 @@ namespace Inventory.EAL
                 {
                     CashTender = frmPay.CashTender;                         // get cash tender details
                 }
+                frmPay.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 
                 return blnPaymentAccepted;
             }
@@ -2044,6 +2077,7 @@ namespace Inventory.EAL
                 {
                     FinPayment = frmPay.FinPayment;                         // get cash tender details
                 }
+                frmPay.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return blnPaymentAccepted;
             }
@@ -2070,6 +2104,7 @@ namespace Inventory.EAL
                 {
                     CashTender = frmPayment.CashTender;                         // get cash tender details
                 }
+                frmPayment.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return blnPaymentAccepted;
             }
@@ -2094,6 +2129,7 @@ namespace Inventory.EAL
                 {
                     CashTender = frmMultiPay.CashTender;                    // get cash tender details
                 }
+                frmMultiPay.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return blnPaymentAccepted;
             }
@@ -2118,6 +2154,7 @@ namespace Inventory.EAL
                 {
                     CashTender = frmMultiPay.CashTender;                    // get cash tender details
                 }
+                frmMultiPay.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return blnPaymentAccepted;
             }
@@ -2168,6 +2205,7 @@ namespace Inventory.EAL
             try
             {
                 frmBarCode.ShowDialog();
+                frmBarCode.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -2184,6 +2222,7 @@ namespace Inventory.EAL
             try
             {
                 frmRepost.ShowDialog();
+                frmRepost.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -2257,6 +2296,7 @@ namespace Inventory.EAL
             try
             {
                 frmStockPoint.ShowDialog();
+                frmStockPoint.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -2368,6 +2408,7 @@ namespace Inventory.EAL
             {
                 frmPrintSales.SeriesNumber = intDefaultSeries;
                 frmPrintSales.ShowDialog();
+                frmPrintSales.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -2381,6 +2422,7 @@ namespace Inventory.EAL
             try
             {
                 frmCustomer.ShowDialog();
+                frmCustomer.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -2466,6 +2508,7 @@ namespace Inventory.EAL
             try
             {
                 frmCostUpdate.ShowDialog();
+                frmCostUpdate.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -2483,6 +2526,7 @@ namespace Inventory.EAL
             try
             {
                 frmStockReCalculation.ShowDialog();
+                frmStockReCalculation.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -2500,6 +2544,7 @@ namespace Inventory.EAL
             try
             {
                 frmTaxCalculation.ShowDialog();
+                frmTaxCalculation.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -2698,6 +2743,7 @@ namespace Inventory.EAL
             try
             {
                 frmSeparate.ShowDialog();
+                frmSeparate.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -2716,6 +2762,7 @@ namespace Inventory.EAL
             try
             {
                 frmCatImages.ShowDialog();                            
+                frmCatImages.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -2734,6 +2781,7 @@ namespace Inventory.EAL
             try
             {
                 frmGrpSettings.ShowDialog();
+                frmGrpSettings.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {
@@ -2875,6 +2923,7 @@ namespace Inventory.EAL
                 frmSeach.dtDataSearch = dtDetails;
                 frmSeach.Text = "Search Item Price";
                 frmSeach.ShowDialog();
+                frmSeach.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception)
             {

@@ -708,6 +708,7 @@ namespace Inventory.EAL
                     boPrintSetting.PrintCopies = frmPrinting.PrintCopies;
                     boPrintSetting.PrintItemCount = frmPrinting.PrintItemCount;
                 }
+                frmPrinting.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return blnSuccess;
             }
             catch (Exception ex)
@@ -768,6 +769,7 @@ namespace Inventory.EAL
                     }
 
                 }
+                frmPrinting.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return blnSuccess;
             }
             catch (Exception ex)

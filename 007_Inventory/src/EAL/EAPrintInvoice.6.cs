@@ -34,6 +34,7 @@ namespace Inventory.EAL
                         boMultiplePrint = frmPrDesign.PrintOptions;
                     }
                 }
+                frmPrDesign.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 return blnRes;
             }
             catch (Exception ex)
@@ -99,6 +100,7 @@ namespace Inventory.EAL
                         frmReportView.rptVwrInvoice.LocalReport.ReportPath = strRptPath;
                         frmReportView.StatusLabel = StatusLabel;
                         frmReportView.ShowDialog();
+                        frmReportView.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         // form preview
                     }
                     else
@@ -184,6 +186,7 @@ namespace Inventory.EAL
                         frmReportView.rptVwrInvoice.LocalReport.ReportPath = strRptPath;
                         frmReportView.StatusLabel = StatusLabel;
                         frmReportView.ShowDialog();
+                        frmReportView.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     }
                     else
                     {

@@ -156,6 +156,7 @@ namespace Inventory.EAL
                         // mode the form is shown first and the report printed after.
                         objPreview.PrintReport();
                         objPreview.ShowDialog();
+                        objPreview.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     }
                     else
                     {

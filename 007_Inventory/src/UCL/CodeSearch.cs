@@ -296,6 +296,7 @@ namespace Inventory.UCL
                 // The popup returns 0 when nothing was chosen; boItem is then left as it was and
                 // EditMode decides between filling and clearing.
                 lngNumber = Convert.ToInt32(frmPopup.lngMstrNumber);
+                frmPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (lngNumber != 0)
                 {
                     boItem = boItem1.FindDetails(lngNumber);
@@ -326,6 +327,7 @@ namespace Inventory.UCL
             try
             {
                 frmNew.ShowDialog();
+                frmNew.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception veException)
             {

@@ -52,12 +52,14 @@ namespace Inventory.UIL
             {
                 dlgSearch.dtDataSearch = new BLMstrItems().SearchDetails();
                 dlgSearch.ShowDialog();
+                dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 lngItemNumber = dlgSearch.lngMstrNumber;
                 if (lngItemNumber == 0) return;
 
                 dlgSearch = new BasicTools.UIL.frmSearchPopup();
                 dlgSearch.dtDataSearch = new BLMstrItemBatch().SearchDetails(lngItemNumber);
                 dlgSearch.ShowDialog();
+                dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (dlgSearch.lngMstrNumber == 0) return;
 
                 BatchNumber = dlgSearch.lngMstrNumber;

@@ -287,6 +287,7 @@ namespace Inventory.UIL
                         txtSearchItem.txtName.Text = searchForm.strMstrString;
                         txtSearchItem.NumberColumn = lngDetailsNumber;
                     }
+                    searchForm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {

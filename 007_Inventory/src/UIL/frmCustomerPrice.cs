@@ -188,6 +188,7 @@ namespace Inventory.UIL
 
                         FindDetails(intFindNumber);
                     }
+                    frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {

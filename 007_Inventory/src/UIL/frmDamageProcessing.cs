@@ -637,6 +637,7 @@ namespace Inventory.UIL
                 // A head number of 0 means the dialog was closed without a choice, and nothing is
                 // loaded.
                 lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 if (lngKeyNumber != 0)
                 {
@@ -1306,6 +1307,7 @@ namespace Inventory.UIL
                 // Whatever the popup returns becomes the tag. PopulateAccountsDetails ignores 0,
                 // so the other boxes stay as they were.
                 lngKeyValue = frmLookUp.lngMstrNumber;
+                frmLookUp.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 txtDebtor.Tag = lngKeyValue.ToString();
                 PopulateAccountsDetails(lngKeyValue);
                 this.txtDebtor.Focus();

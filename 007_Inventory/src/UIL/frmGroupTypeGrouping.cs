@@ -88,6 +88,7 @@ namespace Inventory.UIL
             {
                 dlgSearch.dtDataSearch = new BLMstrItems().SearchDetails();
                 dlgSearch.ShowDialog();
+                dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (dlgSearch.lngMstrNumber == 0) return;
 
                 lngItemNumber = dlgSearch.lngMstrNumber;

@@ -894,6 +894,7 @@ namespace Inventory.UIL
                     // loaded. A number beyond the Int32 range makes Convert.ToInt32 throw, and the
                     // catch below shows it.
                     lngTemp = Convert.ToInt32(dlgSearch.lngMstrNumber);
+                    dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     if (lngTemp != 0)
                     {
                         FindDetails(lngTemp);

@@ -176,6 +176,7 @@ namespace Inventory.UIL
                     // A key of zero means the dialog was closed without choosing an item, so
                     // nothing is loaded.
                     lngKeyNumber = Convert.ToInt32(dlgSearch.lngMstrNumber);
+                    dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     if (lngKeyNumber != 0)
                     {
                         FindDetails(lngKeyNumber);

@@ -110,6 +110,7 @@ namespace Inventory.UIL
                 boProduct.Name = boMain.ItemName;
                 frmPriceList.boItem = boProduct;
                 frmPriceList.ShowDialog();
+                frmPriceList.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception)
             { }

@@ -30,6 +30,7 @@ namespace Inventory.UIL
                 {
                     ItemFound(dlgSearch.lngMstrNumber, dlgSearch.strMstrString);
                 }
+                dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

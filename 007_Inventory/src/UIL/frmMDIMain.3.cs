@@ -575,7 +575,7 @@ namespace Inventory.UIL
         {
             try
             {
-                new frmAboutScreen().ShowDialog();
+                using (frmAboutScreen frmAbout = new frmAboutScreen()) frmAbout.ShowDialog();      // for Mono: disposed once closed
             }
             catch (Exception Ex)
             {
@@ -669,6 +669,7 @@ namespace Inventory.UIL
                 dlgFinanceOption.dlgStockOpening = new CreateItemOpening(new BLMstrItemOpening().CreateYearOpeningStock);
                 dlgFinanceOption.dlgLedgerOpening = new CreateLedgerOpening(new BLMstrLedgerOpening().CreateYearOpeningBalance);
                 dlgFinanceOption.ShowDialog();
+                dlgFinanceOption.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception Ex)
             {

@@ -220,6 +220,7 @@ namespace Inventory.UIL
             {
                 frmSelect.ShowDialog();
                 intTransTypeNumber = frmSelect.TransTypeNumber;
+                frmSelect.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 // A result of 0 or less leaves the screen as it was.
                 if (intTransTypeNumber > 0)
@@ -483,6 +484,7 @@ namespace Inventory.UIL
                 frmCounter = new frmOptionCounterWise();
                 frmCounter.TransTypeNumber = intTransTypeNumber;
                 frmCounter.ShowDialog();
+                frmCounter.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)                
             {

@@ -246,6 +246,7 @@ namespace Inventory.UIL
                 frm.TransNumberStart = lngTransNumberStart;
                 frm.TransNumberStop = lngTransNumberStop;
                 frm.ShowDialog();
+                frm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

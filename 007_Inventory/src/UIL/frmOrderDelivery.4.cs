@@ -175,6 +175,7 @@ namespace Inventory.UIL
                 // A head number of 0 means the dialog was closed without a choice, and nothing is
                 // loaded.
                 lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 if (lngKeyNumber != 0)
                 {
@@ -649,6 +650,7 @@ namespace Inventory.UIL
                     lngHeadNumber = frmListTrans.lngHeadNumber;
                     intTypeNumber = frmListTrans.intTransTypeNumber;
                     var intServerNumber = frmListTrans.intServerNumber;
+                    frmListTrans.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                     // A head number of 0 means the list dialog closed without a choice, so nothing
                     // is imported.

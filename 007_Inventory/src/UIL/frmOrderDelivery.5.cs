@@ -272,6 +272,7 @@ namespace Inventory.UIL
             {
                 campus = new frmItemCreationBasic();
                 campus.ShowDialog();
+                campus.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 blItem = new BLMstrItems();
                 // The item lookup is reloaded after the dialog closes, so a newly created item can

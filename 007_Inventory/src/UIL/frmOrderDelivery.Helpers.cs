@@ -114,6 +114,7 @@ namespace Inventory.UIL
                 frmMulSearch.dtDataSearch = new Member.BLL.BLMstrMember().SearchMembers();
                 frmMulSearch.ShowDialog();
                 lngMemberNumber = frmMulSearch.lngMstrNumber;
+                frmMulSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (lngMemberNumber != 0)
                 {
                     Member.BOL.BOMstrMember boMember = new Member.BLL.BLMstrMember().FindDetails(lngMemberNumber);

@@ -562,6 +562,7 @@ namespace Inventory.UIL
 						txtSearchItem.txtName.Text = frmBasSearch.strMstrString;
 						txtSearchItem.NumberColumn = lngHeadNumber;
                     }
+                    frmBasSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {

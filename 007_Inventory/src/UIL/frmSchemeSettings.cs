@@ -349,6 +349,7 @@ namespace Inventory.UIL
                 frmPopup.ShowDialog();
                 //Retrieving the selected code into calling control
                 lngNumber = Convert.ToInt32(frmPopup.lngMstrNumber);
+                frmPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (lngNumber != 0)
                 {
                     // Rows and list are emptied first so that FindDetails refills both from index

@@ -498,6 +498,7 @@ namespace Inventory.UIL
                 egcItems.dgcMain.Rows[intItemRow].Cells[intColIndex].Value = frmSearch.strMstrString;
                 egcItems.dgcMain.GridColumns[intColIndex].LookupValue = frmSearch.lngMstrNumber;
                 egcItems.dgcMain.GridColumns[intColIndex].LookupString = frmSearch.strMstrString;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -515,6 +516,7 @@ namespace Inventory.UIL
                 frmSearch.ShowDialog();
 
                 lngSelectedValue = frmSearch.lngMstrNumber;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 // Tag holds the chosen ledger number as a string. The same number is used to fill
                 // the account details.
                 txtDebtor.Tag = lngSelectedValue.ToString();
@@ -544,6 +546,7 @@ namespace Inventory.UIL
                 {
                     lboDetails[intRowIndex].PriceGroupNumber = frmBatchGroup.PriceGroupNumber;
                 }
+                frmBatchGroup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception) { }
         }
@@ -584,6 +587,7 @@ namespace Inventory.UIL
                         CalculateColumnTotal(1);
                     }
                 }
+                frmItemCreate.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 egcItems.dgcMain.Focus();
             }
             catch (Exception ex)
@@ -606,6 +610,7 @@ namespace Inventory.UIL
                 frmCustomer.ShowDialog();
 
                 intLedgerNumber = frmCustomer.LedgerNumber;
+                frmCustomer.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 PopulateAccountsDetails(intLedgerNumber);
                 txtDebtor.Focus();
 

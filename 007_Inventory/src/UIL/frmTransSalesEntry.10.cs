@@ -596,6 +596,7 @@ namespace Inventory.UIL
                 // The dialog is modal, so the lookup reload runs only after the item form closes
                 // and includes the new item.
                 frmItem.ShowDialog();
+                frmItem.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 egcItems.GridColumns[Convert.ToInt16(eColTransBasic.ItemName)].LookupData = new BLMstrItems().SearchDetails();
                 egcItems.dgcMain.Focus();
             }

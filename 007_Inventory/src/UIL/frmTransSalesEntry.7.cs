@@ -281,6 +281,7 @@ namespace Inventory.UIL
                     lngTransHeadNo = form.lngHeadNumber;
                     intTransType = form.intTransTypeNumber;
                     intServerNo = form.intServerNumber;
+                    form.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                     // A head number of zero means the dialog was closed without a selection, and
                     // the grids stay as they were.

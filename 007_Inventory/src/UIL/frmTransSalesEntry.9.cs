@@ -752,6 +752,7 @@ namespace Inventory.UIL
                 frmMulSearch.ShowDialog();
 
                 strMemberNumber = BLCommon.UnboxString(frmMulSearch.lngMstrNumber, 250);
+                frmMulSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 FindMemberDetails(strMemberNumber, true);
             }
             catch (Exception ex)
@@ -788,6 +789,7 @@ namespace Inventory.UIL
                 frmSearch.dtDataSearch = new Accounts.BLL.BLMstrLedger().ListInvoiceLedgers();
                 frmSearch.ShowDialog();
                 lngLedgerNumber = frmSearch.lngMstrNumber;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 // The chosen ledger number is stored in the debtor box's Tag as a string before
                 // the details are loaded. If the dialog is closed without a choice, the value it
@@ -815,6 +817,7 @@ namespace Inventory.UIL
                 Ledger.LetterCasing = (BasicTools.BOL.eLetterCase)Accounts.BOL.BOSettingAccounts.LetterCaseLedger;
                 Ledger.ShowDialog();
                 lngLedgerNumber = Ledger.LedgerNumber;
+                Ledger.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 SearchAccountsDetails(lngLedgerNumber);
                 txtDebtor.Focus();

@@ -604,6 +604,7 @@ namespace Inventory.UIL
                 // A head number of 0 means the dialog was closed without a choice, and nothing is
                 // loaded.
                 lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 if (lngKeyNumber != 0)
                 {

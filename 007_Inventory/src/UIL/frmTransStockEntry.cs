@@ -357,6 +357,7 @@ namespace Inventory.UIL
                 {
                     FindDetails(Convert.ToInt64(frmSearch.lngHeadNumber));
                 }
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

@@ -102,6 +102,7 @@ namespace Inventory.UIL
                 {
                     FindDetails(dlgSearch.lngMstrNumber);
                 }
+                dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

@@ -43,6 +43,7 @@ namespace MasterTools.EAL
                 // The caller gets boMain from the form, not its own argument, so it must use the
                 // return value to see the saved or cleared state.
                 boMaster = frmMasterBasic.boMain;
+                frmMasterBasic.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return boMaster;
             }
@@ -69,6 +70,7 @@ namespace MasterTools.EAL
                 frmMasterBasic.ShowDialog();
 
                 boMaster = frmMasterBasic.boMain;
+                frmMasterBasic.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return boMaster;
             }
@@ -89,6 +91,7 @@ namespace MasterTools.EAL
                 frm_MasterGroup.ShowDialog();
 
                 boMaster = frm_MasterGroup.boMain;
+                frm_MasterGroup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return boMaster;
             }
@@ -125,6 +128,7 @@ namespace MasterTools.EAL
                     // Convert.ToInt32 throws on numbers above Int32.MaxValue, so such a choice
                     // ends in the error box and a false result.
                     intResult = Convert.ToInt32(dlgSearchPopup.lngMstrNumber);
+                    dlgSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     if (intResult != 0)
                     {
                         // On this path success depends only on a choice being made, because no
@@ -140,6 +144,7 @@ namespace MasterTools.EAL
                     dlgSearchPopup.ShowDialog();
 
                     intResult = Convert.ToInt32(dlgSearchPopup.lngMstrNumber);
+                    dlgSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     if (intResult != 0)
                     {
                         boMaster.Number = intResult;
@@ -200,6 +205,7 @@ namespace MasterTools.EAL
                 dlgSearchPopup.ShowDialog();
 
                 intResult = Convert.ToInt32(dlgSearchPopup.lngMstrNumber);
+                dlgSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (intResult != 0)
                 {
                     boMaster.Number = intResult;
@@ -238,6 +244,7 @@ namespace MasterTools.EAL
                 dlgSearchPopup.ShowDialog();
 
                 lngResult = dlgSearchPopup.lngMstrNumber;
+                dlgSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (lngResult != 0)
                 {
                     boMaster.Number = lngResult;
@@ -274,6 +281,7 @@ namespace MasterTools.EAL
                 dlgSearchPopup.ShowDialog();
 
                 lngResult = dlgSearchPopup.lngMstrNumber;
+                dlgSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 if (lngResult != 0)
                 {
                     boMaster.Number = lngResult;

@@ -349,6 +349,7 @@ namespace MasterTools.UIL
 					this.NameColumn = objSearchPopup.strMstrString;
 					this.txtLookup.Text = objSearchPopup.strMstrString;
 				}
+				objSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 			}
 			catch (Exception ex)
 			{
@@ -370,6 +371,7 @@ namespace MasterTools.UIL
 					this.NameColumn = objSearchPopup.strMstrString;
 					this.txtLookup.Text = objSearchPopup.strMstrString;
 				}
+				objSearchPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 			}
 			catch (Exception ex)
 			{

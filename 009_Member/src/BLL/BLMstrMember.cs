@@ -328,6 +328,7 @@ namespace Member.BLL
                     frmSearch.dtDataSearch = dtSearch;
                     frmSearch.ShowDialog();
                     lngLedgerNumber = frmSearch.lngMstrNumber;
+                    frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     // If no row has the picked number, the empty member is returned.
                     rows = dtSearch.Select("NumberColumn = " + lngLedgerNumber.ToString() + "");
                     if (rows.Length > 0)

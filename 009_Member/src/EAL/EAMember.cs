@@ -52,18 +52,19 @@ namespace Member.EAL
                     // Member types run modally, so the method returns here and never reaches the
                     // MDI wiring below.
                     frm.ShowDialog();
+                    frm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                     return;
                 }
                 else if (intMaster == 7)
                 {
                     // Number 7 edits member types through the generic master form, a different
                     // screen from number 4.
-                    new MasterTools.UIL.frmMasterBasic(new Member.BOL.BOMstrMemberType()).ShowDialog();
+                    using (Form frmType = new MasterTools.UIL.frmMasterBasic(new Member.BOL.BOMstrMemberType())) frmType.ShowDialog();      // for Mono: disposed once closed
                     return;
                 }
                 else if (intMaster == 5)
                 {
-                    new MasterTools.UIL.frmMasterBasic(new Member.BOL.BOMstrMemberClass()).ShowDialog();
+                    using (Form frmClass = new MasterTools.UIL.frmMasterBasic(new Member.BOL.BOMstrMemberClass())) frmClass.ShowDialog();      // for Mono: disposed once closed
                     return;
                 }
                 else
@@ -158,6 +159,7 @@ namespace Member.EAL
             try
             {
                 frmMemLedger.ShowDialog();
+                frmMemLedger.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -210,6 +212,7 @@ namespace Member.EAL
             {
 
                 frmLedgerLink.ShowDialog();
+                frmLedgerLink.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -280,6 +283,7 @@ namespace Member.EAL
                 // The number goes through a 32-bit conversion, so a member number above
                 // int.MaxValue throws and the method returns 0 through the catch.
                 lngReturn = Convert.ToInt32(frmSearch.lngMstrNumber);
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return lngReturn;
             }
@@ -307,6 +311,7 @@ namespace Member.EAL
                 // Assigned directly with no 32-bit conversion; unlike SearchDetails, any long
                 // member number is kept.
                 lngReturn = frmSearch.lngMstrNumber;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 return lngReturn;
             }
@@ -334,6 +339,7 @@ namespace Member.EAL
                 frmMerging.boMaster = new BOL.BOMstrMember();
 
                 frmMerging.ShowDialog();
+                frmMerging.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

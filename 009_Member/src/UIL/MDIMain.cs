@@ -1719,6 +1719,7 @@ namespace Member.UIL
             try
             {
                 frmLedgerRepost.ShowDialog();
+                frmLedgerRepost.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             { }        

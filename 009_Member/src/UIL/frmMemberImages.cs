@@ -114,6 +114,7 @@ namespace Member.UIL {
         frmMain.ShowDialog();
         // Zero means the popup closed without a pick, and the shown record is left as it is.
         lngMstrNumber = Convert.ToInt32(frmMain.lngMstrNumber);
+        frmMain.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
         if (lngMstrNumber != 0) {
           boMain.SerialNumber = lngMstrNumber;
           FindDetails();

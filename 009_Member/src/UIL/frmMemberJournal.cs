@@ -207,6 +207,7 @@ namespace Member.UIL
                 frmSearch.dlgListTrans = new TransTools.BLL.ShowTransListing(blMain.SearchDetails);
                 frmSearch.ShowDialog();
                 lngTransHeadNumber = frmSearch.lngHeadNumber;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 if (lngTransHeadNumber != 0)
                 {

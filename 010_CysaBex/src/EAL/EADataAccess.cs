@@ -30,6 +30,7 @@ namespace CysaBex.EAL
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
                 ufrm.ShowDialog();
+                ufrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 
@@ -173,6 +174,7 @@ namespace CysaBex.EAL
             try
             {
                 ufrm.ShowDialog();
+                ufrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (System.Exception Ex)
             {
@@ -218,6 +220,7 @@ namespace CysaBex.EAL
             try
             {
                 ufrm.ShowDialog();
+                ufrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (System.Exception Ex)
             {
@@ -235,6 +238,7 @@ namespace CysaBex.EAL
             try
             {
                 ufrm.ShowDialog();
+                ufrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (System.Exception Ex)
             {
@@ -313,6 +317,7 @@ namespace CysaBex.EAL
             try
             {
                 ufrm.ShowDialog();
+                ufrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (System.Exception Ex)
             {

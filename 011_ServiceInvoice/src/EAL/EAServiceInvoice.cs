@@ -38,6 +38,7 @@ namespace ServiceInvoice.EAL
             try
             {
                 frmServ.ShowDialog();
+                frmServ.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -52,6 +53,7 @@ namespace ServiceInvoice.EAL
                 BOMasterBasic boGroup = new BOMstrServiceGroups();
                 frmMasterBasic frmGroup = new frmMasterBasic(boGroup);
                 frmGroup.ShowDialog();
+                frmGroup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -142,6 +144,7 @@ namespace ServiceInvoice.EAL
             try
             {
                 hsnFrm.ShowDialog();
+                hsnFrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 // The returned HSN object is newly built and is not handed to the dialog, so edits
                 // made in the form do not reach it.
                 return boHSN;
@@ -294,6 +297,7 @@ namespace ServiceInvoice.EAL
             try
             {
                 frmOption.ShowDialog();
+                frmOption.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

@@ -172,6 +172,7 @@ namespace SQLDBAccess.EAL
                 // Runs whether the dialog was confirmed or cancelled, so the stored reminder
                 // always takes the dialog's final value.
                 BasicTools.BOL.BOGeneralOption.BackupReminder = objfrm.RecurResult.RecurValue;
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -191,6 +192,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -210,6 +212,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -229,6 +232,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -248,6 +252,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -266,6 +271,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -285,6 +291,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -335,6 +342,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -352,6 +360,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -392,6 +401,7 @@ namespace SQLDBAccess.EAL
                         SQLDBAccess.BOL.BODataAccess.DatabaseName = objfrm.MyDatabaseName;
                         BasicTools.BOL.BODBInfo.Description = objfrm.MyDescription;
                     }
+                    objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
             }
             catch (Exception)
@@ -515,6 +525,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {
@@ -534,6 +545,7 @@ namespace SQLDBAccess.EAL
             try
             {
                 objfrm.ShowDialog();
+                objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
             catch (Exception ex)
             {

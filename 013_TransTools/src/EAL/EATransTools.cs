@@ -35,6 +35,7 @@ namespace TransTools.EAL
                     objfrm.ShowDialog();
 
                     blnDone = objfrm.SaveData;
+                    objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {
@@ -61,6 +62,7 @@ namespace TransTools.EAL
                 {
                     objfrm.TransTypeGroup = eTypeGroup;
                     objfrm.ShowDialog();
+                    objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else
                 {

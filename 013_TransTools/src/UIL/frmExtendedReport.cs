@@ -688,6 +688,7 @@ namespace TransTools.UIL
                 // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
                 if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(dlg.strMstrString);
                 cboReportDataLookup.Tag = dlg.strRemarkString;
+                dlg.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 dtpRptStart.Focus();
             }
             catch (Exception exp)

@@ -434,6 +434,7 @@ namespace TransTools.UIL
                 // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
                 if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(frmSearch.strMstrString);
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 dtpRptStart.Focus();
             }
             catch (Exception er)

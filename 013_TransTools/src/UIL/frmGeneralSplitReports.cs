@@ -581,6 +581,7 @@ namespace TransTools.UIL
 
                 // remarks
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
+                frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 dtpRptStart.Focus();
 

@@ -609,6 +609,7 @@ namespace UserControls.UIL
 							this.searchUp.dtDataSearch = this.dtPopupSearch;
 						}
 						this.searchUp.ShowDialog();
+						this.searchUp.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 						// LookupCancel stays true unless the popup returns a nonzero number,
 						// because 0 means nothing was chosen.
 						this.dgcMain.LookupCancel = true;
@@ -638,6 +639,7 @@ namespace UserControls.UIL
 							this.searchUp.dtDataSearch = this.dtPopupSearch;
 						}
 						this.searchUp.ShowDialog();
+						this.searchUp.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 						this.dgcMain.LookupCancel = true;
 						if (this.searchUp.lngMstrNumber != 0L)
 						{
