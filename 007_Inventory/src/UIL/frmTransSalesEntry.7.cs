@@ -722,10 +722,12 @@ namespace Inventory.UIL
                         // The current row is merged into the earlier row and removed, so focus
                         // moves to column 1 of the row now at that index. The keys then move the
                         // caret home and past that cell.
+                        this.BeginInvoke((MethodInvoker)delegate {      // for Mono: the grid is still moving to the next cell; removing its row now leaves it entering a cell of the removed row
                         MergeItemRepetition(e.RowIndex);                                                                    // While repetition (Merge item and Remove current row) 
                         egcItems.dgcMain.CurrentCell = egcItems.dgcMain[1, e.RowIndex];
                         SendKeys.Send("{HOME}");
                         SendKeys.Send("{TAB}");
+                        });
                     }
                 }
                 if (e.ColumnIndex == 12 || e.ColumnIndex == 13)                                                                 // Discount Percentage or Amount
