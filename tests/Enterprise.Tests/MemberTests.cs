@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Member.BLL;
 using Member.BOL;
 using Xunit;
@@ -67,6 +68,39 @@ namespace Enterprise.Tests
             Assert.False(blMember.SaveDetails(new BOMstrMember { Name = "Chandran", MemberTypeNumber = (int)boType.Number }));
             Assert.Equal("Code field can not be blank", BLMstrMember.objErr.ErrorMessage);
             Assert.Equal("1", blMember.NextMemberTypeWiseCode(new BOMstrMember { MemberTypeNumber = (int)boType.Number }));
+        }
+
+        /// <summary>Member with family: family rows typed into the grid are saved with the member.</summary>
+        [Fact]
+        public void FamilyRowsTypedInTheGridAreSavedWithTheMember()
+        {
+            BOMstrMemberType boType = MemberType("FAM", 1);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (Member.UIL.frmMemberDetails frmMember = new Member.UIL.frmMemberDetails())
+            {
+                frmMember.Show();
+                System.Windows.Forms.Application.DoEvents();
+                System.Windows.Forms.DataGridView dgvFamily = (System.Windows.Forms.DataGridView)typeof(Member.UIL.frmMemberDetails).GetField("dgvFamily", bflField).GetValue(frmMember);
+                System.Windows.Forms.ComboBox cboType = (System.Windows.Forms.ComboBox)typeof(Member.UIL.frmMemberMaster).GetField("cboMemberType", bflField).GetValue(frmMember);
+                cboType.SelectedIndex = cboType.FindStringExact("Type FAM");
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtCode", bflField).GetValue(frmMember)).Text = "F1";
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtName", bflField).GetValue(frmMember)).Text = "Sita Devi";
+                dgvFamily.Focus();
+                foreach (string strName in new[] { "Ram", "Lava" })
+                {
+                    dgvFamily.CurrentCell = dgvFamily[dgvFamily.Columns["MemberName"].Index, dgvFamily.NewRowIndex];
+                    dgvFamily.BeginEdit(true);
+                    dgvFamily.EditingControl.Text = strName;
+                    System.Windows.Forms.Application.DoEvents();
+                    dgvFamily.EndEdit();
+                    dgvFamily[dgvFamily.Columns["MemberGender"].Index, dgvFamily.Rows.Count - 2].Value = "1";
+                }
+                typeof(Member.UIL.frmMemberDetails).GetMethod("AssignDetails", bflField).Invoke(frmMember, null);
+                Assert.True((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null), BLMstrMember.objErr.ErrorMessage);
+                DataTable dtbFamily = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT F.MemberName, F.MemberGender FROM MstrMemberFamily F INNER JOIN MstrMember M ON M.MemberNumber = F.MemberNumber WHERE M.MemberCode = 'F1' ORDER BY F.SerialNumber");
+                Assert.Equal(new[] { "Ram", "Lava" }, dtbFamily.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                Assert.All(dtbFamily.Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r[1])));
+            }
         }
 
         [Fact]
