@@ -70,9 +70,9 @@ namespace Enterprise.Tests
             Assert.Equal("1", blMember.NextMemberTypeWiseCode(new BOMstrMember { MemberTypeNumber = (int)boType.Number }));
         }
 
-        /// <summary>Member with family: family rows typed into the grid are saved with the member.</summary>
+        /// <summary>Member with family: family rows typed into the grid are saved with the member, and the grid has its new row again after New.</summary>
         [Fact]
-        public void FamilyRowsTypedInTheGridAreSavedWithTheMember()
+        public void FamilyRowsTypedInTheGridAreSavedAndTheGridKeepsItsNewRow()
         {
             BOMstrMemberType boType = MemberType("FAM", 1);
             System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
@@ -93,13 +93,23 @@ namespace Enterprise.Tests
                     dgvFamily.EditingControl.Text = strName;
                     System.Windows.Forms.Application.DoEvents();
                     dgvFamily.EndEdit();
-                    dgvFamily[dgvFamily.Columns["MemberGender"].Index, dgvFamily.Rows.Count - 2].Value = "1";
+                    if (strName == "Lava") break;      // the last name is typed into the new row and left there, as before a click on Save
+                    dgvFamily.CurrentCell = dgvFamily[dgvFamily.Columns["MemberGender"].Index, dgvFamily.Rows.Count - 2];
+                    dgvFamily.BeginEdit(true);
+                    dgvFamily.EditingControl.Text = "1";
+                    dgvFamily.EndEdit();
                 }
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtName", bflField).GetValue(frmMember)).Focus();
+                System.Windows.Forms.Application.DoEvents();
                 typeof(Member.UIL.frmMemberDetails).GetMethod("AssignDetails", bflField).Invoke(frmMember, null);
                 Assert.True((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null), BLMstrMember.objErr.ErrorMessage);
                 DataTable dtbFamily = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT F.MemberName, F.MemberGender FROM MstrMemberFamily F INNER JOIN MstrMember M ON M.MemberNumber = F.MemberNumber WHERE M.MemberCode = 'F1' ORDER BY F.SerialNumber");
                 Assert.Equal(new[] { "Ram", "Lava" }, dtbFamily.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-                Assert.All(dtbFamily.Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r[1])));
+                Assert.Equal(1, Convert.ToInt32(dtbFamily.Rows[0][1]));
+
+                frmMember.NewDetails();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.True(dgvFamily.Rows.Count == 1 && dgvFamily.Rows[0].IsNewRow, "no new row after New");
             }
         }
 
