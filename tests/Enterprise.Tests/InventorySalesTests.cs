@@ -181,4 +181,46 @@ namespace Enterprise.Tests
             frmPreview.Close();
         }
     }
+
+    /// <summary>The sales entry screen on the stand-in, with the shipped configuration.</summary>
+    [Collection("Database")]
+    public class InventorySalesEntryTests : IClassFixture<AccountsDatabase>
+    {
+        public InventorySalesEntryTests(AccountsDatabase dbAccounts)
+        {
+            dbAccounts.Connect();
+        }
+
+        /// <summary>The same item entered in a second row of the sales grid merges into the first row as the cursor moves on.</summary>
+        [Fact]
+        public void RepeatedItemMergesIntoItsEarlierRowAsTheCursorMovesOn()
+        {
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBConfig.xml"))) strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            OptionInventory.Sales.UnderStock = new OptionBase { Enabled = true };
+            Assert.True(new BLMstrItems().SaveDetails(new BOMstrItems { ItemName = "Ink", ItemCode = "INK", ItemStatus = 1, UnitNumberBasic = 1, ItemCostPrice = 30, RetailSalesPrice = 50, MaxRetailPrice = 60, PrivilegeValue = "1111111" }), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            EAInventory.frmMdiParent = null;
+            EAInventory.SalesTransaction((int)Inventory.eTransType.SALES);
+            using (Inventory.UIL.frmTransSalesEntry frmSales = Application.OpenForms.OfType<Inventory.UIL.frmTransSalesEntry>().Last())
+            {
+                DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmSales.Controls.Find("egcItems", true)[0]).dgcMain;
+                Action<int, int, string> Type = (intColumn, intRow, strText) => { dgvItems.Focus(); dgvItems.CurrentCell = dgvItems[intColumn, intRow]; dgvItems.BeginEdit(true); dgvItems.EditingControl.Text = strText; Application.DoEvents(); };
+                Type(1, 0, "INK");
+                dgvItems.EndEdit();
+                Type((int)eColTransSales.Quantity, 0, "2");
+                dgvItems.EndEdit();
+                Type(1, 1, "INK");
+                dgvItems.EndEdit();
+                Type((int)eColTransSales.Quantity, 1, "3");
+                // The cursor moves on from the repeated row's quantity, as Tab moves it.
+                dgvItems.CurrentCell = dgvItems[(int)eColTransSales.DiscQuantity, 1];
+                Application.DoEvents();
+
+                Assert.Equal(2, dgvItems.Rows.Count);
+                Assert.Equal(5, Convert.ToDouble(dgvItems[(int)eColTransSales.Quantity, 0].Value));
+            }
+        }
+    }
 }
