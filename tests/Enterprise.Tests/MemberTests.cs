@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Member.BLL;
 using Member.BOL;
 using Xunit;
@@ -128,6 +129,49 @@ namespace Enterprise.Tests
             Assert.False(blMember.SaveDetails(new BOMstrMember { Name = "Chandran", MemberTypeNumber = (int)boType.Number }));
             Assert.Equal("Code field can not be blank", BLMstrMember.objErr.ErrorMessage);
             Assert.Equal("1", blMember.NextMemberTypeWiseCode(new BOMstrMember { MemberTypeNumber = (int)boType.Number }));
+        }
+
+        /// <summary>Member with family: family rows typed into the grid are saved with the member, and the grid has its new row again after New.</summary>
+        [Fact]
+        public void FamilyRowsTypedInTheGridAreSavedAndTheGridKeepsItsNewRow()
+        {
+            BOMstrMemberType boType = MemberType("FAM", 1);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (Member.UIL.frmMemberDetails frmMember = new Member.UIL.frmMemberDetails())
+            {
+                frmMember.Show();
+                System.Windows.Forms.Application.DoEvents();
+                System.Windows.Forms.DataGridView dgvFamily = (System.Windows.Forms.DataGridView)typeof(Member.UIL.frmMemberDetails).GetField("dgvFamily", bflField).GetValue(frmMember);
+                System.Windows.Forms.ComboBox cboType = (System.Windows.Forms.ComboBox)typeof(Member.UIL.frmMemberMaster).GetField("cboMemberType", bflField).GetValue(frmMember);
+                cboType.SelectedIndex = cboType.FindStringExact("Type FAM");
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtCode", bflField).GetValue(frmMember)).Text = "F1";
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtName", bflField).GetValue(frmMember)).Text = "Sita Devi";
+                dgvFamily.Focus();
+                foreach (string strName in new[] { "Ram", "Lava" })
+                {
+                    dgvFamily.CurrentCell = dgvFamily[dgvFamily.Columns["MemberName"].Index, dgvFamily.NewRowIndex];
+                    dgvFamily.BeginEdit(true);
+                    dgvFamily.EditingControl.Text = strName;
+                    System.Windows.Forms.Application.DoEvents();
+                    dgvFamily.EndEdit();
+                    if (strName == "Lava") break;      // the last name is typed into the new row and left there, as before a click on Save
+                    dgvFamily.CurrentCell = dgvFamily[dgvFamily.Columns["MemberGender"].Index, dgvFamily.Rows.Count - 2];
+                    dgvFamily.BeginEdit(true);
+                    dgvFamily.EditingControl.Text = "1";
+                    dgvFamily.EndEdit();
+                }
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtName", bflField).GetValue(frmMember)).Focus();
+                System.Windows.Forms.Application.DoEvents();
+                typeof(Member.UIL.frmMemberDetails).GetMethod("AssignDetails", bflField).Invoke(frmMember, null);
+                Assert.True((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null), BLMstrMember.objErr.ErrorMessage);
+                DataTable dtbFamily = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT F.MemberName, F.MemberGender FROM MstrMemberFamily F INNER JOIN MstrMember M ON M.MemberNumber = F.MemberNumber WHERE M.MemberCode = 'F1' ORDER BY F.SerialNumber");
+                Assert.Equal(new[] { "Ram", "Lava" }, dtbFamily.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                Assert.Equal(1, Convert.ToInt32(dtbFamily.Rows[0][1]));
+
+                frmMember.NewDetails();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.True(dgvFamily.Rows.Count == 1 && dgvFamily.Rows[0].IsNewRow, "no new row after New");
+            }
         }
 
         [Fact]
