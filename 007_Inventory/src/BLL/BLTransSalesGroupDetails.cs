@@ -70,8 +70,8 @@ namespace Inventory.BLL
         }
 
         /// <summary>
-        /// Loads the lines of one transaction. When TransOptions.ShowItemStock is on, it also fills
-        /// CurrentStock for each line.
+        /// Loads the lines of one transaction. When TransOptions.ShowItemStock is on, or under-stock
+        /// entry is not allowed, it also fills CurrentStock for each line.
         /// </summary>
         public List<BOTransSalesGroupDetails> FindDetails(int intTransType, long lngKeyNumber)
         {
@@ -83,8 +83,9 @@ namespace Inventory.BLL
                 objErr = DATransStockDetails.objErr;
                 // The stock lookup runs once per line, so a transaction with many lines makes that
                 // many extra calls. It is passed this transaction's type and key along with the
-                // line's batch.
-                if (TransOptions.ShowItemStock)
+                // line's batch. As in item entry, stock is also needed when under-stock entry is
+                // not allowed, because quantity validation compares against CurrentStock.
+                if (TransOptions.ShowItemStock || !TransOptions.UnderStock.Enabled)
                 {
                     for (int i = 0; i < boMain.Count; i++)
                     {

@@ -33,7 +33,7 @@ namespace Inventory.BOL
         public enum eTransactionType : long
         {
             ttPurchaseInvoice = eTransTypes.Purchase,
-            ttPurchaseGoods = eTransTypes.Purchase,
+            ttPurchaseGoods = eTransTypes.GoodsReceiveNote,
             ttCollectionReceipt = eTransTypes.CollectionReceipt,
             ttAssetPurchase = eTransTypes.AssetPurchase,
             ttAssetDonation = eTransTypes.AssetDonation,

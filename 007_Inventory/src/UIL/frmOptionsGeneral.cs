@@ -66,7 +66,7 @@ namespace Inventory.UIL
                 // The home image path and layout are kept in the registry under the product name,
                 // not in the option statics.
                 txtFileName.Text = new BasicTools.BLL.BLRegistry().GetRegistry(Application.ProductName, "HomeImagePath");
-                cboImgLayout.SelectedValue = BasicTools.BLL.BLCommon.UnboxByte(new BasicTools.BLL.BLRegistry().GetRegistry(Application.ProductName, "HomeImageLayout"));
+                cboImgLayout.SelectedValue = BasicTools.BLL.BLCommon.UnboxInteger(new BasicTools.BLL.BLRegistry().GetRegistry(Application.ProductName, "HomeImageLayout"));
 
                 // Non-supervisors lose the Others and Application tabs. The warning objects are
                 // created only for supervisors, so boWarn and blWarn stay null otherwise.
