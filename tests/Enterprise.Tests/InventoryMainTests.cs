@@ -99,6 +99,57 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void GeneralOptionsApplyStoresTheDecimalsAndTheBatchType()
+        {
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDatabaseFiles, "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            string strMessages = "";
+            Timer tmrClose = new Timer { Interval = 300 };
+            using (frmOptionsGeneral frmOptions = new frmOptionsGeneral())
+            {
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmOptions && f.Visible).ToList().ForEach(f => { strMessages += f.Text + ";"; f.Close(); });
+                tmrClose.Start();
+                frmOptions.Show();
+                frmOptions.Controls.Find("txtCurDecimals", true)[0].Text = "2";
+                ((CheckBox)frmOptions.Controls.Find("chkBatchMultiple", true)[0]).Checked = true;
+                ((ComboBox)frmOptions.Controls.Find("cboBatchType", true)[0]).SelectedValue = (byte)eBatchType.MRP;
+                Handler(frmOptions, "btnSave_Click");
+            }
+            tmrClose.Dispose();
+            Assert.Equal("", strMessages);
+            // Stored, not only set in memory: the start reads them back.
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            Assert.Equal("2", DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT OptionValue FROM ConfigOptionGeneral WHERE OptionNumber = " + (int)eGenOptions.CurrencyDecimals).Rows[0][0]);
+            Assert.True(Inventory.BOL.BOGeneralOption.MultipleBatch);
+            Assert.Equal((byte)eBatchType.MRP, Inventory.BOL.BOGeneralOption.ItemBatchType);
+            Inventory.BOL.BOGeneralOption.MultipleBatch = false;
+            Inventory.BOL.BOGeneralOption.ItemBatchType = 0;
+            BasicTools.BOL.BOGeneralOption.CurrencyDecimals = 0;
+        }
+
+        [Fact]
+        public void GoodsReceivedNoteMenuOpensTheGoodsReceiveNote()
+        {
+            BOGlobal.UserTypeNumber = 1;
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (frmMDIMain frmMain = new frmMDIMain())
+            {
+                frmMain.Show();
+                Application.DoEvents();
+                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmPurchaseGoods", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
+                Application.DoEvents();
+                frmTransItemPurchase frmOpened = Assert.IsType<frmTransItemPurchase>(frmMain.ActiveMdiChild);
+                // Saved as its own type, in its own tables.
+                Assert.IsType<BOTransGoodsReceiveHead>(frmOpened.boHead);
+                Assert.Equal((int)eTransTypes.GoodsReceiveNote, frmOpened.boHead.TransTypeNumber);
+                frmOpened.Close();
+            }
+            tmrClose.Dispose();
+        }
+
+        [Fact]
         public void MenuEntryOpensItsScreenMaximizedUnderItsOwnTab()
         {
             BOGlobal.UserTypeNumber = 1;

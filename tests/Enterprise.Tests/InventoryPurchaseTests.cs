@@ -106,6 +106,49 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ImportedSalesOrderLinesTakeTheItemStockSoTheInvoiceSaves()
+        {
+            // Rice: 10 bought, 2 ordered by a sales order (which moves no stock).
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (9, 'RICE', 'Rice', 1, 1)");
+            BLTransPurchGroupHead blPurchase = new BLTransPurchGroupHead();
+            BOTransPurchaseGroupHead boPurchase = new BOTransPurchaseHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'10/Apr/2026'", DocumentNumber = "B-18", DocumentDate = "'10/Apr/2026'", DocumentAmount = 1000, TransactionAmount = 1000 };
+            boPurchase.TransHeadNumber = blPurchase.NextKeyNumber(boPurchase);
+            boPurchase.TransactionNumber = blPurchase.NextTransNumber(boPurchase);
+            boPurchase.TransDetails.Add(new BOTransPurchGroupDetails { ItemNumber = 9, UnitNumber = 1, ItemTotalAmount = 1000, ItemQuantity = 10, StockQuantity = 10 });
+            Assert.True(blPurchase.SaveDetails(boPurchase), blPurchase.objErr.ErrorMessage);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesOrderHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate) VALUES (31, 1, 1, 31, '13/Apr/2026')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesOrderDetails (TransHeadNumber, TransSerialNumber, ItemNumber, UnitNumber, ItemQuantity, CurrentStock) VALUES (31, 1, 9, 1, 2, 0)");
+
+            // The invoice's import reads the order's lines with the sales options; under-stock
+            // sales not allowed, so the lines need the stock, as typed lines get it.
+            BOInventoryOptions boOption = InventorySalesTests.Options();
+            boOption.UnderStock = new OptionBase { Enabled = false };
+            BLTransSalesGroupDetails blItems = InventorySalesTests.SalesItems(boOption);
+            BOTransSalesGroupDetails boLine = blItems.FindDetails((int)eTransTypes.SalesOrder, 31)[0];
+            Assert.Equal(10, boLine.CurrentStock);
+            blItems.RowItemValidations(boLine);
+            Assert.NotEqual(BOValidation.CATEGORY_ERROR, boLine.ValidationNumber);
+        }
+
+        [Fact]
+        public void PriceGroupCustomerRateIsTheRetailRateOfItsItems()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (10, 'DAL', 'Dal', 1, 1)");
+            BOMstrPriceGroup boGroup = new BOMstrPriceGroup { Name = "Grains", Status = 1, PriceCalculation = 3, ProfitRateCustomer = 12.5, ProfitRateMember = 8 };
+            Assert.True(new BLMstrPriceGroup().SaveDetails(boGroup), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            System.Data.DataTable dtbItems = new System.Data.DataTable();
+            dtbItems.Columns.Add("ItemNumber", typeof(long));
+            dtbItems.Rows.Add(10L);
+            Assert.True(new BLMstrItems().SaveItemGrouping(new BOItemGrouping { GroupTypeNumber = (int)BOEnums.GroupTypes.PriceGroup, GroupElementNumber = boGroup.Number, ItemNumbers = dtbItems, RateUpdate = true }), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+
+            // The customer (retail) level keeps the typed rate wherever the group's rates are read.
+            Assert.Equal(12.5, Convert.ToDouble(BLDataAccess.ExecuteDataQuery("SELECT ProfitRateRetail FROM MstrItemRates WHERE ItemNumber = 10").Rows[0][0]));
+            BOInwardItemPrice boPrice = new BLTransInventoryDetails().ItemSalesPriceCalculation(10);
+            Assert.Equal(12.5, boPrice.RetailRate);
+            Assert.Equal(8, boPrice.MemberRate);
+        }
+
+        [Fact]
         public void RequisitionOrdersTheDaysToCoverOfTheAverageSalesPlusTheExtra()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate) VALUES (901, 1, 1, 901, '15/Apr/2026')");

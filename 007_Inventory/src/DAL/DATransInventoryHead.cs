@@ -418,7 +418,7 @@ namespace Inventory.DAL
             try
             {
                 strSql = "SELECT MstrItems.ItemNumber, MstrItems.ItemName, ItemMultipleUnits.UnitName, ";
-                strSql += "ItemMultipleUnits.UnitNumber, ItemMultipleUnits.BasicQuantity, MstrPriceGroup.ProfitRateCustomer, ";
+                strSql += "ItemMultipleUnits.UnitNumber, ItemMultipleUnits.BasicQuantity, MstrPriceGroup.ProfitRateRetail, ";
                 strSql += "MstrPriceGroup.ProfitRateMember, MstrPriceGroup.ProfitRateDealer, ";
                 strSql += "MstrPriceGroup.ProfitRateBranch, MstrPriceGroup.ProfitRateMinPrice ";
                 strSql += "FROM MstrItems LEFT OUTER JOIN ";
@@ -447,7 +447,7 @@ namespace Inventory.DAL
                     boItem.ItemName = BLCommon.UnboxString(dtb.Rows[0]["ItemName"], 250);
                     // The rates come from the first row and are the same on every row, because
                     // each item has one price group. With no price group they unbox from null.
-                    boItem.RetailRate = BLCommon.UnboxDouble(dtb.Rows[0]["ProfitRateCustomer"]);
+                    boItem.RetailRate = BLCommon.UnboxDouble(dtb.Rows[0]["ProfitRateRetail"]);
                     boItem.MemberRate = BLCommon.UnboxDouble(dtb.Rows[0]["ProfitRateMember"]);
                     boItem.DealerRate = BLCommon.UnboxDouble(dtb.Rows[0]["ProfitRateDealer"]);
                     boItem.BranchRate = BLCommon.UnboxDouble(dtb.Rows[0]["ProfitRateBranch"]);
