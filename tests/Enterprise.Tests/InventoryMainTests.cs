@@ -150,6 +150,58 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SalesInvoiceOpensAfterTheSettingsScreensSave()
+        {
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDatabaseFiles, "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM MstrSeries");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesCode, SeriesTypeNumber) VALUES (1, 'Main', 1, 'M', 1)");
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.YearNumber = 1;
+            BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2027, 3, 31);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+
+            // What the settings screens save: Inventory Settings (Sales, default series 1), Series
+            // Wise (Retail, phone required), Price Types (Member enabled), Column Settings (the
+            // remarks column captioned Note), Print Settings (2 copies) and a print option.
+            OptionInventory.Sales.DefaultSeries = 1;
+            Assert.True(new BLConfigOptionInventory().SaveDetails((int)eTransInventory.Sales, (byte)eInvOptType.All), BLConfigOptionInventory.objErr.ErrorMessage);
+            Assert.True(new BLMstrSeriesSettings().SaveSeriesSettings(new BOMstrSeriesSettings { TransTypeNumber = 102, SeriesNumber = 1, PriceTypeNumber = 4, PhoneRequired = 1 }));
+            System.Data.DataTable dtbPriceTypes = BLConfigPriceTypes.ListEntirePriceTypes();
+            dtbPriceTypes.Select("PriceTypeNumber = 5")[0]["PriceTypeStatus"] = 1;
+            // The screen codes the rows left without a code by their position.
+            for (int i = 0; i < dtbPriceTypes.Rows.Count; i++) if (dtbPriceTypes.Rows[i]["PriceTypeCode"].ToString() == "") dtbPriceTypes.Rows[i]["PriceTypeCode"] = (i + 1).ToString();
+            Assert.True(new BLConfigPriceTypes().SavePriceTypes(dtbPriceTypes), BLConfigPriceTypes.objErr.ErrorMessage);
+            System.Data.DataTable dtbColumns = new BLConfigSettingsColumn().FindDetails(102, eInvOptColType.Items);
+            dtbColumns.Select("ColumnNumber = 130")[0]["ValueViewCaption"] = "Note";
+            Assert.True(new BLConfigSettingsColumn().SaveDetails(dtbColumns, 102, eInvOptColType.Items));
+            Assert.True(new BLConfigSettingsPrint().SaveDetails(new BOSettingsPrinting { TransTypeNumber = 102, PrintCopies = 2 }));
+            Assert.True(new BLConfigOptionsPrinting().SaveDetails(new BOConfigOptionsPrinting { Name = "A5 Print", Status = 1, TransTypeNumber = 102 }));
+            // As after a restart.
+            new BLConfiguration().ReadSettings(new ProgressBar());
+
+            string strMessages = "";
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { strMessages += f.Text + ";"; f.Close(); });
+            tmrClose.Start();
+            using (frmMDIMain frmMain = new frmMDIMain())
+            {
+                frmMain.Show();
+                Application.DoEvents();
+                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmSalesInvoice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
+                Application.DoEvents();
+                Form frmSales = Assert.IsType<frmTransSalesEntry>(frmMain.ActiveMdiChild);
+                Assert.Equal("", strMessages);
+                DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmSales.Controls.Find("egcItems", true)[0]).dgcMain;
+                Assert.Equal("Note", dgvItems.Columns["ItemRemarks"].HeaderText);
+                // The price types enabled for sales are offered.
+                ComboBox cboPriceType = (ComboBox)frmSales.Controls.Find("cboPriceType", true)[0];
+                Assert.Equal("Member Price", cboPriceType.GetItemText(cboPriceType.Items[0]));
+            }
+            tmrClose.Dispose();
+        }
+
+        [Fact]
         public void MenuEntryOpensItsScreenMaximizedUnderItsOwnTab()
         {
             BOGlobal.UserTypeNumber = 1;

@@ -111,10 +111,10 @@ namespace Inventory.DAL
                 strCommand += "FROM ConfigPriceTypes ";
                 dtGetDetails = BLDataAccess.ExecuteDataQuery(strCommand);
 
-                // An empty table triggers seeding; the seeded list is returned in place of the
-                // query result, so its columns come from that list.
+                // An empty table triggers seeding; the seeded rows are then read back, so the
+                // first start has their transaction flags too.
                 if (dtGetDetails != null && dtGetDetails.Rows.Count == 0)
-                { dtGetDetails = InsertPriceTypes(); }
+                { InsertPriceTypes(); dtGetDetails = BLDataAccess.ExecuteDataQuery(strCommand); }
                 return dtGetDetails;
             }
             catch (Exception ex) { objErr.SetError(-1, "DAConfigOptionGeneral : FindPriceTypes", ex.Message); return null; }

@@ -694,10 +694,12 @@ namespace Inventory.UIL
             // cboPriceType
             // 
             this.cboPriceType.Location = new System.Drawing.Point(824, 102);
+            this.cboPriceType.DisplayMember = "PriceTypeCaption";
             this.cboPriceType.Name = "cboPriceType";
             this.cboPriceType.Size = new System.Drawing.Size(182, 27);
             this.cboPriceType.TabIndex = 29;
             this.cboPriceType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboPriceType.ValueMember = "PriceTypeNumber";
             this.cboPriceType.SelectionChangeCommitted += new System.EventHandler(this.cboPriceType_SelectionChangeCommitted);
             // 
             // lblDocNumber
