@@ -4,13 +4,14 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
+using Inventory.DAL;
 
 namespace Inventory.UIL
 {
     /// <summary>
     /// Opening stock of one item in the current year (TransItemOpening): quantity and unit price,
-    /// the total is their product. Saving a zero quantity clears the opening. Saved through
-    /// BLMstrItemOpening; EAInventory.ItemStockOpening opens it as an MDI child.
+    /// the total is their product. Saving a zero quantity clears the opening. Found through
+    /// BLMstrItemOpening, saved as Item Details saves it (DAMstrItemDetails.SaveStockOpening); EAInventory.ItemStockOpening opens it as an MDI child.
     /// </summary>
     public class frmItemStockOpening : frmItemFields
     {
@@ -74,13 +75,14 @@ namespace Inventory.UIL
             boMain.ItemQuantity = BLCommon.UnboxDouble(txtQuantity.Text);
             boMain.ItemUnitPrice = BLCommon.UnboxDouble(txtUnitPrice.Text);
             boMain.ItemTotalAmount = boMain.ItemQuantity * boMain.ItemUnitPrice;
-            if (blMain.SaveDetails(boMain, true))
+            // Item Details' path: the opening row and its stock row (TransItemStock), so the stock can be sold.
+            if (new DAMstrItemDetails().SaveStockOpening(new BOMstrItemDetails() { ItemNumber = boMain.ItemNumber, EditMode = true, OpeningStock = boMain.ItemQuantity, OpeningPrice = boMain.ItemUnitPrice, OpeningCost = boMain.ItemUnitPrice }))
             {
                 lblMessage.Text = "Opening stock of '" + strItemName + "' saved";
             }
             else
             {
-                MessageBox.Show(BLMstrItemOpening.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(MasterTools.DAL.DAMaster.objErr.ErrorMessage, "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
