@@ -269,17 +269,17 @@ namespace Inventory.UIL
                     }
                     pColumns[intRow].Align = DataGridViewContentAlignment.MiddleRight;
                 }
-                // Columns are addressed by enum value, so each enum value must equal the position
-                // of its row in vstrSetting.
+                // Columns are addressed by enum value where it equals the position of the row in
+                // vstrSetting; the gross amount (row 12, enum 13) is found by its name.
                 pColumns[Convert.ToInt16(eColTransBasic.ItemName)].HasLookup = true;
                 pColumns[Convert.ToInt16(eColTransBasic.ItemName)].LookupData = new BLMstrItems().SearchDetails();
 
                 pColumns[Convert.ToInt16(eColTransBasic.SlNumber)].Locked = true;
-                pColumns[Convert.ToInt16(eColTransStock.GrossAmount)].Locked = true;
+                Array.Find(pColumns, c => c.Name == "GrossAmount").Locked = true;
                 pColumns[Convert.ToInt16(eColTransBasic.SlNumber)].Focus = false;
-                pColumns[Convert.ToInt16(eColTransStock.GrossAmount)].Focus = false;
+                Array.Find(pColumns, c => c.Name == "GrossAmount").Focus = false;
                 pColumns[Convert.ToInt16(eColTransStock.Quantity)].Total = true;
-                pColumns[Convert.ToInt16(eColTransStock.GrossAmount)].Total = true;
+                Array.Find(pColumns, c => c.Name == "GrossAmount").Total = true;
 
                 // Positions 1 to 6 hold text (code, name, batch, unit, HSN, expiry) and are
                 // left-aligned; the rest stay right-aligned as numbers.
@@ -436,11 +436,11 @@ namespace Inventory.UIL
                 pColumns[Convert.ToInt16(eColTransBasic.ItemName)].LookupData = new BLMstrItems().SearchDetails();
 
                 pColumns[Convert.ToInt16(eColTransBasic.SlNumber)].Locked = true;
-                pColumns[Convert.ToInt16(eColTransStock.GrossAmount)].Locked = true;
+                Array.Find(pColumns, c => c.Name == "GrossAmount").Locked = true;
                 pColumns[Convert.ToInt16(eColTransBasic.SlNumber)].Focus = false;
-                pColumns[Convert.ToInt16(eColTransStock.GrossAmount)].Focus = false;
+                Array.Find(pColumns, c => c.Name == "GrossAmount").Focus = false;
                 pColumns[Convert.ToInt16(eColTransStock.Quantity)].Total = true;
-                pColumns[Convert.ToInt16(eColTransStock.GrossAmount)].Total = true;
+                Array.Find(pColumns, c => c.Name == "GrossAmount").Total = true;
 
                 for (intRow = 1; intRow <= 6; intRow++)
                 {
@@ -476,10 +476,10 @@ namespace Inventory.UIL
             double dbTransAmount = 0;
             try
             {                
-                // The items total is parsed from the header text of column 13 of the total strip.
+                // The items total is parsed from the header text of the total strip's gross amount.
                 // It is current only after ShowColumnTotal has run; when called from the expense
                 // boxes' Validating, the last shown totals are used.
-                dbItems = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[13].HeaderText);
+                dbItems = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns["GrossAmount"].HeaderText);
 
                 BLCommon.UnboxDouble(Convert.ToString(egcService.dgvTotal.Columns[13].HeaderText));
 
@@ -503,7 +503,7 @@ namespace Inventory.UIL
             { 
                 // The head takes the current screen totals and charges before every raw material
                 // row is redrawn.
-                boHead.ItemTotalAmount = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[13].HeaderText);
+                boHead.ItemTotalAmount = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns["GrossAmount"].HeaderText);
 
                 boHead.InvoiceExpense = BLCommon.UnboxDouble(txtExpenses.Text);
                 boHead.OtherCharges = BLCommon.UnboxDouble(txtOtherCharges.Text);
@@ -1251,6 +1251,10 @@ namespace Inventory.UIL
                 SaveDetails();
             }
             catch (Exception) { }
+        }
+        private void frmTransStockConversion_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F9 && !e.Shift) SaveDetails();
         }
         private void tsmItemSearch_Click(object sender, EventArgs e)
         {
