@@ -78,7 +78,7 @@ namespace Inventory.DAL
                     // price and ItemSalesPrice is the master price for the chosen price type, so
                     // each line can be compared.
                     strCmd = "SELECT " + strTransHead + ".TransHeadNumber, " + strTransHead + ".TransactionNumber, " + strTransHead + ".TransactionDate, MstrItems.ItemName, " +
-                        strTransDetails + ".ItemUnitPrice, MstrItemPrice." + strPriceField +
+                        strTransDetails + ".ItemUnitPrice, " + (boolIncludePrice ? "MstrItemPrice." : "") + strPriceField +
                         " AS ItemSalesPrice, " + strTransDetails + ".ItemQuantity AS SumOfItemQuantity, " + strTransDetails + ".GrossAmount AS SumOfGrossAmount, " +
                         strTransDetails + ".ItemNetAmount AS SumOfNetAmount, " + strTransDetails + ".ItemTotalAmount AS SumOfTotalAmount, " +
                         "(" + strTransDetails + ".ItemCostAmount * " + strTransDetails + ".ItemQuantity) AS PurchaseCostAmount, " + strPriceMultiply + " AS SumOfMasterPrice ";
