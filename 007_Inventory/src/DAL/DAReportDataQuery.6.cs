@@ -209,9 +209,9 @@ namespace Inventory.DAL
                 strSQL = strSQL + "FROM (";
                 strSQL = strSQL + "SELECT TransItemStock.ItemNumber, MstrItems.ItemGroupNumber, ";
                 if (BOGeneralOption.VolumeBasedPrice)
-                    strSQL = strSQL + "SUM(TransItemStock.ItemUnitPrice * TransItemStock.StockInward * CASE WHEN ISNULL(MstrItems.VolumeQuantity, 0) = 0 THEN 1 ELSE MstrItems.VolumeQuantity END) AS ClosingStockValue ";
+                    strSQL = strSQL + "SUM((TransItemStock.StockInward - TransItemStock.StockOutward) * CASE WHEN ISNULL(MstrItems.VolumeQuantity, 0) = 0 THEN 1 ELSE MstrItems.VolumeQuantity END) * MstrItemPrice.ItemCostPrice AS ClosingStockValue ";
                 else
-                    strSQL = strSQL + "SUM(TransItemStock.ItemUnitPrice * TransItemStock.StockInward) AS ClosingStockValue ";
+                    strSQL = strSQL + "(SUM(TransItemStock.StockInward) - SUM(TransItemStock.StockOutward)) * MstrItemPrice.ItemCostPrice AS ClosingStockValue ";
                 // The inner join to MstrItemPrice on the basic unit drops every item without a
                 // price row for that unit, so such items never reach the closing total.
                 strSQL = strSQL + "FROM TransItemStock INNER JOIN MstrItems ON TransItemStock.ItemNumber = MstrItems.ItemNumber INNER JOIN MstrItemPrice ON MstrItems.ItemNumber = MstrItemPrice.ItemNumber AND MstrItems.UnitNumberBasic = MstrItemPrice.UnitNumber ";
