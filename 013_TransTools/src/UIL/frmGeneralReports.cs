@@ -145,7 +145,8 @@ namespace TransTools.UIL
                     cboReportDataLookup.Tag = "";
                     if (blReport.DefaultTypeValue != 0)
                     {
-                        cboReportTypeLookup.SelectedValue = blReport.DefaultTypeValue;
+                        // For Mono, which matches a combo value by type: a list of byte enums (Item Movement's) takes a byte.
+                        cboReportTypeLookup.SelectedValue = cboReportTypeLookup.DataSource is DataTable dtbType ? Convert.ChangeType(blReport.DefaultTypeValue, dtbType.Columns["NumberColumn"].DataType) : blReport.DefaultTypeValue;
                     }
                     if (blReport.DefaultDataValue != 0)
                     {
