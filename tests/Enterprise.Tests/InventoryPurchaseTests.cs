@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using Inventory.BLL;
@@ -180,6 +182,54 @@ namespace Enterprise.Tests
                 Assert.Equal("Article", dgvItems.Columns["ItemName"].HeaderText);
                 Assert.True(dgvItems.Columns["Quantity"].Visible);
                 Assert.False(dgvItems.Columns["UnitPrice"].Visible);
+            }
+        }
+
+        [Fact]
+        public void OpeningStockScreenLeavesStockThatCanBeSold()
+        {
+            // Tools > Advanced Tools > Opening Stock: 20 of an item, then corrected to 15.
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (9, 'RICE', 'Rice', 1, 1)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            using (Inventory.UIL.frmItemStockOpening frmOpening = new Inventory.UIL.frmItemStockOpening())
+            {
+                frmOpening.Show();
+                TextBox[] txtValues = frmOpening.Controls.OfType<TextBox>().Where(t => !t.ReadOnly).ToArray();
+                foreach (string strQuantity in new[] { "20", "15" })
+                {
+                    frmOpening.FindDetails(9);
+                    txtValues[0].Text = strQuantity;
+                    txtValues[1].Text = "120";
+                    frmOpening.Controls.OfType<Button>().Single(b => b.Text == "&Save").PerformClick();
+                }
+            }
+            // The stock a sales line is checked against.
+            Assert.Equal(15, new BLMstrItemDetails().FindBatchStock(9, 0));
+        }
+
+        [Fact]
+        public void StockConversionTakesTheRawMaterialsGrossAsItsTotal()
+        {
+            // 2 of an item at 120 (its retail price, GST 5%) typed into the raw material grid.
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic, GSTRate) VALUES (10, 'WHEAT', 'Wheat', 1, 1, 5)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, RetailSalesPrice, ItemCostPrice) VALUES (10, 10, 1, 0, 120, 100)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemCodes (ItemNumber, UnitNumber, BatchNumber, ItemCode) VALUES (10, 1, 0, 'WHEAT')");
+            using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+            {
+                frmConversion.Show();
+                DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmConversion.Controls.Find("egcItems", true)[0]).dgcMain;
+                dgvItems.Rows.Add();
+                dgvItems.Focus();
+                foreach (string[] strCell in new[] { new[] { "ItemCode", "WHEAT" }, new[] { "Quantity", "2" } })
+                {
+                    dgvItems.CurrentCell = dgvItems.Rows[0].Cells[strCell[0]];
+                    dgvItems.BeginEdit(true);
+                    dgvItems.EditingControl.Text = strCell[1];
+                    dgvItems.EditingControl.Focus();
+                    Application.DoEvents();
+                    dgvItems.EndEdit();
+                }
+                Assert.Equal(240, BasicTools.BLL.BLCommon.UnboxDouble(frmConversion.Controls.Find("txtTransAmount", true)[0].Text));
             }
         }
     }

@@ -327,4 +327,71 @@ namespace Enterprise.Tests
             Assert.Equal(2, Convert.ToInt32(dtbItems.Rows[1]["SlNumber"]));
         }
     }
+
+    /// <summary>
+    /// A purchase of 45 at 60 and a sale of 4 at 100 (cost 60) on a database made by the program's
+    /// own Update Database, in the stock reports and the price recalculation screen.
+    /// </summary>
+    [Collection("Database")]
+    public class InventoryStockReportTests : IClassFixture<InventoryPurchaseDatabase>
+    {
+        public InventoryStockReportTests(InventoryPurchaseDatabase dbReports)
+        {
+            dbReports.Connect();
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            BOGlobal.DateReportStart = new DateTime(2026, 12, 1);
+            BOGlobal.DateReportStop = new DateTime(2026, 12, 31);
+            BOGlobal.DateToday = new DateTime(2026, 12, 31);
+        }
+
+        [Fact]
+        public void StockReportsShowTheSaleAtItsCost()
+        {
+            foreach (string strInsert in new[] { "MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (21, 'SALT', 'Salt', 1, 1)",
+                "MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, ItemCostPrice, RetailSalesPrice) VALUES (21, 21, 1, 0, 60, 100)",
+                "TransPurchaseHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate) VALUES (1, 1, 1, 1, '10/Dec/2026')",
+                "TransPurchaseDetails (TransHeadNumber, TransSerialNumber, ItemNumber, UnitNumber, ItemQuantity, ItemUnitPrice, ItemTotalAmount) VALUES (1, 1, 21, 1, 45, 60, 2700)",
+                "TransSalesHead (TransHeadNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionAmount) VALUES (1, 1, 1, 1, '11/Dec/2026', 400)",
+                "TransSalesDetails (TransHeadNumber, TransSerialNumber, ItemNumber, UnitNumber, BatchNumber, ItemQuantity, ItemUnitPrice, ItemCostAmount, GrossAmount, ItemNetAmount, ItemTotalAmount) VALUES (1, 1, 21, 1, 0, 4, 100, 60, 400, 400, 400)",
+                "TransItemStock (TransHeadNumber, TransTypeNumber, TransactionDate, ItemNumber, UnitNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, StockInward, StockOutward) VALUES (1, 101, '10/Dec/2026', 21, 1, 0, 60, 60, 45, 0)",
+                "TransItemStock (TransHeadNumber, TransTypeNumber, TransactionDate, ItemNumber, UnitNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, StockInward, StockOutward) VALUES (1, 102, '11/Dec/2026', 21, 1, 0, 100, 60, 0, 4)" })
+                Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO " + strInsert), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            TransTools.BOL.BOReportBasic boReport = new TransTools.BOL.BOReportBasic { ReportStartDate = new DateTime(2026, 12, 1), ReportStopDate = new DateTime(2026, 12, 31) };
+
+            // Inventory Profit Loss: 41 left at cost 60 close at 2460; 400 sold less the 240 it cost is 160.
+            DataTable dtbProfit = new Inventory.DAL.DAReportDataQuery().ShowReportInventoryProfitLoss(boReport);
+            Assert.Equal(2460, Convert.ToDouble(dtbProfit.Select("CreditLedger = 'Sub Total (Closing Stock)'")[0]["CreditTotal"]));
+            Assert.Equal(160, Convert.ToDouble(dtbProfit.Select("DebitLedger = 'Gross Profit (C/D)'")[0]["DebitAmount"]));
+
+            // Transaction Liability, Item Wise, with no price type chosen: the sale's line.
+            boReport.ReportTypeNumber = (int)eTransTypes.Sales;
+            boReport.ReportKeyNumber = 2;
+            DataRow drwLine = Assert.Single(new Inventory.DAL.DAReportDataQuery().ShowTransactionLiability(boReport).Select());
+            Assert.Equal("Salt", drwLine["ItemName"]);
+            Assert.Equal(400, Convert.ToDouble(drwLine["SumOfGrossAmount"]));
+
+            // Sales Reports > Item Movement opens on Month Wise and shows December's 4.
+            using (TransTools.UIL.frmGeneralReports frmMovement = new TransTools.UIL.frmGeneralReports { ReportNumber = (int)ReportNumbers.ItemMovement, blReport = new BLReportInventory() })
+            {
+                frmMovement.Show();
+                Assert.Equal("Month Wise", frmMovement.Controls.Find("cboReportTypeLookup", true)[0].Text);
+                frmMovement.ShowReport();
+                System.Windows.Forms.DataGridView dgvMovement = ((UserControls.UIL.ReportGridControl)frmMovement.Controls.Find("egcReport", true)[0]).dgcMain;
+                Assert.Equal(4, Convert.ToDouble(dgvMovement.Rows[0].Cells["Month12"].Value));
+            }
+        }
+
+        [Fact]
+        public void PriceRecalculationControlsStayBelowTheInvoiceGrid()
+        {
+            // The screen opens in the main window, larger than designed.
+            using (Inventory.UIL.frmSalesPriceRecalculate frmRecalculate = new Inventory.UIL.frmSalesPriceRecalculate { Size = new System.Drawing.Size(1400, 900) })
+            {
+                frmRecalculate.Show();
+                System.Windows.Forms.Control dgvInvoices = frmRecalculate.Controls.Find("dgvInvoices", true)[0];
+                foreach (string strControl in new[] { "cboPriceType", "txtDiscountRate", "btnSelectAll", "btnSave" })
+                    Assert.True(dgvInvoices.Bottom <= frmRecalculate.Controls.Find(strControl, true)[0].Top, strControl);
+            }
+        }
+    }
 }

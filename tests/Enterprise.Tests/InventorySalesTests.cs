@@ -180,5 +180,31 @@ namespace Enterprise.Tests
             Assert.Single((List<PrintInvoiceDetails>)frmPreview.rptVwrInvoice.LocalReport.DataSources.Single(r => r.Name == "DSInvoiceDetails").Value);
             frmPreview.Close();
         }
+
+        [Fact]
+        public void SalesReturnIsPreviewedWithTheLayoutShippedBesideTheProgram()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (2, 'P2', 'Pencil', 1, 1)");
+            BLTransSalesGroupHead blHead = new BLTransSalesGroupHead { TransOptions = InventorySalesTests.Options() };
+            BOTransSalesGroupDetails boLine = InventorySalesTests.SalesLine(InventorySalesTests.SalesItems(blHead.TransOptions));
+            boLine.ItemNumber = 2;
+            BOTransSalesGroupHead boReturn = new BOTransSalesReturnHead { AccountType = 1, YearNumber = 1, SeriesNumber = 1, TransactionNumber = 3,
+                TransactionDate = "'12/Apr/2026'", DocumentDate = "'12/Apr/2026'", CustomerName = "Walk-in", TransactionAmount = boLine.ItemTotalAmount };
+            boReturn.TransDetails = new List<BOTransSalesGroupDetails> { boLine };
+            Assert.True(blHead.SaveDetails(boReturn), blHead.objErr.ErrorMessage);
+
+            // As the sales return screen prints it: its print file, looked for beside the program.
+            BOTransSalesGroupHead boRead = blHead.FindDetails(103, boReturn.TransHeadNumber);
+            InvoiceDocument objReturn = new BLPrintInvoice().FindInvoiceDetails(boRead);
+            objReturn.TransTypeNumber = 103;
+            objReturn.ShowPreview = true;
+            objReturn.TransInfo.PrintReportName = boRead.PrintReportName;
+            objReturn.ReportFilePath = Path.GetFullPath(Path.Combine(LayoutFolder(), "..", "..", "..", "bin"));
+            EAPrintInvoice.frmMdiParent = null;
+            Assert.True(EAPrintInvoice.PrintWinInvoice(objReturn), EAPrintInvoice.objErr.ErrorMessage);
+            TransTools.UIL.frmInvoicePreview frmPreview = Application.OpenForms.OfType<TransTools.UIL.frmInvoicePreview>().Last();
+            Assert.Equal("Walk-in", ((List<PrintInvoiceHeader>)frmPreview.rptVwrInvoice.LocalReport.DataSources.Single(r => r.Name == "DSInvoiceHead").Value)[0].CustName);
+            frmPreview.Close();
+        }
     }
 }
