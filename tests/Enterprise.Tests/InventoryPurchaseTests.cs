@@ -269,7 +269,7 @@ namespace Enterprise.Tests
         public void OpeningStockScreenLeavesStockThatCanBeSold()
         {
             // Tools > Advanced Tools > Opening Stock: 20 of an item, then corrected to 15.
-            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (9, 'RICE', 'Rice', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (11, 'OATS', 'Oats', 1, 1)");
             BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
             using (Inventory.UIL.frmItemStockOpening frmOpening = new Inventory.UIL.frmItemStockOpening())
             {
@@ -277,23 +277,23 @@ namespace Enterprise.Tests
                 TextBox[] txtValues = frmOpening.Controls.OfType<TextBox>().Where(t => !t.ReadOnly).ToArray();
                 foreach (string strQuantity in new[] { "20", "15" })
                 {
-                    frmOpening.FindDetails(9);
+                    frmOpening.FindDetails(11);
                     txtValues[0].Text = strQuantity;
                     txtValues[1].Text = "120";
                     frmOpening.Controls.OfType<Button>().Single(b => b.Text == "&Save").PerformClick();
                 }
             }
             // The stock a sales line is checked against.
-            Assert.Equal(15, new BLMstrItemDetails().FindBatchStock(9, 0));
+            Assert.Equal(15, new BLMstrItemDetails().FindBatchStock(11, 0));
         }
 
         [Fact]
         public void StockConversionTakesTheRawMaterialsGrossAsItsTotal()
         {
             // 2 of an item at 120 (its retail price, GST 5%) typed into the raw material grid.
-            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic, GSTRate) VALUES (10, 'WHEAT', 'Wheat', 1, 1, 5)");
-            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, RetailSalesPrice, ItemCostPrice) VALUES (10, 10, 1, 0, 120, 100)");
-            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemCodes (ItemNumber, UnitNumber, BatchNumber, ItemCode) VALUES (10, 1, 0, 'WHEAT')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic, GSTRate) VALUES (12, 'WHEAT', 'Wheat', 1, 1, 5)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, RetailSalesPrice, ItemCostPrice) VALUES (112, 12, 1, 0, 120, 100)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemCodes (ItemNumber, UnitNumber, BatchNumber, ItemCode) VALUES (12, 1, 0, 'WHEAT')");
             using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
             {
                 frmConversion.Show();
