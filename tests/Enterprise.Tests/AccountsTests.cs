@@ -412,6 +412,21 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EmployeeWagesKeepsItsAccountTypeAfterASaveAndForAMembersGroup()
+        {
+            using (frmEmployeeWages frmWages = new frmEmployeeWages())
+            {
+                frmWages.Show();
+                ComboBox cboAccountType = Field<ComboBox>(frmWages, "cboAccountType");
+                frmWages.NewDetails();    // as a save ends
+                Assert.Equal((byte)eAccValueType.Credit, cboAccountType.SelectedValue);
+                Field<ComboBox>(frmWages, "cboLedgerType").SelectedValue = (int)eAccWagesGroups.Members;
+                typeof(frmEmployeeWages).GetMethod("cboLedgerType_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmWages, new object[] { null, EventArgs.Empty });
+                Assert.Equal((byte)eAccValueType.Debit, cboAccountType.SelectedValue);
+            }
+        }
+
+        [Fact]
         public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
         {
             using (frmLedgerGroups frmGroups = new frmLedgerGroups())

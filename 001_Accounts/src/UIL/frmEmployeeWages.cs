@@ -77,7 +77,7 @@ namespace Accounts.UIL
                 boMain.TransHeadNumber = blMain.NextKeyNumber(boMain);
                 txtTransNumber.Text = boMain.TransHeadNumber.ToString();
                 mskTransDate.Text = BasicTools.BOL.BOGlobal.DateToday.ToString("dd/MM/yyyy");
-                cboAccountType.SelectedValue = 1;
+                cboAccountType.SelectedValue = (byte)1;    // for Mono, which matches a combo value by type (eAccValueType is a byte)
                 txtTransAmount.Text = "";
                 txtTransRemarks.Text = "";
                 boMain.TransDetails.Clear();
@@ -288,9 +288,9 @@ namespace Accounts.UIL
                     mskTransDate.Text = boMain.TransactionDate;
                     txtTransAmount.Text = boMain.TransactionAmount.ToString("0.00");
                     txtTransRemarks.Text = boMain.TransactionRemarks;
-                    cboAccountType.SelectedValue = boMain.AccountType;
+                    cboAccountType.SelectedValue = (byte)boMain.AccountType;
                     cboLedgerType.SelectedValue = boMain.LedgerTypeNumber;
-                    cboLedgerName.SelectedValue = boMain.LedgerNumber;
+                    cboLedgerName.SelectedValue = (int)boMain.LedgerNumber;
                     mskTransStart.Text = boMain.TransactionStart;
                     mskTransStop.Text = boMain.TransactionStop;
 
@@ -652,12 +652,12 @@ namespace Accounts.UIL
                     // type 2 and ledger 602. Every other group resets the account type to 1.
                     if (BLCommon.UnboxInteger(cboLedgerType.SelectedValue) == 45)
                     {
-                        cboAccountType.SelectedValue = 2;
+                        cboAccountType.SelectedValue = (byte)2;
                         cboLedgerName.SelectedValue = 602;
                     }
                     else
                     {
-                        cboAccountType.SelectedValue = 1;
+                        cboAccountType.SelectedValue = (byte)1;
                     }
                 }
             }
@@ -697,11 +697,11 @@ namespace Accounts.UIL
                     // as they are.
                     if (BLCommon.UnboxInteger(cboLedgerName.SelectedValue) == 602)
                     {
-                        cboAccountType.SelectedValue = 2;
+                        cboAccountType.SelectedValue = (byte)2;
                     }
                     else
                     {
-                        cboAccountType.SelectedValue = 1;
+                        cboAccountType.SelectedValue = (byte)1;
                     }
                 }
             }
