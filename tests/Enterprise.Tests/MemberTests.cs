@@ -100,6 +100,29 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>Member's journal (type 44), Dr X / Cr Y: X is posted on the debit side (AccTransaction's Book, which the trial balance debits), Y on the credit side.</summary>
+        [Fact]
+        public void MemberJournalDebitsTheDebitLedgerAndCreditsTheCreditLedger()
+        {
+            BasicTools.BOL.BOGlobal.UserTypeNumber = 1;
+            BasicTools.BOL.BOGlobal.YearNumber = 1;
+            using (Member.UIL.frmMemberJournal frmJournal = new Member.UIL.frmMemberJournal((int)Accounts.BOL.eTransactionTypes.MemberReceiptJournal))
+            {
+                frmJournal.Show();
+                System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                ((System.Windows.Forms.Control)typeof(Member.UIL.frmMemberJournal).GetField("mskTransDate", bflField).GetValue(frmJournal)).Text = "10/04/2026";
+                ((UserControls.UIL.LookupDropdown)typeof(Member.UIL.frmMemberJournal).GetField("lupDebitLedgers", bflField).GetValue(frmJournal)).NumberColumn = 41;
+                ((UserControls.UIL.LookupDropdown)typeof(Member.UIL.frmMemberJournal).GetField("lupCreditLedgers", bflField).GetValue(frmJournal)).NumberColumn = 42;
+                ((System.Windows.Forms.Control)typeof(Member.UIL.frmMemberJournal).GetField("txtTransAmount", bflField).GetValue(frmJournal)).Text = "650";
+                frmJournal.SaveDetails();
+            }
+            DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, LedgerNumberHead, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 44");
+            Assert.Equal(1, dtbPosted.Rows.Count);
+            Assert.Equal(41, Convert.ToInt32(dtbPosted.Rows[0]["LedgerNumberBook"]));
+            Assert.Equal(42, Convert.ToInt32(dtbPosted.Rows[0]["LedgerNumberHead"]));
+            Assert.Equal(650, Convert.ToDouble(dtbPosted.Rows[0]["TransactionAmount"]));
+        }
+
         /// <summary>Accounts > Receipts opens its voucher inside Member's main window, where File > Save reaches it.</summary>
         [Fact]
         public void AccountsVoucherOpensInMembersMainWindow()

@@ -166,10 +166,10 @@ namespace Member.UIL
                 // The reconcile date starts out equal to the transaction date.
                 boHead.ReconcileDate = BasicTools.BLL.BLCommon.UnboxDateString(mskTransDate.Text);
                 boHead.TransactionAmount = BasicTools.BLL.BLCommon.UnboxDouble(txtTransAmount.Text);
-                // The credit ledger goes into LedgerNumberBook and the debit ledger into
-                // LedgerNumberHead. FindDetails reads them back the same way.
-                boHead.LedgerNumberBook = lupCreditLedgers.NumberColumn;
-                boHead.LedgerNumberHead = lupDebitLedgers.NumberColumn;
+                // The posting debits the Book of a receipt journal (44) and, swapping them, the
+                // Head of a payment journal (45); FindDetails reads them back the same way.
+                boHead.LedgerNumberBook = boHead.TransTypeNumber == (int)Accounts.BOL.eTransactionTypes.MemberReceiptJournal ? lupDebitLedgers.NumberColumn : lupCreditLedgers.NumberColumn;
+                boHead.LedgerNumberHead = boHead.TransTypeNumber == (int)Accounts.BOL.eTransactionTypes.MemberReceiptJournal ? lupCreditLedgers.NumberColumn : lupDebitLedgers.NumberColumn;
                 boHead.MemberNumber = txtMemberName.NumberColumn;
                 // The narration is passed with a limit of 250.
                 boHead.TransactionRemarks = BasicTools.BLL.BLCommon.UnboxString(txtTransNarration.Text, 250);
@@ -223,6 +223,7 @@ namespace Member.UIL
 
         public void FindDetails(long lngTransHeadNumber)
         {
+            bool blnReceipt = false;
             try
             {
                 // This replaces the working header, so later save, delete and print calls act on
@@ -242,11 +243,12 @@ namespace Member.UIL
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
                     mskTransDate.Text = boHead.TransactionDate.ToString();
 
-                    lupDebitLedgers.NumberColumn = boHead.LedgerNumberHead;
-                    lupDebitLedgers.NameColumn = boHead.LedgerNameHead;
+                    blnReceipt = boHead.TransTypeNumber == (int)Accounts.BOL.eTransactionTypes.MemberReceiptJournal;
+                    lupDebitLedgers.NumberColumn = blnReceipt ? boHead.LedgerNumberBook : boHead.LedgerNumberHead;
+                    lupDebitLedgers.NameColumn = blnReceipt ? boHead.LedgerNameBook : boHead.LedgerNameHead;
 
-                    lupCreditLedgers.NumberColumn = boHead.LedgerNumberBook;
-                    lupCreditLedgers.NameColumn = boHead.LedgerNameBook;
+                    lupCreditLedgers.NumberColumn = blnReceipt ? boHead.LedgerNumberHead : boHead.LedgerNumberBook;
+                    lupCreditLedgers.NameColumn = blnReceipt ? boHead.LedgerNameHead : boHead.LedgerNameBook;
 
                     txtMemberName.NumberColumn = boHead.MemberNumber;
                     txtMemberName.NameColumn = boHead.MemberName;
