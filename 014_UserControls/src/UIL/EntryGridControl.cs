@@ -361,6 +361,7 @@ namespace UserControls.UIL
 							}
 						}
 					}
+				this.dgvTotal.Invalidate();      // for Mono: a header text set in code is not repainted
 			}
 			catch (Exception)
 			{
