@@ -290,13 +290,14 @@ namespace Enterprise.Tests
         [Fact]
         public void StockConversionTakesTheRawMaterialsGrossAsItsTotal()
         {
-            // 2 of an item at 120 (its retail price, GST 5%) typed into the raw material grid.
+            // 2 of an item at 120 (its MRP, chosen in the Price box, not its retail price of 110; GST 5%) typed into the raw material grid.
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic, GSTRate) VALUES (12, 'WHEAT', 'Wheat', 1, 1, 5)");
-            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, RetailSalesPrice, ItemCostPrice) VALUES (112, 12, 1, 0, 120, 100)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, RetailSalesPrice, MaxRetailPrice, ItemCostPrice) VALUES (112, 12, 1, 0, 110, 120, 100)");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemCodes (ItemNumber, UnitNumber, BatchNumber, ItemCode) VALUES (12, 1, 0, 'WHEAT')");
             using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
             {
                 frmConversion.Show();
+                ((ComboBox)frmConversion.Controls.Find("cboPriceType", true)[0]).SelectedValue = (byte)ePriceType.MRP;
                 DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmConversion.Controls.Find("egcItems", true)[0]).dgcMain;
                 dgvItems.Rows.Add();
                 dgvItems.Focus();

@@ -902,6 +902,7 @@ namespace Inventory.UIL
             BOMstrItemBatch boItemBatch = new BOMstrItemBatch();
             try
             {
+                blItems_Con.TransPriceType = BLCommon.UnboxByte(cboPriceType.SelectedValue);
                 // The last row is the empty entry row and is never validated, so leaving it cannot
                 // block focus.
                 if ((e.RowIndex + 1) == egcItems.dgcMain.Rows.Count)
@@ -1104,6 +1105,7 @@ namespace Inventory.UIL
             string strFormattedValue = "";
             try
             {
+                blItems_Pro.TransPriceType = BLCommon.UnboxByte(cboPriceType.SelectedValue);
                 // The trailing entry row is never validated.
                 if ((e.RowIndex + 1) == egcService.dgcMain.Rows.Count)
                 {
