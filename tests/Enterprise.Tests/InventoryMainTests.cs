@@ -202,6 +202,40 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SalesInvoiceSelectsTheDefaultPriceTypeOfInventorySettings()
+        {
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDatabaseFiles, "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM MstrSeries");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesCode, SeriesTypeNumber) VALUES (1, 'Main', 1, 'M', 1)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM MstrSeriesSettings");
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.YearNumber = 1;
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            // Price Type Settings enable Dealer; Inventory Settings save it as the sales default (a byte).
+            System.Data.DataTable dtbPriceTypes = BLConfigPriceTypes.ListEntirePriceTypes();
+            dtbPriceTypes.Select("PriceTypeNumber = 6")[0]["PriceTypeStatus"] = 1;
+            for (int i = 0; i < dtbPriceTypes.Rows.Count; i++) if (dtbPriceTypes.Rows[i]["PriceTypeCode"].ToString() == "") dtbPriceTypes.Rows[i]["PriceTypeCode"] = (i + 1).ToString();
+            Assert.True(new BLConfigPriceTypes().SavePriceTypes(dtbPriceTypes), BLConfigPriceTypes.objErr.ErrorMessage);
+            OptionInventory.Sales.DefaultPRType = 6;
+            Assert.True(new BLConfigOptionInventory().SaveDetails((int)eTransInventory.Sales, (byte)eInvOptType.All), BLConfigOptionInventory.objErr.ErrorMessage);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (frmMDIMain frmMain = new frmMDIMain())
+            {
+                frmMain.Show();
+                Application.DoEvents();
+                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmSalesInvoice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
+                Application.DoEvents();
+                Form frmSales = Assert.IsType<frmTransSalesEntry>(frmMain.ActiveMdiChild);
+                Assert.Equal(6, ((ComboBox)frmSales.Controls.Find("cboPriceType", true)[0]).SelectedValue);
+            }
+            tmrClose.Dispose();
+        }
+
+        [Fact]
         public void MenuEntryOpensItsScreenMaximizedUnderItsOwnTab()
         {
             BOGlobal.UserTypeNumber = 1;

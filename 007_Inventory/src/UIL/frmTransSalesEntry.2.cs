@@ -43,7 +43,7 @@ namespace Inventory.UIL
                 //// TextBox Clear ////
                 cboState.SelectedValue = BOGlobal.StateNumber;
                 //// Start Match Invoice Price Type With Default ////
-                cboPriceType.SelectedValue = bytDefaultPrice;
+                cboPriceType.SelectedValue = (int)bytDefaultPrice;    // for Mono: the list holds ints
                 //// Stop Match Invoice Price Type With Default ////
                 cboAccType.SelectedValue = bytDefaultPayment;
                 boHead.YearNumber = BOGlobal.YearNumber;
