@@ -379,6 +379,17 @@ namespace Enterprise.Tests
                 System.Windows.Forms.DataGridView dgvMovement = ((UserControls.UIL.ReportGridControl)frmMovement.Controls.Find("egcReport", true)[0]).dgcMain;
                 Assert.Equal(4, Convert.ToDouble(dgvMovement.Rows[0].Cells["Month12"].Value));
             }
+
+            // Stock Reports > Transaction Liability opens on Purchase, Invoice Wise (over last month) and lists the purchase.
+            BOGlobal.DateToday = new DateTime(2027, 1, 15);
+            using (TransTools.UIL.frmExtendedReport frmLiability = new TransTools.UIL.frmExtendedReport { ReportNumber = 20, blReport = new BLReportInventory() })
+            {
+                frmLiability.Show();
+                Assert.Equal("Purchase", frmLiability.Controls.Find("cboReportTypeLookup", true)[0].Text);
+                Assert.Equal("Invoice Wise", frmLiability.Controls.Find("cboReportDataLookup", true)[0].Text);
+                frmLiability.ShowReport();
+                Assert.NotEmpty(((UserControls.UIL.ReportGridControl)frmLiability.Controls.Find("egcReport", true)[0]).ReportSource.Select());
+            }
         }
 
         [Fact]

@@ -122,8 +122,9 @@ namespace TransTools.UIL
                     cboReportDataLookup.SelectedIndex = -1;
                     cboDataFilter.SelectedIndex = -1;
 
-                    if (blReport.DefaultTypeValue != 0) { cboReportTypeLookup.SelectedValue = blReport.DefaultTypeValue; }
-                    if (blReport.DefaultDataValue != 0) { cboReportDataLookup.SelectedValue = blReport.DefaultDataValue; }
+                    // For Mono, which matches a combo value by type: the default is converted to the list's (Transaction Liability's bytes and strings).
+                    if (blReport.DefaultTypeValue != 0) { cboReportTypeLookup.SelectedValue = cboReportTypeLookup.DataSource is DataTable dtbType ? Convert.ChangeType(blReport.DefaultTypeValue, dtbType.Columns["NumberColumn"].DataType) : blReport.DefaultTypeValue; }
+                    if (blReport.DefaultDataValue != 0) { cboReportDataLookup.SelectedValue = cboReportDataLookup.DataSource is DataTable dtbData ? Convert.ChangeType(blReport.DefaultDataValue, dtbData.Columns["NumberColumn"].DataType) : blReport.DefaultDataValue; }
                     if (blReport.DefaultGroupType != 0) { cboGroupType.SelectedValue = blReport.DefaultGroupType; }
                     if (blReport.DefaultGroupData != 0) { cboGroupElement.SelectedValue = blReport.DefaultGroupData; }
                     if (blReport.DefaultFilterValue != 0) { cboDataFilter.SelectedValue = blReport.DefaultFilterValue; }
