@@ -724,7 +724,7 @@ namespace Inventory.UIL
                 // Clear runs after FormInitialize has bound the lists, so the unit count check is
                 // meaningful. The unit with value 1 becomes the default. Price captions replace
                 // the designer texts only when price types are configured.
-                cboUnits.SelectedValue = 1; this.WindowState = FormWindowState.Normal; if (BOGeneralOption.PriceTypes != null) { lblMRPrice.Text = BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeCaption; lblSPRetail.Text = BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption; lblCostPrice.Text = BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeCaption; }
+                cboUnits.SelectedValue = (byte)1; this.WindowState = FormWindowState.Normal; if (BOGeneralOption.PriceTypes != null) { lblMRPrice.Text = BOGeneralOption.PriceTypes.MaxRetailPrice.PriceTypeCaption; lblSPRetail.Text = BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption; lblCostPrice.Text = BOGeneralOption.PriceTypes.PurchaseCost.PriceTypeCaption; }
             }
             catch (Exception ex)
             {
@@ -938,7 +938,7 @@ namespace Inventory.UIL
                     this.txtItemName.Text = this.boMain.ItemName.ToString();
                     this.txtItemCode.Text = this.boMain.ItemCode.ToString();
                     this.txtItemRemarks.Text = this.boMain.ItemRemarks;
-                    this.cboUnits.SelectedValue = boMain.UnitNumberBasic;
+                    this.cboUnits.SelectedValue = (byte)boMain.UnitNumberBasic;      // for Mono, which matches a combo value by type: unit numbers are tinyint
                     this.cboHSNCode.SelectedValue = boMain.HSNNumber;
                     this.cboGSTRate.Text = this.boMain.GSTRate.ToString();
                     // The "0.00" format shows two decimals, so 2.5 appears as 2.50, using the

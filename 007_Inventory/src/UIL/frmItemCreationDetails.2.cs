@@ -232,7 +232,7 @@ namespace Inventory.UIL
                     // object from FindDetails replaces the earlier one.
                     boMain.PrivilegeValue = strPrivilegeValue;
                     ((ComboBox)cboStatus).SelectedValue = boMain.ItemStatus;
-                    ((ComboBox)cboUnits).SelectedValue = boMain.UnitNumberBasic;
+                    ((ComboBox)cboUnits).SelectedValue = (byte)boMain.UnitNumberBasic;
                     ((ComboBox)cboSeries).SelectedValue = boMain.SeriesNumber;
                     ((ComboBox)cboLegalUnitName).Text = boMain.LegalUnitName;
                     ((Control)txtLegalQuantity).Text = boMain.LegalQuantity.ToString();

@@ -276,7 +276,7 @@ namespace Inventory.UIL
                 cboGSTRate.ToolTipText = tipMain;
                 // Unit value 1 is preselected for a new item. If no unit carries that value,
                 // nothing is selected.
-                cboUnits.SelectedValue = 1;
+                cboUnits.SelectedValue = (byte)1;      // for Mono, which matches a combo value by type: unit numbers are tinyint
             }
             catch (Exception ex)
             {
