@@ -179,5 +179,24 @@ namespace Enterprise.Tests
             BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
             Assert.Equal(new DateTime(2026, 4, 1), BLGeneral.OpeningStockDate("no date"));
         }
+
+        [Fact]
+        public void CreateItemsStartsOnUnitOneAndShowsAFoundItemsUnit()
+        {
+            BLMstrUnits blUnits = new BLMstrUnits();
+            if (blUnits.SearchDetails().Select("NumberColumn = 1").Length == 0)
+                Assert.True(blUnits.SaveDetails(new BOMstrUnits { Name = "Numbers", UnitCode = "Nos", Status = 1 }), BLMaster.objErr.ErrorMessage);
+            BOMstrItems boItem = NewItem("Ink", "INK");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            using (Inventory.UIL.frmItemCreationBasic frmItem = new Inventory.UIL.frmItemCreationBasic())
+            {
+                System.Windows.Forms.ComboBox cboUnits = (System.Windows.Forms.ComboBox)frmItem.Controls.Find("cboUnits", true)[0];
+                frmItem.Show();
+                Assert.Equal(1, Convert.ToInt32(cboUnits.SelectedValue));
+                cboUnits.SelectedIndex = -1;
+                frmItem.FindDetails(boItem.ItemNumber);
+                Assert.Equal(1, Convert.ToInt32(cboUnits.SelectedValue));
+            }
+        }
     }
 }
