@@ -230,5 +230,25 @@ namespace Enterprise.Tests
             }
             tmrClose.Dispose();
         }
+
+        [Fact]
+        public void InvoicePrintingShowsTheSeriesItPrints()
+        {
+            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Print Counter", Code = "PC", Remarks = "", Status = 1 };
+            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            string strMessages = "";
+            Timer tmrClose = new Timer { Interval = 300 };
+            using (frmPrintSalesInvoice frmPrint = new frmPrintSalesInvoice { SeriesNumber = (int)boSeries.Number })
+            {
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmPrint && f.Visible).ToList().ForEach(f => { strMessages += f.Text + ";"; f.Close(); });
+                tmrClose.Start();
+                frmPrint.Show();
+                ComboBox cboSeries = (ComboBox)frmPrint.Controls.Find("cboSeriesName", true)[0];
+                Assert.Equal("Print Counter", cboSeries.Text);
+            }
+            tmrClose.Dispose();
+            Assert.Equal("", strMessages);
+        }
     }
 }

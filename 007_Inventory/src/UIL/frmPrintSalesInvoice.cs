@@ -359,7 +359,7 @@ namespace Inventory.UIL
                 }
                 cboSeriesName.DataSource = new GeneralTools.BLL.BLMstrSeries().SearchDetails();
                 boPrintSetting = new BLL.BLConfigSettingsPrint().FindDetails(intTransTypeNumber, 0);
-                cboSeriesName.SelectedValue = SeriesNumber;
+                cboSeriesName.SelectedValue = (short)SeriesNumber;      // for Mono, which matches a combo value by type: series numbers are smallint
                 // The stored range is only shown here. These boxes stay read-only until the number
                 // filter is ticked, which also clears them.
                 txtStopNumber.Text = TransNumberStop.ToString();
