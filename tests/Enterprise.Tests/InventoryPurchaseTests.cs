@@ -246,6 +246,26 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StockEntryShowsTheSeriesOfAFoundEntry()
+        {
+            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Store Counter", Code = "SC", Remarks = "", Status = 1 };
+            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            BLTransStockHead blStock = new BLTransStockHead();
+            BOTransStockHead boDamage = new BOTransDamageStockHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = (int)boSeries.Number, TransactionDate = "'12/Apr/2026'" };
+            boDamage.TransHeadNumber = blStock.NextKeyNumber(boDamage);
+            boDamage.TransactionNumber = blStock.NextTransNumber(boDamage);
+            boDamage.TransDetails.Add(new BOTransStockDetails { ItemNumber = 8, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1, NetUnitPrice = 5, GrossAmount = 5 });
+            Assert.True(blStock.SaveDetails(boDamage), blStock.objErr.ErrorMessage);
+            using (Inventory.UIL.frmTransStockEntry frmStock = new Inventory.UIL.frmTransStockEntry { boMain = new BOTransDamageStockHead() })
+            {
+                frmStock.Show();
+                frmStock.FindDetails(boDamage.TransHeadNumber);
+                Assert.Equal("Store Counter", frmStock.Controls.Find("cboSeries", true)[0].Text);
+            }
+        }
+
+        [Fact]
         public void StockEntryGridTakesTheColumnSettingsOfItsType()
         {
             // Stock adjust settings that name only the item (103) and the quantity (109).

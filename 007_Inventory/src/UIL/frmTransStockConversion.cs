@@ -632,7 +632,7 @@ namespace Inventory.UIL
                 {
                     // Taken from the loaded entry, so Save and Delete treat it as existing.
                     blnEditMode = boHead.EditMode;
-                    cboSeries.SelectedValue = boHead.SeriesNumber;
+                    cboSeries.SelectedValue = (short)boHead.SeriesNumber;      // for Mono, which matches a combo value by type: series numbers are smallint
                     cboPriceType.SelectedValue = boHead.PriceTypeNumber;
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
 

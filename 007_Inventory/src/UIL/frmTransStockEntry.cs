@@ -376,7 +376,7 @@ namespace Inventory.UIL
                 if (blHead.FindDetails(boMain))
                 {
                     blnEditMode = true;
-                    cboSeries.SelectedValue = boMain.SeriesNumber;
+                    cboSeries.SelectedValue = (short)boMain.SeriesNumber;      // for Mono, which matches a combo value by type: series numbers are smallint
                     txtTransNumber.Text = boMain.TransactionNumber.ToString();
                     mskTransDate.Text = BLCommon.DateDataBoxing(boMain.TransactionDate);
                     txtTransRemarks.Text = boMain.TransactionRemarks;
