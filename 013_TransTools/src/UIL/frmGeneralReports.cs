@@ -145,8 +145,8 @@ namespace TransTools.UIL
                     cboReportDataLookup.Tag = "";
                     if (blReport.DefaultTypeValue != 0)
                     {
-                        // For Mono, which matches a combo value by type: a list of byte enums (Item Movement's) takes a byte.
-                        cboReportTypeLookup.SelectedValue = cboReportTypeLookup.DataSource is DataTable dtbType ? Convert.ChangeType(blReport.DefaultTypeValue, dtbType.Columns["NumberColumn"].DataType) : blReport.DefaultTypeValue;
+                        // For Mono, which matches a combo value by type: a list of byte enums (Item Movement's) takes a byte; a list without columns (Service Invoice's General Report) takes the value as it is.
+                        cboReportTypeLookup.SelectedValue = cboReportTypeLookup.DataSource is DataTable dtbType && dtbType.Columns.Contains("NumberColumn") ? Convert.ChangeType(blReport.DefaultTypeValue, dtbType.Columns["NumberColumn"].DataType) : blReport.DefaultTypeValue;
                     }
                     if (blReport.DefaultDataValue != 0)
                     {
