@@ -39,6 +39,22 @@ namespace Enterprise.Tests
             frmOpen.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmOpen, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary>A started timer that closes the modal dialogs a screen shows (dispose it after).</summary>
+        static Timer ClosingModalDialogs()
+        {
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            return tmrClose;
+        }
+
+        /// <summary>Clicks the main window's menu item (a designer field) and lets the screen open.</summary>
+        static void ClickMenu(frmMDIMain frmMain, string strMenuField)
+        {
+            ((ToolStripMenuItem)typeof(frmMDIMain).GetField(strMenuField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
+            Application.DoEvents();
+        }
+
         /// <summary>
         /// Sets the sales round-off limit and default quantity on the screen and applies them; returns
         /// the captions of the messages the screen showed (each closed).
@@ -131,15 +147,12 @@ namespace Enterprise.Tests
         public void GoodsReceivedNoteMenuOpensTheGoodsReceiveNote()
         {
             BOGlobal.UserTypeNumber = 1;
-            Timer tmrClose = new Timer { Interval = 300 };
-            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
-            tmrClose.Start();
+            Timer tmrClose = ClosingModalDialogs();
             using (frmMDIMain frmMain = new frmMDIMain())
             {
                 frmMain.Show();
                 Application.DoEvents();
-                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmPurchaseGoods", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
-                Application.DoEvents();
+                ClickMenu(frmMain, "tsmPurchaseGoods");
                 frmTransItemPurchase frmOpened = Assert.IsType<frmTransItemPurchase>(frmMain.ActiveMdiChild);
                 // Saved as its own type, in its own tables.
                 Assert.IsType<BOTransGoodsReceiveHead>(frmOpened.boHead);
@@ -188,8 +201,7 @@ namespace Enterprise.Tests
             {
                 frmMain.Show();
                 Application.DoEvents();
-                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmSalesInvoice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
-                Application.DoEvents();
+                ClickMenu(frmMain, "tsmSalesInvoice");
                 Form frmSales = Assert.IsType<frmTransSalesEntry>(frmMain.ActiveMdiChild);
                 Assert.Equal("", strMessages);
                 DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmSales.Controls.Find("egcItems", true)[0]).dgcMain;
@@ -220,15 +232,12 @@ namespace Enterprise.Tests
             Assert.True(new BLConfigOptionInventory().SaveDetails((int)eTransInventory.Sales, (byte)eInvOptType.All), BLConfigOptionInventory.objErr.ErrorMessage);
             new BLConfiguration().ReadSettings(new ProgressBar());
 
-            Timer tmrClose = new Timer { Interval = 300 };
-            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
-            tmrClose.Start();
+            Timer tmrClose = ClosingModalDialogs();
             using (frmMDIMain frmMain = new frmMDIMain())
             {
                 frmMain.Show();
                 Application.DoEvents();
-                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmSalesInvoice", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
-                Application.DoEvents();
+                ClickMenu(frmMain, "tsmSalesInvoice");
                 Form frmSales = Assert.IsType<frmTransSalesEntry>(frmMain.ActiveMdiChild);
                 Assert.Equal(6, ((ComboBox)frmSales.Controls.Find("cboPriceType", true)[0]).SelectedValue);
             }
@@ -239,9 +248,7 @@ namespace Enterprise.Tests
         public void MenuEntryOpensItsScreenMaximizedUnderItsOwnTab()
         {
             BOGlobal.UserTypeNumber = 1;
-            Timer tmrClose = new Timer { Interval = 300 };
-            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
-            tmrClose.Start();
+            Timer tmrClose = ClosingModalDialogs();
             using (frmMDIMain frmMain = new frmMDIMain())
             {
                 frmMain.Show();
@@ -249,8 +256,7 @@ namespace Enterprise.Tests
                 TabControl tabWindows = (TabControl)typeof(frmMDIMain).GetField("tabWinForms", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain);
                 int intTabs = tabWindows.TabPages.Count;
 
-                ((ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmEditItemGrouping", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain)).PerformClick();
-                Application.DoEvents();
+                ClickMenu(frmMain, "tsmEditItemGrouping");
                 Form frmOpened = frmMain.ActiveMdiChild;
                 Assert.IsType<frmItemGrouping>(frmOpened);
                 Assert.Equal(FormWindowState.Maximized, frmOpened.WindowState);
