@@ -939,7 +939,7 @@ namespace Inventory.UIL
                     this.txtItemCode.Text = this.boMain.ItemCode.ToString();
                     this.txtItemRemarks.Text = this.boMain.ItemRemarks;
                     this.cboUnits.SelectedValue = (byte)boMain.UnitNumberBasic;      // for Mono, which matches a combo value by type: unit numbers are tinyint
-                    this.cboHSNCode.SelectedValue = boMain.HSNNumber;
+                    this.cboHSNCode.SelectedValue = (int)boMain.HSNNumber;      // for Mono, which matches a combo value by type: HSN numbers are int
                     this.cboGSTRate.Text = this.boMain.GSTRate.ToString();
                     // The "0.00" format shows two decimals, so 2.5 appears as 2.50, using the
                     // current culture's separator.

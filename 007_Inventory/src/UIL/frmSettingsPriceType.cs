@@ -30,6 +30,7 @@ namespace Inventory.UIL
                 // appear.
                 dgvPriceType.AutoGenerateColumns = false;
                 dgvPriceTypeTrans.AutoGenerateColumns = false;
+                GridCheckBoxCell.Attach(dgvPriceType, dgvPriceTypeTrans);     // for Mono: 0/1 check boxes
 
                 cboTransType.DataSource = new BLGeneralOptions().EnumToDataTable(typeof(eTransTypeSubGroup));
                 // No group is selected at first, so Save refuses the Transaction tab until the
