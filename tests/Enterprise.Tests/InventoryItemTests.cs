@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using BasicTools.BOL;
 using Inventory.BLL;
 using Inventory.BOL;
@@ -197,6 +198,35 @@ namespace Enterprise.Tests
                 frmItem.FindDetails(boItem.ItemNumber);
                 Assert.Equal(1, Convert.ToInt32(cboUnits.SelectedValue));
             }
+        }
+
+        [Fact]
+        public void CreateItemsShowsAFoundItemsHsnAndASaveUnchangedKeepsIt()
+        {
+            BLMstrUnits blUnits = new BLMstrUnits();
+            if (blUnits.SearchDetails().Select("NumberColumn = 1").Length == 0)
+                Assert.True(blUnits.SaveDetails(new BOMstrUnits { Name = "Numbers", UnitCode = "Nos", Status = 1 }), BLMaster.objErr.ErrorMessage);
+            GeneralTools.BOL.BOMstrHSNCode boHSN = new GeneralTools.BOL.BOMstrHSNCode { Name = "Tea leaves", Code = "0902", Status = 1, GSTRate = 5 };
+            Assert.True(new GeneralTools.BLL.BLMstrHSNCode().SaveDetails(boHSN));
+            BOMstrItems boItem = NewItem("Green Tea", "GTEA");
+            boItem.HSNNumber = boHSN.Number;
+            boItem.GSTRate = 5;
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            string strMessages = "";
+            System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { strMessages += f.Text + ";"; f.Close(); });
+            tmrClose.Start();
+            using (Inventory.UIL.frmItemCreationBasic frmItem = new Inventory.UIL.frmItemCreationBasic())
+            {
+                System.Windows.Forms.ComboBox cboHSNCode = (System.Windows.Forms.ComboBox)frmItem.Controls.Find("cboHSNCode", true)[0];
+                frmItem.Show();
+                frmItem.FindDetails(boItem.ItemNumber);
+                Assert.Equal("Tea leaves", cboHSNCode.Text);
+                frmItem.SaveDetails();
+            }
+            tmrClose.Dispose();
+            Assert.Equal("", strMessages);
+            Assert.Equal(boHSN.Number, Convert.ToInt64(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT HSNNumber FROM MstrItems WHERE ItemNumber = " + boItem.ItemNumber).Rows[0][0]));
         }
     }
 }

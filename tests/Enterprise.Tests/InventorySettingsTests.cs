@@ -209,5 +209,46 @@ namespace Enterprise.Tests
             DataTable dtbEnabled = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT OptionNumber FROM ConfigOptionValues WHERE OptionValueEnable = 1 ORDER BY OptionNumber");
             Assert.Equal(new[] { 2, 22 }, dtbEnabled.Rows.Cast<DataRow>().Select(r => System.Convert.ToInt32(r[0])));
         }
+
+        [Fact]
+        public void PriceTypeTickedOnPriceTypeSettingsIsStoredAndOfferedForSales()
+        {
+            Run("CREATE TABLE ConfigPriceTypes (PriceTypeNumber tinyint, PriceTypeName varchar(250), PriceTypeStatus tinyint, PriceTypeCode varchar(250), PriceTypeRemarks varchar(250), PriceTypeColour int, PriceTypeProfitRate float, PriceTypeDiscount float, PriceTypeIncentive float, PriceTypeCommission float, EnableInPurchase int, EnableInSales int, EnableInTransfer int, EnableInStockEntry int, EnableInProduction int)");
+            // As on the first start: the rows are made with every type off, and read.
+            Inventory.BOL.BOGeneralOption.PriceTypes = null;
+            BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
+            Assert.Equal(0, BLConfigPriceTypes.ListPriceType(2).Rows.Count);
+
+            string strMessages = "";
+            Timer tmrClose = new Timer { Interval = 300 };
+            using (Inventory.UIL.frmSettingsPriceType frmPrice = new Inventory.UIL.frmSettingsPriceType())
+            {
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmPrice && f.Visible).ToList().ForEach(f => { strMessages += f.Text + ";"; f.Close(); });
+                tmrClose.Start();
+                frmPrice.Show();
+                Application.DoEvents();
+                // A click on Dealer Price's Enable box, as a user ticks it.
+                DataGridView dgvPriceType = (DataGridView)frmPrice.Controls.Find("dgvPriceType", true)[0];
+                frmPrice.ActiveControl = dgvPriceType;
+                dgvPriceType.CurrentCell = dgvPriceType.Rows[5].Cells["PriceTypeStatus"];
+                typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dgvPriceType, new object[] { new DataGridViewCellEventArgs(dgvPriceType.CurrentCell.ColumnIndex, 5) });
+                Assert.Equal(true, dgvPriceType.Rows[5].Cells["PriceTypeStatus"].EditedFormattedValue);
+                // Apply takes the focus from the grid, as a click on it does.
+                Button btnSave = (Button)frmPrice.Controls.Find("btnSave", true)[0];
+                frmPrice.ActiveControl = btnSave;
+                btnSave.PerformClick();
+            }
+            tmrClose.Dispose();
+            Assert.Equal("Save;", strMessages);
+            Assert.Equal(1, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT PriceTypeStatus FROM ConfigPriceTypes WHERE PriceTypeNumber = 6").Rows[0][0]));
+            // As after a restart, the sales price types offer it, and the screen shows it ticked.
+            BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
+            Assert.Equal(new[] { 6 }, BLConfigPriceTypes.ListPriceType(2).Rows.Cast<DataRow>().Select(r => System.Convert.ToInt32(r["PriceTypeNumber"])));
+            using (Inventory.UIL.frmSettingsPriceType frmPrice = new Inventory.UIL.frmSettingsPriceType())
+            {
+                frmPrice.Show();
+                Assert.Equal(true, ((DataGridView)frmPrice.Controls.Find("dgvPriceType", true)[0]).Rows[5].Cells["PriceTypeStatus"].FormattedValue);
+            }
+        }
     }
 }
