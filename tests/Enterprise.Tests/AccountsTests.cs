@@ -444,5 +444,74 @@ namespace Enterprise.Tests
                 Assert.Equal(41, BasicTools.BLL.BLCommon.UnboxInteger(cboParent.SelectedValue));
             }
         }
+
+        [Fact]
+        public void SharedFrameMastersAreDeletedFromFileDeleteAfterTwoQuestionsAndACostCentreInUseIsRefused()
+        {
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.Yes);
+            using (MDIMain frmMain = new MDIMain())
+            {
+                frmMain.Show();
+                MenuItem(frmMain, "&Masters", "Asset &Items").PerformClick();
+                frmAssetCreation frmAsset = (frmAssetCreation)frmMain.MdiChildren.Last();
+                Field<Control>(frmAsset, "txtItemCode").Text = "PROJ28";
+                Field<Control>(frmAsset, "txtItemName").Text = "Projector 28";
+                frmAsset.SaveDetails();
+                long lngAsset = BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT AssetItemNumber FROM MstrAssetItem WHERE AssetItemName = 'Projector 28'").Rows[0][0]);
+                frmAsset.FindDetails(lngAsset);
+                lstDialogs.Clear();
+                MenuItem(frmMain, "&File", "&Delete").PerformClick();
+                Assert.Equal(new[] { "Delete", "Delete" }, lstDialogs);
+                Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT AssetItemNumber FROM MstrAssetItem WHERE AssetItemNumber = " + lngAsset).Rows.Count);
+                frmAsset.Close();
+            }
+
+            BOMstrCostCentres boCentre = new BOMstrCostCentres { Code = "HALL28", Name = "Hall 28", Status = 1 };
+            Assert.True(new BLMstrCostCentres().SaveDetails(boCentre), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            BLTransLedgerMain blVoucher = new BLTransLedgerMain(22);
+            BOTransLedgerMain boVoucher = new BOTransLedgerMain(22) { YearNumber = 1, SeriesNumber = 1, LedgerNumberBook = CreateLedger("Hall Fund 28", 11), LedgerNumberHead = CreateLedger("Hall Repairs 28", 41), CostCentreNumber = boCentre.Number, TransactionAmount = 90, TransactionDate = "'10/Apr/2026'", ReconcileDate = "'10/Apr/2026'" };
+            boVoucher.TransHeadNumber = blVoucher.NextKeyNumber(boVoucher);
+            boVoucher.TransactionNumber = blVoucher.NextTransNumber(boVoucher);
+            Assert.True(blVoucher.SaveDetails(boVoucher), blVoucher.objErr.ErrorMessage);
+            using (frmCreateCostCentre frmCentre = new frmCreateCostCentre())
+            {
+                frmCentre.Show();
+                frmCentre.FindDetails(boCentre.Number);
+                lstDialogs.Clear();
+                frmCentre.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "&Delete").PerformClick();
+            }
+            tmrAnswer.Dispose();
+            Assert.Equal(3, lstDialogs.Count);
+            Assert.StartsWith("Master value already in use", MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            Assert.Equal(1, BLDataAccess.ExecuteDataQuery("SELECT CostCentreNumber FROM MstrCostCentres WHERE CostCentreNumber = " + boCentre.Number).Rows.Count);
+        }
+
+        [Fact]
+        public void ABookEntryFoundAgainShowsItsLedgerNamesAndSavesUnchanged()
+        {
+            long lngFees = CreateLedger("Library Fees 28", 41);
+            long lngCourier = CreateLedger("Courier 28", 41);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            using (frmBookEntry frmBook = new frmBookEntry())
+            {
+                frmBook.Show();
+                DataGridView dgvDetails = Field<DataGridView>(frmBook, "dgvDetails");
+                Field<Control>(frmBook, "mskTransDate").Text = "11/04/2026";
+                dgvDetails.Rows.Add("Library Fees 28", "May fees", 300, 0);
+                dgvDetails.Rows.Add("Courier 28", "Parcel", 0, 25);
+                frmBook.SaveDetails();
+                string strLines = "SELECT TransHeadNumber, LedgerNumberBook, LedgerNumberHead, TransNarration, ReceiptAmount, PaymentAmount FROM TransLedgerDetails WHERE LedgerNumberHead IN (" + lngFees + ", " + lngCourier + ") ORDER BY LedgerNumberHead";
+                DataTable dtSaved = BLDataAccess.ExecuteDataQuery(strLines);
+                frmBook.FindDetails(BasicTools.BLL.BLCommon.UnboxLongInt(dtSaved.Rows[0]["TransHeadNumber"]));
+                Assert.Equal(new object[] { "Library Fees 28", "Courier 28" }, dgvDetails.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["LedgerNumberHead"].Value));
+                frmBook.SaveDetails();
+                DataTable dtAgain = BLDataAccess.ExecuteDataQuery(strLines);
+                Assert.Equal(dtSaved.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)), dtAgain.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            }
+            tmrAnswer.Dispose();
+            Assert.Empty(lstDialogs);
+        }
     }
 }

@@ -137,7 +137,9 @@ namespace Accounts.UIL
                 foreach (BOTransLedgerDetails boItem in new BLTransLedgerDetails().FindDetails(lngTransHeadNumber))
                 {
                     cboBooks.SelectedValue = (int)boItem.LedgerNumberBook;    // for Mono, which matches a combo value by type
-                    dgvDetails.Rows.Add(boItem.LedgerNumberHead, boItem.TransNarration, boItem.ReceiptAmount, boItem.PaymentAmount);
+                    object objHead = boItem.LedgerNumberHead;
+                    foreach (DataRow drLedger in ((DataTable)colLedger.DataSource).Rows) if (BLCommon.UnboxLongInt(drLedger["NumberColumn"]) == boItem.LedgerNumberHead) objHead = drLedger["NameColumn"];    // for Mono, whose cell holds the ledger's name
+                    dgvDetails.Rows.Add(objHead, boItem.TransNarration, boItem.ReceiptAmount, boItem.PaymentAmount);
                 }
             }
             catch (Exception ex)

@@ -72,6 +72,16 @@ namespace Accounts.UIL
             return blMain.SaveDetails(boMain);
         }
 
+        protected override MasterTools.BOL.BOMasterBasic DeleteRecord
+        {
+            get { return boMain; }
+        }
+
+        protected override bool DeleteMaster()
+        {
+            return blMain.DeleteDetails(boMain);
+        }
+
         protected override DataTable SearchTable()
         {
             return blMain.SearchDetails();

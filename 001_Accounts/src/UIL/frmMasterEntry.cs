@@ -8,9 +8,9 @@ namespace Accounts.UIL
     /// <summary>
     /// The frame the Accounts master screens share (asset items, credit cards, cost centres,
     /// ledgers, ledger groups): a title strip, captioned fields in rows of 34 (one or two
-    /// columns), New/Save/Find/Close at the bottom, the search pop-up over SearchTable, and the
-    /// save with its message or error. Each screen builds its fields and reads, saves and shows
-    /// its own record.
+    /// columns), New/Save/Find/Delete/Close at the bottom, the search pop-up over SearchTable, the
+    /// save with its message or error and the delete with its two questions. Each screen builds its
+    /// fields and reads, saves, shows and deletes its own record.
     /// </summary>
     public class frmMasterEntry : WinFormMaster
     {
@@ -65,16 +65,17 @@ namespace Accounts.UIL
         }
 
         /// <summary>
-        /// New, Save, Find and Close in a strip at the bottom.
+        /// New, Save, Find, Delete (on a screen that deletes) and Close in a strip at the bottom.
         /// </summary>
         protected void AddButtons()
         {
             FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Height = 40;
-            foreach (var btnItem in new[] { Tuple.Create("&New", (Action)NewDetails), Tuple.Create("&Save", (Action)SaveDetails), Tuple.Create("&Find", (Action)SearchDetails), Tuple.Create("&Close", (Action)Close) })
+            foreach (var btnItem in new[] { Tuple.Create("&New", (Action)NewDetails), Tuple.Create("&Save", (Action)SaveDetails), Tuple.Create("&Find", (Action)SearchDetails), Tuple.Create("&Delete", (Action)DeleteDetails), Tuple.Create("&Close", (Action)Close) })
             {
-                Button btnAction = new Button { Text = btnItem.Item1, Size = new System.Drawing.Size(90, 30) };
+                if (btnItem.Item1 == "&Delete" && DeleteRecord == null) continue;
+                Button btnAction = new Button { Text = btnItem.Item1, Size = new System.Drawing.Size(76, 30) };
                 Action actClick = btnItem.Item2;
                 btnAction.Click += (s, e) => actClick();
                 pnlButtons.Controls.Add(btnAction);
@@ -168,6 +169,53 @@ namespace Accounts.UIL
             finally
             {
                 frmSearch.Dispose();    // for Mono: left to the finalizer, an owned dialog's Dispose ends the program
+            }
+        }
+
+        #endregion
+
+        #region Delete
+
+        /// <summary>
+        /// The record the screen deletes (found, or new and refused); null on a screen that deletes nothing.
+        /// </summary>
+        protected virtual MasterTools.BOL.BOMasterBasic DeleteRecord
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Deletes DeleteRecord; false (with BLMaster.objErr) when refused, e.g. a master in use.
+        /// </summary>
+        protected virtual bool DeleteMaster()
+        {
+            return false;
+        }
+
+        public override void DeleteDetails()
+        {
+            MasterTools.BOL.BOMasterBasic boDelete = DeleteRecord;
+            try
+            {
+                if (boDelete == null) return;
+                // Two questions from DeleteConfirmation, No the default button, as frmCreateLedger asks.
+                boDelete.DelConfirmation = 0;
+                while (boDelete.DelConfirmation < 2)
+                {
+                    if (DialogResult.No == MessageBox.Show(new BLMaster().DeleteConfirmation(boDelete), "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)) return;
+                }
+                if (DeleteMaster())
+                {
+                    NewDetails();
+                }
+                else
+                {
+                    MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
