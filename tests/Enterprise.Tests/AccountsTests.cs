@@ -466,6 +466,15 @@ namespace Enterprise.Tests
                 Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT AssetItemNumber FROM MstrAssetItem WHERE AssetItemNumber = " + lngAsset).Rows.Count);
                 frmAsset.Close();
             }
+            BOMstrCreditCards boCard = new BOMstrCreditCards { Code = "RUPAY28", Name = "Rupay 28", Status = 1, AccountType = 3, LedgerNumber = CreateLedger("Rupay Settlement 28", 12) };
+            Assert.True(new BLMstrCreditCards().SaveDetails(boCard), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            using (frmCreateCreditCard frmCard = new frmCreateCreditCard())
+            {
+                frmCard.Show();
+                frmCard.FindDetails(boCard.Number);
+                frmCard.DeleteDetails();
+            }
+            Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT CreditCardNumber FROM MstrCreditCards WHERE CreditCardNumber = " + boCard.Number).Rows.Count);
 
             BOMstrCostCentres boCentre = new BOMstrCostCentres { Code = "HALL28", Name = "Hall 28", Status = 1 };
             Assert.True(new BLMstrCostCentres().SaveDetails(boCentre), MasterTools.BLL.BLMaster.objErr.ErrorMessage);

@@ -241,14 +241,14 @@ namespace Accounts.DAL
         }
 
         /// <summary>
-        /// The value passed in is matched against LedgerNumberCard, not CreditCardNumber.
+        /// Deletes the card whose CreditCardNumber is the value passed in.
         /// </summary>
         public bool DeleteDetails(long lngKeyNumber)
         {
             try
             {
                 bool blnRetun;
-                string strSql = "DELETE FROM MstrCreditCards WHERE (LedgerNumberCard = " + lngKeyNumber + ")";
+                string strSql = "DELETE FROM MstrCreditCards WHERE (CreditCardNumber = " + lngKeyNumber + ")";
 
                 blnRetun = BLDataAccess.ExecuteNonQuery(strSql);
                 DAMaster.objErr = BLDataAccess.objErr;
