@@ -142,5 +142,53 @@ namespace Enterprise.Tests
             Assert.Equal(2.5, boLine.CGSTAmount, 2);
             Assert.Equal(105, boLine.ItemTotalAmount, 2);
         }
+
+        [Fact]
+        public void TheShippedLedgersReachProfitAndLossAndTheBalanceSheetAndInventoryPostsToShippedLedgers()
+        {
+            string strFile = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(strFile, "bin", "DBUpdate.xml"))) strFile = Path.GetDirectoryName(strFile.TrimEnd(Path.DirectorySeparatorChar));
+            strFile = Path.Combine(strFile, "bin", "DBUpdate.xml");
+            Assert.True(BLDataAccess.UpdateDatabase(strFile));
+            Assert.True(BLDataAccess.UpdateConfiguration(Path.Combine(Path.GetDirectoryName(strFile), "DBConfig.xml")), BLDataAccess.objErr.ErrorMessage);
+            Assert.True(new Accounts.BLL.BLMstrLedger().UpdateDatabaseStructure());
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.YearNumber = 1;
+            BOGlobal.DateYearStart = BOGlobal.DateReportStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateYearStop = BOGlobal.DateReportStop = new DateTime(2027, 3, 31);
+
+            // Journal Dr Ravi (Sundry Debtors) 800 / Cr Sales 800, saved as Journal Entry saves it (the
+            // debit ledger as Head): profit and loss shows Sales and the balance sheet's net profit.
+            Accounts.BOL.BOMstrLedger boRavi = new Accounts.BOL.BOMstrLedger { Code = "RAVI28", Name = "Ravi 28", Status = 1, LedgerGroupNumber = (int)Accounts.BOL.eAccGroups.Debtors, OpeningType = "", OpeningBalance = 0 };
+            Assert.True(new Accounts.BLL.BLMstrLedger().SaveDetails(boRavi), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            Accounts.BLL.BLTransLedgerMain blJournal = new Accounts.BLL.BLTransLedgerMain((int)Accounts.BOL.eAccTransTypes.JournalEntry);
+            Accounts.BOL.BOTransLedgerMain boJournal = new Accounts.BOL.BOTransLedgerMain((int)Accounts.BOL.eAccTransTypes.JournalEntry) { YearNumber = 1, SeriesNumber = 1, LedgerNumberBook = (int)Accounts.BOL.eAccLedgers.Sales, LedgerNumberHead = boRavi.Number, TransactionAmount = 800, TransactionRemarks = "Issue 28", TransactionDate = "'10/Apr/2026'", ReconcileDate = "'10/Apr/2026'" };
+            boJournal.TransHeadNumber = blJournal.NextKeyNumber(boJournal);
+            boJournal.TransactionNumber = blJournal.NextTransNumber(boJournal);
+            Assert.True(blJournal.SaveDetails(boJournal), blJournal.objErr.ErrorMessage);
+            Func<Accounts.BOL.eRptGroups, DataTable> Report = enmReport =>
+            {
+                Accounts.BLL.BLReportAccounts blReport = new Accounts.BLL.BLReportAccounts();
+                TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)enmReport };
+                blReport.ReportInitialize(boReport);
+                boReport.ReportTypeNumber = 2;
+                return blReport.ShowReport(boReport);
+            };
+            DataTable dtbProfit = Report(Accounts.BOL.eRptGroups.TradingProfitLoss);
+            Assert.Equal(800, Convert.ToDouble(dtbProfit.Select("CreditLedger = 'Sales'").Single()["CreditAmount"]));
+            Assert.Equal(800, Convert.ToDouble(dtbProfit.Select("DebitLedger = 'Net Profit'").Single()["DebitAmount"]));
+            Assert.Equal(800, Convert.ToDouble(Report(Accounts.BOL.eRptGroups.BalanceSheet).Select("DebitLedger = 'Net Profit'").Single()["DebitAmount"]));
+
+            // Every shipped ledger stands under a group of a primary group (1, 2 balance sheet; 3 to 6
+            // trading and profit and loss), and every ledger an inventory posting names is shipped.
+            Assert.Empty(BLDataAccess.ExecuteDataQuery("SELECT MstrLedger.LedgerNumber FROM MstrLedger LEFT OUTER JOIN MstrLedgerGroup ON MstrLedger.LedgerGroupNumber = MstrLedgerGroup.LedgerGroupNumber WHERE (MstrLedger.LedgerNumber < 10001) AND NOT (MstrLedgerGroup.LedgerGroupNumberParent IN (1, 2, 3, 4, 5, 6))").Rows);
+            DataTable dtbLedgers = BLDataAccess.ExecuteDataQuery("SELECT LedgerNumber FROM MstrLedger");
+            foreach (int intType in new[] { 101, 102, 103, 104, 105, 106 })
+            {
+                Inventory.BLL.AccountPosting objAcc = new Inventory.BLL.BLTransInventoryHead().InventoryLedgers(intType);
+                foreach (System.Reflection.PropertyInfo piLedger in typeof(Inventory.BLL.AccountPosting).GetProperties())
+                    Assert.True(dtbLedgers.Select("LedgerNumber = " + piLedger.GetValue(objAcc)).Length == 1, intType + " " + piLedger.Name);
+            }
+        }
     }
 }
