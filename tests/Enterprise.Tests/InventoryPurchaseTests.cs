@@ -333,5 +333,59 @@ namespace Enterprise.Tests
                 Assert.Equal(240, BasicTools.BLL.BLCommon.UnboxDouble(frmConversion.Controls.Find("txtTransAmount", true)[0].Text));
             }
         }
+
+        static BOTransStockConversion SavedConversion(int intItemFrom, int intItemTo, int intSeries)
+        {
+            // 1 of one item converted into 1 of another, at MRP.
+            BLTransStockConversion blConversion = new BLTransStockConversion();
+            BOTransStockConversion boConversion = new BOTransStockConversion { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = intSeries, TransactionDate = "'13/Apr/2026'", DocumentDate = "null", PriceTypeNumber = (int)ePriceType.MRP };
+            boConversion.TransHeadNumber = blConversion.NextKeyNumber(boConversion);
+            boConversion.TransactionNumber = blConversion.NextTransNumber(boConversion);
+            boConversion.TransDetails.Add(new BOTransStockDetails { ItemNumber = intItemFrom, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1 });
+            boConversion.TransServices.Add(new BOTransStockDetails { ItemNumber = intItemTo, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1 });
+            Assert.True(blConversion.SaveDetails(boConversion), blConversion.objErr.ErrorMessage);
+            return boConversion;
+        }
+
+        [Fact]
+        public void StockAdjustSavesItsLinesAfterAStockConversionIsSavedAndFound()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (13, 'SALT', 'Salt', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (15, 'BRINE', 'Brine', 1, 1)");
+            BOTransStockConversion boConversion = SavedConversion(15, 13, 1);
+            BLTransStockHead blStock = new BLTransStockHead();
+            foreach (bool blnFound in new[] { false, true })
+            {
+                // The conversion screen reads its produced lines from the service table.
+                if (blnFound) new BLTransStockDetails().FindDetails(boConversion, (byte)110);
+                BOTransStockHead boAdjust = new BOTransStockAdjustHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'13/Apr/2026'" };
+                boAdjust.TransHeadNumber = blStock.NextKeyNumber(boAdjust);
+                boAdjust.TransactionNumber = blStock.NextTransNumber(boAdjust);
+                boAdjust.TransDetails.Add(new BOTransStockDetails { ItemNumber = 13, UnitNumber = 1, ItemQuantity = 5, StockQuantity = 5, BasicQuantity = 1, NetUnitPrice = 2, GrossAmount = 10 });
+                Assert.True(blStock.SaveDetails(boAdjust), blStock.objErr.ErrorMessage);
+                Assert.Equal(1, Convert.ToInt32(BLDataAccess.ExecuteDataQuery("SELECT COUNT(*) AS N FROM TransStockAdjustDetails WHERE TransHeadNumber = " + boAdjust.TransHeadNumber).Rows[0]["N"]));
+            }
+            // 1 made by the conversion and 5 by each adjust.
+            Assert.Equal(11, new BLMstrItemDetails().FindCurrentStock(13));
+        }
+
+        [Fact]
+        public void FoundStockConversionKeepsItsPriceTypeThroughASave()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (14, 'SUGAR', 'Sugar', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (16, 'CANE', 'Cane', 1, 1)");
+            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Kitchen", Code = "KT", Remarks = "", Status = 1 };
+            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            BOTransStockConversion boConversion = SavedConversion(16, 14, (int)boSeries.Number);
+            using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+            {
+                frmConversion.Show();
+                frmConversion.FindDetails(boConversion.TransHeadNumber);
+                Assert.Equal("MRP", frmConversion.Controls.Find("cboPriceType", true)[0].Text);
+                frmConversion.SaveDetails();
+            }
+            Assert.Equal(3, Convert.ToInt32(BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber FROM TransConvertionHead WHERE TransHeadNumber = " + boConversion.TransHeadNumber).Rows[0][0]));
+        }
     }
 }

@@ -114,6 +114,7 @@ namespace Inventory.BLL
                         // The stock head is passed on as its basic transaction type, so the detail
                         // save gets the head values through the same object.
                         boInvTrans = boMain;
+                        DATransStockDetails.TransTypeDetails = 0;      // static: a Stock Conversion leaves 110 (its service table) there
                         blnValue = daDetails.SaveDetails(boMain.TransDetails, boInvTrans);
                         // The detail error state is read from a static field on
                         // DATransStockDetails, not from the daDetails instance.

@@ -135,6 +135,12 @@ namespace Inventory.DAL
                     boMain.CustomerName = BLCommon.UnboxString(dtblSalesRecords.Rows[0]["CustomerName"], 250).Trim();
                     boMain.TransactionAmount = BLCommon.UnboxDouble(dtblSalesRecords.Rows[0]["TransactionAmount"]);
                     boMain.TransactionRemarks = BLCommon.UnboxString(dtblSalesRecords.Rows[0]["TransactionRemarks"], 250).Trim();
+                    boMain.PriceTypeNumber = BLCommon.UnboxInteger(dtblSalesRecords.Rows[0]["PriceTypeNumber"]);
+                    boMain.DocumentNumber = BLCommon.UnboxString(dtblSalesRecords.Rows[0]["DocumentNumber"], 250).Trim();
+                    boMain.DocumentDate = BLCommon.UnboxString(dtblSalesRecords.Rows[0]["DocumentDate"], 250);
+                    boMain.InvoiceExpense = BLCommon.UnboxDouble(dtblSalesRecords.Rows[0]["InvoiceExpense"]);
+                    boMain.OtherCharges = BLCommon.UnboxDouble(dtblSalesRecords.Rows[0]["OtherCharges"]);
+                    boMain.TransDescription = BLCommon.UnboxString(dtblSalesRecords.Rows[0]["TransDescription"], 250).Trim();
                 }
                 
                 return blnFindDetails;

@@ -23,8 +23,8 @@ namespace Inventory.DAL
         /// </summary>
         public static BOError objErr = new BOError();
         /// <summary>
-        /// Static, so it is shared by all instances. FindDetails(BOTransBasic, byte) sets it, and
-        /// SaveDetails and SeekDetails read whatever value the last such call left. A value of 110
+        /// Static, so it is shared by all instances. FindDetails(BOTransBasic, byte) and the stock
+        /// and conversion saves set it, and SaveDetails and SeekDetails read the value last set. A value of 110
         /// switches both methods to the service table.
         /// </summary>
         public static byte TransTypeDetails { get; set; }

@@ -606,13 +606,11 @@ namespace Inventory.UIL
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panHeader);
             this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.KeyPreview = true;
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "frmTransStockConversion";
             this.Text = "Stock Conversion";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.frmStockConversion_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmTransStockConversion_KeyDown);
             this.panHeader.ResumeLayout(false);
             this.panHeader.PerformLayout();
             this.panel1.ResumeLayout(false);

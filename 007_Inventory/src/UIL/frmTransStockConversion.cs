@@ -633,7 +633,7 @@ namespace Inventory.UIL
                     // Taken from the loaded entry, so Save and Delete treat it as existing.
                     blnEditMode = boHead.EditMode;
                     cboSeries.SelectedValue = (short)boHead.SeriesNumber;      // for Mono, which matches a combo value by type: series numbers are smallint
-                    cboPriceType.SelectedValue = boHead.PriceTypeNumber;
+                    cboPriceType.SelectedValue = (byte)boHead.PriceTypeNumber;      // for Mono, which matches a combo value by type: the price type list holds bytes
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
 
                     mskTransDate.Text = BLCommon.DateDataBoxing(boHead.TransactionDate);
@@ -1254,10 +1254,6 @@ namespace Inventory.UIL
                 SaveDetails();
             }
             catch (Exception) { }
-        }
-        private void frmTransStockConversion_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.F9 && !e.Shift) SaveDetails();
         }
         private void tsmItemSearch_Click(object sender, EventArgs e)
         {
