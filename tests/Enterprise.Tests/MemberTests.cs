@@ -227,5 +227,56 @@ namespace Enterprise.Tests
             Assert.True(boLatest.IsCharged);
             Assert.Equal(new DateTime(2027, 4, 30), Convert.ToDateTime(boLatest.ChargeStop).Date);
         }
+    
+
+        /// <summary>Member (Edit > Member): a found member of the second type shows its type, and a save unchanged keeps it.</summary>
+        [Fact]
+        public void FoundMemberShowsItsTypeAndASaveKeepsIt()
+        {
+            MemberType("TG", 1);
+            BOMstrMemberType boLife = MemberType("TL", 1);
+            BOMstrMember boMember = new BOMstrMember { Name = "Lakshmi", Code = "TL1", Status = 1, MemberTypeNumber = (int)boLife.Number };
+            Assert.True(new BLMstrMember().SaveDetails(boMember), BLMstrMember.objErr.ErrorMessage);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (Member.UIL.frmMemberDetails frmMember = new Member.UIL.frmMemberDetails())
+            {
+                frmMember.Show();
+                System.Windows.Forms.Application.DoEvents();
+                frmMember.FindDetails(boMember.Number);
+                Assert.Equal("Type TL", ((System.Windows.Forms.ComboBox)typeof(Member.UIL.frmMemberMaster).GetField("cboMemberType", bflField).GetValue(frmMember)).Text);
+                typeof(Member.UIL.frmMemberDetails).GetMethod("AssignDetails", bflField).Invoke(frmMember, null);
+                Assert.True((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null), BLMstrMember.objErr.ErrorMessage);
+            }
+            Assert.Equal(boLife.Number, (long)DataAccess.BLL.BLDataAccess.ExecuteScalarQuery("SELECT MemberTypeNumber FROM MstrMember WHERE MemberCode = 'TL1'"));
+        }
+
+        /// <summary>Member with family: a letter in a family row's number column is refused with the reason, the rows stay, and the member saves once it is corrected.</summary>
+        [Fact]
+        public void FamilyRowWithALetterInANumberColumnIsRefusedUntilCorrected()
+        {
+            BOMstrMemberType boType = MemberType("FLT", 1);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (Member.UIL.frmMemberDetails frmMember = new Member.UIL.frmMemberDetails())
+            {
+                frmMember.Show();
+                System.Windows.Forms.Application.DoEvents();
+                System.Windows.Forms.DataGridView dgvFamily = (System.Windows.Forms.DataGridView)typeof(Member.UIL.frmMemberDetails).GetField("dgvFamily", bflField).GetValue(frmMember);
+                System.Windows.Forms.ComboBox cboType = (System.Windows.Forms.ComboBox)typeof(Member.UIL.frmMemberMaster).GetField("cboMemberType", bflField).GetValue(frmMember);
+                cboType.SelectedIndex = cboType.FindStringExact("Type FLT");
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtCode", bflField).GetValue(frmMember)).Text = "FL1";
+                ((System.Windows.Forms.TextBox)typeof(Member.UIL.frmMemberMaster).GetField("txtName", bflField).GetValue(frmMember)).Text = "Radha";
+                dgvFamily.Rows.Add("Gopal", "F");
+                typeof(Member.UIL.frmMemberDetails).GetMethod("AssignDetails", bflField).Invoke(frmMember, null);
+                Assert.False((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null));
+                Assert.Contains("MemberGender", BLMstrMember.objErr.ErrorMessage);
+                Assert.Equal(0, DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT MemberNumber FROM MstrMember WHERE MemberCode = 'FL1'").Rows.Count);
+
+                dgvFamily[dgvFamily.Columns["MemberGender"].Index, 0].Value = "2";
+                Assert.True((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null), BLMstrMember.objErr.ErrorMessage);
+            }
+            DataTable dtbFamily = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT F.MemberName, F.MemberGender FROM MstrMemberFamily F INNER JOIN MstrMember M ON M.MemberNumber = F.MemberNumber WHERE M.MemberCode = 'FL1'");
+            Assert.Equal("Gopal", dtbFamily.Rows[0][0].ToString());
+            Assert.Equal(2, Convert.ToInt32(dtbFamily.Rows[0][1]));
+        }
     }
 }

@@ -303,3 +303,44 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>The service invoice screen's save: a quotation posts nothing to the accounts, a cash service receipt posts.</summary>
+    [Collection("Database")]
+    public class ServiceInvoiceScreenTests : IClassFixture<AccountsDatabase>
+    {
+        public ServiceInvoiceScreenTests(AccountsDatabase dbAccounts)
+        {
+            dbAccounts.Connect();
+        }
+
+        [Fact]
+        public void QuotationPostsNothingWhileACashReceiptPosts()
+        {
+            BOServiceMaster boService = new BOServiceMaster { Code = "QTS", Name = "Quoted Service", Status = 1, ServiceAmount = 100, GSTRate = 18 };
+            Assert.True(new BLMstrServices().SaveDetails(boService), BLMstrServices.objErr.ErrorMessage);
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2027, 3, 31);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            foreach (BOTransServiceHead boType in new BOTransServiceHead[] { new BOTransServiceQuotationHead(), new BOTransServiceReceiptHead() })
+            {
+                using (ServiceInvoice.UIL.frmServiceItemInvoice frmInvoice = new ServiceInvoice.UIL.frmServiceItemInvoice { boMain = boType })
+                {
+                    frmInvoice.Show();
+                    ((System.Windows.Forms.DateTimePicker)typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetField("dtpDate", bflField).GetValue(frmInvoice)).Value = new DateTime(2026, 5, 2);
+                    ((System.Windows.Forms.TextBox)typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetField("txtCustomer", bflField).GetValue(frmInvoice)).Text = "Quoted Customer";
+                    BOTransServiceDetails boLine = new BOTransServiceDetails();
+                    new BLTransServiceDetails { TaxCalculation = 1, TransSeriesType = 1 }.SearchServiceDetails(boLine, boService);
+                    ((List<BOTransServiceDetails>)typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetField("lboServices", bflField).GetValue(frmInvoice)).Insert(0, boLine);
+                    typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetMethod("AssignHeadDetails", bflField).Invoke(frmInvoice, null);
+                    BLTransServiceHead blHead = new BLTransServiceHead();
+                    Assert.True(blHead.SaveDetails(frmInvoice.boMain), blHead.objErr.ErrorMessage);
+                    string strWhere = " WHERE TransTypeNumber = " + frmInvoice.boMain.TransTypeNumber + " AND TransHeadNumber = " + frmInvoice.boMain.TransHeadNumber;
+                    Assert.Equal(boType is BOTransServiceReceiptHead, DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM AccTransaction" + strWhere).Rows.Count > 0);
+                }
+            }
+        }
+    }
+}

@@ -123,7 +123,7 @@ namespace Member.UIL
             boMain = boShow;
             if (boMain.EditMode)
             {
-                cboMemberType.SelectedValue = boMain.MemberTypeNumber;
+                cboMemberType.SelectedValue = (byte)boMain.MemberTypeNumber;      // for Mono, which matches a combo value by type: member type numbers are tinyint
             }
             txtCode.Text = boMain.Code;
             txtName.Text = boMain.Name;

@@ -237,7 +237,7 @@ namespace ServiceInvoice.UIL
             }
             boMain.TransactionAmount = Math.Round(dblTotal, 0);
             boMain.RoundOffAmount = Math.Round(boMain.TransactionAmount - dblTotal, 2);
-            boMain.AccountTransaction = true;
+            boMain.AccountTransaction = boMain.TransTypeNumber != (int)ENTransType.ServiceQuotation;      // a quotation posts nothing to the accounts
             boMain.TransDetails = lboServices.Where(item => item.ServiceNumber != 0).ToList();
         }
 
