@@ -273,6 +273,16 @@ namespace Enterprise.Tests
 
                 dgvFamily[dgvFamily.Columns["MemberGender"].Index, 0].Value = "2";
                 Assert.True((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null), BLMstrMember.objErr.ErrorMessage);
+
+                // A letter typed into the found member's saved row is refused as well.
+                frmMember.FindDetails(Convert.ToInt64(DataAccess.BLL.BLDataAccess.ExecuteScalarQuery("SELECT MemberNumber FROM MstrMember WHERE MemberCode = 'FL1'")));
+                dgvFamily.Focus();
+                dgvFamily.CurrentCell = dgvFamily[dgvFamily.Columns["MemberAge"].Index, 0];
+                dgvFamily.BeginEdit(true);
+                dgvFamily.EditingControl.Text = "X";
+                typeof(Member.UIL.frmMemberDetails).GetMethod("AssignDetails", bflField).Invoke(frmMember, null);
+                Assert.False((bool)typeof(Member.UIL.frmMemberDetails).GetMethod("SaveMember", bflField).Invoke(frmMember, null));
+                Assert.Contains("MemberAge", BLMstrMember.objErr.ErrorMessage);
             }
             DataTable dtbFamily = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT F.MemberName, F.MemberGender FROM MstrMemberFamily F INNER JOIN MstrMember M ON M.MemberNumber = F.MemberNumber WHERE M.MemberCode = 'FL1'");
             Assert.Equal("Gopal", dtbFamily.Rows[0][0].ToString());
