@@ -106,6 +106,8 @@ namespace Enterprise.Tests
         {
             BasicTools.BOL.BOGlobal.UserTypeNumber = 1;
             BasicTools.BOL.BOGlobal.YearNumber = 1;
+            BasicTools.BOL.BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            BasicTools.BOL.BOGlobal.DateYearStop = new DateTime(2027, 3, 31);
             using (Member.UIL.frmMemberJournal frmJournal = new Member.UIL.frmMemberJournal((int)Accounts.BOL.eTransactionTypes.MemberReceiptJournal))
             {
                 frmJournal.Show();
