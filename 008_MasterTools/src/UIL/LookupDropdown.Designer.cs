@@ -67,6 +67,7 @@ namespace MasterTools.UIL
 			this.dgvLookup.RowHeadersVisible = false;
 			dataGridViewCellStyle3.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.dgvLookup.RowsDefaultCellStyle = dataGridViewCellStyle3;
+			this.dgvLookup.RowTemplate.Height = 28;      // for Mono: rows are not sized to the 12 pt font, and a row too low draws no text
 			this.dgvLookup.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.dgvLookup.Size = new System.Drawing.Size(220, 113);
 			this.dgvLookup.TabIndex = 8;

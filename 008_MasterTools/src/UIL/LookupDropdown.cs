@@ -126,6 +126,7 @@ namespace MasterTools.UIL
 						return;
 					}
 					dv.RowFilter = BLGeneral.RowFilterCondition(this.txtLookup.Text, 1);
+					IntPtr ptrGrid = dgvLookup.Handle;      // for Mono: making the grid's handle (when it is first shown) makes the bound columns anew, losing the width and hidden columns set below
 					dgvLookup.DataSource = dv;
 					// The table must have NameColumn and NumberColumn. If either is missing, the
 					// indexer throws and the error is shown in a message box.

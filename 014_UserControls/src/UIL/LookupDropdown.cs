@@ -217,6 +217,7 @@ namespace UserControls.UIL
                 if (dtTable.Columns.Count == 0) return;
                 dvPersons.RowFilter = BasicTools.BLL.BLGeneral.RowFilterCondition(txtLookup.Text, 1);
 
+                IntPtr ptrGrid = dgvLookup.Handle;      // for Mono: making the grid's handle (when it is first shown) makes the bound columns anew, losing the width and hidden columns set below
                 dgvLookup.DataSource = dvPersons;
                 // These lines must follow the DataSource assignment, because binding regenerates
                 // the columns. LookupData must have columns named NameColumn and NumberColumn.
