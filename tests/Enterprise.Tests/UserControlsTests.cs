@@ -249,5 +249,27 @@ namespace Enterprise.Tests
                 frmTest.Close();
             }
         }
+        [Fact]
+        public void LedgerLookupListsOnlyNamesInRowsTallEnoughForItsFont()
+        {
+            using (Form frmHost = new Form())
+            {
+                // The Journal's ledger drop-down, first opened on a shown form as the screen does.
+                MasterTools.UIL.LookupDropdown lupLedger = new MasterTools.UIL.LookupDropdown();
+                frmHost.Controls.Add(lupLedger);
+                lupLedger.LookupData = Lookup();
+                frmHost.Show();
+                lupLedger.txtLookup.Text = "Bank";
+                DataGridView dgvLookup = (DataGridView)lupLedger.Controls["dgvLookup"];
+                Assert.True(dgvLookup.Visible);
+                Assert.Equal(2, dgvLookup.Rows.Count);
+                Assert.False(dgvLookup.Columns["NumberColumn"].Visible);
+                Assert.False(dgvLookup.Columns["CodeColumn"].Visible);
+                Assert.Equal(lupLedger.txtLookup.Width, dgvLookup.Columns["NameColumn"].Width);
+                // Mono draws no text in a row lower than this (19 px font: 26 blank, 28 shown).
+                Assert.True(dgvLookup.Rows[0].Height >= dgvLookup.RowsDefaultCellStyle.Font.Height + 9);
+                frmHost.Close();
+            }
+        }
     }
 }
