@@ -387,5 +387,28 @@ namespace Enterprise.Tests
             }
             Assert.Equal(3, Convert.ToInt32(BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber FROM TransConvertionHead WHERE TransHeadNumber = " + boConversion.TransHeadNumber).Rows[0][0]));
         }
+
+        [Fact]
+        public void PurchaseOpensInTheDefaultSeriesOfInventorySettings()
+        {
+            // Two series, the second saved as the purchase default (a byte) by Inventory Settings; the list holds smallints.
+            GeneralTools.BOL.BOMstrSeries boSeries = null;
+            foreach (string strName in new[] { "Retail Purchase", "Wholesale Purchase" })
+            {
+                boSeries = new GeneralTools.BOL.BOMstrSeries { Name = strName, Code = strName.Substring(0, 2), Remarks = "", Status = 1 };
+                boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+                Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            }
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            OptionInventory.Purchase.DefaultSeries = (byte)boSeries.Number;
+            Assert.True(new BLConfigOptionInventory().SaveDetails((int)eTransInventory.Purchase, (byte)eInvOptType.All), BLConfigOptionInventory.objErr.ErrorMessage);
+            new BLConfiguration().ReadSettings(new ProgressBar());
+            using (Inventory.UIL.frmMDIMain frmMain = new Inventory.UIL.frmMDIMain())
+            {
+                frmMain.Show();
+                Inventory.EAL.EAInventory.PurchaseTransaction((int)eTransTypes.Purchase);
+                Assert.Equal("Wholesale Purchase", frmMain.ActiveMdiChild.Controls.Find("cboSeries", true)[0].Text);
+            }
+        }
     }
 }

@@ -120,7 +120,7 @@ namespace Inventory.UIL
                 if (BlnAdd)
                 {
                     cboOptionCounter.Text = boOption.CounterName;
-                    cboSeries.SelectedValue = boOption.DefaultSeries;
+                    cboSeries.SelectedValue = (short)boOption.DefaultSeries;      // for Mono, which matches a combo value by type: series numbers are smallint
                     cboAccType.SelectedValue = boOption.DefaultACType;
                     cboPriceType.SelectedValue = boOption.DefaultPRType;
                 }

@@ -210,7 +210,7 @@ namespace Inventory.UIL
                     blnEditMode = boHead.EditMode;
                     boHead.PrivilegeValue = strPrivilegeValue;
 
-                    cboSeries.SelectedValue = boHead.SeriesNumber;
+                    cboSeries.SelectedValue = (short)boHead.SeriesNumber;      // for Mono, which matches a combo value by type: series numbers are smallint
                     txtTransNumber.Text = boHead.TransactionNumber.ToString();
                     mskTransDate.Text = BLCommon.DateDataBoxing(boHead.TransactionDate);
                     lblUser.Text = "Counter: " + boHead.CounterCreated + "\nUser: " + boHead.UserNameCreated;

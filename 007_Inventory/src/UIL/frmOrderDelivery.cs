@@ -179,7 +179,7 @@ namespace Inventory.UIL
                 GridColumnItemDropdown();
                 // The default series is tried first. If the list holds exactly one series it is
                 // forced, so a missing or invalid default still leaves a usable selection.
-                cboSeries.SelectedValue = boOption.DefaultSeries;
+                cboSeries.SelectedValue = (short)boOption.DefaultSeries;      // for Mono, which matches a combo value by type: series numbers are smallint
                 if (cboSeries.Items.Count == 1)
                 {
                     cboSeries.SelectedIndex = 0;

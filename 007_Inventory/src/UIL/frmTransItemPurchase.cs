@@ -372,7 +372,7 @@ namespace Inventory.UIL
                 // The default series is set before Clear, because Clear reads
                 // cboSeries.SelectedValue to get the series number and the next transaction
                 // number.
-                cboSeries.SelectedValue = boOption.DefaultSeries;
+                cboSeries.SelectedValue = (short)boOption.DefaultSeries;      // for Mono, which matches a combo value by type: series numbers are smallint
                 // With a single series, picking index 0 makes sure a series is selected even when
                 // DefaultSeries does not match it.
                 if (cboSeries.Items.Count == 1)

@@ -408,7 +408,7 @@ namespace Inventory.UIL
                     CounterWiseSettings();
                 }
                 cboSeries.DataSource = blSeries.ListDetails(true, boOption.SeriesEnabledList);
-                cboSeries.SelectedValue = bytDefaultSeries;
+                cboSeries.SelectedValue = (short)bytDefaultSeries;      // for Mono, which matches a combo value by type: series numbers are smallint
                 // When only one series is enabled, it is selected outright. This covers the case
                 // where the default series is not in the enabled list and SelectedValue would
                 // otherwise leave nothing selected.
