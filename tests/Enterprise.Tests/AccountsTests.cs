@@ -155,9 +155,15 @@ namespace Enterprise.Tests
                 dgvDetails.Rows.Add("Tuition Fees", "April fees", 700, 0);
                 dgvDetails.Rows.Add("Postage", "Stamps", 0, 40);
                 frmBook.SaveDetails();
-                // Found again, the voucher shows its book.
-                frmBook.FindDetails(BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerDetails WHERE LedgerNumberHead = " + lngFees).Rows[0][0]));
+                string strLines = "SELECT TransHeadNumber, LedgerNumberBook, LedgerNumberHead, TransNarration, ReceiptAmount, PaymentAmount FROM TransLedgerDetails WHERE LedgerNumberHead IN (" + lngFees + ", " + lngPostage + ") ORDER BY LedgerNumberHead";
+                DataTable dtSaved = BLDataAccess.ExecuteDataQuery(strLines);
+                // Found again, the voucher shows its book and its ledgers' names; saved unchanged, its lines stay.
+                frmBook.FindDetails(BasicTools.BLL.BLCommon.UnboxLongInt(dtSaved.Rows[0]["TransHeadNumber"]));
                 Assert.NotNull(Field<ComboBox>(frmBook, "cboBooks").SelectedValue);
+                Assert.Equal(new object[] { "Tuition Fees", "Postage" }, dgvDetails.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["LedgerNumberHead"].Value));
+                frmBook.SaveDetails();
+                DataTable dtAgain = BLDataAccess.ExecuteDataQuery(strLines);
+                Assert.Equal(dtSaved.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)), dtAgain.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
             }
             tmrAnswer.Dispose();
             Assert.Empty(lstDialogs);
@@ -494,33 +500,6 @@ namespace Enterprise.Tests
             Assert.Equal(3, lstDialogs.Count);
             Assert.StartsWith("Master value already in use", MasterTools.BLL.BLMaster.objErr.ErrorMessage);
             Assert.Equal(1, BLDataAccess.ExecuteDataQuery("SELECT CostCentreNumber FROM MstrCostCentres WHERE CostCentreNumber = " + boCentre.Number).Rows.Count);
-        }
-
-        [Fact]
-        public void ABookEntryFoundAgainShowsItsLedgerNamesAndSavesUnchanged()
-        {
-            long lngFees = CreateLedger("Library Fees 28", 41);
-            long lngCourier = CreateLedger("Courier 28", 41);
-            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
-            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
-            using (frmBookEntry frmBook = new frmBookEntry())
-            {
-                frmBook.Show();
-                DataGridView dgvDetails = Field<DataGridView>(frmBook, "dgvDetails");
-                Field<Control>(frmBook, "mskTransDate").Text = "11/04/2026";
-                dgvDetails.Rows.Add("Library Fees 28", "May fees", 300, 0);
-                dgvDetails.Rows.Add("Courier 28", "Parcel", 0, 25);
-                frmBook.SaveDetails();
-                string strLines = "SELECT TransHeadNumber, LedgerNumberBook, LedgerNumberHead, TransNarration, ReceiptAmount, PaymentAmount FROM TransLedgerDetails WHERE LedgerNumberHead IN (" + lngFees + ", " + lngCourier + ") ORDER BY LedgerNumberHead";
-                DataTable dtSaved = BLDataAccess.ExecuteDataQuery(strLines);
-                frmBook.FindDetails(BasicTools.BLL.BLCommon.UnboxLongInt(dtSaved.Rows[0]["TransHeadNumber"]));
-                Assert.Equal(new object[] { "Library Fees 28", "Courier 28" }, dgvDetails.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["LedgerNumberHead"].Value));
-                frmBook.SaveDetails();
-                DataTable dtAgain = BLDataAccess.ExecuteDataQuery(strLines);
-                Assert.Equal(dtSaved.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)), dtAgain.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-            }
-            tmrAnswer.Dispose();
-            Assert.Empty(lstDialogs);
         }
     }
 }

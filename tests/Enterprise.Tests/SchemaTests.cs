@@ -103,14 +103,21 @@ namespace Enterprise.Tests
             Assert.Equal(7.5, ServiceInvoice.BOL.BOGeneralOption.PrintServiceRate);
         }
 
-        [Fact]
-        public void TheShippedRowsGivePrivilegesReminderLedgersAndDecimalsAndUpdateDatabaseAddsAMissingColumn()
+        /// <summary>Update Database and its Configuration step from the shipped files beside the programs; returns DBUpdate.xml's path.</summary>
+        static string UpdateFromShippedFiles()
         {
             string strFile = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(strFile, "bin", "DBUpdate.xml"))) strFile = Path.GetDirectoryName(strFile.TrimEnd(Path.DirectorySeparatorChar));
             strFile = Path.Combine(strFile, "bin", "DBUpdate.xml");
             Assert.True(BLDataAccess.UpdateDatabase(strFile));
             Assert.True(BLDataAccess.UpdateConfiguration(Path.Combine(Path.GetDirectoryName(strFile), "DBConfig.xml")), BLDataAccess.objErr.ErrorMessage);
+            return strFile;
+        }
+
+        [Fact]
+        public void TheShippedRowsGivePrivilegesReminderLedgersAndDecimalsAndUpdateDatabaseAddsAMissingColumn()
+        {
+            string strFile = UpdateFromShippedFiles();
 
             // Update Database gives an existing database the column it lacks.
             Assert.True(BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrBrandGroup DROP COLUMN BrandCode"));
@@ -146,11 +153,7 @@ namespace Enterprise.Tests
         [Fact]
         public void TheShippedLedgersReachProfitAndLossAndTheBalanceSheetAndInventoryPostsToShippedLedgers()
         {
-            string strFile = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(strFile, "bin", "DBUpdate.xml"))) strFile = Path.GetDirectoryName(strFile.TrimEnd(Path.DirectorySeparatorChar));
-            strFile = Path.Combine(strFile, "bin", "DBUpdate.xml");
-            Assert.True(BLDataAccess.UpdateDatabase(strFile));
-            Assert.True(BLDataAccess.UpdateConfiguration(Path.Combine(Path.GetDirectoryName(strFile), "DBConfig.xml")), BLDataAccess.objErr.ErrorMessage);
+            UpdateFromShippedFiles();
             Assert.True(new Accounts.BLL.BLMstrLedger().UpdateDatabaseStructure());
             BOGlobal.UserTypeNumber = 1;
             BOGlobal.YearNumber = 1;
