@@ -301,5 +301,22 @@ namespace Enterprise.Tests
             Assert.Equal("Litre", boFound.Name);
             Assert.Equal(boSaved.Number, boFound.Number);
         }
+
+        [Fact]
+        public void TheStateCodeMasterStoresTheCodeThatTheStateListsShow()
+        {
+            BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrStateCode (StateNumber tinyint, StateName varchar(250), StateStatus tinyint, StateCode varchar(250), StateRemarks varchar(150), StateOrder int, StateType varchar(250))");
+            DriveDialog<frmMasterDetails>(frmOpen =>
+            {
+                frmOpen.Controls["txtName"].Text = "Kerala";
+                frmOpen.Controls["txtCode"].Text = "32";
+                frmOpen.SaveDetails();
+                frmOpen.Close();
+            });
+
+            Inventory.EAL.EAInventory.CreateMasterBasic(12);
+
+            Assert.Equal("Kerala - 32", new GeneralTools.BLL.BLMstrStateCode().SearchDetails().Rows.Cast<DataRow>().Single()["NameColumn"]);
+        }
     }
 }

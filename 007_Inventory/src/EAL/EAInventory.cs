@@ -116,7 +116,7 @@ namespace Inventory.EAL
                     }
                     case 12:
                     {
-                        MasterTools.UIL.frmMasterBasic frmMaster = new MasterTools.UIL.frmMasterBasic(new GeneralTools.BOL.BOMstrStateCode());      // State Wise
+                        MasterTools.UIL.frmMasterDetails frmMaster = new MasterTools.UIL.frmMasterDetails(new GeneralTools.BOL.BOMstrStateCode());      // State Wise
                         frmMaster.ShowDialog();
                         frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                         break;
