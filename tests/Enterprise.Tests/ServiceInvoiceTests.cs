@@ -221,7 +221,8 @@ namespace Enterprise.Tests
 
             System.Data.DataTable dtbSaved = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT AccountType, LedgerNumber FROM TransServiceReceiptHead WHERE TransHeadNumber = " + boHead.TransHeadNumber);
             Assert.Equal(lngLedger, Convert.ToInt64(dtbSaved.Rows[0]["LedgerNumber"]));
-            System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT SUM(TransactionAmount) AS SumOfAmount FROM AccTransaction WHERE TransTypeNumber = 121 AND TransHeadNumber = " + boHead.TransHeadNumber);
+            // The whole amount is booked from the Customer ledger (72) to Service Receipt (121), not 121 to 121.
+            System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT SUM(TransactionAmount) AS SumOfAmount FROM AccTransaction WHERE TransTypeNumber = 121 AND LedgerNumberBook = 72 AND LedgerNumberHead = 121 AND TransHeadNumber = " + boHead.TransHeadNumber);
             Assert.Equal(354, Convert.ToDouble(dtbPosted.Rows[0]["SumOfAmount"]), 2);
         }
 

@@ -44,6 +44,18 @@ namespace Enterprise.Tests
                 return new BOColumnSettings { grdColsReport = CreateReportColumns(strColumns, 3), TotalCaption = 1 };
             }
 
+            // The ledgers as the database lists them: LedgerNumber is an int column.
+            public override DataTable ReportDataLookup(int intReport, long lngTypeNumber)
+            {
+                DataTable dtbl = new DataTable();
+                dtbl.Columns.Add("NumberColumn", typeof(int));
+                dtbl.Columns.Add("NameColumn");
+                dtbl.Rows.Add(1, "Advance Amount");
+                dtbl.Rows.Add(2, "Cash");
+                dtbl.Rows.Add(3, "Ravi Kumar");
+                return dtbl;
+            }
+
             public override DataTable ShowReport(BOReportBasic boRptBasic)
             {
                 boAsked = boRptBasic;
@@ -132,6 +144,33 @@ namespace Enterprise.Tests
                     .Invoke(egcReport, new object[] { dgvHeader, new DataGridViewCellEventArgs(1, 0) });
                 Assert.All(((DataTable)egcReport.dgcMain.DataSource).Rows.Cast<DataRow>(), drw => Assert.StartsWith("Ca", (string)drw["LedgerName"]));
                 Assert.Equal(2, ((DataTable)egcReport.dgcMain.DataSource).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void LedgerPickedWithTheSearchButtonStaysSelectedAndIsReported()
+        {
+            BLLedgerReport blReport = new BLLedgerReport();
+            BOGlobal.UserTypeNumber = 1;
+            using (frmGeneralReports frmReport = new frmGeneralReports { ReportNumber = 7, blReport = blReport })
+            {
+                frmReport.Show();
+                // In the search popup "Ravi" is typed and its row picked, as Enter picks it.
+                Timer tmrPick = new Timer { Interval = 200 };
+                tmrPick.Tick += (sender, e) =>
+                {
+                    BasicTools.UIL.frmSearchPopup frmSearch = Application.OpenForms.OfType<BasicTools.UIL.frmSearchPopup>().FirstOrDefault(f => f.Visible);
+                    if (frmSearch == null) return;
+                    tmrPick.Stop();
+                    frmSearch.Controls.Find("txtSearch", true)[0].Text = "Ravi";
+                    typeof(BasicTools.UIL.frmSearchPopup).GetMethod("SelectRow", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmSearch, null);
+                };
+                tmrPick.Start();
+                frmReport.SearchDetails();
+                tmrPick.Dispose();
+                frmReport.ShowReport();
+                Assert.Equal("Ravi Kumar", frmReport.Controls.Find("cboReportDataLookup", true)[0].Text);
+                Assert.Equal(3, blReport.boAsked.ReportKeyNumber);
             }
         }
 

@@ -11,7 +11,7 @@ namespace ServiceInvoice.BOL
         /// <summary>
         /// Sales head of a credit invoice.
         /// </summary>
-        ServiceSales = eAccLedgers.ServiceReceipt,
+        ServiceSales = eAccLedgers.Customer,
         /// <summary>
         /// Sales head of a cash or card invoice; the payment leg moves the amount from it to the
         /// customer (or the cash book).

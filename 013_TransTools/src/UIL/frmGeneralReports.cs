@@ -431,9 +431,7 @@ namespace TransTools.UIL
                 // The text, value and remark are taken from the popup after it closes. The remark
                 // in Tag later feeds the report caption.
                 cboReportDataLookup.Text = frmSearch.strMstrString;
-                cboReportDataLookup.SelectedValue = frmSearch.lngMstrNumber;
-                // Mono's SelectedValue matches the long against an int column by Equals only and finds no row
-                if (cboReportDataLookup.SelectedIndex < 0) cboReportDataLookup.SelectedIndex = cboReportDataLookup.FindStringExact(frmSearch.strMstrString);
+                cboReportDataLookup.SelectedValue = Convert.ChangeType(frmSearch.lngMstrNumber, frmSearch.dtDataSearch.Columns["NumberColumn"].DataType);
                 cboReportDataLookup.Tag = frmSearch.strRemarkString;
                 frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 dtpRptStart.Focus();
