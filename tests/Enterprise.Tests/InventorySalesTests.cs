@@ -217,14 +217,93 @@ namespace Enterprise.Tests
             dbAccounts.Connect();
         }
 
-        /// <summary>The same item entered in a second row of the sales grid merges into the first row as the cursor moves on.</summary>
-        [Fact]
-        public void RepeatedItemMergesIntoItsEarlierRowAsTheCursorMovesOn()
+        static void ShippedConfiguration()
         {
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBConfig.xml"))) strDir = Path.GetDirectoryName(strDir.TrimEnd(Path.DirectorySeparatorChar));
             Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(Path.Combine(strDir, "012_SQLDBAccess", "Database", "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
             new BLConfiguration().ReadSettings(new ProgressBar());
+        }
+
+        /// <summary>Account Details as Inventory opens it, with Dealer Price enabled besides Retail Price.</summary>
+        static Accounts.UIL.frmLedgerDetails AccountDetails()
+        {
+            ShippedConfiguration();
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("UPDATE ConfigPriceTypes SET PriceTypeStatus = 1, EnableInSales = 1 WHERE PriceTypeNumber IN (4, 6)");
+            BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
+            EAInventory.frmMdiParent = null;
+            EAInventory.LedgerDetails();
+            return Application.OpenForms.OfType<Accounts.UIL.frmLedgerDetails>().Last();
+        }
+
+        static T Field<T>(Form frmHost, string strName)
+        {
+            return (T)frmHost.GetType().GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frmHost);
+        }
+
+        /// <summary>A ledger named on Account Details under Sundry Debtors, each box's entry picked by its text as a user picks it, saved.</summary>
+        static long SaveLedger(Accounts.UIL.frmLedgerDetails frmLedger, string strName, params string[] strBoxEntries)
+        {
+            Field<Control>(frmLedger, "txtLedgerCode").Text = strName.Replace(" ", "").ToUpper();
+            Field<Control>(frmLedger, "txtLedgerName").Text = strName;
+            ComboBox cboGroup = Field<ComboBox>(frmLedger, "cboLedgerGroup");
+            cboGroup.SelectedIndex = cboGroup.FindStringExact("Sundry Debtors");
+            for (int i = 0; i < strBoxEntries.Length; i += 2)
+            {
+                ComboBox cboBox = Field<ComboBox>(frmLedger, strBoxEntries[i]);
+                cboBox.SelectedIndex = cboBox.FindStringExact(strBoxEntries[i + 1]);
+            }
+            Assert.True((bool)typeof(Accounts.UIL.frmLedgerDetails).GetMethod("SaveMaster", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmLedger, null), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            return BasicTools.BLL.BLCommon.UnboxLongInt(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumber FROM MstrLedger WHERE LedgerName = '" + strName + "'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void LedgerPriceTypeIsChosenByNameOnAccountDetailsStoredAndShownWhenFound()
+        {
+            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails())
+            {
+                ComboBox cboPriceType = Field<ComboBox>(frmLedger, "cboPriceType");
+                Assert.Contains("Dealer Price", cboPriceType.Items.Cast<object>().Select(cboPriceType.GetItemText));
+                long lngLedger = SaveLedger(frmLedger, "Dealer One", "cboPriceType", "Dealer Price");
+                Assert.Equal(6, Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber FROM MstrLedgerDetails WHERE LedgerNumber = " + lngLedger).Rows[0][0]));
+
+                frmLedger.NewDetails();
+                cboPriceType.SelectedIndex = cboPriceType.FindStringExact("Retail Price");
+                frmLedger.FindDetails(lngLedger);
+                Assert.Equal("Dealer Price", cboPriceType.Text);
+            }
+        }
+
+        [Fact]
+        public void CustomersPriceTypeStateAndSeriesFromAccountDetailsComeIntoANewSalesInvoice()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrStateCode (StateNumber, StateName, StateStatus, StateCode) VALUES (32, 'Kerala', 1, '32'), (33, 'Tamil Nadu', 1, '33')");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesTypeNumber, ServerNumber, LocationNumber) VALUES (1, 'Main', 1, 1, 0, 0), (2, 'Branch', 1, 1, 0, 0)");
+            BOGlobal.StateNumber = 32;
+            long lngLedger;
+            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails())
+            {
+                lngLedger = SaveLedger(frmLedger, "Chennai Stores", "cboPriceType", "Dealer Price", "cboState", "Tamil Nadu - 33", "cboSeries", "Branch");
+            }
+            EAInventory.SalesTransaction((int)Inventory.eTransType.SALES);
+            using (Inventory.UIL.frmTransSalesEntry frmSales = Application.OpenForms.OfType<Inventory.UIL.frmTransSalesEntry>().Last())
+            {
+                frmSales.lblStatus = new ToolStripStatusLabel();    // the main window's status strip
+                Assert.False(frmSales.TransInterState);
+                // The customer picked in the debtor box, as its lookup hands the ledger on.
+                typeof(Inventory.UIL.frmTransSalesEntry).GetMethod("SearchAccountsDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmSales, new object[] { lngLedger });
+                Assert.Equal("Dealer Price", Field<ComboBox>(frmSales, "cboPriceType").Text);
+                Assert.Equal("Tamil Nadu - 33", Field<ComboBox>(frmSales, "cboState").Text);
+                Assert.Equal("Branch", Field<ComboBox>(frmSales, "cboSeries").Text);
+                Assert.True(frmSales.TransInterState);
+            }
+        }
+
+        /// <summary>The same item entered in a second row of the sales grid merges into the first row as the cursor moves on.</summary>
+        [Fact]
+        public void RepeatedItemMergesIntoItsEarlierRowAsTheCursorMovesOn()
+        {
+            ShippedConfiguration();
             OptionInventory.Sales.UnderStock = new OptionBase { Enabled = true };
             Assert.True(new BLMstrItems().SaveDetails(new BOMstrItems { ItemName = "Ink", ItemCode = "INK", ItemStatus = 1, UnitNumberBasic = 1, ItemCostPrice = 30, RetailSalesPrice = 50, MaxRetailPrice = 60, PrivilegeValue = "1111111" }), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
             EAInventory.frmMdiParent = null;

@@ -36,6 +36,8 @@ namespace Accounts.UIL
         private UserControls.UIL.TextControl txtCreditLimit;
         private UserControls.UIL.TextControl txtDailyWages;
         private UserControls.UIL.ComboControl cboPriceType;
+        private UserControls.UIL.ComboControl cboState;
+        private UserControls.UIL.ComboControl cboSeries;
 
         public frmLedgerDetails()
         {
@@ -52,6 +54,8 @@ namespace Accounts.UIL
                 {
                     cboPriceType.DataSource = dlgPriceTypes();
                 }
+                cboState.DataSource = new GeneralTools.BLL.BLMstrStateCode().SearchDetails();
+                cboSeries.DataSource = new GeneralTools.BLL.BLMstrSeries().ListDetails(true);
                 NewDetails();
             }
             catch (Exception ex)
@@ -94,6 +98,8 @@ namespace Accounts.UIL
             boMain.LedgerCreditLimit = BLCommon.UnboxDouble(txtCreditLimit.Text);
             boMain.DailyWagesAmount = BLCommon.UnboxDouble(txtDailyWages.Text);
             boMain.PriceTypeNumber = BLCommon.UnboxShortInt(cboPriceType.SelectedValue);
+            boMain.StateNumber = BLCommon.UnboxShortInt(cboState.SelectedValue);
+            boMain.SeriesNumber = BLCommon.UnboxShortInt(cboSeries.SelectedValue);
             return blMain.SaveDetails(boMain);
         }
 
@@ -125,7 +131,9 @@ namespace Accounts.UIL
             txtCreditDays.Text = boMain.LedgerCreditDays.ToString();
             txtCreditLimit.Text = boMain.LedgerCreditLimit.ToString();
             txtDailyWages.Text = boMain.DailyWagesAmount.ToString();
-            cboPriceType.SelectedValue = boMain.PriceTypeNumber;
+            cboPriceType.SelectedValue = (int)boMain.PriceTypeNumber;     // for Mono, which matches a combo value by type: the price type list holds ints
+            cboState.SelectedValue = (byte)boMain.StateNumber;     // state numbers are tinyint
+            cboSeries.SelectedValue = boMain.SeriesNumber;
         }
 
         private void InitializeComponent()
@@ -137,7 +145,9 @@ namespace Accounts.UIL
             txtLedgerCode = AddField("Ledger Code", new UserControls.UIL.TextControl());
             txtLedgerName = AddField("Ledger Name", new UserControls.UIL.TextControl());
             cboLedgerGroup = AddField("Ledger Group", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
-            cboPriceType = AddField("Price Type", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
+            cboPriceType = AddField("Price Type", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "PriceTypeName", ValueMember = "PriceTypeNumber" });
+            cboState = AddField("State", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
+            cboSeries = AddField("Series", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList });
             cboOpeningType = AddField("Opening", new UserControls.UIL.ComboControl { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "", ValueMember = "" });
             txtOpeningBalance = AddField("Opening Balance", new UserControls.UIL.TextControl());
             txtHouseName = AddField("House Name", new UserControls.UIL.TextControl());
@@ -154,7 +164,7 @@ namespace Accounts.UIL
             AddButtons();
 
             AutoScaleMode = AutoScaleMode.None;
-            ClientSize = new System.Drawing.Size(770, 390);
+            ClientSize = new System.Drawing.Size(770, 424);
             Font = new System.Drawing.Font("Calibri", 11F);
             Name = "frmLedgerDetails";
             Text = "Ledger Details";

@@ -518,12 +518,12 @@ namespace Inventory.UIL
                     // A zero price type, state or series means the ledger has none, so the current
                     // choice is kept.
                     if (boDebtor.PriceTypeNumber != 0) {
-                        cboPriceType.SelectedValue = boDebtor.PriceTypeNumber;
+                        cboPriceType.SelectedValue = (int)boDebtor.PriceTypeNumber;    // for Mono, which matches a combo value by type: the price type list holds ints
                         this.SelectPriceType();
                 }
                    
                     if (boDebtor.StateNumber != 0) {
-                        cboState.SelectedValue = boDebtor.StateNumber;
+                        cboState.SelectedValue = (byte)boDebtor.StateNumber;    // and the state list bytes
                         this.SelectStateCode();
                     }
 
@@ -597,7 +597,7 @@ namespace Inventory.UIL
                     boHead.CreditDays = boCustomer.LedgerCreditDays;
 
                     if (boCustomer.StateNumber != 0) {
-                        cboState.SelectedValue = boCustomer.StateNumber;
+                        cboState.SelectedValue = (byte)boCustomer.StateNumber;    // for Mono: the state list holds bytes
                         this.SelectStateCode();
                     }
 
