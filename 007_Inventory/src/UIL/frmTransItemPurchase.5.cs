@@ -53,7 +53,7 @@ namespace Inventory.UIL
                 txtCustPhone.Text = boLiveHead.CustomerPhone;
                 txtCustPost.Text = boLiveHead.CustomerPost;
                 txtPINCustomer.Text = boLiveHead.CustomerPINCode.ToString();
-                cboState.SelectedValue = boLiveHead.StateNumber;
+                cboState.SelectedValue = (byte)boLiveHead.StateNumber;      // for Mono, which matches a combo value by type: state numbers are tinyint
                 txtGSTNumber.Text = boLiveHead.GSTNumber;
                 txtTransRemarks.Text = boLiveHead.TransactionRemarks;
                 txtDescription.Text = boLiveHead.TransDescription;

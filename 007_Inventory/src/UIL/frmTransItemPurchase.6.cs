@@ -286,7 +286,7 @@ namespace Inventory.UIL
                     // kept.
                     if (boLedger.StateNumber != 0)
                     {
-                        cboState.SelectedValue = boLedger.StateNumber;
+                        cboState.SelectedValue = (byte)boLedger.StateNumber;      // for Mono, which matches a combo value by type: state numbers are tinyint
                         // Runs after SelectedValue is set so that the state code matches the state
                         // just chosen.
                         SelectStateCode();

@@ -639,7 +639,7 @@ namespace Inventory.UIL
                 boHead.TransHeadImport = 0;
 
                 Cursor.Current = Cursors.WaitCursor;
-                cboState.SelectedValue = BOGlobal.StateNumber;
+                cboState.SelectedValue = (byte)BOGlobal.StateNumber;      // for Mono, which matches a combo value by type: state numbers are tinyint
                 cboPriceType.SelectedValue = boOption.DefaultPRType;
                 cboAccType.SelectedValue = boOption.DefaultACType;
                 // The series number must be in place before NextTransNumber and NextKeyNumber are

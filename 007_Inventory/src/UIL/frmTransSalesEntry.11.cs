@@ -518,7 +518,7 @@ namespace Inventory.UIL
                         txtPINCustomer.Text = boGet.PostalCode.ToString(); 
                         txtCustAddress.Text = boGet.AddrPlace + "," +  boGet.AddrNumber;
                         txtCustPlace.Text = boGet.AddrStreet + "," + boGet.AddrHouse;
-                        cboState.SelectedValue = new BLMstrStateCode().NumberFromCode(boGet.StateCode);
+                        cboState.SelectedValue = (byte)new BLMstrStateCode().NumberFromCode(boGet.StateCode);      // for Mono, which matches a combo value by type: state numbers are tinyint
                     }
                     txtGSTNumber.Focus();
                 }

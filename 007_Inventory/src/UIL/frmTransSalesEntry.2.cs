@@ -41,7 +41,7 @@ namespace Inventory.UIL
                 //// Assignment Section Stop  ///
                 //// Clear Section Start  ///
                 //// TextBox Clear ////
-                cboState.SelectedValue = BOGlobal.StateNumber;
+                cboState.SelectedValue = (byte)BOGlobal.StateNumber;      // for Mono, which matches a combo value by type: state numbers are tinyint
                 //// Start Match Invoice Price Type With Default ////
                 cboPriceType.SelectedValue = (int)bytDefaultPrice;    // for Mono: the list holds ints
                 //// Stop Match Invoice Price Type With Default ////

@@ -417,7 +417,7 @@ namespace Inventory.UIL
                 txtPINCustomer.Text = boHead.CustomerPINCode.ToString();
                 txtCustEmail.Text = boHead.CustomerEmail;
 
-                cboState.SelectedValue = boLiveHead.StateNumber;
+                cboState.SelectedValue = (byte)boLiveHead.StateNumber;      // for Mono, which matches a combo value by type: state numbers are tinyint
                 TransInterState = CheckInterState();
                 
                 txtGSTNumber.Text = boLiveHead.GSTNumber;
