@@ -389,6 +389,43 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StockConversionFoundThreeTimesAndSavedKeepsItsOwnLines()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (17, 'MILK', 'Milk', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (18, 'CURD', 'Curd', 1, 1)");
+            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Dairy", Code = "DA", Remarks = "", Status = 1 };
+            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            BOTransStockConversion boFirst = SavedConversion(17, 18, (int)boSeries.Number);
+            BOTransStockConversion boSecond = SavedConversion(18, 17, (int)boSeries.Number);
+            // Its consumed, produced and stock lines (item numbers), as saved and after the resave.
+            Func<string> Lines = () => string.Join(";", new[] { "TransConvertConsumption", "TransConvertProduction", "TransItemStock" }.Select(strTable => string.Join(",", BLDataAccess.ExecuteDataQuery("SELECT ItemNumber FROM " + strTable + " WHERE TransHeadNumber = " + boSecond.TransHeadNumber + (strTable == "TransItemStock" ? " AND TransTypeNumber = 109" : "") + " ORDER BY ItemNumber").Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()))));
+            Assert.Equal("18;17;17,18", Lines());
+            long lngPick = 0;
+            using (Timer tmrPick = new Timer { Interval = 300 })
+            using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+            {
+                // Picks the conversion in the search dialog: Show, its row, Accept.
+                tmrPick.Tick += (sender, e) => Application.OpenForms.OfType<TransTools.UIL.frmSearchTransaction>().Where(f => f.Visible).ToList().ForEach(f =>
+                {
+                    ((Button)f.Controls.Find("btnShow", true)[0]).PerformClick();
+                    DataGridView dgvSearch = (DataGridView)f.Controls.Find("dgvSearch", true)[0];
+                    dgvSearch.CurrentCell = dgvSearch.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt64(r.Cells["TransHeadNumber"].Value) == lngPick).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    ((Button)f.Controls.Find("btnSubmit", true)[0]).PerformClick();
+                });
+                tmrPick.Start();
+                frmConversion.Show();
+                foreach (BOTransStockConversion boFind in new[] { boSecond, boFirst, boSecond })
+                {
+                    lngPick = boFind.TransHeadNumber;
+                    frmConversion.SearchDetails();
+                }
+                frmConversion.SaveDetails();
+            }
+            Assert.Equal("18;17;17,18", Lines());
+        }
+
+        [Fact]
         public void PurchaseOpensInTheDefaultSeriesOfInventorySettings()
         {
             // Two series, the second saved as the purchase default (a byte) by Inventory Settings; the list holds smallints.

@@ -641,6 +641,7 @@ namespace Inventory.UIL
 
                 if (lngKeyNumber != 0)
                 {
+                    Clear();
                     FindDetails(lngKeyNumber);
                 }
             }

@@ -179,6 +179,7 @@ namespace Inventory.UIL
 
                 if (lngKeyNumber != 0)
                 {
+                    Clear();
                     FindDetails(lngKeyNumber);
                 }
             }

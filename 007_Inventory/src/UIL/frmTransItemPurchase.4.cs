@@ -253,6 +253,7 @@ namespace Inventory.UIL
 
                 if (lngKeyNumber != 0)
                 {
+                    Clear();
                     FindDetails(lngKeyNumber);
                 }
             }

@@ -608,6 +608,7 @@ namespace Inventory.UIL
 
                 if (lngKeyNumber != 0)
                 {
+                    Clear();
                     FindDetails(lngKeyNumber);
                 }
             }
