@@ -501,5 +501,53 @@ namespace Enterprise.Tests
             Assert.StartsWith("Master value already in use", MasterTools.BLL.BLMaster.objErr.ErrorMessage);
             Assert.Equal(1, BLDataAccess.ExecuteDataQuery("SELECT CostCentreNumber FROM MstrCostCentres WHERE CostCentreNumber = " + boCentre.Number).Rows.Count);
         }
+
+        [Fact]
+        public void LedgerMergingListsTheLedgersByPartOfTheirNameAndMovesThePostings()
+        {
+            long lngOld = CreateLedger("Merge Old 33", 41);
+            long lngNew = CreateLedger("Merge New 33", 41);
+            long lngBook = CreateLedger("Counter Cash 33", 11);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.ReceiptEntry, lngBook, lngOld, 100, out strError), strError);
+            Assert.True(PostVoucher((int)eAccTransTypes.ReceiptEntry, lngBook, lngNew, 250, out strError), strError);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<int> lstListed = new System.Collections.Generic.List<int>();
+            Timer tmrDrive = new Timer { Interval = 300 };
+            tmrDrive.Tick += (sender, e) =>
+            {
+                foreach (Form frmOpen in Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!(frmOpen is frmMergeLedgers)) { lstDialogs.Add(frmOpen.Text); frmOpen.DialogResult = DialogResult.Yes; continue; }
+                    if (lstListed.Count > 0) continue;
+                    // It lists its masters on Activated, which Xvfb without a window manager does not raise.
+                    typeof(frmMergeLedgers).GetMethod("frmMergeLedgers_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmOpen, new object[] { null, EventArgs.Empty });
+                    // Part of a name typed in each box lists both ledgers; the wanted one's row is picked.
+                    foreach (string strPick in new[] { "lupMstrSource:Merge Old 33", "lupMstrDestination:Merge New 33" })
+                    {
+                        UserControls.UIL.LookupDropdown lupBox = (UserControls.UIL.LookupDropdown)frmOpen.Controls[strPick.Split(':')[0]];
+                        lupBox.txtLookup.Text = "Merge";
+                        DataGridView dgvLookup = (DataGridView)lupBox.Controls["dgvLookup"];
+                        lstListed.Add(dgvLookup.Rows.Count);
+                        if (dgvLookup.Rows.Count == 0) continue;
+                        dgvLookup.CurrentCell = dgvLookup.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["NameColumn"].Value == strPick.Split(':')[1]).Cells["NameColumn"];
+                        typeof(UserControls.UIL.LookupDropdown).GetMethod("PopulateSelectedValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lupBox, null);
+                    }
+                    // Merged outside this tick, so that the next tick answers its questions.
+                    frmOpen.BeginInvoke((Action)(() => { frmOpen.Controls.OfType<Button>().Single(b => b.Text == "&Merge").PerformClick(); frmOpen.DialogResult = DialogResult.Cancel; }));
+                }
+            };
+            tmrDrive.Start();
+            using (MDIMain frmMain = new MDIMain())
+            {
+                frmMain.Show();
+                MenuItem(frmMain, "T&ools", "Ledger &Merging").PerformClick();
+            }
+            tmrDrive.Dispose();
+            Assert.Equal(new[] { 2, 2 }, lstListed);
+            Assert.Equal(new[] { "Master Merging", "Master Merging" }, lstDialogs);
+            Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT LedgerNumber FROM MstrLedger WHERE LedgerNumber = " + lngOld).Rows.Count);
+            Assert.Equal(350, BasicTools.BLL.BLCommon.UnboxDouble(TrialBalanceRow(lngNew)["CreditAmount"]), 2);
+        }
     }
 }

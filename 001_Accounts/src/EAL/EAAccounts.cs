@@ -548,6 +548,7 @@ namespace Accounts.EAL
             {
                 MasterTools.UIL.frmMasterMerging frmMerging = new MasterTools.UIL.frmMasterMerging();
                 frmMerging.boMaster = new BOMstrLedger();
+                frmMerging.blMaster = new BLMstrLedger();
                 frmMerging.ShowDialog();
                 frmMerging.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }

@@ -269,6 +269,7 @@ namespace Inventory.EAL
             {
                 MasterTools.UIL.frmMasterMerging frmMaster = new MasterTools.UIL.frmMasterMerging();
                 frmMaster.boMaster = new Inventory.BOL.BOItemMaster();
+                frmMaster.blMaster = new Inventory.BLL.BLItemMaster();
                 frmMaster.ShowDialog();
                 frmMaster.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }

@@ -337,6 +337,7 @@ namespace Member.EAL
                 // The merge form works on whatever master object it is given; a member object
                 // makes it merge member records.
                 frmMerging.boMaster = new BOL.BOMstrMember();
+                frmMerging.blMaster = new BLL.BLMstrMember();
 
                 frmMerging.ShowDialog();
                 frmMerging.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
