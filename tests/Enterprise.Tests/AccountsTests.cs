@@ -520,8 +520,6 @@ namespace Enterprise.Tests
                 {
                     if (!(frmOpen is frmMergeLedgers)) { lstDialogs.Add(frmOpen.Text); frmOpen.DialogResult = DialogResult.Yes; continue; }
                     if (lstListed.Count > 0) continue;
-                    // It lists its masters on Activated, which Xvfb without a window manager does not raise.
-                    typeof(frmMergeLedgers).GetMethod("frmMergeLedgers_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmOpen, new object[] { null, EventArgs.Empty });
                     // Part of a name typed in each box lists both ledgers; the wanted one's row is picked.
                     foreach (string strPick in new[] { "lupMstrSource:Merge Old 33", "lupMstrDestination:Merge New 33" })
                     {

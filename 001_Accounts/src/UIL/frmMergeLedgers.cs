@@ -251,6 +251,7 @@ namespace Accounts.UIL
                 lblSubTitle.Text = "(Merge one master " + vAdjName + " to another " + vAdjName + ")";
                 lblSource.Text = "Source " + vAdjName + " Name";
                 lblDestination.Text = "Destination " + vAdjName + " Name";
+                Clear();      // for Mono: without a window manager (Xvfb) Activated is not raised, so the lists are filled here too
             }
             catch
             {
