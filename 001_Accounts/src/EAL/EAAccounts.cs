@@ -566,6 +566,7 @@ namespace Accounts.EAL
             {
                 MasterTools.UIL.frmMasterMerging frmMerging = new MasterTools.UIL.frmMasterMerging();
                 frmMerging.boMaster = new GeneralTools.BOL.BOMstrHSNCode();
+                frmMerging.blMaster = new GeneralTools.BLL.BLMstrHSNCode();
                 frmMerging.ShowDialog();
                 frmMerging.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
             }
