@@ -206,6 +206,41 @@ namespace Enterprise.Tests
             Assert.Equal("Walk-in", ((List<PrintInvoiceHeader>)frmPreview.rptVwrInvoice.LocalReport.DataSources.Single(r => r.Name == "DSInvoiceHead").Value)[0].CustName);
             frmPreview.Close();
         }
+
+        /// <summary>Where stock may not go below zero, as on a new database, a found invoice saved unchanged is not held against its own quantity.</summary>
+        [Fact]
+        public void FoundInvoiceIsSavedAgainUnchangedWhereUnderStockIsNotAllowed()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (3, 'MILK', 'Milk', 1, 1)");
+            BLTransPurchGroupHead blPurchase = new BLTransPurchGroupHead();
+            BOTransPurchaseGroupHead boPurchase = new BOTransPurchaseHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = 1, TransactionDate = "'09/Apr/2026'", DocumentNumber = "B-1", DocumentDate = "'09/Apr/2026'", DocumentAmount = 100, TransactionAmount = 100 };
+            boPurchase.TransHeadNumber = blPurchase.NextKeyNumber(boPurchase);
+            boPurchase.TransactionNumber = blPurchase.NextTransNumber(boPurchase);
+            boPurchase.TransDetails.Add(new BOTransPurchGroupDetails { ItemNumber = 3, UnitNumber = 1, ItemTotalAmount = 100, ItemQuantity = 10, StockQuantity = 10 });
+            Assert.True(blPurchase.SaveDetails(boPurchase), blPurchase.objErr.ErrorMessage);
+
+            BLTransSalesGroupHead blHead = new BLTransSalesGroupHead { TransOptions = InventorySalesTests.Options() };
+            blHead.TransOptions.UnderStock = new OptionBase();
+            BLTransSalesGroupDetails blItems = InventorySalesTests.SalesItems(blHead.TransOptions);
+            BOTransSalesGroupDetails boLine = InventorySalesTests.SalesLine(blItems);
+            boLine.ItemNumber = 3;
+            boLine.CurrentStock = new BLMstrItemDetails().FindBatchStock(3, 0);
+            BOTransSalesGroupHead boHead = InventorySalesTests.Invoice(boLine);
+            boHead.YearNumber = 1;
+            boHead.SeriesNumber = 1;
+            boHead.TransactionNumber = 8;
+            boHead.TransactionDate = "'10/Apr/2026'";
+            boHead.DocumentDate = "'10/Apr/2026'";
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            // Found as the sales screen finds it (head, then its item lines) and saved unchanged.
+            BOTransSalesGroupHead boFound = new BOTransSalesHead { TransHeadNumber = boHead.TransHeadNumber };
+            Assert.True(blHead.FindDetails(boFound));
+            boFound.TransDetails = blItems.FindDetails(boFound);
+            boFound.TransactionDate = boFound.DocumentDate = "'10/Apr/2026'";    // as the screen's date boxes hand them back
+            Assert.True(blHead.SaveDetails(boFound), blHead.objErr.ErrorMessage);
+            Assert.Equal(7, new BLMstrItemDetails().FindCurrentStock(3));
+        }
     }
 
     /// <summary>The sales entry screen on the stand-in, with the shipped configuration.</summary>

@@ -115,7 +115,7 @@ namespace Inventory.BLL
             {
                 boMain = obj.FindDetails(boHeadBasic);
                 objErr = DATransStockDetails.objErr;
-                if (TransOptions.ShowItemStock)
+                if (TransOptions.ShowItemStock || !TransOptions.UnderStock.Enabled)
                 {
                     for (int i = 0; i < boMain.Count; i++)
                     {
