@@ -447,5 +447,30 @@ namespace Enterprise.Tests
                 Assert.Equal("Wholesale Purchase", frmMain.ActiveMdiChild.Controls.Find("cboSeries", true)[0].Text);
             }
         }
+
+        [Fact]
+        public void PurchaseItemDropdownRowsAreTallEnoughForItsFont()
+        {
+            using (Form frmHost = new Form())
+            {
+                // The purchase grid's item column and the screen's item list.
+                UserControls.UIL.EntryGridControl egcItems = new UserControls.UIL.EntryGridControl();
+                frmHost.Controls.Add(egcItems);
+                egcItems.GridColumns = new UserControls.UIL.DGVColumn[] {
+                    new UserControls.UIL.DGVColumn { Name = "ItemName", Title = "Item", Visible = true, Focus = true, HasLookup = true, LookupData = new BLMstrItems().SearchDetails() } };
+                frmHost.Show();
+                egcItems.dgcMain.Rows.Add("");
+                egcItems.dgcMain.Focus();
+                Application.DoEvents();
+                // An edit of the item cell opens the drop-down of the items.
+                egcItems.dgcMain.CurrentCell = egcItems.dgcMain[0, 0];
+                egcItems.dgcMain.BeginEdit(true);
+                Application.DoEvents();
+                DataGridView dgvSearch = ((UserControls.UIL.frmSearchDropdown)typeof(UserControls.UIL.EntryGridControl).GetField("searchDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(egcItems)).dgvSearch;
+                // Mono draws no text in a row lower than this.
+                Assert.True(dgvSearch.Rows[0].Height >= dgvSearch.DefaultCellStyle.Font.Height + 9);
+                egcItems.dgcMain.EndEdit();
+            }
+        }
     }
 }

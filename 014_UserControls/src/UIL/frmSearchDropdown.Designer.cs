@@ -66,6 +66,7 @@ namespace UserControls.UIL
             this.dgvSearch.Name = "dgvSearch";
             this.dgvSearch.ReadOnly = true;
             this.dgvSearch.RowHeadersVisible = false;
+            this.dgvSearch.RowTemplate.Height = 28;      // for Mono: rows are not sized to the 12 pt font, and a row too low draws no text
             this.dgvSearch.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.dgvSearch.Size = new System.Drawing.Size(284, 261);
             this.dgvSearch.TabIndex = 0;
