@@ -248,9 +248,7 @@ namespace Enterprise.Tests
         [Fact]
         public void StockEntryShowsTheSeriesOfAFoundEntry()
         {
-            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Store Counter", Code = "SC", Remarks = "", Status = 1 };
-            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
-            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            GeneralTools.BOL.BOMstrSeries boSeries = SavedSeries("Store Counter", "SC");
             BLTransStockHead blStock = new BLTransStockHead();
             BOTransStockHead boDamage = new BOTransDamageStockHead { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = (int)boSeries.Number, TransactionDate = "'12/Apr/2026'" };
             boDamage.TransHeadNumber = blStock.NextKeyNumber(boDamage);
@@ -334,6 +332,14 @@ namespace Enterprise.Tests
             }
         }
 
+        static GeneralTools.BOL.BOMstrSeries SavedSeries(string strName, string strCode)
+        {
+            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = strName, Code = strCode, Remarks = "", Status = 1 };
+            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            return boSeries;
+        }
+
         static BOTransStockConversion SavedConversion(int intItemFrom, int intItemTo, int intSeries)
         {
             // 1 of one item converted into 1 of another, at MRP.
@@ -374,9 +380,7 @@ namespace Enterprise.Tests
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (14, 'SUGAR', 'Sugar', 1, 1)");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (16, 'CANE', 'Cane', 1, 1)");
-            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Kitchen", Code = "KT", Remarks = "", Status = 1 };
-            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
-            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            GeneralTools.BOL.BOMstrSeries boSeries = SavedSeries("Kitchen", "KT");
             BOTransStockConversion boConversion = SavedConversion(16, 14, (int)boSeries.Number);
             using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
             {
@@ -393,9 +397,7 @@ namespace Enterprise.Tests
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (17, 'MILK', 'Milk', 1, 1)");
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (18, 'CURD', 'Curd', 1, 1)");
-            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Dairy", Code = "DA", Remarks = "", Status = 1 };
-            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
-            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            GeneralTools.BOL.BOMstrSeries boSeries = SavedSeries("Dairy", "DA");
             BOTransStockConversion boFirst = SavedConversion(17, 18, (int)boSeries.Number);
             BOTransStockConversion boSecond = SavedConversion(18, 17, (int)boSeries.Number);
             // Its consumed, produced and stock lines (item numbers), as saved and after the resave.
@@ -432,9 +434,7 @@ namespace Enterprise.Tests
             GeneralTools.BOL.BOMstrSeries boSeries = null;
             foreach (string strName in new[] { "Retail Purchase", "Wholesale Purchase" })
             {
-                boSeries = new GeneralTools.BOL.BOMstrSeries { Name = strName, Code = strName.Substring(0, 2), Remarks = "", Status = 1 };
-                boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
-                Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+                boSeries = SavedSeries(strName, strName.Substring(0, 2));
             }
             new BLConfiguration().ReadSettings(new ProgressBar());
             OptionInventory.Purchase.DefaultSeries = (byte)boSeries.Number;
