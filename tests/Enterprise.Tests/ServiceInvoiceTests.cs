@@ -227,27 +227,34 @@ namespace Enterprise.Tests
         }
 
         [Fact]
-        public void CustomerReceiptNeedsBookLedgerAndServiceThenSavesAndPosts()
+        public void CustomerReceiptScreenRefusesCommissionWithoutAgentAndPostsOnlyTheAmountReceived()
         {
             long lngLedger = Debtor("Receipt Customer");
             BOServiceMaster boService = Service("INS", "Installation");
-            BLTransServiceMain blMain = new BLTransServiceMain();
-            BOTransServiceMain boReceipt = new BOTransServiceMain
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (ServiceInvoice.UIL.frmCustomerReceipt frmReceipt = new ServiceInvoice.UIL.frmCustomerReceipt())
+            using (System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 300 })
             {
-                TransactionDate = "'02/May/2026'", SeriesNumber = 1, YearNumber = 1, CustomerName = "Receipt Customer",
-                TransactionAmount = 500, AmountReceived = 500, LedgerNumberHead = lngLedger, ServiceNumber = boService.Number
-            };
+                Func<string, object> Field = strName => typeof(ServiceInvoice.UIL.frmCustomerReceipt).GetField(strName, bflField).GetValue(frmReceipt);
+                tmrClose.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                tmrClose.Start();
+                frmReceipt.Show();
+                ((System.Windows.Forms.DateTimePicker)Field("dtpDate")).Value = new DateTime(2026, 5, 2);
+                ((System.Windows.Forms.ComboBox)Field("cboBook")).SelectedValue = 1;
+                ((System.Windows.Forms.ComboBox)Field("cboLedger")).SelectedValue = (int)lngLedger;
+                ((System.Windows.Forms.ComboBox)Field("cboService")).SelectedValue = (int)boService.Number;
+                ((System.Windows.Forms.TextBox)Field("txtReceived")).Text = "1000";
+                ((System.Windows.Forms.TextBox)Field("txtCommission")).Text = "50";
+                ((System.Windows.Forms.Button)Field("btnSave")).PerformClick();
+                Assert.Equal("Agent can not be blank as commission amount is entered", ((BLTransServiceMain)Field("blMain")).objErr.ErrorMessage);
 
-            Assert.False(blMain.SaveDetails(boReceipt));
-            Assert.Equal("Account book can not be blank", blMain.objErr.ErrorMessage);
-
-            boReceipt.LedgerNumberBook = 1;
-            boReceipt.TransactionNumber = blMain.NextTransNumber(boReceipt);
-            Assert.True(blMain.SaveDetails(boReceipt), blMain.objErr.ErrorMessage);
-            System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, LedgerNumberHead, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 125 AND TransHeadNumber = " + boReceipt.TransHeadNumber + " AND LedgerNumberBook = 1");
-            Assert.Equal(1, dtbPosted.Rows.Count);
-            Assert.Equal(lngLedger, Convert.ToInt64(dtbPosted.Rows[0]["LedgerNumberHead"]));
-            Assert.Equal(500, Convert.ToDouble(dtbPosted.Rows[0]["TransactionAmount"]));
+                ((System.Windows.Forms.TextBox)Field("txtCommission")).Text = "";
+                ((System.Windows.Forms.Button)Field("btnSave")).PerformClick();
+                // Cash Book Dr / customer Cr 1000, and no billing entries.
+                System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberBook, LedgerNumberHead, TransactionAmount FROM AccTransaction WHERE TransTypeNumber = 125 AND TransHeadNumber = " + ((BOTransServiceMain)Field("boMain")).TransHeadNumber);
+                Assert.Equal(1, dtbPosted.Rows.Count);
+                Assert.Equal(new[] { 1L, lngLedger, 1000L }, dtbPosted.Rows[0].ItemArray.Select(Convert.ToInt64));
+            }
         }
 
         [Fact]

@@ -12,8 +12,8 @@ namespace ServiceInvoice.UIL
 {
     /// <summary>
     /// Customer receipt (TransServiceMain): the account book, the customer and the customer's
-    /// ledger, the service, the amount received and a description, saved and posted by
-    /// BLTransServiceMain.
+    /// ledger, the service, the amounts billed and received, a discount, an agent's commission and
+    /// the commission paid, and a description, saved and posted by BLTransServiceMain.
     /// </summary>
     public class frmCustomerReceipt : Form
     {
@@ -27,6 +27,11 @@ namespace ServiceInvoice.UIL
         private ComboBox cboLedger;
         private ComboBox cboService;
         private TextBox txtAmount;
+        private TextBox txtReceived;
+        private TextBox txtDiscount;
+        private ComboBox cboAgent;
+        private TextBox txtCommission;
+        private TextBox txtCommissionPaid;
         private TextBox txtDescription;
         private TextBox txtRemarks;
         private Button btnNew;
@@ -40,32 +45,42 @@ namespace ServiceInvoice.UIL
 
         private void InitializeComponent()
         {
-            this.tlpReceipt = new TableLayoutPanel { Location = new Point(12, 12), Size = new Size(460, 250), ColumnCount = 2 };
+            this.tlpReceipt = new TableLayoutPanel { Location = new Point(12, 12), Size = new Size(460, 400), ColumnCount = 2 };
             this.dtpDate = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" };
             this.cboBook = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             this.txtCustomer = new TextBox { MaxLength = 250 };
             this.cboLedger = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             this.cboService = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             this.txtAmount = new TextBox();
+            this.txtReceived = new TextBox();
+            this.txtDiscount = new TextBox();
+            this.cboAgent = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.txtCommission = new TextBox();
+            this.txtCommissionPaid = new TextBox();
             this.txtDescription = new TextBox { MaxLength = 250 };
             this.txtRemarks = new TextBox { MaxLength = 250 };
-            this.btnNew = new Button { Text = "&New", Location = new Point(212, 275), Size = new Size(80, 28) };
-            this.btnSave = new Button { Text = "&Save", Location = new Point(302, 275), Size = new Size(80, 28) };
-            this.btnClose = new Button { Text = "&Close", Location = new Point(392, 275), Size = new Size(80, 28) };
+            this.btnNew = new Button { Text = "&New", Location = new Point(212, 425), Size = new Size(80, 28) };
+            this.btnSave = new Button { Text = "&Save", Location = new Point(302, 425), Size = new Size(80, 28) };
+            this.btnClose = new Button { Text = "&Close", Location = new Point(392, 425), Size = new Size(80, 28) };
 
             AddField("Date", this.dtpDate);
             AddField("Account Book", this.cboBook);
             AddField("Customer", this.txtCustomer);
             AddField("Customer Ledger", this.cboLedger);
             AddField("Service", this.cboService);
-            AddField("Amount", this.txtAmount);
+            AddField("Amount Billed", this.txtAmount);
+            AddField("Amount Received", this.txtReceived);
+            AddField("Discount", this.txtDiscount);
+            AddField("Agent Ledger", this.cboAgent);
+            AddField("Commission", this.txtCommission);
+            AddField("Commission Paid", this.txtCommissionPaid);
             AddField("Description", this.txtDescription);
             AddField("Remarks", this.txtRemarks);
 
             this.btnNew.Click += delegate { ShowDetails(new BOTransServiceMain()); };
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.btnClose.Click += delegate { this.Close(); };
-            this.ClientSize = new Size(484, 315);
+            this.ClientSize = new Size(484, 465);
             this.Controls.AddRange(new Control[] { this.tlpReceipt, this.btnNew, this.btnSave, this.btnClose });
             this.Name = "frmCustomerReceipt";
             this.Text = "Customer Receipt";
@@ -76,9 +91,10 @@ namespace ServiceInvoice.UIL
         {
             Accounts.BLL.BLMstrLedger blLedger = new Accounts.BLL.BLMstrLedger();
 
-            // Cash and bank books; the customers' ledgers (Sundry Debtors); the services.
+            // Cash and bank books; the customers' ledgers (Sundry Debtors); the agents' ledgers; the services.
             SetList(cboBook, blLedger.ListAccountBooks());
             SetList(cboLedger, blLedger.ListAccountDebtors());
+            SetList(cboAgent, blLedger.ListAccountAgents());
             SetList(cboService, new BLMstrServices().SearchDetails());
             ShowDetails(boMain);
         }
@@ -111,7 +127,7 @@ namespace ServiceInvoice.UIL
             boMain = boShow;
             dtpDate.Value = boMain.EditMode ? BLCommon.UnboxDateTime(boMain.TransactionDate) : DateTime.Today;
             txtCustomer.Text = boMain.CustomerName;
-            foreach (ComboBox cboList in new[] { cboBook, cboLedger, cboService })
+            foreach (ComboBox cboList in new[] { cboBook, cboLedger, cboService, cboAgent })
             {
                 // Twice: under Mono a bound list leaves a chosen row for its first on the first.
                 cboList.SelectedIndex = -1;
@@ -123,8 +139,13 @@ namespace ServiceInvoice.UIL
                 cboBook.SelectedValue = (int)boMain.LedgerNumberBook;
                 cboLedger.SelectedValue = (int)boMain.LedgerNumberHead;
                 cboService.SelectedValue = (int)boMain.ServiceNumber;
+                cboAgent.SelectedValue = (int)boMain.LedgerNumberAgent;
             }
             txtAmount.Text = boMain.EditMode ? BLCommon.AmountFormat(boMain.TransactionAmount) : "";
+            txtReceived.Text = boMain.EditMode ? BLCommon.AmountFormat(boMain.AmountReceived) : "";
+            txtDiscount.Text = boMain.EditMode ? BLCommon.AmountFormat(boMain.DiscountAmount) : "";
+            txtCommission.Text = boMain.EditMode ? BLCommon.AmountFormat(boMain.CommissionAmount) : "";
+            txtCommissionPaid.Text = boMain.EditMode ? BLCommon.AmountFormat(boMain.CommissionPaid) : "";
             txtDescription.Text = boMain.TransDescription;
             txtRemarks.Text = boMain.TransactionRemarks;
         }
@@ -145,7 +166,11 @@ namespace ServiceInvoice.UIL
             boMain.LedgerNumberHead = BLCommon.UnboxLongInt(cboLedger.SelectedValue);
             boMain.ServiceNumber = BLCommon.UnboxLongInt(cboService.SelectedValue);
             boMain.TransactionAmount = BLCommon.UnboxDouble(txtAmount.Text);
-            boMain.AmountReceived = boMain.TransactionAmount;
+            boMain.AmountReceived = BLCommon.UnboxDouble(txtReceived.Text);
+            boMain.DiscountAmount = BLCommon.UnboxDouble(txtDiscount.Text);
+            boMain.LedgerNumberAgent = BLCommon.UnboxLongInt(cboAgent.SelectedValue);
+            boMain.CommissionAmount = BLCommon.UnboxDouble(txtCommission.Text);
+            boMain.CommissionPaid = BLCommon.UnboxDouble(txtCommissionPaid.Text);
             boMain.TransDescription = txtDescription.Text.Trim();
             boMain.TransactionRemarks = txtRemarks.Text.Trim();
 
