@@ -45,7 +45,7 @@ namespace ServiceInvoice.UIL
 
         private void InitializeComponent()
         {
-            this.tlpReceipt = new TableLayoutPanel { Location = new Point(12, 12), Size = new Size(460, 400), ColumnCount = 2 };
+            this.tlpReceipt = new TableLayoutPanel { Location = new Point(12, 12), Size = new Size(460, 350), ColumnCount = 2 };
             this.dtpDate = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" };
             this.cboBook = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             this.txtCustomer = new TextBox { MaxLength = 250 };
@@ -59,9 +59,9 @@ namespace ServiceInvoice.UIL
             this.txtCommissionPaid = new TextBox();
             this.txtDescription = new TextBox { MaxLength = 250 };
             this.txtRemarks = new TextBox { MaxLength = 250 };
-            this.btnNew = new Button { Text = "&New", Location = new Point(212, 425), Size = new Size(80, 28) };
-            this.btnSave = new Button { Text = "&Save", Location = new Point(302, 425), Size = new Size(80, 28) };
-            this.btnClose = new Button { Text = "&Close", Location = new Point(392, 425), Size = new Size(80, 28) };
+            this.btnNew = new Button { Text = "&New", Location = new Point(212, 375), Size = new Size(80, 28) };
+            this.btnSave = new Button { Text = "&Save", Location = new Point(302, 375), Size = new Size(80, 28) };
+            this.btnClose = new Button { Text = "&Close", Location = new Point(392, 375), Size = new Size(80, 28) };
 
             AddField("Date", this.dtpDate);
             AddField("Account Book", this.cboBook);
@@ -80,7 +80,7 @@ namespace ServiceInvoice.UIL
             this.btnNew.Click += delegate { ShowDetails(new BOTransServiceMain()); };
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.btnClose.Click += delegate { this.Close(); };
-            this.ClientSize = new Size(484, 465);
+            this.ClientSize = new Size(484, 415);
             this.Controls.AddRange(new Control[] { this.tlpReceipt, this.btnNew, this.btnSave, this.btnClose });
             this.Name = "frmCustomerReceipt";
             this.Text = "Customer Receipt";
