@@ -239,6 +239,29 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void EntryGridItemDropdownNarrowsAsTheItemIsTypedAndTabTakesTheMatch()
+        {
+            using (Form frmHost = new Form())
+            {
+                EntryGridControl egcItems = new EntryGridControl();
+                frmHost.Controls.Add(egcItems);
+                egcItems.GridColumns = new DGVColumn[] {
+                    new DGVColumn { Name = "Item", Title = "Item", Visible = true, Focus = true, HasLookup = true, LookupData = Lookup() },
+                    new DGVColumn { Name = "Qty", Title = "Qty", Visible = true, Focus = true } };
+                frmHost.Show();
+                egcItems.dgcMain.Rows.Add("", "");
+                egcItems.dgcMain.Focus();
+                egcItems.dgcMain.CurrentCell = egcItems.dgcMain[0, 0];
+                egcItems.dgcMain.BeginEdit(true);
+                egcItems.dgcMain.EditingControl.Text = "bank ch";
+                // Tab as the keyboard sends it to the cell's text box.
+                Message msgTab = Message.Create(egcItems.dgcMain.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                egcItems.dgcMain.EditingControl.PreProcessMessage(ref msgTab);
+                Assert.Equal("Bank Charges", egcItems.dgcMain[0, 0].Value);
+                Assert.Equal(3L, egcItems.GridColumns[0].LookupValue);
+            }
+        }
+        [Fact]
         public void ControlTestingFormOpensWithItsControls()
         {
             using (frmControlTesting frmTest = new frmControlTesting())

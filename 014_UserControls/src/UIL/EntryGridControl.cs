@@ -710,9 +710,14 @@ namespace UserControls.UIL
 		/// .NET makes a typed-in new row a row, and the next new row, on the first keystroke, so the
 		/// cell validates in a row that is no longer the last; Mono waits for the edit to end. Its
 		/// own step for that (fields and method of Mono's grid only) is taken here at the keystroke.
+		/// Mono raises no CurrentCellDirtyStateChanged, so a lookup cell's text goes to its drop-down here.
 		/// </summary>
 		private void EditingControl_TextChanged(object sender, EventArgs e)
 		{
+			if (this.searchDrop != null && this.dgcMain.CurrentCell != null && this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].HasLookup)
+			{
+				this.searchDrop.NameColumn = ((Control)sender).Text;
+			}
 			System.Reflection.BindingFlags bflInternal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
 			System.Reflection.FieldInfo fldNewRowEditing = typeof(DataGridView).GetField("new_row_editing", bflInternal);
 			if (fldNewRowEditing == null || this.dgcMain.CurrentRow == null || !this.dgcMain.CurrentRow.IsNewRow || !(bool)fldNewRowEditing.GetValue(this.dgcMain))
