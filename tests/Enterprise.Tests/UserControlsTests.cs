@@ -248,6 +248,9 @@ namespace Enterprise.Tests
                 egcItems.GridColumns = new DGVColumn[] {
                     new DGVColumn { Name = "Item", Title = "Item", Visible = true, Focus = true, HasLookup = true, LookupData = Lookup() },
                     new DGVColumn { Name = "Qty", Title = "Qty", Visible = true, Focus = true } };
+                // The drop-down's columns as Purchase and Sales give them, the code column hidden (0 %).
+                egcItems.GridColumnWidth = new DGVWidth[] {
+                    new DGVWidth { Width = 0 }, new DGVWidth { Width = 100 }, new DGVWidth { Width = 0 }, new DGVWidth { Width = 0 } };
                 frmHost.Show();
                 egcItems.dgcMain.Rows.Add("", "");
                 egcItems.dgcMain.Focus();

@@ -178,7 +178,7 @@ namespace UserControls.UIL
                     {
                         // Widths are percentages of the grid width less 20 pixels, with integer
                         // division: a 420-pixel grid gives tw 400, and 33 gives 132 pixels.
-                        dgvSearch.Columns[i].Width = tw * grdColsWidth[i].Width / 100;
+                        dgvSearch.Columns[i].Width = Math.Max(tw * grdColsWidth[i].Width / 100, dgvSearch.Columns[i].MinimumWidth);
                         dgvSearch.Columns[i].HeaderCell.Style.Alignment = grdColsWidth[i].Align;
                         dgvSearch.Columns[i].DefaultCellStyle.Alignment = grdColsWidth[i].Align;
                         if (grdColsWidth[i].Format)
