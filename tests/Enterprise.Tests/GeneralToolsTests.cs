@@ -2,12 +2,16 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using GeneralTools.BLL;
 using GeneralTools.BOL;
 using GeneralTools.DAL;
 using GeneralTools.EAL;
+using GeneralTools.UIL;
 using Xunit;
 
 namespace Enterprise.Tests
@@ -151,6 +155,34 @@ namespace Enterprise.Tests
             Assert.True(EAGeneralTools.ReadCompanyDetails(intFirst));
             Assert.Equal("Harbour Traders", BOGlobal.CompanyName);
             Assert.Equal("Kochi", BOGlobal.CompanyPlace);
+        }
+
+        [Fact]
+        public void CompanyScreenSavesTheStateOfAFoundCompanyAndTheWorkingCompanyTakesIt()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrStateCode (StateNumber, StateName, StateStatus, StateCode) VALUES (32, 'Kerala', 1, '32'), (33, 'Tamil Nadu', 1, '33')");
+            BOConfigCompany boCompany = new BOConfigCompany { Name = "Malabar Stores", StateNumber = 33, LicExpiryDate = "" };
+            Assert.True(new BLConfigCompany().SaveDetails(boCompany), BLConfigCompany.objErr.ErrorMessage);
+            Assert.True(EAGeneralTools.ReadCompanyDetails(boCompany.Number));
+            Timer tmrClose = new Timer { Interval = 300 };    // closes the screen's saved message
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (frmCompanyCreation frmCompany = new frmCompanyCreation())
+            {
+                frmCompany.Show();
+                Func<string, object> Field = strName => typeof(frmCompanyCreation).GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmCompany);
+                Action<string> Handler = strName => typeof(frmCompanyCreation).GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmCompany, new object[] { null, EventArgs.Empty });
+                ComboBox cboCompany = (ComboBox)Field("cboCompany"), cboState = (ComboBox)Field("cboState");
+                cboCompany.SelectedIndex = cboCompany.FindStringExact("Malabar Stores");
+                Handler("cboCompany_SelectionChangeCommitted");
+                Assert.Equal("Tamil Nadu - 33", cboState.Text);
+                cboState.SelectedIndex = cboState.FindStringExact("Kerala - 32");
+                Handler("btnSave_Click");
+            }
+            tmrClose.Dispose();
+            Assert.Equal(32, new BLConfigCompany().FindDetails(boCompany.Number).StateNumber);
+            Assert.Equal(32, BOGlobal.StateNumber);
+            BLDataAccess.ExecuteNonQuery("DELETE FROM ConfigCompany WHERE CompanyNumber = " + boCompany.Number);    // the other company test counts one company
         }
 
         [Fact]
