@@ -340,15 +340,15 @@ namespace Enterprise.Tests
             return boSeries;
         }
 
-        static BOTransStockConversion SavedConversion(int intItemFrom, int intItemTo, int intSeries)
+        static BOTransStockConversion SavedConversion(int intItemFrom, int intItemTo, int intSeries, double dblTaxRate = 0)
         {
-            // 1 of one item converted into 1 of another, at MRP.
+            // 1 of one item converted into 1 of another, at MRP, its lines at the items' GST rate.
             BLTransStockConversion blConversion = new BLTransStockConversion();
             BOTransStockConversion boConversion = new BOTransStockConversion { PrivilegeValue = "1111111", YearNumber = 1, SeriesNumber = intSeries, TransactionDate = "'13/Apr/2026'", DocumentDate = "null", PriceTypeNumber = (int)ePriceType.MRP };
             boConversion.TransHeadNumber = blConversion.NextKeyNumber(boConversion);
             boConversion.TransactionNumber = blConversion.NextTransNumber(boConversion);
-            boConversion.TransDetails.Add(new BOTransStockDetails { ItemNumber = intItemFrom, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1 });
-            boConversion.TransServices.Add(new BOTransStockDetails { ItemNumber = intItemTo, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1 });
+            boConversion.TransDetails.Add(new BOTransStockDetails { ItemNumber = intItemFrom, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1, SalesTaxRate = dblTaxRate });
+            boConversion.TransServices.Add(new BOTransStockDetails { ItemNumber = intItemTo, UnitNumber = 1, ItemQuantity = 1, StockQuantity = 1, BasicQuantity = 1, SalesTaxRate = dblTaxRate });
             Assert.True(blConversion.SaveDetails(boConversion), blConversion.objErr.ErrorMessage);
             return boConversion;
         }
@@ -390,6 +390,23 @@ namespace Enterprise.Tests
                 frmConversion.SaveDetails();
             }
             Assert.Equal(3, Convert.ToInt32(BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber FROM TransConvertionHead WHERE TransHeadNumber = " + boConversion.TransHeadNumber).Rows[0][0]));
+        }
+
+        [Fact]
+        public void FoundStockConversionSavedUnchangedKeepsEveryColumnOfItsLines()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic, GSTRate) VALUES (19, 'FLOUR', 'Flour', 1, 1, 18), (20, 'BREAD', 'Bread', 1, 1, 18)");
+            BOTransStockConversion boConversion = SavedConversion(19, 20, (int)SavedSeries("Bakery", "BK").Number, 18);
+            Func<string> Lines = () => string.Join(";", new[] { "TransConvertConsumption", "TransConvertProduction" }.Select(strTable => string.Join(",", BLDataAccess.ExecuteDataQuery("SELECT * FROM " + strTable + " WHERE TransHeadNumber = " + boConversion.TransHeadNumber).Rows[0].ItemArray)));
+            string strSaved = Lines();
+            Assert.Contains(",18,", strSaved);
+            using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+            {
+                frmConversion.Show();
+                frmConversion.FindDetails(boConversion.TransHeadNumber);
+                frmConversion.SaveDetails();
+            }
+            Assert.Equal(strSaved, Lines());
         }
 
         [Fact]

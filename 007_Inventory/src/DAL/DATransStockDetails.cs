@@ -248,6 +248,10 @@ namespace Inventory.DAL
                         bo.VolumeQuantity = BLCommon.UnboxDouble(dtbl.Rows[i]["VolumeQuantity"]);
 
                         bo.GrossAmount = BLCommon.UnboxDouble(dtbl.Rows[i]["GrossAmount"]);
+                        bo.SalesTaxRate = BLCommon.UnboxDouble(dtbl.Rows[i]["SalesTaxRate"]);
+                        bo.ItemCessRate = BLCommon.UnboxDouble(dtbl.Rows[i]["ItemCessRate"]);
+                        bo.ItemKFCRate = BLCommon.UnboxDouble(dtbl.Rows[i]["ItemKFCRate"]);
+                        bo.ItemCostRate = BLCommon.UnboxDouble(dtbl.Rows[i]["ItemCostRate"]);
                         bo.ItemCostAmount = BLCommon.UnboxDouble(dtbl.Rows[i]["ItemCostAmount"]);
                         bo.ItemExpiryDate = BLCommon.UnboxString(dtbl.Rows[i]["ItemExpiryDate"], 250);
                         bo.ExpiryDateInfo = BLCommon.UnboxString(dtbl.Rows[i]["ExpiryDateInfo"], 250);
