@@ -264,6 +264,7 @@ namespace Enterprise.Tests
         static Accounts.UIL.frmLedgerDetails AccountDetails()
         {
             ShippedConfiguration();
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM MstrLedgerDetails");    // the details of earlier tests' ledgers, which the shipped configuration drops; a new ledger takes their number
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("UPDATE ConfigPriceTypes SET PriceTypeStatus = 1, EnableInSales = 1 WHERE PriceTypeNumber IN (4, 6)");
             BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
             EAInventory.frmMdiParent = null;
@@ -306,6 +307,18 @@ namespace Enterprise.Tests
                 cboPriceType.SelectedIndex = cboPriceType.FindStringExact("Retail Price");
                 frmLedger.FindDetails(lngLedger);
                 Assert.Equal("Dealer Price", cboPriceType.Text);
+            }
+        }
+
+        [Fact]
+        public void NewLedgerSavedWithPriceTypeStateAndSeriesUntouchedStoresNone()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrStateCode (StateNumber, StateName, StateStatus, StateCode) VALUES (29, 'Karnataka', 1, '29')");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesTypeNumber, ServerNumber, LocationNumber) VALUES (3, 'Counter', 1, 1, 0, 0)");
+            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails())
+            {
+                long lngLedger = SaveLedger(frmLedger, "Walk In");
+                Assert.Equal("0,0,0", string.Join(",", DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber, StateNumber, SeriesNumber FROM MstrLedgerDetails WHERE LedgerNumber = " + lngLedger).Rows[0].ItemArray));
             }
         }
 

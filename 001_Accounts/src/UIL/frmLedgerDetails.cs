@@ -70,6 +70,7 @@ namespace Accounts.UIL
             boMain.boLedger = new BOMstrLedger();
             ClearTextFields();
             cboOpeningType.SelectedIndex = 0;
+            cboPriceType.SelectedIndex = cboState.SelectedIndex = cboSeries.SelectedIndex = -1;     // none chosen, as .NET leaves them: Mono keeps a bound combo on its first row
             txtLedgerName.Focus();
         }
 
