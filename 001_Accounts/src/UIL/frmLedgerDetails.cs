@@ -70,7 +70,8 @@ namespace Accounts.UIL
             boMain.boLedger = new BOMstrLedger();
             ClearTextFields();
             cboOpeningType.SelectedIndex = 0;
-            cboPriceType.SelectedIndex = cboState.SelectedIndex = cboSeries.SelectedIndex = -1;     // none chosen, as .NET leaves them: Mono keeps a bound combo on its first row
+            cboPriceType.SelectedIndex = cboState.SelectedIndex = cboSeries.SelectedIndex = -1;     // none chosen, as .NET leaves them: Mono keeps a bound combo on its first row,
+            cboPriceType.SelectedIndex = cboState.SelectedIndex = cboSeries.SelectedIndex = -1;     // and from another row the first -1 only moves it there
             txtLedgerName.Focus();
         }
 
