@@ -317,9 +317,12 @@ namespace Enterprise.Tests
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesTypeNumber, ServerNumber, LocationNumber) VALUES (3, 'Counter', 1, 1, 0, 0)");
             using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails())
             {
-                SaveLedger(frmLedger, "Salem Stores", "cboPriceType", "Dealer Price");
+                long lngSalem = SaveLedger(frmLedger, "Salem Stores", "cboPriceType", "Dealer Price");
                 frmLedger.NewDetails();    // as the save leaves the screen
                 long lngLedger = SaveLedger(frmLedger, "Walk In");
+                frmLedger.FindDetails(lngSalem);
+                frmLedger.FindDetails(lngLedger);    // found after one with a price type, and saved unchanged
+                SaveLedger(frmLedger, "Walk In");
                 Assert.Equal("0,0,0", string.Join(",", DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber, StateNumber, SeriesNumber FROM MstrLedgerDetails WHERE LedgerNumber = " + lngLedger).Rows[0].ItemArray));
             }
         }

@@ -133,6 +133,8 @@ namespace Accounts.UIL
             txtCreditDays.Text = boMain.LedgerCreditDays.ToString();
             txtCreditLimit.Text = boMain.LedgerCreditLimit.ToString();
             txtDailyWages.Text = boMain.DailyWagesAmount.ToString();
+            cboPriceType.SelectedIndex = cboState.SelectedIndex = cboSeries.SelectedIndex = -1;     // Mono leaves a combo where it was for a value not in its list (0: none chosen),
+            cboPriceType.SelectedIndex = cboState.SelectedIndex = cboSeries.SelectedIndex = -1;     // where .NET chooses none: cleared first, twice as in NewDetails
             cboPriceType.SelectedValue = (int)boMain.PriceTypeNumber;     // for Mono, which matches a combo value by type: the price type list holds ints
             cboState.SelectedValue = (byte)boMain.StateNumber;     // state numbers are tinyint
             cboSeries.SelectedValue = boMain.SeriesNumber;
