@@ -239,7 +239,7 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
-        public void EntryGridItemDropdownNarrowsAsTheItemIsTypedAndTabTakesTheMatch()
+        public void EntryGridItemDropdownNarrowsAsTheItemIsTypedAndTabOrReturnTakesTheMatch()
         {
             using (Form frmHost = new Form())
             {
@@ -262,6 +262,15 @@ namespace Enterprise.Tests
                 egcItems.dgcMain.EditingControl.PreProcessMessage(ref msgTab);
                 Assert.Equal("Bank Charges", egcItems.dgcMain[0, 0].Value);
                 Assert.Equal(3L, egcItems.GridColumns[0].LookupValue);
+                // Return in the next row takes its match too and moves on, once the key is done.
+                egcItems.dgcMain.CurrentCell = egcItems.dgcMain[0, 1];
+                egcItems.dgcMain.BeginEdit(true);
+                egcItems.dgcMain.EditingControl.Text = "cas";
+                Message msgReturn = Message.Create(egcItems.dgcMain.EditingControl.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+                egcItems.dgcMain.EditingControl.PreProcessMessage(ref msgReturn);
+                Application.DoEvents();
+                Assert.Equal("Cash", egcItems.dgcMain[0, 1].Value);
+                Assert.Equal(1, egcItems.dgcMain.CurrentCell.ColumnIndex);
             }
         }
         [Fact]

@@ -108,7 +108,7 @@ namespace UserControls.UIL
                             // row cannot be left until its lookup value is filled.
                             if (this.LookupValidation == 0 || BasicTools.BLL.BLCommon.UnboxDouble(this.Rows[row].Cells[this.LookupValidation].Value) != 0)
                             {
-                                SendKeys.Send("{Tab}");
+                                SendTab();
                                 // Flags that the focus move came from Enter, so CellEnter keeps
                                 // sending Tab past cells whose column has Focus false until it
                                 // lands on one that has it.
@@ -118,7 +118,7 @@ namespace UserControls.UIL
                         }
                         else
                         {
-                            SendKeys.Send("{Tab}");
+                            SendTab();
                             blnSkipFocus = true;
                             controlkey   = true;
                         }
@@ -138,6 +138,15 @@ namespace UserControls.UIL
                 MessageBox.Show(ex.Message, "ProcessCmdKey", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return base.ProcessCmdKey(ref msg, keyData);
             }
+        }
+        /// <summary>
+        /// Queues a Tab. For Mono: its SendKeys types into the window that the window manager marks
+        /// active, and under Xvfb there is none, so the grid takes the Tab step itself once the key is done.
+        /// </summary>
+        private void SendTab()
+        {
+            if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{Tab}");
+            else this.BeginInvoke(new MethodInvoker(delegate { this.ProcessTabKey(Keys.Tab); }));
         }
         #region *** IMPLEMENTED ***
         private void OnInitialize()
@@ -425,7 +434,7 @@ namespace UserControls.UIL
                             // Enter move is in progress and the grid has focus.
                             if (blnSkipFocus == true && blnActiveControl == true)
                             {
-                                SendKeys.Send("{Tab}");
+                                SendTab();
                             }
                         }
                     }
