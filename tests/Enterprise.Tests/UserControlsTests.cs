@@ -63,6 +63,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ReturnMovesOnAsTabSoAnAmountFilledOnEnterIsTypedOver()
+        {
+            // Purchase's Doc Date, its Doc Amount (filled with the bill total on Enter), then the next box.
+            using (Form frmHost = new Form())
+            {
+                MaskedControl mskDate = new MaskedControl();
+                TextControl txtAmount = new TextControl { Top = 30 };
+                TextControl txtNext = new TextControl { Top = 60 };
+                txtAmount.Enter += delegate { if (txtAmount.Text == "") txtAmount.Text = "0.00"; };
+                frmHost.Controls.AddRange(new Control[] { mskDate, txtAmount, txtNext });
+                frmHost.Show();
+                mskDate.Focus();
+                Raise(mskDate, "OnKeyPress", new KeyPressEventArgs('\r'));
+                Application.DoEvents();
+                Assert.Equal("0.00", txtAmount.SelectedText);
+                Raise(txtAmount, "OnKeyPress", new KeyPressEventArgs('\r'));
+                Application.DoEvents();
+                Assert.True(txtNext.Focused);
+            }
+        }
+
+        [Fact]
         public void DataGridControlBuildsColumnsFromDefinitions()
         {
             DataGridControl dgcGrid = new DataGridControl();

@@ -117,7 +117,8 @@ namespace UserControls.UIL
 				// Enter moves focus to the next control, as Tab would.
 				if(e.KeyChar=='\r')
 				{
-					SendKeys.Send("{Tab}");
+					if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{Tab}");
+					else this.BeginInvoke(new MethodInvoker(delegate { this.ProcessDialogKey(Keys.Tab); }));
 				}
 				else if(e.KeyChar=='"' ||  e.KeyChar=='\'')
 				{

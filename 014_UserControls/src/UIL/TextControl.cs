@@ -140,7 +140,9 @@ namespace UserControls.UIL
                 if (e.KeyChar == '\r' && !this.Multiline)
                 {
                     e.Handled = true;
-                    SendKeys.Send("{Tab}");
+                    // Mono's SendKeys types only into a window that a window manager marks active (none under Xvfb).
+                    if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{Tab}");
+                    else this.BeginInvoke(new MethodInvoker(delegate { this.ProcessDialogKey(Keys.Tab); }));
                 }
                 else if (e.KeyChar == '"' || e.KeyChar == '\'')
                 {
