@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BasicTools.BOL;
@@ -271,6 +272,14 @@ namespace Enterprise.Tests
                 Application.DoEvents();
                 Assert.Equal("Cash", egcItems.dgcMain[0, 1].Value);
                 Assert.Equal(1, egcItems.dgcMain.CurrentCell.ColumnIndex);
+                // Escape in the new row closes the drop-down and leaves no row made by the typing.
+                egcItems.dgcMain.CurrentCell = egcItems.dgcMain[0, 2];
+                egcItems.dgcMain.BeginEdit(true);
+                egcItems.dgcMain.EditingControl.Text = "ban";
+                Message msgEscape = Message.Create(egcItems.dgcMain.EditingControl.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                egcItems.dgcMain.EditingControl.PreProcessMessage(ref msgEscape);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmSearchDropdown && f.Visible);
+                Assert.Equal(3, egcItems.dgcMain.Rows.Count);
             }
         }
         [Fact]

@@ -501,6 +501,7 @@ namespace UserControls.UIL
 					this.searchDrop.Width = this.dgcMain.Columns[e.ColumnIndex].Width;
 					this.searchDrop.Top += this.dgcMain.Rows[e.RowIndex].Height;
 					this.searchDrop.LookupData = this.dgcMain.GridColumns[e.ColumnIndex].LookupData;
+					this.blnNewRowEdit = this.dgcMain.Rows[e.RowIndex].IsNewRow;
 				}
 				if (this.CellBeginEdit != null)
 				{
@@ -992,6 +993,25 @@ namespace UserControls.UIL
 						if (keyData == Keys.Escape)
 						{
 							this.blnKeyEscaped = true;
+							// For Mono: its Escape drops the edit without ending it (no CellEndEdit closes the drop-down),
+							// the focus leaves with the removed text box, and the typed-in new row stays a row (made one at
+							// the keystroke, see EditingControl_TextChanged); .NET keeps the focus, ends the edit and makes
+							// that row the new row again in place of the next one, set here in Mono's own fields.
+							if (Type.GetType("Mono.Runtime") != null)
+							{
+								System.Reflection.BindingFlags bflInternal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+								num = this.dgcMain.CurrentCell.RowIndex;
+								this.dgcMain.Focus();
+								this.dgcMain.CancelEdit();
+								this.dgcMain_CellEndEdit(this.dgcMain, new DataGridViewCellEventArgs(this.dgcMain.CurrentCell.ColumnIndex, num));
+								if (this.blnNewRowEdit && !this.dgcMain.Rows[num].IsNewRow)
+								{
+									typeof(DataGridView).GetMethod("RemoveEditingRow", bflInternal).Invoke(this.dgcMain, null);
+									typeof(DataGridView).GetField("editing_row", bflInternal).SetValue(this.dgcMain, this.dgcMain.Rows[num]);
+									typeof(DataGridView).GetField("new_row_editing", bflInternal).SetValue(this.dgcMain, true);
+								}
+								return true;
+							}
 						}
 					}
 					if (this.searchDrop.dgvSearch.Rows.Count == 1)
@@ -1271,6 +1291,8 @@ namespace UserControls.UIL
 		/// pick.
 		/// </summary>
 		private bool blnKeyEscaped = true;
+
+		private bool blnNewRowEdit;
 
 		private frmSearchPopup searchUp;
 
