@@ -139,6 +139,7 @@ namespace UserControls.UIL
                 return base.ProcessCmdKey(ref msg, keyData);
             }
         }
+
         /// <summary>
         /// Queues a Tab. For Mono: its SendKeys types into the window that the window manager marks
         /// active, and under Xvfb there is none, so the grid takes the Tab step itself once the key is done.
