@@ -219,6 +219,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void APaymentDeleteRefusedToAClerkSaysSoAndKeepsTheVoucher()
+        {
+            long lngHire = CreateLedger("Van Hire", 41);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.PaymentEntry, 1, lngHire, 90, out strError), strError);
+            long lngHead = BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerMain WHERE LedgerNumberHead = " + lngHire).Rows[0][0]);
+            BOGlobal.UserTypeNumber = 5;    // a clerk with no delete right
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.Yes);
+            using (frmVoucherEntry frmPayment = new frmVoucherEntry((int)eAccTransTypes.PaymentEntry))
+            {
+                frmPayment.Show();
+                frmPayment.FindDetails(lngHead);
+                frmPayment.DeleteDetails();
+                Assert.Equal("90", Field<Control>(frmPayment, "txtTransAmount").Text);
+            }
+            tmrAnswer.Dispose();
+            Assert.Equal(new[] { "Delete", "Delete", "Delete" }, lstDialogs);
+            Assert.Equal(1, BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerMain WHERE TransHeadNumber = " + lngHead).Rows.Count);
+        }
+
+        [Fact]
         public void ReportLayoutsFollowTheReportAndTheCostCentreType()
         {
             BLReportAccounts blReport = new BLReportAccounts();

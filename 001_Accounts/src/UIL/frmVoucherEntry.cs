@@ -195,7 +195,7 @@ namespace Accounts.UIL
                         return;
                     }
                 } while (boHead.DelConfirmation < 2);
-                if (blMain.DeleteDetails(boHead))
+                if (blMain.DeleteDetails(boHead) && blMain.objErr.ErrorNumber == 0)
                 {
                     NewDetails();
                 }
