@@ -480,11 +480,19 @@ namespace Accounts.UIL
 
                 {
 
-                    if (blMain.DeleteDetails(boHead))
+                    if (blMain.DeleteDetails(boHead) && blMain.objErr.ErrorNumber == 0)
 
                     {
 
                         NewDetails();
+
+                    }
+
+                    else
+
+                    {
+
+                        MessageBox.Show(blMain.objErr.ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     }
 
