@@ -142,6 +142,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AccountsAndServiceInvoiceMainWindowsEnableOnlyTheItemsAClerksPrivilegesAllow()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems VALUES (41102, 'Create User', 0, 3, '1111111', '', '', ''), (31201, 'Day Book', 0, 4, '1111111', '0100010', '0100010', '0100010'), (31401, 'Service Invoice', 0, 5, '1111111', '0100010', '0100010', '0100010')");
+            BOMstrUsers boClerk = NewUser("Gopi", "g1", 5);
+            Assert.True(new BLMstrUserPrivileges().SaveDefaultPrivileges(5, boClerk.Number));
+            BOGlobal.UserNumber = boClerk.Number;
+            BOGlobal.UserTypeNumber = 5;
+            Func<MenuStrip, string, ToolStripItem> Item = (msMain, strText) => msMain.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).Single(m => m.Text == strText);
+            using (Accounts.UIL.MDIMain frmAccounts = new Accounts.UIL.MDIMain())
+            using (ServiceInvoice.UIL.frmMDIMain frmService = new ServiceInvoice.UIL.frmMDIMain())
+            {
+                frmAccounts.Show();
+                frmService.Show();
+                Assert.False(Item(frmAccounts.MainMenuStrip, "&User Creation").Enabled);
+                Assert.False(Item(frmAccounts.MainMenuStrip, "User &Privileges").Enabled);
+                Assert.True(Item(frmAccounts.MainMenuStrip, "&Day Book").Enabled);
+                Assert.False(Item(frmService.MainMenuStrip, "&User Creation").Enabled);
+                Assert.True(Item(frmService.MainMenuStrip, "&General Report").Enabled);
+            }
+            BLDataAccess.ExecuteNonQuery("DELETE FROM ConfigPrivilegeItems WHERE PrivilegeNumber > 30000");    // the privileges test counts two items
+        }
+
+        [Fact]
         public void CreatedCompanyBecomesTheWorkingCompany()
         {
             BLConfigCompany blCompany = new BLConfigCompany();

@@ -162,6 +162,33 @@ namespace ServiceInvoice.UIL
             this.tsStatusLabel.Name = "tsStatusLabel";
             this.tsStatusLabel.Text = "Ready";
             //
+            // Privilege numbers, which frmMDIMain_Load hands to MenuPrivilegeStatus
+            //
+            this.tsmMstService.Tag = eAppPrivileges.PRV_MST_SRV_ServiceItem;
+            this.tsmMstServiceGroup.Tag = eAppPrivileges.PRV_MST_SRV_ServiceGroups;
+            this.tsmMstHSNCode.Tag = GeneralTools.BOL.eAppPrivileges.PRV_MST_GEN_HSNCode;
+            this.tsmTrnServiceReceipt.Tag = eAppPrivileges.PRV_TRN_SRV_ServiceReceipt;
+            this.tsmTrnServicePayment.Tag = eAppPrivileges.PRV_TRN_SRV_ServicePayment;
+            this.tsmTrnCreditNote.Tag = eAppPrivileges.PRV_TRN_SRV_ServiceCreditNote;
+            this.tsmTrnDebitNote.Tag = eAppPrivileges.PRV_TRN_SRV_ServiceDebitNote;
+            this.tsmTrnCustomerReceipt.Tag = eAppPrivileges.PRV_TRN_SRV_CustomerReceipt;
+            this.tsmRptGeneral.Tag = eAppPrivileges.PRV_RPT_SRV_ServiceInvoice;
+            this.tsmRptTransService.Tag = eAppPrivileges.PRV_RPT_SRV_ServiceRegister;
+            this.tsmRptServiceSummary.Tag = eAppPrivileges.PRV_RPT_SRV_ItemSummary;
+            this.tsmRptCustomerSummary.Tag = eAppPrivileges.PRV_RPT_SRV_InvoiceSummary;
+            this.tsmRptServiceRenewal.Tag = eAppPrivileges.PRV_RPT_SRV_NextRenewal;
+            this.tsmRptTaxWise.Tag = eAppPrivileges.PRV_RPT_SRV_ServiceInvoice;
+            this.tsmToolsSeriesNumber.Tag = GeneralTools.BOL.eAppPrivileges.PRV_SET_GEN_SeriesSettings;
+            this.tsmToolsDateSettings.Tag = 41105;
+            this.tsmToolsYearSettings.Tag = 41104;
+            this.tsmCreateCompany.Tag = GeneralTools.BOL.eAppPrivileges.PRV_MST_GEN_Company;
+            this.tsmToolsUserCreation.Tag = GeneralTools.BOL.eAppPrivileges.PRV_SET_GEN_SecuritySettings;
+            this.tsmToolsUserPrivileges.Tag = GeneralTools.BOL.eAppPrivileges.PRV_SET_GEN_SecuritySettings;
+            this.tsmDataBackup.Tag = 71101;
+            this.tsmDataUpdate.Tag = 71102;
+            this.tsmDataConnection.Tag = 71105;
+            this.tsmDataActive.Tag = 71106;
+            //
             // frmMDIMain
             //
             this.ClientSize = new System.Drawing.Size(1024, 700);
@@ -216,6 +243,18 @@ namespace ServiceInvoice.UIL
             Accounts.EAL.EAAccounts.frmMdiParent = this;
 
             this.Text = BLGeneralTools.MainWindowCaption();
+            // An item with a privilege number in its Tag is enabled by the logged-in user's
+            // privileges; the others stay as they are.
+            foreach (ToolStripMenuItem tsmGroup in this.menuStrip.Items)
+            {
+                foreach (ToolStripItem tsiItem in tsmGroup.DropDownItems)
+                {
+                    if (tsiItem.Tag != null)
+                    {
+                        tsiItem.Enabled = BLMstrUserPrivileges.MenuPrivilegeStatus(Convert.ToInt64(tsiItem.Tag).ToString());
+                    }
+                }
+            }
         }
 
         #endregion
