@@ -227,6 +227,33 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ServiceScreenKeepsTheSalesAndGSTLedgersChosenAndAReceiptPostsToThem()
+        {
+            long[] lngLedgers = new[] { "Service Charge", "Sales IGST", "Sales CGST", "Sales SGST" }.Select(Debtor).ToArray();    // any ledgers the lists hold
+            string[] strBoxes = { "cboLedgerTaxable", "cboLedgerInter", "cboLedgerCentre", "cboLedgerState" };
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (ServiceInvoice.UIL.frmCreateService frmService = new ServiceInvoice.UIL.frmCreateService())
+            {
+                Func<string, System.Windows.Forms.Control> Field = strName => (System.Windows.Forms.Control)typeof(ServiceInvoice.UIL.frmCreateService).GetField(strName, bflField).GetValue(frmService);
+                frmService.Show();
+                Field("txtCode").Text = "SRV01";
+                Field("txtName").Text = "AC Servicing";
+                Field("txtAmount").Text = "100";
+                Field("txtGSTRate").Text = "18";
+                for (int intBox = 0; intBox < 4; intBox++) ((System.Windows.Forms.ComboBox)Field(strBoxes[intBox])).SelectedValue = (int)lngLedgers[intBox];
+                ((System.Windows.Forms.Button)Field("btnSave")).PerformClick();
+                BOServiceMaster boService = new ServiceInvoice.DAL.DAMstrServices().FindDetails(0, "SRV01");
+                typeof(ServiceInvoice.UIL.frmCreateService).GetMethod("ShowDetails", bflField).Invoke(frmService, new object[] { boService });    // found again
+                Assert.Equal(lngLedgers, strBoxes.Select(strBox => Convert.ToInt64(((System.Windows.Forms.ComboBox)Field(strBox)).SelectedValue)));
+
+                // 3 x 100 to Service Charge, CGST and SGST 27 each to their ledgers, nothing to Service Receipt (121).
+                BOTransServiceHead boHead = SaveReceipt("Walk In", boService);
+                System.Data.DataTable dtbPosted = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT LedgerNumberHead, SUM(TransactionAmount) AS SumOfAmount FROM AccTransaction WHERE TransTypeNumber = 121 AND TransHeadNumber = " + boHead.TransHeadNumber + " AND LedgerNumberHead <> 125 GROUP BY LedgerNumberHead ORDER BY LedgerNumberHead");
+                Assert.Equal(new[] { lngLedgers[0], 300, lngLedgers[2], 27, lngLedgers[3], 27 }, dtbPosted.Select().SelectMany(rw => rw.ItemArray.Select(Convert.ToInt64)));
+            }
+        }
+
+        [Fact]
         public void CustomerReceiptScreenRefusesCommissionWithoutAgentAndPostsOnlyTheAmountReceived()
         {
             long lngLedger = Debtor("Receipt Customer");

@@ -33,6 +33,10 @@ namespace ServiceInvoice.UIL
         private TextBox txtDiscRate;
         private TextBox txtDaysRenewal;
         private TextBox txtRemarks;
+        private ComboBox cboLedgerTaxable;
+        private ComboBox cboLedgerInter;
+        private ComboBox cboLedgerCentre;
+        private ComboBox cboLedgerState;
         private Button btnNew;
         private Button btnSave;
         private Button btnClose;
@@ -44,8 +48,8 @@ namespace ServiceInvoice.UIL
 
         private void InitializeComponent()
         {
-            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(330, 360), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
-            this.tlpDetails = new TableLayoutPanel { Location = new Point(355, 12), Size = new Size(340, 320), ColumnCount = 2 };
+            this.dgvList = new DataGridView { Location = new Point(12, 12), Size = new Size(330, 420), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
+            this.tlpDetails = new TableLayoutPanel { Location = new Point(355, 12), Size = new Size(340, 380), ColumnCount = 2 };
             this.txtCode = new TextBox { MaxLength = 20 };
             this.txtName = new TextBox { MaxLength = 250 };
             this.txtAmount = new TextBox();
@@ -56,9 +60,13 @@ namespace ServiceInvoice.UIL
             this.txtDiscRate = new TextBox();
             this.txtDaysRenewal = new TextBox();
             this.txtRemarks = new TextBox { MaxLength = 250 };
-            this.btnNew = new Button { Text = "&New", Location = new Point(445, 344), Size = new Size(75, 28) };
-            this.btnSave = new Button { Text = "&Save", Location = new Point(530, 344), Size = new Size(75, 28) };
-            this.btnClose = new Button { Text = "&Close", Location = new Point(615, 344), Size = new Size(75, 28) };
+            this.cboLedgerTaxable = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.cboLedgerInter = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.cboLedgerCentre = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.cboLedgerState = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.btnNew = new Button { Text = "&New", Location = new Point(445, 404), Size = new Size(75, 28) };
+            this.btnSave = new Button { Text = "&Save", Location = new Point(530, 404), Size = new Size(75, 28) };
+            this.btnClose = new Button { Text = "&Close", Location = new Point(615, 404), Size = new Size(75, 28) };
 
             AddField("Code", this.txtCode);
             AddField("Name", this.txtName);
@@ -70,13 +78,17 @@ namespace ServiceInvoice.UIL
             AddField("Discount %", this.txtDiscRate);
             AddField("Renewal Days", this.txtDaysRenewal);
             AddField("Remarks", this.txtRemarks);
+            AddField("Sales Ledger", this.cboLedgerTaxable);
+            AddField("IGST Ledger", this.cboLedgerInter);
+            AddField("CGST Ledger", this.cboLedgerCentre);
+            AddField("SGST Ledger", this.cboLedgerState);
 
             this.dgvList.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvList_CellDoubleClick);
             this.cboHSNCode.SelectionChangeCommitted += new EventHandler(this.cboHSNCode_SelectionChangeCommitted);
             this.btnNew.Click += delegate { ShowDetails(new BOServiceMaster()); };
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.btnClose.Click += delegate { this.Close(); };
-            this.ClientSize = new Size(708, 385);
+            this.ClientSize = new Size(708, 445);
             this.Controls.AddRange(new Control[] { this.dgvList, this.tlpDetails, this.btnNew, this.btnSave, this.btnClose });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -98,6 +110,12 @@ namespace ServiceInvoice.UIL
             cboHSNCode.DataSource = new GeneralTools.BLL.BLMstrHSNCode().SearchDetails();
             cboHSNCode.DisplayMember = "CodeColumn";
             cboHSNCode.ValueMember = "NumberColumn";
+            foreach (ComboBox cboLedger in new[] { cboLedgerTaxable, cboLedgerInter, cboLedgerCentre, cboLedgerState })
+            {
+                cboLedger.DataSource = new Accounts.BLL.BLMstrLedger().ListAccountLedgers();
+                cboLedger.DisplayMember = "NameColumn";
+                cboLedger.ValueMember = "NumberColumn";
+            }
             ShowList();
             ShowDetails(new BOServiceMaster());
         }
@@ -120,6 +138,12 @@ namespace ServiceInvoice.UIL
             txtDiscRate.Text = BLCommon.UnboxString(boMain.DiscountRate);
             txtDaysRenewal.Text = BLCommon.UnboxString(boMain.DaysRenewal);
             txtRemarks.Text = boMain.Remarks;
+            cboLedgerTaxable.SelectedIndex = cboLedgerInter.SelectedIndex = cboLedgerCentre.SelectedIndex = cboLedgerState.SelectedIndex = -1;     // none chosen for 0, as .NET leaves them: Mono keeps a bound combo on its first row,
+            cboLedgerTaxable.SelectedIndex = cboLedgerInter.SelectedIndex = cboLedgerCentre.SelectedIndex = cboLedgerState.SelectedIndex = -1;     // and from another row the first -1 only moves it there
+            cboLedgerTaxable.SelectedValue = boMain.LedgerNumberTaxable;
+            cboLedgerInter.SelectedValue = boMain.LedgerNumberInter;
+            cboLedgerCentre.SelectedValue = boMain.LedgerNumberCentre;
+            cboLedgerState.SelectedValue = boMain.LedgerNumberState;
             txtCode.Focus();
         }
 
@@ -156,6 +180,10 @@ namespace ServiceInvoice.UIL
             boMain.KFCRate = BLCommon.UnboxDouble(txtKFCRate.Text);
             boMain.DiscountRate = BLCommon.UnboxDouble(txtDiscRate.Text);
             boMain.DaysRenewal = BLCommon.UnboxInteger(txtDaysRenewal.Text);
+            boMain.LedgerNumberTaxable = BLCommon.UnboxInteger(cboLedgerTaxable.SelectedValue);
+            boMain.LedgerNumberInter = BLCommon.UnboxInteger(cboLedgerInter.SelectedValue);
+            boMain.LedgerNumberCentre = BLCommon.UnboxInteger(cboLedgerCentre.SelectedValue);
+            boMain.LedgerNumberState = BLCommon.UnboxInteger(cboLedgerState.SelectedValue);
 
             if (blMain.SaveDetails(boMain))
             {
