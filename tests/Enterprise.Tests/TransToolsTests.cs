@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BasicTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
@@ -224,6 +227,35 @@ namespace Enterprise.Tests
             Assert.True(blHead.SearchTransLockDetails(boFound));
             Assert.Equal(1, boFound.TransTypeLocked);
             Assert.Equal(15, boFound.TransTypeLockDays);
+        }
+
+        [Fact]
+        public void LockDaysTypedIntoTheBoxAreSaved()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigTransType (TransTypeNumber, TransTypeName, TransTypeGroup, TransTypeLocked, TransTypeLockDays) VALUES (201, 'Job Card', 3, 0, 0)");
+            Timer tmrClose = new Timer { Interval = 200 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            using (frmLockTransaction frmLock = new frmLockTransaction { TransTypeGroup = eTransTypeGroup.Service })
+            {
+                Func<string, Control> Field = strName => (Control)typeof(frmLockTransaction).GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmLock);
+                frmLock.Show();
+                ((RadioButton)Field("rdoLockDays")).Checked = true;
+                // 7 typed over the shown 0, as a key press reaches the box's text.
+                TextBox txtDays = Field("nudLockDays").Controls.OfType<TextBox>().Single();
+                txtDays.SelectAll();
+                MethodInfo mthWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                mthWndProc.Invoke(txtDays, new object[] { Message.Create(txtDays.Handle, 0x100, (IntPtr)Keys.D7, IntPtr.Zero) });    // WM_KEYDOWN
+                mthWndProc.Invoke(txtDays, new object[] { Message.Create(txtDays.Handle, 0x102, (IntPtr)'7', IntPtr.Zero) });    // WM_CHAR
+                tmrClose.Start();
+                ((Button)Field("btnSaveLock")).PerformClick();
+                tmrClose.Stop();
+            }
+            BOTransHead boFound = new BOTransHead(201);
+            bool blnFound = new BLTransHead().SearchTransLockDetails(boFound);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM ConfigTransType WHERE TransTypeNumber = 201");
+            Assert.True(blnFound);
+            Assert.Equal(1, boFound.TransTypeLocked);
+            Assert.Equal(7, boFound.TransTypeLockDays);
         }
     }
 }

@@ -1269,5 +1269,19 @@ namespace BasicTools.BLL
                 return null;
             }
         }
+
+        /// <summary>
+        /// For Mono: a number box that writes the text it already shows keeps ChangingText set and takes
+        /// the next typed change for its own, so Value keeps the old number; a key pressed in any number
+        /// box on ctlParent clears it first, so the typed text is taken, as on .NET (where it is clear by then).
+        /// </summary>
+        public static void TakeTypedNumbers(Control ctlParent)
+        {
+            foreach (Control ctlChild in ctlParent.Controls)
+            {
+                if (ctlChild is NumericUpDown) ctlChild.KeyDown += delegate { typeof(UpDownBase).GetProperty("ChangingText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(ctlChild, false); };
+                else TakeTypedNumbers(ctlChild);
+            }
+        }
     }
 }

@@ -45,6 +45,7 @@ namespace BasicTools.EAL
                     frmFrequency.AcceptButton = btnOK;
                     frmFrequency.CancelButton = btnCancel;
                     frmFrequency.Controls.AddRange(new Control[] { lblDays, nudDays, btnOK, btnCancel });
+                    BLL.BLCommon.TakeTypedNumbers(frmFrequency);    // for Mono, whose number boxes can drop a typed change
 
                     boFreq.RecurEnable = frmFrequency.ShowDialog() == DialogResult.OK;
                     if (boFreq.RecurEnable) boFreq.RecurValue = (int)nudDays.Value;

@@ -17,6 +17,7 @@ namespace GeneralTools.UIL
         public frmMessageEvents()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void frmMessageEvents_Load(object sender, EventArgs e)

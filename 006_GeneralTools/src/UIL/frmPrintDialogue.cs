@@ -23,6 +23,7 @@ namespace GeneralTools.UIL
         public frmPrintDialogue()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void frmPrintDialogue_Load(object sender, EventArgs e)

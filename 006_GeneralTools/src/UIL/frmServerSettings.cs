@@ -16,6 +16,7 @@ namespace GeneralTools.UIL
         public frmServerSettings()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void frmServerSettings_Load(object sender, EventArgs e)

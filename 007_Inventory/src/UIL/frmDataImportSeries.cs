@@ -21,6 +21,7 @@ namespace Inventory.UIL
         public frmDataImportSeries()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void frmDataImportSeries_Load(object sender, EventArgs e)

@@ -29,6 +29,7 @@ namespace ServiceInvoice.UIL
         public frmGeneralOptions()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void InitializeComponent()

@@ -25,6 +25,7 @@ namespace SQLDBAccess.UIL
         public frmBackupDatabase()
         {
             InitializeComponent();
+            BasicTools.BLL.BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         #endregion

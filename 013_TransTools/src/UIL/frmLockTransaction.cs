@@ -19,6 +19,7 @@ namespace TransTools.UIL
         public frmLockTransaction()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void frmLockTransaction_Load(object sender, EventArgs e)

@@ -20,6 +20,7 @@ namespace TransTools.UIL
         public frmSeriesNextNumber()
         {
             InitializeComponent();
+            BLCommon.TakeTypedNumbers(this);    // for Mono, whose number boxes can drop a typed change
         }
 
         private void frmSeriesNextNumber_Load(object sender, EventArgs e)
