@@ -332,6 +332,35 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void StockConversionKeepsTheQuantityTypedBeforeThePriceInBothGrids()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (21, 'PLATE', 'Plate', 1, 1)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemCodes (ItemNumber, UnitNumber, BatchNumber, ItemCode) VALUES (21, 1, 0, 'PLATE')");
+            using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+            {
+                frmConversion.Show();
+                // Item, quantity 2, then price 60, in the raw material grid and the production grid.
+                foreach (string strGrid in new[] { "egcItems", "egcService" })
+                {
+                    DataGridView dgvGrid = ((UserControls.UIL.EntryGridControl)frmConversion.Controls.Find(strGrid, true)[0]).dgcMain;
+                    dgvGrid.Rows.Add();
+                    dgvGrid.Focus();
+                    foreach (string[] strCell in new[] { new[] { "ItemCode", "PLATE" }, new[] { "Quantity", "2" }, new[] { "UnitPrice", "60" } })
+                    {
+                        dgvGrid.CurrentCell = dgvGrid.Rows[0].Cells[strCell[0]];
+                        dgvGrid.BeginEdit(true);
+                        dgvGrid.EditingControl.Text = strCell[1];
+                        dgvGrid.EditingControl.Focus();
+                        Application.DoEvents();
+                        dgvGrid.EndEdit();
+                    }
+                    Assert.Equal(2, BasicTools.BLL.BLCommon.UnboxDouble(dgvGrid.Rows[0].Cells["Quantity"].Value));
+                    Assert.Equal(120, BasicTools.BLL.BLCommon.UnboxDouble(dgvGrid.Rows[0].Cells["GrossAmount"].Value));
+                }
+            }
+        }
+
         static GeneralTools.BOL.BOMstrSeries SavedSeries(string strName, string strCode)
         {
             GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = strName, Code = strCode, Remarks = "", Status = 1 };

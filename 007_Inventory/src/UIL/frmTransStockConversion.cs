@@ -887,7 +887,7 @@ namespace Inventory.UIL
                         // business layer recomputes it. RefreshControl below then writes the
                         // computed values back, and the totals are redone.
                         RefreshObjectList(intRowIndex, intColumnIndex);
-                        blItems_Con.CellEditCompleted(lboDetails[intRowIndex], intColumnIndex);
+                        blItems_Con.CellEditCompleted(lboDetails[intRowIndex], egcItems.GridColumns[intColumnIndex].Number);
                     }
                 }
                 RefreshControl(intRowIndex);
@@ -1092,7 +1092,7 @@ namespace Inventory.UIL
                         // The row is copied into its object before the business layer recomputes
                         // it, then written back below.
                         RefreshObjectListService(intRowIndex, intColumnIndex);
-                        blItems_Pro.CellEditCompleted(lboServices[intRowIndex], intColumnIndex);
+                        blItems_Pro.CellEditCompleted(lboServices[intRowIndex], egcService.GridColumns[intColumnIndex].Number);
                     }
                 }
                 RefreshControlService(intRowIndex);
