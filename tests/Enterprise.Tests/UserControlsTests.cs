@@ -86,6 +86,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TabIntoADateBoxSelectsItsDateSoTypingReplacesIt()
+        {
+            // Sales' Number, then its Date, holding today's date as the screen fills it.
+            using (Form frmHost = new Form())
+            {
+                TextControl txtNumber = new TextControl();
+                MaskedControl mskDate = new MaskedControl { Top = 30, Text = "14/12/2026" };
+                frmHost.Controls.AddRange(new Control[] { txtNumber, mskDate });
+                frmHost.Show();
+                txtNumber.Focus();
+                frmHost.SelectNextControl(txtNumber, true, true, true, true);
+                Application.DoEvents();
+                foreach (char chrKey in "10122026")
+                    Raise(mskDate, "OnKeyPress", new KeyPressEventArgs(chrKey));
+                Assert.Equal("10-12-2026", mskDate.Text);
+            }
+        }
+
+        [Fact]
         public void DataGridControlBuildsColumnsFromDefinitions()
         {
             DataGridControl dgcGrid = new DataGridControl();

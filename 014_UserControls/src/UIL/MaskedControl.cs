@@ -134,6 +134,8 @@ namespace UserControls.UIL
 		protected override void OnGotFocus(EventArgs e)
 		{
             base.OnGotFocus(e);
+			// Mono selects nothing in a masked box entered from the keyboard, so a typed date had nothing to replace.
+			if (Type.GetType("Mono.Runtime") != null && Control.MouseButtons == MouseButtons.None) SelectAll();
 		}
 
 		public bool ValidationError { get; set; }
