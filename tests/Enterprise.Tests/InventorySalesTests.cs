@@ -261,9 +261,10 @@ namespace Enterprise.Tests
         }
 
         /// <summary>Account Details as Inventory opens it, with Dealer Price enabled besides Retail Price.</summary>
-        static Accounts.UIL.frmLedgerDetails AccountDetails()
+        static Accounts.UIL.frmLedgerDetails AccountDetails(string strSeriesRows = null)
         {
             ShippedConfiguration();
+            if (strSeriesRows != null) DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesTypeNumber, ServerNumber, LocationNumber) VALUES " + strSeriesRows);    // beside the shipped series 1, Main, which the configuration loads anew
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM MstrLedgerDetails");    // the details of earlier tests' ledgers, which the shipped configuration drops; a new ledger takes their number
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("UPDATE ConfigPriceTypes SET PriceTypeStatus = 1, EnableInSales = 1 WHERE PriceTypeNumber IN (4, 6)");
             BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
@@ -314,8 +315,7 @@ namespace Enterprise.Tests
         public void NewLedgerSavedWithPriceTypeStateAndSeriesUntouchedStoresNone()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrStateCode (StateNumber, StateName, StateStatus, StateCode) VALUES (29, 'Karnataka', 1, '29')");
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesTypeNumber, ServerNumber, LocationNumber) VALUES (3, 'Counter', 1, 1, 0, 0)");
-            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails())
+            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails("(3, 'Counter', 1, 1, 0, 0)"))
             {
                 long lngSalem = SaveLedger(frmLedger, "Salem Stores", "cboPriceType", "Dealer Price");
                 frmLedger.NewDetails();    // as the save leaves the screen
@@ -331,10 +331,9 @@ namespace Enterprise.Tests
         public void CustomersPriceTypeStateAndSeriesFromAccountDetailsComeIntoANewSalesInvoice()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrStateCode (StateNumber, StateName, StateStatus, StateCode) VALUES (32, 'Kerala', 1, '32'), (33, 'Tamil Nadu', 1, '33')");
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrSeries (SeriesNumber, SeriesName, SeriesStatus, SeriesTypeNumber, ServerNumber, LocationNumber) VALUES (1, 'Main', 1, 1, 0, 0), (2, 'Branch', 1, 1, 0, 0)");
             BOGlobal.StateNumber = 32;
             long lngLedger;
-            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails())
+            using (Accounts.UIL.frmLedgerDetails frmLedger = AccountDetails("(2, 'Branch', 1, 1, 0, 0)"))
             {
                 lngLedger = SaveLedger(frmLedger, "Chennai Stores", "cboPriceType", "Dealer Price", "cboState", "Tamil Nadu - 33", "cboSeries", "Branch");
             }

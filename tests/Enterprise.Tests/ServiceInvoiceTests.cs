@@ -352,3 +352,71 @@ namespace Enterprise.Tests
         }
     }
 }
+
+namespace Enterprise.Tests
+{
+    /// <summary>ServiceInvoice's Tax Wise Reports on a new database made by Update Database, both steps, from the shipped files.</summary>
+    [Collection("Database")]
+    public class ServiceTaxReportTests : IClassFixture<DatabaseFixture>
+    {
+        readonly DatabaseFixture fixDatabase;
+
+        public ServiceTaxReportTests(DatabaseFixture fixture)
+        {
+            fixDatabase = fixture;
+        }
+
+        [Fact]
+        public void TaxWiseReportListsTheInvoiceOfTheShippedSeriesAndCreateSeriesAddsTheNext()
+        {
+            BODBInfo.UserName = Database.UserName;
+            BODBInfo.Password = Database.Password;
+            Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server + "," + Database.Port, fixDatabase.Name), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(strDir, "bin", "DBUpdate.xml"))) strDir = System.IO.Path.GetDirectoryName(strDir.TrimEnd(System.IO.Path.DirectorySeparatorChar));
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateDatabase(System.IO.Path.Combine(strDir, "bin", "DBUpdate.xml")));
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(System.IO.Path.Combine(strDir, "bin", "DBConfig.xml")), SQLDBAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+
+            // A cash service receipt of 2 x 300 at 18 % GST, saved as the invoice screen saves it (its default series).
+            BOServiceMaster boService = new BOServiceMaster { Code = "SRV01", Name = "AC Servicing", Status = 1, ServiceAmount = 300, GSTRate = 18 };
+            Assert.True(new BLMstrServices().SaveDetails(boService), BLMstrServices.objErr.ErrorMessage);
+            BOGlobal.UserTypeNumber = 1;
+            BOGlobal.YearNumber = 1;
+            BOGlobal.DateYearStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateYearStop = new DateTime(2027, 3, 31);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (ServiceInvoice.UIL.frmServiceItemInvoice frmInvoice = new ServiceInvoice.UIL.frmServiceItemInvoice { boMain = new BOTransServiceReceiptHead() })
+            {
+                frmInvoice.Show();
+                ((System.Windows.Forms.DateTimePicker)typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetField("dtpDate", bflField).GetValue(frmInvoice)).Value = new DateTime(2026, 5, 2);
+                ((System.Windows.Forms.TextBox)typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetField("txtCustomer", bflField).GetValue(frmInvoice)).Text = "Cash Customer";
+                BLTransServiceDetails blDetails = new BLTransServiceDetails { TaxCalculation = 1, TransSeriesType = 1 };
+                BOTransServiceDetails boLine = new BOTransServiceDetails();
+                blDetails.SearchServiceDetails(boLine, boService);
+                boLine.ItemQuantity = 2;
+                blDetails.CellEditCompleted(boLine, (int)eColTransService.ItemQuantity);
+                ((List<BOTransServiceDetails>)typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetField("lboServices", bflField).GetValue(frmInvoice)).Insert(0, boLine);
+                typeof(ServiceInvoice.UIL.frmServiceItemInvoice).GetMethod("AssignHeadDetails", bflField).Invoke(frmInvoice, null);
+                BLTransServiceHead blHead = new BLTransServiceHead();
+                Assert.True(blHead.SaveDetails(frmInvoice.boMain), blHead.objErr.ErrorMessage);
+            }
+
+            // Reports > Tax Wise Reports, ServiceReceipt (121), Invoice Wise General, the day.
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = 21 };
+            BLReportService blReport = new BLReportService();
+            blReport.ReportInitialize(boReport);
+            boReport.ReportTypeNumber = 121;
+            boReport.ReportKeyNumber = (long)eTaxWiseReport.Invoice_Wise_General;
+            boReport.ReportStartDate = boReport.ReportStopDate = new DateTime(2026, 5, 2);
+            System.Data.DataTable dtbTax = blReport.ShowReport(boReport);
+            Assert.Equal(1, dtbTax.Rows.Count);
+            Assert.Equal(new[] { 600.0, 54.0, 54.0, 708.0 }, new[] { "SumOfItemNetAmount", "SumOfCGSTAmount", "SumOfSGSTAmount", "SumOfItemTotalAmount" }.Select(s => Convert.ToDouble(dtbTax.Rows[0][s])));
+
+            // Create Series still adds a further series, after the shipped one.
+            GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Counter B", Code = "CB", Remarks = "", Status = 1 };
+            boSeries.Group.Number = (long)GeneralTools.BOL.eSeriesType.TaxSeries;
+            Assert.True(new GeneralTools.BLL.BLMstrSeries().SaveDetails(boSeries), GeneralTools.BLL.BLMstrSeries.objErr.ErrorMessage);
+            Assert.Equal(2, boSeries.Number);
+        }
+    }
+}
