@@ -480,19 +480,11 @@ namespace Accounts.UIL
 
                 {
 
-                    if (blMain.DeleteDetails(boHead) && blMain.objErr.ErrorNumber == 0)
+                    if (blMain.DeleteDetails(boHead))
 
                     {
 
                         NewDetails();
-
-                    }
-
-                    else
-
-                    {
-
-                        MessageBox.Show(blMain.objErr.ErrorMessage, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     }
 
