@@ -234,10 +234,12 @@ namespace Enterprise.Tests
                 frmPayment.FindDetails(lngHead);
                 frmPayment.DeleteDetails();
                 Assert.Equal("90", Field<Control>(frmPayment, "txtTransAmount").Text);
+                Assert.Equal(new[] { "Delete", "Delete", "Delete" }, lstDialogs);
+                Assert.Equal(1, BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerMain WHERE TransHeadNumber = " + lngHead).Rows.Count);
+                BOGlobal.UserTypeNumber = 1;    // the administrator's delete takes it away, out of the class's trial balance
+                frmPayment.DeleteDetails();
             }
             tmrAnswer.Dispose();
-            Assert.Equal(new[] { "Delete", "Delete", "Delete" }, lstDialogs);
-            Assert.Equal(1, BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransLedgerMain WHERE TransHeadNumber = " + lngHead).Rows.Count);
         }
 
         [Fact]
