@@ -105,6 +105,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AClickAfterAMessageBoxGivesTheDateBoxTheFocus()
+        {
+            // Purchase's Date, clicked to retype it once a message box (e.g. a refused earlier date) is closed.
+            using (Form frmHost = new Form())
+            {
+                MaskedControl mskDate = new MaskedControl { Text = "14/12/2026" };
+                frmHost.Controls.Add(mskDate);
+                frmHost.Show();
+                mskDate.Focus();
+                Timer tmrClose = new Timer { Interval = 200 };
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                tmrClose.Start();
+                using (Form frmMessage = new Form()) frmMessage.ShowDialog(frmHost);
+                tmrClose.Stop();
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(mskDate, new object[] { Message.Create(mskDate.Handle, 0x201, (IntPtr)1, (IntPtr)0x000A000A) });    // WM_LBUTTONDOWN
+                Application.DoEvents();
+                Assert.True(mskDate.Focused);
+            }
+        }
+
+        [Fact]
         public void DataGridControlBuildsColumnsFromDefinitions()
         {
             DataGridControl dgcGrid = new DataGridControl();

@@ -138,6 +138,13 @@ namespace UserControls.UIL
 			if (Type.GetType("Mono.Runtime") != null && Control.MouseButtons == MouseButtons.None) SelectAll();
 		}
 
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			// Mono leaves a form without focus after a message box closes, and a click on a masked box then gave it none, so no key reached it.
+			if (!Focused) Focus();
+			base.OnMouseDown(e);
+		}
+
 		public bool ValidationError { get; set; }
 		public string ValidationText { get; set; }
 		protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
