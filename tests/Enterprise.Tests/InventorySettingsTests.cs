@@ -251,4 +251,75 @@ namespace Enterprise.Tests
             }
         }
     }
+
+    /// <summary>Inventory Options and Inventory Settings on a database made by Update Database, with the shipped configuration.</summary>
+    [Collection("Database")]
+    public class InventoryOptionScreensTests : IClassFixture<AccountsDatabase>
+    {
+        public InventoryOptionScreensTests(AccountsDatabase dbAccounts)
+        {
+            dbAccounts.Connect();
+            string strDir = System.AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(strDir, "bin", "DBConfig.xml"))) strDir = System.IO.Path.GetDirectoryName(strDir.TrimEnd(System.IO.Path.DirectorySeparatorChar));
+            Assert.True(SQLDBAccess.BLL.BLDataAccess.UpdateConfiguration(System.IO.Path.Combine(strDir, "bin", "DBConfig.xml")));
+            new BLConfiguration().ReadSettings(new ProgressBar());
+        }
+
+        /// <summary>A started timer that closes the messages (modal dialogs) the screens show, adding each one's caption.</summary>
+        static Timer ClosingMessages(System.Action<string> Seen)
+        {
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { Seen(f.Text + ";"); f.Close(); });
+            tmrClose.Start();
+            return tmrClose;
+        }
+
+        [Fact]
+        public void ApplyInInventoryOptionsKeepsThePriceOptionsOfTheNextSalesInvoice()
+        {
+            OptionInventory.Sales.PriceEdit.LetUser = 1;    // as Inventory Settings sets it
+            string strMessages = "";
+            using (ClosingMessages(s => strMessages += s))
+            {
+                using (Inventory.UIL.frmOptionsInventory frmOptions = new Inventory.UIL.frmOptionsInventory())
+                {
+                    frmOptions.Show();
+                    ((ComboBox)frmOptions.Controls.Find("cboTransType", true)[0]).SelectedValue = (int)eTransInventory.Sales;
+                    typeof(Inventory.UIL.frmOptionsInventory).GetMethod("cboTransType_SelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmOptions, new object[] { null, System.EventArgs.Empty });
+                    DataGridView dgvEnable = (DataGridView)frmOptions.Controls.Find("dgvOptionEnable", true)[0];
+                    dgvEnable.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["OptionName"].Value.ToString() == "UnderStock").Cells["OptionValueEnable"].Value = 1;
+                    ((Button)frmOptions.Controls.Find("btnSave", true)[0]).PerformClick();
+                }
+                Inventory.EAL.EAInventory.frmMdiParent = null;
+                Inventory.EAL.EAInventory.SalesTransaction((int)Inventory.eTransType.SALES);
+                using (Inventory.UIL.frmTransSalesEntry frmSales = Application.OpenForms.OfType<Inventory.UIL.frmTransSalesEntry>().Last())
+                {
+                    // The price cells take typing, as before the Apply.
+                    Assert.False(((UserControls.UIL.EntryGridControl)frmSales.Controls.Find("egcItems", true)[0]).dgcMain.Columns[(int)eColTransSales.UnitPriceInc].ReadOnly);
+                }
+            }
+            Assert.Equal("", strMessages);
+        }
+
+        [Fact]
+        public void SalesPriceEditSetInInventorySettingsIsSavedForTheSalesInvoice()
+        {
+            using (Inventory.UIL.frmSettingsInventory frmSettings = new Inventory.UIL.frmSettingsInventory())
+            using (ClosingMessages(s => { }))
+            {
+                frmSettings.Show();
+                ((ComboBox)frmSettings.Controls.Find("cboTransType", true)[0]).SelectedValue = (int)eAppScreen.Sales;
+                GridItem gitRoot = ((PropertyGrid)frmSettings.Controls.Find("pgdSettings", true)[0]).SelectedGridItem;
+                while (gitRoot.Parent != null) gitRoot = gitRoot.Parent;
+                System.Func<GridItem, System.Collections.Generic.IEnumerable<GridItem>> Items = null;
+                Items = g => g.GridItems.Cast<GridItem>().SelectMany(c => new[] { c }.Concat(Items(c)));
+                GridItem gitPriceEdit = Items(gitRoot).Single(g => g.Label == "PriceEdit");
+                // LetUser 1 entered under PriceEdit, as the Administrator types it, and saved.
+                GridItem gitLetUser = gitPriceEdit.GridItems.Cast<GridItem>().Single(g => g.Label == "LetUser");
+                gitLetUser.PropertyDescriptor.SetValue(gitPriceEdit.Value, (byte)1);
+                ((Button)frmSettings.Controls.Find("btnSave", true)[0]).PerformClick();
+            }
+            Assert.Equal(1, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT OptionValueUser FROM ConfigOptionValues WHERE OptionNumber = 42 AND TransTypeNumber = 102").Rows[0][0]));
+        }
+    }
 }

@@ -99,6 +99,7 @@ namespace Inventory.BOL
     /// Three-part option: whether the check runs, whether it only warns, and a byte LetUser level
     /// for who may override it.
     /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]     // opens on the Inventory Settings grid
     public class OptionBase
     {
         public bool Enabled { get; set; }

@@ -141,6 +141,11 @@ namespace Inventory.UIL
                 dtOptionsMerged.Merge(dtOptionsWarning);
 
                 boOptObj = blConfig.OptionTableToObject(dtOptionsMerged, pgrBar);
+                // The options neither grid lists keep the values in use.
+                boOptObj.PriceEdit = blConfig.GetOptionObject(intTransTypeNumber).PriceEdit;
+                boOptObj.DiscountEdit = blConfig.GetOptionObject(intTransTypeNumber).DiscountEdit;
+                boOptObj.ExpiredItem = blConfig.GetOptionObject(intTransTypeNumber).ExpiredItem;
+                boOptObj.SundaysTrans = blConfig.GetOptionObject(intTransTypeNumber).SundaysTrans;
                 boOptObj.DefaultSeries = cboSeries.SelectedValue.UnboxByte();
                 boOptObj.DefaultQuanty = txtQuantity.Text.UnboxByte();
                 boOptObj.DefaultACType = cboAccType.SelectedValue.UnboxByte();
