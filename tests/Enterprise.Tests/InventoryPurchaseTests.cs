@@ -319,16 +319,22 @@ namespace Enterprise.Tests
                 DataGridView dgvItems = ((UserControls.UIL.EntryGridControl)frmConversion.Controls.Find("egcItems", true)[0]).dgcMain;
                 dgvItems.Rows.Add();
                 dgvItems.Focus();
-                foreach (string[] strCell in new[] { new[] { "ItemCode", "WHEAT" }, new[] { "Quantity", "2" } })
-                {
-                    dgvItems.CurrentCell = dgvItems.Rows[0].Cells[strCell[0]];
-                    dgvItems.BeginEdit(true);
-                    dgvItems.EditingControl.Text = strCell[1];
-                    dgvItems.EditingControl.Focus();
-                    Application.DoEvents();
-                    dgvItems.EndEdit();
-                }
+                TypeCells(dgvItems, new[] { "ItemCode", "WHEAT" }, new[] { "Quantity", "2" });
                 Assert.Equal(240, BasicTools.BLL.BLCommon.UnboxDouble(frmConversion.Controls.Find("txtTransAmount", true)[0].Text));
+            }
+        }
+
+        /// <summary>Types each (column, text) pair into row 0 of an entry grid, one cell edit after another, as a user does.</summary>
+        static void TypeCells(DataGridView dgvGrid, params string[][] strCells)
+        {
+            foreach (string[] strCell in strCells)
+            {
+                dgvGrid.CurrentCell = dgvGrid.Rows[0].Cells[strCell[0]];
+                dgvGrid.BeginEdit(true);
+                dgvGrid.EditingControl.Text = strCell[1];
+                dgvGrid.EditingControl.Focus();
+                Application.DoEvents();
+                dgvGrid.EndEdit();
             }
         }
 
@@ -346,15 +352,7 @@ namespace Enterprise.Tests
                     DataGridView dgvGrid = ((UserControls.UIL.EntryGridControl)frmConversion.Controls.Find(strGrid, true)[0]).dgcMain;
                     dgvGrid.Rows.Add();
                     dgvGrid.Focus();
-                    foreach (string[] strCell in new[] { new[] { "ItemCode", "PLATE" }, new[] { "Quantity", "2" }, new[] { "UnitPrice", "60" } })
-                    {
-                        dgvGrid.CurrentCell = dgvGrid.Rows[0].Cells[strCell[0]];
-                        dgvGrid.BeginEdit(true);
-                        dgvGrid.EditingControl.Text = strCell[1];
-                        dgvGrid.EditingControl.Focus();
-                        Application.DoEvents();
-                        dgvGrid.EndEdit();
-                    }
+                    TypeCells(dgvGrid, new[] { "ItemCode", "PLATE" }, new[] { "Quantity", "2" }, new[] { "UnitPrice", "60" });
                     Assert.Equal(2, BasicTools.BLL.BLCommon.UnboxDouble(dgvGrid.Rows[0].Cells["Quantity"].Value));
                     Assert.Equal(120, BasicTools.BLL.BLCommon.UnboxDouble(dgvGrid.Rows[0].Cells["GrossAmount"].Value));
                 }
