@@ -460,8 +460,8 @@ namespace Accounts.BLL
         {
             try
             {
-                // Uses the same basic group number as ListOtherExpenses.
-                return new DAL.DAMstrLedger().ListBasicGroupLedgers(5);
+                // Uses the basic group number that follows ListOtherExpenses.
+                return new DAL.DAMstrLedger().ListBasicGroupLedgers(6);
             }
             catch (Exception ex)
             {
