@@ -42,9 +42,9 @@ namespace Accounts.BLL
                         boMain.TransDetails.ToList().ForEach(c => c.EditMode = boMain.EditMode);
                         blnResult = daDetails.SaveDetails(boMain.TransDetails, boMain);
                         objErr = daDetails.objErr;
-                        // Posting runs even if saving the details failed; a failed posting keeps
+                        // Posting runs only if saving the details succeeded; a failed posting keeps
                         // the save result but adds a repost hint to the message.
-                        if (!SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
+                        if (blnResult && !SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
                             objErr.ErrorMessage += "\nPlease repost accounts to update accounts statements";
                     }
                 }
