@@ -48,7 +48,7 @@ namespace Accounts.BLL
 
                         // Posting reads the saved rows back by header number, so it has to run
                         // after both saves.
-                        if (!SaveAccounts(boMain.TransHeadNumber, boMain.TransTypeNumber, boMain.EditMode))
+                        if (blnReturn && !SaveAccounts(boMain.TransHeadNumber, boMain.TransTypeNumber, boMain.EditMode))
                         {
                             objErr.ErrorMessage += " \nPlease repost accounts to update accounts statements";
                         }
