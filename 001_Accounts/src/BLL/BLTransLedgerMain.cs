@@ -127,8 +127,8 @@ namespace Accounts.BLL
             catch (Exception e) { objErr.SetError(-1, "BLTransLedgerMain : SaveValidation", e.Message); return false; }
         }
         /// <summary>
-        /// blnReturn starts true, so a voucher that fails delete validation still returns true; the
-        /// caller must inspect objErr to tell.
+        /// A voucher that fails delete validation returns false, and objErr holds the validation
+        /// error.
         /// </summary>
         public bool DeleteDetails(BOTransLedgerMain boMain)
         {
@@ -144,7 +144,7 @@ namespace Accounts.BLL
                     // result is ignored.
                     if (blnReturn == true) { daTransLedgerMain.ResetTransNumber(boMain, true); }
                 }
-                else { objErr = BLTransValidation.objErr; }
+                else { objErr = BLTransValidation.objErr; blnReturn = false; }
                 return blnReturn;
             }
             catch (Exception e) { objErr.SetError(-1, "BLTransLedgerMain : DeleteDetails", e.Message); return false; }
