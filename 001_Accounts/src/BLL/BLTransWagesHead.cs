@@ -38,7 +38,7 @@ namespace Accounts.BLL
                         blnReturn = daDetails.SaveDetails(boMain.TransDetails);
                         objErr = daDetails.objErr;
 
-                        if (!SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
+                        if (blnReturn && !SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
                         {
                             objErr.ErrorMessage += "\nPlease repost accounts to update accounts statements";
                         }
