@@ -82,7 +82,14 @@ namespace Accounts.DAL
                                 // so an entered 05/04/2024 is stored as 05/Apr/2024, with day
                                 // before month.
                                 strSQL += "VALUES (" + Convert.ToInt32(boMain.TransHeadNumber) + ", " + Convert.ToInt16(boMain.TransTypeNumber) + ", '" + Convert.ToDateTime(boMain.TransactionDate, culture).ToString("dd/MMM/yyyy") + "', " + strReconcileDate + ", " + Convert.ToInt32(boMain.LedgerNumberBook) + ", " + Convert.ToInt32(boMain.LedgerNumberHead) + ", " + Convert.ToDouble(boMain.TransactionAmount) + "," + BOGlobal.LocationNumber + ", '" + SqlText(boMain.TransactionRemarks) + "')";
-                                blnDone = BLDataAccess.ExecuteNonQuery(strSQL);
+                                if (BLDataAccess.IsMDBEngine)
+                                    blnDone = BLDataAccess.ExecuteNonQuery(strSQL);
+                                else
+                                {
+                                    // SQL Server: the key is read in the same batch as the insert.
+                                    myIdentity = BLDataAccess.ExecuteNonScalarQuery(strSQL + "; SELECT SCOPE_IDENTITY();");
+                                    blnDone = (BLDataAccess.objErr.ErrorNumber == 0);
+                                }
                                 objErr = BLDataAccess.objErr;
                                 // Stops at the first failed insert. Later items are not attempted.
                                 if (objErr.ErrorNumber != 0) return blnDone;
@@ -93,14 +100,12 @@ namespace Accounts.DAL
                                     // centre, customer or member is set.
                                     if (boMain.TransDetails.CostCentreNumber != 0 || boMain.TransDetails.CustomerNumber != 0 || boMain.TransDetails.MemberNumber != 0)
                                     {
-                                        // This must run directly after the AccTransaction insert
-                                        // so that it returns that row's key. SCOPE_IDENTITY
-                                        // applies to SQL Server; the Access engine only supports
-                                        // @@IDENTITY.
-                                        strSQL = "SELECT SCOPE_IDENTITY();";
-                                        if (BLDataAccess.IsMDBEngine) strSQL = "SELECT @@IDENTITY;";
-
-                                        myIdentity = BLDataAccess.ExecuteNonScalarQuery(strSQL);
+                                        // On the Access engine this must run directly after the
+                                        // AccTransaction insert so that it returns that row's key;
+                                        // the Access engine only supports @@IDENTITY. On SQL Server
+                                        // the key was already read with SCOPE_IDENTITY above.
+                                        strSQL = "SELECT @@IDENTITY;";
+                                        if (BLDataAccess.IsMDBEngine) myIdentity = BLDataAccess.ExecuteNonScalarQuery(strSQL);
 
                                         strSQL = "INSERT INTO AccTransDetails(AccTransNumber, TransHeadNumber, TransTypeNumber, TransactionDate, ReconcileDate, CostCentreNumber, CustomerNumber, MemberNumber, LedgerDebitAmount, LedgerCreditAmount, TransactionRemarks)";
                                         strSQL += "VALUES (" + myIdentity + ", " + boMain.TransHeadNumber + ", " + boMain.TransTypeNumber + ", '" + Convert.ToDateTime(boMain.TransactionDate, culture).ToString("dd/MMM/yyyy") + "', " + strReconcileDate + ", " + boMain.TransDetails.CostCentreNumber + ", " + boMain.TransDetails.CustomerNumber + ", " + boMain.TransDetails.MemberNumber + ", " + boMain.TransDetails.DebitAmount + "," + boMain.TransDetails.CreditAmount + ", '" + SqlText(boMain.TransactionRemarks) + "')";
