@@ -214,7 +214,7 @@ namespace Accounts.DAL
 
             try
             {
-                strSQLCommand = "SELECT ROW_NUMBER() OVER(ORDER BY " + " DESC) AS SlNo, LedgerNumber,, ";
+                strSQLCommand = "SELECT ROW_NUMBER() OVER(ORDER BY LedgerNumber DESC) AS SlNo, LedgerNumber AS KeyNumber, LedgerCode AS UniqueCode, LedgerName AS ItemName, LedgerStatus AS Status, LedgerRemarks ";
                 strSQLCommand += "FROM MstrLedger ";
 
                 dtbSearch = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQLCommand);
@@ -1059,11 +1059,11 @@ namespace Accounts.DAL
                 srcTable = DataAccess.BLL.BLCentreServer.ExecuteDataQuery(strSQLCommand);
                 destTable = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQLCommand);
 
-                // Field<Int16> requires NumberColumn to come back as smallint on both servers. Any
+                // Field<int> requires NumberColumn to come back as int on both servers. Any
                 // other column type makes the cast throw, and the catch then returns false without
                 // copying anything. Except keeps the numbers found on the central server but not
                 // locally. For example, with central {1,2,3} and local {1,3}, only 2 is copied.
-                var d = (from myRow in srcTable.AsEnumerable() select myRow.Field<Int16>("NumberColumn")).Except(from myRow in destTable.AsEnumerable() select myRow.Field<Int16>("NumberColumn"));
+                var d = (from myRow in srcTable.AsEnumerable() select myRow.Field<int>("NumberColumn")).Except(from myRow in destTable.AsEnumerable() select myRow.Field<int>("NumberColumn"));
                 var arrNumbers = d.ToArray();
                 // The result of each SaveDetails call is not checked. A ledger that fails to copy
                 // is skipped, and the method still returns true.
