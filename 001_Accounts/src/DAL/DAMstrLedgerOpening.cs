@@ -97,8 +97,9 @@ namespace Accounts.DAL
         }
 
         /// <summary>
-        /// Deletes the year's rows for every location, then inserts only the given rows under the
-        /// current location. A null table therefore just clears the year.
+        /// Deletes the year's rows for the current location (location 0, which FindDetails reads
+        /// across all locations, clears them all), then inserts the given rows under the current
+        /// location. A null table therefore just clears the year for that location.
         /// </summary>
         public bool SaveYearOpening(DataTable dtYearOpening, byte bytYearNumber)
         {
@@ -111,7 +112,9 @@ namespace Accounts.DAL
             try
             {
                 strSQLQuery = "DELETE FROM TransLedgerOpening ";
-                strSQLQuery += "WHERE (YearNumber = " + bytYearNumber + ")";
+                strSQLQuery += "WHERE (YearNumber = " + bytYearNumber + ") ";
+                if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
+                    strSQLQuery += "AND (LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ")";
                 blnResult = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strSQLQuery);
                 objErr = DataAccess.BLL.BLDataAccess.objErr;
 
