@@ -34,6 +34,7 @@ namespace Accounts.DAL
             double dblDebitAmount = 0, dblCreditAmount = 0;
             double dblDebitClosing = 0, dblCreditClosing = 0;
             string strTransDateColumn = "";
+            string strLocationFilter = "";
 
             DataTable dtFinal = new DataTable();
             DataTable dtSummary = new DataTable();
@@ -47,11 +48,15 @@ namespace Accounts.DAL
                 strTransDateColumn = "ISNULL(ReconcileDate, TransactionDate)";
                 if (BLDataAccess.IsMDBEngine == true)
                 {
-                    strTransDateColumn = "AccTransaction.TransactionDate";
+                    strTransDateColumn = "TransactionDate";
                 }
                 if (BOSettingAccounts.BankReconcile == true)
                 {
                     strTransDateColumn = "ReconcileDate";
+                }
+                if (BOGlobal.LocationNumber != 0)
+                {
+                    strLocationFilter = "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 }
 
                 // Report type 2 skips both opening-balance queries and the "Opening Balance" row,
@@ -136,19 +141,19 @@ namespace Accounts.DAL
                 strSQL = strSQL + "FROM AccTransaction ";
                 // BETWEEN includes both ends, so transactions dated on the start or the stop date
                 // fall in the period.
-                strSQL = strSQL + "WHERE (LedgerNumberBook = " + lngLedgerNumber + ") AND (LedgerNumberHead <> " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberBook = " + lngLedgerNumber + ") AND (LedgerNumberHead <> " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + "UNION ALL ";
                 strSQL = strSQL + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, ISNULL(ReconcileDate, TransactionDate) AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
                 strSQL = strSQL + "FROM AccTransaction AS AccCreditTransaction ";
-                strSQL = strSQL + "WHERE (LedgerNumberHead = " + lngLedgerNumber + ") AND (LedgerNumberBook <> " + 2 + ")AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberHead = " + lngLedgerNumber + ") AND (LedgerNumberBook <> " + 2 + ")AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + "UNION ALL ";
                 strSQL = strSQL + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, ISNULL(ReconcileDate, TransactionDate) AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
                 strSQL = strSQL + "FROM AccTransaction AS AccTransactionJournal ";
-                strSQL = strSQL + "WHERE (LedgerNumberBook <> " + lngLedgerNumber + ") AND (LedgerNumberHead = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberBook <> " + lngLedgerNumber + ") AND (LedgerNumberHead = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + "UNION ALL ";
                 strSQL = strSQL + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, ISNULL(ReconcileDate, TransactionDate) AS TransDate, LedgerNumberHead AS LedgerNumber, TransactionRemarks, TransactionAmount AS DebitAmount, 0 AS CreditAmount ";
                 strSQL = strSQL + "FROM AccTransaction AS AccCreditTransactionJournal ";
-                strSQL = strSQL + "WHERE (LedgerNumberHead <> " + lngLedgerNumber + ") AND (LedgerNumberBook = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberHead <> " + lngLedgerNumber + ") AND (LedgerNumberBook = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + ") AS LedgerTransaction ";
                 strSQL = strSQL + "GROUP BY LedgerNumber ";
                 strSQL = strSQL + ")AS TransMonthly ";
@@ -164,19 +169,19 @@ namespace Accounts.DAL
                 // The closing figures use the same four branches as the period figures, but from
                 // the year start. This keeps the closing-minus-period subtraction below
                 // consistent.
-                strSQL = strSQL + "WHERE (LedgerNumberBook = " + lngLedgerNumber + ") AND (LedgerNumberHead <> " + 2 + ")AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberBook = " + lngLedgerNumber + ") AND (LedgerNumberHead <> " + 2 + ")AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + "UNION ALL ";
                 strSQL = strSQL + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, ISNULL(ReconcileDate, TransactionDate) AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
                 strSQL = strSQL + "FROM AccTransaction AS AccTransCredit ";
-                strSQL = strSQL + "WHERE (LedgerNumberHead = " + lngLedgerNumber + ") AND (LedgerNumberBook <> " + 2 + ")AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberHead = " + lngLedgerNumber + ") AND (LedgerNumberBook <> " + 2 + ")AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + "UNION ALL ";
                 strSQL = strSQL + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, ISNULL(ReconcileDate, TransactionDate) AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
                 strSQL = strSQL + "FROM AccTransaction AS AccTransDebitJournal ";
-                strSQL = strSQL + "WHERE (LedgerNumberBook <> " + lngLedgerNumber + ") AND (LedgerNumberHead = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberBook <> " + lngLedgerNumber + ") AND (LedgerNumberHead = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + "UNION ALL ";
                 strSQL = strSQL + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, ISNULL(ReconcileDate, TransactionDate) AS TransDate, LedgerNumberHead AS LedgerNumber, TransactionRemarks, TransactionAmount AS DebitAmount, 0 AS CreditAmount ";
                 strSQL = strSQL + "FROM AccTransaction AS AccTransCreditJournal ";
-                strSQL = strSQL + "WHERE (LedgerNumberHead <> " + lngLedgerNumber + ") AND (LedgerNumberBook = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (LedgerNumberHead <> " + lngLedgerNumber + ") AND (LedgerNumberBook = " + 2 + ") AND (" + strTransDateColumn + " BETWEEN " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") " + strLocationFilter;
                 strSQL = strSQL + ") AS LedgerConsolidated ";
                 strSQL = strSQL + "GROUP BY LedgerNumber ";
                 strSQL = strSQL + ") AS TransConsolidated ";
