@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using BasicTools.BOL;
@@ -172,7 +173,7 @@ namespace Accounts.DAL
                     _SqlCommand += "FROM AccTransaction ";
                     // Dates are formatted with month names to avoid day/month ambiguity. chrDate
                     // supplies the literal delimiter that suits the active engine.
-                    _SqlCommand += "WHERE (" + _AnyDate + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    _SqlCommand += "WHERE (" + _AnyDate + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     if (BOGlobal.LocationNumber != 0)
                     {
                         _SqlCommand += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
@@ -181,7 +182,7 @@ namespace Accounts.DAL
                     _SqlCommand += "UNION ALL ";
                     _SqlCommand += "SELECT LedgerNumberBook AS LedgerNumber, SUM(TransactionAmount) AS DebitAmount, 0 AS CreditAmount, 0 AS DebitOpening, 0 AS CreditOpening ";
                     _SqlCommand += "FROM AccTransaction ";
-                    _SqlCommand += "WHERE (" + _AnyDate + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    _SqlCommand += "WHERE (" + _AnyDate + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     if (BOGlobal.LocationNumber != 0)
                     {
                         _SqlCommand += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
