@@ -398,12 +398,12 @@ namespace Accounts.DAL
 				}
 
 				sqlCommand = "SELECT 1 AS SlNumber, AccTransMatching.TransHeadNumber, AccTransMatching.TransTypeNumber, AccTransMatching.TransactionDate, AccTransMatching.LedgerNumber, AccTransMatching.TransactionRemarks, AccTransMatching.TransactionAmount, AccTransDetails.PaidAmountPrevious, ";
-				// Only the SQL engine branch replaces a missing paid amount with 0. With that
-				// branch, an unmatched transaction shows its full amount as the balance.
+				// Both engine branches replace a missing paid amount with 0, so an unmatched
+				// transaction shows its full amount as the balance.
 				if (BLDataAccess.IsSQLEngine)
 					sqlCommand = sqlCommand + "(AccTransMatching.TransactionAmount - ISNULL(AccTransDetails.PaidAmountPrevious, 0)) AS BalanceAmount ";
 				else
-					sqlCommand = sqlCommand + "(AccTransMatching.TransactionAmount - AccTransDetails.PaidAmountPrevious) AS BalanceAmount ";
+					sqlCommand = sqlCommand + "(AccTransMatching.TransactionAmount - IIF(AccTransDetails.PaidAmountPrevious IS NULL, 0, AccTransDetails.PaidAmountPrevious)) AS BalanceAmount ";
 				sqlCommand = sqlCommand + "FROM (";
 				// The opening row takes LedgerNumber as its TransHeadNumber and Invoice as its
 				// type. Matches recorded against that pair then reduce the opening balance. Its
