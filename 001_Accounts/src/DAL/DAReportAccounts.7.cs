@@ -220,6 +220,7 @@ namespace Accounts.DAL
             {
                 lgnLedgerNumber = boRptBasic.ReportKeyNumber;
 
+                if (BLDataAccess.IsMDBEngine) strDate = "TransactionDate";
                 if (BOSettingAccounts.BankReconcile) strDate = "ReconcileDate";
 
                 // Report type 2 skips the opening balance, so the statement holds period movements
@@ -240,12 +241,12 @@ namespace Accounts.DAL
                         strQuery += "UNION ALL ";
                         strQuery += "SELECT SUM(TransactionAmount) AS DebitAmount, 0 AS CreditAmount ";
                         strQuery += "FROM AccTransaction ";
-                        strQuery += "WHERE (LedgerNumberBook = " + lgnLedgerNumber + ") AND (" + strDate + " >= '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + "') AND (" + strDate + " < '" + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "') ";
+                        strQuery += "WHERE (LedgerNumberBook = " + lgnLedgerNumber + ") AND (" + strDate + " >= " + BLDataAccess.DateChar + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + ") AND (" + strDate + " < " + BLDataAccess.DateChar + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + ") ";
                         strQuery += "GROUP BY LedgerNumberBook ";
                         strQuery += "UNION ALL ";
                         strQuery += "SELECT 0 AS DebitAmount, SUM(TransactionAmount) AS CreditAmount ";
                         strQuery += "FROM AccTransaction ";
-                        strQuery += "WHERE (LedgerNumberHead = " + lgnLedgerNumber + ") AND (" + strDate + " >= '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + "') AND (" + strDate + " < '" + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "') ";
+                        strQuery += "WHERE (LedgerNumberHead = " + lgnLedgerNumber + ") AND (" + strDate + " >= " + BLDataAccess.DateChar + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + ") AND (" + strDate + " < " + BLDataAccess.DateChar + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + ") ";
                         strQuery += "GROUP BY LedgerNumberHead ";
                     }
                     strQuery += ")AS LedgerOpening; ";
@@ -274,11 +275,11 @@ namespace Accounts.DAL
                 strQuery += "FROM ( ";
                 strQuery += "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + strDate + " AS TransDate, LedgerNumberHead AS LedgerNumber, TransactionRemarks, TransactionAmount AS DebitAmount, 0 AS CreditAmount ";
                 strQuery += "FROM AccTransaction ";
-                strQuery += "WHERE (LedgerNumberBook = " + lgnLedgerNumber + ") AND (" + strDate + " BETWEEN '" + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '" + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "WHERE (LedgerNumberBook = " + lgnLedgerNumber + ") AND (" + strDate + " BETWEEN " + BLDataAccess.DateChar + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + " AND " + BLDataAccess.DateChar + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + ") ";
                 strQuery += "UNION ALL ";
                 strQuery += "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + strDate + " AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
                 strQuery += "FROM AccTransaction ";
-                strQuery += "WHERE (LedgerNumberHead = " + lgnLedgerNumber + ") AND (" + strDate + " BETWEEN '" + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + "' AND '" + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + "') ";
+                strQuery += "WHERE (LedgerNumberHead = " + lgnLedgerNumber + ") AND (" + strDate + " BETWEEN " + BLDataAccess.DateChar + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + " AND " + BLDataAccess.DateChar + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + BLDataAccess.DateChar + ") ";
                 strQuery += ") AS LedgerTransaction LEFT OUTER JOIN MstrLedger ON MstrLedger.LedgerNumber = LedgerTransaction.LedgerNumber ";
                 // Sorting by CreditAmount last places the debit leg (credit 0) before the credit
                 // leg when two rows share a date and a transaction number.
