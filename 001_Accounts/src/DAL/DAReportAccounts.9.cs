@@ -38,7 +38,7 @@ namespace Accounts.DAL
                 strCommand += "FROM( ";
 
                 strCommand += "SELECT DebitAmount, CreditAmount ";
-                strCommand += "FROM TransMemberOpening ";
+                strCommand += "FROM TransCustomerOpening ";
                 strCommand += "WHERE (CustomerNumber = " + lngCustomerNumber + ") AND (YearNumber = " + BasicTools.BOL.BOGlobal.YearNumber + ") ";
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 { strCommand += "AND (LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") "; }
