@@ -315,6 +315,8 @@ namespace Accounts.DAL
 
                         strSQL += "FROM (";
                         strSQL += "SELECT TempAccAgeing.LedgerNumber, MstrLedger.LedgerCode, MstrLedger.LedgerName, MAX(TempAccAgeing.AgeingDays) AS AgeingDays, SUM(TempAccAgeing.TransactionAmount) AS TotalAmount, SUM(TempAccAgeing.BalanceAmount) AS BalanceAmount ";
+                        if (((BOReportSource)boRptBasic).FilterKeyNumber == 2)
+                            strSQL += ", TempAccAgeing.AgeingRemarks, TempAccAgeing.TransactionDate ";
                         strSQL += "FROM (TempAccAgeing INNER JOIN MstrLedger ON TempAccAgeing.LedgerNumber = MstrLedger.LedgerNumber) ";
                         if (boRptBasic.GroupKeyNumber != 0)
                         {
@@ -333,7 +335,17 @@ namespace Accounts.DAL
                         strSQL += "HAVING (SUM(TempAccAgeing.BalanceAmount) <> 0) ";
                         strSQL += ") AS AccAgeing ";
                         strSQL += "GROUP BY LedgerNumber, LedgerCode, LedgerName, AgeingDays, TotalAmount, BalanceAmount ";
+                        if (((BOReportSource)boRptBasic).FilterKeyNumber == 2)
+                            strSQL += ", AgeingRemarks, TransactionDate ";
                         strSQL += "ORDER BY LedgerName ";
+                    }
+                    else
+                    {
+                        strSQL = "SELECT TransactionDate, AgeingRemarks, LedgerNumber, AgeingDays, TransactionAmount AS TotalAmount, BalanceAmount, ";
+                        strSQL += "SWITCH ((AgeingDays <= 15), BalanceAmount) AS Dues15Days, SWITCH ((AgeingDays BETWEEN 16 AND 30), BalanceAmount) AS Dues30Days, SWITCH ((AgeingDays BETWEEN 31 AND 45), BalanceAmount) AS Dues45Days, SWITCH ((AgeingDays BETWEEN 46 AND 60), BalanceAmount) AS Dues60Days, SWITCH ((AgeingDays BETWEEN 61 AND 75), BalanceAmount) AS Dues75Days, SWITCH ((AgeingDays BETWEEN 76 AND 90), BalanceAmount) AS Dues90Days, SWITCH ((AgeingDays > 90), BalanceAmount) AS Dues90Above ";
+                        strSQL += "FROM TempAccAgeing ";
+                        strSQL += "WHERE (BalanceAmount <> 0) ";
+                        strSQL += "ORDER BY TransactionDate ";
                     }
                 }
 
