@@ -216,8 +216,8 @@ namespace Accounts.DAL
                 // Add Closing Balance Row
                 rwLedger = dtbLedger.NewRow();
                 rwLedger["LedgerName"] = "Closing Balance";
-                rwLedger["CreditAmount"] = Math.Round(dlbOpBalDr, 4);
-                rwLedger["DebitAmount"] = Math.Round(dlbOpBalCr, 4);
+                rwLedger["CreditAmount"] = Math.Round(dlbOpBalCr, 4);
+                rwLedger["DebitAmount"] = Math.Round(dlbOpBalDr, 4);
                 // When there are no rows at all this stays empty rather than "Nil".
                 rwLedger["BalanceAmount"] = strBalance;
                 dtbLedger.Rows.Add(rwLedger);
