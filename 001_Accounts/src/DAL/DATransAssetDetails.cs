@@ -114,9 +114,10 @@ namespace Accounts.DAL
                     }
 
                     // Stock is rebuilt from the detail lines now stored, so this has to run after
-                    // the inserts. Its return value is not checked, so a stock failure shows only
-                    // in objErr while this method can still return true.
-                    SaveAssetStock(boHeadBasic);
+                    // the inserts. A stock failure makes this method return false, with the
+                    // details in objErr.
+                    if (!SaveAssetStock(boHeadBasic))
+                        blnRetResult = false;
                 }
 
                 return blnRetResult;
