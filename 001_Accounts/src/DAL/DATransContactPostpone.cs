@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Accounts.BLL;
 using Accounts.BOL;
@@ -62,9 +63,9 @@ namespace Accounts.DAL
                 // becomes an empty string, not a SQL NULL.
                 strCommand += "'" + (boMain.TransactionDate ?? "").Replace("'", "''") + "', ";
                 strCommand += "'" + (boMain.CustomerName ?? "").Replace("'", "''") + "', ";
-                // The amount is formatted with the current culture. It only parses where that
-                // culture uses a point as the decimal separator.
-                strCommand += boMain.TransactionAmount + ", ";
+                // The amount is formatted with the invariant culture, so it always uses a point as
+                // the decimal separator.
+                strCommand += boMain.TransactionAmount.ToString(CultureInfo.InvariantCulture) + ", ";
                 strCommand += "'" + (boMain.TransactionRemarks ?? "").Replace("'", "''") + "', ";
 
                 strCommand += boMain.LedgerNumber + ", ";
@@ -90,7 +91,7 @@ namespace Accounts.DAL
             {
                 strCommand = "UPDATE TransContactPostpone SET TransactionDate = '" + (boMain.TransactionDate ?? "").Replace("'", "''") + "', ";
                 strCommand += "CustomerName = '" + (boMain.CustomerName ?? "").Replace("'", "''") + "', ";
-                strCommand += "TransactionAmount = " + boMain.TransactionAmount + ", ";
+                strCommand += "TransactionAmount = " + boMain.TransactionAmount.ToString(CultureInfo.InvariantCulture) + ", ";
                 strCommand += "TransactionRemarks = '" + (boMain.TransactionRemarks ?? "").Replace("'", "''") + "', ";
                 strCommand += "LedgerNumber = " + boMain.LedgerNumber + ", ";
                 strCommand += "PostponeDate = '" + (boMain.PostponeDate ?? "").Replace("'", "''") + "' ";
@@ -129,7 +130,7 @@ namespace Accounts.DAL
 
                 if (boSearch.TransKeyNumber != 0)
                 {
-                    strSql += "WHERE (TransactionNumber = " + boSearch.TransKeyNumber + ") ";
+                    strSql += "WHERE (TransHeadNumber = " + boSearch.TransKeyNumber + ") ";
                 }
                 else if (boSearch.DateCondition == true)
                 {
