@@ -209,7 +209,7 @@ namespace Accounts.DAL
 
             try
             {
-                strQry = "SELECT ROW_NUMBER() OVER(ORDER BY  DESC) AS SlNo,TransHeadNumber,, ";
+                strQry = "SELECT ROW_NUMBER() OVER(ORDER BY TransHeadNumber DESC) AS SlNo, TransHeadNumber ";
                 strQry = strQry + "FROM TransLedgerHead ";
 
                 dtbl = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQry);
@@ -399,6 +399,9 @@ namespace Accounts.DAL
                 //Delete existing entries
                 strQry = "DELETE FROM ExcelLedgerEntry ";
                 DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQry);
+                objErr = DataAccess.BLL.BLDataAccess.objErr;
+                if (objErr.ErrorNumber != 0)
+                    return false;
 
                 for (i = 0; i < dtExcel.Rows.Count; i++)
                 {
@@ -414,6 +417,9 @@ namespace Accounts.DAL
                     strQry = "INSERT INTO ExcelLedgerEntry (SlNumber, TransactionDate, LedgerCodeBook, LedgerCodeHead, TransactionRemarks, ReceiptAmount, PaymentAmount) ";
                     strQry += "VALUES (" + intSlNumber + "," + strTransactionDate + ",'" + SqlText(strLedgerCodeBook) + "','" + SqlText(strLedgerCodeHead) + "','" + SqlText(strTransactionRemarks) + "'," + dblReceiptAmount + "," + dblPaymentAmount + ")";
                     DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQry);
+                    objErr = DataAccess.BLL.BLDataAccess.objErr;
+                    if (objErr.ErrorNumber != 0)
+                        return false;
                 }
 
                 blnReturn = true;
