@@ -88,7 +88,7 @@ namespace Accounts.DAL
 
                 if (boSearch.TransKeyNumber != 0)
                 {
-                    strQuery = strQuery + "WHERE (TransactionNumber = " + boSearch.TransKeyNumber + ") ";
+                    strQuery = strQuery + "WHERE (TransHeadNumber = " + boSearch.TransKeyNumber + ") ";
                 }
                 else if (boSearch.DateCondition)
                 {
