@@ -38,6 +38,7 @@ namespace Accounts.UIL
             try
             {
                 blnEditMode = false;
+                boMain.EditMode = false;
                 // The number shown is only a preview; SaveDetails reads it back from the read-only
                 // number box.
                 boMain.TransHeadNumber = blMain.NextKeyNumber(boMain);
