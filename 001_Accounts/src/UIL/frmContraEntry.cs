@@ -170,6 +170,8 @@ namespace Accounts.UIL
 
                 blnEditMode = false;
 
+                boHead.EditMode = false;
+
                 txtTransAmount.Text = "";
 
                 txtTransNarration.Text = "";
@@ -187,6 +189,8 @@ namespace Accounts.UIL
                 // Refreshed on every Clear, so any reset through New, Save or Browse reloads the
                 // user's privileges for this screen.
                 strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(21205L);
+
+                boHead.PrivilegeValue = strPrivilegeValue;
 
             }
 
@@ -398,6 +402,14 @@ namespace Accounts.UIL
                     if (String.IsNullOrEmpty(strErrorMessage)) strErrorMessage = "Search document not found";
 
                     MessageBox.Show(strErrorMessage, "Find" + objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                    if (boHead == null)
+                    {
+                        boHead = new Accounts.BOL.BOTransLedgerMain(13);
+                        boHead.YearNumber = BasicTools.BOL.BOGlobal.YearNumber;
+                        boHead.SeriesNumber = 1;
+                        boHead.PrivilegeValue = strPrivilegeValue;
+                    }
 
                     boHead.TransHeadNumber = blMain.NextKeyNumber(boHead);
 
