@@ -137,8 +137,7 @@ namespace BasicTools.BLL
         }
 
         /// <summary>
-        /// Output uses hh, the 12-hour hour, with no AM/PM marker, so 14:30 and 02:30 produce the
-        /// same text.
+        /// Output uses HH, the 24-hour hour, so 14:30 and 02:30 produce different text.
         /// </summary>
         public static string UnboxDateTimeString(object objNumber) // ok now
         {
@@ -152,11 +151,11 @@ namespace BasicTools.BLL
                 culture = CultureInfo.CreateSpecificCulture("en-IN");
                 if (DateTime.TryParseExact(strReturn, "dd/MM/yyyy hh:mm", culture, DateTimeStyles.None, out dtValue))
                 {
-                    strReturn = "'" + Convert.ToDateTime(strReturn, culture).ToString("dd/MMM/yyyy hh:mm") + "'";
+                    strReturn = "'" + Convert.ToDateTime(strReturn, culture).ToString("dd/MMM/yyyy HH:mm") + "'";
                 }
                 else if (DateTime.TryParse(strReturn, culture, DateTimeStyles.None, out dtValue))
                 {
-                    strReturn = "'" + Convert.ToDateTime(strReturn, culture).ToString("dd/MMM/yyyy hh:mm") + "'";
+                    strReturn = "'" + Convert.ToDateTime(strReturn, culture).ToString("dd/MMM/yyyy HH:mm") + "'";
                 }
                 else
                 {
