@@ -199,7 +199,10 @@ namespace BasicTools.BLL
                             if(strAmt!="0")
                             strWord += " Thousand";
                             else
+                            {
                             strWord += strTho;
+                            strTho = "";
+                            }
 
                             strAmt = "";
                             break;
@@ -219,7 +222,10 @@ namespace BasicTools.BLL
                             if(strAmt!="0")
                             strWord += " Lakh";
                             else
+                            {
                             strWord += strTho;
+                            strTho = "";
+                            }
 
                             strAmt = "";
                             break;
@@ -237,7 +243,10 @@ namespace BasicTools.BLL
                             if(strAmt!="0")
                             strWord += " Crore";
                             else
+                            {
                             strWord += strTho;
+                            strTho = "";
+                            }
 
                             strAmt="";
                             break;
