@@ -271,7 +271,7 @@ namespace GeneralTools.BLL
             }
         }
         /// <summary>
-        /// Any exception yields false with no error recorded in objErr.
+        /// Any exception yields false with the error recorded in objErr.
         /// </summary>
         public bool MasterDataSynchronize()
         {
@@ -285,6 +285,7 @@ namespace GeneralTools.BLL
             }
             catch (Exception e)
             {
+                objErr.SetError(-1, "BLMstrHSNCode : MasterDataSynchronize", e.Message);
                 return false;
             }
         }
