@@ -133,8 +133,8 @@ namespace GeneralTools.BLL
         }
 
         /// <summary>
-        /// Instance variant that checks any user number. The type-1 bypass still looks at the
-        /// logged-in user's type, not at the user being checked.
+        /// Instance variant that checks any user number. The type-1 bypass applies only when the
+        /// user being checked is the logged-in user.
         /// </summary>
         public string GetPrivilegeValues(long lngUserNumber, long lngPrivilegeNumber)
         {
@@ -143,7 +143,7 @@ namespace GeneralTools.BLL
 
             try
             {
-                if (BasicTools.BOL.BOGlobal.UserTypeNumber == 1)
+                if (BasicTools.BOL.BOGlobal.UserTypeNumber == 1 && lngUserNumber == BasicTools.BOL.BOGlobal.UserNumber)
                     strValues = new string('1', 7); //"1111111";
                 else
                     strValues = daPrivilege.GetPrivilegeValues(lngUserNumber, lngPrivilegeNumber);
