@@ -158,7 +158,8 @@ namespace GeneralTools.DAL
                         strSQL = "INSERT INTO MstrAPICustomer (CustomerNumber, CustomerCode, CustomerName, GSTNumber, CustomerRemarks) ";
                         strSQL += "SELECT CustomerNumber, CustomerCode, CustomerName, GSTNumber, CustomerRemarks ";
                         strSQL += "FROM MstrCustomer ";
-                        strSQL += "WHERE (CustomerNumber = " + lngCustomerNumber + ")";
+                        strSQL += "WHERE (CustomerNumber = " + lngCustomerNumber + ") ";
+                        strSQL += "AND NOT EXISTS (SELECT CustomerNumber FROM MstrAPICustomer WHERE (CustomerNumber = " + lngCustomerNumber + "))";
 
                         blnResult = BLVPSConnection.ExecuteNonQuery(strSQL);
 
@@ -204,7 +205,7 @@ namespace GeneralTools.DAL
                         {
                             //---add API balance = 0---
                             strSQL = "INSERT INTO TransAPIBalance (CustomerNumber, BalanceCount) ";
-                            strSQL += "VALUES (" + lngCustomerNumber + ",0)";
+                            strSQL += "SELECT " + lngCustomerNumber + ", 0 WHERE NOT EXISTS (SELECT CustomerNumber FROM TransAPIBalance WHERE (CustomerNumber = " + lngCustomerNumber + "))";
 
                             blnResult = BLVPSConnection.ExecuteNonQuery(strSQL);
                         }
