@@ -267,7 +267,7 @@ namespace GeneralTools.DAL {
             DataTable dtbTable = new DataTable();
             List<BOMasterBasic> colMaster = new List<BOMasterBasic>();
             try {
-                strSQL = "SELECT ROW_NUMBER() OVER(ORDER BY DESC) AS SlNo,CompanyNumber, ";
+                strSQL = "SELECT ROW_NUMBER() OVER(ORDER BY CompanyNumber DESC) AS SlNo, CompanyNumber AS KeyNumber, CompanyName AS ItemName, CompanyStatus AS Status ";
                 strSQL = strSQL + "FROM ConfigCompany ";
                 dtbTable = BLDataAccess.ExecuteDataQuery(strSQL);
                 if (dtbTable.Rows.Count >= 0) {
