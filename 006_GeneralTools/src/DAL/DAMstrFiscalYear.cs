@@ -92,13 +92,17 @@ namespace GeneralTools.DAL
 
                 blnSaved = BLDataAccess.ExecuteNonQuery(strSQLQuery);
                 objErr = BLDataAccess.objErr;
+                if (blnSaved == false)
+                {
+                    return false;
+                }
 
                 //Make Other Year not current year
                 strSQLQuery = "UPDATE MstrFiscalYear SET CurrentYear = 0 ";
                 strSQLQuery = strSQLQuery + "WHERE (YearNumber <> " + boMain.YearNumber + ")";
 
-                // blnSaved is overwritten by this UPDATE, so a failed INSERT followed by a
-                // successful clear still returns true.
+                // This UPDATE runs only after a successful INSERT, and its result becomes the
+                // return value.
                 blnSaved = BLDataAccess.ExecuteNonQuery(strSQLQuery);
 
                 return blnSaved;
