@@ -261,7 +261,7 @@ namespace GeneralTools.DAL
             try
             {
                 // Fill Datagridview with the given SQL here
-                strSQL = "SELECT ROW_NUMBER() OVER(ORDER BY ItemCode DESC) AS SlNo,UserLevelNumber,Name, ";
+                strSQL = "SELECT ROW_NUMBER() OVER(ORDER BY UserLevelNumber DESC) AS SlNo,UserLevelNumber,UserLevelName AS Name ";
                 strSQL = strSQL + "FROM MstrUserLevels ";
 
                 dtbTable = BLDataAccess.ExecuteDataQuery(strSQL);
