@@ -208,13 +208,16 @@ namespace GeneralTools.DAL
                                 // the SQL string literal.
                                 strSqlParam = "VALUES (" + lngUserNumber + "," + Convert.ToInt64(dr["RightsNumber"]) + ",'" + Convert.ToString(dr["RightsValues"]).Replace("'", "''") + "')";
                                 strSql = strSqlBase + strSqlParam;
-                                blnValid = BLDataAccess.ExecuteNonQuery(strSql);
-                                objErr = BLDataAccess.objErr;
+                                if (BLDataAccess.ExecuteNonQuery(strSql) == false)
+                                {
+                                    blnValid = false;
+                                    objErr = BLDataAccess.objErr;
+                                }
                             }
                         }
-                        // True is returned here even if one of the inserts failed. The last
-                        // failure is only visible through objErr.
-                        return true;
+                        // False is returned here if one of the inserts failed. The last
+                        // failure is visible through objErr.
+                        return blnValid;
                     }
                     return false;
                 }
@@ -279,13 +282,16 @@ namespace GeneralTools.DAL
                             strSql = "UPDATE ConfigPrivilegeItems ";
                             strSql = strSql + "SET " + strField + " = '" + BLCommon.UnboxString(dr["RightsValues"],250).Replace("'", "''") + "' ";
                             strSql = strSql + "WHERE (PrivilegeNumber = " + BLCommon.UnboxLongInt(dr["RightsNumber"]) + ")";
-                            blnValid = BLDataAccess.ExecuteNonQuery(strSql);
-                            objErr = BLDataAccess.objErr;
+                            if (BLDataAccess.ExecuteNonQuery(strSql) == false)
+                            {
+                                blnValid = false;
+                                objErr = BLDataAccess.objErr;
+                            }
                            
                         }
-                        // As with the user save, update failures inside the loop do not change the
-                        // result.
-                        return true;
+                        // As with the user save, an update failure inside the loop makes the
+                        // result false.
+                        return blnValid;
                     }
                     return false;
                 }
