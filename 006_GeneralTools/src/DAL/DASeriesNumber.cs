@@ -28,7 +28,7 @@ namespace GeneralTools.DAL
                 // not a year held in the table.
                 intYearNumber = BasicTools.BOL.BOGlobal.YearNumber;
 
-                // Each row issues its own UPDATE; success reflects only the last row, and an empty
+                // Each row issues its own UPDATE; success is false once any row has failed, and an empty
                 // table returns false.
                 for (int i = 0; i < boMain.Rows.Count; ++i)
                 {
@@ -44,7 +44,7 @@ namespace GeneralTools.DAL
                     // An UPDATE with no matching ConfigTransNumber row changes nothing; rows are
                     // not inserted here.
                     strSql += "WHERE (TransTypeNumber = " + intTransTypeNumber + ") AND (SeriesNumber = " + intSeriesNumber + ") AND (YearNumber = " + intYearNumber + ")";
-                    success = BLDataAccess.ExecuteNonQuery(strSql);
+                    success = BLDataAccess.ExecuteNonQuery(strSql) && (i == 0 || success);
                     objErr = BLDataAccess.objErr;
                 }
                 
