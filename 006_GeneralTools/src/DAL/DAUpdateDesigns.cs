@@ -126,6 +126,7 @@ namespace GeneralTools.DAL
                 }
 
                 fs.Close();
+                blnReturn = true;
                 return blnReturn;
             }
             catch (Exception)
