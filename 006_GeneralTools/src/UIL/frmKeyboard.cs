@@ -160,7 +160,7 @@ namespace GeneralTools.UIL
             {
                 ActiveControlTracker.ActiveForm.Activate();
                 ActiveControlTracker.ActiveControl.Focus();
-                System.Windows.Forms.SendKeys.Send("{CTRL}");
+                System.Windows.Forms.SendKeys.Send("^");
             }
             catch (Exception ex)
             {
@@ -177,7 +177,7 @@ namespace GeneralTools.UIL
             {
                 ActiveControlTracker.ActiveForm.Activate();
                 ActiveControlTracker.ActiveControl.Focus();
-                System.Windows.Forms.SendKeys.Send("{ALT}");
+                System.Windows.Forms.SendKeys.Send("%");
             }
             catch (Exception ex)
             {
