@@ -684,16 +684,16 @@ namespace Inventory.BLL
                             AddTableRowValue(dtAll, (int)eInvOptNumber.RoundOffMethod, InvOptIndex.ColumnNumbers[i][1], BLCommon.UnboxInteger(boOptions.RoundOffMethod));
                             break;
                         case (int)eInvOptNumber.WindowColour:
-                            AddTableRowValue(dtAll, (int)eInvOptNumber.WindowColour, InvOptIndex.ColumnNumbers[i][1], BLCommon.UnboxInteger(boOptions.WindowColour));
+                            AddTableRowValueOthers(dtAll, (int)eInvOptNumber.WindowColour, boOptions.WindowColour);
                             break;
                         case (int)eInvOptNumber.GoodsServiceItem:
                             AddTableRowValue(dtAll, (int)eInvOptNumber.GoodsServiceItem, InvOptIndex.ColumnNumbers[i][1], BLCommon.UnboxInteger(boOptions.GoodsServiceItem));
                             break;
                         case (int)eInvOptNumber.LookupWinColWidth:
-                            AddTableRowValue(dtAll, (int)eInvOptNumber.LookupWinColWidth, InvOptIndex.ColumnNumbers[i][1], BLCommon.UnboxInteger(boOptions.LookupWinColWidth));
+                            AddTableRowValueOthers(dtAll, (int)eInvOptNumber.LookupWinColWidth, boOptions.LookupWinColWidth);
                             break;
                         case (int)eInvOptNumber.LookupDropColWidth:
-                            AddTableRowValue(dtAll, (int)eInvOptNumber.LookupDropColWidth, InvOptIndex.ColumnNumbers[i][1], BLCommon.UnboxInteger(boOptions.LookupDropColWidth));
+                            AddTableRowValueOthers(dtAll, (int)eInvOptNumber.LookupDropColWidth, boOptions.LookupDropColWidth);
                             break;
                         case (int)eInvOptNumber.CalcBaseIncentive:
                             AddTableRowValue(dtAll, (int)eInvOptNumber.CalcBaseIncentive, InvOptIndex.ColumnNumbers[i][1], boOptions.CalcBaseIncentive);
