@@ -282,7 +282,7 @@ namespace Inventory.BLL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLItemMasterExcel : CreateGroupMaster", ex.Message);
-                return true;
+                return false;
             }
         }
         public bool CreateCategoryMaster()
@@ -297,7 +297,7 @@ namespace Inventory.BLL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLItemMasterExcel : CreateCategoryMaster", ex.Message);
-                return true;
+                return false;
             }
         }
 
@@ -313,7 +313,7 @@ namespace Inventory.BLL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLItemMasterExcel : CreateBrandMaster", ex.Message);
-                return true;
+                return false;
             }
         }
 
@@ -329,7 +329,7 @@ namespace Inventory.BLL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLItemMasterExcel : CreateHSNMaster", ex.Message);
-                return true;
+                return false;
             }
         }
 
@@ -346,7 +346,7 @@ namespace Inventory.BLL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLItemMasterExcel : CreateItemSupplier", ex.Message);
-                return true;
+                return false;
             }
         }
         #endregion
@@ -354,7 +354,7 @@ namespace Inventory.BLL
         #region Enable Status To True
 
         /// <summary>
-        /// Returns true on an exception. The data-layer error is not copied back here.
+        /// Returns false on an exception. The data-layer error is not copied back here.
         /// </summary>
         public bool EnableItemStatus()
         {
@@ -368,7 +368,7 @@ namespace Inventory.BLL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLItemMasterExcel : EnableItemStatus", ex.Message);
-                return true;
+                return false;
             }
         }
 
