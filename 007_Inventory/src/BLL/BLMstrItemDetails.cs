@@ -18,8 +18,8 @@ namespace Inventory.BLL
 
         /// <summary>
         /// Saves in order: validation, base item record, item details, units, then opening stock.
-        /// Each later step runs only if the base item save succeeded. Returns the result of the
-        /// last step only, so an earlier failure after the base save can be masked.
+        /// Each later step runs only if the base item save succeeded. Returns true only if every
+        /// step that ran succeeded.
         /// </summary>
         public bool SaveDetails(BOMstrItemDetails boMain)
         {
@@ -43,10 +43,10 @@ namespace Inventory.BLL
                             // as children of this item, including one that was just created.
                             boMain.ItemUnits.ToList().ForEach(c => c.EditMode = boMain.EditMode);
                             boMain.ItemUnits.ToList().ForEach(c => c.ItemNumber = boMain.ItemNumber);
-                            blnSave = new BLMstrItemUnits().SaveDetails(boMain.ItemUnits);
+                            blnSave &= new BLMstrItemUnits().SaveDetails(boMain.ItemUnits);
                         }
                         // Opening stock is saved even when the item has no units.
-                        blnSave = daItemDetail.SaveStockOpening(boMain);
+                        blnSave &= daItemDetail.SaveStockOpening(boMain);
                         objErr = MasterTools.DAL.DAMaster.objErr;
                     }
                 }
