@@ -45,14 +45,14 @@ namespace Inventory.BLL
                         if (boMain.PriceChanged || !boMain.EditMode)
                         {
                             blnSave = new BLMstrItemPrice().SaveDetails(boMain);
-                          blnSave = new BLMstrItemPrice().SaveItemRates(boMain);
+                          blnSave = new BLMstrItemPrice().SaveItemRates(boMain) && blnSave;
                         }
 
                         // Item codes are written only when the item is first created. In edit mode
                         // the codes are not saved here.
                         if (!boMain.EditMode)
                         {
-                            blnSave = new BLMstrItemCodes().SaveDetails(boMain);
+                            blnSave = new BLMstrItemCodes().SaveDetails(boMain) && blnSave;
                         }
                     }
                 }
