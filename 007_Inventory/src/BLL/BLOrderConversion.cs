@@ -239,7 +239,7 @@ namespace Inventory.BLL
                     boSales.TransactionDate = BLCommon.UnboxDateString(BOGlobal.DateToday);
                     // The online order number is kept as the invoice document number so the
                     // invoice can be traced back to its order.
-                    boSales.DocumentNumber = BLCommon.UnboxDateString(intOrderNumber);
+                    boSales.DocumentNumber = intOrderNumber.ToString();
                     boSales.DocumentDate = BLCommon.UnboxDateString(boOrder.TransactionDate);
                     boSales.LedgerNumber = boOrder.CustomerNumber;
                     boSales.CustomerName = boOrder.CustomerName;
