@@ -307,7 +307,7 @@ namespace Inventory.BLL
         /// </summary>
         public BOColumnSettings ColumnCreditCardDetails()
         {
-            const Int32 colNumber = 9;
+            const Int32 colNumber = 10;
             string[,] strVisibleCols = new string[,]{
                     {"SlNumber","1","SlNo","50","","",""},
                     {"TransactionNumber","2","Number","100","","",""},
