@@ -194,9 +194,9 @@ namespace Inventory.BLL
                 
                 
                 objColSett.grdColsReport = grdColsSumm;                
-                // Index 6 is SumOfGrossAmount, a numeric column, which receives the total-row
+                // Index 4 is Customer, which receives the total-row
                 // caption.
-                objColSett.TotalCaption = 6;
+                objColSett.TotalCaption = 4;
                 return objColSett;
             }
             catch (Exception e)
