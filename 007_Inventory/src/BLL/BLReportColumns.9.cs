@@ -73,7 +73,7 @@ namespace Inventory.BLL
                     case 3:
 
                         sh_ColumnCount = 8;
-                        o_TotalString = 4;
+                        o_TotalString = 1;
 
                          // This layout drops the invoice and item columns and keeps one row per
                          // date with the same summed amounts.
@@ -90,10 +90,10 @@ namespace Inventory.BLL
                     default:
 
                          sh_ColumnCount = 8;
-                        o_TotalString = 4;
+                        o_TotalString = 1;
 
                         // This layout keeps ItemName at width 400 in place of invoice and date. It
-                        // still has 8 rows and the same total caption position.
+                        // still has 8 rows, with the total caption on ItemName.
                         string[,] div4 = new string[8, 7] { { "SlNumber", "1", "SlNo", "50", "", "", "" },     
                                        { "ItemName", "2", "ItemName", "400", "", "", "" }, 
                                        { "SumOfItemQuantity", "3", "Quantity", "100", "1", "1", "" },
@@ -111,7 +111,7 @@ namespace Inventory.BLL
                 // The count passed must equal the number of rows in the chosen array, so change
                 // both together whenever a column is added or removed.
                 objSetting.grdColsReport = BLReportGeneral.CreateReportColumns(col, sh_ColumnCount);
-                // The total caption setting is 4 in every case, whichever layout is picked.
+                // The total caption setting is 4 for keys 1 and 2, and 1 for the other layouts.
                 objSetting.TotalCaption = o_TotalString;
                 return objSetting;
 
