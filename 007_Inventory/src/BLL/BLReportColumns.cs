@@ -137,9 +137,9 @@ namespace Inventory.BLL
                                     {"TransactionAmount","10","TotalAmount"     ,"150","1","1","1" },
                                     {"MasterKeyNumber","11","MasterKeyNumber"   ,"0","","","" }
                                 };
-                // This count is one less than the rows listed, so the final MasterKeyNumber row
-                // lies beyond it.
-                int intColCount = 10;
+                // This count equals the rows listed, so the final MasterKeyNumber row is
+                // included.
+                int intColCount = 11;
 
                 BOColumnSettings objSetting = new BOColumnSettings();
                 objSetting.grdColsReport = TransTools.BLL.BLReportGeneral.CreateReportColumns(strCols, intColCount);
@@ -180,8 +180,8 @@ namespace Inventory.BLL
                                     {"SumOfItemTotalAmount","14","TotalAmount"  ,"120","1","1","1" },
                                     {"MasterKeyNumber","15","MasterKeyNumber"   ,"0","","","" }
                                 };
-                // As in the invoice summary, this count is one less than the rows listed.
-                int intColCount = 14;
+                // As in the invoice summary, this count equals the rows listed.
+                int intColCount = 15;
 
                 BOColumnSettings objSetting = new BOColumnSettings();
                 objSetting.grdColsReport = TransTools.BLL.BLReportGeneral.CreateReportColumns(strCols, intColCount);
