@@ -29,8 +29,9 @@ namespace Inventory.BLL
             }
             catch (Exception ex)
             {
-                // Any failure reports a stock of 0 and records no error, so callers cannot tell a
-                // failure from an empty stock.
+                objErr.SetError((sbyte)-1, "GetItemStock", ex.Message);
+                // Any failure reports a stock of 0, so objErr has to be checked to tell a failure
+                // from an empty stock.
                 return 0;
             }
         }
