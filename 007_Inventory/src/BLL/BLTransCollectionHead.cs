@@ -86,9 +86,12 @@ namespace Inventory.BLL
                             boMain.TenderCash = boMain.CashTender.TenderCash;
                             boMain.BalanceCash = boMain.CashTender.BalanceCash;
 
-                            // This result is overwritten by the head save below, so a failed
-                            // payment check does not stop the save.
+                            // A failed payment check stops the save before the head is written.
                             blnSave = SavePayValidation(boMain);
+                            if (!blnSave)
+                            {
+                                return false;
+                            }
                         }
                         else
                         {
@@ -109,12 +112,12 @@ namespace Inventory.BLL
                         boMain.TransDetails.ToList().ForEach(c => { c.TransHeadNumber = boMain.TransHeadNumber; });
 
                         boMain.TransDetails.ToList().ForEach(c => { c.EditMode = boMain.EditMode; });
-                        // This result is not checked before posting accounts, so accounts are
-                        // posted even if the detail save fails.
+                        // Accounts are posted only if the detail save succeeds.
                         blnSave = daDetails.SaveDetails(boMain.TransDetails);
                         objErr = daDetails.objErr;
 
                         //to save in accounts
+                        if (blnSave)
                         {
                             // The head and details are already saved at this point, so a posting
                             // failure leaves a saved collection with no ledger entries.
