@@ -336,13 +336,14 @@ namespace Inventory.BLL
         }
 
         /// <summary>
-        /// Only the cess is calculated here. SalesTaxAmount is left as it is and is simply added
-        /// into the total.
+        /// Sales tax is a percentage of the net amount. The cess is then calculated, and both are
+        /// added into the total.
         /// </summary>
         public void CalculateTaxAmount(BOTransDamageDetails boMain)
         {
             try
             {
+                boMain.SalesTaxAmount = BLCommon.AmountRound(((boMain.ItemNetAmount) * boMain.SalesTaxRate) / 100);
                 CalculateCessAmount(boMain);
             }
             catch (Exception)
