@@ -69,11 +69,11 @@ namespace Inventory.BLL
                             boMain.ItemQuantity = dblQuantity;
                         }
                         // These steps run in order. The item code search fills the prices that the
-                        // scheme search reads, and the scheme search may overwrite the unit price
-                        // before the detail flags and salesman are filled in. They run even when
-                        // the code is not found.
+                        // scheme search reads. The detail flags and salesman are filled in even
+                        // when the code is not found. The scheme search runs only for a found item,
+                        // after the price type discount and quantity are set, and may overwrite the
+                        // unit price.
                         blnRet = SearchItemCode(boMain, strItemCode);
-                        SearchItemSchemeDetails(boMain, 1);
                         SearchItemDetails(boMain);
                         AutoSelectSalesman(boMain);
                         if (blnRet)
@@ -90,6 +90,7 @@ namespace Inventory.BLL
                                     dblQuantity = TransOptions.DefaultQuanty;
                                 boMain.ItemQuantity = dblQuantity;
                             }
+                            SearchItemSchemeDetails(boMain, 1);
                             // This recomputes the whole chain from net unit price through gross,
                             // discounts, tax and total, so the row stays consistent with the new
                             // item.
@@ -795,9 +796,8 @@ namespace Inventory.BLL
         }
 
         /// <summary>
-        /// This adds GST, cess, KFC and the additional cess rate to an exclusive price as one
-        /// combined percentage. For example, 100 at 18% gives 118. The additional cess is added
-        /// here as a percentage of the price.
+        /// This adds GST, cess and KFC to an exclusive price as one combined percentage. For
+        /// example, 100 at 18% gives 118. The additional cess is then added as a flat amount.
         /// </summary>
         public double CalculatePriceInclusive(BOTransInventoryDetails boItem, double dblPriceExclude)
         {
@@ -811,10 +811,10 @@ namespace Inventory.BLL
                 dblKFCRate = boItem.ItemKFCRate;
                 dblAdditionalCessRate = boItem.AddCessRate;
                 
-                dbltaxrate = dbltaxrate + dblCessRate + dblKFCRate + dblAdditionalCessRate;
+                dbltaxrate = dbltaxrate + dblCessRate + dblKFCRate;
                 if (dbltaxrate != 0)
                 {
-                    dblPriceInclude = dblPriceExclude + ((dblPriceExclude * dbltaxrate) / 100);
+                    dblPriceInclude = dblPriceExclude + ((dblPriceExclude * dbltaxrate) / 100) + dblAdditionalCessRate;
                 }
                 dblPriceInclude = AmountFormatPrice(dblPriceInclude);
                 return dblPriceInclude;
