@@ -79,8 +79,8 @@ namespace Inventory.BLL
         }
         /// <summary>
         /// Deletes in child-to-parent order: stock lines, then service lines, then the head. The
-        /// head is removed only when the service delete reports success, so a head is never deleted
-        /// while its service lines remain after a failed delete.
+        /// head is removed only when the stock and service deletes report success, so a head is never
+        /// deleted while its stock or service lines remain after a failed delete.
         /// </summary>
         public bool DeleteDetails(BOTransInventoryHead boMain)
         {
@@ -100,7 +100,7 @@ namespace Inventory.BLL
                     blnRecordExists = objProductDetails.DeleteDetails(boMain);
                     objErr = DATransStockDetails.objErr;
 
-                    blnRecordExists = objService.DeleteDetails(boMain);
+                    blnRecordExists = blnRecordExists && objService.DeleteDetails(boMain);
                     objErr = DATransStockDetails.objErr;
                     if (blnRecordExists)
                     {
@@ -1243,7 +1243,8 @@ namespace Inventory.BLL
             try
             {
                 BOTransSalesGroupHead boMain = (BOTransSalesGroupHead)AssignTransTypeObject(intTransTypeNumber);
-                objData.SearchHeadNumberSynchronize(boMain);
+                blnFlag = objData.SearchHeadNumberSynchronize(boMain) != null;
+                objErr = objData.objErr;
 
                 return blnFlag;
             }
