@@ -408,8 +408,11 @@ namespace Inventory.BLL
                 {
                     blnReturn = daDetails.CancelDetails(boMain.TransDetails, boMain);
                     this.objErr = DATransStockDetails.objErr;
-                    blnReturn = daServices.CancelDetails(boMain.TransServices, boMain);
-                    this.objErr = daServices.objErr;
+                    if (blnReturn)
+                    {
+                        blnReturn = daServices.CancelDetails(boMain.TransServices, boMain);
+                        this.objErr = daServices.objErr;
+                    }
                     if (blnReturn)
                     {
                         blnReturn = daMain.CancelDetails(boMain);
