@@ -386,9 +386,8 @@ namespace Inventory.BLL
         }
 
         /// <summary>
-        /// Trashes the invoice with mode 3 and cancels its items, services and head. The item
-        /// result is overwritten by the service result, so only a service or head failure stops the
-        /// sequence.
+        /// Trashes the invoice with mode 3 and cancels its items, services and head. Any item,
+        /// service or head failure stops the sequence.
         /// </summary>
         public bool CancelDetails(BOL.BOTransSalesGroupHead boMain)
         {
@@ -406,8 +405,11 @@ namespace Inventory.BLL
                     blnRetVal = daTransSalesDetails.CancelDetails(boMain.TransDetails, boMain);
                     objErr = DAL.DATransStockDetails.objErr;
 
-                    blnRetVal = daTransServiceDetails.CancelDetails(boMain.TransServices, boMain);
-                    objErr = daTransServiceDetails.objErr;
+                    if (blnRetVal)
+                    {
+                        blnRetVal = daTransServiceDetails.CancelDetails(boMain.TransServices, boMain);
+                        objErr = daTransServiceDetails.objErr;
+                    }
 
                     if (blnRetVal)
                     {
@@ -427,7 +429,7 @@ namespace Inventory.BLL
 
         /// <summary>
         /// Deletion is allowed only for the last transaction number of its kind. It is trashed with
-        /// mode 5 before the base delete, and the base delete's result is not checked.
+        /// mode 5 before the base delete, and the base delete's result is returned.
         /// </summary>
         public bool DeleteDetails(BOL.BOTransSalesGroupHead boMain)
         {
@@ -449,11 +451,11 @@ namespace Inventory.BLL
                     if (lngLastTransNumber == boMain.TransactionNumber)
                     {
                         blnRetVal = daTransSalesGroupHead.TrashTransaction(boMain, 5);
+                        objErr = daTransSalesGroupHead.objErr;
                         if (blnRetVal)
                         {
-                            base.DeleteDetails(boMain);
+                            blnRetVal = base.DeleteDetails(boMain);
                         }
-                        objErr = daTransSalesGroupHead.objErr;
                     }
                     else
                     {
