@@ -43,16 +43,19 @@ namespace Inventory.BLL
                         // the instance.
                         objErr = DATransStockDetails.objErr;
 
-                        DATransStockDetails.TransTypeDetails = 110;
-                        blnSaved = objStockDetails.SaveDetails(boMain.TransServices, boTransBasic);
-                        objErr = DATransStockDetails.objErr;
+                        if (blnSaved)
+                        {
+                            DATransStockDetails.TransTypeDetails = 110;
+                            blnSaved = objStockDetails.SaveDetails(boMain.TransServices, boTransBasic);
+                            objErr = DATransStockDetails.objErr;
+                        }
 
                         //------------StockItem Save------------
                         objStockDetails.SaveItemStockConvertion(boMain);
                     }
                 }
-                // After a header save this holds the result of the service-line save, the last one
-                // assigned.
+                // After a header save this holds the result of the item-line save, or of the
+                // service-line save once the items are saved.
                 return blnSaved;
             }
             catch (Exception err)
@@ -160,7 +163,7 @@ namespace Inventory.BLL
                             dblStockRate = dblStockAmount + dblServiceAmount + dblOtherCharges;
                             // The variable name aside, this is the uplift as a percentage of the
                             // item's gross amount, and it is stored as ItemCostRate.
-                            dblStockQuantity = (dblStockRate - dblStockAmount) / dblStockAmount * 100;
+                            dblStockQuantity = dblStockAmount != 0 ? (dblStockRate - dblStockAmount) / dblStockAmount * 100 : 0;
 
                             // Divides by quantity to get the per-unit cost, which is stored as
                             // ItemCostAmount.
