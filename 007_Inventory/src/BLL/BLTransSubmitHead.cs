@@ -149,11 +149,13 @@ namespace Inventory.BLL
             Inventory.DAL.DATransSubmitHead objDA = new DAL.DATransSubmitHead();
             try
             {
-                Print.SubmitHead = new DAL.DATransSubmitHead().SeekDetails(lngKeyNumber);
-                Print.SubmitDetails = new DAL.DATransSubmitDetails().SeekDetails(lngKeyNumber);
+                Print.SubmitHead = objDA.SeekDetails(lngKeyNumber);
+                Inventory.DAL.DATransSubmitDetails objDADetls = new DAL.DATransSubmitDetails();
+                Print.SubmitDetails = objDADetls.SeekDetails(lngKeyNumber);
 
-                // objErr is read from objDA, which makes neither of the calls above.
+                // objErr is read from the DAL instances that made the calls above, the head's first.
                 objErr = objDA.objErr;
+                if (objErr.ErrorNumber == 0) objErr = objDADetls.objErr;
                 return Print;
             }
             catch (System.Exception ex)
