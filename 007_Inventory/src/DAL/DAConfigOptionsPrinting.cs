@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using DataAccess;
 using DataAccess.BLL;
 using MasterTools;
@@ -66,8 +67,8 @@ namespace Inventory.DAL
                                        + Convert.ToInt16(boMain.PrintTypeNumber) + ", " + Convert.ToInt16(boMain.PrintModeNumber) + ", '"
                                        + SqlText(boMain.PrinterName) + "', '" + SqlText(boMain.PrintDesignName) + "', "
                                        + Convert.ToInt64(boMain.PrintItemCount) + ", '" + SqlText(boMain.CounterName) + "', "
-                                       + Convert.ToInt16(boMain.DynamicPaperSize) + ", " + Convert.ToDouble(boMain.DynamicPaperHight) + ", "
-                                       + Convert.ToDouble(boMain.DynamicItemHeight) + ", " + Convert.ToDouble(boMain.DynamicTaxHeight) + ")";
+                                       + Convert.ToInt16(boMain.DynamicPaperSize) + ", " + Convert.ToDouble(boMain.DynamicPaperHight).ToString(CultureInfo.InvariantCulture) + ", "
+                                       + Convert.ToDouble(boMain.DynamicItemHeight).ToString(CultureInfo.InvariantCulture) + ", " + Convert.ToDouble(boMain.DynamicTaxHeight).ToString(CultureInfo.InvariantCulture) + ")";
 
                 blnRetValue = BLDataAccess.ExecuteNonQuery(strQuery);
                 // Copies the data layer's error state so callers read the failure reason from this
@@ -97,8 +98,8 @@ namespace Inventory.DAL
                                                            + "PrintTypeNumber = " + Convert.ToInt16(boMain.PrintTypeNumber) + ", PrintModeNumber = " + Convert.ToInt16(boMain.PrintModeNumber) + ", "
                                                            + "PrinterName = '" + SqlText(boMain.PrinterName) + "', PrintDesignName = '" + SqlText(boMain.PrintDesignName) + "', "
                                                            + "PrintItemCount = " + Convert.ToInt64(boMain.PrintItemCount) + ", CounterName = '" + SqlText(boMain.CounterName) + "', "
-                                                           + "DynamicPaperSize = " + Convert.ToInt16(boMain.DynamicPaperSize) + ", DynamicPaperHight = " + Convert.ToDouble(boMain.DynamicPaperHight) + ", "
-                                                           + "DynamicItemHeight = " + Convert.ToDouble(boMain.DynamicItemHeight) + ", DynamicTaxHeight = " + Convert.ToDouble(boMain.DynamicTaxHeight) + " ";
+                                                           + "DynamicPaperSize = " + Convert.ToInt16(boMain.DynamicPaperSize) + ", DynamicPaperHight = " + Convert.ToDouble(boMain.DynamicPaperHight).ToString(CultureInfo.InvariantCulture) + ", "
+                                                           + "DynamicItemHeight = " + Convert.ToDouble(boMain.DynamicItemHeight).ToString(CultureInfo.InvariantCulture) + ", DynamicTaxHeight = " + Convert.ToDouble(boMain.DynamicTaxHeight).ToString(CultureInfo.InvariantCulture) + " ";
 
                 strQuery += "WHERE (OptionNumber = " + boMain.Number + ")";
 
