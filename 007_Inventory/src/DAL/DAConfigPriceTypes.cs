@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
@@ -33,7 +34,7 @@ namespace Inventory.DAL
                     strCommand = "UPDATE ConfigPriceTypes ";
                     // The caller's table uses the aliased names ProfitRate, EnablePurchase and
                     // PriceTypeCaption produced by FindPriceTypes.
-                    strCommand += "SET PriceTypeStatus = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["PriceTypeStatus"]) + ", PriceTypeCode = '" + EscapeText(BLCommon.UnboxString(dtPriceTypes.Rows[j]["PriceTypeCode"], 250)) + "', PriceTypeProfitRate = " + BLCommon.UnboxDouble(dtPriceTypes.Rows[j]["ProfitRate"]) + ", PriceTypeColour = " + BLCommon.UnboxInteger(dtPriceTypes.Rows[j]["PriceTypeColour"]) + ", ";
+                    strCommand += "SET PriceTypeStatus = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["PriceTypeStatus"]) + ", PriceTypeCode = '" + EscapeText(BLCommon.UnboxString(dtPriceTypes.Rows[j]["PriceTypeCode"], 250)) + "', PriceTypeProfitRate = " + BLCommon.UnboxDouble(dtPriceTypes.Rows[j]["ProfitRate"]).ToString(CultureInfo.InvariantCulture) + ", PriceTypeColour = " + BLCommon.UnboxInteger(dtPriceTypes.Rows[j]["PriceTypeColour"]) + ", ";
                     strCommand += "EnableInPurchase = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["EnablePurchase"]) + ", EnableInSales = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["EnableSales"]) + ", EnableInTransfer = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["EnableTransfer"]) + ", EnableInStockEntry = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["EnableStockEntry"]) + ", EnableInProduction = " + BLCommon.UnboxByte(dtPriceTypes.Rows[j]["EnableProduction"]) + ", PriceTypeRemarks = '" + EscapeText(BLCommon.UnboxString(dtPriceTypes.Rows[j]["PriceTypeCaption"], 250)) + "' ";
                     strCommand += "WHERE (PriceTypeNumber = " + BLCommon.UnboxInteger(dtPriceTypes.Rows[j]["PriceTypeNumber"]) + ")";
                     BLDataAccess.ExecuteNonQuery(strCommand);
@@ -138,7 +139,7 @@ namespace Inventory.DAL
                 for (int j = 0; j < dtPriceList.Rows.Count; j++)
                 {
                     strCommand = "INSERT INTO ConfigPriceTypes (PriceTypeNumber, PriceTypeName, PriceTypeStatus, PriceTypeCode, PriceTypeRemarks, PriceTypeProfitRate, EnableInPurchase, EnableInSales, EnableInTransfer, EnableInStockEntry, EnableInProduction) ";
-                    strCommand += "VALUES (" + BLCommon.UnboxInteger(dtPriceList.Rows[j]["PriceTypeNumber"]) + ",'" + EscapeText(BLCommon.UnboxString(dtPriceList.Rows[j]["PriceTypeName"], 250)) + "'," + BLCommon.UnboxByte(dtPriceList.Rows[j]["PriceTypeStatus"]) + ",'" + EscapeText(BLCommon.UnboxString(dtPriceList.Rows[j]["PriceTypeCode"], 250)) + "','" + EscapeText(BLCommon.UnboxString(dtPriceList.Rows[j]["PriceTypeCaption"], 250)) + "'," + BLCommon.UnboxDouble(dtPriceList.Rows[j]["ProfitRate"]) + ", 1, 1, 1, 1, 1)";
+                    strCommand += "VALUES (" + BLCommon.UnboxInteger(dtPriceList.Rows[j]["PriceTypeNumber"]) + ",'" + EscapeText(BLCommon.UnboxString(dtPriceList.Rows[j]["PriceTypeName"], 250)) + "'," + BLCommon.UnboxByte(dtPriceList.Rows[j]["PriceTypeStatus"]) + ",'" + EscapeText(BLCommon.UnboxString(dtPriceList.Rows[j]["PriceTypeCode"], 250)) + "','" + EscapeText(BLCommon.UnboxString(dtPriceList.Rows[j]["PriceTypeCaption"], 250)) + "'," + BLCommon.UnboxDouble(dtPriceList.Rows[j]["ProfitRate"]).ToString(CultureInfo.InvariantCulture) + ", 1, 1, 1, 1, 1)";
                     BLDataAccess.ExecuteNonQuery(strCommand);
                 }
 
