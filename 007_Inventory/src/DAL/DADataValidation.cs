@@ -281,10 +281,10 @@ namespace Inventory.DAL
 
                         // TOP 1 has no ORDER BY; with a single distinct price per item, any 102
                         // row with a positive price gives the same value. Rows with a zero price
-                        // are not excluded here.
+                        // are excluded here.
                         strCommand = "SELECT TOP 1 ItemSalesPrice ";
                         strCommand += "FROM TransItemStock ";
-                        strCommand += "WHERE (TransTypeNumber = 102) AND (ItemNumber = " + lngItemNumber + ")";
+                        strCommand += "WHERE (TransTypeNumber = 102) AND (ItemNumber = " + lngItemNumber + ") AND (ItemSalesPrice > 0)";
 
                         dblPriceAmount = BLDataAccess.ExecuteScalarQuery(strCommand);
 
