@@ -173,7 +173,11 @@ namespace Inventory.DAL
                     // failure partway through leaves a partial table and the method still reports
                     // false.
                     strSql = "DELETE FROM ExcelPriceUpdation";
-                    BLDataAccess.ExecuteNonQuery(strSql);
+                    if (!BLDataAccess.ExecuteNonQuery(strSql))
+                    {
+                        objErr = BLDataAccess.objErr;
+                        return false;
+                    }
 
                     for (int intCtrI = 0; intCtrI < dtItemPrice.Rows.Count; intCtrI++)
                     {
@@ -183,7 +187,11 @@ namespace Inventory.DAL
                         strSql += "VALUES ('" + SqlText(dtItemPrice.Rows[intCtrI]["ItemCode"].UnboxString()) + "',";
                         strSql += "" + dtItemPrice.Rows[intCtrI]["RetailPrice"].UnboxDouble() + "," + dtItemPrice.Rows[intCtrI]["MemberPrice"].UnboxDouble() + "," + dtItemPrice.Rows[intCtrI]["DealerPrice"].UnboxDouble() + "," + dtItemPrice.Rows[intCtrI]["BranchPrice"].UnboxDouble() + "," + dtItemPrice.Rows[intCtrI]["MOP"].UnboxDouble() + "," + dtItemPrice.Rows[intCtrI]["MRP"].UnboxDouble() + "," + dtItemPrice.Rows[intCtrI]["Cost"].UnboxDouble() + ")";
 
-                        BLDataAccess.ExecuteNonQuery(strSql);
+                        if (!BLDataAccess.ExecuteNonQuery(strSql))
+                        {
+                            objErr = BLDataAccess.objErr;
+                            return false;
+                        }
                     }
                 }
 
