@@ -165,10 +165,11 @@ namespace Inventory.DAL
                 isSaved = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(mySQL);
                 objErr = BLDataAccess.objErr;
 
-                // Batches are matched on BatchCode alone.
+                // Batches are matched on BatchCode within the line's item.
                 mySQL = "UPDATE ExcelTransDetails ";
                 mySQL = mySQL + "SET BatchNumber = MstrItemBatch.BatchNumber ";
-                mySQL = mySQL + "FROM ExcelTransDetails INNER JOIN MstrItemBatch ON ExcelTransDetails.BatchCode = MstrItemBatch.BatchCode";
+                mySQL = mySQL + "FROM ExcelTransDetails INNER JOIN MstrItemBatch ON ExcelTransDetails.BatchCode = MstrItemBatch.BatchCode " +
+                    "AND ExcelTransDetails.ItemNumber = MstrItemBatch.ItemNumber";
                 isSaved = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(mySQL);
                 objErr = BLDataAccess.objErr;
 
@@ -365,7 +366,7 @@ namespace Inventory.DAL
                             objInfo.TransDetails = objDetailsList;
                         }
 
-                        objBll.SaveDetails(objInfo);
+                        if (!objBll.SaveDetails(objInfo)) return false;
 
                         if (isEvent) pbrImport.Value = intRow;
                     }
