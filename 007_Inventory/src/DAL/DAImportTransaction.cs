@@ -720,6 +720,7 @@ namespace Inventory.DAL
                     BLDataAccess.ExecuteNonQuery(sqlSQL);
                 }
 
+                blnReturn = true;
                 return blnReturn;
             }
             catch (Exception Ex) { objErr.SetError(-1, "ResetSalesTransactionNumber", Ex.Message); return false; }
@@ -923,6 +924,7 @@ namespace Inventory.DAL
 
 
 
+                blnReturn = true;
                 return blnReturn;
             }
             catch (Exception Ex) { objErr.SetError(-1, "ChangeTransactionNumber", Ex.Message); return false; }
@@ -972,6 +974,7 @@ namespace Inventory.DAL
 
 
 
+                blnReturn = true;
                 return blnReturn;
             }
             catch (Exception Ex) { objErr.SetError(-1, "ChangeQuotationNumber", Ex.Message); return false; }
