@@ -52,18 +52,33 @@ namespace Inventory.DAL
                             break;
                     }
                     strText += ") AS SourceTable PIVOT(MIN(ItemCode) FOR [CodeType] IN([1],[2],[3],[4])) AS PivotTable) AS ItemCodeDetails ";
-                    strText += "LEFT OUTER JOIN MstrItemPrice ON MstrItemPrice.ItemNumber = ItemCodeDetails.ItemNumber LEFT OUTER JOIN MstrUnits ON MstrUnits.UnitNumber = ItemCodeDetails.UnitNumber AND MstrItemPrice.UnitNumber = ItemCodeDetails.UnitNumber ";
+                    strText += "LEFT OUTER JOIN MstrItemPrice ON MstrItemPrice.ItemNumber = ItemCodeDetails.ItemNumber AND MstrItemPrice.UnitNumber = ItemCodeDetails.UnitNumber AND MstrItemPrice.BatchNumber = 0 LEFT OUTER JOIN MstrUnits ON MstrUnits.UnitNumber = ItemCodeDetails.UnitNumber ";
                     strText += "WHERE (ItemCodeDetails.PLUCode  <> '') ";
                 }
                 else
                 {
                     strText = "TRANSFORM Min(MstrItemCodes.ItemCode) AS MinOfItemCode ";
-                    strText += strItem;
+                    strText += strItem.Replace("))) ", ")) ");
                     strText += "LEFT JOIN MstrUnits ON MstrItems.UnitNumberBasic = MstrUnits.UnitNumber) LEFT JOIN (SELECT ItemNumber, UnitNumber, RetailSalesPrice AS UnitSalesPrice, MaxRetailPrice ";
                     strText += "FROM MstrItemPrice ";
                     strText += "WHERE (BatchNumber = 0) ";
-                    strText += ") AS ItemPrice ON (MstrItems.ItemNumber = ItemPrice.ItemNumber) AND (MstrItems.UnitNumberBasic = ItemPrice.UnitNumber)";
-                    strText += "GROUP BY MstrItems.ItemNumber, MstrItems.ItemName, MstrItems.UnitNumberBasic, MstrUnits.UnitName, ItemPrice.RetailSalesPrice, ItemPrice.MaxRetailPrice ";
+                    strText += ") AS ItemPrice ON (MstrItems.ItemNumber = ItemPrice.ItemNumber) AND (MstrItems.UnitNumberBasic = ItemPrice.UnitNumber) ";
+                    switch (intGroupType)
+                    {
+                        case (int)BOL.eGroupMain.ItemGroup:
+                            strText += "WHERE (MstrItems.ItemGroupNumber = " + lngGroupElement + ") ";
+                            break;
+                        case (int)BOL.eGroupMain.Category:
+                            strText += "WHERE (MstrItems.CategoryNumber = " + lngGroupElement + ") ";
+                            break;
+                        case (int)BOL.eGroupMain.HSNCode:
+                            strText += "WHERE (MstrItems.HSNNumber = " + lngGroupElement + ") ";
+                            break;
+                        case (int)BOL.eGroupMain.PriceGroup:
+                            strText += "WHERE (MstrItems.PriceGroupNumber = " + lngGroupElement + ") ";
+                            break;
+                    }
+                    strText += "GROUP BY MstrItems.ItemNumber, MstrItems.ItemName, MstrItems.UnitNumberBasic, MstrUnits.UnitName, MstrUnits.UnitTypeNumber, ItemPrice.UnitSalesPrice, ItemPrice.MaxRetailPrice ";
                     strText += "PIVOT MstrItemCodes.CodeType";
                 }
 
