@@ -161,9 +161,9 @@ namespace Inventory.DAL
                 strSql = "UPDATE " + strTransTable + " " + strSql + strFullCondn + strCondn;
                 result = BLDataAccess.ExecuteNonQuery(strSql);
                 
-                // Cess columns are left out of this line total, while the price recalculation
-                // methods include them.
-                strSql = "SET SalesTaxAmount = (IGSTAmount + CGSTAmount + SGSTAmount), ItemTotalAmount = (ItemNetAmount + IGSTAmount + CGSTAmount + SGSTAmount) ";
+                // Cess columns are included in this line total, as in the price recalculation
+                // methods.
+                strSql = "SET SalesTaxAmount = (IGSTAmount + CGSTAmount + SGSTAmount), ItemTotalAmount = (ItemNetAmount + IGSTAmount + CGSTAmount + SGSTAmount + ItemCessAmount + AddCessAmount) ";
                 strSql = "UPDATE " + strTransTable + " " + strSql + strFullCondn + strCondn;
                 result = BLDataAccess.ExecuteNonQuery(strSql);
 
