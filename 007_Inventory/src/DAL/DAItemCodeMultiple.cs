@@ -74,10 +74,11 @@ namespace Inventory.DAL
 
                                 strCmd = "INSERT INTO MstrItemCodes(CodeNumber, ItemNumber, UnitNumber, BatchNumber, CodeType, ItemCode)";
                                 strCmd = strCmd + "VALUES (" + lngCodeNumber + "," + lngItemNumber + ", " + intUnitNumber + ", " + lngBatchNumber + ", " + 6 + ", '" + strItemCode.Replace("'", "''") + "')";
-                                // Each insert overwrites the result, so only the last insert's
-                                // success is returned.
+                                // The loop stops at the first failed insert, so that failure is
+                                // returned.
                                 blnRsltCode = BLDataAccess.ExecuteNonQuery(strCmd);
                                 objErr = BLDataAccess.objErr;
+                                if (!blnRsltCode) { break; }
 
                                 lngCodeNumber = lngCodeNumber + 1;
                             }
