@@ -291,9 +291,10 @@ namespace Inventory.DAL
                 StreamWriter sw = new StreamWriter(fileStream);
                 sw.Write("Validation Report" + strText);
 
-                // Treats item code, EAN code and bar code as one shared key space. An EAN or bar
-                // code is added only when it is non-empty and differs from the row's other two
-                // codes, so a row that repeats one value across its own fields counts it once.
+                // Treats item code, EAN code and bar code as one shared key space. An EAN code is
+                // added only when it is non-empty and differs from the item code, and a bar code
+                // only when it is non-empty and differs from the row's other two codes, so a row
+                // that repeats one value across its own fields counts it once.
                 // Example: row 1 has code X and EAN X, which counts X once. Row 2 has code Y and
                 // bar code X, which adds a second X, so X is reported with count 2.
                 strQry = "SELECT ItemCode, COUNT(ItemCode) AS ItemCount ";
@@ -302,7 +303,7 @@ namespace Inventory.DAL
                 strQry += "UNION ALL ";
                 strQry += "SELECT EANCode AS ItemCode ";
                 strQry += "FROM ExcelMasterItem ";
-                strQry += "WHERE (EANCode <> ItemCode) AND (EANCode <> BARCode) AND (EANCode <> '')";
+                strQry += "WHERE (EANCode <> ItemCode) AND (EANCode <> '')";
                 strQry += "UNION ALL ";
                 strQry += "SELECT BARCode AS ItemCode ";
                 strQry += "FROM ExcelMasterItem ";
@@ -870,7 +871,7 @@ namespace Inventory.DAL
                     strQry += "UNION ALL ";
                     strQry += "SELECT EANCode AS ItemCode ";
                     strQry += "FROM ExcelMasterItem ";
-                    strQry += "WHERE (EANCode <> ItemCode) AND (EANCode <> BARCode) AND (EANCode <> '')";
+                    strQry += "WHERE (EANCode <> ItemCode) AND (EANCode <> '')";
                     strQry += "UNION ALL ";
                     strQry += "SELECT BARCode AS ItemCode ";
                     strQry += "FROM ExcelMasterItem ";
@@ -1059,8 +1060,8 @@ namespace Inventory.DAL
                 else if (intValidation == 2)
                 {
                     strQry = "UPDATE ExcelMasterItem ";
-                    // The name is written as a plain '' literal here, not N'' as in SaveDetails.
-                    strQry += "SET ItemName = '" + SqlText(ItemCode) + "' ";
+                    // The name is written as an N'' literal, as in SaveDetails.
+                    strQry += "SET ItemName = N'" + SqlText(ItemCode) + "' ";
                     strQry += "WHERE (SlNo = " + intKeyNumber + ")";
                     blnFlag = BLDataAccess.ExecuteNonQuery(strQry);
                 }
