@@ -26,7 +26,7 @@ namespace Inventory.DAL
                 for (int i=0; i< boMain.LedgerPrice.Count; i++)
                     {
                         strSQL = "INSERT INTO MstrLedgerPrice (LedgerNumber, ItemNumber, ItemSalesPrice) ";
-                        strSQL += "VALUES (" + boMain.LedgerNumber + "," + boMain.LedgerPrice[i].ItemNumber + "," + boMain.LedgerPrice[i].ItemPrice + ") ";
+                        strSQL += "VALUES (" + boMain.LedgerNumber + "," + boMain.LedgerPrice[i].ItemNumber + "," + boMain.LedgerPrice[i].ItemPrice.ToString(System.Globalization.CultureInfo.InvariantCulture) + ") ";
                         // Each insert overwrites blnRetValue, so the returned value reflects only
                         // the last statement run.
                         blnRetValue = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strSQL);
