@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using BasicTools.BLL;
 using BasicTools.BOL;
@@ -102,8 +103,8 @@ namespace Inventory.DAL
                     if (dblIncentiveAmount != 0 || dblCommissionAmount != 0)
                     {
                         strQuery = "INSERT INTO MstrGroupSettings (ItemGroupNumber, GroupSerialNumber, TotalSalesMinimum, TotalSalesMaximum, IncentiveAmount, CommissionAmount) ";
-                        // Doubles are written with the current culture's formatting.
-                        strQuery = strQuery + "VALUES (" + boMain.Number + "," + j + "," + dblTotalSalesMinimum + ", " + dblTotalSalesMaximum + "," + dblIncentiveAmount + "," + dblCommissionAmount + ") ";
+                        // Doubles are written with invariant culture formatting.
+                        strQuery = strQuery + "VALUES (" + boMain.Number + "," + j + "," + dblTotalSalesMinimum.ToString(CultureInfo.InvariantCulture) + ", " + dblTotalSalesMaximum.ToString(CultureInfo.InvariantCulture) + "," + dblIncentiveAmount.ToString(CultureInfo.InvariantCulture) + "," + dblCommissionAmount.ToString(CultureInfo.InvariantCulture) + ") ";
                         blnFlag = BLDataAccess.ExecuteNonQuery(strQuery);
                         objErr = BLDataAccess.objErr;
                         j++;
