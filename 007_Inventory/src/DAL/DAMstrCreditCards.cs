@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using BasicTools.BLL;
 using DataAccess.BLL;
 using MasterTools.DAL;
@@ -60,9 +61,9 @@ namespace Inventory.DAL
                 string SQLQuery = "INSERT INTO MstrCreditCards(CreditCardNumber, CreditCardName, CreditCardStatus, CreditCardCode, CreditCardRemarks, LedgerNumberCard, ServiceChargeRate, ChargableAmount, PriceTypeNumber)";
 
                 // Text fields are quoted and escaped; numeric fields are spliced in unquoted. A
-                // double such as 2.5 is formatted by the current culture, so a locale with a comma
-                // decimal separator would give "2,5" and break the statement.
-                SQLQuery += "VALUES (" + boMain.Number + ", '" + SqlText(boMain.Name) + "', " + boMain.Status + ", '" + SqlText(boMain.Code) + "', '" + SqlText(boMain.Remarks) + "', " + boMain.LedgerNumber + ", " + boMain.ServiceChargeRate + ", " + boMain.ChargableAmount + ", " + boMain.PriceTypeNumber + ")";
+                // double such as 2.5 is formatted by the invariant culture, so the decimal
+                // separator is always a point.
+                SQLQuery += "VALUES (" + boMain.Number + ", '" + SqlText(boMain.Name) + "', " + boMain.Status + ", '" + SqlText(boMain.Code) + "', '" + SqlText(boMain.Remarks) + "', " + boMain.LedgerNumber + ", " + boMain.ServiceChargeRate.ToString(CultureInfo.InvariantCulture) + ", " + boMain.ChargableAmount.ToString(CultureInfo.InvariantCulture) + ", " + boMain.PriceTypeNumber + ")";
                 Success = BLDataAccess.ExecuteNonQuery(SQLQuery);
                 // Copies the data layer's error object so callers see the failure from the execute
                 // call.
@@ -82,7 +83,7 @@ namespace Inventory.DAL
             {
                 bool Success = false;
                 // CreditCardNumber is not in the SET list, so the key never changes on edit.
-                string SQLQuery = "UPDATE MstrCreditCards SET CreditCardName = '" + SqlText(boMain.Name) + "', CreditCardStatus = " + boMain.Status + ", CreditCardCode = '" + SqlText(boMain.Code) + "', LedgerNumberCard = " + boMain.LedgerNumber + ", ServiceChargeRate = " + boMain.ServiceChargeRate + ", ChargableAmount = " + boMain.ChargableAmount + ", PriceTypeNumber = " + boMain.PriceTypeNumber + ", CreditCardRemarks = '" + SqlText(boMain.Remarks) + "' ";
+                string SQLQuery = "UPDATE MstrCreditCards SET CreditCardName = '" + SqlText(boMain.Name) + "', CreditCardStatus = " + boMain.Status + ", CreditCardCode = '" + SqlText(boMain.Code) + "', LedgerNumberCard = " + boMain.LedgerNumber + ", ServiceChargeRate = " + boMain.ServiceChargeRate.ToString(CultureInfo.InvariantCulture) + ", ChargableAmount = " + boMain.ChargableAmount.ToString(CultureInfo.InvariantCulture) + ", PriceTypeNumber = " + boMain.PriceTypeNumber + ", CreditCardRemarks = '" + SqlText(boMain.Remarks) + "' ";
                 SQLQuery += "WHERE (CreditCardNumber = " + boMain.Number + ")";
                 Success = BLDataAccess.ExecuteNonQuery(SQLQuery);
                 objErr = BLDataAccess.objErr;
@@ -159,15 +160,14 @@ namespace Inventory.DAL
         }
 
         /// <summary>
-        /// Matches rows on LedgerNumberCard rather than on CreditCardNumber, so every card tied to
-        /// that ledger number is removed.
+        /// Matches rows on CreditCardNumber, so only the card with that key is removed.
         /// </summary>
         public bool DeleteDetails(long lngKeyNumber)
         {
             try
             {
                 bool Success = false;
-                string SQLQuery = "DELETE FROM MstrCreditCards WHERE (LedgerNumberCard = " + lngKeyNumber + ")";
+                string SQLQuery = "DELETE FROM MstrCreditCards WHERE (CreditCardNumber = " + lngKeyNumber + ")";
                 Success = BLDataAccess.ExecuteNonQuery(SQLQuery);
                 objErr = BLDataAccess.objErr;
                 return Success;
