@@ -95,9 +95,8 @@ namespace Inventory.DAL
 
             try
             {
-                // The expiry date is always written as SQL null on edit. ExpiryDateInfo is the
-                // only expiry value kept when editing.
-                boMain.ItemExpiryDate = "null";
+                // The expiry date is derived from ExpiryDateInfo on edit, as on insert.
+                boMain.ItemExpiryDate = BLGeneralTools.ConvertExpiryInfoToDate(boMain.ExpiryDateInfo);
                 strSQL = "UPDATE MstrItemBatch SET BatchName = '" + QuoteText(boMain.BatchName) + "', BatchStatus = " + boMain.BatchStatus + ", BatchCode = '" + QuoteText(boMain.BatchCode) + "', " +
                     "BatchRemarks = '" + QuoteText(boMain.BatchRemarks) + "', ItemNumber = " + Convert.ToInt64(boMain.ItemNumber) + ", CurrentStock = " + Convert.ToDouble(boMain.CurrentStock) + ", " +
                     "ExpiryDateInfo = '" + QuoteText(boMain.ExpiryDateInfo) + "', ItemExpiryDate = " + boMain.ItemExpiryDate + " ";
@@ -187,8 +186,7 @@ namespace Inventory.DAL
         }
 
         /// <summary>
-        /// Despite the name of its argument, this searches by batch number. FindItemDetails_List
-        /// calls it with an item number.
+        /// This searches by batch number.
         /// </summary>
         public DataTable SeekDetails(long lngBatchNumber)
         {
@@ -507,9 +505,9 @@ namespace Inventory.DAL
 
             try
             {
-                // The item number is passed where a batch number is expected, so this returns the
-                // matching batch row, not every batch of the item.
-                dtbFind = this.SeekDetails(lngItemNumber);
+                // The item number is passed with no batch number or code, so this returns every
+                // batch of the item.
+                dtbFind = this.SeekDetails(new BOMstrItemBatch { ItemNumber = lngItemNumber });
 
                 if (dtbFind.Rows.Count != 0)
                 {
@@ -1129,7 +1127,8 @@ namespace Inventory.DAL
                 this.objErr = BLDataAccess.objErr;
 
 
-                strSQL = "SELECT MstrItemPrice.BatchNumber ";
+                strSQL = "UPDATE MstrItemPrice ";
+                strSQL += "SET BatchNumber = MstrItemBatch.BatchNumber ";
                 strSQL += "FROM MstrItemPrice INNER JOIN MstrItemBatch ON MstrItemPrice.ItemNumber = MstrItemBatch.ItemNumber ";
                 strSQL += "WHERE (MstrItemPrice.BatchNumber = 0) AND (MstrItemBatch.BatchSouce = 1)";
 
