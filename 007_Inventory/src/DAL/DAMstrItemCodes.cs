@@ -118,22 +118,16 @@ namespace Inventory.DAL
                 // BatchNumber the object carries.
                 intUnitNumber = boMain.UnitNumberBasic;
 
-                if (boMain.EditMode == true)
-                {
-                    strQry = "DELETE FROM MstrItemCodes ";
-                    strQry = strQry + "WHERE (ItemNumber = " + lngItemNumber + ") ";
-                    // Edit mode removes all four code types of the item across every unit and
-                    // batch, not just the basic unit, before the new set is written.
-                    strQry = strQry + "AND ((CodeType =  " + 1 + ") OR (CodeType =  " + 2 + ") OR (CodeType =  " + 3 + ") OR (CodeType =  " + 4 + "))";
-                    blnRecordSave = BLDataAccess.ExecuteNonQuery(strQry);                        
-                }
-
-                // Before any insert, one lookup checks all four new codes against every stored
-                // code of any item and type. Edit mode has already deleted this item's own codes,
-                // so its unchanged codes do not count as duplicates.
+                // Before any delete or insert, one lookup checks all four new codes against every
+                // stored code of any item and type. In edit mode this item's own codes, which are
+                // deleted next, do not count as duplicates.
                 strQry = "SELECT CodeNumber ";
                 strQry += "FROM MstrItemCodes ";
                 strQry += "WHERE ((ItemCode = '" + SqlText(boMain.ItemCode) + "') OR (ItemCode = '" + SqlText(boMain.BARCode) + "') OR (ItemCode = '" + SqlText(boMain.EANCode) + "') OR (ItemCode = '" + SqlText(boMain.PLUCode) + "'))";
+                if (boMain.EditMode == true)
+                {
+                    strQry += " AND NOT ((ItemNumber = " + lngItemNumber + ") AND (CodeType IN (1, 2, 3, 4)))";
+                }
 
                 // Any row found means at least one code is taken; the message names only ItemCode,
                 // even when the clash came from the barcode, EAN or PLU.
@@ -143,6 +137,16 @@ namespace Inventory.DAL
                 {
                     objErr.SetError((sbyte)XErrorCodes.eInformation, "Save", "Code (" + boMain.ItemCode + ")trying to update is already exists");
                     return false;
+                }
+
+                if (boMain.EditMode == true)
+                {
+                    strQry = "DELETE FROM MstrItemCodes ";
+                    strQry = strQry + "WHERE (ItemNumber = " + lngItemNumber + ") ";
+                    // Edit mode removes all four code types of the item across every unit and
+                    // batch, not just the basic unit, before the new set is written.
+                    strQry = strQry + "AND ((CodeType =  " + 1 + ") OR (CodeType =  " + 2 + ") OR (CodeType =  " + 3 + ") OR (CodeType =  " + 4 + "))";
+                    blnRecordSave = BLDataAccess.ExecuteNonQuery(strQry);                        
                 }
 
                 // Keys are handed out in sequence from one starting number and increased after
