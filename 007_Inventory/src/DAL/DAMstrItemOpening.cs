@@ -196,7 +196,7 @@ namespace Inventory.DAL
                     if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                         strSql += "AND (LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                     
-                    blnFlag = BLDataAccess.ExecuteNonQuery(strSql);
+                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSql);
                     objErr = DataAccess.BLL.BLDataAccess.objErr;
                 }
 
