@@ -32,7 +32,7 @@ namespace Inventory.DAL
                 if (boMain.EditMode)
                 {
                     DateTime dttLogTime = DateTime.Now;
-                    strDateTime = dttLogTime.ToString();
+                    strDateTime = dttLogTime.ToString(new CultureInfo("en-IN"));
                     System.Globalization.CultureInfo Culture = new CultureInfo("en-IN");
                     // The recycle key is taken before the copy so each archived row gets its own
                     // TrashPriceNumber.
@@ -227,7 +227,7 @@ namespace Inventory.DAL
                 // The same prices are repeated under shorter aliases, so callers can read either
                 // set of names.
                 qry += "ItemPrice.MinOperatingPrice AS MinPrice, ItemPrice.BranchSalesPrice AS BranchPrice, ItemPrice.DealerSalesPrice AS DealerPrice, ItemPrice.MemberSalesPrice AS MemberPrice, ItemPrice.RetailSalesPrice AS RetailPrice, ItemPrice.MaxRetailPrice AS MaxPrice, ";
-                qry += "MstrItemRates.ProfitRateMaxPrice, MstrItemRates.ProfitRateRetail, MstrItemRates.ProfitRateMember, MstrItemRates.ProfitRateDealer, MstrItemRates.ProfitRateBranch, MstrItemRates.ProfitRateMinPrice ";
+                qry += "ItemRates.ProfitRateMaxPrice, ItemRates.ProfitRateRetail, ItemRates.ProfitRateMember, ItemRates.ProfitRateDealer, ItemRates.ProfitRateBranch, ItemRates.ProfitRateMinPrice ";
                 qry += "FROM (((";
                 // The first branch gives one row per item for its basic unit, and the item
                 // master's LEFT JOIN keeps the item even if the unit is missing.
@@ -245,7 +245,7 @@ namespace Inventory.DAL
                 // prices.
                 qry += "WHERE (BatchNumber = 0) ";
                 qry += ") AS ItemPrice ON ItemMaster.ItemNumber = ItemPrice.ItemNumber AND ItemMaster.UnitNumber = ItemPrice.UnitNumber) ";
-                qry += "LEFT OUTER JOIN MstrItemRates ON ItemMaster.ItemNumber = MstrItemRates.ItemNumber) ";
+                qry += "LEFT OUTER JOIN (SELECT ItemNumber, UnitNumber, ProfitRateMaxPrice, ProfitRateRetail, ProfitRateMember, ProfitRateDealer, ProfitRateBranch, ProfitRateMinPrice FROM MstrItemRates WHERE (BatchNumber = 0)) AS ItemRates ON ItemMaster.ItemNumber = ItemRates.ItemNumber AND ItemMaster.UnitNumber = ItemRates.UnitNumber) ";
 
                 if (bytListing != 0)
                 {
