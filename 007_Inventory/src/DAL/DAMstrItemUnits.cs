@@ -77,7 +77,7 @@ namespace Inventory.DAL
                                 // Only the apostrophe in ItemUnitCode is escaped; the numbers come
                                 // from Convert calls, and a null code is written as an empty
                                 // string rather than breaking the statement.
-                                strQuery += "VALUES (" + lngNumber + ", " + Convert.ToInt64(boTrans.ItemNumber) + ", " + Convert.ToInt16(boTrans.UnitNumber) + ", " + Convert.ToDouble(boTrans.BasicQuantity) + ", " + Convert.ToDouble(boTrans.SecondQuantity) + ", '" + (Convert.ToString(boTrans.ItemUnitCode) ?? "").Replace("'", "''") + "')";
+                                strQuery += "VALUES (" + lngNumber + ", " + Convert.ToInt64(boTrans.ItemNumber) + ", " + Convert.ToInt16(boTrans.UnitNumber) + ", " + Convert.ToDouble(boTrans.BasicQuantity).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + Convert.ToDouble(boTrans.SecondQuantity).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" + (Convert.ToString(boTrans.ItemUnitCode) ?? "").Replace("'", "''") + "')";
                                 blnRetValue = BLDataAccess.ExecuteNonQuery(strQuery);
                                 objErr = BLDataAccess.objErr;
                                 lngNumber++;
