@@ -86,7 +86,7 @@ namespace Inventory.DAL
                 strQry = strQry + "VALUES (" + boMain.ItemNumber + ", " + BLDataAccess.UniCodeChar + "'" + SqlText(boMain.ItemName) + "', " + boMain.ItemStatus + ", '" + SqlText(boMain.ItemCode) + "', " + strCommaChar + "'" + SqlText(boMain.ItemRemarks) + "', " + boMain.UnitNumberBasic + ", " + boMain.VolumeQuantity + ", " + boMain.HSNNumber + ", " + boMain.GSTRate + ", " + boMain.CessRate + ", " + boMain.KFCRate + ", " + boMain.AddCess + ", " + boMain.ItemGroupNumber + ", " + boMain.CategoryNumber + ", " + boMain.BrandNumber + ", " + boMain.PriceGroupNumber + ", " + boMain.PriceCalculation + ", " + strCommaChar + "'" + SqlText(boMain.PrintName) + "')";
                 // ##### Query Making Ends Here #####
 
-                if (BOGlobal.IsLocalServer)
+                if (BOGlobal.IsLocalServer && !(boMain.DataImport && boMain.KeyValue != 0L))
                 {
                     blnIsSuccess = BLCentreServer.ExecuteNonQuery(strQry);
                     DAMaster.objErr = BLCentreServer.objErr;
