@@ -2,6 +2,7 @@ namespace Inventory.DAL
 {
     using System;
     using System.Data;
+    using System.Globalization;
     using System.Linq;
     using Inventory.BOL;
     using MasterTools.DAL;
@@ -54,16 +55,16 @@ namespace Inventory.DAL
                 // The Customer properties are written to the Retail columns. The VALUES list must
                 // keep the same order as this column list.
                 strSQLQuery = "INSERT INTO MstrPriceGroup(PriceGroupNumber, PriceGroupName, PriceGroupStatus, PriceGroupCode, PriceGroupRemarks, PriceCalculation, ProfitRateMaxPrice, DiscRateMaxPrice, IncenRateMaxPrice, CommRateMaxPrice, ProfitRateRetail, DiscRateRetail, IncenRateRetail, CommRateRetail, ProfitRateMember, DiscRateMember, IncenRateMember, CommRateMember, ProfitRateDealer, DiscRateDealer, IncenRateDealer, CommRateDealer, ProfitRateBranch, DiscRateBranch, IncenRateBranch, CommRateBranch, ProfitRateMinPrice, DiscRateMinPrice, IncenRateMinPrice, CommRateMinPrice)";
-                // Numeric values go into the SQL through their default string conversion. Only the
-                // text fields pass through QuoteText.
+                // Rates go into the SQL through SqlNumber with the invariant culture; other numeric
+                // values use their default string conversion. Only the text fields pass through QuoteText.
                 strSQLQuery = strSQLQuery + "VALUES (" + boMain.Number + ", '" + QuoteText(boMain.Name) + "', " + boMain.Status
-                            + ", '" + QuoteText(boMain.Code) + "', '" + QuoteText(boMain.Remarks) + "', " + boMain.PriceCalculation + ", " + boMain.ProfitRateMaxPrice
-                            + ", " + boMain.DiscRateMaxPrice + ", " + boMain.IncenRateMaxPrice + ", " + boMain.CommRateMaxPrice
-                            + ", " + boMain.ProfitRateCustomer + ", " + boMain.DiscRateCustomer + ", " + boMain.IncenRateCustomer + ", " + boMain.CommRateCustomer
-                            + ", " + boMain.ProfitRateMember + ", " + boMain.DiscRateMember + ", " + boMain.IncenRateMember + ", " + boMain.CommRateMember
-                            + ", " + boMain.ProfitRateDealer + ", " + boMain.DiscRateDealer + ", " + boMain.IncenRateDealer + ", " + boMain.CommRateDealer
-                            + ", " + boMain.ProfitRateBranch + ", " + boMain.DiscRateBranch + ", " + boMain.IncenRateBranch + ", " + boMain.CommRateBranch
-                            + ", " + boMain.ProfitRateMinPrice + ", " + boMain.DiscRateMinPrice + ", " + boMain.IncenRateMinPrice + ", " + boMain.CommRateMinPrice + ")";
+                            + ", '" + QuoteText(boMain.Code) + "', '" + QuoteText(boMain.Remarks) + "', " + boMain.PriceCalculation + ", " + SqlNumber(boMain.ProfitRateMaxPrice)
+                            + ", " + SqlNumber(boMain.DiscRateMaxPrice) + ", " + SqlNumber(boMain.IncenRateMaxPrice) + ", " + SqlNumber(boMain.CommRateMaxPrice)
+                            + ", " + SqlNumber(boMain.ProfitRateCustomer) + ", " + SqlNumber(boMain.DiscRateCustomer) + ", " + SqlNumber(boMain.IncenRateCustomer) + ", " + SqlNumber(boMain.CommRateCustomer)
+                            + ", " + SqlNumber(boMain.ProfitRateMember) + ", " + SqlNumber(boMain.DiscRateMember) + ", " + SqlNumber(boMain.IncenRateMember) + ", " + SqlNumber(boMain.CommRateMember)
+                            + ", " + SqlNumber(boMain.ProfitRateDealer) + ", " + SqlNumber(boMain.DiscRateDealer) + ", " + SqlNumber(boMain.IncenRateDealer) + ", " + SqlNumber(boMain.CommRateDealer)
+                            + ", " + SqlNumber(boMain.ProfitRateBranch) + ", " + SqlNumber(boMain.DiscRateBranch) + ", " + SqlNumber(boMain.IncenRateBranch) + ", " + SqlNumber(boMain.CommRateBranch)
+                            + ", " + SqlNumber(boMain.ProfitRateMinPrice) + ", " + SqlNumber(boMain.DiscRateMinPrice) + ", " + SqlNumber(boMain.IncenRateMinPrice) + ", " + SqlNumber(boMain.CommRateMinPrice) + ")";
 
                 blnRsltInsert = BLDataAccess.ExecuteNonQuery(strSQLQuery);
                 DAMaster.objErr = BLDataAccess.objErr;
@@ -91,19 +92,19 @@ namespace Inventory.DAL
                 // The Customer properties map to the Retail columns, matching the mapping used by
                 // InsertDetails and ConvertDataTable.
                 strSQLQuery = "UPDATE MstrPriceGroup SET PriceGroupName = '" + QuoteText(boMain.Name) + "', PriceGroupStatus = " + boMain.Status + ", PriceCalculation = "
-                            + boMain.PriceCalculation + ", ProfitRateMaxPrice = " + boMain.ProfitRateMaxPrice + ", DiscRateMaxPrice = "
-                            + boMain.DiscRateMaxPrice + ", IncenRateMaxPrice = " + boMain.IncenRateMaxPrice + ", CommRateMaxPrice = " 
-                            + boMain.CommRateMaxPrice + ", ProfitRateRetail = " + boMain.ProfitRateCustomer + ", DiscRateRetail = " 
-                            + boMain.DiscRateCustomer + ", IncenRateRetail = " + boMain.IncenRateCustomer + ", CommRateRetail = " 
-                            + boMain.CommRateCustomer + ", ProfitRateMember = " + boMain.ProfitRateMember + ", DiscRateMember = " 
-                            + boMain.DiscRateMember + ", IncenRateMember = " + boMain.IncenRateMember + ", CommRateMember = " 
-                            + boMain.CommRateMember + ", ProfitRateDealer = " + boMain.ProfitRateDealer + ", DiscRateDealer = " 
-                            + boMain.DiscRateDealer + ", IncenRateDealer = " + boMain.IncenRateDealer + ", CommRateDealer = " 
-                            + boMain.CommRateDealer + ", ProfitRateBranch = " + boMain.ProfitRateBranch + ", DiscRateBranch = " 
-                            + boMain.DiscRateBranch + ", IncenRateBranch = " + boMain.IncenRateBranch + ", CommRateBranch = " 
-                            + boMain.CommRateBranch + ", ProfitRateMinPrice = " + boMain.ProfitRateMinPrice + ", DiscRateMinPrice = " 
-                            + boMain.DiscRateMinPrice + ", IncenRateMinPrice = " + boMain.IncenRateMinPrice + ", CommRateMinPrice = " 
-                            + boMain.CommRateMinPrice + ", PriceGroupCode = '" + QuoteText(boMain.Code) + "', PriceGroupRemarks = '" + QuoteText(boMain.Remarks) + "' ";
+                            + boMain.PriceCalculation + ", ProfitRateMaxPrice = " + SqlNumber(boMain.ProfitRateMaxPrice) + ", DiscRateMaxPrice = "
+                            + SqlNumber(boMain.DiscRateMaxPrice) + ", IncenRateMaxPrice = " + SqlNumber(boMain.IncenRateMaxPrice) + ", CommRateMaxPrice = " 
+                            + SqlNumber(boMain.CommRateMaxPrice) + ", ProfitRateRetail = " + SqlNumber(boMain.ProfitRateCustomer) + ", DiscRateRetail = " 
+                            + SqlNumber(boMain.DiscRateCustomer) + ", IncenRateRetail = " + SqlNumber(boMain.IncenRateCustomer) + ", CommRateRetail = " 
+                            + SqlNumber(boMain.CommRateCustomer) + ", ProfitRateMember = " + SqlNumber(boMain.ProfitRateMember) + ", DiscRateMember = " 
+                            + SqlNumber(boMain.DiscRateMember) + ", IncenRateMember = " + SqlNumber(boMain.IncenRateMember) + ", CommRateMember = " 
+                            + SqlNumber(boMain.CommRateMember) + ", ProfitRateDealer = " + SqlNumber(boMain.ProfitRateDealer) + ", DiscRateDealer = " 
+                            + SqlNumber(boMain.DiscRateDealer) + ", IncenRateDealer = " + SqlNumber(boMain.IncenRateDealer) + ", CommRateDealer = " 
+                            + SqlNumber(boMain.CommRateDealer) + ", ProfitRateBranch = " + SqlNumber(boMain.ProfitRateBranch) + ", DiscRateBranch = " 
+                            + SqlNumber(boMain.DiscRateBranch) + ", IncenRateBranch = " + SqlNumber(boMain.IncenRateBranch) + ", CommRateBranch = " 
+                            + SqlNumber(boMain.CommRateBranch) + ", ProfitRateMinPrice = " + SqlNumber(boMain.ProfitRateMinPrice) + ", DiscRateMinPrice = " 
+                            + SqlNumber(boMain.DiscRateMinPrice) + ", IncenRateMinPrice = " + SqlNumber(boMain.IncenRateMinPrice) + ", CommRateMinPrice = " 
+                            + SqlNumber(boMain.CommRateMinPrice) + ", PriceGroupCode = '" + QuoteText(boMain.Code) + "', PriceGroupRemarks = '" + QuoteText(boMain.Remarks) + "' ";
                 strSQLQuery = strSQLQuery + "WHERE (PriceGroupNumber = " + boMain.Number + ")";
 
                 blnRsltUpdate = BLDataAccess.ExecuteNonQuery(strSQLQuery);
@@ -125,6 +126,14 @@ namespace Inventory.DAL
         private static string QuoteText(object value)
         {
             return Convert.ToString(value).Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Writes a rate with a dot as decimal separator whatever the current culture.
+        /// </summary>
+        private static string SqlNumber(double value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
         }
         #endregion
 
