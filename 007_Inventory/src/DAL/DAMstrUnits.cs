@@ -318,10 +318,9 @@ namespace Inventory.DAL
 
                 dtBranch = BLDataAccess.ExecuteDataQuery(strSQLQuery);
 
-                // The unboxing cast needs the key column to come back as a byte. Any other stored
-                // type throws, and the method returns false.
-                var masterData = dtCentre.AsEnumerable().Select(row => (byte)row["NumberColumn"])
-                                        .Except(dtBranch.AsEnumerable().Select(row => (byte)row["NumberColumn"])).ToArray();
+                // Each key is converted to Int64, so any integer type of the key column is accepted.
+                var masterData = dtCentre.AsEnumerable().Select(row => Convert.ToInt64(row["NumberColumn"]))
+                                        .Except(dtBranch.AsEnumerable().Select(row => Convert.ToInt64(row["NumberColumn"]))).ToArray();
 
 
                 // Each missing unit is fetched from the centre and saved through the normal
@@ -330,7 +329,7 @@ namespace Inventory.DAL
                 for (int i = 0; i < masterData.Length; i++)
                 {
                     boMain = new BOMstrUnits();
-                    boMain = ObtainDetails((Byte)masterData[i]);
+                    boMain = ObtainDetails(masterData[i]);
                     this.SaveDetails(boMain);
                 }
 
