@@ -371,9 +371,9 @@ namespace Inventory.DAL
                 strSQL += ")";
                 if (boJoin.ItemManufacture)
                 {
-                    // This join names TransSalesDetails, not strDetailTableName, so it works only
-                    // when the sales detail table is the one used.
-                    strSQL += "LEFT OUTER JOIN MstrItemDetails ON TransSalesDetails.ItemNumber = MstrItemDetails.ItemNumber ";
+                    // This join uses strDetailTableName, so it works with whichever detail table
+                    // is used.
+                    strSQL += "LEFT OUTER JOIN MstrItemDetails ON " + strDetailTableName + ".ItemNumber = MstrItemDetails.ItemNumber ";
                     strSQL += "LEFT OUTER JOIN MstrManufacture ON MstrItemDetails.ManufactureNumber = MstrManufacture.ManufactureNumber ";
                 }
 
@@ -469,7 +469,7 @@ namespace Inventory.DAL
                         objPrintDetails.Description = BasicTools.BLL.BLCommon.UnboxString(objTrDt.Rows[i]["ItemName"], 250);
                         objPrintDetails.PrintName = BasicTools.BLL.BLCommon.UnboxString(objTrDt.Rows[i]["ItemPrintName"], 250);
                         objPrintDetails.ItemRemarks = BasicTools.BLL.BLCommon.UnboxString(objTrDt.Rows[i]["ItemRemarks"], 250);
-                        if (boJoin.ItemLedger == true)
+                        if (boJoin.ItemLedger == true && boTrans.GetType().BaseType == typeof(BOTransSalesGroupHead))
                         {
                             objPrintDetails.LedgerName = BasicTools.BLL.BLCommon.UnboxString(objTrDt.Rows[i]["LedgerName"], 250);
                         }
@@ -662,7 +662,7 @@ namespace Inventory.DAL
 
                     // Service rows are merged with UNION ALL so duplicate rows are kept and
                     // summed, not dropped.
-                    if ((boTrans.PrintSettings.PrintServiceItem == 1))
+                    if ((boTrans.PrintSettings.PrintServiceItem == 1) & !string.IsNullOrEmpty(strServiceTableName))
                     {
                         strSQL += "UNION ALL ";
                         strSQL += "SELECT MstrService.HSNNumber, " + strServiceTableName + ".SalesTaxRate, " + strServiceTableName + ".IGSTRate, " + strServiceTableName + ".CGSTRate, " + strServiceTableName + ".SGSTRate, ";
@@ -723,7 +723,7 @@ namespace Inventory.DAL
                     object objSQL = strSQL;
                     strSQL = objSQL + "WHERE (TransHeadNumber = " + boTrans.TransHeadNumber + ") ";
 
-                    if ((boTrans.PrintSettings.PrintServiceItem == 1))
+                    if ((boTrans.PrintSettings.PrintServiceItem == 1) & !string.IsNullOrEmpty(strServiceTableName))
                     {
                         strSQL += "UNION ALL ";
                         strSQL += "SELECT SalesTaxRate, IGSTRate, CGSTRate, SGSTRate, ItemNetAmount, IGSTAmount, CGSTAmount, SGSTAmount, ItemTotalAmount ";
