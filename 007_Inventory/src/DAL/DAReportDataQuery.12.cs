@@ -82,11 +82,11 @@ namespace Inventory.DAL
                     // (SELECT".
                     SQLComputedColumnStmt = "SELECT TransHeadNumber, InvoiceNumber, TransactionDate, GSTNumber, CustomerName, TRIM(CustomerAddress + ' ' + CustomerPlace) AS CustomerInfo, CustomerState, ";
                     SQLColumnStmt += "MstrSeries.SeriesCode, MstrFiscalYear.YearShortName, " + HeadTable + ".TransactionNumber, ";
-                    SQLComputedColumnStmt += "SUM(ItemQuantity) AS SumOfItemQuantity, SUM(" + ItemTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + ItemTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + ItemTable + ".ItemKFCAmount) AS SumOfKFCAmount, " +
-                                     "SUM(" + ItemTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + ItemTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + ItemTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + ItemTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + ItemTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + ItemTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
-                    SQLColumnStmt = "FROM (SELECT " + HeadTable + ".TransHeadNumber, " + DocColumn + " AS InvoiceNumber, " + HeadTable + ".TransactionDate, " + HeadTable + ".GSTNumber, " + HeadTable + ".CustomerName, " + HeadTable + ".CustomerAddress, " + HeadTable + ".CustomerPlace, (MstrStateCode.StateCode + '-' + MstrStateCode.StateName) AS CustomerState, ";
+                    SQLComputedColumnStmt += "SUM(ItemQuantity) AS SumOfItemQuantity, SUM(ItemNetAmount) AS SumOfItemNetAmount, SUM(SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(ItemKFCAmount) AS SumOfKFCAmount, " +
+                                     "SUM(ItemCessAmount) AS SumOfCessAmount, SUM(AddCessAmount) AS SumOfAddCessAmount, SUM(CGSTAmount) AS SumOfCGSTAmount, SUM(IGSTAmount) AS SumOfIGSTAmount, SUM(SGSTAmount) AS SumOfSGSTAmount, SUM(ItemTotalAmount) AS SumOfItemTotalAmount ";
+                    SQLColumnStmt = "FROM (SELECT " + HeadTable + ".TransHeadNumber, " + DocColumn + " AS InvoiceNumber, " + HeadTable + ".TransactionDate, " + HeadTable + ".GSTNumber, " + HeadTable + ".CustomerName, " + HeadTable + ".CustomerAddress, " + HeadTable + ".CustomerPlace, (MstrStateCode.StateCode + '-' + MstrStateCode.StateName) AS CustomerState, " + SQLColumnStmt;
                     SQLColumnStmt += ItemTable + ".ItemQuantity, " + ItemTable + ".ItemNetAmount, " + ItemTable + ".SalesTaxAmount, " + ItemTable + ".ItemKFCAmount, " + ItemTable + ".CGSTAmount, " + ItemTable + ".IGSTAmount, " +
-                                     ItemTable + ".SGSTAmount, " + ItemTable + ".ItemTotalAmount ";
+                                     ItemTable + ".SGSTAmount, " + ItemTable + ".ItemTotalAmount, " + ItemTable + ".ItemCessAmount, " + ItemTable + ".AddCessAmount ";
                 }
                 SQLJoinStmt = "FROM ((((" + HeadTable + " INNER JOIN MstrSeries ON " + HeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + ItemTable +
                               " ON " + HeadTable + ".TransHeadNumber = " + ItemTable + ".TransHeadNumber) LEFT OUTER JOIN MstrStateCode ON " + HeadTable + ".StateNumber = MstrStateCode.StateNumber) LEFT OUTER JOIN MstrFiscalYear ON " + HeadTable + ".YearNumber = MstrFiscalYear.YearNumber) ";
@@ -131,9 +131,9 @@ namespace Inventory.DAL
                     // GroupByQuery must follow the WHERE clause in the final string.
                     GroupByQuery = ") AS TaxSplitup ";
                     GroupByQuery += "GROUP BY TransHeadNumber, InvoiceNumber, SeriesCode, YearShortName, TransactionNumber, TransactionDate, GSTNumber, CustomerName, TRIM(CustomerAddress + ' ' + CustomerPlace), CustomerState ";
-                    HavingQuery = "HAVING (" + HeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") +
+                    HavingQuery = "HAVING (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") +
                                   chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-                    OrderByQuery = "ORDER BY " + HeadTable + ".TransHeadNumber";
+                    OrderByQuery = "ORDER BY TransHeadNumber";
                 }
 
                 // This lookup finds every distinct tax rate in the date range, and each rate
