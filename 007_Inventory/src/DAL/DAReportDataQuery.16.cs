@@ -167,13 +167,13 @@ namespace Inventory.DAL
                         }
                         else
                         {
-                            // The other engine gets unsummed IIF expressions named without the
-                            // SumOf prefix, and strDataCount collects matching SUM expressions
+                            // The other engine gets summed IIF expressions under the SumOf
+                            // names, and strDataCount collects matching SUM expressions
                             // under the SumOf names.
-                            strDataQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0) AS [TaxableAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".CGSTAmount, 0) AS [CGSTAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".SGSTAmount, 0) AS [SGSTAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".IGSTAmount, 0) AS [IGSTAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0)) AS [SumOfTaxableAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".CGSTAmount, 0)) AS [SumOfCGSTAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".SGSTAmount, 0)) AS [SumOfSGSTAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".IGSTAmount, 0)) AS [SumOfIGSTAmount" + Rate.ToString("0") + "] ";
 
                             // These SUM aliases use the same SumOf names that the column
                             // definitions below refer to.
@@ -243,7 +243,7 @@ namespace Inventory.DAL
 
                 // The fragments are joined in the order SELECT, FROM, WHERE, GROUP BY, HAVING,
                 // ORDER BY. strDataCount stays empty on the SQL engine.
-                strDataQuery = strDataCount + strDataQuery + strDataFrom + strCondition + strGroup + strDate + strSort;
+                strDataQuery = strDataQuery + strDataFrom + strCondition + strGroup + strDate + strSort;
                 dtbReport = BLDataAccess.ExecuteDataQuery(strDataQuery);
                 return dtbReport;
             }
@@ -370,7 +370,7 @@ namespace Inventory.DAL
                         }
                         else
                         {
-                            strDataQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0) AS [TaxableAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0)) AS [SumOfTaxableAmount" + Rate.ToString("0") + "] ";
                             strDataCount += ", SUM(TaxableAmount" + Rate.ToString("0") + ") AS [SumOfTaxableAmount" + Rate.ToString("0") + "]";
                         }
 
@@ -403,7 +403,7 @@ namespace Inventory.DAL
                     boRptBasic.ColumnValues = strReportValues;
                 }
 
-                strDataQuery = strDataCount + strDataQuery + strDataFrom + strCondition + strGroup + strDate + strSort;
+                strDataQuery = strDataQuery + strDataFrom + strCondition + strGroup + strDate + strSort;
                 dtbReport = BLDataAccess.ExecuteDataQuery(strDataQuery);
                 return dtbReport;
             }
