@@ -43,7 +43,7 @@ namespace Inventory.DAL
 
                 // A ReportKeyNumber of zero means every series is included.
                 if (boRptBasic.ReportKeyNumber != 0) SQLWhereClause = SQLWhereClause + "AND (" + TransSalesHead + ".SeriesNumber = " + boRptBasic.ReportKeyNumber + ") ";
-                if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLWhereClause = SQLWhereClause + "AND (" + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
 
                 if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Invoice_Item)
                 {
@@ -92,7 +92,7 @@ namespace Inventory.DAL
                         SQLOrderBy = "ORDER BY " + TransSalesHead + ".TransactionDate, " + TransSalesHead + ".TransactionNumber ";
                         // The date column is part of the GROUP BY, so HAVING can filter on it.
                         SQLHavingClause = "HAVING (" + TransSalesHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                        if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                        if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLWhereClause = SQLWhereClause + (SQLWhereClause == "" ? "WHERE (" : "AND (") + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                     }
                     else if (boRptBasic.GroupTypeNumber == (long)BOL.eProfitReport.Item_Summary)
                     {
@@ -163,7 +163,7 @@ namespace Inventory.DAL
                         SQLGroupBy = "GROUP BY " + TransSalesHead + ".TransactionDate ";
                         SQLOrderBy = "ORDER BY " + TransSalesHead + ".TransactionDate";
                         SQLHavingClause = "HAVING (" + TransSalesHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                        if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                        if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLWhereClause = SQLWhereClause + (SQLWhereClause == "" ? "WHERE (" : "AND (") + TransSalesHead + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                     }
                 }
 
