@@ -51,10 +51,11 @@ namespace Inventory.DAL
                 dsp = boRptBasic.ReportStartDate - BasicTools.BOL.BOGlobal.OpeningStock;
 
                 // A report that starts before the opening-stock date is moved forward to that
-                // date. dsp is not recomputed, so the opening balance stays 0 for such a report.
+                // date. dsp is recomputed, so the opening invoice is valued for such a report.
                 if (dsp.Days < 0)
                 {
                     boRptBasic.ReportStartDate = BasicTools.BOL.BOGlobal.OpeningStock;
+                    dsp = boRptBasic.ReportStartDate - BasicTools.BOL.BOGlobal.OpeningStock;
                 }
 
                 // When the start is after the opening-stock date, the opening value is every
