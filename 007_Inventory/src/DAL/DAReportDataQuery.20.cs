@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using BasicTools.BOL;
 using GeneralTools.BOL;
 using DataAccess.BLL;
@@ -43,7 +44,7 @@ namespace Inventory.DAL
                     // The date range is inclusive at both ends; the dates are written as
                     // dd/MMM/yyyy between chrDate quotes, so the time of day is not part of the
                     // filter.
-                    strSql += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    strSql += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     // A LocationNumber of 0 means no location filter, so all locations are summed
                     // together.
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
@@ -62,7 +63,7 @@ namespace Inventory.DAL
                     strSql += (boRptBasic.ReportTypeNumber == 1) ? "MstrUsers.UserName AS CounterUser " : "";
                     strSql += "FROM TransCardPayment INNER JOIN MstrCreditCards ON TransCardPayment.CreditCardNumber = MstrCreditCards.CreditCardNumber INNER JOIN TransSalesHead ON TransCardPayment.TransHeadNumber = TransSalesHead.TransHeadNumber ";
                     strSql += (boRptBasic.ReportTypeNumber == 1) ? "LEFT OUTER JOIN MstrUsers ON TransSalesHead.UserNumber = MstrUsers.UserNumber " : "";
-                    strSql += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    strSql += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     strSql += "AND (TransCardPayment.TransTypeNumber = " + (int)eTransTypes.Sales +")";
                     // The pivot keys 1 to 4 map in order to cash, credit, card and counter; an
@@ -76,7 +77,7 @@ namespace Inventory.DAL
                     strSql += (boRptBasic.ReportTypeNumber == 2) ? "FROM TransSalesReturnHead " : "";
                     strSql += (boRptBasic.ReportTypeNumber != 2) ? "MstrUsers.UserName AS CounterUser " : "";
                     strSql += (boRptBasic.ReportTypeNumber != 2) ? "FROM TransSalesReturnHead LEFT OUTER JOIN MstrUsers ON TransSalesReturnHead.UserNumber = MstrUsers.UserNumber " : "";
-                    strSql += "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    strSql += "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesReturnHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     // Same rule as for sales: returns with card rows are counted only through the
                     // TransCardPayment branch below.
@@ -87,7 +88,7 @@ namespace Inventory.DAL
                     strSql += (boRptBasic.ReportTypeNumber == 1) ? "MstrUsers.UserName AS CounterUser " : "";
                     strSql += "FROM TransCardPayment INNER JOIN MstrCreditCards ON TransCardPayment.CreditCardNumber = MstrCreditCards.CreditCardNumber INNER JOIN TransSalesReturnHead ON TransCardPayment.TransHeadNumber = TransSalesReturnHead.TransHeadNumber ";
                     strSql += (boRptBasic.ReportTypeNumber == 1) ? "LEFT OUTER JOIN MstrUsers ON TransSalesReturnHead.UserNumber = MstrUsers.UserNumber " : "";
-                    strSql += "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    strSql += "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransSalesReturnHead.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     strSql += "AND (TransCardPayment.TransTypeNumber = " + (int)eTransTypes.SalesReturn +")";
                     strSql += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR AccountType IN([1],[2],[3],[4])) AS PivotTable ";
@@ -103,7 +104,7 @@ namespace Inventory.DAL
                     strSql += (boRptBasic.ReportTypeNumber != 2) ? "MstrUsers.UserName AS CounterUser " : "";
                     strSql += (boRptBasic.ReportTypeNumber != 2) ? "FROM TransLedgerMain LEFT OUTER JOIN MstrUsers ON TransLedgerMain.UserNumber = MstrUsers.UserNumber " : "";
                     strSql += "INNER JOIN MstrLedger ON TransLedgerMain.LedgerNumberBook = MstrLedger.LedgerNumber ";
-                    strSql += "WHERE (TransLedgerMain.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    strSql += "WHERE (TransLedgerMain.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrDate + ") ";
                     strSql += ((BOGlobal.LocationNumber == 0) ? "" : "AND (TransLedgerMain.LocationNumber = " + BOGlobal.LocationNumber + ") ");
                     // Only ledger entries booked against a ledger in the counters group count as
                     // counter cash receipts or payments.
