@@ -303,6 +303,8 @@ namespace Inventory.DAL
                 // makes the HAVING comparison not true, so such items are not listed.
                 stQry2 += "GROUP BY ItemNumber) AS ItemStock ON MstrItems.ItemNumber = ItemStock.ItemNumber) ";
 
+                stQry2 += "LEFT OUTER JOIN MstrUnits ON MstrItems.UnitNumberBasic = MstrUnits.UnitNumber ";
+
                 stQry3 = "WHERE (MstrItems.ItemStatus = 1) ";
                 // A group, category, HSN, manufacturer or supplier choice narrows the items by
                 // GroupKeyNumber.
@@ -333,12 +335,13 @@ namespace Inventory.DAL
                 }
                 else
                 {
-                    // This branch builds the per-item columns, the unit join, the grouping and the
-                    // level test.
+                    stQry2 += ")";
+                }
+
+                {
+                    // This block builds the per-item columns, the grouping and the level test.
                     stQry1 += "MstrItems.ItemNumber AS MasterKeyNumber, MstrItems.ItemName, MstrItems.ItemCode, MstrUnits.UnitName, ";
                     stQry1 += "MstrItemDetails.StockMinimum, MstrItemDetails.StockMaximum, MstrItemDetails.StockReorder ";
-
-                    stQry2 += "LEFT OUTER JOIN MstrUnits ON MstrItems.UnitNumberBasic = MstrUnits.UnitNumber) ";
 
                     stQry4 = "GROUP BY MstrItems.ItemNumber, MstrItems.ItemName, MstrItems.ItemCode, UnitName, ";
                     stQry4 += "MstrItemDetails.StockMinimum, MstrItemDetails.StockMaximum, MstrItemDetails.StockReorder ";
