@@ -368,7 +368,7 @@ namespace Inventory.DAL
 
                 // OpeningStock and ClosingStock are 0 placeholders. They are filled in after the
                 // query from the running total.
-                strSQL = "SELECT ItemTransaction.TransactionDate, 0 AS OpeningStock, 0 AS ClosingStock, ";
+                strSQL = "SELECT ItemTransaction.TransactionDate, 0.0000 AS OpeningStock, 0.0000 AS ClosingStock, ";
                 strSQL += "ItemTransaction.Supplier, ItemTransaction.PurchaseInvoice, SUM(ItemTransaction.PurchaseQuantity) AS SumOfPurchase, ";
                 strSQL += "ItemTransaction.Customer, ItemTransaction.SalesInvoice, SUM(ItemTransaction.SalesQuantity) AS SumOfSales ";
                 strSQL += "FROM (";
