@@ -269,7 +269,7 @@ namespace Inventory.DAL
                         // header. With 2 expenses and 3 incomes, incomes 1–2 go on rows 1–2 and
                         // income 3 gets a new row.
                         shtLoss++;
-                        dblAmount = Convert.ToDouble(tblOptimum.Rows[iCount]["CreditAmount"].ToString()) - Convert.ToDouble(tblOptimum.Rows[iCount]["DebitAmount"].ToString());
+                        dblAmount = tblOptimum.Rows[iCount]["CreditAmount"].UnboxDouble() - tblOptimum.Rows[iCount]["DebitAmount"].UnboxDouble();
                         if (shtLoss < tblStockDebitConcat.Rows.Count)
                         {
                             tblStockDebitConcat.Rows[shtLoss]["CreditLedger"] = tblOptimum.Rows[iCount]["LedgerName"].ToString();
