@@ -36,7 +36,7 @@ namespace Inventory.DAL
                     // Each half of the outer union fills only its own columns and pads the rest
                     // with 0. This lets the final GROUP BY add sales and cash figures per
                     // CounterUser without a join.
-                    strSQLCommand += "SELECT CounterUser, [1] AS SalesCashAmount, [2] AS SalesCreditAmount, [3] AS SalesCardAmount, 0 AS ReturnCashAmount, 0 AS ReturnCreditAmount, 0 AS ReturnCardAmount, 0 AS CashReceiptAmount, 0 AS CashPaymentAmount ";
+                    strSQLCommand += "SELECT CounterUser, ISNULL([1], 0) AS SalesCashAmount, ISNULL([2], 0) AS SalesCreditAmount, ISNULL([3], 0) AS SalesCardAmount, 0 AS ReturnCashAmount, 0 AS ReturnCreditAmount, 0 AS ReturnCardAmount, 0 AS CashReceiptAmount, 0 AS CashPaymentAmount ";
                     strSQLCommand += "FROM (";
                     strSQLCommand += "SELECT TransCollectionHead.AccountType, TransCollectionHead.TransactionAmount, ";
                     if (boRptBasic.ReportTypeNumber == 2)
@@ -68,15 +68,15 @@ namespace Inventory.DAL
                     {
                         strSQLCommand += "TransCollectionHead.CounterName AS CounterUser ";
                     }
-                    // This block is added only when ReportTypeNumber is 1, while the first branch
+                    // This block is added for every ReportTypeNumber other than 2, as the first branch
                     // of the union treats every value other than 2 as the per-user layout. Both
                     // branches of the union must project the same three columns in the same order.
-                    if (boRptBasic.ReportTypeNumber == 1)
+                    if (boRptBasic.ReportTypeNumber != 2)
                     {
                         strSQLCommand += "MstrUsers.UserName AS CounterUser ";
                     }
                     strSQLCommand += "FROM TransCardPayment INNER JOIN MstrCreditCards ON TransCardPayment.CreditCardNumber = MstrCreditCards.CreditCardNumber INNER JOIN TransCollectionHead ON TransCardPayment.TransHeadNumber = TransCollectionHead.TransHeadNumber ";
-                    if (boRptBasic.ReportTypeNumber == 1)
+                    if (boRptBasic.ReportTypeNumber != 2)
                     {
                         strSQLCommand += "LEFT OUTER JOIN MstrUsers ON TransCollectionHead.UserNumber = MstrUsers.UserNumber ";
                     }
@@ -91,7 +91,7 @@ namespace Inventory.DAL
                     strSQLCommand += ") AS SourceTable PIVOT(SUM(TransactionAmount) FOR AccountType IN([1],[2],[3])) AS PivotTable ";
                     strSQLCommand += "UNION ALL ";
                     // Cash Transactions
-                    strSQLCommand += "SELECT CounterUser, 0 AS SalesCashAmount, 0 AS SalesCreditAmount, 0 AS SalesCardAmount, 0 AS ReturnCashAmount, 0 AS ReturnCreditAmount, 0 AS ReturnCardAmount, [11] AS CashReceiptAmount, [12] AS CashPaymentAmount ";
+                    strSQLCommand += "SELECT CounterUser, 0 AS SalesCashAmount, 0 AS SalesCreditAmount, 0 AS SalesCardAmount, 0 AS ReturnCashAmount, 0 AS ReturnCreditAmount, 0 AS ReturnCardAmount, ISNULL([11], 0) AS CashReceiptAmount, ISNULL([12], 0) AS CashPaymentAmount ";
                     strSQLCommand += "FROM ( ";
                     strSQLCommand += "SELECT TransLedgerMain.TransTypeNumber, TransLedgerMain.TransactionAmount, ";
                     if (boRptBasic.ReportTypeNumber == 2)
