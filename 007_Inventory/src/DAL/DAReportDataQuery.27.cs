@@ -353,7 +353,7 @@ namespace Inventory.DAL
                 // OR". This becomes "AND ((H.SeriesNumber = 3) OR(H.LedgerNumberSalesman = 7) )".
                 if (!String.IsNullOrEmpty(strFilter))
                 {
-                    if (boRptFilter.ConditionType == 1) { strFilter = strFilter.Substring(0, (strFilter.Length - 3)); }
+                    if (boRptFilter.ConditionType != 2) { strFilter = strFilter.Substring(0, (strFilter.Length - 3)); }
                     else { strFilter = strFilter.Substring(0, (strFilter.Length - 2)); }
                     strFilter = "AND (" + strFilter + ")";
                 }
@@ -454,7 +454,7 @@ namespace Inventory.DAL
 
                 if (!String.IsNullOrEmpty(strFilter))
                 {
-                    if (boRptFilter.ConditionType == 1) { strFilter = strFilter.Substring(0, (strFilter.Length - 3)); }
+                    if (boRptFilter.ConditionType != 2) { strFilter = strFilter.Substring(0, (strFilter.Length - 3)); }
                     else { strFilter = strFilter.Substring(0, (strFilter.Length - 2)); }
                     strFilter = "AND (" + strFilter + ")";
                 }
@@ -526,7 +526,7 @@ namespace Inventory.DAL
 
                 if (!String.IsNullOrEmpty(strFilter))
                 {
-                    if (boRptFilter.ConditionType == 1) { strFilter = strFilter.Substring(0, (strFilter.Length - 3)); }
+                    if (boRptFilter.ConditionType != 2) { strFilter = strFilter.Substring(0, (strFilter.Length - 3)); }
                     else { strFilter = strFilter.Substring(0, (strFilter.Length - 2)); }
                     strFilter = "AND (" + strFilter + ")";
                 }
