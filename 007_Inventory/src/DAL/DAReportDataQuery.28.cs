@@ -46,11 +46,11 @@ namespace Inventory.DAL
                     // The thresholds are an amount of at least 50000 or a delivery distance of at
                     // least 50. The outer joins mean the distance and e-way bill columns are NULL
                     // when no matching row exists.
-                    strQuery = strQuery + "AND (((" + strTransHeadTable + ".TransactionAmount >= 50000) OR (TransDeliveryDetails.DeliveryDistance >= 50)) OR ((InvoiceOnline.EWBNumber IS NOT NULL) OR (InvoiceOnline.EWBNumber <> '')))";
+                    strQuery = strQuery + "AND (((" + strTransHeadTable + ".TransactionAmount >= 50000) OR (TransDeliveryDetails.DeliveryDistance >= 50)) OR ((InvoiceOnline.EWBNumber IS NOT NULL) AND (InvoiceOnline.EWBNumber <> '')))";
                 }
                 else if (((BOReportDate)boRptBasic).ReportKeyNumber == 1)
                 {
-                    strQuery = strQuery + "AND ((InvoiceOnline.EWBNumber IS NOT NULL) OR (InvoiceOnline.EWBNumber <> '')) ";
+                    strQuery = strQuery + "AND ((InvoiceOnline.EWBNumber IS NOT NULL) AND (InvoiceOnline.EWBNumber <> '')) ";
                 }
                 else if (((BOReportDate)boRptBasic).ReportKeyNumber == 2)
                 {
