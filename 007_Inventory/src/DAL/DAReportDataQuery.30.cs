@@ -132,7 +132,8 @@ namespace Inventory.DAL
                     strSQLCommand += "INNER JOIN (SELECT " + strCommand + ".TransactionDate, SUM(" + strCommand2 + ".ItemSalesPrice * " + strCommand2 + ".ItemQuantity) AS ValueTransaction, SUM(" +
                         strCommand2 + ".ItemDiscAmount) AS TotalItemDiscount ";
                     strSQLCommand += "FROM " + strCommand + " INNER JOIN " + strCommand2 + " ON " + strCommand + ".TransHeadNumber = " + strCommand2 + ".TransHeadNumber ";
-                    strSQLCommand += "WHERE (" + strCommand + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    if (BOGlobal.LocationNumber != (int)BOLLocation.BaseLocation)
+                        strSQLCommand += "WHERE (" + strCommand + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
                     strSQLCommand += "GROUP BY " + strCommand + ".TransactionDate ";
                     // The date range sits in HAVING because the rows are grouped by
                     // TransactionDate. It still limits output to dates inside the range.
