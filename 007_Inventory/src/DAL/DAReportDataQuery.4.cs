@@ -444,9 +444,9 @@ namespace Inventory.DAL
                 // reaches a master price column here refers to a table that is not joined.
                 if (boRptBasic.ReportTypeNumber == (int)BOReport.StockValueTypeValuation)
                 {
-                    // The join does not include batch, so an item with several price batches in
-                    // the same unit multiplies its movement rows in the sum.
-                    strQrySQL = strQrySQL + "INNER JOIN MstrItemPrice ON TransItemStock.ItemNumber = MstrItemPrice.ItemNumber AND TransItemStock.UnitNumber = MstrItemPrice.UnitNumber ";
+                    // The join matches batch as well as item and unit, so each movement row is
+                    // priced from one batch price only.
+                    strQrySQL = strQrySQL + "INNER JOIN MstrItemPrice ON TransItemStock.ItemNumber = MstrItemPrice.ItemNumber AND TransItemStock.UnitNumber = MstrItemPrice.UnitNumber AND TransItemStock.BatchNumber = MstrItemPrice.BatchNumber ";
                 }
                 strQrySQL = strQrySQL + "WHERE (TransItemStock.TransactionDate BETWEEN " + DAReportDataQuery.chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + DAReportDataQuery.chrDate + " AND " + DAReportDataQuery.chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + DAReportDataQuery.chrDate + ")";
                 strQrySQL = strQrySQL + "GROUP BY TransItemStock.TransTypeNumber, ConfigTransType.TransTypeName";
