@@ -327,7 +327,7 @@ namespace Inventory.DAL
 
                 strSQLQuery = "SELECT TransItemStock.ItemNumber, MstrItems.ItemName, TransItemStock.BatchNumber, MstrItemBatch.BatchCode, MstrItemBatch.ExpiryDateInfo, MstrItemBatch.ItemExpiryDate, SUM(TransItemStock.StockInward) - SUM(TransItemStock.StockOutward) AS CurrentStock ";
                 strSQLQuery += "FROM ((TransItemStock INNER JOIN MstrItemBatch ON TransItemStock.ItemNumber = MstrItemBatch.ItemNumber AND TransItemStock.BatchNumber = MstrItemBatch.BatchNumber) INNER JOIN MstrItems ON MstrItemBatch.ItemNumber = MstrItems.ItemNumber) ";
-                strSQLQuery += "GROUP BY TransItemStock.ItemNumber, MstrItems.ItemName, TransItemStock.BatchNumber, MstrItemBatch.BatchCode, MstrItemBatch.ExpiryDateInfo, MstrItemBatch.ItemExpiryDate ";
+                strSQLQuery += "GROUP BY TransItemStock.ItemNumber, MstrItems.ItemName, TransItemStock.BatchNumber, MstrItemBatch.BatchCode, MstrItemBatch.ExpiryDateInfo, MstrItemBatch.ItemExpiryDate, MstrItemBatch.LocationNumber ";
 
                 // This filter sits in HAVING, so the expiry window and item filter apply after
                 // grouping. The expiry date and batch location are grouped or batch-level values,
