@@ -92,12 +92,19 @@ namespace Inventory.DAL
                     // left to decide which one is used.
                     strSQL = "SELECT ((SUM(TransItemStock.StockInward) - SUM(TransItemStock.StockOutward)) * CASE WHEN ISNULL(MstrItems.VolumeQuantity, 0) = 0 THEN 1 ELSE MstrItems.VolumeQuantity END) AS StockOpening ";
                     strSQL = strSQL + "FROM TransItemStock INNER JOIN MstrItems ON TransItemStock.ItemNumber = MstrItems.ItemNumber ";
-                    strSQL = strSQL + "WHERE ((TransItemStock.TransTypeNumber = " + 107 + " OR TransItemStock.TransTypeNumber = " + 118 + ")";
+                    if (BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") == dtStock.ToString("dd/MMM/yyyy"))
+                    {
+                        strSQL = strSQL + "WHERE ((TransItemStock.TransTypeNumber = " + 107 + " OR TransItemStock.TransTypeNumber = " + 118 + ")";
+                        strSQL = strSQL + "AND (TransItemStock.TransactionDate = " + chrDate + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + chrDate + ")) ";
+                    }
+                    else
+                    {
+                        dtStock = dtStock.AddDays(-1);
+                        strSQL = strSQL + "WHERE (TransItemStock.TransactionDate BETWEEN " + chrDate + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + dtStock.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    }
                     if (BOGlobal.LocationNumber != 0 && !BOGeneralOption.StockConsolidated)
                         strSQL = strSQL + "AND (TransItemStock.LocationNumber = " + BOGlobal.LocationNumber + ") ";
-                    strSQL = strSQL + "AND (TransItemStock.TransactionDate = " + chrDate + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + chrDate + "))";
-                    strSQL = strSQL + "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
-                    strSQL = strSQL + "AND (TransItemStock.ItemNumber = " + lngItemNumber + ")";
+                    strSQL = strSQL + "AND (TransItemStock.ItemNumber = " + lngItemNumber + ") ";
                     strSQL = strSQL + "GROUP BY MstrItems.VolumeQuantity ";
                 }
                 else
