@@ -181,12 +181,13 @@ namespace Inventory.DAL
                     }
                     else
                     {
-                        // Outside the SQL engine this IIF chain labels any AccountType other than
-                        // 1 or 2 as 'Card', so type 4 reads 'Card' here but 'Counter' on the SQL
-                        // engine. Both branches must end without the AS, because the shared AS
-                        // AccountType is appended right after.
+                        // Outside the SQL engine this IIF chain gives the same labels as the SQL
+                        // engine's CASE, with NULL for any other AccountType. Both branches must
+                        // end without the AS, because the shared AS AccountType is appended right
+                        // after.
                         str = str + str3 + ".EnrtyDateTime, IIF(" + str3 +
-                              ".AccountType = 1, 'Cash',IIF(" + str3 + ".AccountType = 2, 'Credit','Card'))";
+                              ".AccountType = 1, 'Cash',IIF(" + str3 + ".AccountType = 2, 'Credit',IIF(" + str3 +
+                              ".AccountType = 3, 'Card',IIF(" + str3 + ".AccountType = 4, 'Counter',NULL))))";
                     }
                     // The leading "AS AccountType" completes the expression built by either engine
                     // branch. The trailing comma is needed because CustomerName always follows.
