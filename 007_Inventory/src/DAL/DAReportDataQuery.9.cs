@@ -173,9 +173,9 @@ namespace Inventory.DAL
                 {
                     // BalanceAmount is the salesman's summed net amount less returns in the range,
                     // e.g. net 1000 and returns 150 give 850. A salesman with no returns gets NULL
-                    // from the left join, so ReturnNetAmount and BalanceAmount come back NULL for
-                    // that row.
-                    strSQL = "SELECT MstrLedger.LedgerName AS MasterKeyName, " + strTransHeadTable + ".LedgerNumberSalesman AS MasterKeyNumber, SUM(" + strTransDetailsTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strTransDetailsTable + ".GrossAmount) AS SumOfGrossAmount, SUM(" + strTransDetailsTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTransDetailsTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strTransDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strTransDetailsTable + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTransDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strTransDetailsTable + ".ItemTotalAmount) AS SumOfItemTotalAmount, SUM(TransExpense.ItemIncenAmount)AS SumOfItemExpenseAmount, SalesReturn.ReturnNetAmount, (SUM(" + strTransDetailsTable + ".ItemNetAmount) - SalesReturn.ReturnNetAmount) AS BalanceAmount ";
+                    // from the left join, so ReturnNetAmount comes back NULL for that row and
+                    // BalanceAmount equals his net amount.
+                    strSQL = "SELECT MstrLedger.LedgerName AS MasterKeyName, " + strTransHeadTable + ".LedgerNumberSalesman AS MasterKeyNumber, SUM(" + strTransDetailsTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strTransDetailsTable + ".GrossAmount) AS SumOfGrossAmount, SUM(" + strTransDetailsTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTransDetailsTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strTransDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strTransDetailsTable + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTransDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strTransDetailsTable + ".ItemTotalAmount) AS SumOfItemTotalAmount, SUM(TransExpense.ItemIncenAmount)AS SumOfItemExpenseAmount, SalesReturn.ReturnNetAmount, (SUM(" + strTransDetailsTable + ".ItemNetAmount) - COALESCE(SalesReturn.ReturnNetAmount, 0)) AS BalanceAmount ";
                 }
                 strSQL += "FROM (((" + strTransHeadTable + " INNER JOIN " + strTransDetailsTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransDetailsTable + ".TransHeadNumber) ";
                 if (boRptBasic.ReportKeyNumber != 0)
@@ -193,6 +193,10 @@ namespace Inventory.DAL
                     strSQL += "LEFT OUTER JOIN (SELECT TransSalesReturnHead.LedgerNumberSalesman, SUM(TransSalesReturnDetails.GrossAmount) AS ReturnGrossAmount, SUM(TransSalesReturnDetails.ItemNetAmount) AS ReturnNetAmount, SUM(TransSalesReturnDetails.ItemTotalAmount) AS ReturnTotalAmount ";
                     strSQL += "FROM TransSalesReturnHead INNER JOIN TransSalesReturnDetails ON TransSalesReturnHead.TransHeadNumber = TransSalesReturnDetails.TransHeadNumber  ";
                     strSQL += "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                    if (BOGlobal.LocationNumber != 0)
+                    {
+                        strSQL += "AND (TransSalesReturnHead.LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    }
                     // Returns are summed per salesman over the same date range, so each salesman
                     // gets one return row. That row is repeated on every one of the salesman's
                     // detail lines, which is why its columns are grouped rather than summed
