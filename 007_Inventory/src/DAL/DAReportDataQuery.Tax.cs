@@ -347,7 +347,7 @@ namespace Inventory.DAL
 						if (DecSalesTaxRate == 0)
 						{
 							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + DecSalesTaxRate.ToString("0");
-							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "Taxable " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "100";
 							ColValues[IntColValueCounter, 4] = "1";
@@ -359,7 +359,7 @@ namespace Inventory.DAL
 						else if (DecSalesTaxRate > 0)
 						{
 							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + DecSalesTaxRate.ToString("0");
-							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "Taxable " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "100";
 							ColValues[IntColValueCounter, 4] = "1";
@@ -369,7 +369,7 @@ namespace Inventory.DAL
 							IntColValueCounter += 1;
 
 							ColValues[IntColValueCounter, 0] = "SumOfCGSTAmount" + DecSalesTaxRate.ToString("0");
-							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "CGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "70";
 							ColValues[IntColValueCounter, 4] = "1";
@@ -379,7 +379,7 @@ namespace Inventory.DAL
 							IntColValueCounter += 1;
 
 							ColValues[IntColValueCounter, 0] = "SumOfSGSTAmount" + DecSalesTaxRate.ToString("0");
-							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "SGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "70";
 							ColValues[IntColValueCounter, 4] = "1";
@@ -389,7 +389,7 @@ namespace Inventory.DAL
 							IntColValueCounter += 1;
 
 							ColValues[IntColValueCounter, 0] = "SumOfIGSTAmount" + DecSalesTaxRate.ToString("0");
-							ColValues[IntColValueCounter, 1] = IntColValueCounter.ToString();
+							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "IGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "70";
 							ColValues[IntColValueCounter, 4] = "1";
