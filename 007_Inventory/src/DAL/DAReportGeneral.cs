@@ -81,6 +81,7 @@ namespace Inventory.DAL
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, SUM(TransactionAmount) AS ReceiptAmount, 0 AS PaymentAmount ";
                 strQuery += "FROM TransPurchReturnHead ";
                 strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
                 strQuery += "UNION ALL ";
                 strQuery += "SELECT 'Sales Return' AS TransTypeName, ";
