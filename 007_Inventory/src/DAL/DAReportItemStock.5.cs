@@ -83,14 +83,13 @@ namespace Inventory.DAL
                     strItemSorce = "SELECT TransHeadNumber, InvoiceNumber, TransactionDate, GSTNumber, CustomerName, CustomerState, ";
 
                     strItemSorce += "SUM(ItemQuantity) AS SumOfItemQuantity, SUM(" +
-                                    strTransDetailTable +
-                                    ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strTransDetailTable +
-                                    ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strTransDetailTable +
-                                    ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strTransDetailTable +
-                                    ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strTransDetailTable +
-                                    ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strTransDetailTable +
-                                    ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strTransDetailTable +
-                                    ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                                    "ItemNetAmount) AS SumOfItemNetAmount, SUM(" +
+                                    "SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" +
+                                    "ItemKFCAmount) AS SumOfKFCAmount, SUM(" +
+                                    "CGSTAmount) AS SumOfCGSTAmount, SUM(" +
+                                    "IGSTAmount) AS SumOfIGSTAmount, SUM(" +
+                                    "SGSTAmount) AS SumOfSGSTAmount, SUM(" +
+                                    "ItemTotalAmount) AS SumOfItemTotalAmount ";
 
                     //Create Second Source
                     strItemSortBy = "FROM (SELECT " + strTransactionTable + ".TransHeadNumber, " + strSQLInvoice +
@@ -161,12 +160,12 @@ namespace Inventory.DAL
                     // the GROUP BY, so the outer query groups on the subquery's columns.
                     strGroupClause = ") AS TaxSplitup ";
                     strGroupClause += "GROUP BY TransHeadNumber, InvoiceNumber, TransactionDate, GSTNumber, CustomerName, CustomerState ";
-                    // In the MDB form the HAVING still names the base table's TransactionDate,
-                    // although the outer query reads from TaxSplitup.
-                    strHavingClause = "HAVING (" + strTransactionTable + ".TransactionDate BETWEEN " + chrDate +
+                    // In the MDB form the HAVING and ORDER BY name TaxSplitup's columns, since
+                    // the outer query reads from TaxSplitup.
+                    strHavingClause = "HAVING (TransactionDate BETWEEN " + chrDate +
                                       boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate +
                                       boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-                    strOrderClause = "ORDER BY " + strTransactionTable + ".TransHeadNumber";
+                    strOrderClause = "ORDER BY TransHeadNumber";
                 }
                 //Get Unique Tax Rates
                 strSQLBase = "SELECT DISTINCT " + strTransDetailTable + ".SalesTaxRate ";
