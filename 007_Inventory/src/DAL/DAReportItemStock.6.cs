@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
@@ -334,30 +335,31 @@ namespace Inventory.DAL
                         }
                     }
                     // Dynamic entries start right after the fixed ones, and each takes its running
-                    // index as its position.
+                    // index plus one as its position.
                     intColumns = intColumnsMax;
                     for (int intRow = 0; intRow < dtbl.Rows.Count; intRow++)
                     {
                         //Assign the Tax rates dynamically
                         dblSalesTaxRate = BLCommon.UnboxDouble(dtbl.Rows[intRow]["SalesTaxRate"].ToString());
+                        string strRateName = dblSalesTaxRate.ToString("0.######", CultureInfo.InvariantCulture).Replace(".", "_");
 
                         if (BLDataAccess.IsSQLEngine)
                         {
                             // The rate is written into the SQL with default double formatting,
-                            // while the alias uses ToString("0"), the rounded whole number. For
-                            // example, 18 gives [SumOfCGSTAmount18].
+                            // while the alias uses the rate with any fraction kept, its decimal
+                            // point written as an underscore. For example, 18 gives [SumOfCGSTAmount18].
                             strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
                                 + dblSalesTaxRate + " THEN " + strFieldQuantity + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount"
-                                + dblSalesTaxRate.ToString("0") + "] ";
+                                + strRateName + "] ";
                             strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
                                 + dblSalesTaxRate + " THEN " + strFieldQuantity + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount"
-                                + dblSalesTaxRate.ToString("0") + "] ";
+                                + strRateName + "] ";
                             strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
                                 + dblSalesTaxRate + " THEN " + strFieldQuantity + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount"
-                                + dblSalesTaxRate.ToString("0") + "] ";
+                                + strRateName + "] ";
                             strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
                                 + dblSalesTaxRate + " THEN " + strFieldQuantity + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount"
-                                + dblSalesTaxRate.ToString("0") + "] ";
+                                + strRateName + "] ";
                         }
                         else
                         {
@@ -365,31 +367,31 @@ namespace Inventory.DAL
                             // otherwise. The outer query then sums these per-row values under the
                             // alias names built below.
                             strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".ItemNetAmount, 0) AS [TaxableAmount" + dblSalesTaxRate.ToString("0") + "] ";
+                                + strFieldQuantity + ".ItemNetAmount, 0) AS [TaxableAmount" + strRateName + "] ";
                             strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".CGSTAmount, 0) AS [CGSTAmount" + dblSalesTaxRate.ToString("0") + "] ";
+                                + strFieldQuantity + ".CGSTAmount, 0) AS [CGSTAmount" + strRateName + "] ";
                             strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".SGSTAmount, 0) AS [SGSTAmount" + dblSalesTaxRate.ToString("0") + "] ";
+                                + strFieldQuantity + ".SGSTAmount, 0) AS [SGSTAmount" + strRateName + "] ";
                             strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".IGSTAmount, 0) AS [IGSTAmount" + dblSalesTaxRate.ToString("0") + "] ";
+                                + strFieldQuantity + ".IGSTAmount, 0) AS [IGSTAmount" + strRateName + "] ";
 
                             // These names must match the inner aliases exactly, or the outer SUM
                             // will fail to bind.
-                            strOuterSelect += ", SUM(TaxableAmount" + dblSalesTaxRate.ToString("0")
-                                + ") AS [SumOfTaxableAmount" + dblSalesTaxRate.ToString("0") + "]";
-                            strOuterSelect += ", SUM(CGSTAmount" + dblSalesTaxRate.ToString("0")
-                                + ") AS [SumOfCGSTAmount" + dblSalesTaxRate.ToString("0") + "]";
-                            strOuterSelect += ", SUM(SGSTAmount" + dblSalesTaxRate.ToString("0")
-                                + ") AS [SumOfSGSTAmount" + dblSalesTaxRate.ToString("0") + "]";
-                            strOuterSelect += ", SUM(IGSTAmount" + dblSalesTaxRate.ToString("0")
-                                + ") AS [SumOfIGSTAmount" + dblSalesTaxRate.ToString("0") + "]";
+                            strOuterSelect += ", SUM(TaxableAmount" + strRateName
+                                + ") AS [SumOfTaxableAmount" + strRateName + "]";
+                            strOuterSelect += ", SUM(CGSTAmount" + strRateName
+                                + ") AS [SumOfCGSTAmount" + strRateName + "]";
+                            strOuterSelect += ", SUM(SGSTAmount" + strRateName
+                                + ") AS [SumOfSGSTAmount" + strRateName + "]";
+                            strOuterSelect += ", SUM(IGSTAmount" + strRateName
+                                + ") AS [SumOfIGSTAmount" + strRateName + "]";
                         }
                         // A zero rate gets only a Taxable column in the layout. Its CGST, SGST and
                         // IGST sums are still selected but are not listed as columns.
                         if (dblSalesTaxRate == 0)
                         {
-                            strValue[intColumns, 0] = "SumOfTaxableAmount" + dblSalesTaxRate.ToString("0");
-                            strValue[intColumns, 1] = intColumns.ToString();
+                            strValue[intColumns, 0] = "SumOfTaxableAmount" + strRateName;
+                            strValue[intColumns, 1] = (intColumns + 1).ToString();
                             strValue[intColumns, 2] = "Taxable " + dblSalesTaxRate.ToString("0") + "%";
                             strValue[intColumns, 3] = "100";
                             strValue[intColumns, 4] = "1";
@@ -400,8 +402,8 @@ namespace Inventory.DAL
                         }
                         else if (dblSalesTaxRate > 0)
                         {
-                            strValue[intColumns, 0] = "SumOfTaxableAmount" + dblSalesTaxRate.ToString("0");
-                            strValue[intColumns, 1] = intColumns.ToString();
+                            strValue[intColumns, 0] = "SumOfTaxableAmount" + strRateName;
+                            strValue[intColumns, 1] = (intColumns + 1).ToString();
                             strValue[intColumns, 2] = "Taxable " + dblSalesTaxRate.ToString("0") + "%";
                             strValue[intColumns, 3] = "100";
                             strValue[intColumns, 4] = "1";
@@ -410,8 +412,8 @@ namespace Inventory.DAL
 
                             intColumns++;
 
-                            strValue[intColumns, 0] = "SumOfCGSTAmount" + dblSalesTaxRate.ToString("0");
-                            strValue[intColumns, 1] = intColumns.ToString();
+                            strValue[intColumns, 0] = "SumOfCGSTAmount" + strRateName;
+                            strValue[intColumns, 1] = (intColumns + 1).ToString();
                             strValue[intColumns, 2] = "CGSTAmt " + dblSalesTaxRate.ToString("0") + "%";
                             strValue[intColumns, 3] = "70";
                             strValue[intColumns, 4] = "1";
@@ -420,8 +422,8 @@ namespace Inventory.DAL
 
                             intColumns++;
 
-                            strValue[intColumns, 0] = "SumOfSGSTAmount" + dblSalesTaxRate.ToString("0");
-                            strValue[intColumns, 1] = intColumns.ToString();
+                            strValue[intColumns, 0] = "SumOfSGSTAmount" + strRateName;
+                            strValue[intColumns, 1] = (intColumns + 1).ToString();
                             strValue[intColumns, 2] = "SGSTAmt " + dblSalesTaxRate.ToString("0") + "%";
                             strValue[intColumns, 3] = "70";
                             strValue[intColumns, 4] = "1";
@@ -430,8 +432,8 @@ namespace Inventory.DAL
 
                             intColumns++;
 
-                            strValue[intColumns, 0] = "SumOfIGSTAmount" + dblSalesTaxRate.ToString("0");
-                            strValue[intColumns, 1] = intColumns.ToString();
+                            strValue[intColumns, 0] = "SumOfIGSTAmount" + strRateName;
+                            strValue[intColumns, 1] = (intColumns + 1).ToString();
                             strValue[intColumns, 2] = "IGSTAmt " + dblSalesTaxRate.ToString("0") + "%";
                             strValue[intColumns, 3] = "70";
                             strValue[intColumns, 4] = "1";
