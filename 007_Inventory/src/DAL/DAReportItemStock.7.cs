@@ -613,10 +613,10 @@ namespace Inventory.DAL
 
                 if (!String.IsNullOrEmpty(strQryFilter))
                 {
-                    if (boRptFilter.ConditionType == 1)
+                    if (boRptFilter.ConditionType != 2)
                     {
-                        // Each clause ends with the joiner. Type 1 trims three characters to drop
-                        // a trailing "AND"; any other type trims two, which fits "OR". Example:
+                        // Each clause ends with the joiner. Any type but 2 trims three characters to drop
+                        // a trailing "AND"; type 2 trims two, which fits "OR". Example:
                         // "(A = 1) OR(B = 2) OR" becomes "(A = 1) OR(B = 2) ".
                         strQryFilter = strQryFilter.Substring(0, strQryFilter.Length - 3);
                     }
@@ -709,10 +709,10 @@ namespace Inventory.DAL
                 
                 if (!String.IsNullOrEmpty(strQryFilter))
                 {
-                    if (boRptFilter.ConditionType == 1)
+                    if (boRptFilter.ConditionType != 2)
                     {
-                        // Same trim as the head filter: three characters for "AND" under type 1,
-                        // two for "OR" otherwise.
+                        // Same trim as the head filter: three characters for "AND" unless type 2,
+                        // two for "OR" under type 2.
                         strQryFilter = strQryFilter.Substring(0, strQryFilter.Length - 3);
                     }
                     else
@@ -753,7 +753,14 @@ namespace Inventory.DAL
                 // inward 5, volume 12 gives 600.
                 if (BOGeneralOption.VolumeBasedPrice == true)
                 {
-                    strQry = "SELECT SUM(TransItemStock.ItemUnitPrice * TransItemStock.StockInward * CASE WHEN ISNULL(MstrItems.VolumeQuantity, 0) = 0 THEN 1 ELSE MstrItems.VolumeQuantity END) AS StockOpening ";
+                    if (DataAccess.BLL.BLDataAccess.IsSQLEngine)
+                    {
+                        strQry = "SELECT SUM(TransItemStock.ItemUnitPrice * TransItemStock.StockInward * CASE WHEN ISNULL(MstrItems.VolumeQuantity, 0) = 0 THEN 1 ELSE MstrItems.VolumeQuantity END) AS StockOpening ";
+                    }
+                    else
+                    {
+                        strQry = "SELECT SUM(TransItemStock.ItemUnitPrice * TransItemStock.StockInward * IIF(IsNull(MstrItems.VolumeQuantity) OR MstrItems.VolumeQuantity = 0, 1, MstrItems.VolumeQuantity)) AS StockOpening ";
+                    }
                     strQry += "FROM TransItemStock INNER JOIN MstrItems ON TransItemStock.ItemNumber = MstrItems.ItemNumber ";
                     // Only entries of type 107 or 118 dated on the opening-stock date make up the
                     // opening value.
