@@ -248,7 +248,13 @@ namespace Inventory.DAL
 
 					// Report types not matched above (3, 5, 6, 7, 9 and others) fall through to a
 					// plain per-item listing with the basic unit name.
-					strSql1 += "MstrItems.ItemNumber AS MasterKeyNumber, MstrItems.ItemName, MstrItems.ItemCode, MstrUnits.UnitName ";
+					if (((BOReportDate)boRptBasic).ReportKeyNumber == 0)
+
+					{
+
+						strSql1 += "MstrItems.ItemNumber AS MasterKeyNumber, MstrItems.ItemName, MstrItems.ItemCode, MstrUnits.UnitName ";
+
+					}
 
 					strSql2 += "LEFT OUTER JOIN MstrUnits ON MstrItems.UnitNumberBasic = MstrUnits.UnitNumber) ";
 
