@@ -208,13 +208,13 @@ namespace Inventory.DAL
                 // Here the date test is in WHERE because TransactionDate is not grouped in this
                 // summary.
                 strCommandText += "WHERE (MstrSeries.SeriesTypeNumber = 1) AND (LTRIM(RTRIM(TransSalesHead.GSTNumber)) = '') " +
-                    "AND (TransSalesHead.TransactionDate BETWEEN " + chDateChar + ReportStartDate.ToString("dd/MMM/yyyy") + chDateChar + " AND " + chDateChar + ReportStopDate.ToString("dd/MMM/yyyy") + chDateChar + ") ";
+                    "AND (TransSalesHead.TransactionDate BETWEEN " + chDateChar + ReportStartDate.ToString("dd/MMM/yyyy") + chDateChar + " AND " + chDateChar + ReportStopDate.ToString("dd/MMM/yyyy") + chDateChar + ") " +
+                    "AND NOT ((TransSalesHead.StateNumber <> " + BOGlobal.StateNumber + ") AND ((SELECT SUM(LineSum.ItemNetAmount) FROM " + TransTableName + " AS LineSum WHERE LineSum.TransHeadNumber = TransSalesHead.TransHeadNumber AND LineSum.SalesTaxRate = " + TransTableName + ".SalesTaxRate) > " + intB2CLimit + ")) ";
                 if (BOGlobal.LocationNumber != 0) strCommandText += "AND (TransSalesHead.LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 strCommandText += "GROUP BY TransSalesHead.StateNumber, MstrStateCode.StateCode, MstrStateCode.StateName, " + TransTableName + ".SalesTaxRate ";
-                // AND binds tighter than OR, so the limit applies only to other states; every
-                // home-state group is kept whatever its total, and out-of-state groups above the
-                // limit are left to B2CLarge.
-                strCommandText += "HAVING(SUM(" + TransTableName + ".ItemNetAmount) <= "+intB2CLimit+") AND (TransSalesHead.StateNumber <> " + BOGlobal.StateNumber + ") OR (TransSalesHead.StateNumber = " + BOGlobal.StateNumber + ")";
+                // The limit applies per invoice and rate to other states only, in WHERE above;
+                // every home-state line is kept, and out-of-state invoice rates above the limit
+                // are left to B2CLarge.
                 strCommandText += "ORDER BY TransSalesHead.StateNumber, " + TransTableName + ".SalesTaxRate ";
 
                 dtbl = BLDataAccess.ExecuteDataQuery(strCommandText);
