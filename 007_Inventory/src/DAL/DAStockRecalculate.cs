@@ -24,8 +24,14 @@ namespace Inventory.DAL
             string __strTransDetailsTable = "";
             try
             {
-                // Delete all item stock rows for the transaction type
+                // A rebuild of a type outside the case groups stops before the delete
+                if (boStock.StockAction == (int)BO.StockAction.REBUILD && !IsRebuildType(boStock.TransTypeNumber))
+                    return false;
+
+                // Delete item stock rows for the transaction type, only within the date range when rebuilding
                 __strCommandText = "DELETE FROM TransItemStock WHERE (TransTypeNumber = " + boStock.TransTypeNumber + ")";
+                if (boStock.StockAction == (int)BO.StockAction.REBUILD)
+                    __strCommandText += " AND (TransactionDate BETWEEN " + boStock.TransDateStart + " AND " + boStock.TransDateStop + ")";
                 __result = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(__strCommandText);
 
                 // if Stock Recalculation Type is ReBuild
@@ -41,8 +47,8 @@ namespace Inventory.DAL
                     __strCommandText = "INSERT INTO TransItemStock ";
                     __strCommandText += "(TransHeadNumber, TransTypeNumber, TransactionDate, LocationNumber, ItemNumber, UnitNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, StockInward, StockOutward) ";
                     // The case groups decide direction: return-like types add to inward stock, and
-                    // sale-like types add to outward stock. Any other type returns false after the
-                    // delete has already run.
+                    // sale-like types add to outward stock. Any other type returns false before the
+                    // delete runs.
                     switch (boStock.TransTypeNumber)
                     {
                         // Inward
@@ -54,8 +60,8 @@ namespace Inventory.DAL
                             __strCommandText += __strTransDetailsTable + ".ItemNumber, " + __strTransDetailsTable + ".UnitNumber, " + __strTransDetailsTable + ".BatchNumber, ";
                             __strCommandText += __strTransDetailsTable + ".ItemUnitPrice, " + __strTransDetailsTable + ".ItemCostAmount AS ItemCostPrice, ";
                             // Quantity plus free quantity is converted to basic units. A zero
-                            // BasicQuantity is treated as a factor of 10, so 2 plus 1 gives 30.
-                            __strCommandText += "((" + __strTransDetailsTable + ".ItemQuantity + " + __strTransDetailsTable + ".DiscQuantity) * (CASE WHEN (BasicQuantity = 0) THEN 10 ELSE BasicQuantity END)) AS StockInward, 0 AS StockOutward ";
+                            // BasicQuantity is treated as a factor of 1, so 2 plus 1 gives 3.
+                            __strCommandText += "((" + __strTransDetailsTable + ".ItemQuantity + " + __strTransDetailsTable + ".DiscQuantity) * (CASE WHEN (BasicQuantity = 0) THEN 1 ELSE BasicQuantity END)) AS StockInward, 0 AS StockOutward ";
                             break;
                         // Outward
                         case (int)BasicTools.BOL.eTransTypes.TransferOutward:
@@ -65,15 +71,15 @@ namespace Inventory.DAL
                             __strCommandText += __strTransTable + ".TransactionDate, " + __strTransTable + ".LocationNumber, ";
                             __strCommandText += __strTransDetailsTable + ".ItemNumber, " + __strTransDetailsTable + ".UnitNumber, " + __strTransDetailsTable + ".BatchNumber, ";
                             __strCommandText += __strTransDetailsTable + ".ItemUnitPrice, " + __strTransDetailsTable + ".ItemCostAmount AS ItemCostPrice, ";
-                            __strCommandText += "0 AS StockInward, ((" + __strTransDetailsTable + ".ItemQuantity + " + __strTransDetailsTable + ".DiscQuantity) * (CASE WHEN (BasicQuantity = 0) THEN 10 ELSE BasicQuantity END)) AS StockOutward ";
+                            __strCommandText += "0 AS StockInward, ((" + __strTransDetailsTable + ".ItemQuantity + " + __strTransDetailsTable + ".DiscQuantity) * (CASE WHEN (BasicQuantity = 0) THEN 1 ELSE BasicQuantity END)) AS StockOutward ";
                             break;
                         default:
                             return false;
                     }
                     __strCommandText += "FROM " + __strTransTable + " INNER JOIN " + __strTransDetailsTable;
                     __strCommandText += " ON " + __strTransTable + ".TransHeadNumber = " + __strTransDetailsTable + ".TransHeadNumber ";
-                    // Only transactions inside the date range are rebuilt, but the earlier delete
-                    // covered every date of the type. The bounds are inserted as preformatted SQL
+                    // Only transactions inside the date range are rebuilt, matching the range of the
+                    // earlier delete. The bounds are inserted as preformatted SQL
                     // literals.
                     __strCommandText += "WHERE (" + __strTransTable + ".TransactionDate BETWEEN " + boStock.TransDateStart + " AND " + boStock.TransDateStop + ") ";
 
@@ -87,6 +93,22 @@ namespace Inventory.DAL
             {
                 objErr.SetError(-1, "StockRecalculate", __ex.Message);
                 return false;
+            }
+        }
+
+        private static bool IsRebuildType(int transTypeNumber)
+        {
+            switch (transTypeNumber)
+            {
+                case (int)BasicTools.BOL.eTransTypes.SalesReturn:
+                case (int)BasicTools.BOL.eTransTypes.TransferInward:
+                case (int)BasicTools.BOL.eTransTypes.Purchase:
+                case (int)BasicTools.BOL.eTransTypes.TransferOutward:
+                case (int)BasicTools.BOL.eTransTypes.PurchaseReturn:
+                case (int)BasicTools.BOL.eTransTypes.Sales:
+                    return true;
+                default:
+                    return false;
             }
         }
     }
