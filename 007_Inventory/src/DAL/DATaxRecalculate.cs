@@ -25,7 +25,7 @@ namespace Inventory.DAL
                 QR += "FROM TransSalesHead INNER JOIN " + TableName + " ON TransSalesHead.TransHeadNumber = " + TableName + ".TransHeadNumber ";
                 
                 if (boTax.EntryTypeValue == 1)
-                { QR += "INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrService.ItemNumber "; }
+                { QR += "INNER JOIN MstrItems AS MstrService ON TransSalesDetails.ItemNumber = MstrService.ItemNumber "; }
                 else if (boTax.EntryTypeValue == 2)
                 { QR += "INNER JOIN MstrService ON TransSalesService.ServiceNumber = MstrService.ServiceNumber "; }
 
