@@ -33,7 +33,10 @@ namespace Inventory.DAL
                     {
                         isTransactionSaved = InsertDetails(boMain);
                     }
-                    SaveCardPayment(boMain);
+                    if (isTransactionSaved)
+                    {
+                        isTransactionSaved = SaveCardPayment(boMain);
+                    }
                 }
                 return isTransactionSaved;
             }
@@ -237,7 +240,7 @@ namespace Inventory.DAL
         public bool SaveCardPayment(BOTransCollectionHead boMain)
         {
             string strSqlCommand = "";
-            bool isTransactionSaved = false;
+            bool isTransactionSaved = true;
             string strReconcileDate = "";
             try
             {
@@ -256,7 +259,7 @@ namespace Inventory.DAL
                         strSqlCommand = "INSERT INTO TransCardPayment ";
                         strSqlCommand += "(TransHeadNumber, TransTypeNumber, TransSerialNumber, CreditCardNumber, PaymentReference, ReconcileDate, TransactionAmount, RoundOffAmount)";
                         strSqlCommand += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + (i + 1) + "," + boMain.CashTender.PayMultiple[i].CreditCardNumber + ",'" + SqlText(boMain.CashTender.PayMultiple[i].PaymentReference) + "'," + strReconcileDate + "," + boMain.CashTender.PayMultiple[i].PaymentAmount + "," + boMain.CashTender.PayMultiple[i].RoundOffAmount + ")";
-                        isTransactionSaved = BLDataAccess.ExecuteNonQuery(strSqlCommand);
+                        isTransactionSaved = BLDataAccess.ExecuteNonQuery(strSqlCommand) && isTransactionSaved;
                     }
                 }
                 return isTransactionSaved;
