@@ -116,7 +116,7 @@ namespace Inventory.DAL
                                 // The current time is turned into text, read back with en-IN rules
                                 // and written as dd/MMM/yyyy HH:mm:ss, a form with the month as a
                                 // word.
-                                strTime = DateTime.Now.ToString();
+                                strTime = DateTime.Now.ToString(new CultureInfo("en-IN"));
                                 CultureInfo culDevice = new CultureInfo("en-IN");
                                 // The old price row is copied into RecycleItemPrice before any
                                 // column is changed, so the archived values are the ones in place
@@ -216,7 +216,7 @@ namespace Inventory.DAL
                                 }
                                 else
                                 {
-                                    strTime = DateTime.Now.ToString();
+                                    strTime = DateTime.Now.ToString(new CultureInfo("en-IN"));
                                     CultureInfo culDevice = new CultureInfo("en-IN");
                                     lngTrashNumber = BLDataAccess.NextKeyNumber("RecycleItemPrice", "TrashPriceNumber");
 
