@@ -442,7 +442,7 @@ namespace Inventory.DAL
             try
             {
                 strCondition = "DELETE FROM TransItemPrice ";
-                strCondition += "WHERE  (TransHeadNumber = " + boDetails[0].TransHeadNumber + ") AND (TransTypeNumber = " + boDetails[0].TransTypeNumber + ")";
+                strCondition += "WHERE  (TransHeadNumber = " + boDetails[0].TransHeadNumber + ") AND (TransTypeNumber = " + intTransTypeNumber + ")";
 
                 saveSuccessful = BLDataAccess.ExecuteNonQuery(strCondition);
 
