@@ -64,8 +64,11 @@ namespace Inventory.DAL
                     strSqlCommand = "DELETE FROM TransItemExpense WHERE (TransTypeNumber = " + boHeadBasic.TransTypeNumber + ") AND (TransHeadNumber = " + boHeadBasic.TransHeadNumber + ")";
                     // Expense rows are shared across transaction types, so the delete must be
                     // limited by type as well as head number.
-                    blnReturn = BLDataAccess.ExecuteNonQuery(strSqlCommand);
-                    objErr = BLDataAccess.objErr;
+                    if (blnReturn == true)
+                    {
+                        blnReturn = BLDataAccess.ExecuteNonQuery(strSqlCommand);
+                        objErr = BLDataAccess.objErr;
+                    }
 
                 }
 
