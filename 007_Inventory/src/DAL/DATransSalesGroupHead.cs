@@ -34,9 +34,12 @@ namespace Inventory.DAL
                     {
                         blnRecordSaved = InsertDetails(boMain);
                     }
-                    SaveSalesGroupDetails(boMain);
-                    SaveCardPayment(boMain);
-                    SaveTransactionTransfer(boMain);
+                    if (blnRecordSaved)
+                    {
+                        blnRecordSaved = SaveSalesGroupDetails(boMain);
+                        blnRecordSaved = SaveCardPayment(boMain) && blnRecordSaved;
+                        blnRecordSaved = SaveTransactionTransfer(boMain) && blnRecordSaved;
+                    }
                 }
                 return blnRecordSaved;
             }
@@ -130,7 +133,7 @@ namespace Inventory.DAL
             string strCommand = "";
         string strHeadData;
         string strDetailData;
-            bool blnRecordSaved = false;
+            bool blnRecordSaved = true;
 
             try
             {
@@ -153,7 +156,7 @@ namespace Inventory.DAL
                     strCommand +="VALUES (" + boMain.TransTypeNumber + ", " + boMain.TransHeadNumber + ", '" + SqlText(boMain.DeliveryName) + "', '" + SqlText(boMain.DeliveryAddress) + "', '" + SqlText(boMain.DeliveryPlace) + "', '" + SqlText(boMain.DeliveryPost) ; 
                     strCommand +="', " + boMain.DeliveryPINCode + ", '" + SqlText(boMain.DeliveryTerms) + "', " + boMain.TransportMode + ", " + boMain.VehicleTypeNumber + ", '" + SqlText(boMain.VehicleRegNumber) +"', "+ boMain.DeliveryDistance + ", '" + SqlText(boMain.TransporterName) ; 
                     strCommand +="', '" + SqlText(boMain.TransporterCode) + "', '" + SqlText(boMain.TransportDocNumber) + "', '" + SqlText(boMain.TransportDocDate) +"')"; 
-                    blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand);
+                    blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand) && blnRecordSaved;
                     objErr = BLDataAccess.objErr;
                 }
                 return blnRecordSaved;
@@ -461,7 +464,7 @@ namespace Inventory.DAL
         public bool SaveCardPayment(BOTransSalesGroupHead boMain)
         {
             string strCommand = "";
-            bool blnRecordSaved = false;
+            bool blnRecordSaved = true;
             string strDate = "";
             bool blnMultiple = false;
 
@@ -499,7 +502,7 @@ namespace Inventory.DAL
                         strCommand = "INSERT INTO TransCardPayment ";
                         strCommand += "(TransHeadNumber, TransTypeNumber, TransSerialNumber, CreditCardNumber, PaymentReference, ReconcileDate, TransactionAmount, RoundOffAmount)";
                         strCommand += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + (lngIndex + 1) + "," + boMain.CashTender.PayMultiple[lngIndex].CreditCardNumber + ",'" + SqlText(boMain.CashTender.PayMultiple[lngIndex].PaymentReference) + "'," + strDate + "," + boMain.CashTender.PayMultiple[lngIndex].PaymentAmount + "," + boMain.CashTender.PayMultiple[lngIndex].RoundOffAmount + ")";
-                        blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand);
+                        blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand) && blnRecordSaved;
                     }
                 }
                 else if (boMain.AccountType == (int)eAccTypeMain.Finance)
@@ -508,7 +511,7 @@ namespace Inventory.DAL
                     strCommand = "INSERT INTO TransCardPayment ";
                     strCommand += "(TransHeadNumber, TransTypeNumber, TransSerialNumber, CreditCardNumber, PaymentReference, ReconcileDate, TransactionAmount, InstallmentAmount)";
                     strCommand += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + ",1," + boMain.FinPayment.CreditCardNumber + ",'" + SqlText(boMain.FinPayment.PaymentReference) + "'," + strDate + "," + boMain.TransactionAmount + "," + boMain.FinPayment.InstallmentAmount + ")";
-                    blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand);
+                    blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand) && blnRecordSaved;
 
                 }
                 else if (boMain.AccountType == (int)eAccTypeMain.Card)
@@ -517,7 +520,7 @@ namespace Inventory.DAL
                     strCommand = "INSERT INTO TransCardPayment ";
                     strCommand += "(TransHeadNumber, TransTypeNumber, TransSerialNumber, CreditCardNumber, PaymentReference, ReconcileDate, TransactionAmount, RoundOffAmount)";
                     strCommand += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + ",1," + boMain.CashTender.CreditCardNumber + ",'" + SqlText(boMain.CashTender.PaymentReference) + "'," + strDate + "," + boMain.TransactionAmount + "," + boMain.CashTender.RoundOffAmount + ")";
-                    blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand);
+                    blnRecordSaved = BLDataAccess.ExecuteNonQuery(strCommand) && blnRecordSaved;
                     
                 }
                 return blnRecordSaved;
