@@ -145,7 +145,7 @@ namespace Inventory.DAL
             DataTable dtbl = new DataTable();
             try
             {
-                strTransDetailsTable = ((BOTransBasic)boSearch).TransDetailsTableName;
+                strTransDetailsTable = ((BOTransBasic)boSearch).TransactionTableName;
                 if (string.IsNullOrEmpty(strTransDetailsTable) == true)
                 {
                     objErr.SetError(-1, "DATransStockDetails : SearchDetails", "Transaction Details Table not specified");
@@ -658,9 +658,9 @@ namespace Inventory.DAL
                         // Creates the missing MstrItemDetails rows first. The UPDATE below joins
                         // on existing rows, so without this step items that had no details row
                         // would keep no supplier. An item that appears on two lines and has no row
-                        // yet is inserted once per line.
+                        // yet is inserted once.
                         strSQL = "INSERT INTO MstrItemDetails (ItemNumber, LedgerNumberSupplier) ";
-                        strSQL = strSQL + "SELECT ItemNumber, " + lngLedgerNumberSupplier + " AS LedgerNumberSupplier ";
+                        strSQL = strSQL + "SELECT DISTINCT ItemNumber, " + lngLedgerNumberSupplier + " AS LedgerNumberSupplier ";
                         strSQL = strSQL + "FROM " + strTransDetailsTable + " ";
                         strSQL = strSQL + "WHERE(TransHeadNumber = " + boHeadBasic.TransHeadNumber + ") ";
                         strSQL = strSQL + "AND(ItemNumber NOT IN (SELECT ItemNumber FROM MstrItemDetails AS MstrItemDetailsExisting))";
@@ -901,7 +901,7 @@ namespace Inventory.DAL
                     // Ensures a details row exists for each item, so the join below reaches every
                     // item of the transaction.
                     strSQL = "INSERT INTO MstrItemDetails (ItemNumber) ";
-                    strSQL = strSQL + "SELECT ItemNumber ";
+                    strSQL = strSQL + "SELECT DISTINCT ItemNumber ";
                     strSQL = strSQL + "FROM " + strTransDetailsTable + " ";
                     strSQL = strSQL + "WHERE(TransHeadNumber = " + boHeadBasic.TransHeadNumber + ") ";
                     strSQL = strSQL + "AND(ItemNumber NOT IN (SELECT ItemNumber FROM MstrItemDetails AS MstrItemDetailsExisting))";
