@@ -49,7 +49,7 @@ namespace ServiceInvoice.BLL
 
                         // A false from SaveAccounts does not make the method return false. The
                         // note is appended to whatever message SaveAccounts left.
-                        if ((boMain.AccountTransaction) && (!SaveAccounts(boMain)))
+                        if (blnRights && (boMain.AccountTransaction) && (!SaveAccounts(boMain)))
                         {
                             objErr.ErrorMessage += "\n" + "Please repost accounts to update accounts statements";
                         }
