@@ -113,9 +113,8 @@ namespace Member.BLL
         }
 
         /// <summary>
-        /// blnValue starts true and is left unchanged when delete validation fails. The error is
-        /// copied from the static BLTransValidation.objErr in that case, so callers must inspect
-        /// objErr as well as the return value.
+        /// A voucher that fails delete validation returns false, and objErr holds the error copied
+        /// from the static BLTransValidation.objErr.
         /// </summary>
         public bool DeleteDetails(BOTransAccMember boMain)
         {
@@ -135,6 +134,7 @@ namespace Member.BLL
                 else
                 {
                     objErr = BLTransValidation.objErr;
+                    blnValue = false;
                 }
                 return blnValue;
             }
