@@ -301,6 +301,27 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SavingTheYearOpeningOfOneLocationKeepsAnotherLocationsOpening()
+        {
+            long lngFloat = CreateLedger("Branch Float", 41);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransLedgerOpening (YearNumber, LedgerNumber, LocationNumber, DebitAmount, CreditAmount) VALUES (1, " + lngFloat + ", 2, 700, 0)");
+            DataTable dtOpening = new DataTable();
+            dtOpening.Columns.Add("LedgerNumber", typeof(long));
+            dtOpening.Columns.Add("DebitBalance", typeof(double));
+            dtOpening.Columns.Add("CreditBalance", typeof(double));
+            dtOpening.Rows.Add(lngFloat, 300, 0);
+            BOGlobal.LocationNumber = 1;
+            try
+            {
+                Assert.True(new BLMstrLedgerOpening().SaveYearOpening(dtOpening, 1));
+                Assert.Equal(300, new BLMstrLedgerOpening().FindDetails(lngFloat).DebitAmount);
+                BOGlobal.LocationNumber = 2;
+                Assert.Equal(700, new BLMstrLedgerOpening().FindDetails(lngFloat).DebitAmount);
+            }
+            finally { BOGlobal.LocationNumber = 0; }
+        }
+
+        [Fact]
         public void UserCreationShowsAFoundUsersLevel()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrUserLevels (UserLevelNumber, UserLevelName, UserLevelStatus, UserLevelHierarchy) VALUES (1, 'Administrator', 1, 1)");
@@ -378,6 +399,34 @@ namespace Enterprise.Tests
             // Cash: 1000 received, 300 paid, 400 deposited from the bank.
             DataRow drCash = dtTrial.Select("MasterKeyNumber = 1").Single();
             Assert.Equal(1100, BasicTools.BLL.BLCommon.UnboxDouble(drCash["DebitAmount"]), 2);
+        }
+
+        [Fact]
+        public void ABookMonthlyStatementAtOneLocationLeavesOutAnotherLocationsVouchers()
+        {
+            long lngTill = CreateLedger("Branch Till", 11);
+            long lngRent = CreateLedger("Branch Rent", 41);
+            long lngTea = CreateLedger("Branch Tea", 41);
+            string strError;
+            try
+            {
+                BOGlobal.LocationNumber = 2;
+                Assert.True(PostVoucher((int)eAccTransTypes.PaymentEntry, lngTill, lngRent, 80, out strError), strError);
+                BOGlobal.LocationNumber = 1;
+                Assert.True(PostVoucher((int)eAccTransTypes.PaymentEntry, lngTill, lngTea, 15, out strError), strError);
+
+                BLReportAccounts blReport = new BLReportAccounts();
+                BOReportGeneral boReport = new BOReportGeneral { ReportNumber = (int)eRptGroups.BookMonthly };
+                blReport.ReportInitialize(boReport);
+                boReport.ReportTypeNumber = (int)eRptAccountBook.Account_Book;
+                boReport.ReportKeyNumber = lngTill;
+                boReport.ReportStartDate = BOGlobal.DateYearStart;
+                boReport.ReportStopDate = BOGlobal.DateYearStop;
+                DataTable dtMonthly = blReport.ShowReport(boReport);
+                Assert.Empty(dtMonthly.Select("LedgerNumber = " + lngRent));
+                Assert.Equal(15, BasicTools.BLL.BLCommon.UnboxDouble(dtMonthly.Select("LedgerNumber = " + lngTea).Single()["CreditAmount"]), 2);
+            }
+            finally { BOGlobal.LocationNumber = 0; }
         }
 
         [Fact]
