@@ -464,8 +464,8 @@ namespace Accounts.DAL
                 }
                 theNewRow = tblLedger.NewRow();
                 theNewRow["LedgerName"] = "Closing Balance";
-                theNewRow["CreditAmount"] = Math.Round(dblAmountDebit, 4);
-                theNewRow["DebitAmount"] = Math.Round(dblAmountCredit, 4);
+                theNewRow["CreditAmount"] = Math.Round(dblAmountCredit, 4);
+                theNewRow["DebitAmount"] = Math.Round(dblAmountDebit, 4);
                 theNewRow["BalanceAmount"] = strAmountT;
                 tblLedger.Rows.Add(theNewRow);
                 return tblLedger;
