@@ -201,10 +201,8 @@ namespace Accounts.DAL
                 drwBasic["DebitAmount"] = Math.Round(dblDebitOpening, 4);
                 dtbData.Rows.Add(drwBasic);
 
-                // The two variables trade roles from here on. When debits exceed credits,
-                // dblCreditOpening holds the excess and is written into DebitAmount below, so the
-                // closing row shows the net amount on the larger side. Totals of 900 Dr and 600 Cr
-                // give a closing row of 300 under DebitAmount and 0 under CreditAmount.
+                // The closing figure goes on the side opposite the larger total. Totals of 900 Dr
+                // and 600 Cr give a closing row of 300 under CreditAmount and 0 under DebitAmount.
                 if (dblDebitOpening > dblCreditOpening)
                 {
                     dblCreditOpening = dblDebitOpening - dblCreditOpening;
@@ -218,10 +216,8 @@ namespace Accounts.DAL
 
                 drwBasic = dtbData.NewRow();
                 drwBasic["LedgerName"] = "നീക്കിയിരുപ്പ്";
-                // This reads crosswise on purpose: dblDebitOpening now holds the credit-side
-                // excess, and dblCreditOpening holds the debit-side excess.
-                drwBasic["CreditAmount"] = Math.Round(dblDebitOpening, 4);
-                drwBasic["DebitAmount"] = Math.Round(dblCreditOpening, 4);
+                drwBasic["CreditAmount"] = Math.Round(dblCreditOpening, 4);
+                drwBasic["DebitAmount"] = Math.Round(dblDebitOpening, 4);
                 drwBasic["BalanceAmount"] = strClosingBalance;
                 dtbData.Rows.Add(drwBasic);
 
