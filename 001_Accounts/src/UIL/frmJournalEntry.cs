@@ -94,6 +94,7 @@ namespace Accounts.UIL
             try
             {
                 this.blnEditMode = false;
+                this.boHead.EditMode = false;
                 this.lupDebitLedgers.Clear();
                 this.lupCreditLedgers.Clear();
                 this.txtTransAmount.Text = "";
