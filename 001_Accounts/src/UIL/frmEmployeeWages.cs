@@ -70,6 +70,7 @@ namespace Accounts.UIL
             try
             {
                 blnEditMode = false;
+                boMain.EditMode = false;
                 boMain.YearNumber = BasicTools.BOL.BOGlobal.YearNumber;
                 boMain.SeriesNumber = 1;
                 // NextKeyNumber receives boMain, so the year and series have to be set on it
