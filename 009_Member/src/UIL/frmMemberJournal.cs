@@ -100,6 +100,7 @@ namespace Member.UIL
             {
                 // Back in add mode, the next save is checked against AddEntries.
                 blnEditMode = false;
+                boHead.EditMode = false;
                 this.txtTransAmount.Text = "";
                 this.txtTransNarration.Text = "";
 
