@@ -80,7 +80,7 @@ namespace Inventory.DAL
                 strText = strText + "FROM TransSubmitDetails ";
                 if (boSearch.TransKeyNumber != 0)
                 {
-                    strText = strText + "WHERE (TransactionNumber = " + boSearch.TransKeyNumber + ") ";
+                    strText = strText + "WHERE (TransHeadNumber = " + boSearch.TransKeyNumber + ") ";
                 }
                 else if (boSearch.DateCondition == true)
                 {
