@@ -430,6 +430,28 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheLedgerStatementPutsTheClosingBalanceOppositeTheLargerTotal()
+        {
+            long lngRavi = CreateLedger("Ravi Advance", 41);
+            long lngRent = CreateLedger("Rent Paid", 41);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.JournalEntry, lngRavi, lngRent, 600, out strError), strError);
+            Assert.True(PostVoucher((int)eAccTransTypes.JournalEntry, lngRent, lngRavi, 900, out strError), strError);
+
+            BLReportAccounts blReport = new BLReportAccounts();
+            BOReportGeneral boReport = new BOReportGeneral { ReportNumber = (int)eRptGroups.Ledger };
+            blReport.ReportInitialize(boReport);
+            boReport.ReportKeyNumber = lngRavi;
+            DataTable dtLedger = blReport.ShowReport(boReport);
+            Assert.NotNull(dtLedger);
+            // Debits 900 and credits 600: the closing 300 goes in the credit column.
+            DataRow drClosing = dtLedger.Select("LedgerName = 'Closing Balance'").Single();
+            Assert.Equal(300, BasicTools.BLL.BLCommon.UnboxDouble(drClosing["CreditAmount"]), 2);
+            Assert.Equal(0, BasicTools.BLL.BLCommon.UnboxDouble(drClosing["DebitAmount"]), 2);
+            Assert.Equal("300.00 Dr", drClosing["BalanceAmount"]);
+        }
+
+        [Fact]
         public void TransactionSearchFindsAPaymentByItsLedger()
         {
             long lngRent = CreateLedger("Shop Rent", 41);
@@ -488,6 +510,23 @@ namespace Enterprise.Tests
             boHead.EditMode = true;
             Assert.True(blHead.DeleteDetails(boHead), blHead.objErr.ErrorMessage);
             Assert.Equal(0, new BLTransWagesDetails().SeekDetails(boHead.TransHeadNumber).Rows.Count);
+        }
+
+        [Fact]
+        public void AWagesEntryIsFoundBySearchingItsNumber()
+        {
+            BLTransWagesHead blHead = new BLTransWagesHead();
+            long lngEmployee = CreateLedger("Beena's Wages", 41);
+            BOTransWagesHead boHead = new BOTransWagesHead { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'31/May/2026'", TransactionStart = "'01/May/2026'", TransactionStop = "'31/May/2026'", LedgerNumber = 3, AccountType = 1, TransactionAmount = 4000, TransactionRemarks = "May" };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransWagesDetails { LedgerNumber = lngEmployee, WagesRemarks = "May", DailyWages = 400, WorkingDays = 10, TotalWages = 4000, WagesNetAmount = 4000 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            DataTable dtFound = blHead.SearchDetails(new BOTransSearch { TransKeyNumber = boHead.TransHeadNumber });
+            Assert.Equal("May", dtFound.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+            boHead.EditMode = true;
+            Assert.True(blHead.DeleteDetails(boHead), blHead.objErr.ErrorMessage);
         }
 
         [Fact]

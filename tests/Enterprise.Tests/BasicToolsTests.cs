@@ -36,6 +36,14 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AmountsInWordsNameEachUnitOnce()
+        {
+            Assert.Equal("Twenty Lakh", BLGeneral.Number2Words(2000000).Trim());
+            Assert.Equal("Thirty Crore", BLGeneral.Number2Words(300000000).Trim());
+            Assert.Equal("One Lakh Twenty Thousand", BLGeneral.Number2Words(120000).Trim());
+        }
+
+        [Fact]
         public void ErrorHolderKeepsTheLastErrorUntilCleared()
         {
             BOError objErr = new BOError();
