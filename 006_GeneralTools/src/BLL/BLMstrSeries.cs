@@ -319,7 +319,7 @@ namespace GeneralTools.BLL
         }
 
         /// <summary>
-        /// Exceptions are swallowed and return false. No error is recorded in objErr.
+        /// Exceptions return false with the error recorded in objErr.
         /// </summary>
         public bool MasterDataSynchronize()
         {
@@ -331,8 +331,9 @@ namespace GeneralTools.BLL
                 blnValue = daSeries.MasterDataSynchronize();
                 return blnValue;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                objErr.SetError(-1, "BLMstrSeries : MasterDataSynchronize", ex.Message);
                 return false;
             }
         }
