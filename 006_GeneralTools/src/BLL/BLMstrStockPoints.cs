@@ -130,7 +130,7 @@ namespace GeneralTools.BLL
 			}
         }
         /// <summary>
-        /// Exceptions give false without setting objErr.
+        /// Exceptions give false with the error set in objErr.
         /// </summary>
         public bool MasterDataSynchronize()
         {
@@ -144,6 +144,7 @@ namespace GeneralTools.BLL
             }
             catch (Exception e)
             {
+                objErr.SetError(-1, "BLMstrStockPoints : MasterDataSynchronize", e.Message);
                 return false;
             }
         }
