@@ -149,7 +149,7 @@ namespace GeneralTools.BLL
         #region Miscellaneous Functions
 
         /// <summary>
-        /// Exceptions are swallowed and return false without recording an error.
+        /// Exceptions return false with the error recorded in objErr.
         /// </summary>
         public bool MasterDataSynchronize()
         {
@@ -161,8 +161,9 @@ namespace GeneralTools.BLL
                 blnValue = daStateCode.MasterDataSynchronize();
                 return blnValue;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                objErr.SetError(-1, "BLMstrStateCode : MasterDataSynchronize", ex.Message);
                 return false;
             }
         }
