@@ -159,7 +159,7 @@ namespace Accounts.BLL
             }
         }
         /// <summary>
-        /// Exceptions return false with no error recorded; the master sync loop calls this.
+        /// Exceptions return false with the error recorded; the master sync loop calls this.
         /// </summary>
         public bool MasterDataSynchronize()
         {
@@ -171,8 +171,9 @@ namespace Accounts.BLL
                 blnSync = objDALNature.MasterDataSynchronize();                
                 return blnSync;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                BLMaster.objErr.SetError((sbyte)(-1), "BLMstrCostCentres : MasterDataSynchronize", ex.Message);
                 return false;
             }
         }
