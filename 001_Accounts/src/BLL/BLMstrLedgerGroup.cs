@@ -159,6 +159,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
+                MasterTools.BLL.BLMaster.objErr.SetError(Convert.ToSByte(-1), "BLMstrLedgerGroup : MasterDataSynchronize", ex.Message);
                 return false;
             }
 
