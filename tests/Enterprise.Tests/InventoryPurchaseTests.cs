@@ -246,6 +246,16 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void DamageLineTaxFollowsTheTaxRateTyped()
+        {
+            // A damage line of 50 net: 18% typed in the tax rate cell gives 9 tax and 59 in all.
+            BOTransDamageDetails boLine = new BOTransDamageDetails { ItemQuantity = 2, ItemUnitPrice = 25, ItemNetAmount = 50 };
+            Assert.True(new BLTransDamageDetails().CellValidating(boLine, (int)eTranColsDamage.SalesTaxRate, "18"));
+            Assert.Equal(9, boLine.SalesTaxAmount, 2);
+            Assert.Equal(59, boLine.ItemTotalAmount, 2);
+        }
+
+        [Fact]
         public void StockEntryShowsTheSeriesOfAFoundEntry()
         {
             GeneralTools.BOL.BOMstrSeries boSeries = SavedSeries("Store Counter", "SC");

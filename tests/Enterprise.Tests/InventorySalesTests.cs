@@ -72,6 +72,16 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void InclusivePriceAddsTheAdditionalCessAsAFlatAmount()
+        {
+            BLTransSalesGroupDetails blItems = SalesItems(Options());
+            // 200 at 18% is 236; an additional cess of 5 a unit makes 241, as the exclusive price takes it back off.
+            BOTransSalesGroupDetails boLine = new BOTransSalesGroupDetails { SalesTaxRate = 18, AddCessRate = 5 };
+            Assert.Equal(241, blItems.CalculatePriceInclusive(boLine, 200), 2);
+            Assert.Equal(200, blItems.CalculatePriceExclusive(boLine, 241), 2);
+        }
+
+        [Fact]
         public void InvoiceWithoutItemsOrWithAWrongTotalIsNotSaved()
         {
             BOGlobal.UserTypeNumber = 1;

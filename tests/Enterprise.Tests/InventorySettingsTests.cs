@@ -211,6 +211,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void InventoryOptionsKeepTheWindowColour()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DROP TABLE ConfigOptionValues");
+            Run("CREATE TABLE ConfigOptionValues (OptionValueEnable tinyint, OptionValueWarning tinyint, OptionValueUser tinyint, OptionValueOthers varchar(250), OptionNumber int, TransTypeNumber int)");
+            for (int i = 1; i <= 62; i++)
+            {
+                Run("INSERT INTO ConfigOptionValues VALUES (0, 0, 0, '', " + i + ", 102)");
+            }
+            // The colour as Inventory Options keeps it: the button colour's ARGB as text.
+            string strColour = System.Drawing.Color.LightBlue.ToArgb().ToString();
+            BLConfigOptionInventory blConfig = new BLConfigOptionInventory();
+            blConfig.SetOptionObject(new BOInventoryOptions { WindowColour = strColour }, 102);
+            Assert.True(blConfig.SaveDetails(102, (byte)eInvOptType.All), BLConfigOptionInventory.objErr.ErrorMessage);
+            DataTable dtbColour = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT OptionValueOthers FROM ConfigOptionValues WHERE OptionNumber = " + (int)eInvOptNumber.WindowColour);
+            Assert.Equal(strColour, dtbColour.Rows[0][0]);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DROP TABLE ConfigOptionValues");
+        }
+
+        [Fact]
         public void PriceTypeTickedOnPriceTypeSettingsIsStoredAndOfferedForSales()
         {
             Run("CREATE TABLE ConfigPriceTypes (PriceTypeNumber tinyint, PriceTypeName varchar(250), PriceTypeStatus tinyint, PriceTypeCode varchar(250), PriceTypeRemarks varchar(250), PriceTypeColour int, PriceTypeProfitRate float, PriceTypeDiscount float, PriceTypeIncentive float, PriceTypeCommission float, EnableInPurchase int, EnableInSales int, EnableInTransfer int, EnableInStockEntry int, EnableInProduction int)");
