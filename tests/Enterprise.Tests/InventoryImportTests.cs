@@ -210,6 +210,33 @@ namespace Enterprise.Tests
             Assert.Equal(DBNull.Value, dtHead.Rows[1]["LedgerNumber"]);
             Assert.Equal(90.0, Convert.ToDouble(dtHead.Rows[1]["TransactionAmount"]));
         }
+        [Fact]
+        public void SalesLinesAreStagedWithTheBatchOfTheirOwnItem()
+        {
+            Run("DROP TABLE IF EXISTS ExcelTransDetails; DROP TABLE IF EXISTS MstrItems; DROP TABLE IF EXISTS MstrItemBatch; DROP TABLE IF EXISTS MstrUnits");
+            Run("CREATE TABLE ExcelTransDetails (SerialNumber int, TransactionNumber int, YearNumber tinyint, SeriesName varchar(250), ItemCode varchar(250), UnitCode varchar(250), BatchCode varchar(250), ExpiryDateInfo varchar(250), MaxRetailPrice float, ItemQuantity float, ItemUnitPrice float, GrossAmount float, ItemDiscRate float, ItemDiscAmount float, SalesTaxRate float, SalesTaxAmount float, ItemCessRate float, ItemCessAmount float, AddCessRate float, AddCessAmount float, TransHeadNumber int, ItemNumber int, BatchNumber int, UnitNumber tinyint)");
+            Run("CREATE TABLE MstrItems (ItemNumber int, ItemCode varchar(250))");
+            Run("CREATE TABLE MstrItemBatch (BatchNumber int, ItemNumber int, BatchCode varchar(250))");
+            Run("CREATE TABLE MstrUnits (UnitNumber tinyint, UnitCode varchar(250))");
+            Run("INSERT INTO MstrItems VALUES (1, 'P1')");
+            Run("INSERT INTO MstrItems VALUES (2, 'P2')");
+            // Two items whose batches share the code B1.
+            Run("INSERT INTO MstrItemBatch VALUES (11, 1, 'B1')");
+            Run("INSERT INTO MstrItemBatch VALUES (12, 2, 'B1')");
+
+            DataTable dtLines = new DataTable();
+            foreach (string strColumn in "SlNumber,TransactionNumber,YearNumber,SeriesName,ItemCode,UnitCode,BatchCode,ExpiryDateInfo,MaxRetailPrice,ItemQuantity,ItemUnitPrice,GrossAmount,ItemDiscRate,ItemDiscAmount,SalesTaxRate,SalesTaxAmount,ItemCessRate,ItemCessAmount,AddCessRate,AddCessAmount".Split(','))
+                dtLines.Columns.Add(strColumn, typeof(string));
+            DataRow drLine = dtLines.Rows.Add();
+            drLine["SlNumber"] = "1"; drLine["TransactionNumber"] = "41"; drLine["ItemCode"] = "P1"; drLine["BatchCode"] = "B1"; drLine["ItemQuantity"] = "1";
+            drLine = dtLines.Rows.Add();
+            drLine["SlNumber"] = "2"; drLine["TransactionNumber"] = "41"; drLine["ItemCode"] = "P2"; drLine["BatchCode"] = "B1"; drLine["ItemQuantity"] = "1";
+
+            Assert.True(new BLFoxproTransactions().SaveItemDetails(dtLines), BLFoxproTransactions.objErr.ErrorMessage);
+            DataTable dtStaged = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT ItemNumber, BatchNumber FROM ExcelTransDetails ORDER BY SerialNumber");
+            Assert.Equal(11, Convert.ToInt32(dtStaged.Rows[0]["BatchNumber"]));
+            Assert.Equal(12, Convert.ToInt32(dtStaged.Rows[1]["BatchNumber"]));
+        }
     }
 }
 

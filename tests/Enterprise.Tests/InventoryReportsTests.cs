@@ -82,6 +82,31 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void DiscountRecalculationKeepsTheCessInTheLineAndInvoiceTotals()
+        {
+            Create("MstrItems (ItemNumber int, ItemGroupNumber int, CategoryNumber int, PriceGroupNumber int, HSNNumber int)",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, AccountType int, TransactionDate datetime, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float, GrossAmount float, ItemDiscRate float, ItemDiscAmount float, ItemNetAmount float, " +
+                       "SalesTaxRate float, SalesTaxAmount float, IGSTRate float, IGSTAmount float, CGSTRate float, CGSTAmount float, SGSTRate float, SGSTAmount float, " +
+                       "ItemCessAmount float, AddCessRate float, AddCessAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrItems VALUES (1, 0, 0, 0, 0)");
+            // A cash sale of 100 at 18% with an additional cess of 2 a unit: 120.
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 1, " + SqlDate(2) + ", 120)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 1, 100, 0, 0, 100, 18, 18, 0, 0, 9, 9, 9, 9, 0, 2, 2, 120)");
+
+            BLInvoiceRecalculate blCalc = new BLInvoiceRecalculate();
+            Assert.True(blCalc.InvoiceRecalculate(new BOInvoiceRecalculate { TransTypeNumber = 102, SeriesNumber = 1, GSTRate = 18, DiscountRate = 10,
+                TransDateStart = SqlDate(1), TransDateStop = SqlDate(30) }), blCalc.objErr.ErrorMessage);
+
+            // 10% off gives a net of 90 and 16.20 GST; the cess stays in the line and the invoice.
+            DataRow drwLine = Query("SELECT ItemNetAmount, SalesTaxAmount, ItemTotalAmount FROM TransSalesDetails").Rows[0];
+            Assert.Equal(90.0, Convert.ToDouble(drwLine["ItemNetAmount"]), 2);
+            Assert.Equal(16.2, Convert.ToDouble(drwLine["SalesTaxAmount"]), 2);
+            Assert.Equal(108.2, Convert.ToDouble(drwLine["ItemTotalAmount"]), 2);
+            Assert.Equal(108.2, Convert.ToDouble(Query("SELECT TransactionAmount FROM TransSalesHead").Rows[0][0]), 2);
+        }
+
+        [Fact]
         public void TaxReturnListsRegisteredBuyersPerInvoiceAndRate()
         {
             Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
