@@ -62,7 +62,7 @@ namespace Accounts.DAL
                 string strSQL = "INSERT INTO MstrCreditCards(CreditCardNumber, CreditCardName, CreditCardStatus, CreditCardCode, CreditCardRemarks, LedgerNumberCard, ServiceChargeRate, ChargableAmount, PriceTypeNumber, AccountType, CardSortOrder)";
                 // Text values have single quotes doubled, so a name like O'Neil is sent as
                 // 'O''Neil'. A null text value concatenates as an empty string inside the quotes.
-                strSQL = strSQL + "VALUES (" + boMain.Number + ", '" + EscapeSql(boMain.Name) + "', " + boMain.Status + ", '" + EscapeSql(boMain.Code) + "', '" + EscapeSql(boMain.Remarks) + "', " + boMain.LedgerNumber + ", " + boMain.ServiceChargeRate + ", " + boMain.ChargableAmount + ", " + boMain.PriceTypeNumber + ", " + boMain.AccountType + ", " + boMain.SortOrder + ")";
+                strSQL = strSQL + "VALUES (" + boMain.Number + ", '" + EscapeSql(boMain.Name) + "', " + boMain.Status + ", '" + EscapeSql(boMain.Code) + "', '" + EscapeSql(boMain.Remarks) + "', " + boMain.LedgerNumber + ", " + boMain.ServiceChargeRate.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + boMain.ChargableAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + boMain.PriceTypeNumber + ", " + boMain.AccountType + ", " + boMain.SortOrder + ")";
                 blnRetun = BLDataAccess.ExecuteNonQuery(strSQL);
                 // Copies the data layer's error state so callers read the result of this statement
                 // from DAMaster.objErr.
@@ -85,7 +85,7 @@ namespace Accounts.DAL
             try
             {
                 bool blnRetun;
-                string strSQL = "UPDATE MstrCreditCards SET CreditCardName = '" + EscapeSql(boMain.Name) + "', CreditCardStatus = " + boMain.Status + ", CreditCardCode = '" + EscapeSql(boMain.Code) + "', LedgerNumberCard = " + boMain.LedgerNumber + ", ServiceChargeRate = " + boMain.ServiceChargeRate + ", ChargableAmount = " + boMain.ChargableAmount + ", PriceTypeNumber = " + boMain.PriceTypeNumber + ", AccountType = " + boMain.AccountType + ", CardSortOrder = " + boMain.SortOrder + ", CreditCardRemarks = '" + EscapeSql(boMain.Remarks) + "' ";
+                string strSQL = "UPDATE MstrCreditCards SET CreditCardName = '" + EscapeSql(boMain.Name) + "', CreditCardStatus = " + boMain.Status + ", CreditCardCode = '" + EscapeSql(boMain.Code) + "', LedgerNumberCard = " + boMain.LedgerNumber + ", ServiceChargeRate = " + boMain.ServiceChargeRate.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ChargableAmount = " + boMain.ChargableAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", PriceTypeNumber = " + boMain.PriceTypeNumber + ", AccountType = " + boMain.AccountType + ", CardSortOrder = " + boMain.SortOrder + ", CreditCardRemarks = '" + EscapeSql(boMain.Remarks) + "' ";
                 strSQL = strSQL + "WHERE (CreditCardNumber = " + boMain.Number + ")";
                 blnRetun = BLDataAccess.ExecuteNonQuery(strSQL);
                 DAMaster.objErr = BLDataAccess.objErr;
