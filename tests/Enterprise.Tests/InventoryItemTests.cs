@@ -137,6 +137,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EditingABatchKeepsItsExpiryDate()
+        {
+            // The expiry text is read in the day-first culture the programs run in.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            BLMstrItemBatch blBatch = new BLMstrItemBatch();
+            BOMstrItemBatch boBatch = new BOMstrItemBatch { ItemNumber = 905, BatchCode = "EXP27", BatchName = "Expiry 27", BatchStatus = 1, ExpiryDateInfo = "12/2027" };
+            bool blnInserted = blBatch.SaveDetails(boBatch);
+            boBatch.EditMode = true;
+            boBatch.BatchName = "Expiry 2027";
+            bool blnEdited = blBatch.SaveDetails(boBatch);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnInserted && blnEdited, BLMaster.objErr.ErrorMessage);
+
+            object objExpiry = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT ItemExpiryDate FROM MstrItemBatch WHERE BatchNumber = " + boBatch.BatchNumber).Rows[0][0];
+            Assert.Equal(new DateTime(2027, 12, 31), Convert.ToDateTime(objExpiry));
+        }
+
+        [Fact]
         public void OpeningStockIsReplacedAndAZeroQuantityClearsIt()
         {
             BLMstrItemOpening blOpening = new BLMstrItemOpening();
@@ -171,6 +190,25 @@ namespace Enterprise.Tests
 
             Assert.True(blGroups.RemoveGroupSettings(7));
             Assert.Equal(0, blGroups.FindGroupSettings(7).TotalSalesAmount);
+        }
+
+        [Fact]
+        public void GroupSettingsWithFractionalSlabsAreSavedUnderACommaDecimalCulture()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemGroups (ItemGroupNumber, ItemGroupName, ItemGroupStatus) VALUES (8, 'Bakery', 1)");
+            BOMstrItemGroups boGroup = new BOMstrItemGroups { Number = 8, TotalSalesAmount = 5000, IncentiveAmount = 100, SalesPromotion = new DataTable() };
+            foreach (string strColumn in new[] { "TotalSalesMinimum", "TotalSalesMaximum", "IncentiveAmount", "CommissionAmount" })
+                boGroup.SalesPromotion.Columns.Add(strColumn, typeof(double));
+            boGroup.SalesPromotion.Rows.Add(0, 1000, 2.5, 0);
+            BLItemGroupCategory blGroups = new BLItemGroupCategory();
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            bool blnSaved = blGroups.SaveGroupSettings(boGroup);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnSaved);
+
+            DataRow drwSlab = (DataRow)Assert.Single(blGroups.FindGroupSettings(8).SalesPromotion.Rows);
+            Assert.Equal(2.5, Convert.ToDouble(drwSlab["IncentiveAmount"]));
         }
 
         [Fact]
