@@ -156,6 +156,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void BatchRectificationMovesBatchZeroPricesOntoTheDefaultBatch()
+        {
+            BOMstrItemBatch boBatch = new BOMstrItemBatch { ItemNumber = 906, BatchCode = "DEF906", BatchName = "Default 906", BatchStatus = 1, BatchSouce = 1 };
+            Assert.True(new BLMstrItemBatch().SaveDetails(boBatch), BLMaster.objErr.ErrorMessage);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, RetailSalesPrice) VALUES (9060, 906, 1, 0, 50)");
+
+            bool blnMultipleWas = Inventory.BOL.BOGeneralOption.MultipleBatch;
+            Inventory.BOL.BOGeneralOption.MultipleBatch = true;
+            bool blnMoved = new BLMstrItemBatch().UpdateBatchFromDefaultItem();
+            Inventory.BOL.BOGeneralOption.MultipleBatch = blnMultipleWas;
+            Assert.True(blnMoved, BLMaster.objErr.ErrorMessage);
+            DataTable dtbPrice = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT BatchNumber FROM MstrItemPrice WHERE ItemNumber = 906");
+            Assert.Equal(boBatch.BatchNumber, Convert.ToInt64(((DataRow)Assert.Single(dtbPrice.Rows))[0]));
+        }
+
+        [Fact]
         public void OpeningStockIsReplacedAndAZeroQuantityClearsIt()
         {
             BLMstrItemOpening blOpening = new BLMstrItemOpening();
