@@ -151,13 +151,13 @@ namespace Enterprise.Tests
             Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
                    "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
                        "BatchNumber int, ItemSalesPrice float, ItemCostPrice float, StockInward float, StockOutward float)",
-                   "MstrItemPrice (ItemNumber int, UnitNumber int, MaxRetailPrice float, ItemCostPrice float)");
+                   "MstrItemPrice (ItemNumber int, UnitNumber int, BatchNumber int, MaxRetailPrice float, ItemCostPrice float)");
             Run("INSERT INTO ConfigTransType VALUES (101, 'Purchase')");
             Run("INSERT INTO ConfigTransType VALUES (102, 'Sales')");
             Run("INSERT INTO TransItemStock VALUES (1, 101, " + SqlDate(5) + ", 0, 1, 1, 0, 12, 8, 10, 0)");
             Run("INSERT INTO TransItemStock VALUES (2, 102, " + SqlDate(6) + ", 0, 1, 1, 0, 12, 8, 0, 4)");
             Run("INSERT INTO TransItemStock VALUES (3, 102, '10/May/2026', 0, 1, 1, 0, 12, 8, 0, 1)");
-            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 15, 9)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 0, 15, 9)");
             BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
 
             // Real-time value at the cost and at the sales price of each movement; master value at the MRP.
