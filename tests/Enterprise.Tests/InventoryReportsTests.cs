@@ -166,6 +166,25 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 150.0, -60.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
         }
 
+        [Fact]
+        public void StockValueSummaryValuesEachBatchAtItsOwnPrice()
+        {
+            Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
+                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
+                       "BatchNumber int, ItemSalesPrice float, ItemCostPrice float, StockInward float, StockOutward float)",
+                   "MstrItemPrice (ItemNumber int, UnitNumber int, BatchNumber int, MaxRetailPrice float, ItemCostPrice float)");
+            Run("INSERT INTO ConfigTransType VALUES (101, 'Purchase')");
+            // One item bought in two batches of the same unit, each batch with its own MRP.
+            Run("INSERT INTO TransItemStock VALUES (1, 101, " + SqlDate(5) + ", 0, 1, 1, 1, 12, 8, 10, 0)");
+            Run("INSERT INTO TransItemStock VALUES (2, 101, " + SqlDate(6) + ", 0, 1, 1, 2, 12, 8, 5, 0)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 1, 15, 9)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 2, 20, 9)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+
+            // 10 at 15 and 5 at 20, each movement valued once.
+            Assert.Equal(new[] { 250.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
+        }
+
         static double[] ValueSummary(BOReport eType, long lngPriceKey)
         {
             TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.ValueSummary,
@@ -287,6 +306,33 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 15.0, 11.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
             Assert.Equal(new[] { 31, 0 }, dtbStock.Select().Select(drw => Convert.ToInt32(drw["PurchaseInvoice"])).ToArray());
             Assert.Equal(new[] { "", "Walk-in" }, dtbStock.Select().Select(drw => (string)drw["Customer"]).ToArray());
+        }
+
+        [Fact]
+        public void LegalMetrologyKeepsTheFractionsOfTheStock()
+        {
+            Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20))",
+                   "TransItemStock (TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, StockInward float, StockOutward float)",
+                   "TransPurchaseHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
+                   "TransPurchaseDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)",
+                   "TransSalesHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)");
+            Run("INSERT INTO MstrItems VALUES (1, 'Rice', 'R1')");
+            // Goods sold by weight: 2.5 kg before the report starts, 10.25 kg bought and 4.5 kg sold.
+            Run("INSERT INTO TransItemStock VALUES (101, " + SqlDate(3) + ", 0, 1, 2.5, 0)");
+            Run("INSERT INTO TransPurchaseHead VALUES (1, 31, " + SqlDate(10) + ", 'Anu Traders')");
+            Run("INSERT INTO TransPurchaseDetails VALUES (1, 1, 10.25)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 7, " + SqlDate(12) + ", 'Walk-in')");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 4.5)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.LegalMetroReport, ReportKeyNumber = 1,
+                ReportStartDate = new DateTime(2026, 4, 5), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbStock = new BLReportInventory().ShowReport(boReport);
+
+            Assert.Equal(new[] { 2.5, 12.75 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["OpeningStock"])).ToArray());
+            Assert.Equal(new[] { 12.75, 8.25 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
         }
 
         [Fact]
