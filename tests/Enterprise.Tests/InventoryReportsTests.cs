@@ -146,6 +146,37 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TaxReturnListsSmallOutOfStateInvoicesWhateverTheirStateTotal()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
+                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
+                       "GSTNumber varchar(20), StateNumber int, LocationNumber int, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, " +
+                       "ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            Run("INSERT INTO MstrStateCode VALUES (29, '29', 'Karnataka')");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', 29, 0, 177000)");
+            Run("INSERT INTO TransSalesHead VALUES (2, 1, 13, " + SqlDate(3) + ", 'Walk-in', '', 29, 0, 177000)");
+            Run("INSERT INTO TransSalesHead VALUES (3, 1, 14, " + SqlDate(4) + ", 'Walk-in', '', 29, 0, 306800)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 18, 150000, 27000, 0, 177000, 27000, 0, 0)");
+            Run("INSERT INTO TransSalesDetails VALUES (2, 18, 150000, 27000, 0, 177000, 27000, 0, 0)");
+            Run("INSERT INTO TransSalesDetails VALUES (3, 18, 260000, 46800, 0, 306800, 46800, 0, 0)");
+
+            BOGlobal.LocationNumber = 0;
+            BLSalesTaxReturn.SalesTypeNumber = 1;
+            BLSalesTaxReturn.ReportStartDate = new DateTime(2026, 4, 1);
+            BLSalesTaxReturn.ReportStopDate = new DateTime(2026, 4, 30);
+            DataTable dtbSmall = new BLSalesTaxReturn().B2CSmall();
+
+            // The two small invoices to another state stay in B2C Small though together they pass
+            // the limit; the large one is left to B2C Large.
+            Assert.NotNull(dtbSmall);
+            Assert.Equal(1, dtbSmall.Rows.Count);
+            Assert.Equal(300000.0, Convert.ToDouble(dtbSmall.Rows[0]["SumOfNetAmount"]));
+        }
+
+        [Fact]
         public void StockValueSummaryValuesTheMovementOfEachTransactionType()
         {
             Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
@@ -217,6 +248,30 @@ namespace Enterprise.Tests
             Assert.Equal(50.0, Convert.ToDouble(dtbStock.Rows[0]["StockInward"]));
             Assert.Equal(7L, Convert.ToInt64(dtbStock.Rows[1]["TransHeadNumber"]));
             Assert.Equal(36.0, Convert.ToDouble(dtbStock.Rows[1]["StockOutward"]));
+        }
+
+        [Fact]
+        public void StockRecalculationKeepsTheStockBeforeTheRangeAndCountsAZeroBasicQuantityAsOne()
+        {
+            Create("TransSalesHead (TransHeadNumber bigint, TransactionDate datetime, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, UnitNumber int, BatchNumber int, ItemUnitPrice float, ItemCostAmount float, " +
+                       "ItemQuantity float, DiscQuantity float, BasicQuantity float)",
+                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
+                       "BatchNumber int, ItemUnitPrice float, ItemCostPrice float, StockInward float, StockOutward float)");
+            Run("INSERT INTO TransSalesHead VALUES (4, " + SqlDate(2) + ", 1)");
+            Run("INSERT INTO TransSalesDetails VALUES (4, 3, 2, 0, 25, 20, 5, 0, 1)");
+            Run("INSERT INTO TransSalesHead VALUES (7, " + SqlDate(8) + ", 1)");
+            Run("INSERT INTO TransSalesDetails VALUES (7, 3, 2, 0, 25, 20, 2, 1, 0)");
+            Run("INSERT INTO TransItemStock VALUES (4, 102, " + SqlDate(2) + ", 1, 3, 2, 0, 25, 20, 0, 5)");
+
+            BLStockRecalculate blStock = new BLStockRecalculate();
+            Assert.True(blStock.StockRecalculate(new BOStockRecalculate { TransTypeNumber = (int)eTransTypes.Sales, StockAction = (byte)StockAction.REBUILD,
+                TransDateStart = SqlDate(5), TransDateStop = SqlDate(30) }), blStock.objErr.ErrorMessage);
+
+            // The sale before the range keeps its stock; a line without a basic quantity goes out as sold plus free.
+            DataTable dtbStock = Query("SELECT TransHeadNumber, StockOutward FROM TransItemStock ORDER BY TransHeadNumber");
+            Assert.Equal(new[] { 4L, 7L }, dtbStock.Select().Select(drw => Convert.ToInt64(drw["TransHeadNumber"])).ToArray());
+            Assert.Equal(new[] { 5.0, 3.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["StockOutward"])).ToArray());
         }
 
         [Fact]
