@@ -82,6 +82,31 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void DiscountRecalculationKeepsTheCessInTheLineAndInvoiceTotals()
+        {
+            Create("MstrItems (ItemNumber int, ItemGroupNumber int, CategoryNumber int, PriceGroupNumber int, HSNNumber int)",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, AccountType int, TransactionDate datetime, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float, GrossAmount float, ItemDiscRate float, ItemDiscAmount float, ItemNetAmount float, " +
+                       "SalesTaxRate float, SalesTaxAmount float, IGSTRate float, IGSTAmount float, CGSTRate float, CGSTAmount float, SGSTRate float, SGSTAmount float, " +
+                       "ItemCessAmount float, AddCessRate float, AddCessAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrItems VALUES (1, 0, 0, 0, 0)");
+            // A cash sale of 100 at 18% with an additional cess of 2 a unit: 120.
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 1, " + SqlDate(2) + ", 120)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 1, 100, 0, 0, 100, 18, 18, 0, 0, 9, 9, 9, 9, 0, 2, 2, 120)");
+
+            BLInvoiceRecalculate blCalc = new BLInvoiceRecalculate();
+            Assert.True(blCalc.InvoiceRecalculate(new BOInvoiceRecalculate { TransTypeNumber = 102, SeriesNumber = 1, GSTRate = 18, DiscountRate = 10,
+                TransDateStart = SqlDate(1), TransDateStop = SqlDate(30) }), blCalc.objErr.ErrorMessage);
+
+            // 10% off gives a net of 90 and 16.20 GST; the cess stays in the line and the invoice.
+            DataRow drwLine = Query("SELECT ItemNetAmount, SalesTaxAmount, ItemTotalAmount FROM TransSalesDetails").Rows[0];
+            Assert.Equal(90.0, Convert.ToDouble(drwLine["ItemNetAmount"]), 2);
+            Assert.Equal(16.2, Convert.ToDouble(drwLine["SalesTaxAmount"]), 2);
+            Assert.Equal(108.2, Convert.ToDouble(drwLine["ItemTotalAmount"]), 2);
+            Assert.Equal(108.2, Convert.ToDouble(Query("SELECT TransactionAmount FROM TransSalesHead").Rows[0][0]), 2);
+        }
+
+        [Fact]
         public void TaxReturnListsRegisteredBuyersPerInvoiceAndRate()
         {
             Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
@@ -121,24 +146,74 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TaxReturnListsSmallOutOfStateInvoicesWhateverTheirStateTotal()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
+                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
+                       "GSTNumber varchar(20), StateNumber int, LocationNumber int, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, " +
+                       "ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            Run("INSERT INTO MstrStateCode VALUES (29, '29', 'Karnataka')");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', 29, 0, 177000)");
+            Run("INSERT INTO TransSalesHead VALUES (2, 1, 13, " + SqlDate(3) + ", 'Walk-in', '', 29, 0, 177000)");
+            Run("INSERT INTO TransSalesHead VALUES (3, 1, 14, " + SqlDate(4) + ", 'Walk-in', '', 29, 0, 306800)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 18, 150000, 27000, 0, 177000, 27000, 0, 0)");
+            Run("INSERT INTO TransSalesDetails VALUES (2, 18, 150000, 27000, 0, 177000, 27000, 0, 0)");
+            Run("INSERT INTO TransSalesDetails VALUES (3, 18, 260000, 46800, 0, 306800, 46800, 0, 0)");
+
+            BOGlobal.LocationNumber = 0;
+            BLSalesTaxReturn.SalesTypeNumber = 1;
+            BLSalesTaxReturn.ReportStartDate = new DateTime(2026, 4, 1);
+            BLSalesTaxReturn.ReportStopDate = new DateTime(2026, 4, 30);
+            DataTable dtbSmall = new BLSalesTaxReturn().B2CSmall();
+
+            // The two small invoices to another state stay in B2C Small though together they pass
+            // the limit; the large one is left to B2C Large.
+            Assert.NotNull(dtbSmall);
+            Assert.Equal(1, dtbSmall.Rows.Count);
+            Assert.Equal(300000.0, Convert.ToDouble(dtbSmall.Rows[0]["SumOfNetAmount"]));
+        }
+
+        [Fact]
         public void StockValueSummaryValuesTheMovementOfEachTransactionType()
         {
             Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
                    "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
                        "BatchNumber int, ItemSalesPrice float, ItemCostPrice float, StockInward float, StockOutward float)",
-                   "MstrItemPrice (ItemNumber int, UnitNumber int, MaxRetailPrice float, ItemCostPrice float)");
+                   "MstrItemPrice (ItemNumber int, UnitNumber int, BatchNumber int, MaxRetailPrice float, ItemCostPrice float)");
             Run("INSERT INTO ConfigTransType VALUES (101, 'Purchase')");
             Run("INSERT INTO ConfigTransType VALUES (102, 'Sales')");
             Run("INSERT INTO TransItemStock VALUES (1, 101, " + SqlDate(5) + ", 0, 1, 1, 0, 12, 8, 10, 0)");
             Run("INSERT INTO TransItemStock VALUES (2, 102, " + SqlDate(6) + ", 0, 1, 1, 0, 12, 8, 0, 4)");
             Run("INSERT INTO TransItemStock VALUES (3, 102, '10/May/2026', 0, 1, 1, 0, 12, 8, 0, 1)");
-            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 15, 9)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 0, 15, 9)");
             BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
 
             // Real-time value at the cost and at the sales price of each movement; master value at the MRP.
             Assert.Equal(new[] { 80.0, -32.0 }, ValueSummary(BOReport.StockValueTypeValueAnalysis, 2));
             Assert.Equal(new[] { 120.0, -48.0 }, ValueSummary(BOReport.StockValueTypeValueAnalysis, 3));
             Assert.Equal(new[] { 150.0, -60.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
+        }
+
+        [Fact]
+        public void StockValueSummaryValuesEachBatchAtItsOwnPrice()
+        {
+            Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
+                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
+                       "BatchNumber int, ItemSalesPrice float, ItemCostPrice float, StockInward float, StockOutward float)",
+                   "MstrItemPrice (ItemNumber int, UnitNumber int, BatchNumber int, MaxRetailPrice float, ItemCostPrice float)");
+            Run("INSERT INTO ConfigTransType VALUES (101, 'Purchase')");
+            // One item bought in two batches of the same unit, each batch with its own MRP.
+            Run("INSERT INTO TransItemStock VALUES (1, 101, " + SqlDate(5) + ", 0, 1, 1, 1, 12, 8, 10, 0)");
+            Run("INSERT INTO TransItemStock VALUES (2, 101, " + SqlDate(6) + ", 0, 1, 1, 2, 12, 8, 5, 0)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 1, 15, 9)");
+            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 2, 20, 9)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+
+            // 10 at 15 and 5 at 20, each movement valued once.
+            Assert.Equal(new[] { 250.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
         }
 
         static double[] ValueSummary(BOReport eType, long lngPriceKey)
@@ -173,6 +248,30 @@ namespace Enterprise.Tests
             Assert.Equal(50.0, Convert.ToDouble(dtbStock.Rows[0]["StockInward"]));
             Assert.Equal(7L, Convert.ToInt64(dtbStock.Rows[1]["TransHeadNumber"]));
             Assert.Equal(36.0, Convert.ToDouble(dtbStock.Rows[1]["StockOutward"]));
+        }
+
+        [Fact]
+        public void StockRecalculationKeepsTheStockBeforeTheRangeAndCountsAZeroBasicQuantityAsOne()
+        {
+            Create("TransSalesHead (TransHeadNumber bigint, TransactionDate datetime, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, UnitNumber int, BatchNumber int, ItemUnitPrice float, ItemCostAmount float, " +
+                       "ItemQuantity float, DiscQuantity float, BasicQuantity float)",
+                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
+                       "BatchNumber int, ItemUnitPrice float, ItemCostPrice float, StockInward float, StockOutward float)");
+            Run("INSERT INTO TransSalesHead VALUES (4, " + SqlDate(2) + ", 1)");
+            Run("INSERT INTO TransSalesDetails VALUES (4, 3, 2, 0, 25, 20, 5, 0, 1)");
+            Run("INSERT INTO TransSalesHead VALUES (7, " + SqlDate(8) + ", 1)");
+            Run("INSERT INTO TransSalesDetails VALUES (7, 3, 2, 0, 25, 20, 2, 1, 0)");
+            Run("INSERT INTO TransItemStock VALUES (4, 102, " + SqlDate(2) + ", 1, 3, 2, 0, 25, 20, 0, 5)");
+
+            BLStockRecalculate blStock = new BLStockRecalculate();
+            Assert.True(blStock.StockRecalculate(new BOStockRecalculate { TransTypeNumber = (int)eTransTypes.Sales, StockAction = (byte)StockAction.REBUILD,
+                TransDateStart = SqlDate(5), TransDateStop = SqlDate(30) }), blStock.objErr.ErrorMessage);
+
+            // The sale before the range keeps its stock; a line without a basic quantity goes out as sold plus free.
+            DataTable dtbStock = Query("SELECT TransHeadNumber, StockOutward FROM TransItemStock ORDER BY TransHeadNumber");
+            Assert.Equal(new[] { 4L, 7L }, dtbStock.Select().Select(drw => Convert.ToInt64(drw["TransHeadNumber"])).ToArray());
+            Assert.Equal(new[] { 5.0, 3.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["StockOutward"])).ToArray());
         }
 
         [Fact]
@@ -262,6 +361,33 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 15.0, 11.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
             Assert.Equal(new[] { 31, 0 }, dtbStock.Select().Select(drw => Convert.ToInt32(drw["PurchaseInvoice"])).ToArray());
             Assert.Equal(new[] { "", "Walk-in" }, dtbStock.Select().Select(drw => (string)drw["Customer"]).ToArray());
+        }
+
+        [Fact]
+        public void LegalMetrologyKeepsTheFractionsOfTheStock()
+        {
+            Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20))",
+                   "TransItemStock (TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, StockInward float, StockOutward float)",
+                   "TransPurchaseHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
+                   "TransPurchaseDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)",
+                   "TransSalesHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)");
+            Run("INSERT INTO MstrItems VALUES (1, 'Rice', 'R1')");
+            // Goods sold by weight: 2.5 kg before the report starts, 10.25 kg bought and 4.5 kg sold.
+            Run("INSERT INTO TransItemStock VALUES (101, " + SqlDate(3) + ", 0, 1, 2.5, 0)");
+            Run("INSERT INTO TransPurchaseHead VALUES (1, 31, " + SqlDate(10) + ", 'Anu Traders')");
+            Run("INSERT INTO TransPurchaseDetails VALUES (1, 1, 10.25)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 7, " + SqlDate(12) + ", 'Walk-in')");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 4.5)");
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.LegalMetroReport, ReportKeyNumber = 1,
+                ReportStartDate = new DateTime(2026, 4, 5), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbStock = new BLReportInventory().ShowReport(boReport);
+
+            Assert.Equal(new[] { 2.5, 12.75 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["OpeningStock"])).ToArray());
+            Assert.Equal(new[] { 12.75, 8.25 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
         }
 
         [Fact]
