@@ -206,24 +206,16 @@ namespace Enterprise.Tests
 
             Assert.True(blGroups.RemoveGroupSettings(7));
             Assert.Equal(0, blGroups.FindGroupSettings(7).TotalSalesAmount);
-        }
 
-        [Fact]
-        public void GroupSettingsWithFractionalSlabsAreSavedUnderACommaDecimalCulture()
-        {
-            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItemGroups (ItemGroupNumber, ItemGroupName, ItemGroupStatus) VALUES (8, 'Bakery', 1)");
-            BOMstrItemGroups boGroup = new BOMstrItemGroups { Number = 8, TotalSalesAmount = 5000, IncentiveAmount = 100, SalesPromotion = new DataTable() };
-            foreach (string strColumn in new[] { "TotalSalesMinimum", "TotalSalesMaximum", "IncentiveAmount", "CommissionAmount" })
-                boGroup.SalesPromotion.Columns.Add(strColumn, typeof(double));
+            // A fractional slab is saved as typed also under a comma-decimal culture.
+            boGroup.SalesPromotion.Rows.Clear();
             boGroup.SalesPromotion.Rows.Add(0, 1000, 2.5, 0);
-            BLItemGroupCategory blGroups = new BLItemGroupCategory();
             System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             bool blnSaved = blGroups.SaveGroupSettings(boGroup);
             System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
             Assert.True(blnSaved);
-
-            DataRow drwSlab = (DataRow)Assert.Single(blGroups.FindGroupSettings(8).SalesPromotion.Rows);
+            drwSlab = (DataRow)Assert.Single(blGroups.FindGroupSettings(7).SalesPromotion.Rows);
             Assert.Equal(2.5, Convert.ToDouble(drwSlab["IncentiveAmount"]));
         }
 

@@ -195,25 +195,13 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 80.0, -32.0 }, ValueSummary(BOReport.StockValueTypeValueAnalysis, 2));
             Assert.Equal(new[] { 120.0, -48.0 }, ValueSummary(BOReport.StockValueTypeValueAnalysis, 3));
             Assert.Equal(new[] { 150.0, -60.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
-        }
 
-        [Fact]
-        public void StockValueSummaryValuesEachBatchAtItsOwnPrice()
-        {
-            Create("ConfigTransType (TransTypeNumber int, TransTypeName varchar(50))",
-                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
-                       "BatchNumber int, ItemSalesPrice float, ItemCostPrice float, StockInward float, StockOutward float)",
-                   "MstrItemPrice (ItemNumber int, UnitNumber int, BatchNumber int, MaxRetailPrice float, ItemCostPrice float)");
-            Run("INSERT INTO ConfigTransType VALUES (101, 'Purchase')");
-            // One item bought in two batches of the same unit, each batch with its own MRP.
-            Run("INSERT INTO TransItemStock VALUES (1, 101, " + SqlDate(5) + ", 0, 1, 1, 1, 12, 8, 10, 0)");
-            Run("INSERT INTO TransItemStock VALUES (2, 101, " + SqlDate(6) + ", 0, 1, 1, 2, 12, 8, 5, 0)");
-            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 1, 15, 9)");
-            Run("INSERT INTO MstrItemPrice VALUES (1, 1, 2, 20, 9)");
-            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
-
-            // 10 at 15 and 5 at 20, each movement valued once.
-            Assert.Equal(new[] { 250.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
+            // An item bought in two batches of one unit: each movement valued once, at its own batch's MRP.
+            Run("INSERT INTO TransItemStock VALUES (4, 101, " + SqlDate(7) + ", 0, 2, 1, 1, 12, 8, 10, 0)");
+            Run("INSERT INTO TransItemStock VALUES (5, 101, " + SqlDate(8) + ", 0, 2, 1, 2, 12, 8, 5, 0)");
+            Run("INSERT INTO MstrItemPrice VALUES (2, 1, 1, 15, 9)");
+            Run("INSERT INTO MstrItemPrice VALUES (2, 1, 2, 20, 9)");
+            Assert.Equal(new[] { 400.0, -60.0 }, ValueSummary(BOReport.StockValueTypeValuation, 3));
         }
 
         static double[] ValueSummary(BOReport eType, long lngPriceKey)
@@ -248,30 +236,15 @@ namespace Enterprise.Tests
             Assert.Equal(50.0, Convert.ToDouble(dtbStock.Rows[0]["StockInward"]));
             Assert.Equal(7L, Convert.ToInt64(dtbStock.Rows[1]["TransHeadNumber"]));
             Assert.Equal(36.0, Convert.ToDouble(dtbStock.Rows[1]["StockOutward"]));
-        }
 
-        [Fact]
-        public void StockRecalculationKeepsTheStockBeforeTheRangeAndCountsAZeroBasicQuantityAsOne()
-        {
-            Create("TransSalesHead (TransHeadNumber bigint, TransactionDate datetime, LocationNumber int)",
-                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, UnitNumber int, BatchNumber int, ItemUnitPrice float, ItemCostAmount float, " +
-                       "ItemQuantity float, DiscQuantity float, BasicQuantity float)",
-                   "TransItemStock (TransHeadNumber bigint, TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, UnitNumber int, " +
-                       "BatchNumber int, ItemUnitPrice float, ItemCostPrice float, StockInward float, StockOutward float)");
-            Run("INSERT INTO TransSalesHead VALUES (4, " + SqlDate(2) + ", 1)");
-            Run("INSERT INTO TransSalesDetails VALUES (4, 3, 2, 0, 25, 20, 5, 0, 1)");
-            Run("INSERT INTO TransSalesHead VALUES (7, " + SqlDate(8) + ", 1)");
-            Run("INSERT INTO TransSalesDetails VALUES (7, 3, 2, 0, 25, 20, 2, 1, 0)");
-            Run("INSERT INTO TransItemStock VALUES (4, 102, " + SqlDate(2) + ", 1, 3, 2, 0, 25, 20, 0, 5)");
-
-            BLStockRecalculate blStock = new BLStockRecalculate();
+            // Over a later range the sale before it keeps its stock; a line without a basic quantity goes out as sold plus free.
+            Run("INSERT INTO TransSalesHead VALUES (8, " + SqlDate(9) + ", 1)");
+            Run("INSERT INTO TransSalesDetails VALUES (8, 3, 2, 0, 25, 20, 2, 1, 0)");
             Assert.True(blStock.StockRecalculate(new BOStockRecalculate { TransTypeNumber = (int)eTransTypes.Sales, StockAction = (byte)StockAction.REBUILD,
-                TransDateStart = SqlDate(5), TransDateStop = SqlDate(30) }), blStock.objErr.ErrorMessage);
-
-            // The sale before the range keeps its stock; a line without a basic quantity goes out as sold plus free.
-            DataTable dtbStock = Query("SELECT TransHeadNumber, StockOutward FROM TransItemStock ORDER BY TransHeadNumber");
-            Assert.Equal(new[] { 4L, 7L }, dtbStock.Select().Select(drw => Convert.ToInt64(drw["TransHeadNumber"])).ToArray());
-            Assert.Equal(new[] { 5.0, 3.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["StockOutward"])).ToArray());
+                TransDateStart = SqlDate(9), TransDateStop = SqlDate(30) }), blStock.objErr.ErrorMessage);
+            dtbStock = Query("SELECT TransHeadNumber, StockOutward FROM TransItemStock WHERE TransTypeNumber = 102 ORDER BY TransHeadNumber");
+            Assert.Equal(new[] { 7L, 8L }, dtbStock.Select().Select(drw => Convert.ToInt64(drw["TransHeadNumber"])).ToArray());
+            Assert.Equal(new[] { 36.0, 3.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["StockOutward"])).ToArray());
         }
 
         [Fact]
@@ -349,6 +322,11 @@ namespace Enterprise.Tests
             Run("INSERT INTO TransSalesHead VALUES (1, 7, " + SqlDate(12) + ", 'Walk-in')");
             Run("INSERT INTO TransSalesDetails VALUES (1, 1, 4)");
             Run("INSERT INTO TransSalesDetails VALUES (1, 2, 2)");
+            // Rice, sold by weight: 2.5 kg before the report starts, 10.25 kg bought and 4.5 kg sold.
+            Run("INSERT INTO MstrItems VALUES (3, 'Rice', 'R1')");
+            Run("INSERT INTO TransItemStock VALUES (101, " + SqlDate(3) + ", 0, 3, 2.5, 0)");
+            Run("INSERT INTO TransPurchaseDetails VALUES (1, 3, 10.25)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 3, 4.5)");
             BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
             BOGlobal.LocationNumber = 0;
 
@@ -361,31 +339,10 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 15.0, 11.0 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
             Assert.Equal(new[] { 31, 0 }, dtbStock.Select().Select(drw => Convert.ToInt32(drw["PurchaseInvoice"])).ToArray());
             Assert.Equal(new[] { "", "Walk-in" }, dtbStock.Select().Select(drw => (string)drw["Customer"]).ToArray());
-        }
 
-        [Fact]
-        public void LegalMetrologyKeepsTheFractionsOfTheStock()
-        {
-            Create("MstrItems (ItemNumber int, ItemName varchar(50), ItemCode varchar(20))",
-                   "TransItemStock (TransTypeNumber int, TransactionDate datetime, LocationNumber int, ItemNumber int, StockInward float, StockOutward float)",
-                   "TransPurchaseHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
-                   "TransPurchaseDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)",
-                   "TransSalesHead (TransHeadNumber bigint, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50))",
-                   "TransSalesDetails (TransHeadNumber bigint, ItemNumber int, ItemQuantity float)");
-            Run("INSERT INTO MstrItems VALUES (1, 'Rice', 'R1')");
-            // Goods sold by weight: 2.5 kg before the report starts, 10.25 kg bought and 4.5 kg sold.
-            Run("INSERT INTO TransItemStock VALUES (101, " + SqlDate(3) + ", 0, 1, 2.5, 0)");
-            Run("INSERT INTO TransPurchaseHead VALUES (1, 31, " + SqlDate(10) + ", 'Anu Traders')");
-            Run("INSERT INTO TransPurchaseDetails VALUES (1, 1, 10.25)");
-            Run("INSERT INTO TransSalesHead VALUES (1, 7, " + SqlDate(12) + ", 'Walk-in')");
-            Run("INSERT INTO TransSalesDetails VALUES (1, 1, 4.5)");
-            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
-            BOGlobal.LocationNumber = 0;
-
-            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.LegalMetroReport, ReportKeyNumber = 1,
-                ReportStartDate = new DateTime(2026, 4, 5), ReportStopDate = new DateTime(2026, 4, 30) };
-            DataTable dtbStock = new BLReportInventory().ShowReport(boReport);
-
+            // The fractions of the stock are kept.
+            boReport.ReportKeyNumber = 3;
+            dtbStock = new BLReportInventory().ShowReport(boReport);
             Assert.Equal(new[] { 2.5, 12.75 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["OpeningStock"])).ToArray());
             Assert.Equal(new[] { 12.75, 8.25 }, dtbStock.Select().Select(drw => Convert.ToDouble(drw["ClosingStock"])).ToArray());
         }
