@@ -24,10 +24,6 @@ namespace Inventory.DAL
             string __strTransDetailsTable = "";
             try
             {
-                // A rebuild of a type outside the case groups stops before the delete
-                if (boStock.StockAction == (int)BO.StockAction.REBUILD && !IsRebuildType(boStock.TransTypeNumber))
-                    return false;
-
                 // Delete item stock rows for the transaction type, only within the date range when rebuilding
                 __strCommandText = "DELETE FROM TransItemStock WHERE (TransTypeNumber = " + boStock.TransTypeNumber + ")";
                 if (boStock.StockAction == (int)BO.StockAction.REBUILD)
@@ -47,8 +43,8 @@ namespace Inventory.DAL
                     __strCommandText = "INSERT INTO TransItemStock ";
                     __strCommandText += "(TransHeadNumber, TransTypeNumber, TransactionDate, LocationNumber, ItemNumber, UnitNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, StockInward, StockOutward) ";
                     // The case groups decide direction: return-like types add to inward stock, and
-                    // sale-like types add to outward stock. Any other type returns false before the
-                    // delete runs.
+                    // sale-like types add to outward stock. Any other type returns false after the
+                    // delete has already run.
                     switch (boStock.TransTypeNumber)
                     {
                         // Inward
@@ -93,22 +89,6 @@ namespace Inventory.DAL
             {
                 objErr.SetError(-1, "StockRecalculate", __ex.Message);
                 return false;
-            }
-        }
-
-        private static bool IsRebuildType(int transTypeNumber)
-        {
-            switch (transTypeNumber)
-            {
-                case (int)BasicTools.BOL.eTransTypes.SalesReturn:
-                case (int)BasicTools.BOL.eTransTypes.TransferInward:
-                case (int)BasicTools.BOL.eTransTypes.Purchase:
-                case (int)BasicTools.BOL.eTransTypes.TransferOutward:
-                case (int)BasicTools.BOL.eTransTypes.PurchaseReturn:
-                case (int)BasicTools.BOL.eTransTypes.Sales:
-                    return true;
-                default:
-                    return false;
             }
         }
     }
