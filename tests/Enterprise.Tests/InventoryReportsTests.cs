@@ -109,13 +109,7 @@ namespace Enterprise.Tests
         [Fact]
         public void TaxReturnListsRegisteredBuyersPerInvoiceAndRate()
         {
-            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
-                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
-                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
-                       "GSTNumber varchar(20), StateNumber int, LocationNumber int, TransactionAmount float)",
-                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, " +
-                       "ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)");
-            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            TaxReturnTables();
             Run("INSERT INTO MstrStateCode VALUES (32, '32', 'Kerala')");
             Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Anu Traders', '32ABCDE1234F1Z5', 32, 0, 218)");
             Run("INSERT INTO TransSalesHead VALUES (2, 1, 13, " + SqlDate(3) + ", 'Walk-in', ' ', 32, 0, 105)");
@@ -126,10 +120,7 @@ namespace Enterprise.Tests
             Run("INSERT INTO TransSalesDetails VALUES (2, 5, 100, 5, 0, 105, 0, 2.5, 2.5)");
             Run("INSERT INTO TransSalesDetails VALUES (3, 18, 100, 18, 0, 118, 0, 9, 9)");
 
-            BOGlobal.LocationNumber = 0;
-            BLSalesTaxReturn.SalesTypeNumber = 1;
-            BLSalesTaxReturn.ReportStartDate = new DateTime(2026, 4, 1);
-            BLSalesTaxReturn.ReportStopDate = new DateTime(2026, 4, 30);
+            TaxReturnOfApril();
             DataTable dtbB2B = new BLSalesTaxReturn().B2BInvoices();
 
             // One row per rate of the April invoice with a GST number; the consumer sale and the
@@ -148,13 +139,7 @@ namespace Enterprise.Tests
         [Fact]
         public void TaxReturnListsSmallOutOfStateInvoicesWhateverTheirStateTotal()
         {
-            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
-                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
-                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
-                       "GSTNumber varchar(20), StateNumber int, LocationNumber int, TransactionAmount float)",
-                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, " +
-                       "ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)");
-            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            TaxReturnTables();
             Run("INSERT INTO MstrStateCode VALUES (29, '29', 'Karnataka')");
             Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', 29, 0, 177000)");
             Run("INSERT INTO TransSalesHead VALUES (2, 1, 13, " + SqlDate(3) + ", 'Walk-in', '', 29, 0, 177000)");
@@ -163,10 +148,7 @@ namespace Enterprise.Tests
             Run("INSERT INTO TransSalesDetails VALUES (2, 18, 150000, 27000, 0, 177000, 27000, 0, 0)");
             Run("INSERT INTO TransSalesDetails VALUES (3, 18, 260000, 46800, 0, 306800, 46800, 0, 0)");
 
-            BOGlobal.LocationNumber = 0;
-            BLSalesTaxReturn.SalesTypeNumber = 1;
-            BLSalesTaxReturn.ReportStartDate = new DateTime(2026, 4, 1);
-            BLSalesTaxReturn.ReportStopDate = new DateTime(2026, 4, 30);
+            TaxReturnOfApril();
             DataTable dtbSmall = new BLSalesTaxReturn().B2CSmall();
 
             // The two small invoices to another state stay in B2C Small though together they pass
@@ -174,6 +156,25 @@ namespace Enterprise.Tests
             Assert.NotNull(dtbSmall);
             Assert.Equal(1, dtbSmall.Rows.Count);
             Assert.Equal(300000.0, Convert.ToDouble(dtbSmall.Rows[0]["SumOfNetAmount"]));
+        }
+
+        static void TaxReturnTables()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
+                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
+                       "GSTNumber varchar(20), StateNumber int, LocationNumber int, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, " +
+                       "ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+        }
+
+        static void TaxReturnOfApril()
+        {
+            BOGlobal.LocationNumber = 0;
+            BLSalesTaxReturn.SalesTypeNumber = 1;
+            BLSalesTaxReturn.ReportStartDate = new DateTime(2026, 4, 1);
+            BLSalesTaxReturn.ReportStopDate = new DateTime(2026, 4, 30);
         }
 
         [Fact]
