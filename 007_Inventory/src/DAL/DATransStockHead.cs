@@ -2,6 +2,7 @@ namespace Inventory.DAL
 {
     using System;
     using System.Data;
+    using System.Globalization;
     using System.Linq;
     using TransTools.DAL;
     using Inventory.BOL;
@@ -88,7 +89,7 @@ namespace Inventory.DAL
                                       boMain.TransactionNumber + ", " +
                                       SqlDate(boMain.TransactionDate) + ", " +
                                       "'" + SqlText(boMain.CustomerName) + "', " +
-                                      boMain.TransactionAmount + ", " +
+                                      Convert.ToDouble(boMain.TransactionAmount).ToString(CultureInfo.InvariantCulture) + ", " +
                                       BOGlobal.LocationNumber + ", " +
                                       "'" + SqlText(boMain.TransactionRemarks) + "')";
 
@@ -139,7 +140,7 @@ namespace Inventory.DAL
 
                 //SQL Query to update
                 strSQL = "UPDATE " +  strTableName + " SET TransactionDate = " + SqlDate(boMain.TransactionDate) + ", CustomerName = '" + 
-                        SqlText(boMain.CustomerName) + "', TransactionAmount = " + Convert.ToDouble(boMain.TransactionAmount) + 
+                        SqlText(boMain.CustomerName) + "', TransactionAmount = " + Convert.ToDouble(boMain.TransactionAmount).ToString(CultureInfo.InvariantCulture) + 
                         ", TransactionRemarks = '" + SqlText(boMain.TransactionRemarks) + "' " +
                          "WHERE (TransHeadNumber = " + boMain.TransHeadNumber + ")";
 
