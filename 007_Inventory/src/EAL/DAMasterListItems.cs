@@ -279,6 +279,10 @@ namespace Inventory.EAL
                 // The error number is reset first, so an error left by an earlier call is not read
                 // as this call's outcome.
                 objErr.ErrorNumber = 0;
+                if (conMaster.State != ConnectionState.Open)
+                {
+                    OpenConnection();
+                }
                 cmdMaster.CommandText = strQuery;
                 // Parameters from the previous call are removed. A SqlParameter can belong to only
                 // one command's collection at a time.
@@ -304,6 +308,10 @@ namespace Inventory.EAL
             try
             {
                 objErr.ErrorNumber = 0;
+                if (conMaster.State != ConnectionState.Open)
+                {
+                    OpenConnection();
+                }
                 cmdMaster.CommandText = strQuery;
                 daMaster.SelectCommand = cmdMaster;
                 // The result is always a new table. Null signals failure, not an empty result.
