@@ -715,11 +715,9 @@ namespace Inventory.EAL
                     dataTable = new EAPrintInvoice().ReadAmountWordsDesign(outputFile);
                     if (dataTable.Rows.Count > 0)
                     {
-                        // The words come from num6, which holds whichever column sum was computed
-                        // last in the item or service total rows, rounded to a whole number before
-                        // conversion. Any new total column added to those switches changes the
-                        // value printed here.
-                        objInvDoc.Header.AmountInWords = BLGeneral.Number2Words((long)Math.Round(num6)).Trim();
+                        // The words come from the header's invoice amount, the same value printed
+                        // on the total line above, rounded to a whole number before conversion.
+                        objInvDoc.Header.AmountInWords = BLGeneral.Number2Words((long)Math.Round(Convert.ToDouble(objInvDoc.Header.InvoiceAmount))).Trim();
                         list2 = PrintAmountWordsTextTag(objInvDoc.Header, dataTable);
                         for (int num22 = 0; num22 < list2.Count; num22++)
                         {
