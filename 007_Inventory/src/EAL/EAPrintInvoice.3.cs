@@ -114,15 +114,15 @@ namespace Inventory.EAL
                     intMarginBottom = objDosPrint.MarginBottom;
                 }
                 // A width or height below 500 is treated as unset and replaced with the A4 size
-                // 2480 x 3508. Any margin left at 0 becomes 100, so a true zero margin cannot be
+                // 827 x 1169. Any margin left at 0 becomes 100, so a true zero margin cannot be
                 // requested.
                 if (intPageWidth < 500)
                 {
-                    intPageWidth = 2480;
+                    intPageWidth = 827;
                 }
                 if (intPageHeight < 500)
                 {
-                    intPageHeight = 3508;
+                    intPageHeight = 1169;
                 }
                 if (intMarginTop == 0)
                 {
@@ -650,23 +650,23 @@ namespace Inventory.EAL
                 // printer state.
                 if (bytSize <= 8)
                 {
-                    strTextOut = "" + (char)18 + (char)27 + "M" + (char)15 + strTextOut + (char)18 + (char)18 + (char)27;
+                    strTextOut = "" + (char)18 + (char)27 + "M" + (char)15 + strTextOut + (char)18 + (char)18 + (char)27 + "P";
                 }
                 else if (bytSize <= 10)
                 {
-                    strTextOut = "" + (char)18 + (char)27 + "P" + (char)15 + strTextOut + (char)18 + (char)18 + (char)27;
+                    strTextOut = "" + (char)18 + (char)27 + "P" + (char)15 + strTextOut + (char)18 + (char)18 + (char)27 + "P";
                 }
                 else if (bytSize <= 12)
                 {
-                    strTextOut = "" + (char)18 + (char)27 + "g" + strTextOut + (char)18 + (char)27;
+                    strTextOut = "" + (char)18 + (char)27 + "g" + strTextOut + (char)18 + (char)27 + "P";
                 }
                 else if (bytSize <= 14)
                 {
-                    strTextOut = "" + (char)18 + (char)27 + "M" + strTextOut + (char)18 + (char)27;
+                    strTextOut = "" + (char)18 + (char)27 + "M" + strTextOut + (char)18 + (char)27 + "P";
                 }
                 else if (bytSize <= 16)
                 {
-                    strTextOut = "" + (char)18 + (char)27 + "P" + strTextOut + (char)18 + (char)27;
+                    strTextOut = "" + (char)18 + (char)27 + "P" + strTextOut + (char)18 + (char)27 + "P";
                 }
                 else if (bytSize <= 18)
                 {
