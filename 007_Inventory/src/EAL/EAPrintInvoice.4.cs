@@ -657,12 +657,13 @@ namespace Inventory.EAL
                 }
 
                 // Closing the writer also closes d_fstRep underneath it. On the exception path
-                // neither is closed here.
+                // the catch below closes d_fstRep.
                 d_swText.Close();
                 return d_dtbl;
             }
             catch (Exception)
             {
+                d_fstRep.Close();
                 return null;
             }
         }
