@@ -431,11 +431,10 @@ namespace Inventory.EAL
                             DataRow[] drowLines = dtDesign.Select("Line = " + d);
                             for (int j = 0; j < drowLines.Count(); j++)
                             {
-                                // On the last expense line, a separator is drawn before every
-                                // cell, not just once. A last line with three cells draws three
-                                // rules and moves intYPos down by 15 units, which pushes each
-                                // later cell below the one before it.
-                                if (d == distValues.Rows.Count)
+                                // On the last expense line, a single separator is drawn before
+                                // the first cell only, moving intYPos down by 5 units so that
+                                // all cells of that line share one row.
+                                if (d == distValues.Rows.Count && j == 0)
                                 {
                                     e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
                                     intYPos = (float)intYPos + 5;
