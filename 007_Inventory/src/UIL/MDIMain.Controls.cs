@@ -2067,7 +2067,7 @@ namespace Inventory.UIL
             this.tsmRptAgentSummary.Click += new System.EventHandler(this.tsmRptAgentSummary_Click);
             this.tsmRptSalesmanGroupWise.Name = "tsmRptSalesmanGroupWise";
             this.tsmRptSalesmanGroupWise.Size = new Size(194, 22);
-            this.tsmRptSalesmanGroupWise.Tag = "313889";
+            this.tsmRptSalesmanGroupWise.Tag = "31389";
             this.tsmRptSalesmanGroupWise.Text = "Salesman Group Wise";
             this.tsmRptSalesmanGroupWise.Click += new System.EventHandler(this.tsmRptSalesmanGroupWise_Click);
             this.tsmRptSalesmanDocument.Name = "tsmRptSalesmanDocument";
