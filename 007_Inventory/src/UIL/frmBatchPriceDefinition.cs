@@ -677,7 +677,7 @@ namespace Inventory.UIL
 
             try
             {
-                BOMain = BLMain.FindDetails(intPriceTypeNumber);
+                BOMain = BLMain.FindDetails(new BLMstrItems().FindItemPriceGroup(txtSearchItem.NumberColumn).GroupNumber);
 
                 for (int intRow1 = 0; intRow1 < dgvItemPrice.Rows.Count; intRow1++)
                 {
