@@ -333,9 +333,10 @@ namespace Inventory.UIL
         {
             try
             {
-                // Editing any cell ticks its row, so a hand-typed rate is included in the save
-                // without a separate tick.
-                dgvItems["GroupItem", e.RowIndex].Value = 1;
+                // Editing any cell other than the check box ticks its row, so a hand-typed rate is
+                // included in the save without a separate tick.
+                if (dgvItems.Columns[e.ColumnIndex].Name != "GroupItem")
+                    dgvItems["GroupItem", e.RowIndex].Value = 1;
 
             }
             catch (Exception)
