@@ -22,6 +22,7 @@ namespace Inventory.UIL
         public eImpFileData ImportData { get; set; }
         private BLItemMasterExcel blImpItem = new BLItemMasterExcel();
         private BLLedgerMasterExcel blImpLedger = new BLLedgerMasterExcel();
+        private bool blnMergeFailed = false;
 
         public frmDataImportCorrect()
         {
@@ -115,9 +116,15 @@ namespace Inventory.UIL
                 // When ImportData is neither ITEM nor LEDGER, an empty table is bound and the grid
                 // clears.
                 dgcSummary.DataSource = dt;
+                if (dt == null)
+                {
+                    MessageBox.Show("Validation summary could not be loaded", "Validation Summary", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             catch (Exception ex)
-            { }
+            {
+                MessageBox.Show(ex.Message, "Validation Summary", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -180,11 +187,19 @@ namespace Inventory.UIL
                     // Each row is merged on its own. A failure inside MergeMasterValue is caught
                     // there, so the remaining rows are still processed. The summary grid is not
                     // reloaded in this loop.
+                    blnMergeFailed = false;
                     for (intRowIndex = 0; intRowIndex < dgcSummary.Rows.Count; intRowIndex++)
                     {
                         MergeMasterValue(intRowIndex);
                     }
-                    MessageBox.Show("Merging records completed successfully", "Merge All", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (blnMergeFailed)
+                    {
+                        MessageBox.Show("Merging records completed with errors", "Merge All", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Merging records completed successfully", "Merge All", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
             }
             catch (Exception ex)
@@ -252,15 +267,18 @@ namespace Inventory.UIL
                 }
                 if (ImportData == eImpFileData.ITEM)
                 {
-                    blImpItem.MergeMasterValue(intValidation, strMasterCode);
+                    if (!blImpItem.MergeMasterValue(intValidation, strMasterCode)) { blnMergeFailed = true; }
                 }
                 else if (ImportData == eImpFileData.LEDGER)
                 {
-                    blImpLedger.MergeMasterValue(intValidation, strMasterCode);
+                    if (!blImpLedger.MergeMasterValue(intValidation, strMasterCode)) { blnMergeFailed = true; }
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                blnMergeFailed = true;
+                MessageBox.Show(ex.Message, "Merge", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void dgcValidItems_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -296,6 +314,7 @@ namespace Inventory.UIL
             string strMasterCode = "";
             int intMasterKey = 0;
             int intValidation = 0;
+            bool blnSaved = true;
             DataTable dt = new DataTable();
             try
             {
@@ -317,11 +336,15 @@ namespace Inventory.UIL
                 }
                 if (ImportData == eImpFileData.ITEM)
                 {
-                    blImpItem.UpdateMasterValue(intValidation, strMasterCode, intMasterKey);
+                    blnSaved = blImpItem.UpdateMasterValue(intValidation, strMasterCode, intMasterKey);
                 }
                 else if (ImportData == eImpFileData.LEDGER)
                 {
-                    blImpLedger.UpdateMasterValue(intValidation, strMasterCode, intMasterKey);
+                    blnSaved = blImpLedger.UpdateMasterValue(intValidation, strMasterCode, intMasterKey);
+                }
+                if (!blnSaved)
+                {
+                    MessageBox.Show("The correction could not be saved", "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // intRowIndex is reused here. The detail grid is reloaded for the summary row
                 // currently selected, not for the detail row that was saved.
@@ -329,7 +352,9 @@ namespace Inventory.UIL
                 ShowDetailsValidation(intRowIndex);
             }
             catch (Exception ex)
-            { }
+            {
+                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
