@@ -178,9 +178,8 @@ namespace Inventory.UIL
                 if (dgvSearch.SelectedRows.Count == 1)
                 {
                     lngHeadNumber = dgvSearch.SelectedRows[0].Cells["TransHeadNumber"].Value.UnboxLongInt();
-                    // The server is read from the combo when the row is picked, not from boSearch,
-                    // so it is whatever the combo shows at that moment.
-                    intServerNumber = cboDataServers.SelectedValue.UnboxInteger();
+                    // The server is read from boSearch, so it is the one the listed rows came from.
+                    intServerNumber = boSearch.ServerNumber;
                     // Closing a dialog keeps the instance alive, so the caller can still read
                     // lngHeadNumber and intServerNumber (Mono leaves other windows disabled after a
                     // hidden dialog).
