@@ -777,7 +777,7 @@ namespace Inventory.UIL
             {
                 // Setting edit mode off and ItemNumber to 0 makes the next save an insert.
                 // ItemStatus 1 matches the value SaveDetails always stores.
-                blnEditMode = false; boMain.ItemNumber = 0; boMain.ItemStatus = 1; txtItemName.Text = ""; txtItemCode.Text = "";
+                blnEditMode = false; boMain.EditMode = false; boMain.ItemNumber = 0; boMain.ItemStatus = 1; txtItemName.Text = ""; txtItemCode.Text = "";
                 txtDiscRate.Text = ""; txtCessRate.Text = ""; txtCostPrice.Text = ""; txtRetailPrice.Text = ""; txtMaxPrice.Text = ""; txtItemRemarks.Text = "";
                 txtItemCode.ClearValue(); txtItemCode.ReadOnly = false; cboGSTRate.SelectedIndex = -1;
                 cboHSNCode.SelectedIndex = -1;
