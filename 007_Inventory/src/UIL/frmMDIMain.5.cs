@@ -109,10 +109,9 @@ namespace Inventory.UIL
                         // returns, so the lines after it still run and the updater is started
                         // while this process is shutting down.
                         Application.Exit();
-                        // This replaces the full path set above with a bare file name, so
-                        // Process.Start resolves it through the working directory and the search
-                        // path rather than the startup folder checked by File.Exists.
-                        pr.StartInfo.FileName = "DealUpdate.exe";
+                        // This keeps the full path set above, so Process.Start runs the updater
+                        // from the startup folder checked by File.Exists.
+                        pr.StartInfo.FileName = sPath;
                         pr.StartInfo.Arguments = idApplication.ToString();
                         pr.Start();
                     }
