@@ -88,6 +88,8 @@ namespace Inventory.UIL
             }
             catch (Exception ex)
             {
+                btnSave.Enabled = false;
+                MessageBox.Show(ex.Message, "Load", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -373,6 +375,7 @@ namespace Inventory.UIL
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "SaveWarningDetails", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
