@@ -151,9 +151,9 @@ namespace Inventory.UIL
                         }
 
                         // The start of the print range is set once per run, from the current
-                        // TransactionNumber on the first row visited; zero marks it as not yet
+                        // TransactionNumber on the first ticked row; zero marks it as not yet
                         // set.
-                        if (lngTransNumberStart == 0)
+                        if (blnFlag && lngTransNumberStart == 0)
                         {
                             lngTransNumberStart = blMain.TransactionNumber;
                         }
