@@ -606,6 +606,15 @@ namespace Inventory.UIL
                                 return;
                             }
                         }
+                        else
+                        {
+                            boDocument.Header.PrintMode = bytPrintMode;
+                            boDocument.TransInfo.PrintReportName = strFilePath;
+
+                            Cursor.Current = Cursors.WaitCursor;
+
+                            Inventory.EAL.EAPrintInvoice.PrintWinInvoice(boDocument);
+                        }
                     }
                 }
                 else
