@@ -196,7 +196,7 @@ namespace Inventory.UIL
             try
             {
                 bo.ReportNumber = intReport;
-                bo.ReportTypeNumber = boHead.TransTypeNumber;
+                bo.ReportTypeNumber = intTypeReport;
                 bo.ReportKeyNumber = lngKeyNumber;
                 bo.GroupTypeNumber = boHead.TransTypeNumber;
                 // Only reports 4 and 5 get row data. Other report numbers receive an empty table
@@ -775,37 +775,38 @@ namespace Inventory.UIL
                         // grid for them.
                         if (boDetails.ItemNumber != 0)
                         {
-                            egcItems.dgcMain.Rows.Add();
+                            int intRow = egcItems.dgcMain.Rows.Add();
 
-                            // lboDetails is indexed by the spreadsheet row i, which assumes that
+                            // lboDetails is indexed by the added grid row, which assumes that
                             // each added grid row creates the lboDetails entry at the same
-                            // position. This holds only while no earlier code has been skipped.
-                            lboDetails[i].ItemNumber = boDetails.ItemNumber;
-                            lboDetails[i].ItemCode = boDetails.ItemCode;
-                            lboDetails[i].ItemName = boDetails.ItemName;
-                            lboDetails[i].UnitNumber = boDetails.UnitNumberBasic;
-                            lboDetails[i].UnitCode = boDetails.UnitCodeBasic;
-                            lboDetails[i].ItemCostAmount = boDetails.ItemCostPrice;
-                            lboDetails[i].ItemQuantity = dblQuantity;
-                            lboDetails[i].ItemUnitPrice = dblUnitPrice;
-                            lboDetails[i].ItemDiscRate = dblDiscRate;
+                            // position.
+                            lboDetails[intRow].ItemNumber = boDetails.ItemNumber;
+                            lboDetails[intRow].ItemCode = boDetails.ItemCode;
+                            lboDetails[intRow].ItemName = boDetails.ItemName;
+                            lboDetails[intRow].UnitNumber = boDetails.UnitNumberBasic;
+                            lboDetails[intRow].UnitCode = boDetails.UnitCodeBasic;
+                            lboDetails[intRow].ItemCostAmount = boDetails.ItemCostPrice;
+                            lboDetails[intRow].ItemQuantity = dblQuantity;
+                            lboDetails[intRow].ItemUnitPrice = dblUnitPrice;
+                            lboDetails[intRow].ItemDiscRate = dblDiscRate;
                             // The tax rate is stored as both the cached and the applied rate, so a
                             // later recalculation keeps the imported rate.
-                            lboDetails[i].TaxRateCache = dblTaxRate;
-                            lboDetails[i].SalesTaxRate = dblTaxRate;
+                            lboDetails[intRow].TaxRateCache = dblTaxRate;
+                            lboDetails[intRow].SalesTaxRate = dblTaxRate;
 
-                            blItems.CellEditCompleted(lboDetails[i], 13);
-                            RefreshControl(i);
+                            blItems.CellEditCompleted(lboDetails[intRow], 13);
+                            RefreshControl(intRow);
                             CalculateColumnTotal(1);
                         }
                     }
                 }
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure ends the import silently with false. Rows added before the failure
-                // stay in the grid.
+                // Any failure shows the error and ends the import with false. Rows added before
+                // the failure stay in the grid.
+                MessageBox.Show(ex.Message, "ImportDetails Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
