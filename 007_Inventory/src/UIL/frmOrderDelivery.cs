@@ -361,10 +361,10 @@ namespace Inventory.UIL
                 blHead.TransOptions = blItems.TransOptions;
 
                 boHead.CashTender.Clear();
-                // Only TransInterState goes through its setter. blnGSTEntered is reset directly,
-                // skipping its setter, so CheckKFCEnabled is called to settle KFC explicitly.
+                // Both TransInterState and TransGSTEntered go through their setters, and
+                // CheckKFCEnabled is then called to settle KFC explicitly.
                 TransInterState = false;
-                blnGSTEntered = false;
+                TransGSTEntered = false;
                 CheckKFCEnabled();
 
                 txtMemCode.ClearValue();
