@@ -681,7 +681,10 @@ namespace Inventory.UIL
             try
             {
                 intRow = e.RowIndex;
-                dgvItemPrice["UpdatePrice", intRow].Value = true;
+                if (dgvItemPrice.Columns[e.ColumnIndex].Name != "UpdatePrice")
+                {
+                    dgvItemPrice["UpdatePrice", intRow].Value = true;
+                }
                 PriceValidation(intRow);
             }
             catch (Exception)
