@@ -234,6 +234,8 @@ namespace Inventory.UIL
             DataTable dtRawMaterial = new DataTable();
             BOLedgerMasterExcel bo = new BOLedgerMasterExcel();
             List<BOLedgerMasterExcel> boItems = new List<BOLedgerMasterExcel>();
+            List<BOLedgerMasterExcel> lstGenerated = new List<BOLedgerMasterExcel>();
+            HashSet<long> hsSheetSerials = new HashSet<long>();
 
             try
             {
@@ -263,23 +265,35 @@ namespace Inventory.UIL
                     bo.LedgerSalesman = BasicTools.BLL.BLCommon.UnboxString(egcReport.dgcMain["Salesman", rowno].Value, 250);
                     bo.LedgerRemarks = BasicTools.BLL.BLCommon.UnboxString(egcReport.dgcMain["LedgerRemarks", rowno].Value, 250);
 
-                    // A blank or zero serial takes the next value from a counter that starts at
-                    // 10001. A serial from the sheet has 10000 added. For example, blank, blank
-                    // and 7 become 10001, 10002 and 10007. SaveLedgerMaster uses this value as the
-                    // ledger key.
+                    // A blank or zero serial takes the next value, not used by a sheet serial,
+                    // from a counter that starts at 10001. A serial from the sheet has 10000
+                    // added. For example, blank, blank and 7 become 10001, 10002 and 10007.
+                    // SaveLedgerMaster uses this value as the ledger key.
                     if (bo.SlNumber == 0)
                     {
                         bo.SlNumber = iSlNo++;
+                        lstGenerated.Add(bo);
                     }
                     else
                     {
                         bo.SlNumber = bo.SlNumber + iSlNoOffset;
+                        hsSheetSerials.Add(bo.SlNumber);
                     }
                     if (!string.IsNullOrEmpty(bo.LedgerName))
                     {
                         boItems.Add(bo);
                     }
                     tsPbrExcel.Value += 1;
+                }
+
+                iSlNo = iSlNoOffset + 1;
+                foreach (BOLedgerMasterExcel item in lstGenerated)
+                {
+                    while (hsSheetSerials.Contains(iSlNo))
+                    {
+                        iSlNo++;
+                    }
+                    item.SlNumber = iSlNo++;
                 }
 
                 blnValid = blImpLedger.SaveDetails(boItems);
@@ -2046,8 +2060,9 @@ namespace Inventory.UIL
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "SaveFoxproTransaction", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void btnHelp_Click(object sender, EventArgs e)
