@@ -60,6 +60,7 @@ namespace Inventory.UIL
         {
             try
             {
+                dtItemList.Clear();
                 cboTransType.Enabled = true;
                 cboSalesman.SelectedIndex = -1;
                 cboAreaCode.SelectedIndex = -1;
@@ -110,12 +111,13 @@ namespace Inventory.UIL
                     {
                         objMaster = new BOCardPayment();
                         objMaster.TransTypeNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue);
-                        // The bound table is read by grid row index, so this expects grid row i to
-                        // still show table row i.
-                        objMaster.TransHeadNumber = BLCommon.UnboxInteger(dtContact.Rows[i]["TransHeadNumber"]);
-                        objMaster.CreditCardNumber = BLCommon.UnboxInteger(dtContact.Rows[i]["CreditCardNumber"]);
-                        objMaster.PaymentReference = BLCommon.UnboxString(dtContact.Rows[i]["PaymentReference"], 250);
-                        objMaster.ReconcileDate = BLCommon.UnboxString(dtContact.Rows[i]["ReconcileDate"], 250);
+                        // The table row is taken from the grid row itself, so any sort order of
+                        // the grid still reads the row that is shown.
+                        DataRow drRow = ((DataRowView)dgvItemPrice.Rows[i].DataBoundItem).Row;
+                        objMaster.TransHeadNumber = BLCommon.UnboxInteger(drRow["TransHeadNumber"]);
+                        objMaster.CreditCardNumber = BLCommon.UnboxInteger(drRow["CreditCardNumber"]);
+                        objMaster.PaymentReference = BLCommon.UnboxString(drRow["PaymentReference"], 250);
+                        objMaster.ReconcileDate = BLCommon.UnboxString(drRow["ReconcileDate"], 250);
                         // A failed row does not stop the loop. Its error is shown on that row and
                         // later rows are still saved.
                         blnRsltValue = objBLMaster.SaveSalesReconciliation(objMaster);
@@ -133,11 +135,11 @@ namespace Inventory.UIL
                                 {
                                     SettingsNumber = intSettings,
                                     TransTypeNumber = BLCommon.UnboxInteger(cboTransType.SelectedValue),
-                                    CustomerName = BLCommon.UnboxString(dtContact.Rows[i]["CustomerName"], 250),
-                                    CustomerPhone = BLCommon.UnboxString(dtContact.Rows[i]["CustomerPhone"], 250),
-                                    TransactionNumber = BLCommon.UnboxString(dtContact.Rows[i]["TransactionNumber"], 250),
-                                    TransactionDate = BLCommon.DateDataBoxing(dtContact.Rows[i]["ReconcileDate"]),
-                                    TransactionAmount = BLCommon.AmountFormat(dtContact.Rows[i]["TransactionAmount"]),
+                                    CustomerName = BLCommon.UnboxString(drRow["CustomerName"], 250),
+                                    CustomerPhone = BLCommon.UnboxString(drRow["CustomerPhone"], 250),
+                                    TransactionNumber = BLCommon.UnboxString(drRow["TransactionNumber"], 250),
+                                    TransactionDate = BLCommon.DateDataBoxing(drRow["ReconcileDate"]),
+                                    TransactionAmount = BLCommon.AmountFormat(drRow["TransactionAmount"]),
                                 });
                             }
                         }
