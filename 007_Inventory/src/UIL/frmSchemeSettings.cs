@@ -387,7 +387,7 @@ namespace Inventory.UIL
                     cboApplicable.SelectedValue = (byte)boMain.SchemeApplicable;
                     cboOffer.SelectedValue = (byte)boMain.SchemeOfferBy;
                     chkMembeScheme.Checked = BLCommon.CheckStateToBool(boMain.MemberScheme);
-                    chkTimeBased.Checked = false;
+                    chkTimeBased.Checked = BLCommon.CheckStateToBool(boMain.TimeBasedScheme);
                     dtpValidityStart.Text = boMain.ValidityDateStart;
                     dtpValidityStop.Text = boMain.ValidityDateStop;
 
