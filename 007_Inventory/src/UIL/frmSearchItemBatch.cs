@@ -61,6 +61,7 @@ namespace Inventory.UIL
         {
             try
             {
+                if (e.RowIndex < 0) return;
                 SelectItemBatch();
             }
             catch (Exception Err)
