@@ -156,7 +156,7 @@ namespace Inventory.UIL
             }
             catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message, "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -186,7 +186,8 @@ namespace Inventory.UIL
             }
             catch (Exception ex)
             {
-                
+                dgvPriceTypeTrans.DataSource = null;
+                MessageBox.Show(ex.Message, "Price Types", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
