@@ -193,8 +193,12 @@ namespace Inventory.UIL
                                     blnShowPreview = true;
                                 }
 
-                                //Print the transaction document
+                                //Print the transaction document; the saved document counts as
+                                //selected while it prints
+                                bool blnPrevEditMode = blnEditMode;
+                                blnEditMode = true;
                                 PrintDetails(blnShowPreview);
+                                blnEditMode = blnPrevEditMode;
                             }
 
                             
