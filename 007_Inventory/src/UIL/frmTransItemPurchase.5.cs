@@ -281,7 +281,7 @@ namespace Inventory.UIL
                         {
                             // MRP batches are created only when the batch type parameter is
                             // MRP-based and the line's item has batches enabled. Otherwise an
-                            // invalid MRP is accepted without a message.
+                            // invalid MRP is rejected with the validation note.
                             if (blItems.ItemBatchType == (int)eBatchType.MRP && lboDetails[e.RowIndex].OptBatchEnabled)
                             {
                                 boBatch.ItemNumber = lboDetails[e.RowIndex].ItemNumber;
@@ -305,6 +305,10 @@ namespace Inventory.UIL
                                     egcItems.dgcMain[e.ColumnIndex, e.RowIndex].Value = egcItems.dgcMain.CellOldValue;
                                     blnValidCell = true;
                                 }
+                            }
+                            else
+                            {
+                                egcItems.dgcMain.PopupMessage(strValNote, "Cell Validating", true);
                             }
                         }
                         else if (e.ColumnIndex == (int)eColTransBasic.HSNCode)
@@ -334,6 +338,10 @@ namespace Inventory.UIL
                                     egcItems.dgcMain[e.ColumnIndex, e.RowIndex].Value = "";
                                     blnValidCell = true;
                                 }
+                            }
+                            else
+                            {
+                                egcItems.dgcMain.PopupMessage(strValNote, "Cell Validating", true);
                             }
                         }
                         else
