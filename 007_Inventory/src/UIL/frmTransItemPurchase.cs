@@ -240,16 +240,14 @@ namespace Inventory.UIL
             get { return blnInterState; }
             set
             {
-                // A change of interstate flag goes to both grids and then recomputes KFC. The KFC
-                // setter ignores the value it is given and always stores false.
+                // A change of interstate flag goes to both grids and then recomputes KFC.
                 Boolean llngOld = blnInterState;
                 blnInterState = value;
                 if (blnInterState != llngOld)
                 {
                     blItems.TransInterState = blnInterState;
                     blService.TransInterState = blnInterState;
-                    // The expression is evaluated but has no effect on the result, since the KFC
-                    // setter always clears the flag.
+                    // KFC applies only within the state and before taxes are entered.
                     TransKFCEnabled = (!blnInterState) && (!TransGSTEntered);
                 }
             }
@@ -257,16 +255,15 @@ namespace Inventory.UIL
 
         /// <summary>
         /// <para>bool value of whether kfc tax rate should be considered</para>
-        /// <para>setting the property always disables kfc</para>
+        /// <para>set property to enable or disable kfc</para>
         /// </summary>
         public bool TransKFCEnabled
         {
-            // The setter throws away the assigned value: after any assignment, blnKFCEnabled is
-            // false whatever was passed in.
+            // The setter stores the assigned value in blnKFCEnabled.
             get { return blnKFCEnabled; }
             set
             {
-                blnKFCEnabled = false;
+                blnKFCEnabled = value;
             }
         }
 
@@ -285,9 +282,7 @@ namespace Inventory.UIL
                 {
                     blItems.TransGSTEntered = blnGSTEntered;
                     blService.TransGSTEntered = blnGSTEntered;
-                    // Uses the backing field blnInterState directly. Clear sets blnGSTEntered
-                    // itself and skips this setter, so the business objects keep their previous
-                    // value.
+                    // Uses the backing field blnInterState directly.
                     TransKFCEnabled = (!blnInterState) && (!blnGSTEntered);
                 }
             }
@@ -660,11 +655,9 @@ namespace Inventory.UIL
                 blHead.EnableRandomDate = blItems.TransOptions.EnableRandomDate;
                 blItems.SetAmountDecimalPoints();
                 blItems.SpecialDiscRate = 0;
-                // Going through the property forwards the change to the business objects.
-                // blnGSTEntered is then reset on the field directly, so its setter and the
-                // business-object updates are skipped.
+                // Going through the properties forwards the changes to the business objects.
                 TransInterState = false;
-                blnGSTEntered = false;
+                TransGSTEntered = false;
                 // This runs after the interstate and tax flags are reset, so KFC is checked
                 // against a new-record state.
                 CheckKFCEnabled();
