@@ -182,7 +182,7 @@ namespace Inventory.UIL
                 boColSetting.ViewWidth = 0;
                 // Maps the grid column index to its configured column number in
                 // BOTransSalesGroupHead.ColumnNumbers.
-                if (intColumn < BOTransSalesGroupHead.ColumnNumbers.GetUpperBound(0))
+                if (intColumn <= BOTransSalesGroupHead.ColumnNumbers.GetUpperBound(0))
                 {
                     intColumnFilter = BOTransSalesGroupHead.ColumnNumbers[intColumn];
                     strCondition = "ColumnNumber = " + intColumnFilter;
@@ -221,7 +221,7 @@ namespace Inventory.UIL
                 boColSetting.ViewWidth = 0;
                 // Same lookup as FindSettingsDetails but for service columns, using ColumnServices
                 // and the service settings table.
-                if (intColumn < BOTransSalesGroupHead.ColumnServices.GetUpperBound(0))
+                if (intColumn <= BOTransSalesGroupHead.ColumnServices.GetUpperBound(0))
                 {
                     intColumnFilter = BOTransSalesGroupHead.ColumnServices[intColumn];
                     strCondition = "ColumnNumber = " + intColumnFilter;
