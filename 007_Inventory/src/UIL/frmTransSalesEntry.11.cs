@@ -203,17 +203,19 @@ namespace Inventory.UIL
                             excelWorksheet.Cells[intRow + 2, intCol + 1] = dgvCell.Value;
                         }
                     }
-                    // Used as the save path when the dialog is not confirmed, so the workbook is
-                    // saved in either case.
-                    strFileName = "D:\\output.xls"; 
+                    // Stays empty when the dialog is not confirmed, and then nothing is saved.
+                    strFileName = ""; 
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         strFileName = saveFileDialog.FileName;
                     }
-                    excelWorkbook.SaveAs(strFileName, Excel.XlFileFormat.xlWorkbookNormal, misValue, misValue,
-                            misValue, misValue, Excel.XlSaveAsAccessMode.xlExclusive, misValue, misValue, misValue, misValue, misValue);
-                    // Close passes true for SaveChanges.
-                    excelWorkbook.Close(true, misValue, misValue);
+                    if (!string.IsNullOrEmpty(strFileName))
+                    {
+                        excelWorkbook.SaveAs(strFileName, Excel.XlFileFormat.xlWorkbookNormal, misValue, misValue,
+                                misValue, misValue, Excel.XlSaveAsAccessMode.xlExclusive, misValue, misValue, misValue, misValue, misValue);
+                    }
+                    // Close passes true for SaveChanges only when a file name was chosen.
+                    excelWorkbook.Close(!string.IsNullOrEmpty(strFileName), misValue, misValue);
                     excelApp.Quit();
 
                     // COM references are released worksheet first, then workbook, then
@@ -226,6 +228,10 @@ namespace Inventory.UIL
                     excelWorkbook = null;
                     excelApp = null;
  
+                    if (string.IsNullOrEmpty(strFileName))
+                    {
+                        return false;
+                    }
                     MessageBox.Show("Data export completed successfully", "Export Date", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return true;
                 }
@@ -241,7 +247,7 @@ namespace Inventory.UIL
             /// <summary>
             /// Replaces every grid line with the rows of the chosen sheet. ItemCode is the only
             /// column that must exist. Returns true when the file dialog is cancelled, and false on
-            /// any exception, with no message shown.
+            /// any exception, after showing its message.
             /// </summary>
             private bool ImportExcelToDataGrid()
             {
@@ -348,8 +354,9 @@ namespace Inventory.UIL
                     }
                     return true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "ImportExcelToDataGrid", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
                 finally
