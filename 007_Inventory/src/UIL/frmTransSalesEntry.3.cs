@@ -230,7 +230,7 @@ namespace Inventory.UIL
                 {"dgvColSearchString",l_intCodeWidth.ToString(),"",""},
                 {"ItemCode",l_intDescriptionWidth.ToString(),"",""},
                 {"SalesPrice",l_intPricelWidth.ToString(),"","1"},
-                {"CurrentStock",l_intStockWidth.ToString(),"","1"},
+                {"CurrentStock","0","","1"},
                 {"dgvColSearchValue","0","",""}};
                 l_strColumns = l_strARColumns;
                 if (boOption.ShowItemStock)
