@@ -244,6 +244,7 @@ namespace MasterTools.DAL
                         blnResult = BLDataAccess.ExecuteNonQuery(strComText);
                     }
                     //Run the quries
+                    bool blnAllUpdated = true;
                     for (int intLoop = 0; intLoop < dtMerger.Rows.Count; intLoop++)
                     {
                         if (dtMerger.Rows[intLoop]["TABLE_NAME"].ToString().ToUpper() != boMaster.MasterTableName.ToUpper())
@@ -254,8 +255,10 @@ namespace MasterTools.DAL
                             strComText = strComText + " WHERE (" + dtMerger.Rows[intLoop]["COLUMN_NAME"].ToString();
                             strComText = strComText + " = " + lngOldNumber + ")";
                             blnResult = BLDataAccess.ExecuteNonQuery(strComText);
+                            if (!blnResult) blnAllUpdated = false;
                         }
                     }
+                    if (!blnAllUpdated) blnResult = false;
                     if (blnResult == true)
                     {
                         strComText = "DELETE FROM " + boMaster.MasterTableName;
