@@ -154,7 +154,7 @@ namespace MasterTools.DAL
             try
             {
                 //Not used in case of configuration tables
-                if (boMain.MasterTableName.Trim().ToUpper().Substring(0, 6) == "CONFIG")
+                if (boMain.MasterTableName.Trim().ToUpper().StartsWith("CONFIG"))
                 {
                     return true;
                 }
