@@ -304,12 +304,12 @@ namespace MasterTools.UIL
 
                 if (blnRead)
                 {
-                    NumberColumn = aBODetail.Number;
                     NameColumn = aBODetail.Name;
 
                     this.txtCode.Tag = aBODetail.Number;
-                    this.txtCode.Text = aBODetail.Code;
+                    CodeColumn = aBODetail.Code;
                     this.txtName.Text = aBODetail.Name;
+                    NumberColumn = aBODetail.Number;
 
                     return true;
                 }
@@ -421,11 +421,11 @@ namespace MasterTools.UIL
             
             try
             {
-                aForm = this.Parent;
+                aForm = this.FindForm();
 
-                // The parent is used as is only when its type is exactly Form. Otherwise the
-                // furthest existing ancestor up to four levels above is taken.
-                if (aForm.GetType() != typeof(Form))
+                // The nearest containing form is used. Only when there is none is the
+                // furthest existing ancestor up to four levels above taken.
+                if (aForm == null)
                 {
                     if (this.Parent.Parent != null)
                     {
@@ -448,15 +448,19 @@ namespace MasterTools.UIL
                 {
                     MasterDetail = (BOL.BOMasterDetail)MasterTools.EAL.EAMasterBasic.CreateMasterDetails((Form)aForm, MasterDetail);
 
-                    this.Tag = MasterDetail.Number;
-                    this.Text = MasterDetail.Name;
+                    NameColumn = MasterDetail.Name;
+                    CodeColumn = MasterDetail.Code;
+                    this.txtCode.Tag = MasterDetail.Number;
+                    NumberColumn = MasterDetail.Number;
                 }
                 else if (MasterGroup != null)
                 {
                     MasterGroup = MasterTools.EAL.EAMasterBasic.CreateMasterGroup((Form)aForm, MasterGroup);
 
-                    this.Tag = MasterGroup.Number;
-                    this.Text = MasterGroup.Name;
+                    NameColumn = MasterGroup.Name;
+                    CodeColumn = MasterGroup.Code;
+                    this.txtCode.Tag = MasterGroup.Number;
+                    NumberColumn = MasterGroup.Number;
                 }
                 else
                 {
@@ -646,12 +650,12 @@ namespace MasterTools.UIL
                 if (blnLookup == true)
                 {
 
-                    NumberColumn = aBODetail.Number;
                     NameColumn = aBODetail.Name;
 
                     this.txtCode.Tag = aBODetail.Number;
-                    this.txtCode.Text = aBODetail.Code;
+                    CodeColumn = aBODetail.Code;
                     this.txtName.Text = aBODetail.Name;
+                    NumberColumn = aBODetail.Number;
                 }
                 else
                 {
