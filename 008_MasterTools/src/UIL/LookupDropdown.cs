@@ -160,22 +160,22 @@ namespace MasterTools.UIL
 				if (this.MasterBasic != null)
 				{
 					this.MasterBasic = EAMasterBasic.CreateMasterBasic(null, this.MasterBasic);
-					this.Tag = this.MasterBasic.Number;
-					this.Text = this.MasterBasic.Name;
+					this.NumberColumn = Convert.ToInt64(this.MasterBasic.Number);
+					this.NameColumn = this.MasterBasic.Name;
 				}
 				else if (this.MasterDetail != null)
 				{
 					// The parent three levels up must be a Form, or the cast throws and the error
 					// is shown.
 					this.MasterDetail = (BOMasterDetail)EAMasterBasic.CreateMasterDetails((Form)this.Parent.Parent.Parent, this.MasterDetail);
-					this.Tag = this.MasterDetail.Number;
-					this.Text = this.MasterDetail.Name;
+					this.NumberColumn = Convert.ToInt64(this.MasterDetail.Number);
+					this.NameColumn = this.MasterDetail.Name;
 				}
 				else if (this.MasterGroup != null)
 				{
 					this.MasterGroup = EAMasterBasic.CreateMasterGroup((Form)this.Parent.Parent.Parent, this.MasterGroup);
-					this.Tag = this.MasterGroup.Number;
-					this.Text = this.MasterGroup.Name;
+					this.NumberColumn = Convert.ToInt64(this.MasterGroup.Number);
+					this.NameColumn = this.MasterGroup.Name;
 				}
 				else
 				{
@@ -220,6 +220,7 @@ namespace MasterTools.UIL
 					}
 					else
 					{
+						this.NumberColumn = Convert.ToInt64(dv[intFindPos]["NumberColumn"]);
 						return true;
 					}
 				}
