@@ -184,6 +184,11 @@ namespace MasterTools.UIL
                         }
                     }
 
+                    if (!(frmParent is System.Windows.Forms.Form) && !(frmParent is System.Windows.Forms.MdiClient) && this.FindForm() != null)
+                    {
+                        frmParent = this.FindForm();
+                    }
+
                     // An MDI client area cannot own a dialog, so no owner form is passed in that
                     // case.
                     if (frmParent.GetType() == typeof(System.Windows.Forms.MdiClient))
@@ -196,22 +201,22 @@ namespace MasterTools.UIL
                     if (MasterBasic != null)
                     {
                         MasterBasic = EAMasterBasic.CreateMasterBasic((Form)frmParent, MasterBasic);
-                        // Only Tag and the text are set here, so NumberColumn keeps its value and
-                        // no ItemSelected event is raised.
-                        this.Tag = MasterBasic.Number;
+                        // The text is set first so that the ItemSelected event raised by
+                        // NumberColumn carries the new name.
                         this.Text = MasterBasic.Name;
+                        NumberColumn = MasterBasic.Number;
                     }
                     else if (MasterDetail != null)
                     {
                         MasterDetail = (BOMasterDetail)EAMasterBasic.CreateMasterDetails((Form)frmParent, MasterDetail);
-                        this.Tag = MasterDetail.Number;
                         this.Text = MasterDetail.Name;
+                        NumberColumn = MasterDetail.Number;
                     }
                     else if (MasterGroup != null)
                     {
                         MasterGroup = EAMasterBasic.CreateMasterGroup((Form)frmParent, MasterGroup);
-                        this.Tag = MasterGroup.Number;
                         this.Text = MasterGroup.Name;
+                        NumberColumn = MasterGroup.Number;
                     }
                     else
                     {
@@ -227,8 +232,8 @@ namespace MasterTools.UIL
                 else
                 {
                     objBOBasic = dlgMstrCreate();
-                    this.Tag = objBOBasic.Number;
                     this.Text = objBOBasic.Name;
+                    NumberColumn = objBOBasic.Number;
                 }
 
             }
@@ -303,8 +308,8 @@ namespace MasterTools.UIL
 
                     // Number and name are copied before the result is checked. ItemSelected can
                     // fire here, and then Clear raises ItemDeSelected when nothing was picked.
-                    NumberColumn = BOMB.Number;
                     NameColumn = BOMB.Name;
+                    NumberColumn = BOMB.Number;
                 }
                 else if (MasterDetail != null)
                 {
@@ -320,8 +325,8 @@ namespace MasterTools.UIL
                     {
                         blnItemSelected = EAMasterBasic.ListMasterDetailsLookup(BOMB, dlgMasterLising);
                     }
-                    NumberColumn = BOMB.Number;
                     NameColumn = BOMB.Name;
+                    NumberColumn = BOMB.Number;
                 }
                 else if (MasterGroup != null)
                 {
@@ -339,8 +344,8 @@ namespace MasterTools.UIL
                         blnItemSelected = EAMasterBasic.ListMasterDetailsLookup(BOMB, dlgMasterLising);
                     }
 
-                    NumberColumn = BOMB.Number;
                     NameColumn = BOMB.Name;
+                    NumberColumn = BOMB.Number;
                 }
                 else
                 {
@@ -459,8 +464,8 @@ namespace MasterTools.UIL
                 }
                 if (blnItemSelected == true)
                 {
-                    NumberColumn = BOMB.Number;
                     NameColumn = BOMB.Name;
+                    NumberColumn = BOMB.Number;
 
                     txtMaster.Tag = NumberColumn;
                     txtMaster.Text = NameColumn;
