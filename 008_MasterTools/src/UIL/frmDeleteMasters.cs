@@ -316,6 +316,8 @@ namespace MasterTools.UIL
             }
             catch (Exception exp)
             {
+                Cursor.Current = Cursors.Default;
+                MessageBox.Show(exp.Message, "Master Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
