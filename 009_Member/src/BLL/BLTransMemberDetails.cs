@@ -108,9 +108,8 @@ namespace Member.BLL
                 if (Validation.DeleteValidation(boMain))
                 {
                     blnRESULT = daTrans.DeleteDetails(boMain.TransHeadNumber);
-                    // The error state is taken from the static BLTransValidation.objErr, not from
-                    // the data layer.
-                    objErr = BLTransValidation.objErr;
+                    // The error state is taken from the data layer.
+                    objErr = daTrans.objErr;
                 }
                 else
                 {
