@@ -624,7 +624,7 @@ namespace Member.DAL
         }
         /// <summary>
         /// Each entry reads as "table,column,position,type,length", and the length is left blank
-        /// for types that have none. The array size must equal the number of entries, 64 here.
+        /// for types that have none. The array size must equal the number of entries, 65 here.
         /// Entries after the opening table were appended later, so their positions do not follow
         /// array order.
         /// </summary>
@@ -632,7 +632,7 @@ namespace Member.DAL
         {
             DataTable tbStructure = new DataTable();
 
-            string[] strColArray = new string[64];
+            string[] strColArray = new string[65];
 
             try
             {
@@ -709,6 +709,8 @@ namespace Member.DAL
                 strColArray[61] = "MstrMemberDetails,RelationNumberNominee,13,tinyint,";
                 strColArray[62] = "MstrMemberDetails,NomineeDocument,14,varchar,50";
                 strColArray[63] = "MstrMemberDetails,DocTypeNumberNominee,15,tinyint,";
+
+                strColArray[64] = "TransMemberOpening,LocationNumber,6,tinyint,";
 
                 tbStructure = ConvertTableStructure(strColArray);
 
