@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 using BasicTools.BLL;
 using BasicTools.BOL;
@@ -74,12 +75,12 @@ namespace Member.DAL
                 String strQry = "INSERT INTO MstrMemberType(MemberTypeNumber, " +
                                                 "MemberTypeName, MemberTypeStatus, MemberTypeCode, MembershipAmount, SubscriptionAmount, ApplicationFee, " +
                                                 "WorkingFund, DepositAmount, OtherCharges, MemberCodeNext, MemberTypeRemarks)";
-                // Numeric values are appended through their default string conversion, so the SQL
-                // text depends on how the current culture formats doubles.
+                // Amounts are formatted with the invariant culture, so the SQL text does not
+                // depend on how the current culture formats doubles.
                 strQry += "VALUES (" + boMain.Number + ", " +
-                            "'" + SqlText(boMain.Name) + "', " + boMain.Status + ", '" + SqlText(boMain.Code) + "', " + boMain.MembershipAmount + ", " +
-                            "" + boMain.SubscriptionAmount + ", " + boMain.ApplicationFee + ", " + boMain.WorkingFund + ", " + boMain.DepositAmount + ", " +
-                            "" + boMain.OtherCharges + ", " + boMain.MemberCodeNext + ", " +
+                            "'" + SqlText(boMain.Name) + "', " + boMain.Status + ", '" + SqlText(boMain.Code) + "', " + Convert.ToString(boMain.MembershipAmount, CultureInfo.InvariantCulture) + ", " +
+                            "" + Convert.ToString(boMain.SubscriptionAmount, CultureInfo.InvariantCulture) + ", " + Convert.ToString(boMain.ApplicationFee, CultureInfo.InvariantCulture) + ", " + Convert.ToString(boMain.WorkingFund, CultureInfo.InvariantCulture) + ", " + Convert.ToString(boMain.DepositAmount, CultureInfo.InvariantCulture) + ", " +
+                            "" + Convert.ToString(boMain.OtherCharges, CultureInfo.InvariantCulture) + ", " + boMain.MemberCodeNext + ", " +
                             "'" + SqlText(boMain.Remarks) + "')";
 
                 blnReturn = BLDataAccess.ExecuteNonQuery(strQry);
@@ -107,10 +108,10 @@ namespace Member.DAL
                 bool blnReturn;
                 String strQry = "UPDATE MstrMemberType SET MemberTypeName = '" + SqlText(boMain.Name) + "', " +
                                 "MemberTypeStatus = " + boMain.Status + ", MemberTypeCode = '" + SqlText(boMain.Code) + "', " +
-                                "MembershipAmount = " + boMain.MembershipAmount + ", " +
-                                "SubscriptionAmount = " + boMain.SubscriptionAmount + ", " +
-                                "ApplicationFee = " + boMain.ApplicationFee + ", WorkingFund = " + boMain.WorkingFund + ", " +
-                                "DepositAmount = " + boMain.DepositAmount + ", OtherCharges = " + boMain.OtherCharges + ", " +
+                                "MembershipAmount = " + Convert.ToString(boMain.MembershipAmount, CultureInfo.InvariantCulture) + ", " +
+                                "SubscriptionAmount = " + Convert.ToString(boMain.SubscriptionAmount, CultureInfo.InvariantCulture) + ", " +
+                                "ApplicationFee = " + Convert.ToString(boMain.ApplicationFee, CultureInfo.InvariantCulture) + ", WorkingFund = " + Convert.ToString(boMain.WorkingFund, CultureInfo.InvariantCulture) + ", " +
+                                "DepositAmount = " + Convert.ToString(boMain.DepositAmount, CultureInfo.InvariantCulture) + ", OtherCharges = " + Convert.ToString(boMain.OtherCharges, CultureInfo.InvariantCulture) + ", " +
                                 "MemberCodeNext = " + boMain.MemberCodeNext + ", MemberTypeRemarks = '" + SqlText(boMain.Remarks) + "' ";
                 // Only the row with the matching key is changed; a key that matches nothing
                 // changes no row.
