@@ -176,6 +176,11 @@ namespace Member.DAL
                 strSQL = "DELETE FROM AccTransaction ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + intTransTypeNumber + ") AND (TransHeadNumber = " + lngKeyNumber + ")";
                 bool blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
+                if (blnRetValue == false)
+                {
+                    objErr = BLDataAccess.objErr;
+                    return false;
+                }
 
                 strSQL = "DELETE FROM TransAccMember WHERE (TransHeadNumber = " + lngKeyNumber + ")";
                 blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
