@@ -296,7 +296,7 @@ namespace Member.DAL
                 strSQL = strSQL + "FROM TransMemberCharges INNER JOIN ";
                 strSQL = strSQL + "MstrMember ON TransMemberCharges.MemberNumber = MstrMember.MemberNumber LEFT OUTER JOIN ";
                 strSQL = strSQL + "MstrMemberType ON MstrMember.MemberTypeNumber = MstrMemberType.MemberTypeNumber ";
-                strSQL = strSQL + "WHERE (TransMemberCharges.SubscriptionStop = (SELECT MAX(SubscriptionStop) AS LatestCharges FROM TransMemberCharges AS TransMemberChargesLatest WHERE (TransMemberCharges.TransTypeNumber = " + intTransTypeNumber + ") GROUP BY MemberNumber HAVING (MemberNumber = " + lngMemberNumber + "))) ";
+                strSQL = strSQL + "WHERE (TransMemberCharges.SubscriptionStop = (SELECT MAX(SubscriptionStop) AS LatestCharges FROM TransMemberCharges AS TransMemberChargesLatest WHERE (TransMemberChargesLatest.TransTypeNumber = " + intTransTypeNumber + ") GROUP BY MemberNumber HAVING (MemberNumber = " + lngMemberNumber + "))) ";
                 strSQL = strSQL + "AND (TransMemberCharges.MemberNumber = " + lngMemberNumber + ") AND (TransMemberCharges.TransTypeNumber = " + intTransTypeNumber + ")";
 
                 tblTable = BLDataAccess.ExecuteDataQuery(strSQL);
