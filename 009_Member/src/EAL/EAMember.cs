@@ -502,6 +502,8 @@ namespace Member.EAL
                 //To Show Source Form if User has enabled Sigle Click
                 frmReport.dlgRptSource = new TransTools.BLL.ShowReportSource(EAMember.ShowReportSource);
 
+                frmReport.blReport = new BLL.BLReportMember();
+
                 frmReport.Show();
 
                 frmReport.WindowState = FormWindowState.Maximized;
