@@ -1239,7 +1239,9 @@ namespace Member.UIL
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void FindDetails()
@@ -1316,7 +1318,9 @@ namespace Member.UIL
 
             }
             catch (Exception ex)
-            { }
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         #endregion
