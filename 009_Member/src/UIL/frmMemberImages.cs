@@ -155,8 +155,8 @@ namespace Member.UIL {
     }
     public void DeleteDetails() {
       try {
-        // This checks the edit mode of the last object saved or found, not blnEditMode.
-        if (boMain.EditMode == false) {
+        // This checks the screen's edit mode, which is reset when the screen is cleared.
+        if (blnEditMode == false) {
           MessageBox.Show("Please select a transaction to delete", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
           return;
         }
