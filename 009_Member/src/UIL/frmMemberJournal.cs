@@ -229,10 +229,11 @@ namespace Member.UIL
             {
                 // This replaces the working header, so later save, delete and print calls act on
                 // the found voucher.
-                boHead = blMain.FindDetails(lngTransHeadNumber);
+                Accounts.BOL.BOTransLedgerMain boFound = blMain.FindDetails(lngTransHeadNumber);
 
-                if (boHead != null)
+                if (boFound != null)
                 {
+                    boHead = boFound;
                     #region "Header Details"
                     // Taking the edit mode from the loaded record makes SaveDetails check
                     // UpdateEntries instead of AddEntries.
