@@ -508,13 +508,14 @@ namespace CysaBex.BLL
             try
             {
                 dtColumn = new DAL.DADataAccess().ListTableColumn(strTableName);
-                // This loop reads each column's name and type but keeps only the last one. dtTable
-                // gets no columns from it, so the Contains check further down decides which XML
-                // fields are stored.
+                // This loop reads each column's name and type and adds a column of that name to
+                // dtTable, so the Contains check further down decides which XML fields are stored.
                 for (i = 0; i < dtColumn.Rows.Count; i++)
                 {
                     strFieldName = dtColumn.Rows[i]["COLUMN_NAME"].UnboxString(250);
                     strDataType = dtColumn.Rows[i]["DATA_TYPE"].UnboxString(250);
+                    if (!dtTable.Columns.Contains(strFieldName))
+                        dtTable.Columns.Add(strFieldName);
                 }
 
                 // strFilePath must already end with a separator, because the table name and .xml
