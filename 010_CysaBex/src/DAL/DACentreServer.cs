@@ -578,9 +578,12 @@ namespace CysaBex.DAL
                         dtvTable = new DataView(dtTables, "TableName = '" + strTableName + "'", "", DataViewRowState.OriginalRows);
 
                         // Keeps ColumnName, ColumnType and ColumnSize, but CreateTable reads
-                        // COLUMN_NAME, DATA_TYPE and CHARACTER_MAXIMUM_LENGTH, so these names must
-                        // match.
+                        // COLUMN_NAME, DATA_TYPE and CHARACTER_MAXIMUM_LENGTH, so they are renamed to
+                        // those names.
                         dtTable = dtvTable.ToTable("TblCols", false, "ColumnName", "ColumnType", "ColumnSize");
+                        dtTable.Columns["ColumnName"].ColumnName = "COLUMN_NAME";
+                        dtTable.Columns["ColumnType"].ColumnName = "DATA_TYPE";
+                        dtTable.Columns["ColumnSize"].ColumnName = "CHARACTER_MAXIMUM_LENGTH";
                         CreateTable(strTableName, dtTable);
                     }
                 }
@@ -807,6 +810,7 @@ namespace CysaBex.DAL
                     case "TIMESTAMP":
                         strColType = "DateTime NULL ";
                         break;
+                    case "NUMERIC":
                     case "DECIMAL":
                     case "FLOAT":
                     case "REAL":
