@@ -635,8 +635,11 @@ namespace CysaBex.DAL
 
                         dtFieldList = dvFields.ToTable("TblCols", false, "ColumnName", "ColumnType", "ColumnSize");
                         // CreateTable reads COLUMN_NAME, CHARACTER_MAXIMUM_LENGTH and DATA_TYPE,
-                        // while this list has ColumnName, ColumnType and ColumnSize. Those
-                        // differing names are what this call passes in.
+                        // so the copied ColumnName, ColumnType and ColumnSize columns are
+                        // renamed to those names before this call.
+                        dtFieldList.Columns["ColumnName"].ColumnName = "COLUMN_NAME";
+                        dtFieldList.Columns["ColumnType"].ColumnName = "DATA_TYPE";
+                        dtFieldList.Columns["ColumnSize"].ColumnName = "CHARACTER_MAXIMUM_LENGTH";
                         CreateTable(strTableName, dtFieldList);
                     }
                 }
@@ -1169,8 +1172,8 @@ namespace CysaBex.DAL
                         }
 
                         // When none of the three key fields matches a column, strWhereColumns
-                        // stays empty and the query ends in "WHERE ()". ExecuteNonScalarQuery then
-                        // returns 0, and the row is inserted.
+                        // stays empty and the query ends in "WHERE ()". The count query then
+                        // fails, and the method returns false without inserting the row.
                         strQry = "SELECT COUNT(" + strKeyField + ") AS RecCount ";
                         strQry += "FROM " + strTableName + " WHERE (" + strWhereColumns + ")";
                         // OleDb binds "?" placeholders by position, so lstWhereParameters must
@@ -1178,6 +1181,10 @@ namespace CysaBex.DAL
                         // the column order of dtConfig.
                         SetCommandParameters(lstWhereParameters);
                         lngCount = ExecuteNonScalarQuery(strQry);
+                        if (objErr.ErrorNumber != 0)
+                        {
+                            return false;
+                        }
                         // A row is inserted only when no row with the same key values exists.
                         // Existing rows are never updated.
                         if (lngCount == 0)
@@ -1187,7 +1194,10 @@ namespace CysaBex.DAL
                             // up one to one.
                             strQry = "INSERT INTO " + strTableName + "(" + strInsertColumns + ") VALUES (" + strValues + ")";
                             SetCommandParameters(lstValueParameters);
-                            ExecuteNonQuery(strQry);
+                            if (!ExecuteNonQuery(strQry))
+                            {
+                                return false;
+                            }
                         }
                         // The parameters are cleared after each row so that the next row's COUNT
                         // query does not inherit this row's INSERT values.
