@@ -188,11 +188,11 @@ namespace ServiceInvoice.BLL
                         break;
 
                     case 8:// Gros Amount
-                        // The gross amount is passed in as if it were a unit rate, and gross is
-                        // then rebuilt from the unit rate and quantity. An entered gross amount is
-                        // therefore overwritten.
-                        boMain.ItemNetRate = CalculatePriceInclusive(boMain, boMain.GrossAmount);
-                        CalculateGrossAmount(boMain);
+                        // The unit rate is derived from the entered gross amount and quantity, and
+                        // the chain continues from the discount so the entered gross is kept.
+                        if (boMain.ItemQuantity != 0) boMain.ItemUnitRate = boMain.GrossAmount / boMain.ItemQuantity;
+                        boMain.ItemNetRate = CalculatePriceInclusive(boMain, boMain.ItemUnitRate);
+                        CalculateDiscAmount(boMain);
                         break;
 
                     case 9:// Disc Rate
