@@ -9,8 +9,8 @@ using ServiceInvoice.DAL;
 namespace ServiceInvoice.DAL
 {
 	/// <summary>
-	/// Writes SettingsValue and SettingsNumber columns into ConfigOptionService, while its
-	/// FindDetails reads from ConfigSettingsPrinting.
+	/// Writes SettingsValue and SettingsNumber columns into ConfigSettingsPrinting, the same
+	/// table its FindDetails reads from.
 	/// </summary>
 	public class DAConfigOptionService
 	{
@@ -25,7 +25,7 @@ namespace ServiceInvoice.DAL
 				// With an empty table no UPDATE runs and false is returned.
 				for(i=0; i<dtSettings.Rows.Count; i++)
 				{
-					strSQL = "UPDATE ConfigOptionService ";
+					strSQL = "UPDATE ConfigSettingsPrinting ";
 					strSQL = strSQL + "SET SettingsValue = '" + BLCommon.UnboxString(dtSettings.Rows[i]["SettingsValue"], 250).Replace("'", "''") + "' ";
 					strSQL = strSQL + "WHERE (SettingsNumber = " + BLCommon.UnboxByte(dtSettings.Rows[i]["SettingsNumber"]) + ") AND (TransTypeNumber = " + intTransTypeNumber + ") AND (SeriesNumber = " + intSeriesNumber + ")";
             
