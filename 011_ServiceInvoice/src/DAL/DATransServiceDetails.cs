@@ -301,8 +301,8 @@ namespace ServiceInvoice.DAL
 
         /// <summary>
         /// Cancels by zeroing the quantities, rates and amounts of each line and then saving
-        /// through the edit-mode path. The caller's objects are changed in place. Net rate, KFC
-        /// values, description and HSN code are kept.
+        /// through the edit-mode path. The caller's objects are changed in place. Net rate,
+        /// description and HSN code are kept.
         /// </summary>
         public bool CancelDetails(List<BOL.BOTransServiceDetails> boDetails, TransTools.BOL.BOTransBasic boHeadBasic)
         {
@@ -320,6 +320,8 @@ namespace ServiceInvoice.DAL
                     boDetails[i].ItemNetAmount = 0;
                     boDetails[i].ItemCessRate = 0;
                     boDetails[i].ItemCessAmount = 0;
+                    boDetails[i].ItemKFCRate = 0;
+                    boDetails[i].ItemKFCAmount = 0;
                     boDetails[i].ItemTaxRate = 0;
                     boDetails[i].ItemTaxAmount = 0;
                     boDetails[i].ItemTotalAmount = 0;
