@@ -221,6 +221,13 @@ namespace ServiceInvoice.DAL
 
                 bolProcessSucceeded = BLDataAccess.ExecuteNonQuery(strExecuteCommand);
 
+                if (!bolProcessSucceeded)
+                {
+                    objErr = BLDataAccess.objErr;
+
+                    return false;
+                }
+
                 strTransactionTable = boMain.TransactionTableName;
 
                 strExecuteCommand = "DELETE FROM " + strTransactionTable + " WHERE (TransHeadNumber = " + lngTransHeadNumber + ")";
@@ -228,6 +235,11 @@ namespace ServiceInvoice.DAL
                 bolProcessSucceeded = BLDataAccess.ExecuteNonQuery(strExecuteCommand);
 
                 objErr = BLDataAccess.objErr;
+
+                if (!bolProcessSucceeded)
+                {
+                    return false;
+                }
 
                 bolProcessSucceeded = ResetTransNumber(boMain, false);
 
