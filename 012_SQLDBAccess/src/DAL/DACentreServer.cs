@@ -146,7 +146,7 @@ namespace SQLDBAccess.DAL
 
         /// <summary>
         /// Reopens with a freshly built string but does not update BOCentreServer.ConnectionString.
-        /// Failures return false without setting objErr.
+        /// Failures return false and set objErr.
         /// </summary>
         public static bool OpenConnection()
         {
@@ -173,9 +173,10 @@ namespace SQLDBAccess.DAL
                 conCentre.Open();
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 //Closed
+                objErr.SetError(-1, "OpenConnection", "Can not connect to sepecifed database '" + BOL.BOCentreServer.DatabaseName + "'." + Environment.NewLine + ex.Message);
                 return false;
             }
         }
