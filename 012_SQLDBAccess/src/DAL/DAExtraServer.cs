@@ -44,8 +44,7 @@ namespace SQLDBAccess.DAL
             //Open Database
             try
             {
-                // OpenConnection swallows its exception and returns false without touching objErr,
-                // so a failed open leaves objErr from the previous call.
+                // OpenConnection records a failed open in objErr and returns false.
                 IsConnected = OpenConnection();
                 if (IsConnected)
                 {
@@ -173,7 +172,7 @@ namespace SQLDBAccess.DAL
             catch (Exception ex)
             {
                 //Setting Error
-                objErr.SetError(3, "CheckConnection", "Can not connect to sepecifed server '" + ExtraServer.ServerName + "'." + Environment.NewLine + ex.Message);
+                objErr.SetError(3, "CheckConnection", "Can not connect to sepecifed server '" + (ExtraServer == null ? "" : ExtraServer.ServerName) + "'." + Environment.NewLine + ex.Message);
                 return false;
             }
             try
@@ -228,8 +227,8 @@ namespace SQLDBAccess.DAL
         }
 
         /// <summary>
-        /// Rebuilds the string and reopens on every call. Any failure returns false and leaves
-        /// objErr unchanged.
+        /// Rebuilds the string and reopens on every call. Any failure returns false and is
+        /// recorded in objErr.
         /// </summary>
         private bool OpenConnection()
         {
@@ -258,9 +257,10 @@ namespace SQLDBAccess.DAL
 
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 //Closed
+                objErr.SetError(-1, "OpenConnection", "Execution failed - " + ex.Message);
                 return false;
             }
         }
