@@ -518,6 +518,7 @@ namespace SQLDBAccess.DAL
                 // ToTable with distinct set to true gives one row per TableName, so each table is
                 // checked and created at most once.
                 dtGroup = dvGroup.ToTable(true, new string[] { "TableName" });
+                blnResult = true;
 
                 for (int i = 0; i < dtGroup.Rows.Count; i++)
                 {
@@ -533,7 +534,7 @@ namespace SQLDBAccess.DAL
                         // CreateTable reads only these three columns from each row, in this order.
                         dtFields = dvFilter.ToTable("TblCols", false, new string[] { "ColumnName", "ColumnType", "ColumnSize" });
 
-                        CreateTable(strTableName, dtFields);
+                        if (!CreateTable(strTableName, dtFields)) blnResult = false;
                     }
                 }
 
@@ -552,12 +553,11 @@ namespace SQLDBAccess.DAL
                         strDataType = dtStruct.Rows[i]["ColumnType"].ToString();
                         intSize = BasicTools.BLL.BLCommon.UnboxInteger(dtStruct.Rows[i]["ColumnSize"]);
 
-                        CreateColumn(strTableName, strFieldName, strDataType, intSize);
+                        if (!CreateColumn(strTableName, strFieldName, strDataType, intSize)) blnResult = false;
                     }
                 }
 
-                // blnResult is never set to true, so a caller receives false even when every step
-                // succeeded.
+                // blnResult is false if any table or column could not be created.
                 return blnResult;
             }
             catch (Exception)
@@ -597,7 +597,7 @@ namespace SQLDBAccess.DAL
                         strSQL += ", ";
                     }
                 }
-                ExecuteNonQuery(strSQL);
+                blnResult = ExecuteNonQuery(strSQL);
 
                 return blnResult;
             }
@@ -673,6 +673,7 @@ namespace SQLDBAccess.DAL
                     case "TIMESTAMP":
                         strColumnType = "DateTime NULL ";
                         break;
+                    case "NUMERIC":
                     case "DECIMAL":
                     case "FLOAT":
                     case "REAL":
@@ -794,6 +795,7 @@ namespace SQLDBAccess.DAL
             string strColName = "";
             string strColVal = "";
             string strDataType = "";
+            bool blnSaved = true;
 
             DataRow dr;
 
@@ -829,7 +831,7 @@ namespace SQLDBAccess.DAL
                 strSQL = "DELETE FROM " + strTableName;
                 // All existing rows are removed before the insert. If any insert fails after this,
                 // the table is left partly filled, because no transaction wraps the loop.
-                ExecuteNonQuery(strSQL);
+                if (!ExecuteNonQuery(strSQL)) return false;
 
                 //INSERT NEW ROWS
                 for (int i = 0; i < dtConfig.Rows.Count; i++)
@@ -862,10 +864,10 @@ namespace SQLDBAccess.DAL
 
                     strSQL = "INSERT INTO " + strTableName + "(" + strFields + ") VALUES (" + strValues + ")";
 
-                    ExecuteNonQuery(strSQL);
+                    if (!ExecuteNonQuery(strSQL)) blnSaved = false;
                 }
 
-                return true;
+                return blnSaved;
             }
             catch (Exception e)
             {
@@ -932,10 +934,10 @@ namespace SQLDBAccess.DAL
                 if (blnTable)
                 {
                     strSQL = "DELETE FROM KeyConfiguration";
-                    // The result of this DELETE decides whether any rows are inserted. blnTable
-                    // keeps being overwritten later, and the method returns true whatever it
-                    // holds.
+                    // A failed DELETE stops the method before any rows are inserted, and it
+                    // returns false.
                     blnTable = ExecuteNonQuery(strSQL);
+                    if (!blnTable) return false;
 
                     //BRING MSSQL KEYCONFIGURATION
                     dtConfigKey = DADataAccess.ListKeysConfiguration();
@@ -952,10 +954,10 @@ namespace SQLDBAccess.DAL
                             "ConfigTable, KeyField01, KeyField02, KeyField03)";
                         strSQL += "VALUES ('" + QuoteText(strConfigTable) + "','" +
                             QuoteText(strKeyField01) + "','" + QuoteText(strKeyField02) + "','" + QuoteText(strKeyField03) + "')";
-                        blnTable = ExecuteNonQuery(strSQL);
+                        if (!ExecuteNonQuery(strSQL)) blnTable = false;
                     }
                 }
-                return true;
+                return blnTable;
             }
             catch (Exception e)
             {
