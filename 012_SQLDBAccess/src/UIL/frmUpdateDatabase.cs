@@ -263,7 +263,10 @@ namespace SQLDBAccess.UIL
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Table data deleted successfully", "Delete Data", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            catch (System.Exception) { }
+            catch (System.Exception exc)
+            {
+                MessageBox.Show(exc.Message, "Delete Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 Cursor.Current = Cursors.Default;
@@ -360,7 +363,10 @@ namespace SQLDBAccess.UIL
                     }
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception exc)
+            {
+                MessageBox.Show(exc.Message, "Update Database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 this.pbrUpdate.Visible = false;
