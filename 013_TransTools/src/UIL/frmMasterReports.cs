@@ -22,8 +22,9 @@ namespace TransTools.UIL
     public partial class frmMasterReports : Form, IWinChildReports
     {
         /// <summary>
-        /// Privilege values for the current user and this report, loaded at the end of Clear.
-        /// ShowRecords checks them for the Show privilege before fetching anything.
+        /// Privilege values for the current user and this report, loaded in Clear (for a linked
+        /// report before LoadReport shows it). ShowRecords checks them for the Show privilege
+        /// before fetching anything.
         /// </summary>
         private string strUserPrivilege = "";
         public int ReportNumber { get; set; }
@@ -148,6 +149,9 @@ namespace TransTools.UIL
                 }
                 else
                 {
+                    // ShowRecords runs inside LoadReport and checks the privilege string
+                    strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+
                     // call the load report methods
                     LoadReport();
                 }
@@ -588,11 +592,12 @@ namespace TransTools.UIL
 
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
+            Microsoft.Office.Interop.Excel.Workbook excelBook = null;//A new Excel Workbook is created [Excel mainitains similar format to VB projects[such as Form1.cs,etc   Excel  WorkBook :: Form1.cs
+            Microsoft.Office.Interop.Excel.Worksheet excelSheet = null;//A WorkBook can have multiple worksheets [like multipage on a notebook, where each page has its own tab]
+
             try
             {
-                Microsoft.Office.Interop.Excel.Application excelApp;
-                Microsoft.Office.Interop.Excel.Workbook excelBook;//A new Excel Workbook is created [Excel mainitains similar format to VB projects[such as Form1.cs,etc   Excel  WorkBook :: Form1.cs
-                Microsoft.Office.Interop.Excel.Worksheet excelSheet;//A WorkBook can have multiple worksheets [like multipage on a notebook, where each page has its own tab]
                 object misValue = System.Reflection.Missing.Value;
 
                 //And then we get a WorkBook instance for the app (excelApp)
@@ -647,9 +652,16 @@ namespace TransTools.UIL
 
                 MessageBox.Show("Data export completed successfully\n(" + strFilePath + ")", "Export Date", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Ignored
+                if (excelApp != null)
+                {
+                    excelApp.Quit();
+                    if (excelSheet != null) releaseObject(excelSheet);
+                    if (excelBook != null) releaseObject(excelBook);
+                    releaseObject(excelApp);
+                }
+                MessageBox.Show(ex.Message, "Export Date", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -752,9 +764,11 @@ namespace TransTools.UIL
             }
         }
 
+        private int iPrintRow = 0;
+
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            int i = 0;
+            int i = iPrintRow;
             int k = 0;
             int c = 0;
             float y = 10;
@@ -811,9 +825,11 @@ namespace TransTools.UIL
                     {
                         k = 0;
                         e.HasMorePages = true;
+                        iPrintRow = i;
                         return;
                     }
                 }
+                iPrintRow = 0;
             }
             catch (Exception)
             {
