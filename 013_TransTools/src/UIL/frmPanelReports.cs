@@ -29,6 +29,7 @@ namespace TransTools.UIL
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
