@@ -142,6 +142,7 @@ namespace TransTools.UIL
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
