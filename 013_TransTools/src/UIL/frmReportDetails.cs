@@ -51,7 +51,7 @@ namespace TransTools.UIL
                 egcReport.GridColumns = boReport.ReportColumns.grdColsReport;
                 egcReport.TotalCaption = boReport.ReportColumns.TotalCaption;
             }
-            catch (Exception exp) { }
+            catch (Exception exp) { throw; }
         }
         public void ShowReport() { }
         /// <summary>
@@ -75,7 +75,7 @@ namespace TransTools.UIL
                 egcReport.ShowColumnTotal();
                 egcReport.ReadOnly = true;
             }
-            catch (Exception exp) { }
+            catch (Exception exp) { MessageBox.Show(exp.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
             finally { System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default; }
         }
         public void PrintReport() { }
