@@ -78,7 +78,7 @@ namespace UserControls.UIL
                 if (!result)
                 {
                     //Invalid Date
-                    tipMain.Show("Please enter a valid date", this, xPoint, 2000); return;
+                    e.Cancel = true; tipMain.Show("Please enter a valid date", this, xPoint, 2000); return;
                 }
                 #endregion
 
@@ -88,16 +88,16 @@ namespace UserControls.UIL
                     // Days truncates toward zero, so a value less than a whole day before MinDate
                     // passes. MinDate at 00:00 and a value of 12:00 the day before gives -0.5,
                     // which becomes 0.
-                    tipMain.Show("Date is not with in the financial year (Before)", this, xPoint, 2000); return;
+                    e.Cancel = true; tipMain.Show("Date is not with in the financial year (Before)", this, xPoint, 2000); return;
                 }
                 else if ((this.MaxDate - Convert.ToDateTime(this.Text)).Days < 0)
                 {
-                    tipMain.Show("Date is not with in the financial year (After)", this, xPoint, 2000); return;
+                    e.Cancel = true; tipMain.Show("Date is not with in the financial year (After)", this, xPoint, 2000); return;
                 }
             }
             finally
             {
-                // Always runs, but e.Cancel is never set, so focus still leaves after a warning.
+                // Always runs; e.Cancel is set when a warning is shown, so focus stays on the control.
                 base.OnValidating(e);
             }
         }
