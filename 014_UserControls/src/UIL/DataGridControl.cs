@@ -303,10 +303,6 @@ namespace UserControls.UIL
                         this.Columns[iCtr].ReadOnly                 = this.GridColumns[iCtr].Locked;
                         this.Columns[iCtr].DefaultCellStyle.Alignment = this.GridColumns[iCtr].Align;
                         this.Columns[iCtr].HeaderCell.Style.Alignment = this.GridColumns[iCtr].Align;
-                        // Display order is set column by column, so an Order that duplicates or
-                        // exceeds the count so far is reshuffled by the grid as later columns are
-                        // added.
-                        this.Columns[iCtr].DisplayIndex             = this.GridColumns[iCtr].Order;
                         this.Columns[iCtr].DataPropertyName         = this.GridColumns[iCtr].Binding;
 
                         // Format 0 leaves the default format; 1 or 2 gives two decimals, 3 gives
@@ -327,6 +323,16 @@ namespace UserControls.UIL
                                 this.Columns[iCtr].DefaultCellStyle.Format      = "0.0000";
                             }
                         }
+                    }
+                }
+
+                // Display order is set once every column has been added, so an Order that
+                // duplicates another is reshuffled by the grid.
+                for (int iCtr = 0; iCtr < iArrTotal; iCtr++ )
+                {
+                    if (this.GridColumns[iCtr] != null)
+                    {
+                        this.Columns[iCtr].DisplayIndex             = this.GridColumns[iCtr].Order;
                     }
                 }
 
