@@ -418,7 +418,7 @@ namespace UserControls.UIL
 			{
 				// This is the same guard as in the footer handler, so a scroll in either grid
 				// moves the other exactly once.
-				if (!this.blnScrolling)
+				if (!this.blnScrolling && e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
 				{
 					this.blnScrolling = true;
 					this.dgvTotal.HorizontalScrollingOffset = e.NewValue;
@@ -956,9 +956,8 @@ namespace UserControls.UIL
 			{
 				if (this.dgcMain.CurrentCell == null)
 				{
-					// With no current cell, every command key is reported as handled and never
-					// reaches the base.
-					return true;
+					// With no current cell, every command key goes straight to the base.
+					return base.ProcessCmdKey(ref msg, keyData);
 				}
 				if (Enumerable.Count<DGVColumn>(this.dgcMain.GridColumns) > this.dgcMain.CurrentCell.ColumnIndex && this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].HasLookup && this.searchDrop != null)
 				{
