@@ -250,7 +250,10 @@ namespace UserControls.UIL
                 dvPersons.Sort = "NameColumn";
                 int intIndex = dvPersons.Find(txtSearch.ToString());
                 if (intIndex != -1)
+                {
+                    mSearchValue = Convert.ToInt64(dvPersons[intIndex]["NumberColumn"].ToString().Trim());
                     return true;
+                }
                 else
                     return false;
             }
