@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -108,6 +109,10 @@ namespace UserControls.UIL
         {
             try
             {
+                if (this.dgcMain.DataSource != null)
+                {
+                    this.dgcMain.DataSource = null;
+                }
                 this.dgcMain.Rows.Clear();
                 this.dgvTotal.Rows.Clear();
             }
@@ -518,7 +523,7 @@ namespace UserControls.UIL
                             else
                             {
                                 decFilterString = BLCommon.UnboxDouble(dgvHeader.Rows[0].Cells[c].Value);
-                                dvFilter.RowFilter = dgcMain.Columns[c].Name + " = " + decFilterString;
+                                dvFilter.RowFilter = dgcMain.Columns[c].Name + " = " + decFilterString.ToString(CultureInfo.InvariantCulture);
                             }
 
                         }
