@@ -1052,17 +1052,24 @@ namespace CysaBex.DAL
                         }
 
                         // If no key column matches, the WHERE clause is "()" and the count fails,
-                        // returning 0, so the row is inserted anyway.
+                        // so the method returns false without inserting the row.
                         strSQL = "SELECT COUNT(" + strKeyField01 + ") AS RecCount ";
                         strSQL = strSQL + "FROM " + strTableName + " WHERE (" + strWhere + ")";
                         lngCount = ExecuteNonScalarQuery(strSQL);
+                        if (objErr.ErrorNumber != 0)
+                        {
+                            return false;
+                        }
 
                         // A row is inserted only when no row with the same key values exists, so
                         // reruns add no duplicates.
                         if (lngCount == 0)
                         {
                             strSQL = "INSERT INTO " + strTableName + "(" + strCols + ") VALUES (" + strValues + ")";
-                            ExecuteNonQuery(strSQL);
+                            if (!ExecuteNonQuery(strSQL))
+                            {
+                                return false;
+                            }
                         }
                     }
                 }
