@@ -859,6 +859,7 @@ namespace CysaBex.DAL
                     case "TIMESTAMP":
                         strColType = "DateTime NULL ";
                         break;
+                    case "NUMERIC":
                     case "DECIMAL":
                     case "REAL":
                     case "FLOAT":
