@@ -422,14 +422,21 @@ namespace MasterTools.DAL
                 var resultQuery = dtCmt.AsEnumerable().Select(row => row.Field<Int16>("NumberColumn"))
                        .Except(dt.AsEnumerable().Select(row => row.Field<Int16>("NumberColumn"))).ToArray();
 
+                bool blnRetVal = true;
                 for (int intCnt = 0; intCnt < resultQuery.Length; intCnt++)
                 {
                     boMain.Number = resultQuery[intCnt];
-                    this.ObtainDetails(boMain);
-                    this.SaveDetails(boMain);
+                    if (this.ObtainDetails(boMain))
+                    {
+                        this.SaveDetails(boMain);
+                    }
+                    else
+                    {
+                        blnRetVal = false;
+                    }
                 }
 
-                return true;
+                return blnRetVal;
             }
             catch (Exception ex)
             {
