@@ -377,14 +377,21 @@ namespace MasterTools.DAL
                 //Run queries on local tables
                 long[] ItemNumbers = result.ToArray();
                 
+                bool blnRetVal = true;
                 for (int intLoop = 0; intLoop < ItemNumbers.Length; intLoop++)
                 {
                     boMain.Number =  ItemNumbers[intLoop];
-                    ObtainDetails(boMain);
-                    SaveDetails(boMain);
+                    if (ObtainDetails(boMain))
+                    {
+                        SaveDetails(boMain);
+                    }
+                    else
+                    {
+                        blnRetVal = false;
+                    }
                 }
 
-                return true;
+                return blnRetVal;
             }
             catch (Exception err)
             {
