@@ -219,10 +219,13 @@ namespace Enterprise.Tests
 
             using (CodeSearch csUnit = new CodeSearch { MasterDetail = new BOTestUnit() })
             {
+                string strSelected = null;
+                csUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
                 csUnit.CodeColumn = "KG";
                 Assert.True(csUnit.SearchMasterCode());
                 Assert.Equal(boUnit.Number, csUnit.NumberColumn);
                 Assert.Equal("Kilogram", csUnit.NameColumn);
+                Assert.Equal("Kilogram", strSelected);
 
                 csUnit.CodeColumn = "NONE";
                 Assert.False(csUnit.SearchMasterCode());
