@@ -306,6 +306,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheCodeBoxOnASalesTabCreatesAndSelectsANewMaster()
+        {
+            using (Form frmMain = new Form { IsMdiContainer = true })
+            {
+                // As the sales entry's salesman box: on a tab page of an MDI child window.
+                Form frmChild = new Form { MdiParent = frmMain };
+                TabControl tabHeader = new TabControl();
+                TabPage tabPageMain = new TabPage();
+                CodeSearch csUnit = new CodeSearch { MasterDetail = new BOTestUnit() };
+                tabPageMain.Controls.Add(csUnit);
+                tabHeader.TabPages.Add(tabPageMain);
+                frmChild.Controls.Add(tabHeader);
+                string strSelected = null;
+                csUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
+                DriveDialog<frmMasterDetails>(frmOpen =>
+                {
+                    frmOpen.Controls["txtName"].Text = "Gram";
+                    frmOpen.Controls["txtCode"].Text = "GM";
+                    frmOpen.SaveDetails();
+                    frmOpen.Close();
+                });
+
+                csUnit.CreateMasterEntry();
+
+                BOTestUnit boFound = new BOTestUnit { Code = "GM" };
+                Assert.True(new BLMasterDetail().FindDetails_Code(boFound));
+                Assert.Equal(boFound.Number, csUnit.NumberColumn);
+                Assert.Equal("GM", csUnit.CodeColumn);
+                Assert.Equal("Gram", strSelected);
+            }
+        }
+
+        [Fact]
         public void TheStateCodeMasterStoresTheCodeThatTheStateListsShow()
         {
             BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrStateCode (StateNumber tinyint, StateName varchar(250), StateStatus tinyint, StateCode varchar(250), StateRemarks varchar(150), StateOrder int, StateType varchar(250))");
