@@ -339,6 +339,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheMasterBoxOnATabPanelCreatesAndSelectsANewMaster()
+        {
+            using (Form frmHost = new Form())
+            {
+                // As the item screens' group boxes: on a panel of a tab page.
+                TabControl tabItems = new TabControl();
+                TabPage tabPageMain = new TabPage();
+                Panel panGroup = new Panel();
+                TextMaster txtUnit = new TextMaster { MasterDetail = new BOTestUnit() };
+                panGroup.Controls.Add(txtUnit);
+                tabPageMain.Controls.Add(panGroup);
+                tabItems.TabPages.Add(tabPageMain);
+                frmHost.Controls.Add(tabItems);
+                string strSelected = null;
+                txtUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
+                DriveDialog<frmMasterDetails>(frmOpen =>
+                {
+                    frmOpen.Controls["txtName"].Text = "Metre";
+                    frmOpen.Controls["txtCode"].Text = "MT";
+                    frmOpen.SaveDetails();
+                    frmOpen.Close();
+                });
+
+                txtUnit.CreateMaster();
+
+                BOTestUnit boFound = new BOTestUnit { Code = "MT" };
+                Assert.True(new BLMasterDetail().FindDetails_Code(boFound));
+                Assert.Equal(boFound.Number, txtUnit.NumberColumn);
+                Assert.Equal("Metre", strSelected);
+            }
+        }
+
+        [Fact]
         public void TheStateCodeMasterStoresTheCodeThatTheStateListsShow()
         {
             BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrStateCode (StateNumber tinyint, StateName varchar(250), StateStatus tinyint, StateCode varchar(250), StateRemarks varchar(150), StateOrder int, StateType varchar(250))");
