@@ -378,5 +378,25 @@ namespace Enterprise.Tests
                 frmHost.Close();
             }
         }
+        [Fact]
+        public void LedgerLookupTakesTheNumberOfTheNameTypedInFull()
+        {
+            using (Form frmHost = new Form())
+            {
+                // The Journal's ledger box: a ledger picked before, then another one's name typed in full.
+                MasterTools.UIL.LookupDropdown lupLedger = new MasterTools.UIL.LookupDropdown();
+                frmHost.Controls.Add(lupLedger);
+                lupLedger.LookupData = Lookup();
+                frmHost.Show();
+                lupLedger.NumberColumn = 1;
+                lupLedger.NameColumn = "Cash";
+                lupLedger.txtLookup.Text = "Bank Charges";
+                CancelEventArgs ceaLeave = new CancelEventArgs();
+                typeof(MasterTools.UIL.LookupDropdown).GetMethod("txtLookup_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lupLedger, new object[] { lupLedger.txtLookup, ceaLeave });
+                Assert.False(ceaLeave.Cancel);
+                Assert.Equal(3L, lupLedger.NumberColumn);
+                frmHost.Close();
+            }
+        }
     }
 }
