@@ -155,6 +155,8 @@ namespace TransTools.UIL
                 }
                 else
                 {
+                    // LoadReport shows the rows, and ShowRecords checks this string first.
+                    strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
                     LoadReport();
                 }
                 GeneralTools.BLL.BLMstrUserPrivileges blMstrUserPrv = new GeneralTools.BLL.BLMstrUserPrivileges();
