@@ -229,6 +229,80 @@ namespace Enterprise.Tests
             Assert.Equal(15, boFound.TransTypeLockDays);
         }
 
+        class BLDrillReport : BLReportGeneral
+        {
+            public BOReportBasic boAsked;
+
+            public override bool ReportInitialize(BOReportBasic boRptBasic)
+            {
+                boRptBasic.ReportName = "Ledger Details";
+                boRptBasic.ReportStartDate = new DateTime(2024, 4, 1);
+                boRptBasic.ReportStopDate = new DateTime(2025, 3, 31);
+                boRptBasic.PrivilegeNumber = 640;
+                return true;
+            }
+
+            public override BOColumnSettings ColumnSettings(int intReport)
+            {
+                string[,] strColumns = { { "LedgerName", "1", "Ledger", "200", "", "", "" }, { "TransactionAmount", "2", "Amount", "100", "1", "1", "1" } };
+                return new BOColumnSettings { grdColsReport = CreateReportColumns(strColumns, 2), TotalCaption = 1 };
+            }
+
+            public override DataTable ShowReport(BOReportBasic boRptBasic)
+            {
+                boAsked = boRptBasic;
+                DataTable dtbl = new DataTable();
+                dtbl.Columns.Add("LedgerName");
+                dtbl.Columns.Add("TransactionAmount", typeof(double));
+                dtbl.Rows.Add("Cash", 1250.5);
+                dtbl.Rows.Add("Bank", 300);
+                return dtbl;
+            }
+        }
+
+        /// <summary>
+        /// A report opened from another report's line (ReportSource set) shows its rows at once to a
+        /// user whose privilege row for the report gives View, not only to the administrator.
+        /// </summary>
+        [Fact]
+        public void DrillDownReportShowsItsRowsToAUserWithViewRights()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigPrivilegeItems (PrivilegeNumber int)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigPrivilegeValues (UserNumber int, PrivilegeNumber int, PrivilegeValue varchar(10))");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber) VALUES (640)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (UserNumber, PrivilegeNumber, PrivilegeValue) VALUES (4, 640, '0100000')");
+            byte bytUserType = BOGlobal.UserTypeNumber;
+            long lngUser = BOGlobal.UserNumber;
+            BOGlobal.UserTypeNumber = 3;
+            BOGlobal.UserNumber = 4;
+            Timer tmrClose = new Timer { Interval = 200 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            try
+            {
+                BLDrillReport blGeneral = new BLDrillReport();
+                using (frmGeneralReports frmReport = new frmGeneralReports { ReportNumber = 7, blReport = blGeneral, ReportSource = new BOReportSource { ReportNumber = 7, ReportStartDate = new DateTime(2024, 4, 1), ReportStopDate = new DateTime(2025, 3, 31), MasterKeyNumber = 12, MasterKeyName = "Cash" } })
+                {
+                    frmReport.Show();
+                    Assert.NotNull(blGeneral.boAsked);
+                    Assert.Equal(12, blGeneral.boAsked.MasterKeyNumber);
+                }
+                BLDrillReport blMaster = new BLDrillReport();
+                using (frmMasterReports frmReport = new frmMasterReports { ReportNumber = 7, blReport = blMaster, ReportSource = new BOReportSource { ReportNumber = 7, ReportStartDate = new DateTime(2024, 4, 1), ReportStopDate = new DateTime(2025, 3, 31), MasterKeyNumber = 12, MasterKeyName = "Cash" } })
+                {
+                    frmReport.Show();
+                    Assert.NotNull(blMaster.boAsked);
+                    Assert.Equal(12, blMaster.boAsked.MasterKeyNumber);
+                }
+            }
+            finally
+            {
+                tmrClose.Dispose();
+                BOGlobal.UserTypeNumber = bytUserType;
+                BOGlobal.UserNumber = lngUser;
+            }
+        }
+
         [Fact]
         public void LockDaysTypedIntoTheBoxAreSaved()
         {
