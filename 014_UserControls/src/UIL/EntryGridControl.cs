@@ -272,10 +272,17 @@ namespace UserControls.UIL
 							this.dgvTotal.Columns[num2].Visible = this.GridColumns[num2].Visible;
 							this.dgvTotal.Columns[num2].DefaultCellStyle.Alignment = this.GridColumns[num2].Align;
 							this.dgvTotal.Columns[num2].HeaderCell.Style.Alignment = this.GridColumns[num2].Align;
-							this.dgvTotal.Columns[num2].DisplayIndex = this.GridColumns[num2].Order;
 							this.dgcMain.Columns[num2].DataPropertyName = this.GridColumns[num2].Binding;
 						}
 						num2++;
+					}
+					// Display order is set once every footer column has been added, as in the main grid.
+					for (num2 = 0; num2 < num; num2++)
+					{
+						if (this.GridColumns[num2] != null)
+						{
+							this.dgvTotal.Columns[num2].DisplayIndex = this.GridColumns[num2].Order;
+						}
 					}
 					// This is a header-only height; ShowScrollbar below resizes it to 30 or 50.
 					this.dgvTotal.Height = this.dgvTotal.ColumnHeadersHeight;
