@@ -177,16 +177,23 @@ namespace UserControls.UIL
                         dgvTotal.Columns[intCtr].Visible = GridColumns[intCtr].Visible;
                         dgvTotal.Columns[intCtr].DefaultCellStyle.Alignment = GridColumns[intCtr].Align;
                         dgvTotal.Columns[intCtr].HeaderCell.Style.Alignment = GridColumns[intCtr].Align;
-                        dgvTotal.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
 
                         dgvHeader.Columns.Add(GridColumns[intCtr].Name, GridColumns[intCtr].Title);
                         dgvHeader.Columns[intCtr].ReadOnly = false;
                         dgvHeader.Columns[intCtr].Width = Math.Max(GridColumns[intCtr].Width, dgvHeader.Columns[intCtr].MinimumWidth);
                         dgvHeader.Columns[intCtr].Visible = GridColumns[intCtr].Visible;
                         dgvHeader.Columns[intCtr].DefaultCellStyle.Alignment = GridColumns[intCtr].Align;
-                        dgvHeader.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
 
                         dgcMain.Columns[intCtr].DataPropertyName = GridColumns[intCtr].Binding;
+                    }
+                }
+                // Display order is set once every column has been added, as in the main grid.
+                for (intCtr = 0; intCtr < intColumn; intCtr++)
+                {
+                    if (GridColumns[intCtr] != null)
+                    {
+                        dgvTotal.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
+                        dgvHeader.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
                     }
                 }
                 dgvHeader.Rows.Clear();
