@@ -251,6 +251,8 @@ namespace Enterprise.Tests
                 lupLedger.NameColumn = "Bank Charges";
                 Raise(lupLedger.txtLookup, "OnValidating", e);
                 Assert.False(e.Cancel);
+                // A name typed in full, not picked from the list, takes its own number.
+                Assert.Equal(3L, lupLedger.NumberColumn);
                 e = new CancelEventArgs();
                 lupLedger.NameColumn = "Bank";
                 Raise(lupLedger.txtLookup, "OnValidating", e);
