@@ -348,6 +348,29 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void AKeyInAnEntryGridWithNoCurrentCellReachesTheForm()
+        {
+            // Purchase's item grid, cleared after a save, and its F9 (save) that the form takes through KeyPreview.
+            using (Form frmHost = new Form { KeyPreview = true })
+            {
+                Keys keyForm = Keys.None;
+                frmHost.KeyDown += (sender, e) => keyForm = e.KeyCode;
+                EntryGridControl egcItems = new EntryGridControl();
+                frmHost.Controls.Add(egcItems);
+                egcItems.GridColumns = new DGVColumn[] {
+                    new DGVColumn { Name = "Item", Title = "Item", Visible = true, Focus = true },
+                    new DGVColumn { Name = "Qty", Title = "Qty", Visible = true, Focus = true } };
+                frmHost.Show();
+                egcItems.ClearRows();
+                egcItems.dgcMain.Focus();
+                Application.DoEvents();
+                Message msgKey = Message.Create(egcItems.dgcMain.Handle, 0x100, (IntPtr)Keys.F9, IntPtr.Zero);
+                if (!egcItems.dgcMain.PreProcessMessage(ref msgKey))
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(egcItems.dgcMain, new object[] { msgKey });
+                Assert.Equal(Keys.F9, keyForm);
+            }
+        }
+        [Fact]
         public void ControlTestingFormOpensWithItsControls()
         {
             using (frmControlTesting frmTest = new frmControlTesting())
