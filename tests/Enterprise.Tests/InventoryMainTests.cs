@@ -272,6 +272,34 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ReportsMenuShowsTheSalesmanGroupWiseReportToAUserGrantedIt()
+        {
+            // A clerk whose privilege rows grant view and print of Salesman Group Wise only.
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM ConfigPrivilegeValues WHERE UserNumber = 77");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (" + (int)eAppPrivileges.PRV_RPT_INV_SalesmanGroupWise + ", 77, '0100010')");
+            long lngUser = BOGlobal.UserNumber;
+            BOGlobal.UserNumber = 77;
+            BOGlobal.UserTypeNumber = 5;
+            Timer tmrClose = ClosingModalDialogs();
+            try
+            {
+                using (frmMDIMain frmMain = new frmMDIMain())
+                {
+                    frmMain.Show();
+                    Application.DoEvents();
+                    ToolStripMenuItem tsmReport = (ToolStripMenuItem)typeof(frmMDIMain).GetField("tsmRptSalesmanGroupWise", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmMain);
+                    Assert.True(tsmReport.Available);
+                }
+            }
+            finally
+            {
+                tmrClose.Dispose();
+                BOGlobal.UserNumber = lngUser;
+                BOGlobal.UserTypeNumber = 1;
+            }
+        }
+
+        [Fact]
         public void InvoicePrintingShowsTheSeriesItPrints()
         {
             GeneralTools.BOL.BOMstrSeries boSeries = new GeneralTools.BOL.BOMstrSeries { Name = "Print Counter", Code = "PC", Remarks = "", Status = 1 };
