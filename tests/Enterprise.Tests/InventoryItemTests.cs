@@ -116,6 +116,51 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ChangeItemTaxRateLeavesTheRateOfAnItemUntickedByHand()
+        {
+            BOMstrItems boKept = NewItem("Ghee", "GHE");
+            boKept.ItemGroupNumber = 7;
+            boKept.GSTRate = 5;
+            BOMstrItems boChanged = NewItem("Honey", "HNY");
+            boChanged.ItemGroupNumber = 7;
+            boChanged.GSTRate = 5;
+            Assert.True(new BLMstrItems().SaveDetails(boKept), BLMaster.objErr.ErrorMessage);
+            Assert.True(new BLMstrItems().SaveDetails(boChanged), BLMaster.objErr.ErrorMessage);
+
+            System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (Inventory.UIL.frmChangeItemTaxRate frmRate = new Inventory.UIL.frmChangeItemTaxRate())
+            {
+                frmRate.Show();
+                System.Windows.Forms.Application.DoEvents();
+                T Field<T>(string strName) => (T)typeof(Inventory.UIL.frmChangeItemTaxRate).GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frmRate);
+                Field<UserControls.UIL.ComboControl>("cboGroupType").SelectedValue = (int)eGroupType.ItemGroup;
+                Field<MasterTools.UIL.TextMaster>("txtGroupElement").NumberColumn = 7;
+                frmRate.ShowDetails();
+                UserControls.UIL.DataGridControl dgvItems = Field<UserControls.UIL.DataGridControl>("dgvItems");
+                Assert.Equal(2, dgvItems.Rows.Count);
+
+                // Apply 18 to every listed item, untick Ghee's row by hand, move to Honey's row and save.
+                Field<UserControls.UIL.TextControl>("txtSalesRate").Text = "18";
+                Field<System.Windows.Forms.Button>("btnApply").PerformClick();
+                int intRow = dgvItems.Rows.Cast<System.Windows.Forms.DataGridViewRow>().First(r => Convert.ToString(r.Cells["ItemName"].Value) == "Ghee").Index;
+                dgvItems.CurrentCell = dgvItems["GroupItem", intRow];
+                dgvItems.BeginEdit(true);
+                ((System.Windows.Forms.IDataGridViewEditingCell)dgvItems.CurrentCell).EditingCellFormattedValue = false;
+                dgvItems.NotifyCurrentCellDirty(true);
+                dgvItems.EndEdit();
+                dgvItems.CurrentCell = dgvItems["ItemName", 1 - intRow];
+                frmRate.SaveDetails();
+                frmRate.Close();
+            }
+            tmrClose.Dispose();
+
+            Assert.Equal(5, new BLMstrItems().FindDetails(boKept.ItemNumber).GSTRate);
+            Assert.Equal(18, new BLMstrItems().FindDetails(boChanged.ItemNumber).GSTRate);
+        }
+
+        [Fact]
         public void ItemCodesAreEditedTogetherAndABlankItemCodeIsRefused()
         {
             BOMstrItems boItem = NewItem("Soap", "SOP");
