@@ -67,7 +67,7 @@ namespace Inventory.UIL
                 blHead.TransOptions = blItems.TransOptions;
                 blItems.SetAmountDecimalPoints();
                 TransInterState = false;
-                blnGSTEntered = false;
+                TransGSTEntered = false;
                 CheckKFCEnabled();
                 txtDebtor.ClearValue();
                 txtCustName.Text = "";
