@@ -319,5 +319,32 @@ namespace Enterprise.Tests
             Assert.Equal("", strMessages);
             Assert.Equal(boHSN.Number, Convert.ToInt64(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT HSNNumber FROM MstrItems WHERE ItemNumber = " + boItem.ItemNumber).Rows[0][0]));
         }
+
+        [Fact]
+        public void PriceModificationKeepsARowTheUserUntickedOutOfTheSave()
+        {
+            BOMstrItems boItem = NewItem("Ruler", "RULR");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            // The price type captions that the screen shows, as the program's start reads them.
+            BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
+            using (Inventory.UIL.frmPriceModification frmPrice = new Inventory.UIL.frmPriceModification())
+            {
+                System.Windows.Forms.DataGridView dgvPrice = (System.Windows.Forms.DataGridView)frmPrice.Controls.Find("dgvItemPrice", true)[0];
+                frmPrice.Show();
+                frmPrice.ShowDetails();
+                int intRow = dgvPrice.Rows.Cast<System.Windows.Forms.DataGridViewRow>().First(r => Convert.ToInt64(((DataRowView)r.DataBoundItem)["ItemNumber"]) == boItem.ItemNumber).Index;
+                // A price typed into the row ticks it for the save; the user then unticks it.
+                dgvPrice.CurrentCell = dgvPrice["MaxRetailPrice", intRow];
+                dgvPrice.BeginEdit(true);
+                dgvPrice.CurrentCell.Value = 130;
+                dgvPrice.EndEdit();
+                Assert.True(Convert.ToBoolean(dgvPrice["UpdatePrice", intRow].Value));
+                dgvPrice.CurrentCell = dgvPrice["UpdatePrice", intRow];
+                dgvPrice.BeginEdit(true);
+                dgvPrice.CurrentCell.Value = false;
+                dgvPrice.EndEdit();
+                Assert.False(Convert.ToBoolean(dgvPrice["UpdatePrice", intRow].Value));
+            }
+        }
     }
 }
