@@ -63,6 +63,7 @@ namespace Inventory.UIL
 
         private void dgvMain_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             SelectRow();
         }
 
