@@ -340,5 +340,31 @@ namespace Enterprise.Tests
             }
             Assert.Equal(1, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT OptionValueUser FROM ConfigOptionValues WHERE OptionNumber = 42 AND TransTypeNumber = 102").Rows[0][0]));
         }
+
+        [Fact]
+        public void TimeBasedSchemeFoundAndSavedAgainKeepsItsTick()
+        {
+            BLMstrSchemes blScheme = new BLMstrSchemes();
+            BOMstrSchemes boScheme = new BOMstrSchemes { Name = "Happy Hour", Status = 1, SchemeApplicable = 1, SchemeOfferBy = 1, TimeBasedScheme = 1, ValidityDateStart = "01/Apr/2026 10:00 AM", ValidityDateStop = "30/Apr/2026 06:00 PM" };
+            boScheme.Number = blScheme.NextKeyNumber(boScheme);
+            boScheme.Code = boScheme.Number.ToString();
+            boScheme.SchemeDetails.Add(new BOMstrSchemeDetails { ItemQuantityStart = 1, ItemQuantityStop = 5, ItemDiscountRate = 10, SchemeDescription = "Ten off" });
+            Assert.True(blScheme.SaveDetails(boScheme), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+
+            System.DateTime dteTodayWas = BOGlobal.DateToday;
+            BOGlobal.DateToday = new System.DateTime(2026, 4, 10);
+            string strMessages = "";
+            using (ClosingMessages(s => strMessages += s))
+            using (Inventory.UIL.frmSchemeSettings frmScheme = new Inventory.UIL.frmSchemeSettings())
+            {
+                frmScheme.Show();
+                frmScheme.FindDetails(boScheme.Number);
+                Assert.True(((CheckBox)frmScheme.Controls.Find("chkTimeBased", true)[0]).Checked);
+                frmScheme.SaveDetails();
+            }
+            BOGlobal.DateToday = dteTodayWas;
+            Assert.Equal("", strMessages);
+            Assert.Equal(1, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT TimeBasedScheme FROM MstrSchemeHead WHERE SchemeNumber = " + boScheme.Number).Rows[0][0]));
+        }
     }
 }
