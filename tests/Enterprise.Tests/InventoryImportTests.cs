@@ -237,6 +237,40 @@ namespace Enterprise.Tests
             Assert.Equal(11, Convert.ToInt32(dtStaged.Rows[0]["BatchNumber"]));
             Assert.Equal(12, Convert.ToInt32(dtStaged.Rows[1]["BatchNumber"]));
         }
+        [Fact]
+        public void LedgerSheetRowsWithoutASerialTakeKeysNoSheetSerialUses()
+        {
+            Run("DROP TABLE IF EXISTS ExcelMasterLedger; DROP TABLE IF EXISTS ExcelAreaCode");
+            Run("CREATE TABLE ExcelMasterLedger (SlNumber int, LedgerCode varchar(250), LedgerName varchar(250), GroupCode varchar(250), LedgerOpening float, LedgerAddress varchar(250), LedgerPlace varchar(250), LedgerPost varchar(250), LedgerPhone varchar(250), GSTNumber varchar(250), AreaCode varchar(250), LedgerSalesman varchar(250), LedgerRemarks varchar(250), AreaCodeNumber int, LedgerNumberSalesman int)");
+            Run("CREATE TABLE ExcelAreaCode (SlNumber int, AreaCode varchar(250))");
+            BOGlobal.AppStartupPath = Path.GetTempPath();
+            // The ledger sheet as Open lists it: the first row has no serial, the second serial 1.
+            DataTable dtSheet = Sheet(new[] { "SlNumber", "LedgerCode", "LedgerName", "LedgerAddress", "LedgerPlace", "LedgerPost", "LedgerPhone", "GSTNumber", "LedgerOpening", "GroupCode", "AreaCode", "Salesman", "LedgerRemarks" },
+                new[] { "", "C1", "Ravi", "", "", "", "", "", "0", "", "", "", "" }, new[] { "1", "C2", "Anu", "", "", "", "", "", "0", "", "", "", "" });
+
+            System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => { foreach (System.Windows.Forms.Form frmOpen in new List<System.Windows.Forms.Form>(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms))) if (frmOpen.Modal && frmOpen.Visible) frmOpen.Close(); };
+            tmrClose.Start();
+            // The main window's status label and progress bar, as EAInventory.ReadExcel hands them over.
+            using (Inventory.UIL.frmReadExcel frmRead = new Inventory.UIL.frmReadExcel { DataFileType = FileAccess.BOL.eFileTypes.Excel, tsLblExcel = new System.Windows.Forms.ToolStripLabel(), tsPbrExcel = new System.Windows.Forms.ToolStripProgressBar() })
+            {
+                frmRead.Show();
+                // Ledger picked as the sheet type, then the sheet opened.
+                System.Windows.Forms.ComboBox cboType = (System.Windows.Forms.ComboBox)frmRead.Controls.Find("cboTableType", true)[0];
+                DataTable dtTypes = (DataTable)cboType.DataSource;
+                cboType.SelectedIndex = dtTypes.Rows.IndexOf(dtTypes.Select("NumberColumn = " + (int)eImpDataExcel.Ledger)[0]);
+                ((UserControls.UIL.EntryGridControl)frmRead.Controls.Find("egcReport", true)[0]).dgcMain.DataSource = dtSheet;
+                // Validate's step for a ledger sheet.
+                typeof(Inventory.UIL.frmReadExcel).GetMethod("ReadLedgerMaster", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmRead, null);
+            }
+            tmrClose.Dispose();
+
+            // Each row is staged under a key of its own: serial 1 takes 10001, the blank one the next free key.
+            DataTable dtStaged = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT SlNumber, LedgerName FROM ExcelMasterLedger ORDER BY LedgerName");
+            Assert.Equal(2, dtStaged.Rows.Count);
+            Assert.Equal(10001, Convert.ToInt32(dtStaged.Rows[0]["SlNumber"]));
+            Assert.Equal(10002, Convert.ToInt32(dtStaged.Rows[1]["SlNumber"]));
+        }
     }
 }
 
