@@ -526,5 +526,43 @@ namespace Enterprise.Tests
                 egcItems.dgcMain.EndEdit();
             }
         }
+
+        [Fact]
+        public void SalesReconciliationSavesTheRowTickedInTheSortedGrid()
+        {
+            // Two card sales: number 1 to Anu, number 2 to Zara.
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, CustomerPhone, TransactionAmount) VALUES (901, 1, '12/Apr/2026', 'Anu', '111', 50)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionNumber, TransactionDate, CustomerName, CustomerPhone, TransactionAmount) VALUES (902, 2, '12/Apr/2026', 'Zara', '222', 70)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransCardPayment (TransHeadNumber, TransTypeNumber, TransSerialNumber, CreditCardNumber, PaymentReference, TransactionAmount) VALUES (901, 102, 1, 0, '', 50)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransCardPayment (TransHeadNumber, TransTypeNumber, TransSerialNumber, CreditCardNumber, PaymentReference, TransactionAmount) VALUES (902, 102, 1, 0, '', 70)");
+            DateTime dteStartWas = BOGlobal.DateReportStart, dteStopWas = BOGlobal.DateReportStop;
+            BOGlobal.DateReportStart = new DateTime(2026, 4, 1);
+            BOGlobal.DateReportStop = new DateTime(2026, 4, 30);
+
+            // The screen reads its dates in the day-first culture the programs run in.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (Inventory.UIL.frmSalesReconciliation frmReconcile = new Inventory.UIL.frmSalesReconciliation { TransTypeNumber = (int)eTransReconcile.Sales })
+            {
+                frmReconcile.Show();
+                frmReconcile.ShowDetails();
+                // Sorted by customer, last name first (two clicks on its header), and Zara's payment reference entered and ticked.
+                DataGridView dgvReconcile = (DataGridView)frmReconcile.Controls.Find("dgvItemPrice", true)[0];
+                dgvReconcile.Sort(dgvReconcile.Columns["CustomerName"], System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal("Zara", dgvReconcile.Rows[0].Cells["CustomerName"].Value);
+                dgvReconcile.Rows[0].Cells["PaymentReference"].Value = "REF-Z";
+                dgvReconcile.Rows[0].Cells["UpdatePrice"].Value = 1;
+                frmReconcile.SaveDetails();
+            }
+            tmrClose.Dispose();
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            BOGlobal.DateReportStart = dteStartWas;
+            BOGlobal.DateReportStop = dteStopWas;
+            Assert.Equal("REF-Z", BLDataAccess.ExecuteDataQuery("SELECT PaymentReference FROM TransCardPayment WHERE TransHeadNumber = 902").Rows[0][0]);
+            Assert.Equal("", BLDataAccess.ExecuteDataQuery("SELECT PaymentReference FROM TransCardPayment WHERE TransHeadNumber = 901").Rows[0][0]);
+        }
     }
 }
