@@ -20,7 +20,7 @@ namespace Member.BLL
     {
         /// <summary>
         /// Returns true only when the data layer saved the receipt. Posting to accounts runs after
-        /// a successful save, but its result is ignored, so a failed posting still returns true.
+        /// a successful save; a failed posting keeps the receipt saved and adds a repost note.
         /// </summary>
         public bool SaveDetails(BOTransAccMember boMain)
         {
@@ -37,7 +37,10 @@ namespace Member.BLL
                         // Posting comes after the save because SaveAccounts reads the stored
                         // receipt back by head number. On a new record that number is only known
                         // once the data layer has written it.
-                        SaveAccounts(boMain.TransHeadNumber, boMain.EditMode);
+                        if (!SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
+                        {
+                            objErr.ErrorMessage += "\nPlease repost accounts to update accounts statements";
+                        }
                     }
                 }
                 return blnValue;

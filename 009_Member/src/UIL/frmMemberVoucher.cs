@@ -115,7 +115,7 @@ namespace Member.UIL
             }
             if (blMain.SaveDetails(boMain))
             {
-                MessageBox.Show(this.Text + " No. " + boMain.TransHeadNumber + " saved", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this.Text + " No. " + boMain.TransHeadNumber + " saved" + Environment.NewLine + blMain.objErr.ErrorMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 NewDetails();
             }
             else
