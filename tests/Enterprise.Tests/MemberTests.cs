@@ -61,10 +61,16 @@ namespace Enterprise.Tests
         public void EachMemberTypeNumbersItsMembersAfterItsOwnPrefix()
         {
             BOMstrMemberType boGeneral = new BOMstrMemberType { Code = "GEN", Name = "General", Status = 1, MemberCodePrefix = "G", MemberCodeNext = 1 };
-            BOMstrMemberType boLife = new BOMstrMemberType { Code = "LIF", Name = "Life", Status = 1, MemberCodePrefix = "L", MemberCodeNext = 1 };
+            BOMstrMemberType boLife = new BOMstrMemberType { Code = "LIF", Name = "Life", Status = 1, MemberCodePrefix = "L", MemberCodeNext = 1, SubscriptionAmount = 120.5 };
             Assert.True(new BLMstrMemberType().SaveDetails(boGeneral), BLMstrMemberType.objErr.ErrorMessage);
-            Assert.True(new BLMstrMemberType().SaveDetails(boLife), BLMstrMemberType.objErr.ErrorMessage);
+            // A fractional subscription is saved as typed also under a comma-decimal culture.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            bool blnSaved = new BLMstrMemberType().SaveDetails(boLife);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnSaved, BLMstrMemberType.objErr.ErrorMessage);
             Assert.Equal("L", new BLMstrMemberType().FindDetails(boLife.Number).MemberCodePrefix);
+            Assert.Equal(120.5, new BLMstrMemberType().FindDetails(boLife.Number).SubscriptionAmount);
             BLMstrMember blMember = new BLMstrMember();
 
             foreach (BOMstrMemberType boType in new[] { boGeneral, boLife })
