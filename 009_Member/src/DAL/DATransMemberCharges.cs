@@ -230,6 +230,11 @@ namespace Member.DAL
                 strSQL = "DELETE FROM AccTransaction ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + intTransTypeNumber + ") AND (TransHeadNumber = " + lngTransHeadNumber + ")";
                 blnresult = BLDataAccess.ExecuteNonQuery(strSQL);
+                if (blnresult == false)
+                {
+                    objErr = BLDataAccess.objErr;
+                    return false;
+                }
 
                 strSQL = "DELETE FROM TransMemberCharges WHERE (TransTypeNumber = " + intTransTypeNumber + ") AND (TransHeadNumber = " + lngTransHeadNumber + ")";
                 blnresult = BLDataAccess.ExecuteNonQuery(strSQL);
