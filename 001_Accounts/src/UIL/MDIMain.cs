@@ -198,8 +198,9 @@ namespace Accounts.UIL
                 if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).SaveDetails();
                 else if (ActiveMdiChild is IWinChildTransBasic) (ActiveMdiChild as IWinChildTransBasic).SaveDetails();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -234,8 +235,9 @@ namespace Accounts.UIL
                 if (ActiveMdiChild is IWinChildMaster) (ActiveMdiChild as IWinChildMaster).DeleteDetails();
                 else if (ActiveMdiChild is IWinChildTransaction) (ActiveMdiChild as IWinChildTransaction).DeleteDetails();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
