@@ -61,9 +61,7 @@ namespace Accounts.BLL
             try
             {
                 blnResult = daMain.DeleteDetails(boMain.TransHeadNumber, boMain.TransTypeNumber);
-                // The error is read from BLTransValidation's shared static objErr, not from
-                // daMain.
-                objErr = BLTransValidation.objErr;
+                objErr = daMain.objErr;
                 return blnResult;
             }
             catch (Exception ex)
