@@ -99,7 +99,7 @@ namespace Inventory.BLL
                 if (blValidation.DeleteValidation(boMain))
                 {
                     blnErase = daCompleted.DeleteDetails(boMain.TransHeadNumber);
-                    objErr = BLTransValidation.objErr;
+                    objErr = daCompleted.objErr;
                 }
                 else
                 {
