@@ -287,7 +287,7 @@ namespace Inventory.BLL
                     if(blnErase)
                     {
                         blnErase = daMain.DeleteDetails(boMain.TransHeadNumber);
-                        objErr = BLTransValidation.objErr;                    
+                        objErr = daMain.objErr;                    
                     }
 
                 }
