@@ -158,10 +158,8 @@ namespace Inventory.BLL
             {
                 if (blValidation.DeleteValidation(boMain))
                 {
-                    // The delete result is paired with the validation's error object, not the data
-                    // layer's.
                     blnErase = daCollection.DeleteDetails(boMain.TransHeadNumber);
-                    objErr = BLTransValidation.objErr;
+                    objErr = daCollection.objErr;
                 }
                 else
                 {
