@@ -234,7 +234,7 @@ namespace Inventory.BLL
                 {
                     blnSave = daTransDetail.DeleteDetails(boMain.TransHeadNumber);
 
-                    objErr = BLTransValidation.objErr;
+                    objErr = daTransDetail.objErr;
                 }
                 else
                 {
