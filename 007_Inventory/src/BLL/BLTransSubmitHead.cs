@@ -123,8 +123,7 @@ namespace Inventory.BLL
                     if (blnReturn)
                     {
                         blnReturn = objDAHead.DeleteDetails(boMain.TransHeadNumber);
-                        // objErr is taken from BLTransValidation here, not from objDAHead.
-                        objErr = BLTransValidation.objErr;
+                        objErr = objDAHead.objErr;
                     }
                 }
                 else
