@@ -162,6 +162,39 @@ namespace Enterprise.Tests
             Assert.Equal("1", blMember.NextMemberTypeWiseCode(new BOMstrMember { MemberTypeNumber = (int)boType.Number }));
         }
 
+        /// <summary>Member images: after New, Delete deletes no photo, though the screen had shown one.</summary>
+        [Fact]
+        public void DeleteAfterNewLeavesTheShownPhoto()
+        {
+            BOMstrMemberType boType = MemberType("IMG", 1);
+            BOMstrMember boMember = new BOMstrMember { Name = "Leela", Code = "I1", Status = 1, MemberTypeNumber = (int)boType.Number };
+            Assert.True(new BLMstrMember().SaveDetails(boMember), BLMstrMember.objErr.ErrorMessage);
+            MemoryStream mstPhoto = new MemoryStream();
+            new System.Drawing.Bitmap(4, 4).Save(mstPhoto, System.Drawing.Imaging.ImageFormat.Png);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            System.Windows.Forms.Timer tmrAnswer = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrAnswer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { lstDialogs.Add(f.Text); f.DialogResult = System.Windows.Forms.DialogResult.Yes; });
+            tmrAnswer.Start();
+            using (Member.UIL.frmMemberImages frmImages = new Member.UIL.frmMemberImages())
+            {
+                frmImages.Show();
+                ((MasterTools.UIL.CodeSearch)typeof(Member.UIL.frmMemberImages).GetField("txtMemberName", bflField).GetValue(frmImages)).NumberColumn = boMember.Number;
+                ((System.Windows.Forms.PictureBox)typeof(Member.UIL.frmMemberImages).GetField("picMember", bflField).GetValue(frmImages)).Image = System.Drawing.Image.FromStream(mstPhoto);
+                frmImages.txtTransRemarks.Text = "Photo";
+                frmImages.SaveDetails();
+                TransTools.BOL.BOImageTransaction boImage = (TransTools.BOL.BOImageTransaction)typeof(Member.UIL.frmMemberImages).GetField("boMain", bflField).GetValue(frmImages);
+                boImage.StreamKeyNumber = boMember.Number;
+                boImage.SerialNumber = 1;
+                frmImages.FindDetails();
+                frmImages.NewDetails();
+                frmImages.DeleteDetails();
+            }
+            tmrAnswer.Dispose();
+            Assert.Equal(new[] { "Delete" }, lstDialogs);
+            Assert.Equal(1, Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteScalarQuery("SELECT COUNT(*) FROM ImageTransaction WHERE TransKeyNumber = " + boMember.Number)));
+        }
+
         /// <summary>Member with family: family rows typed into the grid are saved with the member, and the grid has its new row again after New.</summary>
         [Fact]
         public void FamilyRowsTypedInTheGridAreSavedAndTheGridKeepsItsNewRow()
