@@ -341,7 +341,8 @@ namespace Enterprise.Tests
                 Assert.True(Convert.ToBoolean(dgvPrice["UpdatePrice", intRow].Value));
                 dgvPrice.CurrentCell = dgvPrice["UpdatePrice", intRow];
                 dgvPrice.BeginEdit(true);
-                dgvPrice.CurrentCell.Value = false;
+                ((System.Windows.Forms.IDataGridViewEditingCell)dgvPrice.CurrentCell).EditingCellFormattedValue = false;
+                dgvPrice.NotifyCurrentCellDirty(true);
                 dgvPrice.EndEdit();
                 Assert.False(Convert.ToBoolean(dgvPrice["UpdatePrice", intRow].Value));
             }

@@ -25,6 +25,7 @@ namespace Inventory.UIL
         {
             try
             {
+                GridCheckBoxCell.Attach(dgvItems);     // for Mono: 0/1 check boxes
                 Clear();
             }
             catch (Exception ex)
@@ -308,7 +309,7 @@ namespace Inventory.UIL
                 for (int i = 0; i < dgvItems.Rows.Count; i++)
                 {
                     // Any nonzero value counts as ticked and becomes 0. Only 0 becomes 1.
-                    bytValue = BasicTools.BLL.BLCommon.UnboxByte(dgvItems["GroupItem", i].Value);
+                    bytValue = BasicTools.BLL.BLCommon.UnboxByte(dtItemList.Rows[i]["GroupItem"]);
                     if (bytValue == 0)
                     {
                         bytValue = 1;

@@ -417,8 +417,10 @@ namespace Inventory.UIL
             // UpdatePrice
             // 
             this.UpdatePrice.DataPropertyName = "UpdatePrice";
+            this.UpdatePrice.FalseValue = "0";
             this.UpdatePrice.HeaderText = "Update";
             this.UpdatePrice.Name = "UpdatePrice";
+            this.UpdatePrice.TrueValue = "1";
             this.UpdatePrice.Width = 60;
             // 
             // frmPriceModification
@@ -480,6 +482,7 @@ namespace Inventory.UIL
         {
             try
             {
+                GridCheckBoxCell.Attach(dgvItemPrice);     // for Mono: 0/1 check boxes
                 cboGroupType.DataSource = new GeneralTools.BLL.BLGeneralOptions().EnumToDataTable(typeof(Inventory.BOL.eGroupType));
                 dgvItemPrice.Columns["RetailSalesPrice"].HeaderText = Inventory.BOL.BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption;
                 dgvItemPrice.Columns["MemberSalesPrice"].HeaderText = Inventory.BOL.BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCaption;
@@ -562,7 +565,7 @@ namespace Inventory.UIL
 
                 for (int i = 0; i < dgvItemPrice.Rows.Count; i++)
                 {
-                    if (BasicTools.BLL.BLCommon.UnboxByte(dgvItemPrice["UpdatePrice", i].Value) == (byte)1)
+                    if (BasicTools.BLL.BLCommon.UnboxByte(dtList.Rows[i]["UpdatePrice"]) == (byte)1)
                     {
                         boPrice = new Inventory.BOL.BOMstrItemPrice();
                         boPrice.EditMode = true;
