@@ -116,6 +116,51 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ChangeItemTaxRateLeavesTheRateOfAnItemUntickedByHand()
+        {
+            BOMstrItems boKept = NewItem("Ghee", "GHE");
+            boKept.ItemGroupNumber = 7;
+            boKept.GSTRate = 5;
+            BOMstrItems boChanged = NewItem("Honey", "HNY");
+            boChanged.ItemGroupNumber = 7;
+            boChanged.GSTRate = 5;
+            Assert.True(new BLMstrItems().SaveDetails(boKept), BLMaster.objErr.ErrorMessage);
+            Assert.True(new BLMstrItems().SaveDetails(boChanged), BLMaster.objErr.ErrorMessage);
+
+            System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            using (Inventory.UIL.frmChangeItemTaxRate frmRate = new Inventory.UIL.frmChangeItemTaxRate())
+            {
+                frmRate.Show();
+                System.Windows.Forms.Application.DoEvents();
+                T Field<T>(string strName) => (T)typeof(Inventory.UIL.frmChangeItemTaxRate).GetField(strName, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frmRate);
+                Field<UserControls.UIL.ComboControl>("cboGroupType").SelectedValue = (int)eGroupType.ItemGroup;
+                Field<MasterTools.UIL.TextMaster>("txtGroupElement").NumberColumn = 7;
+                frmRate.ShowDetails();
+                UserControls.UIL.DataGridControl dgvItems = Field<UserControls.UIL.DataGridControl>("dgvItems");
+                Assert.Equal(2, dgvItems.Rows.Count);
+
+                // Apply 18 to every listed item, untick Ghee's row by hand, move to Honey's row and save.
+                Field<UserControls.UIL.TextControl>("txtSalesRate").Text = "18";
+                Field<System.Windows.Forms.Button>("btnApply").PerformClick();
+                int intRow = dgvItems.Rows.Cast<System.Windows.Forms.DataGridViewRow>().First(r => Convert.ToString(r.Cells["ItemName"].Value) == "Ghee").Index;
+                dgvItems.CurrentCell = dgvItems["GroupItem", intRow];
+                dgvItems.BeginEdit(true);
+                ((System.Windows.Forms.IDataGridViewEditingCell)dgvItems.CurrentCell).EditingCellFormattedValue = false;
+                dgvItems.NotifyCurrentCellDirty(true);
+                dgvItems.EndEdit();
+                dgvItems.CurrentCell = dgvItems["ItemName", 1 - intRow];
+                frmRate.SaveDetails();
+                frmRate.Close();
+            }
+            tmrClose.Dispose();
+
+            Assert.Equal(5, new BLMstrItems().FindDetails(boKept.ItemNumber).GSTRate);
+            Assert.Equal(18, new BLMstrItems().FindDetails(boChanged.ItemNumber).GSTRate);
+        }
+
+        [Fact]
         public void ItemCodesAreEditedTogetherAndABlankItemCodeIsRefused()
         {
             BOMstrItems boItem = NewItem("Soap", "SOP");
@@ -273,6 +318,34 @@ namespace Enterprise.Tests
             tmrClose.Dispose();
             Assert.Equal("", strMessages);
             Assert.Equal(boHSN.Number, Convert.ToInt64(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT HSNNumber FROM MstrItems WHERE ItemNumber = " + boItem.ItemNumber).Rows[0][0]));
+        }
+
+        [Fact]
+        public void PriceModificationKeepsARowTheUserUntickedOutOfTheSave()
+        {
+            BOMstrItems boItem = NewItem("Ruler", "RULR");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            // The price type captions that the screen shows, as the program's start reads them.
+            BLConfigPriceTypes.PriceTypeObject(new BLConfigPriceTypes().FindPriceTypes());
+            using (Inventory.UIL.frmPriceModification frmPrice = new Inventory.UIL.frmPriceModification())
+            {
+                System.Windows.Forms.DataGridView dgvPrice = (System.Windows.Forms.DataGridView)frmPrice.Controls.Find("dgvItemPrice", true)[0];
+                frmPrice.Show();
+                frmPrice.ShowDetails();
+                int intRow = dgvPrice.Rows.Cast<System.Windows.Forms.DataGridViewRow>().First(r => Convert.ToInt64(((DataRowView)r.DataBoundItem)["ItemNumber"]) == boItem.ItemNumber).Index;
+                // A price typed into the row ticks it for the save; the user then unticks it.
+                dgvPrice.CurrentCell = dgvPrice["MaxRetailPrice", intRow];
+                dgvPrice.BeginEdit(true);
+                dgvPrice.CurrentCell.Value = 130;
+                dgvPrice.EndEdit();
+                Assert.True(Convert.ToBoolean(dgvPrice["UpdatePrice", intRow].Value));
+                dgvPrice.CurrentCell = dgvPrice["UpdatePrice", intRow];
+                dgvPrice.BeginEdit(true);
+                ((System.Windows.Forms.IDataGridViewEditingCell)dgvPrice.CurrentCell).EditingCellFormattedValue = false;
+                dgvPrice.NotifyCurrentCellDirty(true);
+                dgvPrice.EndEdit();
+                Assert.False(Convert.ToBoolean(dgvPrice["UpdatePrice", intRow].Value));
+            }
         }
     }
 }

@@ -219,10 +219,13 @@ namespace Enterprise.Tests
 
             using (CodeSearch csUnit = new CodeSearch { MasterDetail = new BOTestUnit() })
             {
+                string strSelected = null;
+                csUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
                 csUnit.CodeColumn = "KG";
                 Assert.True(csUnit.SearchMasterCode());
                 Assert.Equal(boUnit.Number, csUnit.NumberColumn);
                 Assert.Equal("Kilogram", csUnit.NameColumn);
+                Assert.Equal("Kilogram", strSelected);
 
                 csUnit.CodeColumn = "NONE";
                 Assert.False(csUnit.SearchMasterCode());
@@ -300,6 +303,72 @@ namespace Enterprise.Tests
             Assert.True(new BLMasterDetail().FindDetails_Code(boFound));
             Assert.Equal("Litre", boFound.Name);
             Assert.Equal(boSaved.Number, boFound.Number);
+        }
+
+        [Fact]
+        public void TheCodeBoxOnASalesTabCreatesAndSelectsANewMaster()
+        {
+            using (Form frmMain = new Form { IsMdiContainer = true })
+            {
+                // As the sales entry's salesman box: on a tab page of an MDI child window.
+                Form frmChild = new Form { MdiParent = frmMain };
+                TabControl tabHeader = new TabControl();
+                TabPage tabPageMain = new TabPage();
+                CodeSearch csUnit = new CodeSearch { MasterDetail = new BOTestUnit() };
+                tabPageMain.Controls.Add(csUnit);
+                tabHeader.TabPages.Add(tabPageMain);
+                frmChild.Controls.Add(tabHeader);
+                string strSelected = null;
+                csUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
+                DriveDialog<frmMasterDetails>(frmOpen =>
+                {
+                    frmOpen.Controls["txtName"].Text = "Gram";
+                    frmOpen.Controls["txtCode"].Text = "GM";
+                    frmOpen.SaveDetails();
+                    frmOpen.Close();
+                });
+
+                csUnit.CreateMasterEntry();
+
+                BOTestUnit boFound = new BOTestUnit { Code = "GM" };
+                Assert.True(new BLMasterDetail().FindDetails_Code(boFound));
+                Assert.Equal(boFound.Number, csUnit.NumberColumn);
+                Assert.Equal("GM", csUnit.CodeColumn);
+                Assert.Equal("Gram", strSelected);
+            }
+        }
+
+        [Fact]
+        public void TheMasterBoxOnATabPanelCreatesAndSelectsANewMaster()
+        {
+            using (Form frmHost = new Form())
+            {
+                // As the item screens' group boxes: on a panel of a tab page.
+                TabControl tabItems = new TabControl();
+                TabPage tabPageMain = new TabPage();
+                Panel panGroup = new Panel();
+                TextMaster txtUnit = new TextMaster { MasterDetail = new BOTestUnit() };
+                panGroup.Controls.Add(txtUnit);
+                tabPageMain.Controls.Add(panGroup);
+                tabItems.TabPages.Add(tabPageMain);
+                frmHost.Controls.Add(tabItems);
+                string strSelected = null;
+                txtUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
+                DriveDialog<frmMasterDetails>(frmOpen =>
+                {
+                    frmOpen.Controls["txtName"].Text = "Metre";
+                    frmOpen.Controls["txtCode"].Text = "MT";
+                    frmOpen.SaveDetails();
+                    frmOpen.Close();
+                });
+
+                txtUnit.CreateMaster();
+
+                BOTestUnit boFound = new BOTestUnit { Code = "MT" };
+                Assert.True(new BLMasterDetail().FindDetails_Code(boFound));
+                Assert.Equal(boFound.Number, txtUnit.NumberColumn);
+                Assert.Equal("Metre", strSelected);
+            }
         }
 
         [Fact]

@@ -61,10 +61,16 @@ namespace Enterprise.Tests
         public void EachMemberTypeNumbersItsMembersAfterItsOwnPrefix()
         {
             BOMstrMemberType boGeneral = new BOMstrMemberType { Code = "GEN", Name = "General", Status = 1, MemberCodePrefix = "G", MemberCodeNext = 1 };
-            BOMstrMemberType boLife = new BOMstrMemberType { Code = "LIF", Name = "Life", Status = 1, MemberCodePrefix = "L", MemberCodeNext = 1 };
+            BOMstrMemberType boLife = new BOMstrMemberType { Code = "LIF", Name = "Life", Status = 1, MemberCodePrefix = "L", MemberCodeNext = 1, SubscriptionAmount = 120.5 };
             Assert.True(new BLMstrMemberType().SaveDetails(boGeneral), BLMstrMemberType.objErr.ErrorMessage);
-            Assert.True(new BLMstrMemberType().SaveDetails(boLife), BLMstrMemberType.objErr.ErrorMessage);
+            // A fractional subscription is saved as typed also under a comma-decimal culture.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            bool blnSaved = new BLMstrMemberType().SaveDetails(boLife);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnSaved, BLMstrMemberType.objErr.ErrorMessage);
             Assert.Equal("L", new BLMstrMemberType().FindDetails(boLife.Number).MemberCodePrefix);
+            Assert.Equal(120.5, new BLMstrMemberType().FindDetails(boLife.Number).SubscriptionAmount);
             BLMstrMember blMember = new BLMstrMember();
 
             foreach (BOMstrMemberType boType in new[] { boGeneral, boLife })
@@ -154,6 +160,39 @@ namespace Enterprise.Tests
             Assert.False(blMember.SaveDetails(new BOMstrMember { Name = "Chandran", MemberTypeNumber = (int)boType.Number }));
             Assert.Equal("Code field can not be blank", BLMstrMember.objErr.ErrorMessage);
             Assert.Equal("1", blMember.NextMemberTypeWiseCode(new BOMstrMember { MemberTypeNumber = (int)boType.Number }));
+        }
+
+        /// <summary>Member images: after New, Delete deletes no photo, though the screen had shown one.</summary>
+        [Fact]
+        public void DeleteAfterNewLeavesTheShownPhoto()
+        {
+            BOMstrMemberType boType = MemberType("IMG", 1);
+            BOMstrMember boMember = new BOMstrMember { Name = "Leela", Code = "I1", Status = 1, MemberTypeNumber = (int)boType.Number };
+            Assert.True(new BLMstrMember().SaveDetails(boMember), BLMstrMember.objErr.ErrorMessage);
+            MemoryStream mstPhoto = new MemoryStream();
+            new System.Drawing.Bitmap(4, 4).Save(mstPhoto, System.Drawing.Imaging.ImageFormat.Png);
+            System.Reflection.BindingFlags bflField = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            System.Windows.Forms.Timer tmrAnswer = new System.Windows.Forms.Timer { Interval = 300 };
+            tmrAnswer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { lstDialogs.Add(f.Text); f.DialogResult = System.Windows.Forms.DialogResult.Yes; });
+            tmrAnswer.Start();
+            using (Member.UIL.frmMemberImages frmImages = new Member.UIL.frmMemberImages())
+            {
+                frmImages.Show();
+                ((MasterTools.UIL.CodeSearch)typeof(Member.UIL.frmMemberImages).GetField("txtMemberName", bflField).GetValue(frmImages)).NumberColumn = boMember.Number;
+                ((System.Windows.Forms.PictureBox)typeof(Member.UIL.frmMemberImages).GetField("picMember", bflField).GetValue(frmImages)).Image = System.Drawing.Image.FromStream(mstPhoto);
+                frmImages.txtTransRemarks.Text = "Photo";
+                frmImages.SaveDetails();
+                TransTools.BOL.BOImageTransaction boImage = (TransTools.BOL.BOImageTransaction)typeof(Member.UIL.frmMemberImages).GetField("boMain", bflField).GetValue(frmImages);
+                boImage.StreamKeyNumber = boMember.Number;
+                boImage.SerialNumber = 1;
+                frmImages.FindDetails();
+                frmImages.NewDetails();
+                frmImages.DeleteDetails();
+            }
+            tmrAnswer.Dispose();
+            Assert.Equal(new[] { "Delete" }, lstDialogs);
+            Assert.Equal(1, Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteScalarQuery("SELECT COUNT(*) FROM ImageTransaction WHERE TransKeyNumber = " + boMember.Number)));
         }
 
         /// <summary>Member with family: family rows typed into the grid are saved with the member, and the grid has its new row again after New.</summary>

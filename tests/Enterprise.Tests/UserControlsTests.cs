@@ -251,6 +251,8 @@ namespace Enterprise.Tests
                 lupLedger.NameColumn = "Bank Charges";
                 Raise(lupLedger.txtLookup, "OnValidating", e);
                 Assert.False(e.Cancel);
+                // A name typed in full, not picked from the list, takes its own number.
+                Assert.Equal(3L, lupLedger.NumberColumn);
                 e = new CancelEventArgs();
                 lupLedger.NameColumn = "Bank";
                 Raise(lupLedger.txtLookup, "OnValidating", e);
@@ -346,6 +348,29 @@ namespace Enterprise.Tests
             }
         }
         [Fact]
+        public void AKeyInAnEntryGridWithNoCurrentCellReachesTheForm()
+        {
+            // Purchase's item grid, cleared after a save, and its F9 (save) that the form takes through KeyPreview.
+            using (Form frmHost = new Form { KeyPreview = true })
+            {
+                Keys keyForm = Keys.None;
+                frmHost.KeyDown += (sender, e) => keyForm = e.KeyCode;
+                EntryGridControl egcItems = new EntryGridControl();
+                frmHost.Controls.Add(egcItems);
+                egcItems.GridColumns = new DGVColumn[] {
+                    new DGVColumn { Name = "Item", Title = "Item", Visible = true, Focus = true },
+                    new DGVColumn { Name = "Qty", Title = "Qty", Visible = true, Focus = true } };
+                frmHost.Show();
+                egcItems.ClearRows();
+                egcItems.dgcMain.Focus();
+                Application.DoEvents();
+                Message msgKey = Message.Create(egcItems.dgcMain.Handle, 0x100, (IntPtr)Keys.F9, IntPtr.Zero);
+                if (!egcItems.dgcMain.PreProcessMessage(ref msgKey))
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(egcItems.dgcMain, new object[] { msgKey });
+                Assert.Equal(Keys.F9, keyForm);
+            }
+        }
+        [Fact]
         public void ControlTestingFormOpensWithItsControls()
         {
             using (frmControlTesting frmTest = new frmControlTesting())
@@ -375,6 +400,26 @@ namespace Enterprise.Tests
                 Assert.Equal(lupLedger.txtLookup.Width, dgvLookup.Columns["NameColumn"].Width);
                 // Mono draws no text in a row lower than this (19 px font: 26 blank, 28 shown).
                 Assert.True(dgvLookup.Rows[0].Height >= dgvLookup.RowsDefaultCellStyle.Font.Height + 9);
+                frmHost.Close();
+            }
+        }
+        [Fact]
+        public void LedgerLookupTakesTheNumberOfTheNameTypedInFull()
+        {
+            using (Form frmHost = new Form())
+            {
+                // The Journal's ledger box: a ledger picked before, then another one's name typed in full.
+                MasterTools.UIL.LookupDropdown lupLedger = new MasterTools.UIL.LookupDropdown();
+                frmHost.Controls.Add(lupLedger);
+                lupLedger.LookupData = Lookup();
+                frmHost.Show();
+                lupLedger.NumberColumn = 1;
+                lupLedger.NameColumn = "Cash";
+                lupLedger.txtLookup.Text = "Bank Charges";
+                CancelEventArgs ceaLeave = new CancelEventArgs();
+                typeof(MasterTools.UIL.LookupDropdown).GetMethod("txtLookup_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lupLedger, new object[] { lupLedger.txtLookup, ceaLeave });
+                Assert.False(ceaLeave.Cancel);
+                Assert.Equal(3L, lupLedger.NumberColumn);
                 frmHost.Close();
             }
         }

@@ -25,6 +25,7 @@ namespace Inventory.UIL
         {
             try
             {
+                GridCheckBoxCell.Attach(dgvItems);     // for Mono: 0/1 check boxes
                 Clear();
             }
             catch (Exception ex)
@@ -308,7 +309,7 @@ namespace Inventory.UIL
                 for (int i = 0; i < dgvItems.Rows.Count; i++)
                 {
                     // Any nonzero value counts as ticked and becomes 0. Only 0 becomes 1.
-                    bytValue = BasicTools.BLL.BLCommon.UnboxByte(dgvItems["GroupItem", i].Value);
+                    bytValue = BasicTools.BLL.BLCommon.UnboxByte(dtItemList.Rows[i]["GroupItem"]);
                     if (bytValue == 0)
                     {
                         bytValue = 1;
@@ -333,9 +334,10 @@ namespace Inventory.UIL
         {
             try
             {
-                // Editing any cell ticks its row, so a hand-typed rate is included in the save
-                // without a separate tick.
-                dgvItems["GroupItem", e.RowIndex].Value = 1;
+                // Editing any cell other than the check box ticks its row, so a hand-typed rate is
+                // included in the save without a separate tick.
+                if (dgvItems.Columns[e.ColumnIndex].Name != "GroupItem")
+                    dgvItems["GroupItem", e.RowIndex].Value = 1;
 
             }
             catch (Exception)

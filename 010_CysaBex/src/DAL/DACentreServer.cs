@@ -578,9 +578,12 @@ namespace CysaBex.DAL
                         dtvTable = new DataView(dtTables, "TableName = '" + strTableName + "'", "", DataViewRowState.OriginalRows);
 
                         // Keeps ColumnName, ColumnType and ColumnSize, but CreateTable reads
-                        // COLUMN_NAME, DATA_TYPE and CHARACTER_MAXIMUM_LENGTH, so these names must
-                        // match.
+                        // COLUMN_NAME, DATA_TYPE and CHARACTER_MAXIMUM_LENGTH, so they are renamed to
+                        // those names.
                         dtTable = dtvTable.ToTable("TblCols", false, "ColumnName", "ColumnType", "ColumnSize");
+                        dtTable.Columns["ColumnName"].ColumnName = "COLUMN_NAME";
+                        dtTable.Columns["ColumnType"].ColumnName = "DATA_TYPE";
+                        dtTable.Columns["ColumnSize"].ColumnName = "CHARACTER_MAXIMUM_LENGTH";
                         CreateTable(strTableName, dtTable);
                     }
                 }
@@ -807,6 +810,7 @@ namespace CysaBex.DAL
                     case "TIMESTAMP":
                         strColType = "DateTime NULL ";
                         break;
+                    case "NUMERIC":
                     case "DECIMAL":
                     case "FLOAT":
                     case "REAL":
@@ -1048,17 +1052,24 @@ namespace CysaBex.DAL
                         }
 
                         // If no key column matches, the WHERE clause is "()" and the count fails,
-                        // returning 0, so the row is inserted anyway.
+                        // so the method returns false without inserting the row.
                         strSQL = "SELECT COUNT(" + strKeyField01 + ") AS RecCount ";
                         strSQL = strSQL + "FROM " + strTableName + " WHERE (" + strWhere + ")";
                         lngCount = ExecuteNonScalarQuery(strSQL);
+                        if (objErr.ErrorNumber != 0)
+                        {
+                            return false;
+                        }
 
                         // A row is inserted only when no row with the same key values exists, so
                         // reruns add no duplicates.
                         if (lngCount == 0)
                         {
                             strSQL = "INSERT INTO " + strTableName + "(" + strCols + ") VALUES (" + strValues + ")";
-                            ExecuteNonQuery(strSQL);
+                            if (!ExecuteNonQuery(strSQL))
+                            {
+                                return false;
+                            }
                         }
                     }
                 }

@@ -272,10 +272,17 @@ namespace UserControls.UIL
 							this.dgvTotal.Columns[num2].Visible = this.GridColumns[num2].Visible;
 							this.dgvTotal.Columns[num2].DefaultCellStyle.Alignment = this.GridColumns[num2].Align;
 							this.dgvTotal.Columns[num2].HeaderCell.Style.Alignment = this.GridColumns[num2].Align;
-							this.dgvTotal.Columns[num2].DisplayIndex = this.GridColumns[num2].Order;
 							this.dgcMain.Columns[num2].DataPropertyName = this.GridColumns[num2].Binding;
 						}
 						num2++;
+					}
+					// Display order is set once every footer column has been added, as in the main grid.
+					for (num2 = 0; num2 < num; num2++)
+					{
+						if (this.GridColumns[num2] != null)
+						{
+							this.dgvTotal.Columns[num2].DisplayIndex = this.GridColumns[num2].Order;
+						}
 					}
 					// This is a header-only height; ShowScrollbar below resizes it to 30 or 50.
 					this.dgvTotal.Height = this.dgvTotal.ColumnHeadersHeight;
@@ -418,7 +425,7 @@ namespace UserControls.UIL
 			{
 				// This is the same guard as in the footer handler, so a scroll in either grid
 				// moves the other exactly once.
-				if (!this.blnScrolling)
+				if (!this.blnScrolling && e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
 				{
 					this.blnScrolling = true;
 					this.dgvTotal.HorizontalScrollingOffset = e.NewValue;
@@ -956,9 +963,8 @@ namespace UserControls.UIL
 			{
 				if (this.dgcMain.CurrentCell == null)
 				{
-					// With no current cell, every command key is reported as handled and never
-					// reaches the base.
-					return true;
+					// With no current cell, every command key goes straight to the base.
+					return base.ProcessCmdKey(ref msg, keyData);
 				}
 				if (Enumerable.Count<DGVColumn>(this.dgcMain.GridColumns) > this.dgcMain.CurrentCell.ColumnIndex && this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].HasLookup && this.searchDrop != null)
 				{

@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -108,6 +109,10 @@ namespace UserControls.UIL
         {
             try
             {
+                if (this.dgcMain.DataSource != null)
+                {
+                    this.dgcMain.DataSource = null;
+                }
                 this.dgcMain.Rows.Clear();
                 this.dgvTotal.Rows.Clear();
             }
@@ -172,16 +177,23 @@ namespace UserControls.UIL
                         dgvTotal.Columns[intCtr].Visible = GridColumns[intCtr].Visible;
                         dgvTotal.Columns[intCtr].DefaultCellStyle.Alignment = GridColumns[intCtr].Align;
                         dgvTotal.Columns[intCtr].HeaderCell.Style.Alignment = GridColumns[intCtr].Align;
-                        dgvTotal.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
 
                         dgvHeader.Columns.Add(GridColumns[intCtr].Name, GridColumns[intCtr].Title);
                         dgvHeader.Columns[intCtr].ReadOnly = false;
                         dgvHeader.Columns[intCtr].Width = Math.Max(GridColumns[intCtr].Width, dgvHeader.Columns[intCtr].MinimumWidth);
                         dgvHeader.Columns[intCtr].Visible = GridColumns[intCtr].Visible;
                         dgvHeader.Columns[intCtr].DefaultCellStyle.Alignment = GridColumns[intCtr].Align;
-                        dgvHeader.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
 
                         dgcMain.Columns[intCtr].DataPropertyName = GridColumns[intCtr].Binding;
+                    }
+                }
+                // Display order is set once every column has been added, as in the main grid.
+                for (intCtr = 0; intCtr < intColumn; intCtr++)
+                {
+                    if (GridColumns[intCtr] != null)
+                    {
+                        dgvTotal.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
+                        dgvHeader.Columns[intCtr].DisplayIndex = GridColumns[intCtr].Order;
                     }
                 }
                 dgvHeader.Rows.Clear();
@@ -518,7 +530,7 @@ namespace UserControls.UIL
                             else
                             {
                                 decFilterString = BLCommon.UnboxDouble(dgvHeader.Rows[0].Cells[c].Value);
-                                dvFilter.RowFilter = dgcMain.Columns[c].Name + " = " + decFilterString;
+                                dvFilter.RowFilter = dgcMain.Columns[c].Name + " = " + decFilterString.ToString(CultureInfo.InvariantCulture);
                             }
 
                         }
