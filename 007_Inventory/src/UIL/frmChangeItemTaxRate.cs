@@ -309,7 +309,7 @@ namespace Inventory.UIL
                 for (int i = 0; i < dgvItems.Rows.Count; i++)
                 {
                     // Any nonzero value counts as ticked and becomes 0. Only 0 becomes 1.
-                    bytValue = BasicTools.BLL.BLCommon.UnboxByte(dtItemList.Rows[i]["GroupItem"]);
+                    bytValue = BasicTools.BLL.BLCommon.UnboxByte(((DataRowView)dgvItems.Rows[i].DataBoundItem)["GroupItem"]);
                     if (bytValue == 0)
                     {
                         bytValue = 1;
