@@ -23,7 +23,7 @@ namespace Enterprise.Tests
     [Collection("TransToolsScreens")]
     public class TransToolsReportTests
     {
-        class BLLedgerReport : BLReportGeneral
+        internal class BLLedgerReport : BLReportGeneral
         {
             public BOReportBasic boAsked;
 

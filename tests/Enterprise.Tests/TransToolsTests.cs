@@ -229,34 +229,13 @@ namespace Enterprise.Tests
             Assert.Equal(15, boFound.TransTypeLockDays);
         }
 
-        class BLDrillReport : BLReportGeneral
+        /// <summary>The ledger report of the report screen tests, under privilege 640.</summary>
+        class BLDrillReport : TransToolsReportTests.BLLedgerReport
         {
-            public BOReportBasic boAsked;
-
             public override bool ReportInitialize(BOReportBasic boRptBasic)
             {
-                boRptBasic.ReportName = "Ledger Details";
-                boRptBasic.ReportStartDate = new DateTime(2024, 4, 1);
-                boRptBasic.ReportStopDate = new DateTime(2025, 3, 31);
                 boRptBasic.PrivilegeNumber = 640;
-                return true;
-            }
-
-            public override BOColumnSettings ColumnSettings(int intReport)
-            {
-                string[,] strColumns = { { "LedgerName", "1", "Ledger", "200", "", "", "" }, { "TransactionAmount", "2", "Amount", "100", "1", "1", "1" } };
-                return new BOColumnSettings { grdColsReport = CreateReportColumns(strColumns, 2), TotalCaption = 1 };
-            }
-
-            public override DataTable ShowReport(BOReportBasic boRptBasic)
-            {
-                boAsked = boRptBasic;
-                DataTable dtbl = new DataTable();
-                dtbl.Columns.Add("LedgerName");
-                dtbl.Columns.Add("TransactionAmount", typeof(double));
-                dtbl.Rows.Add("Cash", 1250.5);
-                dtbl.Rows.Add("Bank", 300);
-                return dtbl;
+                return base.ReportInitialize(boRptBasic);
             }
         }
 
