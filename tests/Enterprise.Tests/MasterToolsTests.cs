@@ -158,6 +158,18 @@ namespace Enterprise.Tests
             dbMaster.Connect();
         }
 
+        /// <summary>Types a name and code into the master dialog when it opens, and saves and closes it.</summary>
+        static void SaveInTheMasterDialog(string strName, string strCode)
+        {
+            DriveDialog<frmMasterDetails>(frmOpen =>
+            {
+                frmOpen.Controls["txtName"].Text = strName;
+                frmOpen.Controls["txtCode"].Text = strCode;
+                frmOpen.SaveDetails();
+                frmOpen.Close();
+            });
+        }
+
         /// <summary>
         /// Works the next modal dialog of type T once it shows. When the dialog does not show, or
         /// the work stops on a message box, everything open is closed after ten seconds so that a
@@ -288,13 +300,7 @@ namespace Enterprise.Tests
         public void TheCreateScreenSavesANewMaster()
         {
             BOTestUnit boUnit = new BOTestUnit();
-            DriveDialog<frmMasterDetails>(frmOpen =>
-            {
-                frmOpen.Controls["txtName"].Text = "Litre";
-                frmOpen.Controls["txtCode"].Text = "LT";
-                frmOpen.SaveDetails();
-                frmOpen.Close();
-            });
+            SaveInTheMasterDialog("Litre", "LT");
 
             BOMasterBasic boSaved = EAMasterBasic.CreateMasterDetails(null, boUnit);
 
@@ -320,13 +326,7 @@ namespace Enterprise.Tests
                 frmChild.Controls.Add(tabHeader);
                 string strSelected = null;
                 csUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
-                DriveDialog<frmMasterDetails>(frmOpen =>
-                {
-                    frmOpen.Controls["txtName"].Text = "Gram";
-                    frmOpen.Controls["txtCode"].Text = "GM";
-                    frmOpen.SaveDetails();
-                    frmOpen.Close();
-                });
+                SaveInTheMasterDialog("Gram", "GM");
 
                 csUnit.CreateMasterEntry();
 
@@ -354,13 +354,7 @@ namespace Enterprise.Tests
                 frmHost.Controls.Add(tabItems);
                 string strSelected = null;
                 txtUnit.ItemSelected += (sender, e) => strSelected = e.ItemName;
-                DriveDialog<frmMasterDetails>(frmOpen =>
-                {
-                    frmOpen.Controls["txtName"].Text = "Metre";
-                    frmOpen.Controls["txtCode"].Text = "MT";
-                    frmOpen.SaveDetails();
-                    frmOpen.Close();
-                });
+                SaveInTheMasterDialog("Metre", "MT");
 
                 txtUnit.CreateMaster();
 
@@ -375,13 +369,7 @@ namespace Enterprise.Tests
         public void TheStateCodeMasterStoresTheCodeThatTheStateListsShow()
         {
             BLDataAccess.ExecuteNonQuery("CREATE TABLE MstrStateCode (StateNumber tinyint, StateName varchar(250), StateStatus tinyint, StateCode varchar(250), StateRemarks varchar(150), StateOrder int, StateType varchar(250))");
-            DriveDialog<frmMasterDetails>(frmOpen =>
-            {
-                frmOpen.Controls["txtName"].Text = "Kerala";
-                frmOpen.Controls["txtCode"].Text = "32";
-                frmOpen.SaveDetails();
-                frmOpen.Close();
-            });
+            SaveInTheMasterDialog("Kerala", "32");
 
             Inventory.EAL.EAInventory.CreateMasterBasic(12);
 
