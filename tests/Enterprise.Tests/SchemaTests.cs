@@ -165,7 +165,7 @@ namespace Enterprise.Tests
             Accounts.BOL.BOMstrLedger boRavi = new Accounts.BOL.BOMstrLedger { Code = "RAVI28", Name = "Ravi 28", Status = 1, LedgerGroupNumber = (int)Accounts.BOL.eAccGroups.Debtors, OpeningType = "", OpeningBalance = 0 };
             Assert.True(new Accounts.BLL.BLMstrLedger().SaveDetails(boRavi), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
             Accounts.BLL.BLTransLedgerMain blJournal = new Accounts.BLL.BLTransLedgerMain((int)Accounts.BOL.eAccTransTypes.JournalEntry);
-            Accounts.BOL.BOTransLedgerMain boJournal = new Accounts.BOL.BOTransLedgerMain((int)Accounts.BOL.eAccTransTypes.JournalEntry) { YearNumber = 1, SeriesNumber = 1, LedgerNumberBook = (int)Accounts.BOL.eAccLedgers.Sales, LedgerNumberHead = boRavi.Number, TransactionAmount = 800, TransactionRemarks = "Issue 28", TransactionDate = "'10/Apr/2026'", ReconcileDate = "'10/Apr/2026'" };
+            Accounts.BOL.BOTransLedgerMain boJournal = new Accounts.BOL.BOTransLedgerMain((int)Accounts.BOL.eAccTransTypes.JournalEntry) { YearNumber = 1, SeriesNumber = 1, LedgerNumberBook = (int)Accounts.BOL.eAccLedgers.Sales, LedgerNumberHead = boRavi.Number, TransactionAmount = 800, TransactionRemarks = "Credit sale", TransactionDate = "'10/Apr/2026'", ReconcileDate = "'10/Apr/2026'" };
             boJournal.TransHeadNumber = blJournal.NextKeyNumber(boJournal);
             boJournal.TransactionNumber = blJournal.NextTransNumber(boJournal);
             Assert.True(blJournal.SaveDetails(boJournal), blJournal.objErr.ErrorMessage);
