@@ -26,7 +26,7 @@ namespace Inventory.DAL
         {
             // Starts false so a failed validation returns false without calling either insert or
             // edit.
-            bool flag = false;
+            bool blnSaved = false;
 
             try
             {
@@ -35,12 +35,12 @@ namespace Inventory.DAL
                 {
                     //Check whether adding or editing mode
                     if (boMain.EditMode)
-                        flag = this.EditDetails(boMain);
+                        blnSaved = this.EditDetails(boMain);
                     else
-                        flag = this.InsertDetails(boMain);
+                        blnSaved = this.InsertDetails(boMain);
                 }
 
-                return flag;
+                return blnSaved;
             }
             catch (Exception ex)
             {
@@ -58,7 +58,7 @@ namespace Inventory.DAL
         public bool InsertDetails(BOTransStockHead boMain)
         {
             string strSQL = "";
-            bool flag = false;
+            bool blnInserted = false;
             string strTableName = "";
 
             try
@@ -95,18 +95,18 @@ namespace Inventory.DAL
 
                 //Check the query execution status
                 
-                flag = BLDataAccess.ExecuteNonQuery(strSQL);
+                blnInserted = BLDataAccess.ExecuteNonQuery(strSQL);
                 // The data access error object replaces this class's error object, so a failed
                 // insert shows the database message.
                 this.objErr = BLDataAccess.objErr;
                 // The transaction number counter only advances after the head row is really
                 // written, so a failed insert does not use up a number.
-                if (flag)
+                if (blnInserted)
                     this.UpdateTransNumber(boMain);
 
                 // Only the head row is written here; detail, stock and account rows are saved
                 // elsewhere.
-                return flag;
+                return blnInserted;
             }
             catch (Exception ex)
             {
@@ -122,7 +122,7 @@ namespace Inventory.DAL
         public bool EditDetails(BOTransStockHead boMain)
         {
             string strSQL = "";
-            bool flag = false;
+            bool blnUpdated = false;
             string strTableName = "";
 
             try
@@ -145,12 +145,12 @@ namespace Inventory.DAL
                          "WHERE (TransHeadNumber = " + boMain.TransHeadNumber + ")";
 
                 //Check the query execution status
-                flag = BLDataAccess.ExecuteNonQuery(strSQL);
+                blnUpdated = BLDataAccess.ExecuteNonQuery(strSQL);
                 // The database error replaces any earlier error so the caller sees why the update
                 // failed.
                 this.objErr = BLDataAccess.objErr;
 
-                return flag;
+                return blnUpdated;
             }
             catch (Exception ex)
             {
@@ -203,7 +203,7 @@ namespace Inventory.DAL
         /// <returns>True if the document is identified and loaded, false if there is some error in loading</returns>
         public bool FindDetails(BOTransStockHead boMain)
         {
-            bool flag = false;
+            bool blnFound = false;
             DataTable tabSet = new DataTable();
 
             try
@@ -217,7 +217,7 @@ namespace Inventory.DAL
                 if (tabSet.Rows.Count != 0)
                 {
                     //Change the search status and assign the head number
-                    flag = true;
+                    blnFound = true;
                     // EditMode true makes the next SaveDetails call update this row rather than
                     // insert a new one.
                     boMain.EditMode = true;
@@ -235,7 +235,7 @@ namespace Inventory.DAL
                     boMain.TransactionRemarks = BLCommon.UnboxString(tabSet.Rows[0]["TransactionRemarks"], 250).Trim();
                 }
 
-                return flag;
+                return blnFound;
             }
             catch (Exception ex)
             {
@@ -593,7 +593,7 @@ namespace Inventory.DAL
         public bool DeleteDetails(BOTransMaster boTrnMaster)
         {
             string strSQL = "";
-            bool flag = false;
+            bool blnDeleted = false;
             string strTableName = "";
             string strDetails = "";
 
@@ -624,25 +624,25 @@ namespace Inventory.DAL
                              "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
                     // The result of each early delete is overwritten by the next; only the detail
                     // delete decides the return value.
-                    flag = BLDataAccess.ExecuteNonQuery(strSQL);                    
+                    blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);                    
                 }
 
                 //Delete from timely account voucher 
 
                 strSQL = "DELETE FROM AccTransaction " +
                          "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                flag = BLDataAccess.ExecuteNonQuery(strSQL);                    
+                blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);                    
                 
                 //Delete the head table row
                 strSQL = "DELETE FROM " + strTableName + " WHERE (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                flag = BLDataAccess.ExecuteNonQuery(strSQL);
+                blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);
                 // The error object is copied after each of the last two deletes, so a head delete
                 // error is lost if the detail delete succeeds.
                 this.objErr = BLDataAccess.objErr;
 
                 //Drop the details
                 strSQL = "DELETE FROM " + strDetails + " WHERE (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                flag = BLDataAccess.ExecuteNonQuery(strSQL);
+                blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);
                 this.objErr = BLDataAccess.objErr;
 
                 //Reset the transaction numbers
@@ -650,7 +650,7 @@ namespace Inventory.DAL
 
                 // True only says the last delete ran; the earlier deletes are not part of the
                 // result.
-                return flag;
+                return blnDeleted;
             }
             catch (Exception ex)
             {
@@ -667,7 +667,7 @@ namespace Inventory.DAL
         public bool SaveValidation(BOTransStockHead boTrans)
         {
             // Edits are always valid here; only new documents are checked.
-            bool flag = true;
+            bool blnValid = true;
             DATransValidation dav = new DATransValidation();
 
             try
@@ -679,10 +679,10 @@ namespace Inventory.DAL
                     // duplicate check, so the number the user typed is replaced.
                     boTrans.TransactionNumber = this.NextTransNumber(boTrans);
                     //Check for transaction number duplication
-                    flag = dav.CheckNumberDuplication(boTrans);
+                    blnValid = dav.CheckNumberDuplication(boTrans);
                 }
 
-                return flag;
+                return blnValid;
             }
             catch (Exception ex)
             {
@@ -750,17 +750,17 @@ namespace Inventory.DAL
                 switch (intTransTypeNumber)
                 {
                     //Inventory
-                    case 107:
+                    case (int)eTransTypes.PhysicalStock:
                         return new BOTransPhysicalStockHead();
-                    case 108:
+                    case (int)eTransTypes.StockAdjust:
                         return new BOTransStockAdjustHead();
-                    case 109:
+                    case (int)eTransTypes.StockConvertion:
                     // Types 109, 110 and 111 all use the conversion object, which keeps its own
                     // type number.
-                    case 110:
-                    case 111:
+                    case (int)eTransTypes.Production:
+                    case (int)eTransTypes.Consumption:
                         return new BOTransStockConversion();
-                    case 112:
+                    case (int)eTransTypes.DamageStock:
                         return new BOTransDamageStockHead();
                     
                     default: return null;
