@@ -98,22 +98,22 @@ namespace Inventory.DAL
                 strSQL = "DELETE FROM TransCardPayment ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 strSQL = "DELETE FROM TransItemExpense ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 strSQL = "DELETE FROM AccTransaction ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 strSQL = "DELETE FROM TransItemStock ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 // Only the direct base type is compared. A class two levels below
                 // BOTransPurchaseGroupHead or BOTransSalesGroupHead, or one of those classes
@@ -123,14 +123,14 @@ namespace Inventory.DAL
                     strSQL = "DELETE FROM TransPurchaseGroupDetails ";
                     strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                     strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                    blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                    blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
                 }
                 else if (boTrnMaster.GetType().BaseType == typeof(BOTransSalesGroupHead))
                 {
                     strSQL = "DELETE FROM TransSalesGroupDetails ";
                     strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                     strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                    blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                    blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
                 }
 
 
@@ -142,7 +142,7 @@ namespace Inventory.DAL
                 // Only the result of this last statement decides the return value. The earlier
                 // deletes overwrite blnRetValue, so a bill with no payments, expenses or stock
                 // rows still reports success when its head row is removed.
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
                 objErr = BLDataAccess.objErr;
 
                 // The transaction number is reset only after the head row is deleted. An exception
