@@ -719,8 +719,8 @@ namespace Inventory.DAL
             {
                 strSQLCommand = "SELECT OptionValueOthers ";
                 strSQLCommand = strSQLCommand + "FROM ConfigOptionValues ";
-                strSQLCommand = strSQLCommand + "WHERE (OptionNumber = " + 76 + ") ";
-                strSQLCommand = strSQLCommand + "AND (TransTypeNumber = " + 102 + ") ";
+                strSQLCommand = strSQLCommand + "WHERE (OptionNumber = " + (int)eInvOptions.AmountDecimalPoints + ") ";
+                strSQLCommand = strSQLCommand + "AND (TransTypeNumber = " + (int)eTransTypes.Sales + ") ";
                 dtbSearch = BLDataAccess.ExecuteDataQuery(strSQLCommand);
 
                 // This is the fallback precision when ConfigOptionValues has no matching row.
