@@ -104,8 +104,7 @@ namespace Inventory.DAL
         public bool WriteMasterLedgers(DataTable dtItems)
         {
             long numberOfRecordsInDt = 0;
-            long intKey = 0;
-            DataTable dtNextCode = new DataTable();
+            long lngLedgerNumber = 0;
             Accounts.BOL.BOMstrLedgerDetails boMasterLedger;
             Accounts.BLL.BLMstrLedgerDetails blMasterLedger = new Accounts.BLL.BLMstrLedgerDetails();
 
@@ -117,7 +116,7 @@ namespace Inventory.DAL
                 {
                     // One source LedgerNumber is used for the inner ledger key, the detail key and
                     // Number, so all three stay equal for an imported ledger.
-                    intKey = BasicTools.BLL.BLCommon.UnboxLongInt(dtItems.Rows[i]["LedgerNumber"]);
+                    lngLedgerNumber = BasicTools.BLL.BLCommon.UnboxLongInt(dtItems.Rows[i]["LedgerNumber"]);
 
                     boMasterLedger = new Accounts.BOL.BOMstrLedgerDetails();
 
@@ -126,14 +125,14 @@ namespace Inventory.DAL
                     // Both the inner ledger object and the detail object carry the DataImport
                     // flag.
                     boMasterLedger.boLedger.DataImport = true;
-                    boMasterLedger.boLedger.KeyValue = intKey;
+                    boMasterLedger.boLedger.KeyValue = lngLedgerNumber;
                     boMasterLedger.boLedger.Code = BasicTools.BLL.BLCommon.UnboxString(dtItems.Rows[i]["LedgerCode"], 250);
                     boMasterLedger.boLedger.Name = BasicTools.BLL.BLCommon.UnboxString(dtItems.Rows[i]["LedgerName"], 250);
                     boMasterLedger.boLedger.Remarks = BasicTools.BLL.BLCommon.UnboxString(dtItems.Rows[i]["LedgerRemarks"], 250);
                     boMasterLedger.boLedger.LedgerGroupNumber = BasicTools.BLL.BLCommon.UnboxInteger(dtItems.Rows[i]["LedgerGroupNumber"]);
                     boMasterLedger.DataImport = true;
-                    boMasterLedger.KeyValue = intKey;
-                    boMasterLedger.Number = intKey;
+                    boMasterLedger.KeyValue = lngLedgerNumber;
+                    boMasterLedger.Number = lngLedgerNumber;
 
                     boMasterLedger.HouseName = BasicTools.BLL.BLCommon.UnboxString(dtItems.Rows[i]["HouseName"], 250);
                     boMasterLedger.LedgerPlace = BasicTools.BLL.BLCommon.UnboxString(dtItems.Rows[i]["LedgerPlace"], 250);
@@ -194,7 +193,6 @@ namespace Inventory.DAL
         {           
             int intRowMax = 0;
             bool blnShowProgress = false;
-            DataTable dtNextCode = new DataTable();
             BOTransSalesGroupHead boTransSalesHead;            
             DataTable dtTrsDetail = new DataTable();
             BOTransSalesGroupDetails boTransSalesDetail;
@@ -426,7 +424,6 @@ namespace Inventory.DAL
             
             int intRowMax = 0;
             bool blnShowProgress = false;
-            DataTable dtNextCode = new DataTable();
             BOTransPurchaseGroupHead boTransPurchaseHead;
             DataTable dtTrsDetail = new DataTable();
             BOTransPurchGroupDetails boTransPurchaseDetail;
