@@ -46,16 +46,14 @@ namespace Inventory.DAL
             // that finds a row. Only one message is reported at a time, so a sheet with several
             // kinds of fault needs several passes.
             string strSql = "";
-            long intTemp = 0;
+            long lngItemCount = 0;
             try
             {
                 strSql = "SELECT COUNT(ItemCode) AS ItemCount ";
                 strSql += "FROM ExcelPriceUpdation ";
                 strSql += "WHERE (MaxRetailPrice = 0) AND (RetailSalesPrice = 0) AND (DealerSalesPrice = 0) AND (MemberSalesPrice = 0) AND (BranchSalesPrice = 0) AND (MinOperatingPrice = 0) AND (ItemCostPrice = 0)";
-                // The name suggests otherwise, but the returned value is used as a count of
-                // matching rows.
-                intTemp = BLDataAccess.ExecuteNonScalarQuery(strSql);
-                if (intTemp > 0)
+                lngItemCount = BLDataAccess.ExecuteNonScalarQuery(strSql);
+                if (lngItemCount > 0)
                 {
                     objErr.SetError(1, "ValidateMasterPrice", "Entire prices of an item can not be zero");
                     return false;
@@ -68,8 +66,8 @@ namespace Inventory.DAL
                 strSql += "FROM ExcelPriceUpdation ";
                 strSql += "WHERE (MaxRetailPrice > 0) ";
                 strSql += "AND ((MaxRetailPrice < RetailSalesPrice AND RetailSalesPrice <> 0) OR (MaxRetailPrice < DealerSalesPrice AND DealerSalesPrice <> 0) OR (MaxRetailPrice < MemberSalesPrice AND MemberSalesPrice <> 0) OR (MaxRetailPrice < BranchSalesPrice AND BranchSalesPrice <> 0) OR (MaxRetailPrice < MinOperatingPrice AND MinOperatingPrice <> 0)) ";
-                intTemp = BLDataAccess.ExecuteNonScalarQuery(strSql);
-                if (intTemp > 0)
+                lngItemCount = BLDataAccess.ExecuteNonScalarQuery(strSql);
+                if (lngItemCount > 0)
                 {
                     objErr.SetError(1, "ValidateMasterPrice", "If Max Retail Price is specified,\nAll Sales Prices should be less than maximum (MRP) price");
                     return false;
@@ -82,8 +80,8 @@ namespace Inventory.DAL
                 // because the test is a strict greater-than.
                 strSql += "WHERE (ItemCostPrice > 0) AND ";
                 strSql += "((ItemCostPrice > MaxRetailPrice AND MaxRetailPrice <> 0) OR (ItemCostPrice > RetailSalesPrice AND RetailSalesPrice <> 0) OR (ItemCostPrice > MemberSalesPrice AND MemberSalesPrice <> 0) OR (ItemCostPrice > DealerSalesPrice AND DealerSalesPrice <> 0) OR (ItemCostPrice > BranchSalesPrice AND BranchSalesPrice <> 0) OR (ItemCostPrice > MinOperatingPrice AND MinOperatingPrice <> 0))";
-                intTemp = BLDataAccess.ExecuteNonScalarQuery(strSql);
-                if (intTemp > 0)
+                lngItemCount = BLDataAccess.ExecuteNonScalarQuery(strSql);
+                if (lngItemCount > 0)
                 {
                     objErr.SetError(1, "ValidateMasterPrice", "If Cost Price is specified,\nSpecified Sales Prices should be greater than Cost price");
                     return false;
@@ -96,8 +94,8 @@ namespace Inventory.DAL
                 // above, so an MOP above MRP is reported by the MRP message first.
                 strSql += "WHERE (MinOperatingPrice > 0) AND ";
                 strSql += "((MinOperatingPrice > RetailSalesPrice AND RetailSalesPrice <> 0) OR (MinOperatingPrice > DealerSalesPrice AND DealerSalesPrice <> 0) OR (MinOperatingPrice > MemberSalesPrice AND MemberSalesPrice <> 0) OR (MinOperatingPrice > BranchSalesPrice AND BranchSalesPrice <> 0) OR (MinOperatingPrice > MaxRetailPrice AND MaxRetailPrice <> 0)) ";
-                intTemp = BLDataAccess.ExecuteNonScalarQuery(strSql);
-                if (intTemp > 0)
+                lngItemCount = BLDataAccess.ExecuteNonScalarQuery(strSql);
+                if (lngItemCount > 0)
                 {
                     objErr.SetError(1, "ValidateMasterPrice", "If Min Operating Price is specified,\nAll Sales Prices should be greater than minimum (MOP) price");
                     return false;
@@ -487,14 +485,14 @@ namespace Inventory.DAL
             string strSql = "";
             bool blnSaved = false;
             double dblDiscRateMaxPrice = 0, dblDiscRateRetail = 0, dblDiscRateMember = 0, dblDiscRateDealer = 0, dblDiscRateBranch = 0, dblDiscRateMinPrice = 0;
-            long intItemNo = 0;
+            long lngItemNumber = 0;
             DataTable dtPrice = new DataTable();
 
             try
             {
                 for (int intCtrI = 0; intCtrI < dtItemPrice.Rows.Count; intCtrI++)
                 {
-                    intItemNo = dtItemPrice.Rows[intCtrI]["ItemNumber"].UnboxLongInt();
+                    lngItemNumber = dtItemPrice.Rows[intCtrI]["ItemNumber"].UnboxLongInt();
                     dblDiscRateMaxPrice = dtItemPrice.Rows[intCtrI]["DiscRateMaxPrice"].UnboxDouble();
                     dblDiscRateRetail = dtItemPrice.Rows[intCtrI]["DiscRateRetail"].UnboxDouble();
                     dblDiscRateMember = dtItemPrice.Rows[intCtrI]["DiscRateMember"].UnboxDouble();
@@ -504,18 +502,18 @@ namespace Inventory.DAL
 
                     strSql = "SELECT ItemNumber, DiscRateMaxPrice, DiscRateRetail, DiscRateMember, DiscRateDealer, DiscRateBranch, DiscRateMinPrice ";
                     strSql += "FROM MstrItemRates ";
-                    strSql += "WHERE (ItemNumber = " + intItemNo + ")";
+                    strSql += "WHERE (ItemNumber = " + lngItemNumber + ")";
                     dtPrice = BLDataAccess.ExecuteDataQuery(strSql);
 
                     if (dtPrice.Rows.Count > 0)
                     {
                         strSql = "UPDATE MstrItemRates SET DiscRateMaxPrice = " + dblDiscRateMaxPrice + ", DiscRateRetail = " + dblDiscRateRetail + ", DiscRateMember = " + dblDiscRateMember + ", DiscRateDealer = " + dblDiscRateDealer + ", DiscRateBranch = " + dblDiscRateBranch + ", DiscRateMinPrice = " + dblDiscRateMinPrice + " ";
-                        strSql += "WHERE (ItemNumber = " + intItemNo + ")";                        
+                        strSql += "WHERE (ItemNumber = " + lngItemNumber + ")";                        
                     }
                     else
                     {
                         strSql = "INSERT INTO MstrItemRates (ItemNumber, DiscRateMaxPrice, DiscRateRetail, DiscRateMember, DiscRateDealer, DiscRateBranch, DiscRateMinPrice) ";
-                        strSql += "VALUES (" + intItemNo + ", " + dblDiscRateMaxPrice + ", " + dblDiscRateRetail + ", " + dblDiscRateMember + ", " + dblDiscRateDealer + ", " + dblDiscRateBranch + ", " + dblDiscRateMinPrice + ")";
+                        strSql += "VALUES (" + lngItemNumber + ", " + dblDiscRateMaxPrice + ", " + dblDiscRateRetail + ", " + dblDiscRateMember + ", " + dblDiscRateDealer + ", " + dblDiscRateBranch + ", " + dblDiscRateMinPrice + ")";
                     }
 
                     blnSaved = BLDataAccess.ExecuteNonQuery(strSql);
