@@ -242,7 +242,7 @@ namespace Inventory.DAL
             DataTable dtTable = new DataTable();
             FileStream fStream;
             string strFileName = "";
-            string ItemCode = "";
+            string strDuplicateLine = "";
 
             string newLine = Environment.NewLine;
 
@@ -269,9 +269,9 @@ namespace Inventory.DAL
                     sWriter.Write("----------------------" + newLine);
                     for (int i = 0; i < dtTable.Rows.Count; i++)
                     {
-                        ItemCode = BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerCode"], 250);
-                        ItemCode += " (" + BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerCount"], 250) + ")";
-                        sWriter.Write(ItemCode + newLine);
+                        strDuplicateLine = BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerCode"], 250);
+                        strDuplicateLine += " (" + BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerCount"], 250) + ")";
+                        sWriter.Write(strDuplicateLine + newLine);
                     }
                     // Code 1 marks a validation finding as opposed to -1 for an exception. A later
                     // name duplicate overwrites this message.
@@ -307,9 +307,9 @@ namespace Inventory.DAL
                         sWriter.Write("----------------------" + newLine);
                         for (int i = 0; i < dtTable.Rows.Count; i++)
                         {
-                            ItemCode = BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerName"], 250);
-                            ItemCode += " (" + BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerCount"], 250) + ")";
-                            sWriter.Write(ItemCode + newLine);
+                            strDuplicateLine = BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerName"], 250);
+                            strDuplicateLine += " (" + BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[i]["LedgerCount"], 250) + ")";
+                            sWriter.Write(strDuplicateLine + newLine);
                         }
                         objErr.SetError(1, "SaveValidation", "Ledger Name  - '" + BasicTools.BLL.BLCommon.UnboxString(dtTable.Rows[0]["LedgerName"], 250) + "' - found duplication");
                         ReturnValue = false;
@@ -365,15 +365,15 @@ namespace Inventory.DAL
         public bool CheckLedgerExisting()
         {
             string szQryText = "";
-            long lngItemCheck = 0;
+            long lngLedgerCount = 0;
             bool ReturnValue = true;
             DAItemMasterExcel _boItemMasterExcel = new DAItemMasterExcel();
 
             try
             {
                 szQryText = "SELECT COUNT(LedgerNumber) FROM MstrLedger WHERE (LedgerNumber > 10000);";
-                lngItemCheck = DataAccess.BLL.BLDataAccess.ExecuteNonScalarQuery(szQryText);
-                if (lngItemCheck == 0)
+                lngLedgerCount = DataAccess.BLL.BLDataAccess.ExecuteNonScalarQuery(szQryText);
+                if (lngLedgerCount == 0)
                 {
                     ReturnValue = false;
                 }
