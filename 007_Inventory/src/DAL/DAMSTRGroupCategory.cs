@@ -180,7 +180,7 @@ namespace Inventory.DAL
         {
 
             string strQuery = "";
-            DataTable dtbTable1 = new DataTable();
+            DataTable dtbGroup = new DataTable();
             BOMstrItemGroups boMain = new BOMstrItemGroups(); ;
             try
             {
@@ -188,16 +188,16 @@ namespace Inventory.DAL
                 strQuery = "SELECT ItemGroupNumber, TotalSalesAmount, IncentiveAmount, CommissionAmount ";
                 strQuery = strQuery + "FROM MstrItemGroups ";
                 strQuery = strQuery + "WHERE (ItemGroupNumber = " + intGroupNumber + ")";
-                dtbTable1 = BLDataAccess.ExecuteDataQuery(strQuery);
+                dtbGroup = BLDataAccess.ExecuteDataQuery(strQuery);
                 objErr = BLDataAccess.objErr;
                 // Slab rows are read only when the group exists; otherwise SalesPromotion keeps
                 // its default.
-                if (dtbTable1.Rows.Count != 0)
+                if (dtbGroup.Rows.Count != 0)
                 {
-                    boMain.Number = BLCommon.UnboxLongInt(dtbTable1.Rows[0]["ItemGroupNumber"]);
-                    boMain.TotalSalesAmount = BLCommon.UnboxDouble(dtbTable1.Rows[0]["TotalSalesAmount"]);
-                    boMain.IncentiveAmount = BLCommon.UnboxDouble(dtbTable1.Rows[0]["IncentiveAmount"]);
-                    boMain.CommissionAmount = BLCommon.UnboxDouble(dtbTable1.Rows[0]["CommissionAmount"]);
+                    boMain.Number = BLCommon.UnboxLongInt(dtbGroup.Rows[0]["ItemGroupNumber"]);
+                    boMain.TotalSalesAmount = BLCommon.UnboxDouble(dtbGroup.Rows[0]["TotalSalesAmount"]);
+                    boMain.IncentiveAmount = BLCommon.UnboxDouble(dtbGroup.Rows[0]["IncentiveAmount"]);
+                    boMain.CommissionAmount = BLCommon.UnboxDouble(dtbGroup.Rows[0]["CommissionAmount"]);
                     strQuery = "SELECT ItemGroupNumber, GroupSerialNumber, TotalSalesMinimum, TotalSalesMaximum, IncentiveAmount, CommissionAmount ";
                     strQuery = strQuery + "FROM MstrGroupSettings ";
                     strQuery = strQuery + "WHERE (ItemGroupNumber = " + intGroupNumber + ")";
