@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using BasicTools.BLL;
+using BasicTools.BOL;
 using DataAccess.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
@@ -171,37 +172,37 @@ namespace Inventory.DAL
             {
                 switch (intTransTypeNumber)
                 {
-                    case 101:
+                    case (int)eTransTypes.Purchase:
                         boMain = new BOTransPurchaseHead();
                         break;
-                    case 104:
+                    case (int)eTransTypes.PurchaseReturn:
                         boMain = new BOTransPurchReturnHead();
                         break;
-                    case 102:
+                    case (int)eTransTypes.Sales:
                         boMain = new BOTransSalesHead();
                         break;
-                    case 103:
+                    case (int)eTransTypes.SalesReturn:
                         boMain = new BOTransSalesReturnHead();
                         break;
-                    case 105:
+                    case (int)eTransTypes.TransferInward:
                         boMain = new BOTransStockInwardHead();
                         break;
-                    case 106:
+                    case (int)eTransTypes.TransferOutward:
                         boMain = new BOTransStockOutwardHead();
                         break;
-                    case 113:
+                    case (int)eTransTypes.Quotation:
                         boMain = new BOTransQuotationHead();
                         break;
-                    case 114:
+                    case (int)eTransTypes.SalesOrder:
                         boMain = new BOTransSalesOrderHead();
                         break;
-                    case 119:
+                    case (int)eTransTypes.DeliveryChellan:
                         boMain = new BOTransDeliveryNoteHead();
                         break;
-                    case 115:
+                    case (int)eTransTypes.PurchaseOrder:
                         boMain = new BOTransPurchOrderHead();
                         break;
-                    case 120:
+                    case (int)eTransTypes.GoodsReceiveNote:
                         boMain = new BOTransGoodsReceiveHead();
                         break;
                     default:
@@ -245,14 +246,14 @@ namespace Inventory.DAL
                 // The column list differs by type. Sales (102) and sales return (103) read agent,
                 // salesman, cost centre and advance, and return TCS and KFC as 0. Other types do
                 // the reverse, so every caller sees the same column names.
-                if (boHeadBasic.TransTypeNumber == 102 || boHeadBasic.TransTypeNumber == 103)
+                if (boHeadBasic.TransTypeNumber == (int)eTransTypes.Sales || boHeadBasic.TransTypeNumber == (int)eTransTypes.SalesReturn)
                 {
                     strSQL += ", TransactionNumber ";
                     strSQL += ", LedgerNumberAgent, LedgerNumberSalesman, CostCentreNumber, AdvanceAmount, 0 AS TCSAmount, 0 AS KFCAmount ";
                 }
                 else
                 {
-                    if (boHeadBasic.TransTypeNumber == 101)
+                    if (boHeadBasic.TransTypeNumber == (int)eTransTypes.Purchase)
                     {
                         // Purchase (101) reports the supplier's DocumentNumber under the
                         // TransactionNumber name, so callers get the supplier's number rather than
@@ -725,7 +726,7 @@ namespace Inventory.DAL
             }
         }
 
-        public DataTable SearchCustomerPhoneTax(string strLedgerPhone, byte bytFindType, int intTypeNumber = 102)
+        public DataTable SearchCustomerPhoneTax(string strLedgerPhone, byte bytFindType, int intTypeNumber = (int)eTransTypes.Sales)
         {
             string strCols = "";
             string strFrom = "";
@@ -739,7 +740,7 @@ namespace Inventory.DAL
                 strCols += "CustomerPlace, CustomerPhone, GSTNumber, StateNumber, TransDescription, ";
                 // Delivery notes (119) and event orders (135) read their own head tables. Any
                 // other type number falls back to the sales head.
-                if (intTypeNumber == 119)
+                if (intTypeNumber == (int)eTransTypes.DeliveryChellan)
                 {
                     strTable = "TransDeliveryNoteHead";
                 }
@@ -971,37 +972,37 @@ namespace Inventory.DAL
             {
             switch (boInvTrans.TransTypeNumber)
             {
-               case 107:
+               case (int)eTransTypes.PhysicalStock:
                     boInvTrans.TransactionTableName = "TransPhysicalStockHead";
                     boInvTrans.TransDetailsTableName = "TransPhysicalStockDetails";
                     boInvTrans.TransServiceTableName = "";
                     break;
-               case 101:
+               case (int)eTransTypes.Purchase:
                    boInvTrans.TransactionTableName = "TransPurchaseHead";
                    boInvTrans.TransDetailsTableName = "TransPurchaseDetails";
                    boInvTrans.TransServiceTableName = "TransPurchaseService";
                    break;
-               case 105:
+               case (int)eTransTypes.TransferInward:
                    boInvTrans.TransactionTableName = "TransStockInwardHead";
                    boInvTrans.TransDetailsTableName = "TransStockInwardDetails";
                    boInvTrans.TransServiceTableName = "TransStockInwardService";
                    break;
-               case 120:
+               case (int)eTransTypes.GoodsReceiveNote:
                    boInvTrans.TransactionTableName = "TransGoodsReceiveHead";
                    boInvTrans.TransDetailsTableName = "TransGoodsReceiveDetails";
                    boInvTrans.TransServiceTableName = "TransGoodsReceiveService";
                    break;
-               case 102:
+               case (int)eTransTypes.Sales:
                    boInvTrans.TransactionTableName = "TransSalesHead";
                    boInvTrans.TransDetailsTableName = "TransSalesDetails";
                    boInvTrans.TransServiceTableName = "TransSalesService";
                    break;
-               case 114:
+               case (int)eTransTypes.SalesOrder:
                    boInvTrans.TransactionTableName = "TransSalesOrderHead";
                    boInvTrans.TransDetailsTableName = "TransSalesOrderDetails";
                    boInvTrans.TransServiceTableName = "TransSalesOrderService";
                    break;
-               case 113:
+               case (int)eTransTypes.Quotation:
                    boInvTrans.TransactionTableName = "TransQuotationHead";
                    boInvTrans.TransDetailsTableName = "TransQuotationDetails";
                    boInvTrans.TransServiceTableName = "TransQuotationService";
