@@ -302,7 +302,7 @@ namespace Inventory.DAL
                         }
 
                         // Transactions details updation
-                        if (boUpdate.TransTypeNumber == 101)
+                        if (boUpdate.TransTypeNumber == (int)eTransTypes.Purchase)
                         {                           
                             // This update covers the whole transaction and is run again for each
                             // line, so it reads the TransItemPrice rows inserted so far.
@@ -708,8 +708,8 @@ namespace Inventory.DAL
                 strSQL += "FROM TransItemPrice AS TransItemPricePrevious ";
                 // The previous transaction is the highest head number below lngHeadNumber that
                 // holds this item, so the order of head numbers stands for the order of entry.
-                strSQL += "WHERE (TransTypeNumber = " + 101 + ") AND (TransHeadNumber < " + lngHeadNumber + ") AND (ItemNumber = " + lngItemNumber + "))) ";
-                strSQL += "AND (TransItemPrice.TransTypeNumber = " + 101 + ") AND (TransItemPrice.ItemNumber = " + lngItemNumber + ")";
+                strSQL += "WHERE (TransTypeNumber = " + (int)eTransTypes.Purchase + ") AND (TransHeadNumber < " + lngHeadNumber + ") AND (ItemNumber = " + lngItemNumber + "))) ";
+                strSQL += "AND (TransItemPrice.TransTypeNumber = " + (int)eTransTypes.Purchase + ") AND (TransItemPrice.ItemNumber = " + lngItemNumber + ")";
                 dbTable = BLDataAccess.ExecuteDataQuery(strSQL);
 
                 // When several rows match, such as one item in several lines, only the first row
