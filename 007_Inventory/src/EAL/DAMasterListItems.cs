@@ -57,10 +57,10 @@ namespace Inventory.EAL
                 strQuery = strQuery + "VALUES (@ItemName, @ItemCode, " + boMain.ItemEANCode + ", @ItemHSNCode, @ItemUnitCode, " + boMain.MaxRetailPrice + ", " + boMain.GSTRate + ", " + boMain.CessRate + ", " + boMain.KFCRate + ")";
                 // A null string field is stored as an empty string, not as a database NULL.
                 blnRetVal = ExecuteNonQuery(strQuery,
-                    new SqlParameter("@ItemName", (object)boMain.ItemName ?? ""),
-                    new SqlParameter("@ItemCode", (object)boMain.ItemCode ?? ""),
-                    new SqlParameter("@ItemHSNCode", (object)boMain.ItemHSNCode ?? ""),
-                    new SqlParameter("@ItemUnitCode", (object)boMain.ItemUnitCode ?? ""));
+                    new SqlParameter("@ItemName", boMain.ItemName ?? ""),
+                    new SqlParameter("@ItemCode", boMain.ItemCode ?? ""),
+                    new SqlParameter("@ItemHSNCode", boMain.ItemHSNCode ?? ""),
+                    new SqlParameter("@ItemUnitCode", boMain.ItemUnitCode ?? ""));
                 return blnRetVal;
             }
             catch (Exception ex)
@@ -82,10 +82,10 @@ namespace Inventory.EAL
                 // This returns true even when no row has that ItemNumber, because the affected row
                 // count is not checked.
                 blnRetVal = ExecuteNonQuery(strQuery,
-                    new SqlParameter("@ItemName", (object)boMain.ItemName ?? ""),
-                    new SqlParameter("@ItemCode", (object)boMain.ItemCode ?? ""),
-                    new SqlParameter("@ItemHSNCode", (object)boMain.ItemHSNCode ?? ""),
-                    new SqlParameter("@ItemUnitCode", (object)boMain.ItemUnitCode ?? ""));
+                    new SqlParameter("@ItemName", boMain.ItemName ?? ""),
+                    new SqlParameter("@ItemCode", boMain.ItemCode ?? ""),
+                    new SqlParameter("@ItemHSNCode", boMain.ItemHSNCode ?? ""),
+                    new SqlParameter("@ItemUnitCode", boMain.ItemUnitCode ?? ""));
                 return blnRetVal;
             }
             catch (Exception ex)
@@ -100,7 +100,7 @@ namespace Inventory.EAL
         public DataTable SearchDetails()
         {
 
-            long intSlNo = 1;
+            long lngSlNo = 1;
             string strQuery;
             DataTable dtb = new DataTable();
             try
@@ -114,7 +114,7 @@ namespace Inventory.EAL
                 // A, C, A gets 1, B gets 2 and C gets 3.
                 dtb.Select().ToList().ForEach(rw =>
                 {
-                    rw["SlNumber"] = intSlNo++;
+                    rw["SlNumber"] = lngSlNo++;
                 });
                 return dtb;
             }
