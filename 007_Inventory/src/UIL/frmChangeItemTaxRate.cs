@@ -71,7 +71,7 @@ namespace Inventory.UIL
             bool blnSaved = false;
             int intGroupTypeNumber = 0;
             long lngGroupElementNumber = 0;
-            DataTable dt = new DataTable();
+            DataTable dtTickedItems = new DataTable();
             Inventory.BLL.BLMstrItems objBLReg = new Inventory.BLL.BLMstrItems();
             Inventory.BOL.BOItemGrouping objBORate = new Inventory.BOL.BOItemGrouping();
             try
@@ -118,14 +118,14 @@ namespace Inventory.UIL
                 // Only the two columns needed for the update are kept, with duplicates not
                 // removed. If nothing is ticked, the prompt shows 0 and a Yes still goes on to
                 // save.
-                dt = dv.ToTable("ItemGrouping", false, new string[] { "ItemNumber", "GSTRate" });
-                if (MessageBox.Show("Are you sure to change GST Rate of these " + dt.Rows.Count.ToString() + " items?", "Save", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                dtTickedItems = dv.ToTable("ItemGrouping", false, new string[] { "ItemNumber", "GSTRate" });
+                if (MessageBox.Show("Are you sure to change GST Rate of these " + dtTickedItems.Rows.Count.ToString() + " items?", "Save", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     cboGroupType.Focus();
                     return;
                 }
                 Cursor.Current = Cursors.WaitCursor;
-                objBORate.ItemNumbers = dt;
+                objBORate.ItemNumbers = dtTickedItems;
                 objBORate.GroupTypeNumber = intGroupTypeNumber;
                 objBORate.GroupElementNumber = lngGroupElementNumber;
                 // On false, the reason is read from the shared error object below.
@@ -202,13 +202,13 @@ namespace Inventory.UIL
 
         private void cboGroupType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int intID = 0;
+            int intGroupTypeNumber = 0;
             try
             {
-                intID = BasicTools.BLL.BLCommon.UnboxInteger(cboGroupType.SelectedValue);
+                intGroupTypeNumber = BasicTools.BLL.BLCommon.UnboxInteger(cboGroupType.SelectedValue);
                 // Values outside the listed cases, including 0 for nothing selected, clear the
                 // lookup so no element can be chosen.
-                switch ((Inventory.BOL.eGroupType)intID)
+                switch ((Inventory.BOL.eGroupType)intGroupTypeNumber)
                 {
                     case Inventory.BOL.eGroupType.ItemGroup:
                         txtGroupElement.MasterBasic = new Inventory.BOL.BOMstrItemGroups();
