@@ -89,8 +89,8 @@ namespace Inventory.UIL
                     // before this call.
                     FindDetails(boUpdate.TransHeadNumber);
 
-                    if (boUpdate.TransTypeNumber == 120) boHead = new BOTransGoodsReceiveHead();
-                    else if (boUpdate.TransTypeNumber == 105) boHead = new BOTransStockInwardHead();
+                    if (boUpdate.TransTypeNumber == (int)eTransTypes.GoodsReceiveNote) boHead = new BOTransGoodsReceiveHead();
+                    else if (boUpdate.TransTypeNumber == (int)eTransTypes.TransferInward) boHead = new BOTransStockInwardHead();
                     else boHead = new BOTransPurchaseHead();
                     boHead.TransHeadNumber = boUpdate.TransHeadNumber;
                 }
@@ -98,7 +98,7 @@ namespace Inventory.UIL
                 {
                     // Default type when nothing is passed in. It pairs with a purchase head whose
                     // number is the next free key.
-                    cboTransType.SelectedValue = (byte)101;
+                    cboTransType.SelectedValue = (byte)eTransInwardPrice.Purchase;
                     boHead = new BOTransPurchaseHead();
                     boHead.TransHeadNumber = new BLTransInventoryHead().NextKeyNumber(boHead);
                 }
@@ -160,11 +160,11 @@ namespace Inventory.UIL
         private void GridColumnSettings()
         {
             int LoopCount = 0;
-            byte ByteArrayCode;
+            byte bytSwitchState;
             string[,] Columns;
-            string StatusCode;
+            string strSwitchCode;
             int intPriceWidth = 65;
-            int intantTakeWidth = 90;
+            int intAmountWidth = 90;
             DGVColumn[] GridColumn = new DGVColumn[22];
 
             try
@@ -180,21 +180,21 @@ namespace Inventory.UIL
                 { "ItemCode"               , Convert.ToString(1), "Code"   , "100",""},
                 { "ItemName"               , Convert.ToString(2), "Item"   , "250",""},
                 { "UnitName"               , Convert.ToString(3), "Unit"   , "80",""},
-                { "PurchasePrice"          , Convert.ToString(4), "UnitPrice", intantTakeWidth.ToString(),""},
+                { "PurchasePrice"          , Convert.ToString(4), "UnitPrice", intAmountWidth.ToString(),""},
                 { "ItemCostRate"           , Convert.ToString(5), "Cost%"  , intPriceWidth.ToString(),""},
-                { "ItemCostAmount"         , Convert.ToString(6), "Cost Amt" ,intantTakeWidth.ToString(),""},
+                { "ItemCostAmount"         , Convert.ToString(6), "Cost Amt" ,intAmountWidth.ToString(),""},
                 { "MRPriceRate"            , Convert.ToString(7), "MRP%"    ,intPriceWidth.ToString() ,""},
-                { "MaxRetailPrice"         , Convert.ToString(8), "MRP"   , intantTakeWidth.ToString(),""},
+                { "MaxRetailPrice"         , Convert.ToString(8), "MRP"   , intAmountWidth.ToString(),""},
                 { "RetailRate"             , Convert.ToString(9), BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCode+"%"    ,intPriceWidth.ToString() ,""},
-                { "RetailSalesPrice"       , Convert.ToString(10),BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption  ,intantTakeWidth.ToString() ,""},
+                { "RetailSalesPrice"       , Convert.ToString(10),BOGeneralOption.PriceTypes.RetailPrice.PriceTypeCaption  ,intAmountWidth.ToString() ,""},
                 { "MemberRate"             , Convert.ToString(11), BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCode+"%"  ,intPriceWidth.ToString(),""},
-                { "MemberSalesPrice"       , Convert.ToString(12),BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "MemberSalesPrice"       , Convert.ToString(12),BOGeneralOption.PriceTypes.MemberPrice.PriceTypeCaption ,intAmountWidth.ToString() ,""},
                 { "DealerRate"             , Convert.ToString(13), BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCode+"%" ,intPriceWidth.ToString() ,""},
-                { "DealerSalesPrice"       , Convert.ToString(14),BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "DealerSalesPrice"       , Convert.ToString(14),BOGeneralOption.PriceTypes.DealerPrice.PriceTypeCaption ,intAmountWidth.ToString() ,""},
                 { "BranchRate"             , Convert.ToString(15), BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCode+"%" ,intPriceWidth.ToString() ,""},
-                { "BranchSalesPrice"       , Convert.ToString(16),BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "BranchSalesPrice"       , Convert.ToString(16),BOGeneralOption.PriceTypes.BranchPrice.PriceTypeCaption ,intAmountWidth.ToString() ,""},
                 { "MOPRate"                , Convert.ToString(17), BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCode+"%",intPriceWidth.ToString(),""},
-                { "MinOperatingPrice"      , Convert.ToString(18),BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCaption ,intantTakeWidth.ToString() ,""},
+                { "MinOperatingPrice"      , Convert.ToString(18),BOGeneralOption.PriceTypes.MinOperatePrice.PriceTypeCaption ,intAmountWidth.ToString() ,""},
                 { "UpdateItemPrice"        , Convert.ToString(19),"Update" ,"60" ,""},
                 { "UnitQuantity"           , Convert.ToString(20),"UnitQuantity" ,"0" ,""},
                 { "ItemNumber"             , Convert.ToString(21),"ItemNumber" ,"0" ,""},
@@ -261,32 +261,32 @@ namespace Inventory.UIL
                 // PriceUpdateSettings is turned into a binary string and padded to exactly four
                 // digits, one digit per switch. For example, 5 gives "101", then "0000101", then
                 // "0101". Bits above the fourth are dropped by the Substring.
-                StatusCode = BOGeneralOption.PriceUpdateSettings.ToString();
-                StatusCode = BLCommon.DecimalToBinary(StatusCode);
-                StatusCode = "0000" + StatusCode;
-                StatusCode = StatusCode.Substring(StatusCode.Length - 4);
+                strSwitchCode = BOGeneralOption.PriceUpdateSettings.ToString();
+                strSwitchCode = BLCommon.DecimalToBinary(strSwitchCode);
+                strSwitchCode = "0000" + strSwitchCode;
+                strSwitchCode = strSwitchCode.Substring(strSwitchCode.Length - 4);
 
                 // The first two digits, when true, hide the unit price column and the Cost%
                 // column. This overrides the visibility set by the width table.
-                ByteArrayCode = BLCommon.UnboxByte(StatusCode.Substring(0, 1));
-                GridColumn[4].Visible = !BLCommon.CheckStateToBool(ByteArrayCode);
-                ByteArrayCode = BLCommon.UnboxByte(StatusCode.Substring(1, 1));
-                GridColumn[5].Visible = !BLCommon.CheckStateToBool(ByteArrayCode);
+                bytSwitchState = BLCommon.UnboxByte(strSwitchCode.Substring(0, 1));
+                GridColumn[4].Visible = !BLCommon.CheckStateToBool(bytSwitchState);
+                bytSwitchState = BLCommon.UnboxByte(strSwitchCode.Substring(1, 1));
+                GridColumn[5].Visible = !BLCommon.CheckStateToBool(bytSwitchState);
                 // The third digit makes the five rate columns focusable, and the fourth digit does
                 // the same for the five price columns. This decides whether the user edits by
                 // margin or by price.
-                ByteArrayCode = BLCommon.UnboxByte(StatusCode.Substring(2, 1));
-                GridColumn[9].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[13].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[11].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[15].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[17].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                ByteArrayCode = BLCommon.UnboxByte(StatusCode.Substring(3, 1));
-                GridColumn[10].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[14].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[12].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[16].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
-                GridColumn[18].Focus = BLCommon.CheckStateToBool(ByteArrayCode);
+                bytSwitchState = BLCommon.UnboxByte(strSwitchCode.Substring(2, 1));
+                GridColumn[9].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[13].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[11].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[15].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[17].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                bytSwitchState = BLCommon.UnboxByte(strSwitchCode.Substring(3, 1));
+                GridColumn[10].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[14].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[12].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[16].Focus = BLCommon.CheckStateToBool(bytSwitchState);
+                GridColumn[18].Focus = BLCommon.CheckStateToBool(bytSwitchState);
 
                 egcItems.GridColumns = GridColumn;
                 // Freezing column 3 keeps SlNo, Code, Item and Unit in view while the price
@@ -612,8 +612,8 @@ namespace Inventory.UIL
                 boUpdate.TransTypeNumber = intTransTypeNumber;
                 blMain.boUpdate.TransTypeNumber = intTransTypeNumber;
 
-                if (intTransTypeNumber == 120) boHead = new BOTransGoodsReceiveHead();
-                else if (intTransTypeNumber == 105) boHead = new BOTransStockInwardHead();
+                if (intTransTypeNumber == (int)eTransTypes.GoodsReceiveNote) boHead = new BOTransGoodsReceiveHead();
+                else if (intTransTypeNumber == (int)eTransTypes.TransferInward) boHead = new BOTransStockInwardHead();
                 else boHead = new BOTransPurchaseHead();
 
                 frmSearch = new frmSearchTransaction(boHead);
@@ -621,7 +621,7 @@ namespace Inventory.UIL
                 frmSearch.ShowDialog();
                 // A head number of 0 means the dialog was closed without a choice, and nothing is
                 // loaded.
-                lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+                lngKeyNumber = frmSearch.lngHeadNumber;
                 frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 if (lngKeyNumber != 0)
@@ -992,8 +992,8 @@ namespace Inventory.UIL
                     intRateCol = 9; intSalesCol = 10;
                     for (int j = 1; j <= 5; j++)
                     {
-                        dblRate = Convert.ToDouble(BLCommon.UnboxDouble(egcItems.dgcMain.Rows[i].Cells[intRateCol].Value));
-                        dblSales = Convert.ToDouble(BLCommon.UnboxDouble(egcItems.dgcMain.Rows[i].Cells[intSalesCol].Value));
+                        dblRate = BLCommon.UnboxDouble(egcItems.dgcMain.Rows[i].Cells[intRateCol].Value);
+                        dblSales = BLCommon.UnboxDouble(egcItems.dgcMain.Rows[i].Cells[intSalesCol].Value);
                         if (dblSales == 0 && dblRate != 0)
                         {
                             PriceCalculation(i, intRateCol);
@@ -1144,7 +1144,7 @@ namespace Inventory.UIL
                 boReport.ReportTypeNumber = BLCommon.UnboxInteger(boUpdate.LedgerNumber);
                 boReport.ReportKeyNumber = lngItemNumber;
 
-                boReport.GroupTypeNumber = 101;
+                boReport.GroupTypeNumber = (int)eTransTypes.Purchase;
 
                 frmDetails.ReportCaption = "Previous Purchase of Item : " + strItemName;
                 frmDetails.ReportTypeTrue = "Selected supplier only";
@@ -1270,8 +1270,8 @@ namespace Inventory.UIL
                 boUpdate.TransTypeNumber = intTransTypeNumber;
                 blMain.boUpdate.TransTypeNumber = intTransTypeNumber;
 
-                if (intTransTypeNumber == 120) boHead = new BOTransGoodsReceiveHead();
-                else if (intTransTypeNumber == 105) boHead = new BOTransStockInwardHead();
+                if (intTransTypeNumber == (int)eTransTypes.GoodsReceiveNote) boHead = new BOTransGoodsReceiveHead();
+                else if (intTransTypeNumber == (int)eTransTypes.TransferInward) boHead = new BOTransStockInwardHead();
                 else boHead = new BOTransPurchaseHead();
 
                 NewDetails();
