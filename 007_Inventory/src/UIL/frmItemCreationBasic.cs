@@ -785,7 +785,7 @@ namespace Inventory.UIL
                 // Proposes the next key number as the item code for a new item. It is computed
                 // after ItemNumber has been reset.
                 txtItemCode.Text = blMain.NextKeyNumber(boMain).ToString();
-                txtItemName.LetterCasing = (BasicTools.BOL.eLetterCase)(int)BOGeneralOption.LetterCaseItem;
+                txtItemName.LetterCasing = (BasicTools.BOL.eLetterCase)BOGeneralOption.LetterCaseItem;
                 // The privilege string is refreshed on every clear. Search, find and print check
                 // it, and save passes it on.
                 strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(boMain.PrivilegeNumber);
@@ -878,7 +878,7 @@ namespace Inventory.UIL
         }
         public void SearchDetails()
         {
-            int lngTemp = 0;
+            int intItemNumber = 0;
             bool blnPrevilege;
             BasicTools.UIL.frmSearchPopup dlgSearch;
             try
@@ -893,11 +893,11 @@ namespace Inventory.UIL
                     // lngMstrNumber is 0 when the dialog closes without a pick, so nothing is
                     // loaded. A number beyond the Int32 range makes Convert.ToInt32 throw, and the
                     // catch below shows it.
-                    lngTemp = Convert.ToInt32(dlgSearch.lngMstrNumber);
+                    intItemNumber = Convert.ToInt32(dlgSearch.lngMstrNumber);
                     dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
-                    if (lngTemp != 0)
+                    if (intItemNumber != 0)
                     {
-                        FindDetails(lngTemp);
+                        FindDetails(intItemNumber);
                     }
                 }
                 else
@@ -985,7 +985,7 @@ namespace Inventory.UIL
 
         public void DeleteDetails()
         {
-            bool blnTemp = false;
+            bool blnDeleted = false;
             try
             {
                 // Resets the count so every delete starts its confirmation sequence from the
@@ -1005,8 +1005,8 @@ namespace Inventory.UIL
                 }
                 if (boMain.DelConfirmation == 2)
                 {
-                    blnTemp = this.blMain.DeleteDetails(this.boMain);
-                    if (blnTemp) { NewDetails(); }
+                    blnDeleted = this.blMain.DeleteDetails(this.boMain);
+                    if (blnDeleted) { NewDetails(); }
                     else
                     {
                         objErr = MasterTools.BLL.BLMaster.objErr;
@@ -1074,7 +1074,7 @@ namespace Inventory.UIL
         #region txt Events
         private void txtItemCode_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            long lngTemp = 0;
+            long lngItemNumber = 0;
             try
             {
                 if (txtItemCode.TextEdited == true)
@@ -1082,8 +1082,8 @@ namespace Inventory.UIL
                     // Only runs when the user changed the code. If the typed code belongs to an
                     // existing item, that item is loaded in edit mode. A result of 0 leaves the
                     // form creating a new item.
-                    lngTemp = blMain.FindItemNumber(txtItemCode.Text);
-                    if (lngTemp != 0) FindDetails(lngTemp);
+                    lngItemNumber = blMain.FindItemNumber(txtItemCode.Text);
+                    if (lngItemNumber != 0) FindDetails(lngItemNumber);
                 }
             }
             catch (Exception) { }
@@ -1214,9 +1214,8 @@ namespace Inventory.UIL
         {
             try
             {
-                // Character 13 is Enter. The confirmation defaults to No, so an accidental Enter
-                // does not save.
-                if (e.KeyChar == (char)13)
+                // The confirmation defaults to No, so an accidental Enter does not save.
+                if (e.KeyChar == (char)Keys.Enter)
                 {
                     if (MessageBox.Show("Do you want to save this item", "Save", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
@@ -1298,12 +1297,11 @@ namespace Inventory.UIL
             {
                 if (e.Control == true)
                 {
-                    // These values match the Keys enum: 83 is S, 70 is F, 78 is N and 87 is W.
                     // With KeyPreview on, Ctrl+S, Ctrl+F, Ctrl+N and Ctrl+W work from any control.
-                    if (e.KeyValue == 83) SaveDetails();
-                    else if (e.KeyValue == 70) SearchDetails();
-                    else if (e.KeyValue == 78) NewDetails();
-                    else if (e.KeyValue == 87) Close();
+                    if (e.KeyValue == (int)Keys.S) SaveDetails();
+                    else if (e.KeyValue == (int)Keys.F) SearchDetails();
+                    else if (e.KeyValue == (int)Keys.N) NewDetails();
+                    else if (e.KeyValue == (int)Keys.W) Close();
                 }
             }
             catch (Exception ex)
