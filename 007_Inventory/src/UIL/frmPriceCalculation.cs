@@ -111,7 +111,7 @@ namespace Inventory.UIL
             bool IsSaveSuccess = false;
             bool IsErrorSaving = false;
             BOMstrItemPrice objBOMstrItemPrice;
-            DataTable dt = new DataTable();
+            DataTable dtGridItems = new DataTable();
 
             BLMstrItemPrice objBLMstrItemPrice = new BLMstrItemPrice();
             try
@@ -137,7 +137,7 @@ namespace Inventory.UIL
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                dt = (DataTable)dgvItemPrice.DataSource;
+                dtGridItems = (DataTable)dgvItemPrice.DataSource;
 
                 for (int iLoop = 0; iLoop < dgvItemPrice.Rows.Count; iLoop++)
                 {
@@ -152,17 +152,17 @@ namespace Inventory.UIL
                         objBOMstrItemPrice.PriceSource = "Price Calculation";
                         // Values are read from the bound table by the grid row index. This again
                         // relies on the grid showing rows in table order.
-                        objBOMstrItemPrice.ItemNumber = BLCommon.UnboxInteger(dt.Rows[iLoop]["ItemNumber"]);
-                        objBOMstrItemPrice.UnitNumber = BLCommon.UnboxInteger(dt.Rows[iLoop]["UnitNumber"]);
+                        objBOMstrItemPrice.ItemNumber = BLCommon.UnboxInteger(dtGridItems.Rows[iLoop]["ItemNumber"]);
+                        objBOMstrItemPrice.UnitNumber = BLCommon.UnboxInteger(dtGridItems.Rows[iLoop]["UnitNumber"]);
                         objBOMstrItemPrice.BatchNumber = 0;
-                        objBOMstrItemPrice.PurchasePrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["PurchasePrice"]);
-                        objBOMstrItemPrice.ItemCostPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["ItemCostPrice"]);
-                        objBOMstrItemPrice.MaxRetailPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["MaxRetailPrice"]);
-                        objBOMstrItemPrice.RetailSalesPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["RetailSalesPrice"]);
-                        objBOMstrItemPrice.MemberSalesPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["MemberSalesPrice"]);
-                        objBOMstrItemPrice.DealerSalesPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["DealerSalesPrice"]);
-                        objBOMstrItemPrice.BranchSalesPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["BranchSalesPrice"]);
-                        objBOMstrItemPrice.MinOperatingPrice = BLCommon.UnboxDouble(dt.Rows[iLoop]["MinOperatingPrice"]);
+                        objBOMstrItemPrice.PurchasePrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["PurchasePrice"]);
+                        objBOMstrItemPrice.ItemCostPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["ItemCostPrice"]);
+                        objBOMstrItemPrice.MaxRetailPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["MaxRetailPrice"]);
+                        objBOMstrItemPrice.RetailSalesPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["RetailSalesPrice"]);
+                        objBOMstrItemPrice.MemberSalesPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["MemberSalesPrice"]);
+                        objBOMstrItemPrice.DealerSalesPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["DealerSalesPrice"]);
+                        objBOMstrItemPrice.BranchSalesPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["BranchSalesPrice"]);
+                        objBOMstrItemPrice.MinOperatingPrice = BLCommon.UnboxDouble(dtGridItems.Rows[iLoop]["MinOperatingPrice"]);
 
                         IsSaveSuccess = objBLMstrItemPrice.SaveDetails(objBOMstrItemPrice);
 
@@ -210,7 +210,7 @@ namespace Inventory.UIL
         #region Transaction show and print
         public void ShowDetails()
         {
-            Byte blnUseHierarchy = 0;
+            Byte bytUseHierarchy = 0;
             int intGroupingType = 0;
             long lngElementNumber = 0;
             try
@@ -221,13 +221,13 @@ namespace Inventory.UIL
                 // flag is 0 and the group type and element are passed as read.
                 if (cboGroupType.SelectedIndex >= 0)
                 {
-                    blnUseHierarchy = 1;
+                    bytUseHierarchy = 1;
                 }
 
                 intGroupingType = BLCommon.UnboxInteger(cboGroupType.SelectedValue);
                 lngElementNumber = txtGroupElement.NumberColumn;
 
-                dtItemList = new BLMstrItemPrice().ListGroupedItems(blnUseHierarchy, intGroupingType, 
+                dtItemList = new BLMstrItemPrice().ListGroupedItems(bytUseHierarchy, intGroupingType, 
                                 lngElementNumber);
 
                 for (int iLoop = 0; iLoop < dtItemList.Rows.Count; iLoop++)
