@@ -798,10 +798,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 // The grid receives the columns that CreateReportColumns builds from
@@ -850,10 +850,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 13);
@@ -897,10 +897,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 8);
@@ -939,10 +939,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 6);
@@ -984,10 +984,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 7);
@@ -1023,10 +1023,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 3);
@@ -1070,10 +1070,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 11);
@@ -1127,10 +1127,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 21);
@@ -1186,10 +1186,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 21);
@@ -1709,7 +1709,7 @@ namespace Inventory.UIL
                                 // The ledger key comes from the staged SlNumber, which
                                 // ReadLedgerMaster already shifted by 10000. A sheet serial of 5
                                 // is therefore saved with key 10005.
-                                bo.boLedger.KeyValue = (long)BasicTools.BLL.BLCommon.UnboxInteger(dtLedger.Rows[rowno]["SlNumber"]);
+                                bo.boLedger.KeyValue = BasicTools.BLL.BLCommon.UnboxInteger(dtLedger.Rows[rowno]["SlNumber"]);
                                 bo.boLedger.Code = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["LedgerCode"], 250);
                                 bo.boLedger.Name = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["LedgerName"], 250);
                                 bo.boLedger.LedgerGroupNumber = BasicTools.BLL.BLCommon.UnboxByte(dtLedger.Rows[rowno]["GroupNumber"]);
