@@ -84,7 +84,7 @@ namespace Inventory.UIL
             bool blnRsltValue = false;
             BOCardPayment objMaster;
             int intSettings = 0;
-            DataTable dtContact = new DataTable();
+            DataTable dtGridSource = new DataTable();
             BLTransSalesGroupHead objBLMaster = new BLTransSalesGroupHead();
             try
             {
@@ -104,7 +104,7 @@ namespace Inventory.UIL
                 }
                 Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 // Before any search the grid has no rows, so the loop below does nothing.
-                dtContact = (DataTable)dgvItemPrice.DataSource;
+                dtGridSource = (DataTable)dgvItemPrice.DataSource;
                 for (int i = 0; i < dgvItemPrice.Rows.Count; i++)
                 {
                     if (BLCommon.UnboxByte(dgvItemPrice["UpdatePrice", i].Value) == 1)
