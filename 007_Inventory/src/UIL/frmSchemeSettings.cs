@@ -340,7 +340,7 @@ namespace Inventory.UIL
 
         public void SearchDetails()
         {
-            int lngNumber = 0;
+            int intSchemeNumber = 0;
             try
             {
                 frmSearchPopup frmPopup = new frmSearchPopup();
@@ -348,15 +348,15 @@ namespace Inventory.UIL
                 frmPopup.dtDataSearch = blMain.SearchDetails();
                 frmPopup.ShowDialog();
                 //Retrieving the selected code into calling control
-                lngNumber = Convert.ToInt32(frmPopup.lngMstrNumber);
+                intSchemeNumber = Convert.ToInt32(frmPopup.lngMstrNumber);
                 frmPopup.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
-                if (lngNumber != 0)
+                if (intSchemeNumber != 0)
                 {
                     // Rows and list are emptied first so that FindDetails refills both from index
                     // 0.
                     egcItems.ClearRows();
                     lboDetails.Clear();
-                    FindDetails(lngNumber);
+                    FindDetails(intSchemeNumber);
                 }
             }
             catch (Exception ex)
