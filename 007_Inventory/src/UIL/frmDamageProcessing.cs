@@ -315,7 +315,7 @@ namespace Inventory.UIL
                     ItemName)].Align = DataGridViewContentAlignment.MiddleLeft;
 
                 egcItems.TotalCaption = 2;
-                egcItems.TotalValidation = 16;
+                egcItems.TotalValidation = (int)Inventory.BOL.eTranColsDamage.ItemNumber;
 
                 egcItems.GridColumns = GridColumns;
                 // The serial column stays in view while scrolling sideways. Sorting is turned off
@@ -472,7 +472,7 @@ namespace Inventory.UIL
                 // Reads the footer of column 13, which is the TotalAmount column, so this is the
                 // item total including tax and cess. It is not the NetAmount column.
                 // ShowColumnTotal must have run first, or this reads a stale footer.
-                dblNetAmount = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[13].HeaderText);
+                dblNetAmount = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[(int)Inventory.BOL.eTranColsDamage.ItemTotalAmount].HeaderText);
                 dblOtherCharges = BLCommon.UnboxDouble( txtOtherCharges.Text);
                 dblTransAmount = dblNetAmount + dblOtherCharges;
                 txtTransAmount.Text = BLCommon.AmountFormat(dblTransAmount);
@@ -503,13 +503,13 @@ namespace Inventory.UIL
         {
             double dblAmount = 0, dblCurrAmt = 0, dblDocAmt = 0, dblItemAmt = 0;
             double dblCurrRate = 0, dblActRate = 0, dblRatioRate = 0, dblTRate = 0;
-            double dblUnitPrice = 0;
+            double dblQuantity = 0;
             int intIndex = 0;
             try
             {
                 // Column 13 of the total row is TotalAmount in the order that GridColumnSettings
                 // builds, so the share is taken on totals that include tax and cess.
-                dblItemAmt = BasicTools.BLL.BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[13].HeaderText);
+                dblItemAmt = BasicTools.BLL.BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[(int)Inventory.BOL.eTranColsDamage.ItemTotalAmount].HeaderText);
                 dblDocAmt = BasicTools.BLL.BLCommon.UnboxDouble(txtTransAmount.Text);
                 // Document amount less the item total. Because CalculateTransAmount builds the
                 // document amount as item total plus other charges, this equals the expense
@@ -519,21 +519,20 @@ namespace Inventory.UIL
                 for (intIndex = 0; intIndex < lboDetails.Count; intIndex++)
                 {
                     dblAmount = 0;
-                    // Despite its name, this holds the row quantity, and the final amount is
-                    // divided by it to give a per-unit cost.
-                    dblUnitPrice = lboDetails[intIndex].ItemQuantity;
+                    // The final amount is divided by the row quantity to give a per-unit cost.
+                    dblQuantity = lboDetails[intIndex].ItemQuantity;
                     dblCurrAmt = lboDetails[intIndex].ItemTotalAmount;
 
                     // A row with a zero total or zero quantity, or a grid whose total is zero,
                     // gets no share and a cost of 0. This also keeps every division here away from
                     // zero.
-                    if (dblCurrAmt != 0 && dblItemAmt != 0 && dblUnitPrice != 0)
+                    if (dblCurrAmt != 0 && dblItemAmt != 0 && dblQuantity != 0)
                     {
                         dblCurrRate = (dblCurrAmt / dblItemAmt) * 100;// Current Rate %
                         dblRatioRate = (dblTRate * dblCurrRate) / 100; // Ratio Rate
                         dblAmount = (dblCurrAmt + dblRatioRate);
                         dblActRate = ((dblAmount - dblCurrAmt) / (dblCurrAmt));
-                        dblAmount = dblAmount / dblUnitPrice;
+                        dblAmount = dblAmount / dblQuantity;
                     }
                     lboDetails[intIndex].ItemCostAmount = BasicTools.BLL.BLCommon.AmountRound(dblAmount);
                     RefreshControl(intIndex);
@@ -636,7 +635,7 @@ namespace Inventory.UIL
                 frmSearch.ShowDialog();
                 // A head number of 0 means the dialog was closed without a choice, and nothing is
                 // loaded.
-                lngKeyNumber = Convert.ToInt64(frmSearch.lngHeadNumber);
+                lngKeyNumber = frmSearch.lngHeadNumber;
                 frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 if (lngKeyNumber != 0)
@@ -795,13 +794,13 @@ namespace Inventory.UIL
         /// Method to call cancel option
         public void CancelDetails()
         {
-            bool blnReturn = false;
+            bool blnPrivilege = false;
 
             try
             {
-                blnReturn = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Cancel);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Cancel);
 
-                if (blnReturn)
+                if (blnPrivilege)
                 {
                     boHead.CancelConfirmation = 0;
                     if (!boHead.EditMode)
@@ -843,13 +842,13 @@ namespace Inventory.UIL
         public void BrowseDetails(bool blnNext)
         {
             long lngHeadNumber = 0;
-            bool blnReturn = false;
+            bool blnPrivilege = false;
 
             try
             {
-                blnReturn = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
+                blnPrivilege = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
 
-                if (blnReturn)
+                if (blnPrivilege)
                 {
                     // A result of zero or below means there is no further document in the chosen
                     // direction.
@@ -1027,9 +1026,8 @@ namespace Inventory.UIL
         /// Method to call datagridview events on cell_endedit
         private void egcItems_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            // This local hides the form's blnEdited field. The dirty flag is set by
-            // CalculateColumnTotal below instead.
-            bool blnEdited = false;
+            // The form's dirty flag is set by CalculateColumnTotal below, not by this result.
+            bool blnCompleted = false;
 
             Inventory.BOL.BOMstrItems boItems = new Inventory.BOL.BOMstrItems();
 
@@ -1050,8 +1048,8 @@ namespace Inventory.UIL
                         // left at 0 just stores the empty choice.
                         if (lboDetails[e.RowIndex].ItemNumber != 0)
                         {
-                            blnEdited = blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex);
-                            if (blnEdited)
+                            blnCompleted = blItems.CellEditCompleted(lboDetails[e.RowIndex], e.ColumnIndex);
+                            if (blnCompleted)
                             {
                                 RefreshControl(e.RowIndex);
                             }
@@ -1330,7 +1328,7 @@ namespace Inventory.UIL
 
             try
             {
-                strFindValue = Convert.ToString(txtDebtor.Text);
+                strFindValue = txtDebtor.Text;
                 if (!string.IsNullOrEmpty(strFindValue))
                 {
                     boLedger.Code = txtDebtor.Text.Trim();
