@@ -101,7 +101,6 @@ namespace Inventory.UIL
             int rowscount = 0;
             int slno = 1;
             bool blnValid = false;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOItemMasterExcel bo = new BOItemMasterExcel();
             List<BOItemMasterExcel> boItems = new List<BOItemMasterExcel>();
@@ -230,7 +229,6 @@ namespace Inventory.UIL
             bool blnValid = false;
             int iSlNo = 10000 + 1;
             int iSlNoOffset = 10000;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOLedgerMasterExcel bo = new BOLedgerMasterExcel();
             List<BOLedgerMasterExcel> boItems = new List<BOLedgerMasterExcel>();
@@ -425,7 +423,6 @@ namespace Inventory.UIL
             int rowscount = 0;
             bool blnValid = false;
             int iSlNo = 1;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOHSNCodeExcel bo = new BOHSNCodeExcel();
             List<BOHSNCodeExcel> boItems = new List<BOHSNCodeExcel>();
@@ -567,7 +564,6 @@ namespace Inventory.UIL
             int rowscount = 0;
             bool blnValid = false;
             int iSlNo = 1;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOAreaCodeExcel bo = new BOAreaCodeExcel();
             List<BOAreaCodeExcel> boItems = new List<BOAreaCodeExcel>();
@@ -639,14 +635,14 @@ namespace Inventory.UIL
         private void ReadAccTransaction()
         {
             bool blnValid = true;
-            DataTable dt = new DataTable();
+            DataTable dtGridData = new DataTable();
 
             try
             {
                 // The grid's own bound table is passed whole. The transaction import does not
                 // build per-row objects the way the master imports do.
-                dt = (DataTable)egcReport.dgcMain.DataSource;
-                blnValid = blAccTrans.SaveDetails(dt);
+                dtGridData = (DataTable)egcReport.dgcMain.DataSource;
+                blnValid = blAccTrans.SaveDetails(dtGridData);
                 btnSave.Enabled = blnValid;
             }
             catch (Exception)
@@ -656,14 +652,14 @@ namespace Inventory.UIL
         private void ReadExcelTransaction(int intImpType)
         {
             bool blnValid = true;
-            DataTable dt = new DataTable();
+            DataTable dtGridData = new DataTable();
             DataTable dtItems = new DataTable();
             BOFileInfo boFileInfo = new BOFileInfo();
 
             try
             {
-                dt = (DataTable)egcReport.dgcMain.DataSource;
-                blnValid = blFoxTrans.SaveDetails(dt);
+                dtGridData = (DataTable)egcReport.dgcMain.DataSource;
+                blnValid = blFoxTrans.SaveDetails(dtGridData);
 
                 if (blnValid)
                 {
@@ -1224,7 +1220,7 @@ namespace Inventory.UIL
         private void btnOpen_Click(object sender, EventArgs e)
         {
             string excelFileName = "";
-            DataTable dt = new DataTable();
+            DataTable dtSheetData = new DataTable();
             BOFileInfo bo = new BOFileInfo();
 
             try
@@ -1260,7 +1256,7 @@ namespace Inventory.UIL
                     BLFileAccess.objErr.Clear();
                     if (DataFileType == FileAccess.BOL.eFileTypes.Excel)
                     {
-                        dt = BLFileAccess.ReadExcelData(excelFileName);
+                        dtSheetData = BLFileAccess.ReadExcelData(excelFileName);
                     }
                     else if (DataFileType == FileAccess.BOL.eFileTypes.FoxPro)
                     {
@@ -1270,7 +1266,7 @@ namespace Inventory.UIL
                         // For data files the selected import type and the distribution-structure
                         // option are passed, because the reader needs them to pick the file
                         // layout.
-                        dt = FileAccess.BLL.BLFileAccess.ReadDataFoxPro(bo);
+                        dtSheetData = FileAccess.BLL.BLFileAccess.ReadDataFoxPro(bo);
                     }
 
                     // An ErrorNumber of -1 shows the error. The grid is still bound to whatever
@@ -1280,7 +1276,7 @@ namespace Inventory.UIL
                         MessageBox.Show(BLFileAccess.objErr.ErrorMessage, "File Access", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    egcReport.dgcMain.DataSource = dt;
+                    egcReport.dgcMain.DataSource = dtSheetData;
                     egcReport.ShowColumnTotal();
                     btnValidate.Enabled = true;
 
