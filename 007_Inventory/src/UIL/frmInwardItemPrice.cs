@@ -116,7 +116,7 @@ namespace Inventory.UIL
         }
         private void frmInwardItemPrice_Shown(object sender, EventArgs e)
         {
-            int RowIndex = 0;
+            int intFirstRow = 0;
 
             try
             {
@@ -126,8 +126,8 @@ namespace Inventory.UIL
                 // one row.
                 if (egcItems.dgcMain.Rows.Count > 1)
                 {
-                    egcItems.dgcMain.CurrentCell = egcItems.dgcMain.Rows[RowIndex].Cells["ItemName"];
-                    egcItems.dgcMain.Rows[RowIndex].Cells["ItemName"].Selected = true;
+                    egcItems.dgcMain.CurrentCell = egcItems.dgcMain.Rows[intFirstRow].Cells["ItemName"];
+                    egcItems.dgcMain.Rows[intFirstRow].Cells["ItemName"].Selected = true;
                 }
             }
             catch (Exception) { }
