@@ -2162,7 +2162,7 @@ namespace Inventory.UIL
                     frmImp.LetCodeDuplicate = chkLetCodeDuplicate.Checked;
                     // The combo value is cast through byte into eImpFileData. This relies on the
                     // two enums having the same numeric value for Item and Ledger.
-                    frmImp.ImportData = (eImpFileData)(byte)masterType;
+                    frmImp.ImportData = (eImpFileData)masterType;
                     frmImp.MdiParent = this.MdiParent;
                     frmImp.Show();
 
