@@ -693,9 +693,9 @@ namespace Inventory.DAL
         {
             string strSQL = "";
             DataRow dtr;
-            DataTable dtb1 = new DataTable();
-            DataTable dtb2 = new DataTable();
-            DataTable dtb3 = new DataTable();
+            DataTable dtbCentre = new DataTable();
+            DataTable dtbLocal = new DataTable();
+            DataTable dtbMissing = new DataTable();
             try
             {
                 strSQL = "SELECT TransHeadNumber ";
@@ -704,21 +704,21 @@ namespace Inventory.DAL
                 // The same query runs on the central server and on the local database. The result
                 // lists head numbers present centrally but absent locally, and numbers found only
                 // locally are ignored.
-                dtb1 = BLCentreServer.ExecuteDataQuery(strSQL);
-                dtb2 = BLDataAccess.ExecuteDataQuery(strSQL);
-                var set1 = from row in dtb1.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
-                var set2 = from row in dtb2.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
+                dtbCentre = BLCentreServer.ExecuteDataQuery(strSQL);
+                dtbLocal = BLDataAccess.ExecuteDataQuery(strSQL);
+                var centreNumbers = from row in dtbCentre.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
+                var localNumbers = from row in dtbLocal.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
                 // Except also removes duplicates, so each missing number appears once.
-                var missingInSet1 = set1.Except(set2);
-                long[] idMissingInSet1 = missingInSet1.ToArray();
-                dtb3.Columns.Add("TransHeadNumber", typeof(Int64));
-                for (int i = 0; i < idMissingInSet1.Length; i++)
+                var missingLocally = centreNumbers.Except(localNumbers);
+                long[] lngMissingNumbers = missingLocally.ToArray();
+                dtbMissing.Columns.Add("TransHeadNumber", typeof(Int64));
+                for (int i = 0; i < lngMissingNumbers.Length; i++)
                 {
-                    dtr = dtb3.NewRow();
-                    dtr["TransHeadNumber"] = idMissingInSet1[i];
-                    dtb3.Rows.Add(dtr);
+                    dtr = dtbMissing.NewRow();
+                    dtr["TransHeadNumber"] = lngMissingNumbers[i];
+                    dtbMissing.Rows.Add(dtr);
                 }
-                return dtb3;
+                return dtbMissing;
             }
             catch (Exception)
             {
