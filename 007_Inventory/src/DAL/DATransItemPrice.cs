@@ -32,7 +32,7 @@ namespace Inventory.DAL
             // whole save, so an earlier failed statement can still end in true.
             Boolean blnFlag = false;
             string strSQL = "";
-            long lngBatchNumber = 0;
+            long lngRateItemNumber = 0;
             long lngPriceNumber = 0;
             byte bytUpdateFlag = 0;
             string strTime = "";
@@ -321,11 +321,11 @@ namespace Inventory.DAL
                         strSQL = "SELECT ItemNumber ";
                         strSQL += "FROM MstrItemRates ";
                         strSQL += "WHERE (ItemNumber = " + boMain[i].ItemNumber + ")";
-                        // The query returns the item number itself, so lngBatchNumber holds an
-                        // item number here; zero means the item has no margin row yet.
-                        lngBatchNumber = BLDataAccess.ExecuteNonScalarQuery(strSQL);
+                        // The query returns the item number itself; zero means the item has no
+                        // margin row yet.
+                        lngRateItemNumber = BLDataAccess.ExecuteNonScalarQuery(strSQL);
 
-                        if (lngBatchNumber == 0)
+                        if (lngRateItemNumber == 0)
                         {
                             strSQL = "INSERT INTO MstrItemRates (ItemNumber, ProfitRateMaxPrice, ProfitRateRetail, ProfitRateMember, ProfitRateDealer, ProfitRateBranch, ProfitRateMinPrice)";
                             // A new margin row always starts with a zero margin on the maximum
@@ -339,35 +339,35 @@ namespace Inventory.DAL
                             if (boMain[i].RetailRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
-                                strSQL += "SET ProfitRateRetail = " + boMain[i].RetailRate + " WHERE (ItemNumber = " + lngBatchNumber + ")";
+                                strSQL += "SET ProfitRateRetail = " + boMain[i].RetailRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
                                 blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].MemberRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
-                                strSQL += "SET ProfitRateMember = " + boMain[i].MemberRate + " WHERE (ItemNumber = " + lngBatchNumber + ")";
+                                strSQL += "SET ProfitRateMember = " + boMain[i].MemberRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
                                 blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].DealerRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
-                                strSQL += "SET ProfitRateDealer = " + boMain[i].DealerRate + " WHERE (ItemNumber = " + lngBatchNumber + ")";
+                                strSQL += "SET ProfitRateDealer = " + boMain[i].DealerRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
                                 blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].BranchRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
-                                strSQL += "SET ProfitRateBranch = " + boMain[i].BranchRate + " WHERE (ItemNumber = " + lngBatchNumber + ")";
+                                strSQL += "SET ProfitRateBranch = " + boMain[i].BranchRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
                                 blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].MOPRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
-                                strSQL += "SET ProfitRateMinPrice = " + boMain[i].MOPRate + " WHERE (ItemNumber = " + lngBatchNumber + ")";
+                                strSQL += "SET ProfitRateMinPrice = " + boMain[i].MOPRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
                                 blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
