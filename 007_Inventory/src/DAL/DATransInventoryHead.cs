@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using BasicTools.BLL;
+using BasicTools.BOL;
 using DataAccess.BLL;
 using Inventory.BLL;
 using Inventory.BOL;
@@ -98,22 +99,22 @@ namespace Inventory.DAL
                 strSQL = "DELETE FROM TransCardPayment ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 strSQL = "DELETE FROM TransItemExpense ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 strSQL = "DELETE FROM AccTransaction ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 strSQL = "DELETE FROM TransItemStock ";
                 strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                 strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 // Only the direct base type is compared. A class two levels below
                 // BOTransPurchaseGroupHead or BOTransSalesGroupHead, or one of those classes
@@ -123,14 +124,14 @@ namespace Inventory.DAL
                     strSQL = "DELETE FROM TransPurchaseGroupDetails ";
                     strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                     strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                    blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                    blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
                 }
                 else if (boTrnMaster.GetType().BaseType == typeof(BOTransSalesGroupHead))
                 {
                     strSQL = "DELETE FROM TransSalesGroupDetails ";
                     strSQL = strSQL + "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") ";
                     strSQL = strSQL + "AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                    blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                    blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
                 }
 
 
@@ -142,7 +143,7 @@ namespace Inventory.DAL
                 // Only the result of this last statement decides the return value. The earlier
                 // deletes overwrite blnRetValue, so a bill with no payments, expenses or stock
                 // rows still reports success when its head row is removed.
-                blnRetValue = Convert.ToBoolean(BLDataAccess.ExecuteNonQuery(strSQL));
+                blnRetValue = BLDataAccess.ExecuteNonQuery(strSQL);
                 objErr = BLDataAccess.objErr;
 
                 // The transaction number is reset only after the head row is deleted. An exception
@@ -171,37 +172,37 @@ namespace Inventory.DAL
             {
                 switch (intTransTypeNumber)
                 {
-                    case 101:
+                    case (int)eTransTypes.Purchase:
                         boMain = new BOTransPurchaseHead();
                         break;
-                    case 104:
+                    case (int)eTransTypes.PurchaseReturn:
                         boMain = new BOTransPurchReturnHead();
                         break;
-                    case 102:
+                    case (int)eTransTypes.Sales:
                         boMain = new BOTransSalesHead();
                         break;
-                    case 103:
+                    case (int)eTransTypes.SalesReturn:
                         boMain = new BOTransSalesReturnHead();
                         break;
-                    case 105:
+                    case (int)eTransTypes.TransferInward:
                         boMain = new BOTransStockInwardHead();
                         break;
-                    case 106:
+                    case (int)eTransTypes.TransferOutward:
                         boMain = new BOTransStockOutwardHead();
                         break;
-                    case 113:
+                    case (int)eTransTypes.Quotation:
                         boMain = new BOTransQuotationHead();
                         break;
-                    case 114:
+                    case (int)eTransTypes.SalesOrder:
                         boMain = new BOTransSalesOrderHead();
                         break;
-                    case 119:
+                    case (int)eTransTypes.DeliveryChellan:
                         boMain = new BOTransDeliveryNoteHead();
                         break;
-                    case 115:
+                    case (int)eTransTypes.PurchaseOrder:
                         boMain = new BOTransPurchOrderHead();
                         break;
-                    case 120:
+                    case (int)eTransTypes.GoodsReceiveNote:
                         boMain = new BOTransGoodsReceiveHead();
                         break;
                     default:
@@ -245,14 +246,14 @@ namespace Inventory.DAL
                 // The column list differs by type. Sales (102) and sales return (103) read agent,
                 // salesman, cost centre and advance, and return TCS and KFC as 0. Other types do
                 // the reverse, so every caller sees the same column names.
-                if (boHeadBasic.TransTypeNumber == 102 || boHeadBasic.TransTypeNumber == 103)
+                if (boHeadBasic.TransTypeNumber == (int)eTransTypes.Sales || boHeadBasic.TransTypeNumber == (int)eTransTypes.SalesReturn)
                 {
                     strSQL += ", TransactionNumber ";
                     strSQL += ", LedgerNumberAgent, LedgerNumberSalesman, CostCentreNumber, AdvanceAmount, 0 AS TCSAmount, 0 AS KFCAmount ";
                 }
                 else
                 {
-                    if (boHeadBasic.TransTypeNumber == 101)
+                    if (boHeadBasic.TransTypeNumber == (int)eTransTypes.Purchase)
                     {
                         // Purchase (101) reports the supplier's DocumentNumber under the
                         // TransactionNumber name, so callers get the supplier's number rather than
@@ -692,9 +693,9 @@ namespace Inventory.DAL
         {
             string strSQL = "";
             DataRow dtr;
-            DataTable dtb1 = new DataTable();
-            DataTable dtb2 = new DataTable();
-            DataTable dtb3 = new DataTable();
+            DataTable dtbCentre = new DataTable();
+            DataTable dtbLocal = new DataTable();
+            DataTable dtbMissing = new DataTable();
             try
             {
                 strSQL = "SELECT TransHeadNumber ";
@@ -703,21 +704,21 @@ namespace Inventory.DAL
                 // The same query runs on the central server and on the local database. The result
                 // lists head numbers present centrally but absent locally, and numbers found only
                 // locally are ignored.
-                dtb1 = BLCentreServer.ExecuteDataQuery(strSQL);
-                dtb2 = BLDataAccess.ExecuteDataQuery(strSQL);
-                var set1 = from row in dtb1.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
-                var set2 = from row in dtb2.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
+                dtbCentre = BLCentreServer.ExecuteDataQuery(strSQL);
+                dtbLocal = BLDataAccess.ExecuteDataQuery(strSQL);
+                var centreNumbers = from row in dtbCentre.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
+                var localNumbers = from row in dtbLocal.AsEnumerable() select Convert.ToInt64(row["TransHeadNumber"]);
                 // Except also removes duplicates, so each missing number appears once.
-                var missingInSet1 = set1.Except(set2);
-                long[] idMissingInSet1 = missingInSet1.ToArray();
-                dtb3.Columns.Add("TransHeadNumber", typeof(Int64));
-                for (int i = 0; i < idMissingInSet1.Length; i++)
+                var missingLocally = centreNumbers.Except(localNumbers);
+                long[] lngMissingNumbers = missingLocally.ToArray();
+                dtbMissing.Columns.Add("TransHeadNumber", typeof(Int64));
+                for (int i = 0; i < lngMissingNumbers.Length; i++)
                 {
-                    dtr = dtb3.NewRow();
-                    dtr["TransHeadNumber"] = idMissingInSet1[i];
-                    dtb3.Rows.Add(dtr);
+                    dtr = dtbMissing.NewRow();
+                    dtr["TransHeadNumber"] = lngMissingNumbers[i];
+                    dtbMissing.Rows.Add(dtr);
                 }
-                return dtb3;
+                return dtbMissing;
             }
             catch (Exception)
             {
@@ -725,7 +726,7 @@ namespace Inventory.DAL
             }
         }
 
-        public DataTable SearchCustomerPhoneTax(string strLedgerPhone, byte bytFindType, int intTypeNumber = 102)
+        public DataTable SearchCustomerPhoneTax(string strLedgerPhone, byte bytFindType, int intTypeNumber = (int)eTransTypes.Sales)
         {
             string strCols = "";
             string strFrom = "";
@@ -739,7 +740,7 @@ namespace Inventory.DAL
                 strCols += "CustomerPlace, CustomerPhone, GSTNumber, StateNumber, TransDescription, ";
                 // Delivery notes (119) and event orders (135) read their own head tables. Any
                 // other type number falls back to the sales head.
-                if (intTypeNumber == 119)
+                if (intTypeNumber == (int)eTransTypes.DeliveryChellan)
                 {
                     strTable = "TransDeliveryNoteHead";
                 }
@@ -971,37 +972,37 @@ namespace Inventory.DAL
             {
             switch (boInvTrans.TransTypeNumber)
             {
-               case 107:
+               case (int)eTransTypes.PhysicalStock:
                     boInvTrans.TransactionTableName = "TransPhysicalStockHead";
                     boInvTrans.TransDetailsTableName = "TransPhysicalStockDetails";
                     boInvTrans.TransServiceTableName = "";
                     break;
-               case 101:
+               case (int)eTransTypes.Purchase:
                    boInvTrans.TransactionTableName = "TransPurchaseHead";
                    boInvTrans.TransDetailsTableName = "TransPurchaseDetails";
                    boInvTrans.TransServiceTableName = "TransPurchaseService";
                    break;
-               case 105:
+               case (int)eTransTypes.TransferInward:
                    boInvTrans.TransactionTableName = "TransStockInwardHead";
                    boInvTrans.TransDetailsTableName = "TransStockInwardDetails";
                    boInvTrans.TransServiceTableName = "TransStockInwardService";
                    break;
-               case 120:
+               case (int)eTransTypes.GoodsReceiveNote:
                    boInvTrans.TransactionTableName = "TransGoodsReceiveHead";
                    boInvTrans.TransDetailsTableName = "TransGoodsReceiveDetails";
                    boInvTrans.TransServiceTableName = "TransGoodsReceiveService";
                    break;
-               case 102:
+               case (int)eTransTypes.Sales:
                    boInvTrans.TransactionTableName = "TransSalesHead";
                    boInvTrans.TransDetailsTableName = "TransSalesDetails";
                    boInvTrans.TransServiceTableName = "TransSalesService";
                    break;
-               case 114:
+               case (int)eTransTypes.SalesOrder:
                    boInvTrans.TransactionTableName = "TransSalesOrderHead";
                    boInvTrans.TransDetailsTableName = "TransSalesOrderDetails";
                    boInvTrans.TransServiceTableName = "TransSalesOrderService";
                    break;
-               case 113:
+               case (int)eTransTypes.Quotation:
                    boInvTrans.TransactionTableName = "TransQuotationHead";
                    boInvTrans.TransDetailsTableName = "TransQuotationDetails";
                    boInvTrans.TransServiceTableName = "TransQuotationService";

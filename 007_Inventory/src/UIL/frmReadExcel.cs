@@ -101,7 +101,6 @@ namespace Inventory.UIL
             int rowscount = 0;
             int slno = 1;
             bool blnValid = false;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOItemMasterExcel bo = new BOItemMasterExcel();
             List<BOItemMasterExcel> boItems = new List<BOItemMasterExcel>();
@@ -230,7 +229,6 @@ namespace Inventory.UIL
             bool blnValid = false;
             int iSlNo = 10000 + 1;
             int iSlNoOffset = 10000;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOLedgerMasterExcel bo = new BOLedgerMasterExcel();
             List<BOLedgerMasterExcel> boItems = new List<BOLedgerMasterExcel>();
@@ -425,7 +423,6 @@ namespace Inventory.UIL
             int rowscount = 0;
             bool blnValid = false;
             int iSlNo = 1;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOHSNCodeExcel bo = new BOHSNCodeExcel();
             List<BOHSNCodeExcel> boItems = new List<BOHSNCodeExcel>();
@@ -567,7 +564,6 @@ namespace Inventory.UIL
             int rowscount = 0;
             bool blnValid = false;
             int iSlNo = 1;
-            DataTable dt = new DataTable();
             DataTable dtRawMaterial = new DataTable();
             BOAreaCodeExcel bo = new BOAreaCodeExcel();
             List<BOAreaCodeExcel> boItems = new List<BOAreaCodeExcel>();
@@ -639,14 +635,14 @@ namespace Inventory.UIL
         private void ReadAccTransaction()
         {
             bool blnValid = true;
-            DataTable dt = new DataTable();
+            DataTable dtGridData = new DataTable();
 
             try
             {
                 // The grid's own bound table is passed whole. The transaction import does not
                 // build per-row objects the way the master imports do.
-                dt = (DataTable)egcReport.dgcMain.DataSource;
-                blnValid = blAccTrans.SaveDetails(dt);
+                dtGridData = (DataTable)egcReport.dgcMain.DataSource;
+                blnValid = blAccTrans.SaveDetails(dtGridData);
                 btnSave.Enabled = blnValid;
             }
             catch (Exception)
@@ -656,14 +652,14 @@ namespace Inventory.UIL
         private void ReadExcelTransaction(int intImpType)
         {
             bool blnValid = true;
-            DataTable dt = new DataTable();
+            DataTable dtGridData = new DataTable();
             DataTable dtItems = new DataTable();
             BOFileInfo boFileInfo = new BOFileInfo();
 
             try
             {
-                dt = (DataTable)egcReport.dgcMain.DataSource;
-                blnValid = blFoxTrans.SaveDetails(dt);
+                dtGridData = (DataTable)egcReport.dgcMain.DataSource;
+                blnValid = blFoxTrans.SaveDetails(dtGridData);
 
                 if (blnValid)
                 {
@@ -798,10 +794,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 // The grid receives the columns that CreateReportColumns builds from
@@ -850,10 +846,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 13);
@@ -897,10 +893,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 8);
@@ -939,10 +935,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 6);
@@ -984,10 +980,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 7);
@@ -1023,10 +1019,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 3);
@@ -1070,10 +1066,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 11);
@@ -1127,10 +1123,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 21);
@@ -1186,10 +1182,10 @@ namespace Inventory.UIL
                     column[i].Visible = true;
                     column[i].Order = i;
                     column[i].Name = strColDetails[i, 0];
-                    column[i].Number = (int)Convert.ToInt16(strColDetails[i, 1]);
+                    column[i].Number = Convert.ToInt16(strColDetails[i, 1]);
                     column[i].Title = strColDetails[i, 2];
                     column[i].Binding = strColDetails[i, 0];
-                    column[i].Width = (int)Convert.ToInt16(strColDetails[i, 3]);
+                    column[i].Width = Convert.ToInt16(strColDetails[i, 3]);
                     column[i].Total = false;
                 }
                 column = BLReportGeneral.CreateReportColumns(strColDetails, 21);
@@ -1224,7 +1220,7 @@ namespace Inventory.UIL
         private void btnOpen_Click(object sender, EventArgs e)
         {
             string excelFileName = "";
-            DataTable dt = new DataTable();
+            DataTable dtSheetData = new DataTable();
             BOFileInfo bo = new BOFileInfo();
 
             try
@@ -1260,7 +1256,7 @@ namespace Inventory.UIL
                     BLFileAccess.objErr.Clear();
                     if (DataFileType == FileAccess.BOL.eFileTypes.Excel)
                     {
-                        dt = BLFileAccess.ReadExcelData(excelFileName);
+                        dtSheetData = BLFileAccess.ReadExcelData(excelFileName);
                     }
                     else if (DataFileType == FileAccess.BOL.eFileTypes.FoxPro)
                     {
@@ -1270,7 +1266,7 @@ namespace Inventory.UIL
                         // For data files the selected import type and the distribution-structure
                         // option are passed, because the reader needs them to pick the file
                         // layout.
-                        dt = FileAccess.BLL.BLFileAccess.ReadDataFoxPro(bo);
+                        dtSheetData = FileAccess.BLL.BLFileAccess.ReadDataFoxPro(bo);
                     }
 
                     // An ErrorNumber of -1 shows the error. The grid is still bound to whatever
@@ -1280,7 +1276,7 @@ namespace Inventory.UIL
                         MessageBox.Show(BLFileAccess.objErr.ErrorMessage, "File Access", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    egcReport.dgcMain.DataSource = dt;
+                    egcReport.dgcMain.DataSource = dtSheetData;
                     egcReport.ShowColumnTotal();
                     btnValidate.Enabled = true;
 
@@ -1709,7 +1705,7 @@ namespace Inventory.UIL
                                 // The ledger key comes from the staged SlNumber, which
                                 // ReadLedgerMaster already shifted by 10000. A sheet serial of 5
                                 // is therefore saved with key 10005.
-                                bo.boLedger.KeyValue = (long)BasicTools.BLL.BLCommon.UnboxInteger(dtLedger.Rows[rowno]["SlNumber"]);
+                                bo.boLedger.KeyValue = BasicTools.BLL.BLCommon.UnboxInteger(dtLedger.Rows[rowno]["SlNumber"]);
                                 bo.boLedger.Code = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["LedgerCode"], 250);
                                 bo.boLedger.Name = BasicTools.BLL.BLCommon.UnboxString(dtLedger.Rows[rowno]["LedgerName"], 250);
                                 bo.boLedger.LedgerGroupNumber = BasicTools.BLL.BLCommon.UnboxByte(dtLedger.Rows[rowno]["GroupNumber"]);
@@ -2166,7 +2162,7 @@ namespace Inventory.UIL
                     frmImp.LetCodeDuplicate = chkLetCodeDuplicate.Checked;
                     // The combo value is cast through byte into eImpFileData. This relies on the
                     // two enums having the same numeric value for Item and Ledger.
-                    frmImp.ImportData = (eImpFileData)(byte)masterType;
+                    frmImp.ImportData = (eImpFileData)masterType;
                     frmImp.MdiParent = this.MdiParent;
                     frmImp.Show();
 
