@@ -145,7 +145,7 @@ namespace Inventory.UIL
             {
                 // The first argument picks the kind of sales entry and the second is 0 for each
                 // new entry opened from these menus.
-                EAInventory.SalesTransaction(103, 0);
+                EAInventory.SalesTransaction((int)eTransTypes.SalesReturn, 0);
                 // The new sales window is brought to the front and its active control gets focus
                 // so typing can start at once. If the call opened no child or the child has no
                 // active control, this throws and the message box is shown.
@@ -165,7 +165,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAInventory.SalesTransaction(113, 0);
+                EAInventory.SalesTransaction((int)eTransTypes.Quotation, 0);
                 ActiveMdiChild.Activate();
                 ActiveMdiChild.ActiveControl.Focus();
             }
@@ -182,7 +182,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAInventory.SalesTransaction(114, 0);
+                EAInventory.SalesTransaction((int)eTransTypes.SalesOrder, 0);
                 ActiveMdiChild.Activate();
                 ActiveMdiChild.ActiveControl.Focus();
             }
@@ -320,7 +320,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAServiceInvoice.ServiceTransactions(121, 0);
+                EAServiceInvoice.ServiceTransactions((int)eTransTypes.ServiceReceipt, 0);
             }
             catch (Exception) { }
         }
@@ -332,7 +332,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAServiceInvoice.ServiceTransactions(124, 0);
+                EAServiceInvoice.ServiceTransactions((int)eTransTypes.ServicePayment, 0);
             }
             catch (Exception) { }
         }
@@ -344,7 +344,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAServiceInvoice.ServiceTransactions(126, 0);
+                EAServiceInvoice.ServiceTransactions((int)eTransTypes.ServiceCreditNote, 0);
             }
             catch (Exception) { }
         }
@@ -356,7 +356,7 @@ namespace Inventory.UIL
         {
             try
             {
-                EAServiceInvoice.ServiceTransactions(127, 0);
+                EAServiceInvoice.ServiceTransactions((int)eTransTypes.ServiceDebitNote, 0);
             }
             catch (Exception) { }
         }
@@ -1408,7 +1408,7 @@ namespace Inventory.UIL
         /// </summary>
         private void tsmAccessWagesEntry_Click(object sender, EventArgs e)
         {
-            EAAccounts.OtherTransaction(36, 0);
+            EAAccounts.OtherTransaction((int)eTransTypes.EmployeeWages, 0);
         }
 
         /// <summary>
@@ -1440,7 +1440,7 @@ namespace Inventory.UIL
         /// </summary>
         private void tsmProcessTransInward_Click(object sender, EventArgs e)
         {
-            EAInventory.PurchaseTransaction(105, 0);
+            EAInventory.PurchaseTransaction((int)eTransTypes.TransferInward, 0);
         }
 
         /// <summary>
@@ -1448,7 +1448,7 @@ namespace Inventory.UIL
         /// </summary>
         private void tsmProcessTransOutward_Click(object sender, EventArgs e)
         {
-            EAInventory.PurchaseTransaction(106, 0);
+            EAInventory.PurchaseTransaction((int)eTransTypes.TransferOutward, 0);
         }
 
         /// <summary>
@@ -1468,7 +1468,7 @@ namespace Inventory.UIL
             {
                 // Unlike the other sales entries, a failure here is caught and discarded with no
                 // message.
-                EAInventory.SalesTransaction(119, 0);
+                EAInventory.SalesTransaction((int)eTransTypes.DeliveryChellan, 0);
                 ActiveMdiChild.Activate();
                 ActiveMdiChild.ActiveControl.Focus();
             }

@@ -390,7 +390,7 @@ namespace Inventory.UIL
                 // Opens a sales entry window, then moves keyboard focus into it. This relies on
                 // the call leaving a child form with an active control; otherwise the catch below
                 // shows the error.
-                EAInventory.SalesTransaction(102);
+                EAInventory.SalesTransaction((int)eTransTypes.Sales);
                 ActiveMdiChild.Activate();
                 ActiveMdiChild.ActiveControl.Focus();
             }
@@ -405,7 +405,7 @@ namespace Inventory.UIL
             try
             {
                 // Unlike the invoice button, no focus is moved into the new purchase window.
-                EAInventory.PurchaseTransaction(101);
+                EAInventory.PurchaseTransaction((int)eTransTypes.Purchase);
             }
             catch (Exception Ex)
             {

@@ -932,7 +932,7 @@ namespace Inventory.UIL
                 {
                     // Transaction type 114 is used for both the lookup by phone and the lookup by
                     // document number.
-                    intTransType = 114;
+                    intTransType = (int)eTransTypes.SalesOrder;
                     strCustPhone = BLCommon.UnboxString(txtCustPhone.Text, 250);
                     lngTransHead = blHead.SearchTransHeadNumber(intTransType, strCustPhone);
                     // The lookup result is passed to ImportTransaction even when no matching
@@ -988,7 +988,7 @@ namespace Inventory.UIL
                 // transaction does not reload another one.
                 if (!boHead.EditMode && txtDocNumber.TextEdited)
                 {
-                    intTransType = 114;
+                    intTransType = (int)eTransTypes.SalesOrder;
                     intSeries = BLCommon.UnboxInteger(cboSeries.SelectedValue);
                     intDocNumber = BLCommon.UnboxInteger(txtDocNumber.Text);
                     lngTransHead = blHead.SearchTransHeadNumber(intTransType, intSeries, intDocNumber);

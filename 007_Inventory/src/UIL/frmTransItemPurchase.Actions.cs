@@ -117,7 +117,7 @@ namespace Inventory.UIL
                     {
                         blnEdited = false;
                         //Update item master parameters if selected
-                        if(boHead.TransTypeNumber == 101 || boHead.TransTypeNumber == 105)
+                        if(boHead.TransTypeNumber == (int)eTransTypes.Purchase || boHead.TransTypeNumber == (int)eTransTypes.TransferInward)
                             {
                             // Unit price follows the item-cost choice, so the unit-price option in
                             // boOption has no effect of its own on this path; the cost setting
@@ -144,7 +144,7 @@ namespace Inventory.UIL
                                 }
                             }
                         }
-                        else if (boHead.TransTypeNumber == 120)
+                        else if (boHead.TransTypeNumber == (int)eTransTypes.GoodsReceiveNote)
                         {
                             if (boOption.UpdateSalesPrice)
                             {
@@ -159,7 +159,7 @@ namespace Inventory.UIL
 
                         // Printing after save is offered only for type 106. Mode 0 means ask, 1
                         // means print, 2 means never print.
-                        if (boHead.TransTypeNumber == 106)
+                        if (boHead.TransTypeNumber == (int)eTransTypes.TransferOutward)
                         {
                             //Print options reading from boPrintSettinmg
                             if (boPrintSetting.PrintWithoutAsk == 1)
@@ -205,7 +205,7 @@ namespace Inventory.UIL
                         }
 
                         //Show Voucher Mapping effected IF GRN
-                        if (boHead.TransTypeNumber == 104)
+                        if (boHead.TransTypeNumber == (int)eTransTypes.PurchaseReturn)
                         {
                             ShowVoucherMapping();
                         }

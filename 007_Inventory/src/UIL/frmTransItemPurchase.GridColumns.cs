@@ -409,7 +409,7 @@ namespace Inventory.UIL
 				// For type 101 only, the saved lock on the serial number column applies again, and
 				// the header allows editing serial numbers exactly when that column is unlocked.
 				// Every other type keeps EditSerialNumber false, as set at the top.
-				if (boHead.TransTypeNumber == 101)
+				if (boHead.TransTypeNumber == (int)eTransTypes.Purchase)
 				{
 					boHead.EditSerialNumber = !pbLocked;
 					GridColumns[Convert.ToInt16(eColTransBasic.SlNumber)].Locked = pbLocked;

@@ -717,8 +717,8 @@ namespace Inventory.UIL
                 cmsEWBTransfer.Enabled = false;
                 // The e-invoice menu is offered only for transaction type 104 and the e-way bill
                 // transfer only for 106, and each of them only when the online service flag is on.
-                if (boHead.TransTypeNumber == 104) cmsIRNDebitNote.Enabled = BOServerOnline.EnableIRNOnline;
-                if (boHead.TransTypeNumber == 106) cmsEWBTransfer.Enabled = BOServerOnline.EnableEWBOnline;
+                if (boHead.TransTypeNumber == (int)eTransTypes.PurchaseReturn) cmsIRNDebitNote.Enabled = BOServerOnline.EnableIRNOnline;
+                if (boHead.TransTypeNumber == (int)eTransTypes.TransferOutward) cmsEWBTransfer.Enabled = BOServerOnline.EnableEWBOnline;
                 btnGSTSearch.Enabled = BOServerOnline.EnableGSTSearch;
 
 

@@ -165,7 +165,7 @@ namespace Inventory.UIL
                 // E-invoice (IRN) and e-way bill buttons are offered only for transaction types
                 // 102 and 103, and only when the online service is enabled; for other types they
                 // stay hidden and disabled.
-                if (boHead.TransTypeNumber == 102 || boHead.TransTypeNumber == 103)
+                if (boHead.TransTypeNumber == (int)eTransTypes.Sales || boHead.TransTypeNumber == (int)eTransTypes.SalesReturn)
                 {
                     btnIRNumber.Visible = BOServerOnline.EnableIRNOnline;
                     btnEWBNumber.Visible = BOServerOnline.EnableEWBOnline;

@@ -172,7 +172,7 @@ namespace Inventory.UIL
                                 return;
                             }
                         }
-                        if (boHead.TransTypeNumber == 103)
+                        if (boHead.TransTypeNumber == (int)eTransTypes.SalesReturn)
                         {
                             ShowVoucherMapping();
                         }
