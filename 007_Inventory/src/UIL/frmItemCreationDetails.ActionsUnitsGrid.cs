@@ -41,10 +41,10 @@ namespace Inventory.UIL
                 boMain.ItemCode = txtItemCode.Text.UnboxString( 250);
                 // The combo boxes bind by SelectedValue, so the stored value is the key behind the
                 // shown text, not the text itself.
-                boMain.ItemStatus = ((ComboBox)cboStatus).SelectedValue.UnboxByte();
-                boMain.UnitNumberBasic = ((ComboBox)cboUnits).SelectedValue.UnboxInteger();
-                boMain.SeriesNumber = ((ComboBox)cboSeries).SelectedValue.UnboxInteger();
-                boMain.PriceCalculation = ((ComboBox)cboCalculation).SelectedValue.UnboxInteger();
+                boMain.ItemStatus = cboStatus.SelectedValue.UnboxByte();
+                boMain.UnitNumberBasic = cboUnits.SelectedValue.UnboxInteger();
+                boMain.SeriesNumber = cboSeries.SelectedValue.UnboxInteger();
+                boMain.PriceCalculation = cboCalculation.SelectedValue.UnboxInteger();
                 boMain.PrivilegeValue = strPrivilegeValue;
                 boMain.HSNNumber = txtHSNCode.NumberColumn;
                 // This value is replaced further down by the price group held in the control's
@@ -71,7 +71,7 @@ namespace Inventory.UIL
                 boMain.LegalBasicSize = txtLegalBasicSize.Text.UnboxDouble();
                 // The Tag is set by FindDetails to the loaded price group. Because this line runs
                 // after the NumberColumn assignment above, the Tag value wins.
-                boMain.PriceGroupNumber = ((Control)txtPriceGroup).Tag.UnboxInteger();
+                boMain.PriceGroupNumber = txtPriceGroup.Tag.UnboxInteger();
                 boMain.PurchasePrice = txtPurchPrice.Text.UnboxDouble();
                 boMain.ItemCostPrice = txtCostAmount.Text.UnboxDouble();
                 boMain.StockMinimum = txtMinStock.Text.UnboxDouble();
@@ -103,7 +103,7 @@ namespace Inventory.UIL
                 boMain.OpeningPrice = txtPriceOpening.Text.UnboxDouble();
                 // The batch count is unboxed to a byte, so the field holds only small whole
                 // numbers.
-                boMain.BatchListCount =((TextBox)txtBatchCount).Text.UnboxByte();
+                boMain.BatchListCount =txtBatchCount.Text.UnboxByte();
                 boMain.RawMaterial = ((CheckBox)chkRawItem).Checked.CheckStateToByte();
                 boMain.ProductionItem = ((CheckBox)chkProductionItem).Checked.CheckStateToByte();
                 boMain.FinishedItem = ((CheckBox)chkFinishedItem).Checked.CheckStateToByte();
@@ -219,57 +219,57 @@ namespace Inventory.UIL
                 // false, only the error is shown.
                 if (boMain.EditMode == true)
                 {
-                    ((Control)cboUnits).Enabled = false;
+                    cboUnits.Enabled = false;
                     txtItemCode.ReadOnly = true;
                     txtBARCode.ReadOnly = true;
                     txtEANCode.ReadOnly = true;
                     txtPLUCode.ReadOnly = true;
                     blnEditMode = boMain.EditMode;
-                    ((Control)txtItemNumber).Text = boMain.ItemNumber.UnboxString(250);
-                    ((Control)txtItemName).Text = boMain.ItemName.UnboxString( 250);
-                    ((Control)txtItemCode).Text = boMain.ItemCode.UnboxString(250);
+                    txtItemNumber.Text = boMain.ItemNumber.UnboxString(250);
+                    txtItemName.Text = boMain.ItemName.UnboxString( 250);
+                    txtItemCode.Text = boMain.ItemCode.UnboxString(250);
                     // The privilege string is put back on the newly returned object, since the
                     // object from FindDetails replaces the earlier one.
                     boMain.PrivilegeValue = strPrivilegeValue;
-                    ((ComboBox)cboStatus).SelectedValue = boMain.ItemStatus;
-                    ((ComboBox)cboUnits).SelectedValue = (byte)boMain.UnitNumberBasic;
-                    ((ComboBox)cboSeries).SelectedValue = boMain.SeriesNumber;
-                    ((ComboBox)cboLegalUnitName).Text = boMain.LegalUnitName;
-                    ((Control)txtLegalQuantity).Text = boMain.LegalQuantity.ToString();
-                    ((ComboBox)cboLegalBasicUnit).Text = boMain.LegalBasicUnit;
-                    ((Control)txtLegalBasicSize).Text = boMain.LegalBasicSize.ToString();
-                    ((Control)txtQtyVolume).Text = boMain.VolumeQuantity.UnboxString(250);
-                    ((Control)txtItemRemarks).Text = boMain.ItemRemarks.UnboxString(250);
-                    ((Control)txtDescription).Text = boMain.ItemDescription.UnboxString(250);
-                    ((Control)txtItemLocation).Text = boMain.ItemLocation.UnboxString(250);
-                    ((Control)txtPriceGroup).Tag = boMain.PriceGroupNumber;
+                    cboStatus.SelectedValue = boMain.ItemStatus;
+                    cboUnits.SelectedValue = (byte)boMain.UnitNumberBasic;
+                    cboSeries.SelectedValue = boMain.SeriesNumber;
+                    cboLegalUnitName.Text = boMain.LegalUnitName;
+                    txtLegalQuantity.Text = boMain.LegalQuantity.ToString();
+                    cboLegalBasicUnit.Text = boMain.LegalBasicUnit;
+                    txtLegalBasicSize.Text = boMain.LegalBasicSize.ToString();
+                    txtQtyVolume.Text = boMain.VolumeQuantity.UnboxString(250);
+                    txtItemRemarks.Text = boMain.ItemRemarks.UnboxString(250);
+                    txtDescription.Text = boMain.ItemDescription.UnboxString(250);
+                    txtItemLocation.Text = boMain.ItemLocation.UnboxString(250);
+                    txtPriceGroup.Tag = boMain.PriceGroupNumber;
                     // The price group's name is looked up from the same number that was just
                     // stored in the Tag.
                     txtPriceGroup.MasterNameValue(boMain.PriceGroupNumber);
-                    ((ComboBox)cboCalculation).SelectedValue = boMain.PriceCalculation;
+                    cboCalculation.SelectedValue = boMain.PriceCalculation;
                     // If the stored calculation value is not among the combo's items, nothing is
                     // selected, so 1 is selected as a fallback.
-                    if (((ComboBox)cboCalculation).SelectedIndex < 0) { ((ComboBox)cboCalculation).SelectedValue = 1; }
-                    ((Control)txtPurchPrice).Text = boMain.PurchasePrice.AmountFormat();
-                    ((Control)txtCostAmount).Text = boMain.ItemCostPrice.AmountFormat();
+                    if (cboCalculation.SelectedIndex < 0) { cboCalculation.SelectedValue = 1; }
+                    txtPurchPrice.Text = boMain.PurchasePrice.AmountFormat();
+                    txtCostAmount.Text = boMain.ItemCostPrice.AmountFormat();
                     BLL.BLConfigPriceTypes.AssignPriceTypeToControl(dgvItemPrice, boMain);
-                    ((Control)txtMinStock).Text = boMain.StockMinimum.AmountFormat();
-                    ((Control)txtMaxStock).Text = boMain.StockMaximum.AmountFormat();
-                    ((Control)txtROStock).Text = boMain.StockReorder.AmountFormat();
-                    ((Control)txtPackCode).Text = boMain.PackingCode;
-                    ((Control)txtBARCode).Text = boMain.BARCode;
-                    ((Control)txtEANCode).Text = boMain.EANCode;
-                    ((Control)txtPLUCode).Text = boMain.PLUCode;
-                    ((Control)txtPrintName).Text = boMain.PrintName;
-                    ((Control)txtBarCodeName).Text = boMain.BarPrintName;
-                    ((Control)txtExpiryDate).Text = boMain.ExpiryDateInfo;
-                    ((Control)txtConsume).Text = boMain.ConsumeWithin.ToString();
-                    ((Control)txtExpiryDays).Text = boMain.ItemExpiryDays.ToString();
-                    ((Control)txtBatchCount).Text = boMain.BatchListCount.ToString();
-                    ((Control)txtQtyWastage).Text = boMain.WastageQuantity.AmountFormat();
-                    ((Control)txtExpPacking).Text = boMain.PackingExpense.AmountFormat();
-                    ((Control)txtExpSales).Text = boMain.SalesExpense.AmountFormat();
-                    ((Control)txtExpOthers).Text = boMain.OtherExpenses.AmountFormat();
+                    txtMinStock.Text = boMain.StockMinimum.AmountFormat();
+                    txtMaxStock.Text = boMain.StockMaximum.AmountFormat();
+                    txtROStock.Text = boMain.StockReorder.AmountFormat();
+                    txtPackCode.Text = boMain.PackingCode;
+                    txtBARCode.Text = boMain.BARCode;
+                    txtEANCode.Text = boMain.EANCode;
+                    txtPLUCode.Text = boMain.PLUCode;
+                    txtPrintName.Text = boMain.PrintName;
+                    txtBarCodeName.Text = boMain.BarPrintName;
+                    txtExpiryDate.Text = boMain.ExpiryDateInfo;
+                    txtConsume.Text = boMain.ConsumeWithin.ToString();
+                    txtExpiryDays.Text = boMain.ItemExpiryDays.ToString();
+                    txtBatchCount.Text = boMain.BatchListCount.ToString();
+                    txtQtyWastage.Text = boMain.WastageQuantity.AmountFormat();
+                    txtExpPacking.Text = boMain.PackingExpense.AmountFormat();
+                    txtExpSales.Text = boMain.SalesExpense.AmountFormat();
+                    txtExpOthers.Text = boMain.OtherExpenses.AmountFormat();
                     ((CheckBox)chkMRPGreater).Checked = boMain.LetMRPGreater.CheckStateToBool();
                     ((CheckBox)chkMOPLess).Checked = boMain.LetMOPLess.CheckStateToBool();
                     ((CheckBox)chkCostLess).Checked = boMain.LetCostLess.CheckStateToBool();
@@ -300,20 +300,20 @@ namespace Inventory.UIL
 
                     // Master fields are shown by looking up their names from the stored numbers.
                     txtHSNCode.MasterNameValue(boMain.HSNNumber);
-                    ((Control)cboGSTRate).Text = boMain.GSTRate.AmountFormat();
-                    ((Control)txtCessRate).Text = boMain.CessRate.AmountFormat();
-                    ((Control)txtAddCess).Text = boMain.AddCess.AmountFormat();
-                    ((Control)txtKFCRate).Text = boMain.KFCRate.AmountFormat();
+                    cboGSTRate.Text = boMain.GSTRate.AmountFormat();
+                    txtCessRate.Text = boMain.CessRate.AmountFormat();
+                    txtAddCess.Text = boMain.AddCess.AmountFormat();
+                    txtKFCRate.Text = boMain.KFCRate.AmountFormat();
                     txtCategory.MasterNameValue(boMain.CategoryNumber);
                     txtItemGroup.MasterNameValue(boMain.ItemGroupNumber);
                     txtItemBrand.MasterNameValue(boMain.BrandNumber);
                     txtManufacture.MasterNameValue(boMain.ManufactureNumber);
                     txtSupplier.MasterNameValue(boMain.LedgerNumberSupplier);
-                    ((Control)txtStockOpening).Text = boMain.OpeningStock.UnboxString(250);
-                    ((Control)txtCostOpening).Text = boMain.OpeningCost.AmountFormat();
-                    ((Control)txtPriceOpening).Text = boMain.OpeningPrice.AmountFormat();
+                    txtStockOpening.Text = boMain.OpeningStock.UnboxString(250);
+                    txtCostOpening.Text = boMain.OpeningCost.AmountFormat();
+                    txtPriceOpening.Text = boMain.OpeningPrice.AmountFormat();
                     ShowItemPhotograph();
-                    ((Control)chkEditUnit).Enabled= boMain.EditMode;
+                    chkEditUnit.Enabled= boMain.EditMode;
                     // When batches are enabled, prices entered in this grid are batch prices, and
                     // the tooltip warns that they are not used in transactions.
                     if (boMain.BatchEnabled == 1)

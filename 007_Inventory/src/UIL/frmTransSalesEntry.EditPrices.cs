@@ -116,12 +116,12 @@ namespace Inventory.UIL
             try
             {
                 // With no current cell the menu click does nothing.
-                if (((DataGridView)egcItems.dgcMain).CurrentCell != null)
+                if (egcItems.dgcMain.CurrentCell != null)
                 {
                     // The grid row index is used directly as the lboDetails index, so grid rows
                     // and the list must stay in the same order.
-                    CurrentRow = ((DataGridView)egcItems.dgcMain).CurrentCell.RowIndex;
-                    CurrentColumn = ((DataGridView)egcItems.dgcMain).CurrentCell.ColumnIndex;
+                    CurrentRow = egcItems.dgcMain.CurrentCell.RowIndex;
+                    CurrentColumn = egcItems.dgcMain.CurrentCell.ColumnIndex;
 
                     if (CurrentColumn == (int)eColTransSales.UnitPriceInc || CurrentColumn == (int)eColTransSales.UnitPriceExc)
                     {
@@ -143,7 +143,7 @@ namespace Inventory.UIL
                                     // 1 or 2 unlocks the cell.
                                     if (boLogin.UserTypeNumber <= OptionInventory.Sales.PriceEdit.LetUser)
                                     {
-                                        ((DataGridView)egcItems.dgcMain).CurrentCell.ReadOnly = false; // ReadOnly column property disabled
+                                        egcItems.dgcMain.CurrentCell.ReadOnly = false; // ReadOnly column property disabled
                                         // Records the user who authenticated, not the logged-in
                                         // user, as the one who allowed the price edit.
                                         lboDetails[CurrentRow].UserNumberPriceEdit = boLogin.UserNumber;
@@ -188,10 +188,10 @@ namespace Inventory.UIL
 
             try
             {
-                if (((DataGridView)egcItems.dgcMain).CurrentCell != null)
+                if (egcItems.dgcMain.CurrentCell != null)
                 {
-                    CurrentRow = ((DataGridView)egcItems.dgcMain).CurrentCell.RowIndex;
-                    CurrentColumn = ((DataGridView)egcItems.dgcMain).CurrentCell.ColumnIndex;
+                    CurrentRow = egcItems.dgcMain.CurrentCell.RowIndex;
+                    CurrentColumn = egcItems.dgcMain.CurrentCell.ColumnIndex;
 
                     if (CurrentColumn == (int)eColTransSales.DiscRate || CurrentColumn == (int)eColTransSales.DiscAmount)
                     {
@@ -208,7 +208,7 @@ namespace Inventory.UIL
                                 {
                                     if (boLogin.UserTypeNumber <= OptionInventory.Sales.DiscountEdit.LetUser)
                                     {
-                                        ((DataGridView)egcItems.dgcMain).CurrentCell.ReadOnly = false; // ReadOnly column property disabled
+                                        egcItems.dgcMain.CurrentCell.ReadOnly = false; // ReadOnly column property disabled
                                         // The authenticating user is stored as the one who allowed
                                         // the discount edit.
                                         lboDetails[CurrentRow].UserNumberDiscount = boLogin.UserNumber;
@@ -260,8 +260,8 @@ namespace Inventory.UIL
                         {
                             if (boLogin.UserTypeNumber <= OptionInventory.Sales.DiscountEdit.LetUser)
                             {
-                                ((TextBoxBase)txtDiscRate).ReadOnly = false;
-                                ((TextBoxBase)txtDiscAmount).ReadOnly = false;
+                                txtDiscRate.ReadOnly = false;
+                                txtDiscAmount.ReadOnly = false;
                             }
                             else
                             {
@@ -297,8 +297,8 @@ namespace Inventory.UIL
                         {
                             if (boLogin.UserTypeNumber <= OptionInventory.Sales.DiscountEdit.LetUser)
                             {
-                                ((TextBoxBase)txtSpDiscRate).ReadOnly = false;
-                                ((TextBoxBase)txtSpDiscAmount).ReadOnly = false;
+                                txtSpDiscRate.ReadOnly = false;
+                                txtSpDiscAmount.ReadOnly = false;
                             }
                             else
                             {

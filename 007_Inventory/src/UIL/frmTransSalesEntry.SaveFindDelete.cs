@@ -181,11 +181,11 @@ namespace Inventory.UIL
                         // second, so it wins when both settings are 1.
                         if (boPrintSetting.PrintWithoutAsk == 1)
                         {
-                            bytPriceDiscModel = (byte)1;
+                            bytPriceDiscModel = 1;
                         }
                         if (boPrintSetting.NeverPrintAndAsk == 1)
                         {
-                            bytPriceDiscModel = (byte)2;
+                            bytPriceDiscModel = 2;
                         }
                         // The prompt appears only when neither setting decides. Yes is the default
                         // button.
@@ -193,7 +193,7 @@ namespace Inventory.UIL
                         {
                             if (MessageBox.Show("Print the invoice?", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             {
-                                bytPriceDiscModel = (byte)1;
+                                bytPriceDiscModel = 1;
                             }
                         }
                         if (bytPriceDiscModel == 1)
