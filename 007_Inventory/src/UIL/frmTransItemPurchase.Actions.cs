@@ -271,18 +271,18 @@ namespace Inventory.UIL
         /// </summary>
         public void BarCodePrinting()
         {
-            BOItemPriceUpdate bo = new BOItemPriceUpdate();
+            BOItemPriceUpdate boPriceUpdate = new BOItemPriceUpdate();
             try
             {
                 if (blnEditMode)
                 {
-                    bo.EditMode = blnEditMode;
-                    bo.TransHeadNumber = boHead.TransHeadNumber;
-                    bo.TransTypeNumber = boHead.TransTypeNumber;
-                    bo.TransactionNumber = boHead.TransactionNumber;
-                    bo.TransactionDate = boHead.TransactionDate;
+                    boPriceUpdate.EditMode = blnEditMode;
+                    boPriceUpdate.TransHeadNumber = boHead.TransHeadNumber;
+                    boPriceUpdate.TransTypeNumber = boHead.TransTypeNumber;
+                    boPriceUpdate.TransactionNumber = boHead.TransactionNumber;
+                    boPriceUpdate.TransactionDate = boHead.TransactionDate;
 
-                    EAInventory.BarCodePrinting(bo);
+                    EAInventory.BarCodePrinting(boPriceUpdate);
                 }
                 else
                 {

@@ -120,14 +120,14 @@ namespace Inventory.UIL
         private void cmsEditSeletedItem_Click(object sender, EventArgs e)
         {
             int intRow = 0;
-            Int64 intItem = 0;
+            Int64 lngItemNumber = 0;
             try
             {
                 intRow = egcItems.dgcMain.CurrentRow.Index;
                 if (intRow < lboDetails.Count)
                 {
-                    intItem = lboDetails[intRow].ItemNumber;
-                    Inventory.EAL.EAInventory.EditSelectedItem(intItem);
+                    lngItemNumber = lboDetails[intRow].ItemNumber;
+                    Inventory.EAL.EAInventory.EditSelectedItem(lngItemNumber);
                 }
             }
             catch (Exception ex)
@@ -210,16 +210,16 @@ namespace Inventory.UIL
         #region "Public Methods"
         public void ShowReportPopup(int intReport, int intRowIndex = 0, int intTypeReport = 0)
         {
-            Int64 intKey = 0;
+            Int64 lngKeyNumber = 0;
             string strCaption = "";
             string strItem = "";
-            BOReportGeneral bo = new BOReportGeneral();
+            BOReportGeneral boReport = new BOReportGeneral();
             frmReportPopups frmResult = new frmReportPopups();
             try
             {
                 if (lboDetails.Count > intRowIndex)
                 {
-                    intKey = lboDetails[intRowIndex].ItemNumber;
+                    lngKeyNumber = lboDetails[intRowIndex].ItemNumber;
                     strItem = lboDetails[intRowIndex].ItemName;
                 }
                 if (intReport == 3)
@@ -227,7 +227,7 @@ namespace Inventory.UIL
                 else if (intReport == 1)
                 {
                     strCaption = "Group ";
-                    intKey = lboDetails[intRowIndex].ItemNumber;
+                    lngKeyNumber = lboDetails[intRowIndex].ItemNumber;
                     if (intTypeReport == 2)
                     { strCaption = "Category "; }
                     strCaption = "Similar " + strCaption + "Items (" + strItem + ")";
@@ -237,15 +237,15 @@ namespace Inventory.UIL
                 else if (intReport == 5)
                 { strCaption = "Invoice Tax Summary"; }
 
-                bo.ReportNumber = intReport;
-                bo.ReportTypeNumber = intTypeReport;
-                bo.ReportKeyNumber = intKey;
-                bo.GroupTypeNumber = boHead.TransTypeNumber;
-                bo.ReportData = ShowGridTable(intReport);
+                boReport.ReportNumber = intReport;
+                boReport.ReportTypeNumber = intTypeReport;
+                boReport.ReportKeyNumber = lngKeyNumber;
+                boReport.GroupTypeNumber = boHead.TransTypeNumber;
+                boReport.ReportData = ShowGridTable(intReport);
 
                 frmResult.blReport = new BLTransReportPopup();
                 frmResult.ReportCaption = strCaption;
-                frmResult.ShowReport(bo);
+                frmResult.ShowReport(boReport);
                 frmResult.WindowState = FormWindowState.Normal;
                 frmResult.StartPosition = FormStartPosition.CenterScreen;
                 frmResult.Show(MdiParent);
@@ -256,30 +256,30 @@ namespace Inventory.UIL
 
         public void ShowReportDetails(int intReportNumber, int intRowIndex)
         {
-            Int64 intKey = 0;
+            Int64 lngKeyNumber = 0;
             int intLedger = 0;
             string strItem = "";
-            BOReportGeneral bo = new BOReportGeneral();
+            BOReportGeneral boReport = new BOReportGeneral();
             frmReportDetails frmResult = new frmReportDetails();
 
             try
             {
-                intKey = lboDetails[intRowIndex].ItemNumber;
+                lngKeyNumber = lboDetails[intRowIndex].ItemNumber;
                 strItem = lboDetails[intRowIndex].ItemName;
                 intLedger = BLCommon.UnboxInteger(txtDebtor.Tag);
 
-                bo.ReportNumber = intReportNumber;
-                bo.ReportTypeNumber = intLedger;
-                bo.ReportKeyNumber = intKey;
-                bo.GroupTypeNumber = boHead.TransTypeNumber;
-                bo.ReportData = ShowGridTable(intReportNumber);
+                boReport.ReportNumber = intReportNumber;
+                boReport.ReportTypeNumber = intLedger;
+                boReport.ReportKeyNumber = lngKeyNumber;
+                boReport.GroupTypeNumber = boHead.TransTypeNumber;
+                boReport.ReportData = ShowGridTable(intReportNumber);
 
                 frmResult.ReportTypeNumber = intLedger;
                 frmResult.ReportCaption = "Previous " + boHead.TransactionName + " of Item : " + strItem;
                 frmResult.ReportTypeTrue = "Selected supplier only";
                 frmResult.ReportTypeFalse = "Last 10 Transaction";
                 frmResult.blReport = new BLTransReportPopup();
-                frmResult.ShowReport(bo);
+                frmResult.ShowReport(boReport);
                 frmResult.WindowState = FormWindowState.Normal;
                 frmResult.StartPosition = FormStartPosition.CenterScreen;
                 frmResult.Show(MdiParent);
@@ -372,8 +372,8 @@ namespace Inventory.UIL
 
         private void ItemPriceCompare(int intRowIndex)
         {
-            Int64 intItem = 0;
-            Int64 intHeadNumber = 0;
+            Int64 lngItemNumber = 0;
+            Int64 lngHeadNumber = 0;
             BOMstrItemPrice boItem = new BOMstrItemPrice();
             try
             {
@@ -381,13 +381,13 @@ namespace Inventory.UIL
                 {
                     if (lboDetails.Count > intRowIndex)
                     {
-                        intHeadNumber = boHead.TransHeadNumber;
-                        intItem = lboDetails[intRowIndex].ItemNumber;
+                        lngHeadNumber = boHead.TransHeadNumber;
+                        lngItemNumber = lboDetails[intRowIndex].ItemNumber;
 
                         //new transaction and modifyed items entry this value always null
                         if (lboDetails[intRowIndex].boPriceCurrent == null)
                         {
-                            boItem.ItemNumber = intItem;
+                            boItem.ItemNumber = lngItemNumber;
                             new BLMstrItemPrice().FindItemRates(boItem);
 
                             lboDetails[intRowIndex].boPriceCurrent = new BOTransItemPrice();
@@ -402,7 +402,7 @@ namespace Inventory.UIL
                         lboDetails[intRowIndex].boPriceCurrent.ItemCostAmount = lboDetails[intRowIndex].ItemCostAmount;
 
                         if (lboDetails[intRowIndex].boPricePrevious == null)
-                            lboDetails[intRowIndex].boPricePrevious = new BLTransItemPrice().PreviousItemPrice(intHeadNumber, intItem);
+                            lboDetails[intRowIndex].boPricePrevious = new BLTransItemPrice().PreviousItemPrice(lngHeadNumber, lngItemNumber);
                         if (frmCompair.IsDisposed)
                             frmCompair = new frmPriceCompare();
                         frmCompair.ItemPricePrevious = lboDetails[intRowIndex].boPricePrevious;

@@ -94,7 +94,7 @@ namespace Inventory.UIL
         private void GridColumnItemDropdown()
         {
             int I;
-            int dblWidth = 100;
+            int intWidth = 100;
             string[,] strCols;
             DGVWidth[] dgvWidth = new DGVWidth[6];
 
@@ -112,10 +112,10 @@ namespace Inventory.UIL
                 if (boOption.ShowItemStock)
                 {
                     strCols[3, 1] = "20";
-                    dblWidth -= 20;
+                    intWidth -= 20;
                 }
 
-                strCols[1, 1] = dblWidth.ToString();
+                strCols[1, 1] = intWidth.ToString();
 
                 for (I = 0; I < 6; I++)
                 {
@@ -435,11 +435,11 @@ namespace Inventory.UIL
             double dblTCSAmount = 0;
             double dblKFCAmount = 0;
             
-            // weight2 is only set to zero here and is not reset before the loop below, so each
+            // dblQuantityTotal is only set to zero here and is not reset before the loop below, so each
             // call starts its sum from zero.
-            double weight1 = 0.0d, weight2 = 0.0d;
+            double dblQuantityCount = 0.0d, dblQuantityTotal = 0.0d;
                        
-            string weight = "";
+            string strQuantitySummary = "";
 
             try
             {
@@ -486,30 +486,30 @@ namespace Inventory.UIL
                 txtCashBalance.Text = BLCommon.AmountFormat(dblTransAmount - dblCashReceived);
                 lblTotalAmount.Text = "Goods Total Rs." + BLCommon.AmountFormat(dblItemGross) + "\nService Total Rs." + BLCommon.AmountFormat(dblServiceGross);
 
-                // weight1 counts quantity for unit types 0 and 1 and counts every other line as 1.
-                // weight2 adds every line's quantity. For example, lines of 2.5 (type 1) and 3
+                // dblQuantityCount counts quantity for unit types 0 and 1 and counts every other line as 1.
+                // dblQuantityTotal adds every line's quantity. For example, lines of 2.5 (type 1) and 3
                 // (type 2) give "3.5/5.5". When both sums match, only one figure is shown.
-                weight1 = 0.0d;
+                dblQuantityCount = 0.0d;
                 for (int I = 0; I < lboDetails.Count; I++)
                 {
                     if (lboDetails[I].UnitTypeNumber == 1 || lboDetails[I].UnitTypeNumber == 0)
                     {
-                        weight1 += lboDetails[I].ItemQuantity;
+                        dblQuantityCount += lboDetails[I].ItemQuantity;
                     }
                     else
                     {
-                        weight1++;
+                        dblQuantityCount++;
                     }
-                    weight2 += lboDetails[I].ItemQuantity;
+                    dblQuantityTotal += lboDetails[I].ItemQuantity;
                 }
-                weight = Math.Round(weight1, 3).ToString() + "/" + Math.Round(weight2, 3).ToString();
-                if (weight2 == weight1)
+                strQuantitySummary = Math.Round(dblQuantityCount, 3).ToString() + "/" + Math.Round(dblQuantityTotal, 3).ToString();
+                if (dblQuantityTotal == dblQuantityCount)
                 {
-                    weight = Math.Round(weight2, 3).ToString();
+                    strQuantitySummary = Math.Round(dblQuantityTotal, 3).ToString();
                 }
 
                 // The quantity summary goes in the header of column 10 of the item totals row.
-                egcItems.dgvTotal.Columns[10].HeaderText = weight;
+                egcItems.dgvTotal.Columns[10].HeaderText = strQuantitySummary;
 
                 // Costing and the document check are skipped when there are no item rows, so a
                 // bill with only services leaves both alone.

@@ -599,7 +599,7 @@ namespace Inventory.UIL
 
         private void CreateCustomer()
         {
-            long intLedgerNumber = 0;
+            long lngLedgerNumber = 0;
             frmCreateCustomer frmCustomer = new frmCreateCustomer();
             try
             {
@@ -609,9 +609,9 @@ namespace Inventory.UIL
                 frmCustomer.LetterCasing = (eLetterCase)Accounts.BOL.BOSettingAccounts.LetterCaseLedger;
                 frmCustomer.ShowDialog();
 
-                intLedgerNumber = frmCustomer.LedgerNumber;
+                lngLedgerNumber = frmCustomer.LedgerNumber;
                 frmCustomer.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
-                PopulateAccountsDetails(intLedgerNumber);
+                PopulateAccountsDetails(lngLedgerNumber);
                 txtDebtor.Focus();
 
             }
