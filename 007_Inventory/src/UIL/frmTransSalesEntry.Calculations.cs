@@ -376,15 +376,15 @@ namespace Inventory.UIL
                         dblFreeQty += lboDetails[i].ItemQuantity;
                     }
 
-                    string stTotal = "";
-                    stTotal = Math.Round(dblTotalQty, 3) + "/" + Math.Round(dblFreeQty, 3);
+                    string strQuantitySummary = "";
+                    strQuantitySummary = Math.Round(dblTotalQty, 3) + "/" + Math.Round(dblFreeQty, 3);
                     // When both figures match, a single number is shown instead of "a/b". With 2.5
                     // kg and 4 pieces the total cell reads "3.5/6.5".
                     if (dblFreeQty == dblTotalQty)
                     {
-                        stTotal = Math.Round(dblFreeQty, 3) + "";
+                        strQuantitySummary = Math.Round(dblFreeQty, 3) + "";
                     }
-                    egcItems.dgvTotal.Columns[10].HeaderText = stTotal;
+                    egcItems.dgvTotal.Columns[10].HeaderText = strQuantitySummary;
                 }
                 catch (Exception ex)
                 {

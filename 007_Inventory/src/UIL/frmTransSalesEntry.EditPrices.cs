@@ -31,7 +31,7 @@ namespace Inventory.UIL
 
         private void SeriesSettingsAssignment()
         {
-            int CurrentPriceTypeNumber = 0;
+            int intCurrentPriceType = 0;
             BLMstrSeries blSeries = new BLMstrSeries();
             BOSeriesDetails boSeriesDetails = new BOSeriesDetails();
             Inventory.BLL.BLMstrSeriesSettings blSetSeries = new Inventory.BLL.BLMstrSeriesSettings();
@@ -77,7 +77,7 @@ namespace Inventory.UIL
                
                 // Read before the assignment below, so the re-pricing check compares against the
                 // price type in effect before this series was applied.
-                CurrentPriceTypeNumber = BLCommon.UnboxInteger(cboPriceType.SelectedValue);
+                intCurrentPriceType = BLCommon.UnboxInteger(cboPriceType.SelectedValue);
 
 
                 // Zero means the series sets no default price type, so the user's current choice
@@ -88,7 +88,7 @@ namespace Inventory.UIL
 
                     // SelectPriceType runs only when the selection actually changes, so
                     // re-applying the same series does not redo price selection.
-                    if (CurrentPriceTypeNumber != boSetSeries.PriceTypeNumber)
+                    if (intCurrentPriceType != boSetSeries.PriceTypeNumber)
                     {
                         SelectPriceType();
                     }
@@ -110,8 +110,8 @@ namespace Inventory.UIL
 
         private void cmsEditItemPrice_Click(object sender, EventArgs e)
         {
-            int CurrentRow;
-            int CurrentColumn;
+            int intCurrRow;
+            int intCurrCol;
 
             try
             {
@@ -120,10 +120,10 @@ namespace Inventory.UIL
                 {
                     // The grid row index is used directly as the lboDetails index, so grid rows
                     // and the list must stay in the same order.
-                    CurrentRow = egcItems.dgcMain.CurrentCell.RowIndex;
-                    CurrentColumn = egcItems.dgcMain.CurrentCell.ColumnIndex;
+                    intCurrRow = egcItems.dgcMain.CurrentCell.RowIndex;
+                    intCurrCol = egcItems.dgcMain.CurrentCell.ColumnIndex;
 
-                    if (CurrentColumn == (int)eColTransSales.UnitPriceInc || CurrentColumn == (int)eColTransSales.UnitPriceExc)
+                    if (intCurrCol == (int)eColTransSales.UnitPriceInc || intCurrCol == (int)eColTransSales.UnitPriceExc)
                     {
                         //check option enabled or not
                         if (!OptionInventory.Sales.PriceEdit.Enabled)
@@ -146,12 +146,12 @@ namespace Inventory.UIL
                                         egcItems.dgcMain.CurrentCell.ReadOnly = false; // ReadOnly column property disabled
                                         // Records the user who authenticated, not the logged-in
                                         // user, as the one who allowed the price edit.
-                                        lboDetails[CurrentRow].UserNumberPriceEdit = boLogin.UserNumber;
+                                        lboDetails[intCurrRow].UserNumberPriceEdit = boLogin.UserNumber;
 
                                         // The unit price is saved as the before-edit value even
                                         // when the SpUnitPrice cell is the one unlocked.
-                                        if (CurrentColumn == (int)eColTransSales.UnitPriceInc || CurrentColumn == (int)eColTransSales.UnitPriceExc)
-                                            lboDetails[CurrentRow].PriceBeforeEdit = lboDetails[CurrentRow].ItemUnitPrice;
+                                        if (intCurrCol == (int)eColTransSales.UnitPriceInc || intCurrCol == (int)eColTransSales.UnitPriceExc)
+                                            lboDetails[intCurrRow].PriceBeforeEdit = lboDetails[intCurrRow].ItemUnitPrice;
                                     }
                                     else
                                     {
@@ -183,17 +183,17 @@ namespace Inventory.UIL
         /// </summary>
         private void cmsEditItemDiscount_Click(object sender, EventArgs e)
         {
-            int CurrentRow;
-            int CurrentColumn;
+            int intCurrRow;
+            int intCurrCol;
 
             try
             {
                 if (egcItems.dgcMain.CurrentCell != null)
                 {
-                    CurrentRow = egcItems.dgcMain.CurrentCell.RowIndex;
-                    CurrentColumn = egcItems.dgcMain.CurrentCell.ColumnIndex;
+                    intCurrRow = egcItems.dgcMain.CurrentCell.RowIndex;
+                    intCurrCol = egcItems.dgcMain.CurrentCell.ColumnIndex;
 
-                    if (CurrentColumn == (int)eColTransSales.DiscRate || CurrentColumn == (int)eColTransSales.DiscAmount)
+                    if (intCurrCol == (int)eColTransSales.DiscRate || intCurrCol == (int)eColTransSales.DiscAmount)
                     {
                         //check option enabled or not
                         if (!OptionInventory.Sales.DiscountEdit.Enabled)
@@ -211,10 +211,10 @@ namespace Inventory.UIL
                                         egcItems.dgcMain.CurrentCell.ReadOnly = false; // ReadOnly column property disabled
                                         // The authenticating user is stored as the one who allowed
                                         // the discount edit.
-                                        lboDetails[CurrentRow].UserNumberDiscount = boLogin.UserNumber;
+                                        lboDetails[intCurrRow].UserNumberDiscount = boLogin.UserNumber;
 
-                                        if (CurrentColumn == (int)eColTransSales.DiscRate || CurrentColumn == (int)eColTransSales.DiscAmount)
-                                            lboDetails[CurrentRow].DiscBeforeEdit = lboDetails[CurrentRow].ItemDiscAmount;
+                                        if (intCurrCol == (int)eColTransSales.DiscRate || intCurrCol == (int)eColTransSales.DiscAmount)
+                                            lboDetails[intCurrRow].DiscBeforeEdit = lboDetails[intCurrRow].ItemDiscAmount;
                                     }
                                     else
                                     {

@@ -44,7 +44,7 @@ namespace Inventory.UIL
             int intCol = 0;
             int intFromRow = 0;
             int intToRow = 0;
-            int intInt = 0;
+            int intTemp = 0;
 
             try {
 
@@ -128,9 +128,9 @@ namespace Inventory.UIL
                                 // Example: a selection taken from row 7 up to row 3 gives 7 and 3,
                                 // swapped to 3 and 7, so rows 3 to 7 all get the value of row 3.
                                 if (intFromRow > intToRow) {
-                                    intInt = intFromRow;
+                                    intTemp = intFromRow;
                                     intFromRow = intToRow;
-                                    intToRow = intInt;
+                                    intToRow = intTemp;
                                 }
                                 // The source row is the top row of the selection and is included
                                 // in the loop, so it is also recalculated and refreshed.
@@ -442,13 +442,13 @@ namespace Inventory.UIL
             BOMstrAreaCodes boArea = new BOMstrAreaCodes();
             BOMstrLedgerDetails boDebtor = new BOMstrLedgerDetails();
             MasterTools.BLL.BLMasterDetail blMaster = new MasterTools.BLL.BLMasterDetail();
-            BLMstrLedgerDetails blDtor = new BLMstrLedgerDetails();
+            BLMstrLedgerDetails blLedgerDetails = new BLMstrLedgerDetails();
 
             try {
 
                 if (lngAccNumber != 0) {
 
-                    boDebtor = blDtor.FindDetails(lngAccNumber);
+                    boDebtor = blLedgerDetails.FindDetails(lngAccNumber);
 
                     PopulateAccountsDetails(boDebtor);
 
@@ -632,7 +632,7 @@ namespace Inventory.UIL
             string strResult = "";
             string strMessage = "";
             double dblLimit = 0;
-            string strBalanceA = "";
+            string strLatestBalance = "";
             int intDays = 0;
             bool blnShowError = false;
             bool blnDays = false;
@@ -685,7 +685,7 @@ namespace Inventory.UIL
 
                         // The second query gives the full balance on the transaction date, shown
                         // as the latest balance alongside the balance at the credit-day cut-off.
-                        strBalanceA = blReportAccount.LedgerBalanceText(lngAccNumber, dtDate, ref dblTotalBalance);
+                        strLatestBalance = blReportAccount.LedgerBalanceText(lngAccNumber, dtDate, ref dblTotalBalance);
                         this.boHead.LedgerBalance = dblTotalBalance;
 
                     // Show Balance
@@ -700,7 +700,7 @@ namespace Inventory.UIL
 
                     strMessage = "Ledger Balance : " + strResult;
                     if (blnDays == true) 
-                        strMessage += " (" + intDays + " days credit)\nLatest Balance : " + strBalanceA;
+                        strMessage += " (" + intDays + " days credit)\nLatest Balance : " + strLatestBalance;
 
 
                     // Remarks

@@ -35,7 +35,7 @@ namespace Inventory.UIL
         public void SaveDetails()
         {
             bool blnPreview = false;
-            byte bytPriceDiscModel = 0;
+            byte bytTransPrintMode = 0;
             bool blEInvoiceGenerated = true;
             bool blEwayBillGenerated = true;
             long lngHeadNumber = 0;
@@ -176,27 +176,27 @@ namespace Inventory.UIL
                         {
                             ShowVoucherMapping();
                         }
-                        // bytPriceDiscModel acts here as a print decision: 0 means ask the user, 1
+                        // bytTransPrintMode: 0 means ask the user, 1
                         // means print, and 2 means do not print. NeverPrintAndAsk is tested
                         // second, so it wins when both settings are 1.
                         if (boPrintSetting.PrintWithoutAsk == 1)
                         {
-                            bytPriceDiscModel = 1;
+                            bytTransPrintMode = 1;
                         }
                         if (boPrintSetting.NeverPrintAndAsk == 1)
                         {
-                            bytPriceDiscModel = 2;
+                            bytTransPrintMode = 2;
                         }
                         // The prompt appears only when neither setting decides. Yes is the default
                         // button.
-                        if (bytPriceDiscModel == 0)
+                        if (bytTransPrintMode == 0)
                         {
                             if (MessageBox.Show("Print the invoice?", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                             {
-                                bytPriceDiscModel = 1;
+                                bytTransPrintMode = 1;
                             }
                         }
-                        if (bytPriceDiscModel == 1)
+                        if (bytTransPrintMode == 1)
                         {
                             if (boPrintSetting.PrintShowPreview == 1)
                             {
