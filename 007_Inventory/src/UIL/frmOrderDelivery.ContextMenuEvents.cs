@@ -190,21 +190,21 @@ namespace Inventory.UIL
 
         public void ShowReportPopup(int intReport, int intTypeReport, long lngKeyNumber)
         {
-            BOReportGeneral bo = new BOReportGeneral();
+            BOReportGeneral boReport = new BOReportGeneral();
 
             frmReportPopups win = new frmReportPopups();
             try
             {
-                bo.ReportNumber = intReport;
-                bo.ReportTypeNumber = intTypeReport;
-                bo.ReportKeyNumber = lngKeyNumber;
-                bo.GroupTypeNumber = boHead.TransTypeNumber;
+                boReport.ReportNumber = intReport;
+                boReport.ReportTypeNumber = intTypeReport;
+                boReport.ReportKeyNumber = lngKeyNumber;
+                boReport.GroupTypeNumber = boHead.TransTypeNumber;
                 // Only reports 4 and 5 get row data. Other report numbers receive an empty table
                 // with no columns.
-                bo.ReportData = ShowGridTable(intReport);
+                boReport.ReportData = ShowGridTable(intReport);
 
                 win.blReport = new BLTransReportPopup();
-                win.ShowReport(bo);
+                win.ShowReport(boReport);
 
                 win.WindowState = FormWindowState.Normal;
                 win.StartPosition = FormStartPosition.CenterScreen;
@@ -365,14 +365,14 @@ namespace Inventory.UIL
 
                         // The total profit covers every entry in lboDetails, including rows not
                         // yet filled in, and their zero values add nothing.
-                        foreach (BOTransSalesGroupDetails bo in lboDetails)
+                        foreach (BOTransSalesGroupDetails boItem in lboDetails)
                         {
-                            dblSalePrice = bo.ItemNetPrice;
-                            dblCostPrice = bo.ItemCostAmount;
-                            dblQty = bo.ItemQuantity;
+                            dblSalePrice = boItem.ItemNetPrice;
+                            dblCostPrice = boItem.ItemCostAmount;
+                            dblQty = boItem.ItemQuantity;
 
                             dblProfitAmount += ((dblSalePrice - dblCostPrice) * dblQty);
-                            dblTotalAmount += bo.ItemTotalAmount;
+                            dblTotalAmount += boItem.ItemTotalAmount;
                         }
                         if (dblTotalAmount != 0)
                         {
@@ -690,18 +690,18 @@ namespace Inventory.UIL
         }
         private void cmsBarCodePrinting_Click(object sender, EventArgs e)
         {
-            BOItemPriceUpdate bo = new BOItemPriceUpdate();
+            BOItemPriceUpdate boPriceUpdate = new BOItemPriceUpdate();
             try
             {
                 if (blnEditMode)
                 {
-                    bo.EditMode = blnEditMode;
-                    bo.TransHeadNumber = boHead.TransHeadNumber;
-                    bo.TransTypeNumber = boHead.TransTypeNumber;
-                    bo.TransactionNumber = boHead.TransactionNumber;
-                    bo.TransactionDate = boHead.TransactionDate;
+                    boPriceUpdate.EditMode = blnEditMode;
+                    boPriceUpdate.TransHeadNumber = boHead.TransHeadNumber;
+                    boPriceUpdate.TransTypeNumber = boHead.TransTypeNumber;
+                    boPriceUpdate.TransactionNumber = boHead.TransactionNumber;
+                    boPriceUpdate.TransactionDate = boHead.TransactionDate;
 
-                    EAInventory.BarCodePrinting(bo);
+                    EAInventory.BarCodePrinting(boPriceUpdate);
                 }
                 else
                 {

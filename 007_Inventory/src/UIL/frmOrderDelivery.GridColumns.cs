@@ -269,9 +269,9 @@ namespace Inventory.UIL
         /// </summary>
         private void HeadFieldSettings()
         {
-            int N = 0;
+            int intColNo = 0;
             string strCaption = "";
-            bool boWidth = false; bool boLocked = false; bool boFocus = false;
+            bool blnViewWidth = false; bool blnLocked = false; bool blnFocus = false;
             DataTable dtTable = new DataTable();
             try
             {
@@ -284,14 +284,14 @@ namespace Inventory.UIL
                 }
                 for (int k = 0; k < dtTable.Rows.Count; k++)
                 {
-                    N = BLCommon.UnboxInteger(dtTable.Rows[k]["ColumnNumber"]);
+                    intColNo = BLCommon.UnboxInteger(dtTable.Rows[k]["ColumnNumber"]);
                     // The stored caption is cut to 250 characters before it becomes a label's
                     // text.
                     strCaption = BLCommon.UnboxString(dtTable.Rows[k]["ValueViewCaption"], 250);
-                    boWidth = BLCommon.CheckByteToBool(dtTable.Rows[k]["ValueViewWidth"]);
-                    boLocked = BLCommon.CheckByteToBool(dtTable.Rows[k]["ValueColumnLocked"]);
-                    boFocus = BLCommon.CheckByteToBool(dtTable.Rows[k]["ValueColumnFocus"]);
-                    switch (N)
+                    blnViewWidth = BLCommon.CheckByteToBool(dtTable.Rows[k]["ValueViewWidth"]);
+                    blnLocked = BLCommon.CheckByteToBool(dtTable.Rows[k]["ValueColumnLocked"]);
+                    blnFocus = BLCommon.CheckByteToBool(dtTable.Rows[k]["ValueColumnFocus"]);
+                    switch (intColNo)
                     {
                         // These numbers have stored settings but no header field on this screen,
                         // so they are skipped on purpose instead of falling through to another
@@ -310,157 +310,157 @@ namespace Inventory.UIL
                         case 34: break;
 
                         case 1:
-                            lblSeries.Visible = boWidth;
+                            lblSeries.Visible = blnViewWidth;
                             lblSeries.Text = strCaption;
-                            cboSeries.Visible = boWidth;
-                            cboSeries.TabStop = boFocus;
+                            cboSeries.Visible = blnViewWidth;
+                            cboSeries.TabStop = blnFocus;
                             // Combo boxes have no ReadOnly, so a locked setting disables them
                             // instead.
-                            cboSeries.Enabled = (!boLocked);
+                            cboSeries.Enabled = (!blnLocked);
                             break;
 
                         case 2:
-                            lblNumber.Visible = boWidth; lblNumber.Text = strCaption;
-                            txtTransNumber.Visible = boWidth;
-                            txtTransNumber.TabStop = boFocus;
-                            txtTransNumber.ReadOnly = boLocked;
+                            lblNumber.Visible = blnViewWidth; lblNumber.Text = strCaption;
+                            txtTransNumber.Visible = blnViewWidth;
+                            txtTransNumber.TabStop = blnFocus;
+                            txtTransNumber.ReadOnly = blnLocked;
                             break;
 
                         case 3:
-                            lblDate.Visible = boWidth; lblDate.Text = strCaption;
-                            mskTransDate.Visible = boWidth;
-                            mskTransDate.TabStop = boFocus; mskTransDate.ReadOnly = boLocked;
+                            lblDate.Visible = blnViewWidth; lblDate.Text = strCaption;
+                            mskTransDate.Visible = blnViewWidth;
+                            mskTransDate.TabStop = blnFocus; mskTransDate.ReadOnly = blnLocked;
                             break;
 
                         case 5:
-                            lblCustName.Visible = boWidth; lblCustName.Text = strCaption;
-                            txtCustName.Visible = boWidth;
-                            txtCustName.TabStop = boFocus; txtCustName.ReadOnly = boLocked;
+                            lblCustName.Visible = blnViewWidth; lblCustName.Text = strCaption;
+                            txtCustName.Visible = blnViewWidth;
+                            txtCustName.TabStop = blnFocus; txtCustName.ReadOnly = blnLocked;
                             break;
 
                         case 6:
-                            lblCustAddress.Visible = boWidth; lblCustAddress.Text = strCaption;
-                            txtCustAddress.Visible = boWidth;
-                            txtCustAddress.TabStop = boFocus;
-                            txtCustAddress.ReadOnly = boLocked;
+                            lblCustAddress.Visible = blnViewWidth; lblCustAddress.Text = strCaption;
+                            txtCustAddress.Visible = blnViewWidth;
+                            txtCustAddress.TabStop = blnFocus;
+                            txtCustAddress.ReadOnly = blnLocked;
                             break;
 
                         case 8:
-                            lblCustPhone.Visible = boWidth; lblCustPhone.Text = strCaption;
-                            txtCustPhone.Visible = boWidth;
-                            txtCustPhone.TabStop = boFocus;
-                            txtCustPhone.ReadOnly = boLocked;
+                            lblCustPhone.Visible = blnViewWidth; lblCustPhone.Text = strCaption;
+                            txtCustPhone.Visible = blnViewWidth;
+                            txtCustPhone.TabStop = blnFocus;
+                            txtCustPhone.ReadOnly = blnLocked;
                             break;
 
                         case 9:
-                            lblCustPlace.Visible = boWidth; lblCustPlace.Text = strCaption;
-                            txtCustPlace.Visible = boWidth;
-                            txtCustPlace.TabStop = boFocus;
-                            txtCustPlace.ReadOnly = boLocked;
+                            lblCustPlace.Visible = blnViewWidth; lblCustPlace.Text = strCaption;
+                            txtCustPlace.Visible = blnViewWidth;
+                            txtCustPlace.TabStop = blnFocus;
+                            txtCustPlace.ReadOnly = blnLocked;
                             break;
 
                         case 42:
-                            lblDescription.Visible = boWidth; lblDescription.Text = strCaption;
-                            txtDescription.Visible = boWidth;
-                            txtDescription.TabStop = boFocus;
-                            txtDescription.ReadOnly = boLocked;
+                            lblDescription.Visible = blnViewWidth; lblDescription.Text = strCaption;
+                            txtDescription.Visible = blnViewWidth;
+                            txtDescription.TabStop = blnFocus;
+                            txtDescription.ReadOnly = blnLocked;
                             break;
 
                         case 21:
-                            lblDocNumber.Visible = boWidth; lblDocNumber.Text = strCaption;
-                            txtDocNumber.Visible = boWidth;
-                            txtDocNumber.TabStop = boFocus;
-                            txtDocNumber.ReadOnly = boLocked;
+                            lblDocNumber.Visible = blnViewWidth; lblDocNumber.Text = strCaption;
+                            txtDocNumber.Visible = blnViewWidth;
+                            txtDocNumber.TabStop = blnFocus;
+                            txtDocNumber.ReadOnly = blnLocked;
                             break;
 
                         case 22:
-                            lblDocDate.Visible = boWidth; lblDocDate.Text = strCaption;
-                            mskDocDate.Visible = boWidth;
-                            mskDocDate.TabStop = boFocus;
-                            mskDocDate.ReadOnly = boLocked;
+                            lblDocDate.Visible = blnViewWidth; lblDocDate.Text = strCaption;
+                            mskDocDate.Visible = blnViewWidth;
+                            mskDocDate.TabStop = blnFocus;
+                            mskDocDate.ReadOnly = blnLocked;
                             break;
 
                         case 30:
-                            lblMember.Visible = boWidth; lblMember.Text = strCaption;
-                            txtMemCode.Visible = boWidth;
-                            txtMemCode.TabStop = boFocus;
-                            txtMemCode.ReadOnly = boLocked;
-                            btnSearchMember.Visible = boWidth;
+                            lblMember.Visible = blnViewWidth; lblMember.Text = strCaption;
+                            txtMemCode.Visible = blnViewWidth;
+                            txtMemCode.TabStop = blnFocus;
+                            txtMemCode.ReadOnly = blnLocked;
+                            btnSearchMember.Visible = blnViewWidth;
                             // A locked member field also disables its search and create buttons,
                             // so a member cannot be picked or created through them.
-                            btnSearchMember.Enabled = (!boLocked);
-                            btnCreateMember.Visible = boWidth;
-                            btnCreateMember.Enabled = (!boLocked);
+                            btnSearchMember.Enabled = (!blnLocked);
+                            btnCreateMember.Visible = blnViewWidth;
+                            btnCreateMember.Enabled = (!blnLocked);
                             break;
 
                         case 31:
-                            lblSalesman.Visible = boWidth; lblSalesman.Text = strCaption;
-                            cboSalesman.Visible = boWidth;
-                            cboSalesman.TabStop = boFocus;
-                            cboSalesman.Enabled = (!boLocked);
+                            lblSalesman.Visible = blnViewWidth; lblSalesman.Text = strCaption;
+                            cboSalesman.Visible = blnViewWidth;
+                            cboSalesman.TabStop = blnFocus;
+                            cboSalesman.Enabled = (!blnLocked);
                             break;
 
                         case 35:
-                            lblExpenses.Visible = boWidth; lblExpenses.Text = strCaption;
-                            txtExpenses.Visible = boWidth;
-                            txtExpenses.TabStop = boFocus;
-                            txtExpenses.ReadOnly = boLocked;
+                            lblExpenses.Visible = blnViewWidth; lblExpenses.Text = strCaption;
+                            txtExpenses.Visible = blnViewWidth;
+                            txtExpenses.TabStop = blnFocus;
+                            txtExpenses.ReadOnly = blnLocked;
                             break;
 
                         case 36:
-                            lblOtherCharges.Visible = boWidth; lblOtherCharges.Text = strCaption;
-                            txtOtherCharges.Visible = boWidth;
-                            txtOtherCharges.TabStop = boFocus;
-                            txtOtherCharges.ReadOnly = boLocked;
+                            lblOtherCharges.Visible = blnViewWidth; lblOtherCharges.Text = strCaption;
+                            txtOtherCharges.Visible = blnViewWidth;
+                            txtOtherCharges.TabStop = blnFocus;
+                            txtOtherCharges.ReadOnly = blnLocked;
                             break;
 
                         case 37:
-                            lblDiscount.Visible = boWidth; lblDiscount.Text = strCaption;
+                            lblDiscount.Visible = blnViewWidth; lblDiscount.Text = strCaption;
                             // A single setting drives both the discount rate and the discount
                             // amount boxes, so they are always shown, locked and tab stopped
                             // together.
-                            txtDiscRate.Visible = boWidth;
-                            txtDiscRate.TabStop = boFocus;
-                            txtDiscRate.ReadOnly = boLocked;
-                            txtDiscAmount.Visible = boWidth;
-                            txtDiscAmount.TabStop = boFocus;
-                            txtDiscAmount.ReadOnly = boLocked;
+                            txtDiscRate.Visible = blnViewWidth;
+                            txtDiscRate.TabStop = blnFocus;
+                            txtDiscRate.ReadOnly = blnLocked;
+                            txtDiscAmount.Visible = blnViewWidth;
+                            txtDiscAmount.TabStop = blnFocus;
+                            txtDiscAmount.ReadOnly = blnLocked;
                             break;
 
                         case 38:
-                            lblSpDiscount.Visible = boWidth; lblSpDiscount.Text = strCaption;
-                            txtSpDiscRate.Visible = boWidth;
-                            txtSpDiscRate.TabStop = boFocus;
-                            txtSpDiscRate.ReadOnly = boLocked;
-                            txtSpDiscAmount.Visible = boWidth;
-                            txtSpDiscAmount.TabStop = boFocus;
-                            txtSpDiscAmount.ReadOnly = boLocked;
+                            lblSpDiscount.Visible = blnViewWidth; lblSpDiscount.Text = strCaption;
+                            txtSpDiscRate.Visible = blnViewWidth;
+                            txtSpDiscRate.TabStop = blnFocus;
+                            txtSpDiscRate.ReadOnly = blnLocked;
+                            txtSpDiscAmount.Visible = blnViewWidth;
+                            txtSpDiscAmount.TabStop = blnFocus;
+                            txtSpDiscAmount.ReadOnly = blnLocked;
                             break;
 
                         case 39:
-                            lblRoundOff.Visible = boWidth; lblRoundOff.Text = strCaption;
-                            txtRoundOff.Visible = boWidth;
-                            txtRoundOff.TabStop = boFocus;
-                            txtRoundOff.ReadOnly = boLocked;
+                            lblRoundOff.Visible = blnViewWidth; lblRoundOff.Text = strCaption;
+                            txtRoundOff.Visible = blnViewWidth;
+                            txtRoundOff.TabStop = blnFocus;
+                            txtRoundOff.ReadOnly = blnLocked;
                             break;
 
                         case 40:
-                            lblTender.Visible = boWidth; lblTender.Text = strCaption;
+                            lblTender.Visible = blnViewWidth; lblTender.Text = strCaption;
                             // The cash received and balance boxes share one setting, just like the
                             // discount pair.
-                            txtCashReceived.Visible = boWidth;
-                            txtCashReceived.TabStop = boFocus;
-                            txtCashReceived.ReadOnly = boLocked;
-                            txtCashBalance.Visible = boWidth;
-                            txtCashBalance.TabStop = boFocus;
-                            txtCashBalance.ReadOnly = boLocked;
+                            txtCashReceived.Visible = blnViewWidth;
+                            txtCashReceived.TabStop = blnFocus;
+                            txtCashReceived.ReadOnly = blnLocked;
+                            txtCashBalance.Visible = blnViewWidth;
+                            txtCashBalance.TabStop = blnFocus;
+                            txtCashBalance.ReadOnly = blnLocked;
                             break;
 
                         case 41:
-                            lblTransRemarks.Visible = boWidth; lblTransRemarks.Text = strCaption;
-                            txtTransRemarks.Visible = boWidth;
-                            txtTransRemarks.TabStop = boFocus;
-                            txtTransRemarks.ReadOnly = boLocked;
+                            lblTransRemarks.Visible = blnViewWidth; lblTransRemarks.Text = strCaption;
+                            txtTransRemarks.Visible = blnViewWidth;
+                            txtTransRemarks.TabStop = blnFocus;
+                            txtTransRemarks.ReadOnly = blnLocked;
                             break;
                     }
                 }
