@@ -154,7 +154,7 @@ namespace Inventory.UIL
         /// </summary>
         public void SearchDetails()
         {
-            int lngKeyNumber = 0;
+            int intKeyNumber = 0;
             bool blnRtn = false;
             DataTable dtbLoadSource = new DataTable();
             BasicTools.UIL.frmSearchPopup dlgSearch = new BasicTools.UIL.frmSearchPopup();
@@ -175,11 +175,11 @@ namespace Inventory.UIL
                     dlgSearch.ShowDialog();
                     // A key of zero means the dialog was closed without choosing an item, so
                     // nothing is loaded.
-                    lngKeyNumber = Convert.ToInt32(dlgSearch.lngMstrNumber);
+                    intKeyNumber = Convert.ToInt32(dlgSearch.lngMstrNumber);
                     dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
-                    if (lngKeyNumber != 0)
+                    if (intKeyNumber != 0)
                     {
-                        FindDetails(lngKeyNumber);
+                        FindDetails(intKeyNumber);
                     }
                 }
                 else
@@ -422,7 +422,7 @@ namespace Inventory.UIL
             {
                 // There are five unit-grid columns. Each header row holds the name, number, title,
                 // width and a spare field, in that order.
-                UserControls.UIL.DGVColumn[] StrOutLet = new UserControls.UIL.DGVColumn[5];
+                UserControls.UIL.DGVColumn[] arrColumn = new UserControls.UIL.DGVColumn[5];
                 string[,] strHeader = {
                 {"SlNumber","0","SlNo","50",""},
                 {"UnitName","1","Unit","200",""},
@@ -434,23 +434,23 @@ namespace Inventory.UIL
 
                 for (intIndx = 0; intIndx < 5; intIndx++)
                 {
-                    StrOutLet[intIndx] = new UserControls.UIL.DGVColumn();
-                    StrOutLet[intIndx].Focus = true; StrOutLet[intIndx].Visible = true;
-                    StrOutLet[intIndx].Order = intIndx;
-                    StrOutLet[intIndx].Name = strHeader[intIndx, 0];
-                    StrOutLet[intIndx].Number = Convert.ToInt16(strHeader[intIndx, 1]);
-                    StrOutLet[intIndx].Title = strHeader[intIndx, 2];
-                    StrOutLet[intIndx].Width = Convert.ToInt16(strHeader[intIndx, 3]);
+                    arrColumn[intIndx] = new UserControls.UIL.DGVColumn();
+                    arrColumn[intIndx].Focus = true; arrColumn[intIndx].Visible = true;
+                    arrColumn[intIndx].Order = intIndx;
+                    arrColumn[intIndx].Name = strHeader[intIndx, 0];
+                    arrColumn[intIndx].Number = Convert.ToInt16(strHeader[intIndx, 1]);
+                    arrColumn[intIndx].Title = strHeader[intIndx, 2];
+                    arrColumn[intIndx].Width = Convert.ToInt16(strHeader[intIndx, 3]);
                     // A width of 0 hides the column.
-                    if (StrOutLet[intIndx].Width == 0) { StrOutLet[intIndx].Visible = false; }
-                    StrOutLet[intIndx].Align = DataGridViewContentAlignment.MiddleLeft;
+                    if (arrColumn[intIndx].Width == 0) { arrColumn[intIndx].Visible = false; }
+                    arrColumn[intIndx].Align = DataGridViewContentAlignment.MiddleLeft;
                 }
                 // The serial-number column cannot take focus, so users cannot edit the numbering.
-                StrOutLet[0].Focus = false;
+                arrColumn[0].Focus = false;
                 // Only the unit name column (index 1) uses a lookup, filled from the unit master.
-                StrOutLet[1].HasLookup = true;
-                StrOutLet[1].LookupData = new BLL.BLMstrUnits().SearchDetails();
-                egcItems.GridColumns = StrOutLet;
+                arrColumn[1].HasLookup = true;
+                arrColumn[1].LookupData = new BLL.BLMstrUnits().SearchDetails();
+                egcItems.GridColumns = arrColumn;
             }
             catch (Exception) { }
         }

@@ -26,7 +26,7 @@ namespace Inventory.UIL
 
         private void txtItemCode_Validating(object sender, CancelEventArgs e)
         {
-            Int64 intItemNumber = 0;
+            Int64 lngItemNumber = 0;
 
             try
             {
@@ -34,11 +34,11 @@ namespace Inventory.UIL
                 // (number 0) leaves the form as it is, so a new item can be entered.
                 if (txtItemCode.TextEdited)
                 {
-                    intItemNumber = blMain.FindItemNumber(txtItemCode.Text);
+                    lngItemNumber = blMain.FindItemNumber(txtItemCode.Text);
 
-                    if (intItemNumber != 0)
+                    if (lngItemNumber != 0)
                     {
-                        FindDetails(intItemNumber);
+                        FindDetails(lngItemNumber);
                     }
                 }
             }
