@@ -426,10 +426,10 @@ namespace Inventory.UIL
         /// </summary>
         private void tsmMasterCostCentres_Click(object sender, EventArgs e)
         {
-            BOCostCentreName MstrInformation = new BOCostCentreName();
+            BOCostCentreName boCostCentre = new BOCostCentreName();
             try
             {
-                EAAccounts.CreateCostCentre(MstrInformation);
+                EAAccounts.CreateCostCentre(boCostCentre);
             }
             catch (Exception) { }
         }
