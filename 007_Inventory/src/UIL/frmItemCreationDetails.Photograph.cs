@@ -70,12 +70,10 @@ namespace Inventory.UIL
 
         private bool SaveItemPhotograph()
         {
-            bool blnSaved = false;
             try
             {
                 // Any exception is returned as false, the same as an unsuccessful save.
-                blnSaved = GeneralTools.EAL.EAGeneralTools.SaveImageMaster(21, boMain.ItemNumber, this.picMember.Image);
-                return blnSaved;
+                return GeneralTools.EAL.EAGeneralTools.SaveImageMaster(21, boMain.ItemNumber, this.picMember.Image);
             }
             catch (Exception)
             {
