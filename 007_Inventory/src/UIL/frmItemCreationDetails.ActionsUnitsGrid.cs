@@ -41,10 +41,10 @@ namespace Inventory.UIL
                 boMain.ItemCode = txtItemCode.Text.UnboxString( 250);
                 // The combo boxes bind by SelectedValue, so the stored value is the key behind the
                 // shown text, not the text itself.
-                boMain.ItemStatus = ((ComboBox)cboStatus).SelectedValue.UnboxByte();
-                boMain.UnitNumberBasic = ((ComboBox)cboUnits).SelectedValue.UnboxInteger();
-                boMain.SeriesNumber = ((ComboBox)cboSeries).SelectedValue.UnboxInteger();
-                boMain.PriceCalculation = ((ComboBox)cboCalculation).SelectedValue.UnboxInteger();
+                boMain.ItemStatus = cboStatus.SelectedValue.UnboxByte();
+                boMain.UnitNumberBasic = cboUnits.SelectedValue.UnboxInteger();
+                boMain.SeriesNumber = cboSeries.SelectedValue.UnboxInteger();
+                boMain.PriceCalculation = cboCalculation.SelectedValue.UnboxInteger();
                 boMain.PrivilegeValue = strPrivilegeValue;
                 boMain.HSNNumber = txtHSNCode.NumberColumn;
                 // This value is replaced further down by the price group held in the control's
@@ -71,7 +71,7 @@ namespace Inventory.UIL
                 boMain.LegalBasicSize = txtLegalBasicSize.Text.UnboxDouble();
                 // The Tag is set by FindDetails to the loaded price group. Because this line runs
                 // after the NumberColumn assignment above, the Tag value wins.
-                boMain.PriceGroupNumber = ((Control)txtPriceGroup).Tag.UnboxInteger();
+                boMain.PriceGroupNumber = txtPriceGroup.Tag.UnboxInteger();
                 boMain.PurchasePrice = txtPurchPrice.Text.UnboxDouble();
                 boMain.ItemCostPrice = txtCostAmount.Text.UnboxDouble();
                 boMain.StockMinimum = txtMinStock.Text.UnboxDouble();
@@ -103,7 +103,7 @@ namespace Inventory.UIL
                 boMain.OpeningPrice = txtPriceOpening.Text.UnboxDouble();
                 // The batch count is unboxed to a byte, so the field holds only small whole
                 // numbers.
-                boMain.BatchListCount =((TextBox)txtBatchCount).Text.UnboxByte();
+                boMain.BatchListCount =txtBatchCount.Text.UnboxByte();
                 boMain.RawMaterial = ((CheckBox)chkRawItem).Checked.CheckStateToByte();
                 boMain.ProductionItem = ((CheckBox)chkProductionItem).Checked.CheckStateToByte();
                 boMain.FinishedItem = ((CheckBox)chkFinishedItem).Checked.CheckStateToByte();
@@ -154,7 +154,7 @@ namespace Inventory.UIL
         /// </summary>
         public void SearchDetails()
         {
-            int lngKeyNumber = 0;
+            int intKeyNumber = 0;
             bool blnRtn = false;
             DataTable dtbLoadSource = new DataTable();
             BasicTools.UIL.frmSearchPopup dlgSearch = new BasicTools.UIL.frmSearchPopup();
@@ -175,11 +175,11 @@ namespace Inventory.UIL
                     dlgSearch.ShowDialog();
                     // A key of zero means the dialog was closed without choosing an item, so
                     // nothing is loaded.
-                    lngKeyNumber = Convert.ToInt32(dlgSearch.lngMstrNumber);
+                    intKeyNumber = Convert.ToInt32(dlgSearch.lngMstrNumber);
                     dlgSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
-                    if (lngKeyNumber != 0)
+                    if (intKeyNumber != 0)
                     {
-                        FindDetails(lngKeyNumber);
+                        FindDetails(intKeyNumber);
                     }
                 }
                 else
@@ -219,57 +219,57 @@ namespace Inventory.UIL
                 // false, only the error is shown.
                 if (boMain.EditMode == true)
                 {
-                    ((Control)cboUnits).Enabled = false;
+                    cboUnits.Enabled = false;
                     txtItemCode.ReadOnly = true;
                     txtBARCode.ReadOnly = true;
                     txtEANCode.ReadOnly = true;
                     txtPLUCode.ReadOnly = true;
                     blnEditMode = boMain.EditMode;
-                    ((Control)txtItemNumber).Text = boMain.ItemNumber.UnboxString(250);
-                    ((Control)txtItemName).Text = boMain.ItemName.UnboxString( 250);
-                    ((Control)txtItemCode).Text = boMain.ItemCode.UnboxString(250);
+                    txtItemNumber.Text = boMain.ItemNumber.UnboxString(250);
+                    txtItemName.Text = boMain.ItemName.UnboxString( 250);
+                    txtItemCode.Text = boMain.ItemCode.UnboxString(250);
                     // The privilege string is put back on the newly returned object, since the
                     // object from FindDetails replaces the earlier one.
                     boMain.PrivilegeValue = strPrivilegeValue;
-                    ((ComboBox)cboStatus).SelectedValue = boMain.ItemStatus;
-                    ((ComboBox)cboUnits).SelectedValue = (byte)boMain.UnitNumberBasic;
-                    ((ComboBox)cboSeries).SelectedValue = boMain.SeriesNumber;
-                    ((ComboBox)cboLegalUnitName).Text = boMain.LegalUnitName;
-                    ((Control)txtLegalQuantity).Text = boMain.LegalQuantity.ToString();
-                    ((ComboBox)cboLegalBasicUnit).Text = boMain.LegalBasicUnit;
-                    ((Control)txtLegalBasicSize).Text = boMain.LegalBasicSize.ToString();
-                    ((Control)txtQtyVolume).Text = boMain.VolumeQuantity.UnboxString(250);
-                    ((Control)txtItemRemarks).Text = boMain.ItemRemarks.UnboxString(250);
-                    ((Control)txtDescription).Text = boMain.ItemDescription.UnboxString(250);
-                    ((Control)txtItemLocation).Text = boMain.ItemLocation.UnboxString(250);
-                    ((Control)txtPriceGroup).Tag = boMain.PriceGroupNumber;
+                    cboStatus.SelectedValue = boMain.ItemStatus;
+                    cboUnits.SelectedValue = (byte)boMain.UnitNumberBasic;
+                    cboSeries.SelectedValue = boMain.SeriesNumber;
+                    cboLegalUnitName.Text = boMain.LegalUnitName;
+                    txtLegalQuantity.Text = boMain.LegalQuantity.ToString();
+                    cboLegalBasicUnit.Text = boMain.LegalBasicUnit;
+                    txtLegalBasicSize.Text = boMain.LegalBasicSize.ToString();
+                    txtQtyVolume.Text = boMain.VolumeQuantity.UnboxString(250);
+                    txtItemRemarks.Text = boMain.ItemRemarks.UnboxString(250);
+                    txtDescription.Text = boMain.ItemDescription.UnboxString(250);
+                    txtItemLocation.Text = boMain.ItemLocation.UnboxString(250);
+                    txtPriceGroup.Tag = boMain.PriceGroupNumber;
                     // The price group's name is looked up from the same number that was just
                     // stored in the Tag.
                     txtPriceGroup.MasterNameValue(boMain.PriceGroupNumber);
-                    ((ComboBox)cboCalculation).SelectedValue = boMain.PriceCalculation;
+                    cboCalculation.SelectedValue = boMain.PriceCalculation;
                     // If the stored calculation value is not among the combo's items, nothing is
                     // selected, so 1 is selected as a fallback.
-                    if (((ComboBox)cboCalculation).SelectedIndex < 0) { ((ComboBox)cboCalculation).SelectedValue = 1; }
-                    ((Control)txtPurchPrice).Text = boMain.PurchasePrice.AmountFormat();
-                    ((Control)txtCostAmount).Text = boMain.ItemCostPrice.AmountFormat();
+                    if (cboCalculation.SelectedIndex < 0) { cboCalculation.SelectedValue = 1; }
+                    txtPurchPrice.Text = boMain.PurchasePrice.AmountFormat();
+                    txtCostAmount.Text = boMain.ItemCostPrice.AmountFormat();
                     BLL.BLConfigPriceTypes.AssignPriceTypeToControl(dgvItemPrice, boMain);
-                    ((Control)txtMinStock).Text = boMain.StockMinimum.AmountFormat();
-                    ((Control)txtMaxStock).Text = boMain.StockMaximum.AmountFormat();
-                    ((Control)txtROStock).Text = boMain.StockReorder.AmountFormat();
-                    ((Control)txtPackCode).Text = boMain.PackingCode;
-                    ((Control)txtBARCode).Text = boMain.BARCode;
-                    ((Control)txtEANCode).Text = boMain.EANCode;
-                    ((Control)txtPLUCode).Text = boMain.PLUCode;
-                    ((Control)txtPrintName).Text = boMain.PrintName;
-                    ((Control)txtBarCodeName).Text = boMain.BarPrintName;
-                    ((Control)txtExpiryDate).Text = boMain.ExpiryDateInfo;
-                    ((Control)txtConsume).Text = boMain.ConsumeWithin.ToString();
-                    ((Control)txtExpiryDays).Text = boMain.ItemExpiryDays.ToString();
-                    ((Control)txtBatchCount).Text = boMain.BatchListCount.ToString();
-                    ((Control)txtQtyWastage).Text = boMain.WastageQuantity.AmountFormat();
-                    ((Control)txtExpPacking).Text = boMain.PackingExpense.AmountFormat();
-                    ((Control)txtExpSales).Text = boMain.SalesExpense.AmountFormat();
-                    ((Control)txtExpOthers).Text = boMain.OtherExpenses.AmountFormat();
+                    txtMinStock.Text = boMain.StockMinimum.AmountFormat();
+                    txtMaxStock.Text = boMain.StockMaximum.AmountFormat();
+                    txtROStock.Text = boMain.StockReorder.AmountFormat();
+                    txtPackCode.Text = boMain.PackingCode;
+                    txtBARCode.Text = boMain.BARCode;
+                    txtEANCode.Text = boMain.EANCode;
+                    txtPLUCode.Text = boMain.PLUCode;
+                    txtPrintName.Text = boMain.PrintName;
+                    txtBarCodeName.Text = boMain.BarPrintName;
+                    txtExpiryDate.Text = boMain.ExpiryDateInfo;
+                    txtConsume.Text = boMain.ConsumeWithin.ToString();
+                    txtExpiryDays.Text = boMain.ItemExpiryDays.ToString();
+                    txtBatchCount.Text = boMain.BatchListCount.ToString();
+                    txtQtyWastage.Text = boMain.WastageQuantity.AmountFormat();
+                    txtExpPacking.Text = boMain.PackingExpense.AmountFormat();
+                    txtExpSales.Text = boMain.SalesExpense.AmountFormat();
+                    txtExpOthers.Text = boMain.OtherExpenses.AmountFormat();
                     ((CheckBox)chkMRPGreater).Checked = boMain.LetMRPGreater.CheckStateToBool();
                     ((CheckBox)chkMOPLess).Checked = boMain.LetMOPLess.CheckStateToBool();
                     ((CheckBox)chkCostLess).Checked = boMain.LetCostLess.CheckStateToBool();
@@ -300,20 +300,20 @@ namespace Inventory.UIL
 
                     // Master fields are shown by looking up their names from the stored numbers.
                     txtHSNCode.MasterNameValue(boMain.HSNNumber);
-                    ((Control)cboGSTRate).Text = boMain.GSTRate.AmountFormat();
-                    ((Control)txtCessRate).Text = boMain.CessRate.AmountFormat();
-                    ((Control)txtAddCess).Text = boMain.AddCess.AmountFormat();
-                    ((Control)txtKFCRate).Text = boMain.KFCRate.AmountFormat();
+                    cboGSTRate.Text = boMain.GSTRate.AmountFormat();
+                    txtCessRate.Text = boMain.CessRate.AmountFormat();
+                    txtAddCess.Text = boMain.AddCess.AmountFormat();
+                    txtKFCRate.Text = boMain.KFCRate.AmountFormat();
                     txtCategory.MasterNameValue(boMain.CategoryNumber);
                     txtItemGroup.MasterNameValue(boMain.ItemGroupNumber);
                     txtItemBrand.MasterNameValue(boMain.BrandNumber);
                     txtManufacture.MasterNameValue(boMain.ManufactureNumber);
                     txtSupplier.MasterNameValue(boMain.LedgerNumberSupplier);
-                    ((Control)txtStockOpening).Text = boMain.OpeningStock.UnboxString(250);
-                    ((Control)txtCostOpening).Text = boMain.OpeningCost.AmountFormat();
-                    ((Control)txtPriceOpening).Text = boMain.OpeningPrice.AmountFormat();
+                    txtStockOpening.Text = boMain.OpeningStock.UnboxString(250);
+                    txtCostOpening.Text = boMain.OpeningCost.AmountFormat();
+                    txtPriceOpening.Text = boMain.OpeningPrice.AmountFormat();
                     ShowItemPhotograph();
-                    ((Control)chkEditUnit).Enabled= boMain.EditMode;
+                    chkEditUnit.Enabled= boMain.EditMode;
                     // When batches are enabled, prices entered in this grid are batch prices, and
                     // the tooltip warns that they are not used in transactions.
                     if (boMain.BatchEnabled == 1)
@@ -422,7 +422,7 @@ namespace Inventory.UIL
             {
                 // There are five unit-grid columns. Each header row holds the name, number, title,
                 // width and a spare field, in that order.
-                UserControls.UIL.DGVColumn[] StrOutLet = new UserControls.UIL.DGVColumn[5];
+                UserControls.UIL.DGVColumn[] arrColumn = new UserControls.UIL.DGVColumn[5];
                 string[,] strHeader = {
                 {"SlNumber","0","SlNo","50",""},
                 {"UnitName","1","Unit","200",""},
@@ -434,23 +434,23 @@ namespace Inventory.UIL
 
                 for (intIndx = 0; intIndx < 5; intIndx++)
                 {
-                    StrOutLet[intIndx] = new UserControls.UIL.DGVColumn();
-                    StrOutLet[intIndx].Focus = true; StrOutLet[intIndx].Visible = true;
-                    StrOutLet[intIndx].Order = intIndx;
-                    StrOutLet[intIndx].Name = strHeader[intIndx, 0];
-                    StrOutLet[intIndx].Number = Convert.ToInt16(strHeader[intIndx, 1]);
-                    StrOutLet[intIndx].Title = strHeader[intIndx, 2];
-                    StrOutLet[intIndx].Width = Convert.ToInt16(strHeader[intIndx, 3]);
+                    arrColumn[intIndx] = new UserControls.UIL.DGVColumn();
+                    arrColumn[intIndx].Focus = true; arrColumn[intIndx].Visible = true;
+                    arrColumn[intIndx].Order = intIndx;
+                    arrColumn[intIndx].Name = strHeader[intIndx, 0];
+                    arrColumn[intIndx].Number = Convert.ToInt16(strHeader[intIndx, 1]);
+                    arrColumn[intIndx].Title = strHeader[intIndx, 2];
+                    arrColumn[intIndx].Width = Convert.ToInt16(strHeader[intIndx, 3]);
                     // A width of 0 hides the column.
-                    if (StrOutLet[intIndx].Width == 0) { StrOutLet[intIndx].Visible = false; }
-                    StrOutLet[intIndx].Align = DataGridViewContentAlignment.MiddleLeft;
+                    if (arrColumn[intIndx].Width == 0) { arrColumn[intIndx].Visible = false; }
+                    arrColumn[intIndx].Align = DataGridViewContentAlignment.MiddleLeft;
                 }
                 // The serial-number column cannot take focus, so users cannot edit the numbering.
-                StrOutLet[0].Focus = false;
+                arrColumn[0].Focus = false;
                 // Only the unit name column (index 1) uses a lookup, filled from the unit master.
-                StrOutLet[1].HasLookup = true;
-                StrOutLet[1].LookupData = new BLL.BLMstrUnits().SearchDetails();
-                egcItems.GridColumns = StrOutLet;
+                arrColumn[1].HasLookup = true;
+                arrColumn[1].LookupData = new BLL.BLMstrUnits().SearchDetails();
+                egcItems.GridColumns = arrColumn;
             }
             catch (Exception) { }
         }
