@@ -24,391 +24,391 @@ namespace Inventory.EAL
         /// </summary>
         public static bool PrintDOSInvoice(InvoiceDocument objInvDoc)
         {
-            bool flag;
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            string text = "";
-            int num4 = 0;
-            int num5 = 0;
-            double num6 = 0.0;
-            bool flag3 = false;
-            bool flag4 = true;
-            bool flag5 = true;
-            bool flag6 = true;
-            object obj2 = "";
-            DataTable dataTable = new DataTable();
-            DataTable table2 = new DataTable();
+            bool blnSuccess;
+            int intPageWidth = 0;
+            int intSkipLines = 0;
+            int intReverseLines = 0;
+            string strPrintLine = "";
+            int intRowCount = 0;
+            int intPrintItemCount = 0;
+            double dblColumnTotal = 0.0;
+            bool blnPrintPackingSlip = false;
+            bool blnItemDesign = true;
+            bool blnServiceDesign = true;
+            bool blnPrintTotal = true;
+            object objPrintFile = "";
+            DataTable dtDesign = new DataTable();
+            DataTable dtLineNumbers = new DataTable();
             new PrintDocument();
-            List<string> printList = new List<string>();
-            List<string> list2 = new List<string>();
-            BODOSPrintValues dSPVals = new BODOSPrintValues();
+            List<string> lstPrintLines = new List<string>();
+            List<string> lstAmountWords = new List<string>();
+            BODOSPrintValues objDosPrint = new BODOSPrintValues();
             try
             {
                 // The design files are read from this folder, and the output text file is written
                 // into the same folder.
-                string batFile = objInvDoc.ReportFilePath;
+                string strPrintPath = objInvDoc.ReportFilePath;
                 if (BOGlobal.TestMode)
                 {
-                    batFile = @"D:\MELDANIAIndia\MELDANIASolutions\Inventory\Others";
+                    strPrintPath = @"D:\MELDANIAIndia\MELDANIASolutions\Inventory\Others";
                 }
                 // The name is read with a 250-character limit. The transaction setting comes
                 // first, then the header setting.
-                obj2 = BLCommon.UnboxString(objInvDoc.TransInfo.PrintReportName, 250);
-                if (string.IsNullOrEmpty(Convert.ToString(obj2)))
+                objPrintFile = BLCommon.UnboxString(objInvDoc.TransInfo.PrintReportName, 250);
+                if (string.IsNullOrEmpty(Convert.ToString(objPrintFile)))
                 {
-                    obj2 = BLCommon.UnboxString(objInvDoc.Header.PrintFile, 250);
+                    objPrintFile = BLCommon.UnboxString(objInvDoc.Header.PrintFile, 250);
                 }
                 // Only this transaction type falls back to a built-in design file name when
                 // neither the transaction nor the header names one. Other types end in the
                 // extension check below with an empty name.
-                if ((objInvDoc.TransTypeNumber == 0x66) && string.IsNullOrEmpty(Convert.ToString(obj2)))
+                if ((objInvDoc.TransTypeNumber == 0x66) && string.IsNullOrEmpty(Convert.ToString(objPrintFile)))
                 {
-                    obj2 = "DOSInvoice.xml";
+                    objPrintFile = "DOSInvoice.xml";
                 }
-                string outputFile = batFile + @"\" + Convert.ToString(obj2);
+                string strDesignFile = strPrintPath + @"\" + Convert.ToString(objPrintFile);
                 // The extension is compared in upper case, so ".xml" and ".XML" are both accepted.
                 // Any other design format is rejected before any output file is touched.
-                if (Path.GetExtension(outputFile).ToUpper() != ".XML")
+                if (Path.GetExtension(strDesignFile).ToUpper() != ".XML")
                 {
                     objErr.SetError(1, "PrintDOSInvoice", "An XML design file is expected in print settings");
                     return false;
                 }
                 // A missing design file ends the print with an error that carries the full path,
                 // before any output is written.
-                if (!File.Exists(outputFile))
+                if (!File.Exists(strDesignFile))
                 {
-                    objErr.SetError(1, "PrintDOSInvoice", "Invoice design file not found" + "\n(" + outputFile + ")");
+                    objErr.SetError(1, "PrintDOSInvoice", "Invoice design file not found" + "\n(" + strDesignFile + ")");
                     return false;
                 }
                 // The packing slip needs three things: the document flag set, at least one pack
                 // item, and the user's confirmation. Asking last means no prompt appears when
                 // there is nothing to print.
-                flag3 = BLCommon.CheckByteToBool(objInvDoc.PrintPackingSlip);
-                if (flag3)
+                blnPrintPackingSlip = BLCommon.CheckByteToBool(objInvDoc.PrintPackingSlip);
+                if (blnPrintPackingSlip)
                 {
-                    flag3 = objInvDoc.PackItems.Count > 0;
+                    blnPrintPackingSlip = objInvDoc.PackItems.Count > 0;
                 }
-                if (flag3)
+                if (blnPrintPackingSlip)
                 {
-                    flag3 = MessageBox.Show("Print packing slip?", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+                    blnPrintPackingSlip = MessageBox.Show("Print packing slip?", "Print", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
                 }
-                num = objInvDoc.DOSPageWidth;
-                num2 = objInvDoc.DOSSkipLines;
-                num3 = objInvDoc.DOSReverseLines;
+                intPageWidth = objInvDoc.DOSPageWidth;
+                intSkipLines = objInvDoc.DOSSkipLines;
+                intReverseLines = objInvDoc.DOSReverseLines;
                 // Values from the design file override the document's page settings only when
                 // SetValue is true and the value is non-zero. A zero in the file means "keep the
                 // document's setting", not "use zero".
-                dSPVals = new EAPrintInvoice().ReadDesignParameters(outputFile);
-                if (dSPVals.SetValue)
+                objDosPrint = new EAPrintInvoice().ReadDesignParameters(strDesignFile);
+                if (objDosPrint.SetValue)
                 {
-                    if (dSPVals.PageWidth != 0)
+                    if (objDosPrint.PageWidth != 0)
                     {
-                        num = dSPVals.PageWidth;
+                        intPageWidth = objDosPrint.PageWidth;
                     }
-                    if (dSPVals.SkipLines != 0)
+                    if (objDosPrint.SkipLines != 0)
                     {
-                        num2 = dSPVals.SkipLines;
+                        intSkipLines = objDosPrint.SkipLines;
                     }
-                    if (dSPVals.ReverseLines != 0)
+                    if (objDosPrint.ReverseLines != 0)
                     {
-                        num3 = dSPVals.ReverseLines;
+                        intReverseLines = objDosPrint.ReverseLines;
                     }
                 }
                 // Ten columns is the lower bound for the separator rules and centred text; a
                 // smaller or negative width from either source is raised to ten.
-                if (num < 10)
+                if (intPageWidth < 10)
                 {
-                    num = 10;
+                    intPageWidth = 10;
                 }
                 // Skip and reverse counts are capped at 255 (0xff), so a malformed design value
                 // cannot emit thousands of blank lines or a huge reverse sequence.
-                if (num2 > 0xff)
+                if (intSkipLines > 0xff)
                 {
-                    num2 = 0xff;
+                    intSkipLines = 0xff;
                 }
-                if (num3 > 0xff)
+                if (intReverseLines > 0xff)
                 {
-                    num3 = 0xff;
+                    intReverseLines = 0xff;
                 }
                 // The paper-reverse text is added first, so the printer backs up the paper before
                 // the title prints. A zero count adds nothing.
-                if (num3 != 0)
+                if (intReverseLines != 0)
                 {
-                    text = PaperReverse(num3);
-                    printList.Add(text);
+                    strPrintLine = PaperReverse(intReverseLines);
+                    lstPrintLines.Add(strPrintLine);
                 }
                 // Title rows are printed in the design file's order. Each row's text first has its
                 // company tags replaced, and is then formatted by the row's own settings. A dashed
                 // rule follows only when the title has at least one row.
-                dataTable = new EAPrintInvoice().ReadTitleDesign(outputFile);
-                if (dataTable.Rows.Count > 0)
+                dtDesign = new EAPrintInvoice().ReadTitleDesign(strDesignFile);
+                if (dtDesign.Rows.Count > 0)
                 {
                     int index = 0;
-                    while (index < dataTable.Rows.Count)
+                    while (index < dtDesign.Rows.Count)
                     {
-                        text = BLCommon.UnboxString(dataTable.Rows[index]["Text"]);
-                        text = PrintTitleTextTag(objInvDoc.Company, text);
-                        text = PrintTextFormat(text, dataTable.Rows[index]);
-                        printList.Add(text);
+                        strPrintLine = BLCommon.UnboxString(dtDesign.Rows[index]["Text"]);
+                        strPrintLine = PrintTitleTextTag(objInvDoc.Company, strPrintLine);
+                        strPrintLine = PrintTextFormat(strPrintLine, dtDesign.Rows[index]);
+                        lstPrintLines.Add(strPrintLine);
                         index++;
                     }
                     // Each dashed rule spans the full page width so the sections line up with the
                     // header.
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                dataTable = new EAPrintInvoice().ReadHeaderDesign(outputFile);
-                if (dataTable.Rows.Count > 0)
+                dtDesign = new EAPrintInvoice().ReadHeaderDesign(strDesignFile);
+                if (dtDesign.Rows.Count > 0)
                 {
                     // The header section can hold several cells per printed line. Taking the
                     // distinct "Line" values gives the line count, and lines are then requested by
                     // number starting at 1. This assumes the line numbers in the file run 1..n
                     // with no gaps.
-                    table2 = new DataView(dataTable).ToTable(true, new string[] { "Line" });
-                    for (int i = 1; i <= table2.Rows.Count; i++)
+                    dtLineNumbers = new DataView(dtDesign).ToTable(true, new string[] { "Line" });
+                    for (int i = 1; i <= dtLineNumbers.Rows.Count; i++)
                     {
-                        text = PrintHeaderTextTag(objInvDoc.Header, dataTable, i);
-                        printList.Add(text);
+                        strPrintLine = PrintHeaderTextTag(objInvDoc.Header, dtDesign, i);
+                        lstPrintLines.Add(strPrintLine);
                     }
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                int maxValue = 0;
-                string str3 = "";
-                int num9 = 0;
-                byte align = 0;
-                dataTable = new EAPrintInvoice().ReadItemDesign(outputFile);
-                // flag4 records whether the item section is designed at all. Without an item
-                // design, no item rows, padding or item total are printed, and the total-amount
-                // block further down depends on this flag.
-                if (dataTable.Rows.Count == 0)
+                int intColNo = 0;
+                string strColumnText = "";
+                int intTextWidth = 0;
+                byte bytTextAlign = 0;
+                dtDesign = new EAPrintInvoice().ReadItemDesign(strDesignFile);
+                // blnItemDesign records whether the item section is designed at all. Without an
+                // item design, no item rows, padding or item total are printed, and the
+                // total-amount block further down depends on this flag.
+                if (dtDesign.Rows.Count == 0)
                 {
-                    flag4 = false;
+                    blnItemDesign = false;
                 }
-                if (dataTable.Rows.Count > 0)
+                if (dtDesign.Rows.Count > 0)
                 {
                     // The heading row is made by joining each column's caption padded to its
                     // width, so the heading and the data rows beneath share the same column
                     // positions.
-                    text = "";
-                    int num12 = 0;
-                    while (num12 < dataTable.Rows.Count)
+                    strPrintLine = "";
+                    int intHeadCol = 0;
+                    while (intHeadCol < dtDesign.Rows.Count)
                     {
-                        str3 = BLCommon.UnboxString(dataTable.Rows[num12]["Text"]);
-                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num12]["Width"]);
-                        align = BLCommon.UnboxByte(dataTable.Rows[num12]["Align"]);
-                        str3 = FormatPrintWidth(str3, num9, align);
-                        text = text + str3;
-                        num12++;
+                        strColumnText = BLCommon.UnboxString(dtDesign.Rows[intHeadCol]["Text"]);
+                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intHeadCol]["Width"]);
+                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intHeadCol]["Align"]);
+                        strColumnText = FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
+                        strPrintLine = strPrintLine + strColumnText;
+                        intHeadCol++;
                     }
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                if (flag4)
+                if (blnItemDesign)
                 {
                     for (int j = 0; j < objInvDoc.Details.Count; j++)
                     {
-                        text = "";
+                        strPrintLine = "";
                         if (objInvDoc.Details[j] != null)
                         {
-                            num4++;
-                            for (int k = 0; k < dataTable.Rows.Count; k++)
+                            intRowCount++;
+                            for (int k = 0; k < dtDesign.Rows.Count; k++)
                             {
-                                str3 = "";
-                                maxValue = BLCommon.UnboxInteger(dataTable.Rows[k]["ColNo"]);
-                                num9 = BLCommon.UnboxInteger(dataTable.Rows[k]["Width"]);
-                                align = BLCommon.UnboxByte(dataTable.Rows[k]["Align"]);
+                                strColumnText = "";
+                                intColNo = BLCommon.UnboxInteger(dtDesign.Rows[k]["ColNo"]);
+                                intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[k]["Width"]);
+                                bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[k]["Align"]);
                                 // A column with zero or negative width is dropped from the row
                                 // entirely, so it takes no space. The heading row above still
                                 // formats it through FormatPrintWidth.
-                                if (num9 <= 0)
+                                if (intTextWidth <= 0)
                                 {
                                     continue;
                                 }
                                 // ColNo picks which field of the detail row fills the column.
                                 // Numbers not listed here print as an empty cell of the given
                                 // width, so the row alignment still holds.
-                                switch (maxValue)
+                                switch (intColNo)
                                 {
                                     case 0:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].SLNumber);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].SLNumber);
                                         break;
 
                                     case 1:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].ItemCode);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemCode);
                                         break;
 
                                     case 2:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].ItemName);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemName);
                                         break;
 
                                     case 3:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].ItemRemarks);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemRemarks);
                                         break;
 
                                     case 0x29:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].Description);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].Description);
                                         break;
 
                                     case 0x2a:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].Manufacture);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].Manufacture);
                                         break;
 
                                     case 4:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].BatchCode);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].BatchCode);
                                         break;
 
                                     case 5:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].UnitName);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].UnitName);
                                         break;
 
                                     case 6:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].HSNCode);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].HSNCode);
                                         break;
 
                                     case 7:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].ExpiryInfo);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ExpiryInfo);
                                         break;
 
                                     case 9:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].MaxRetailPrice);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].MaxRetailPrice);
                                         break;
 
                                     case 10:
                                         // Quantity uses plain string conversion, not AmountFormat,
                                         // so it prints without the currency decimal formatting
                                         // used for prices and amounts.
-                                        str3 = BLCommon.UnboxString(objInvDoc.Details[j].Quantity);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].Quantity);
                                         break;
 
                                     case 11:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].DiscQuantity);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscQuantity);
                                         break;
 
                                     case 12:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].NetPrice);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].NetPrice);
                                         break;
 
                                     case 13:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].UnitPrice);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].UnitPrice);
                                         break;
 
                                     case 0x10:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].GrossAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GrossAmount);
                                         break;
 
                                     case 0x11:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].DiscRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscRate);
                                         break;
 
                                     case 0x12:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].DiscAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscAmount);
                                         break;
 
                                     case 0x13:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscRate);
                                         break;
 
                                     case 20:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscAmount);
                                         break;
 
                                     case 0x15:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].NetAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].NetAmount);
                                         break;
 
                                     case 0x16:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].GSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GSTRate);
                                         break;
 
                                     case 0x17:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].GSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GSTAmount);
                                         break;
 
                                     case 0x18:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].CessRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CessRate);
                                         break;
 
                                     case 0x19:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].CessAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CessAmount);
                                         break;
 
                                     case 0x1a:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessRate);
                                         break;
 
                                     case 0x1b:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessAmount);
                                         break;
 
                                     case 0x1c:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].TotalAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].TotalAmount);
                                         break;
 
                                     case 0x21:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTRate);
                                         break;
 
                                     case 0x22:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTAmount);
                                         break;
 
                                     case 0x23:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTRate);
                                         break;
 
                                     case 0x24:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTAmount);
                                         break;
 
                                     case 0x25:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTRate);
                                         break;
 
                                     case 0x26:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTAmount);
                                         break;
                                 }
-                                text = text + FormatPrintWidth(str3, num9, align);
+                                strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                             }
-                            printList.Add(text);
+                            lstPrintLines.Add(strPrintLine);
                         }
                     }
                     // The pad count comes from the shared sales print settings, not from the
                     // design file, so every layout uses the same item-area height.
-                    num5 = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
+                    intPrintItemCount = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
                     // Pads the item area with blank lines up to the configured item count, so the
-                    // sections after it start at the same paper position on every invoice. num4
-                    // counts only non-null detail rows. If there are already that many rows or
-                    // more, nothing is added.
-                    for (int m = num4; m < num5; m++)
+                    // sections after it start at the same paper position on every invoice.
+                    // intRowCount counts only non-null detail rows. If there are already that many
+                    // rows or more, nothing is added.
+                    for (int m = intRowCount; m < intPrintItemCount; m++)
                     {
-                        printList.Add("");
+                        lstPrintLines.Add("");
                     }
                 }
-                // Reuses the item design table still held in dataTable to lay out the total row
+                // Reuses the item design table still held in dtDesign to lay out the total row
                 // under the items. Only columns with a case here get a value. "Total" goes under
                 // the item name column, and the rest are blank.
-                if (dataTable.Rows.Count > 0)
+                if (dtDesign.Rows.Count > 0)
                 {
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
-                    text = "";
-                    int num16 = 0;
-                    while (num16 < dataTable.Rows.Count)
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = "";
+                    int intCol = 0;
+                    while (intCol < dtDesign.Rows.Count)
                     {
-                        str3 = "";
-                        maxValue = BLCommon.UnboxInteger(dataTable.Rows[num16]["ColNo"]);
-                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num16]["Width"]);
-                        align = BLCommon.UnboxByte(dataTable.Rows[num16]["Align"]);
-                        if (num9 > 0)
+                        strColumnText = "";
+                        intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                        if (intTextWidth > 0)
                         {
-                            switch (maxValue)
+                            switch (intColNo)
                             {
                                 case 2:
-                                    str3 = "Total";
+                                    strColumnText = "Total";
                                     break;
 
                                 case 10:
@@ -416,634 +416,634 @@ namespace Inventory.EAL
                                     // detail loop, which skips null rows. A null entry left in
                                     // would throw inside Sum and abort the whole print through the
                                     // catch below.
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.Quantity);
-                                    str3 = BLCommon.UnboxString(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.Quantity);
+                                    strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
                                 case 11:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscQuantity);
-                                    str3 = BLCommon.UnboxString(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscQuantity);
+                                    strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
                                 case 0x10:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GrossAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GrossAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x12:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 20:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SpDiscAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SpDiscAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x15:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.NetAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.NetAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x17:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x19:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CessAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CessAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x1c:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.TotalAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.TotalAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x22:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.IGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.IGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x24:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x26:
-                                    num6 = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
                             }
-                            text = text + FormatPrintWidth(str3, num9, align);
+                            strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                         }
-                        num16++;
+                        intCol++;
                     }
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
                 // Services follow the same pattern as items: a heading row, one row per non-null
                 // service, then a total row, all driven by the service design's ColNo numbering.
                 // That numbering is separate from the item numbering, so the same number can mean
                 // a different field here.
-                dataTable = new EAPrintInvoice().ReadServiceDesign(outputFile);
-                if (dataTable.Rows.Count == 0)
+                dtDesign = new EAPrintInvoice().ReadServiceDesign(strDesignFile);
+                if (dtDesign.Rows.Count == 0)
                 {
-                    flag5 = false;
+                    blnServiceDesign = false;
                 }
-                if (dataTable.Rows.Count > 0)
+                if (dtDesign.Rows.Count > 0)
                 {
-                    text = "";
-                    int num17 = 0;
-                    while (num17 < dataTable.Rows.Count)
+                    strPrintLine = "";
+                    int intHeadCol = 0;
+                    while (intHeadCol < dtDesign.Rows.Count)
                     {
-                        str3 = BLCommon.UnboxString(dataTable.Rows[num17]["Text"]);
-                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num17]["Width"]);
-                        align = BLCommon.UnboxByte(dataTable.Rows[num17]["Align"]);
-                        str3 = FormatPrintWidth(str3, num9, align);
-                        text = text + str3;
-                        num17++;
+                        strColumnText = BLCommon.UnboxString(dtDesign.Rows[intHeadCol]["Text"]);
+                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intHeadCol]["Width"]);
+                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intHeadCol]["Align"]);
+                        strColumnText = FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
+                        strPrintLine = strPrintLine + strColumnText;
+                        intHeadCol++;
                     }
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                if (flag5)
+                if (blnServiceDesign)
                 {
                     for (int n = 0; n < objInvDoc.Services.Count; n++)
                     {
-                        text = "";
+                        strPrintLine = "";
                         if (objInvDoc.Services[n] != null)
                         {
                             // Services are counted into the same counter as items, but the padding
                             // was already applied after the items, so this count does not add
                             // padding here.
-                            num4++;
-                            for (int num19 = 0; num19 < dataTable.Rows.Count; num19++)
+                            intRowCount++;
+                            for (int intCol = 0; intCol < dtDesign.Rows.Count; intCol++)
                             {
-                                str3 = "";
-                                maxValue = BLCommon.UnboxInteger(dataTable.Rows[num19]["ColNo"]);
-                                num9 = BLCommon.UnboxInteger(dataTable.Rows[num19]["Width"]);
-                                align = BLCommon.UnboxByte(dataTable.Rows[num19]["Align"]);
-                                if (num9 <= 0)
+                                strColumnText = "";
+                                intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                                intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                                bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                                if (intTextWidth <= 0)
                                 {
                                     continue;
                                 }
-                                switch (maxValue)
+                                switch (intColNo)
                                 {
                                     case 0:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Services[n].SLNumber);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Services[n].SLNumber);
                                         break;
 
                                     case 1:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Services[n].ItemCode);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Services[n].ItemCode);
                                         break;
 
                                     case 2:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Services[n].ItemName);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Services[n].ItemName);
                                         break;
 
                                     case 3:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Services[n].HSNCode);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Services[n].HSNCode);
                                         break;
 
                                     case 4:
-                                        str3 = BLCommon.UnboxString(objInvDoc.Services[n].Description);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.Services[n].Description);
                                         break;
 
                                     case 6:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].UnitPrice);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].UnitPrice);
                                         break;
 
                                     case 8:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].GrossAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].GrossAmount);
                                         break;
 
                                     case 11:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].NetAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].NetAmount);
                                         break;
 
                                     case 12:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].GSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].GSTRate);
                                         break;
 
                                     case 13:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].GSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].GSTAmount);
                                         break;
 
                                     case 14:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].CessRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CessRate);
                                         break;
 
                                     case 15:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].CessAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CessAmount);
                                         break;
 
                                     case 0x12:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].TotalAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].TotalAmount);
                                         break;
 
                                     case 0x13:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].IGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].IGSTRate);
                                         break;
 
                                     case 20:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].IGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].IGSTAmount);
                                         break;
 
                                     case 0x15:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].CGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CGSTRate);
                                         break;
 
                                     case 0x16:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].CGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CGSTAmount);
                                         break;
 
                                     case 0x17:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].SGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].SGSTRate);
                                         break;
 
                                     case 0x18:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.Services[n].SGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].SGSTAmount);
                                         break;
                                 }
-                                text = text + FormatPrintWidth(str3, num9, align);
+                                strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                             }
-                            printList.Add(text);
+                            lstPrintLines.Add(strPrintLine);
                         }
                     }
-                    num5 = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
+                    intPrintItemCount = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
                 }
-                if (dataTable.Rows.Count > 0)
+                if (dtDesign.Rows.Count > 0)
                 {
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
-                    text = "";
-                    int num20 = 0;
-                    while (num20 < dataTable.Rows.Count)
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = "";
+                    int intCol = 0;
+                    while (intCol < dtDesign.Rows.Count)
                     {
-                        str3 = "";
-                        maxValue = BLCommon.UnboxInteger(dataTable.Rows[num20]["ColNo"]);
-                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num20]["Width"]);
-                        align = BLCommon.UnboxByte(dataTable.Rows[num20]["Align"]);
-                        if (num9 > 0)
+                        strColumnText = "";
+                        intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                        if (intTextWidth > 0)
                         {
-                            switch (maxValue)
+                            switch (intColNo)
                             {
                                 case 2:
-                                    str3 = "Total";
+                                    strColumnText = "Total";
                                     break;
 
                                 case 8:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.GrossAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.GrossAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 11:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.NetAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.NetAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 13:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.GSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.GSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 15:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CessAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CessAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x12:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.TotalAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.TotalAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 20:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.IGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.IGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x16:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x18:
-                                    num6 = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.SGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.SGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
                             }
-                            text = text + FormatPrintWidth(str3, num9, align);
+                            strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                         }
-                        num20++;
+                        intCol++;
                     }
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
                 // The total-amount line and amount in words are printed only when at least one of
                 // the item or service sections is designed. An invoice layout with only header and
                 // footer skips them.
-                flag6 = flag4 || flag5;
-                dataTable = new EAPrintInvoice().ReadExpenseDesign(outputFile);
+                blnPrintTotal = blnItemDesign || blnServiceDesign;
+                dtDesign = new EAPrintInvoice().ReadExpenseDesign(strDesignFile);
                 // The expense section is not checked for rows. An empty design simply yields zero
                 // lines, because the distinct-line table is then empty too.
-                table2 = new DataView(dataTable).ToTable(true, new string[] { "Line" });
-                for (int num21 = 1; num21 <= table2.Rows.Count; num21++)
+                dtLineNumbers = new DataView(dtDesign).ToTable(true, new string[] { "Line" });
+                for (int intLine = 1; intLine <= dtLineNumbers.Rows.Count; intLine++)
                 {
-                    text = PrintExpenseTextTag(objInvDoc.Header, dataTable, num21);
-                    printList.Add(text);
+                    strPrintLine = PrintExpenseTextTag(objInvDoc.Header, dtDesign, intLine);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                if (flag6)
+                if (blnPrintTotal)
                 {
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                     // The invoice amount comes from the header, not from the column sums above, so
                     // it includes whatever the expense lines add.
-                    text = "Total Amount : " + BLCommon.AmountFormat(objInvDoc.Header.InvoiceAmount);
+                    strPrintLine = "Total Amount : " + BLCommon.AmountFormat(objInvDoc.Header.InvoiceAmount);
                     // The total line is formatted to a fixed width of 60, independent of the page
                     // width used for the separator rules around it.
-                    text = FormatPrintText(text, 0x16, 60, 3, true, false);
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    strPrintLine = FormatPrintText(strPrintLine, 0x16, 60, 3, true, false);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                if (flag6)
+                if (blnPrintTotal)
                 {
-                    dataTable = new EAPrintInvoice().ReadAmountWordsDesign(outputFile);
-                    if (dataTable.Rows.Count > 0)
+                    dtDesign = new EAPrintInvoice().ReadAmountWordsDesign(strDesignFile);
+                    if (dtDesign.Rows.Count > 0)
                     {
                         // The words come from the header's invoice amount, the same value printed
                         // on the total line above, rounded to a whole number before conversion.
                         objInvDoc.Header.AmountInWords = BLGeneral.Number2Words((long)Math.Round(Convert.ToDouble(objInvDoc.Header.InvoiceAmount))).Trim();
-                        list2 = PrintAmountWordsTextTag(objInvDoc.Header, dataTable);
-                        for (int num22 = 0; num22 < list2.Count; num22++)
+                        lstAmountWords = PrintAmountWordsTextTag(objInvDoc.Header, dtDesign);
+                        for (int intWordLine = 0; intWordLine < lstAmountWords.Count; intWordLine++)
                         {
                             // Empty amount-in-words lines are dropped, so a short amount does not
                             // leave blank gaps in the output.
-                            if (!string.IsNullOrEmpty(list2[num22]))
+                            if (!string.IsNullOrEmpty(lstAmountWords[intWordLine]))
                             {
-                                printList.Add(list2[num22]);
+                                lstPrintLines.Add(lstAmountWords[intWordLine]);
                             }
                         }
                     }
                 }
-                dataTable = new EAPrintInvoice().ReadSummaryDesign(outputFile);
-                if (dataTable.Rows.Count > 0)
+                dtDesign = new EAPrintInvoice().ReadSummaryDesign(strDesignFile);
+                if (dtDesign.Rows.Count > 0)
                 {
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
-                    text = "";
-                    int num23 = 0;
-                    while (num23 < dataTable.Rows.Count)
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = "";
+                    int intHeadCol = 0;
+                    while (intHeadCol < dtDesign.Rows.Count)
                     {
-                        str3 = BLCommon.UnboxString(dataTable.Rows[num23]["Text"]);
-                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num23]["Width"]);
-                        align = BLCommon.UnboxByte(dataTable.Rows[num23]["Align"]);
-                        str3 = FormatPrintWidth(str3, num9, align);
-                        text = text + str3;
-                        num23++;
+                        strColumnText = BLCommon.UnboxString(dtDesign.Rows[intHeadCol]["Text"]);
+                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intHeadCol]["Width"]);
+                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intHeadCol]["Align"]);
+                        strColumnText = FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
+                        strPrintLine = strPrintLine + strColumnText;
+                        intHeadCol++;
                     }
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                     // One row per non-null tax summary entry. The serial column is the entry's
                     // position plus one, so the numbering follows list positions and skips a
                     // number wherever a null entry sits.
-                    for (int num24 = 0; num24 < objInvDoc.TaxSummary.Count; num24++)
+                    for (int intRow = 0; intRow < objInvDoc.TaxSummary.Count; intRow++)
                     {
-                        text = "";
-                        if (objInvDoc.TaxSummary[num24] != null)
+                        strPrintLine = "";
+                        if (objInvDoc.TaxSummary[intRow] != null)
                         {
-                            for (int num25 = 0; num25 < dataTable.Rows.Count; num25++)
+                            for (int intCol = 0; intCol < dtDesign.Rows.Count; intCol++)
                             {
-                                str3 = "";
-                                maxValue = BLCommon.UnboxInteger(dataTable.Rows[num25]["ColNo"]);
-                                num9 = BLCommon.UnboxInteger(dataTable.Rows[num25]["Width"]);
-                                align = BLCommon.UnboxByte(dataTable.Rows[num25]["Align"]);
-                                if (num9 <= 0)
+                                strColumnText = "";
+                                intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                                intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                                bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                                if (intTextWidth <= 0)
                                 {
                                     continue;
                                 }
-                                switch (maxValue)
+                                switch (intColNo)
                                 {
                                     case 0:
-                                        str3 = BLCommon.UnboxString(num24 + 1);
+                                        strColumnText = BLCommon.UnboxString(intRow + 1);
                                         break;
 
                                     case 6:
-                                        str3 = BLCommon.UnboxString(objInvDoc.TaxSummary[num24].HSNCode);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.TaxSummary[intRow].HSNCode);
                                         break;
 
                                     case 0x15:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].NetAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].NetAmount);
                                         break;
 
                                     case 0x16:
-                                        str3 = BLCommon.UnboxString(objInvDoc.TaxSummary[num24].GSTRate);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.TaxSummary[intRow].GSTRate);
                                         break;
 
                                     case 0x23:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].CGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].CGSTRate);
                                         break;
 
                                     case 0x24:
-                                        str3 = BLCommon.UnboxString(objInvDoc.TaxSummary[num24].CGSTAmount);
+                                        strColumnText = BLCommon.UnboxString(objInvDoc.TaxSummary[intRow].CGSTAmount);
                                         break;
 
                                     case 0x25:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].SGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].SGSTRate);
                                         break;
 
                                     case 0x26:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].SGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].SGSTAmount);
                                         break;
 
                                     case 0x21:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].IGSTRate);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].IGSTRate);
                                         break;
 
                                     case 0x22:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].IGSTAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].IGSTAmount);
                                         break;
 
                                     case 0x1c:
-                                        str3 = BLCommon.AmountFormat(objInvDoc.TaxSummary[num24].TotalAmount);
+                                        strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].TotalAmount);
                                         break;
                                 }
-                                text = text + FormatPrintWidth(str3, num9, align);
+                                strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                             }
-                            printList.Add(text);
+                            lstPrintLines.Add(strPrintLine);
                         }
                     }
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
-                // The summary total row reads the summary design still in dataTable. Here "Total"
+                // The summary total row reads the summary design still in dtDesign. Here "Total"
                 // is placed under the GST rate column (0x16), not the name column used in the item
                 // and service totals.
-                if (dataTable.Rows.Count > 0)
+                if (dtDesign.Rows.Count > 0)
                 {
-                    text = "";
-                    for (int num26 = 0; num26 < dataTable.Rows.Count; num26++)
+                    strPrintLine = "";
+                    for (int intCol = 0; intCol < dtDesign.Rows.Count; intCol++)
                     {
-                        str3 = "";
-                        maxValue = BLCommon.UnboxInteger(dataTable.Rows[num26]["ColNo"]);
-                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num26]["Width"]);
-                        align = BLCommon.UnboxByte(dataTable.Rows[num26]["Align"]);
-                        if (num9 > 0)
+                        strColumnText = "";
+                        intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                        if (intTextWidth > 0)
                         {
-                            switch (maxValue)
+                            switch (intColNo)
                             {
                                 case 0x16:
-                                    str3 = "Total";
+                                    strColumnText = "Total";
                                     break;
 
                                 case 0x15:
                                     // Unlike the item and service totals, these sums do not filter
                                     // nulls, so the summary list must not hold null entries when a
                                     // total column is designed.
-                                    num6 = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.NetAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.NetAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x24:
-                                    num6 = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.CGSTAmount);
-                                    str3 = BLCommon.UnboxString(num6);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.CGSTAmount);
+                                    strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
                                 case 0x26:
-                                    num6 = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.SGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.SGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x22:
-                                    num6 = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.IGSTAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.IGSTAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 0x1c:
-                                    num6 = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.TotalAmount);
-                                    str3 = BLCommon.AmountFormat(num6);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.TotalAmount);
+                                    strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
                             }
                         }
-                        text = text + FormatPrintWidth(str3, num9, align);
+                        strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                     }
-                    printList.Add(text);
-                    text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                    printList.Add(text);
+                    lstPrintLines.Add(strPrintLine);
+                    strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                    lstPrintLines.Add(strPrintLine);
                 }
                 // Footer lines are requested by distinct line number, as for the header, and are
                 // printed after the tax summary.
-                dataTable = new EAPrintInvoice().ReadFooterDesign(outputFile);
-                if (dataTable.Rows.Count > 0)
+                dtDesign = new EAPrintInvoice().ReadFooterDesign(strDesignFile);
+                if (dtDesign.Rows.Count > 0)
                 {
-                    table2 = new DataView(dataTable).ToTable(true, new string[] { "Line" });
-                    for (int num27 = 1; num27 <= table2.Rows.Count; num27++)
+                    dtLineNumbers = new DataView(dtDesign).ToTable(true, new string[] { "Line" });
+                    for (int intLine = 1; intLine <= dtLineNumbers.Rows.Count; intLine++)
                     {
-                        text = PrintFooterTextTag(objInvDoc.Header, dataTable, num27);
-                        printList.Add(text);
+                        strPrintLine = PrintFooterTextTag(objInvDoc.Header, dtDesign, intLine);
+                        lstPrintLines.Add(strPrintLine);
                     }
                 }
                 // Two blank lines separate the packing slip from the invoice body on the same
                 // output.
-                if (flag3)
+                if (blnPrintPackingSlip)
                 {
-                    printList.Add("");
-                    printList.Add("");
-                    dataTable = new EAPrintInvoice().ReadPackTitleDesign(outputFile);
+                    lstPrintLines.Add("");
+                    lstPrintLines.Add("");
+                    dtDesign = new EAPrintInvoice().ReadPackTitleDesign(strDesignFile);
                     // Without a packing title design, the whole packing slip is dropped, including
                     // its items and totals, even though the user answered yes.
-                    if (dataTable.Rows.Count == 0)
+                    if (dtDesign.Rows.Count == 0)
                     {
-                        flag3 = false;
+                        blnPrintPackingSlip = false;
                     }
-                    if (flag3)
+                    if (blnPrintPackingSlip)
                     {
-                        table2 = new DataView(dataTable).ToTable(true, new string[] { "Line" });
-                        text = FormatPrintText("PACKING SLIP", 12, num, 1, false, false);
-                        printList.Add(text);
-                        for (int num28 = 1; num28 <= table2.Rows.Count; num28++)
+                        dtLineNumbers = new DataView(dtDesign).ToTable(true, new string[] { "Line" });
+                        strPrintLine = FormatPrintText("PACKING SLIP", 12, intPageWidth, 1, false, false);
+                        lstPrintLines.Add(strPrintLine);
+                        for (int intLine = 1; intLine <= dtLineNumbers.Rows.Count; intLine++)
                         {
                             // The packing title lines are laid out with the header tag routine, so
                             // they draw their values from the invoice header.
-                            text = PrintHeaderTextTag(objInvDoc.Header, dataTable, num28);
-                            printList.Add(text);
+                            strPrintLine = PrintHeaderTextTag(objInvDoc.Header, dtDesign, intLine);
+                            lstPrintLines.Add(strPrintLine);
                         }
-                        printList.Add("");
+                        lstPrintLines.Add("");
                     }
-                    if (flag3 && objInvDoc.PackItems.Count > 0)
+                    if (blnPrintPackingSlip && objInvDoc.PackItems.Count > 0)
                     {
-                        dataTable = new EAPrintInvoice().ReadPackItemDesign(outputFile);
-                        text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                        printList.Add(text);
-                        text = "";
-                        int num29 = 0;
-                        while (num29 < dataTable.Rows.Count)
+                        dtDesign = new EAPrintInvoice().ReadPackItemDesign(strDesignFile);
+                        strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                        lstPrintLines.Add(strPrintLine);
+                        strPrintLine = "";
+                        int intHeadCol = 0;
+                        while (intHeadCol < dtDesign.Rows.Count)
                         {
-                            str3 = BLCommon.UnboxString(dataTable.Rows[num29]["Text"]);
-                            num9 = BLCommon.UnboxInteger(dataTable.Rows[num29]["Width"]);
-                            align = BLCommon.UnboxByte(dataTable.Rows[num29]["Align"]);
-                            str3 = FormatPrintWidth(str3, num9, align);
-                            text = text + str3;
-                            num29++;
+                            strColumnText = BLCommon.UnboxString(dtDesign.Rows[intHeadCol]["Text"]);
+                            intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intHeadCol]["Width"]);
+                            bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intHeadCol]["Align"]);
+                            strColumnText = FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
+                            strPrintLine = strPrintLine + strColumnText;
+                            intHeadCol++;
                         }
-                        printList.Add(text);
-                        text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                        printList.Add(text);
-                        if (dataTable.Rows.Count > 0)
+                        lstPrintLines.Add(strPrintLine);
+                        strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                        lstPrintLines.Add(strPrintLine);
+                        if (dtDesign.Rows.Count > 0)
                         {
-                            for (int num30 = 0; num30 < objInvDoc.PackItems.Count; num30++)
+                            for (int intRow = 0; intRow < objInvDoc.PackItems.Count; intRow++)
                             {
-                                text = "";
-                                if (objInvDoc.PackItems[num30] != null)
+                                strPrintLine = "";
+                                if (objInvDoc.PackItems[intRow] != null)
                                 {
-                                    // Packing rows also increase num4. That has no effect on the
-                                    // printed padding, which was computed earlier.
-                                    num4++;
-                                    for (int num31 = 0; num31 < dataTable.Rows.Count; num31++)
+                                    // Packing rows also increase intRowCount. That has no effect
+                                    // on the printed padding, which was computed earlier.
+                                    intRowCount++;
+                                    for (int intCol = 0; intCol < dtDesign.Rows.Count; intCol++)
                                     {
-                                        str3 = "";
-                                        maxValue = BLCommon.UnboxInteger(dataTable.Rows[num31]["ColNo"]);
-                                        num9 = BLCommon.UnboxInteger(dataTable.Rows[num31]["Width"]);
-                                        align = BLCommon.UnboxByte(dataTable.Rows[num31]["Align"]);
-                                        if (num9 <= 0)
+                                        strColumnText = "";
+                                        intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                                        intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                                        bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                                        if (intTextWidth <= 0)
                                         {
                                             continue;
                                         }
-                                        switch (maxValue)
+                                        switch (intColNo)
                                         {
                                             case 0:
-                                                str3 = BLCommon.UnboxString(objInvDoc.PackItems[num30].SLNumber);
+                                                strColumnText = BLCommon.UnboxString(objInvDoc.PackItems[intRow].SLNumber);
                                                 break;
 
                                             case 1:
-                                                str3 = BLCommon.UnboxString(objInvDoc.PackItems[num30].ItemCode);
+                                                strColumnText = BLCommon.UnboxString(objInvDoc.PackItems[intRow].ItemCode);
                                                 break;
 
                                             case 2:
-                                                str3 = BLCommon.UnboxString(objInvDoc.PackItems[num30].ItemName);
+                                                strColumnText = BLCommon.UnboxString(objInvDoc.PackItems[intRow].ItemName);
                                                 break;
 
                                             case 5:
-                                                str3 = BLCommon.UnboxString(objInvDoc.PackItems[num30].UnitName);
+                                                strColumnText = BLCommon.UnboxString(objInvDoc.PackItems[intRow].UnitName);
                                                 break;
 
                                             case 10:
-                                                str3 = BLCommon.UnboxString(objInvDoc.PackItems[num30].Quantity);
+                                                strColumnText = BLCommon.UnboxString(objInvDoc.PackItems[intRow].Quantity);
                                                 break;
 
                                             case 11:
-                                                str3 = BLCommon.AmountFormat(objInvDoc.PackItems[num30].DiscQuantity);
+                                                strColumnText = BLCommon.AmountFormat(objInvDoc.PackItems[intRow].DiscQuantity);
                                                 break;
                                         }
-                                        text = text + FormatPrintWidth(str3, num9, align);
+                                        strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                                     }
-                                    printList.Add(text);
+                                    lstPrintLines.Add(strPrintLine);
                                 }
                             }
-                            text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                            printList.Add(text);
+                            strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                            lstPrintLines.Add(strPrintLine);
                         }
                     }
-                    // The pack total row reuses the pack item design held in dataTable. Only
+                    // The pack total row reuses the pack item design held in dtDesign. Only
                     // quantity columns are summed, and "Total" goes under the item name.
-                    if (flag3)
+                    if (blnPrintPackingSlip)
                     {
-                        text = "";
-                        int num32 = 0;
-                        while (num32 < dataTable.Rows.Count)
+                        strPrintLine = "";
+                        int intCol = 0;
+                        while (intCol < dtDesign.Rows.Count)
                         {
-                            str3 = "";
-                            maxValue = BLCommon.UnboxInteger(dataTable.Rows[num32]["ColNo"]);
-                            num9 = BLCommon.UnboxInteger(dataTable.Rows[num32]["Width"]);
-                            align = BLCommon.UnboxByte(dataTable.Rows[num32]["Align"]);
-                            if (num9 > 0)
+                            strColumnText = "";
+                            intColNo = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["ColNo"]);
+                            intTextWidth = BLCommon.UnboxInteger(dtDesign.Rows[intCol]["Width"]);
+                            bytTextAlign = BLCommon.UnboxByte(dtDesign.Rows[intCol]["Align"]);
+                            if (intTextWidth > 0)
                             {
-                                switch (maxValue)
+                                switch (intColNo)
                                 {
                                     case 2:
-                                        str3 = "Total";
+                                        strColumnText = "Total";
                                         break;
 
                                     case 10:
-                                        num6 = objInvDoc.PackItems.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.Quantity);
-                                        str3 = BLCommon.UnboxString(num6);
+                                        dblColumnTotal = objInvDoc.PackItems.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.Quantity);
+                                        strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                         break;
 
                                     case 11:
-                                        num6 = objInvDoc.PackItems.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscQuantity);
-                                        str3 = BLCommon.UnboxString(num6);
+                                        dblColumnTotal = objInvDoc.PackItems.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscQuantity);
+                                        strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                         break;
                                 }
-                                text = text + FormatPrintWidth(str3, num9, align);
+                                strPrintLine = strPrintLine + FormatPrintWidth(strColumnText, intTextWidth, bytTextAlign);
                             }
-                            num32++;
+                            intCol++;
                         }
-                        printList.Add(text);
-                        text = FormatPrintText(new string('-', num), 12, num, 1, false, false);
-                        printList.Add(text);
+                        lstPrintLines.Add(strPrintLine);
+                        strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
+                        lstPrintLines.Add(strPrintLine);
                     }
                 }
                 // Trailing blank lines feed the paper past the last printed line. A zero count
                 // adds none.
-                if (num2 != 0)
+                if (intSkipLines != 0)
                 {
-                    for (int num33 = 1; num33 <= num2; num33++)
+                    for (int intBlankLine = 1; intBlankLine <= intSkipLines; intBlankLine++)
                     {
-                        printList.Add("");
+                        lstPrintLines.Add("");
                     }
                 }
                 // The output always goes to Invoice.txt in the design folder. FileMode.Create
                 // replaces any earlier invoice there.
-                FileStream stream = new FileStream(batFile + @"\Invoice.txt", FileMode.Create, FileAccess.Write);
+                FileStream stream = new FileStream(strPrintPath + @"\Invoice.txt", FileMode.Create, FileAccess.Write);
                 StreamWriter writer = new StreamWriter(stream);
-                for (int num34 = 0; num34 < printList.Count; num34++)
+                for (int intLine = 0; intLine < lstPrintLines.Count; intLine++)
                 {
-                    writer.WriteLine(printList[num34]);
+                    writer.WriteLine(lstPrintLines[intLine]);
                 }
                 // The writer is closed before preview or printing so the full text is flushed to
                 // disk first.
@@ -1052,24 +1052,24 @@ namespace Inventory.EAL
                 // printer by this call.
                 if (objInvDoc.ShowPreview)
                 {
-                    ShowFilePreview(batFile + @"\Invoice.txt");
+                    ShowFilePreview(strPrintPath + @"\Invoice.txt");
                 }
                 else
                 {
-                    batFile = batFile + @"\Invoice.txt";
-                    PrintBatchFile(batFile);
+                    strPrintPath = strPrintPath + @"\Invoice.txt";
+                    PrintBatchFile(strPrintPath);
                 }
                 // Success clears any earlier error state, so callers see only errors from this
                 // run.
                 objErr.Clear();
-                flag = true;
+                blnSuccess = true;
             }
             catch (Exception ex)
             {
                 objErr.SetError(-1, "PrintDOSInvoice", ex.Message);
-                flag = false;
+                blnSuccess = false;
             }
-            return flag;
+            return blnSuccess;
         }
     }
 }
