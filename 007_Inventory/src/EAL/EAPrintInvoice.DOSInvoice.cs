@@ -62,7 +62,7 @@ namespace Inventory.EAL
                 // Only this transaction type falls back to a built-in design file name when
                 // neither the transaction nor the header names one. Other types end in the
                 // extension check below with an empty name.
-                if ((objInvDoc.TransTypeNumber == 0x66) && string.IsNullOrEmpty(Convert.ToString(objPrintFile)))
+                if ((objInvDoc.TransTypeNumber == (int)eTransTypes.Sales) && string.IsNullOrEmpty(Convert.ToString(objPrintFile)))
                 {
                     objPrintFile = "DOSInvoice.xml";
                 }
@@ -121,15 +121,15 @@ namespace Inventory.EAL
                 {
                     intPageWidth = 10;
                 }
-                // Skip and reverse counts are capped at 255 (0xff), so a malformed design value
+                // Skip and reverse counts are capped at 255, so a malformed design value
                 // cannot emit thousands of blank lines or a huge reverse sequence.
-                if (intSkipLines > 0xff)
+                if (intSkipLines > 255)
                 {
-                    intSkipLines = 0xff;
+                    intSkipLines = 255;
                 }
-                if (intReverseLines > 0xff)
+                if (intReverseLines > 255)
                 {
-                    intReverseLines = 0xff;
+                    intReverseLines = 255;
                 }
                 // The paper-reverse text is added first, so the printer backs up the paper before
                 // the title prints. A zero count adds nothing.
@@ -248,11 +248,11 @@ namespace Inventory.EAL
                                         strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemRemarks);
                                         break;
 
-                                    case 0x29:
+                                    case (int)eColDOSPrint.Description:
                                         strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].Description);
                                         break;
 
-                                    case 0x2a:
+                                    case (int)eColDOSPrint.Manufacture:
                                         strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].Manufacture);
                                         break;
 
@@ -295,19 +295,19 @@ namespace Inventory.EAL
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].UnitPrice);
                                         break;
 
-                                    case 0x10:
+                                    case 16:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GrossAmount);
                                         break;
 
-                                    case 0x11:
+                                    case 17:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscRate);
                                         break;
 
-                                    case 0x12:
+                                    case 18:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscAmount);
                                         break;
 
-                                    case 0x13:
+                                    case 19:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscRate);
                                         break;
 
@@ -315,59 +315,59 @@ namespace Inventory.EAL
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscAmount);
                                         break;
 
-                                    case 0x15:
+                                    case 21:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].NetAmount);
                                         break;
 
-                                    case 0x16:
+                                    case 22:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GSTRate);
                                         break;
 
-                                    case 0x17:
+                                    case 23:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GSTAmount);
                                         break;
 
-                                    case 0x18:
+                                    case 24:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CessRate);
                                         break;
 
-                                    case 0x19:
+                                    case 25:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CessAmount);
                                         break;
 
-                                    case 0x1a:
+                                    case 26:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessRate);
                                         break;
 
-                                    case 0x1b:
+                                    case 27:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessAmount);
                                         break;
 
-                                    case 0x1c:
+                                    case 28:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].TotalAmount);
                                         break;
 
-                                    case 0x21:
+                                    case 33:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTRate);
                                         break;
 
-                                    case 0x22:
+                                    case 34:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTAmount);
                                         break;
 
-                                    case 0x23:
+                                    case 35:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTRate);
                                         break;
 
-                                    case 0x24:
+                                    case 36:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTAmount);
                                         break;
 
-                                    case 0x25:
+                                    case 37:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTRate);
                                         break;
 
-                                    case 0x26:
+                                    case 38:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTAmount);
                                         break;
                                 }
@@ -425,12 +425,12 @@ namespace Inventory.EAL
                                     strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
-                                case 0x10:
+                                case 16:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GrossAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x12:
+                                case 18:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
@@ -440,37 +440,37 @@ namespace Inventory.EAL
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x15:
+                                case 21:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.NetAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x17:
+                                case 23:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x19:
+                                case 25:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CessAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x1c:
+                                case 28:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.TotalAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x22:
+                                case 34:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.IGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x24:
+                                case 36:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x26:
+                                case 38:
                                     dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
@@ -580,11 +580,11 @@ namespace Inventory.EAL
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CessAmount);
                                         break;
 
-                                    case 0x12:
+                                    case 18:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].TotalAmount);
                                         break;
 
-                                    case 0x13:
+                                    case 19:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].IGSTRate);
                                         break;
 
@@ -592,19 +592,19 @@ namespace Inventory.EAL
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].IGSTAmount);
                                         break;
 
-                                    case 0x15:
+                                    case 21:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CGSTRate);
                                         break;
 
-                                    case 0x16:
+                                    case 22:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].CGSTAmount);
                                         break;
 
-                                    case 0x17:
+                                    case 23:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].SGSTRate);
                                         break;
 
-                                    case 0x18:
+                                    case 24:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.Services[n].SGSTAmount);
                                         break;
                                 }
@@ -655,7 +655,7 @@ namespace Inventory.EAL
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x12:
+                                case 18:
                                     dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.TotalAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
@@ -665,12 +665,12 @@ namespace Inventory.EAL
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x16:
+                                case 22:
                                     dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x18:
+                                case 24:
                                     dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.SGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
@@ -705,7 +705,7 @@ namespace Inventory.EAL
                     strPrintLine = "Total Amount : " + BLCommon.AmountFormat(objInvDoc.Header.InvoiceAmount);
                     // The total line is formatted to a fixed width of 60, independent of the page
                     // width used for the separator rules around it.
-                    strPrintLine = FormatPrintText(strPrintLine, 0x16, 60, 3, true, false);
+                    strPrintLine = FormatPrintText(strPrintLine, 22, 60, 3, true, false);
                     lstPrintLines.Add(strPrintLine);
                     strPrintLine = FormatPrintText(new string('-', intPageWidth), 12, intPageWidth, 1, false, false);
                     lstPrintLines.Add(strPrintLine);
@@ -777,39 +777,39 @@ namespace Inventory.EAL
                                         strColumnText = BLCommon.UnboxString(objInvDoc.TaxSummary[intRow].HSNCode);
                                         break;
 
-                                    case 0x15:
+                                    case 21:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].NetAmount);
                                         break;
 
-                                    case 0x16:
+                                    case 22:
                                         strColumnText = BLCommon.UnboxString(objInvDoc.TaxSummary[intRow].GSTRate);
                                         break;
 
-                                    case 0x23:
+                                    case 35:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].CGSTRate);
                                         break;
 
-                                    case 0x24:
+                                    case 36:
                                         strColumnText = BLCommon.UnboxString(objInvDoc.TaxSummary[intRow].CGSTAmount);
                                         break;
 
-                                    case 0x25:
+                                    case 37:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].SGSTRate);
                                         break;
 
-                                    case 0x26:
+                                    case 38:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].SGSTAmount);
                                         break;
 
-                                    case 0x21:
+                                    case 33:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].IGSTRate);
                                         break;
 
-                                    case 0x22:
+                                    case 34:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].IGSTAmount);
                                         break;
 
-                                    case 0x1c:
+                                    case 28:
                                         strColumnText = BLCommon.AmountFormat(objInvDoc.TaxSummary[intRow].TotalAmount);
                                         break;
                                 }
@@ -822,7 +822,7 @@ namespace Inventory.EAL
                     lstPrintLines.Add(strPrintLine);
                 }
                 // The summary total row reads the summary design still in dtDesign. Here "Total"
-                // is placed under the GST rate column (0x16), not the name column used in the item
+                // is placed under the GST rate column (22), not the name column used in the item
                 // and service totals.
                 if (dtDesign.Rows.Count > 0)
                 {
@@ -837,11 +837,11 @@ namespace Inventory.EAL
                         {
                             switch (intColNo)
                             {
-                                case 0x16:
+                                case 22:
                                     strColumnText = "Total";
                                     break;
 
-                                case 0x15:
+                                case 21:
                                     // Unlike the item and service totals, these sums do not filter
                                     // nulls, so the summary list must not hold null entries when a
                                     // total column is designed.
@@ -849,22 +849,22 @@ namespace Inventory.EAL
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x24:
+                                case 36:
                                     dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.CGSTAmount);
                                     strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
-                                case 0x26:
+                                case 38:
                                     dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.SGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x22:
+                                case 34:
                                     dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.IGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
-                                case 0x1c:
+                                case 28:
                                     dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.TotalAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
