@@ -380,10 +380,10 @@ namespace Inventory.UIL
         /// </summary>
         private void btnSubmit_Click(object sender, EventArgs e)
         {
-            long num = 0L;
-            DataTable dataTable = new DataTable();
-            TransTools.BOL.BOTransSearch bOTransSearch;
-            BLL.BLTransSalesGroupHead bLTransSalesGroupHead = new BLL.BLTransSalesGroupHead();
+            long lngInvoiceCount = 0L;
+            DataTable dtInvoices = new DataTable();
+            TransTools.BOL.BOTransSearch boTransSearch;
+            BLL.BLTransSalesGroupHead blTransSalesGroupHead = new BLL.BLTransSalesGroupHead();
             try
             {
                 // These properties keep the last values entered. The search reads the number boxes
@@ -404,14 +404,14 @@ namespace Inventory.UIL
                     cboSeriesName.Focus();
                     return;
                 }
-                bOTransSearch = new TransTools.BOL.BOTransSearch(intTransTypeNumber);
-                bOTransSearch.NumberCondition = chkNumFilter.Checked;
+                boTransSearch = new TransTools.BOL.BOTransSearch(intTransTypeNumber);
+                boTransSearch.NumberCondition = chkNumFilter.Checked;
                 if (chkNumFilter.Checked)
                 {
-                    bOTransSearch.StartNumber = BasicTools.BLL.BLCommon.UnboxLongInt(txtStartNumber.Text);
-                    bOTransSearch.StopNumber = BasicTools.BLL.BLCommon.UnboxLongInt(txtStopNumber.Text);
+                    boTransSearch.StartNumber = BasicTools.BLL.BLCommon.UnboxLongInt(txtStartNumber.Text);
+                    boTransSearch.StopNumber = BasicTools.BLL.BLCommon.UnboxLongInt(txtStopNumber.Text);
                     // Either bound being zero stops the print.
-                    if (bOTransSearch.StartNumber == 0L || bOTransSearch.StopNumber == 0L)
+                    if (boTransSearch.StartNumber == 0L || boTransSearch.StopNumber == 0L)
                     {
                         MessageBox.Show("Start or end number is zero", "Print", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -419,7 +419,7 @@ namespace Inventory.UIL
                 }
                 if (chkDateFilter.Checked)
                 {
-                    bOTransSearch.DateCondition = chkDateFilter.Checked;
+                    boTransSearch.DateCondition = chkDateFilter.Checked;
                     // Dates are checked before conversion so bad text gives a message rather than
                     // a FormatException.
                     if (!BasicTools.BLL.BLCommon.CheckIsDate(mskDateStart.Text) || !BasicTools.BLL.BLCommon.CheckIsDate(mskDateStop.Text))
@@ -429,8 +429,8 @@ namespace Inventory.UIL
                     }
                     // Convert.ToDateTime follows the current culture, so the culture decides which
                     // of the first two mask fields is the day.
-                    bOTransSearch.StartDate = Convert.ToDateTime(mskDateStart.Text);
-                    bOTransSearch.StopDate = Convert.ToDateTime(mskDateStop.Text);
+                    boTransSearch.StartDate = Convert.ToDateTime(mskDateStart.Text);
+                    boTransSearch.StopDate = Convert.ToDateTime(mskDateStop.Text);
                 }
                 // This runs after the per-filter checks, so an invalid filter is reported first.
                 if (!chkNumFilter.Checked && !chkDateFilter.Checked)
@@ -438,16 +438,16 @@ namespace Inventory.UIL
                     MessageBox.Show("Please specify the search conditions", "Print", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
-                bOTransSearch.SeriesNumber = SeriesNumber;
-                dataTable = bLTransSalesGroupHead.SearchTransaction(bOTransSearch);
-                num = dataTable.Rows.Count;
-                if (num == 0L)
+                boTransSearch.SeriesNumber = SeriesNumber;
+                dtInvoices = blTransSalesGroupHead.SearchTransaction(boTransSearch);
+                lngInvoiceCount = dtInvoices.Rows.Count;
+                if (lngInvoiceCount == 0L)
                 {
                     MessageBox.Show("No invoices found under the specified conditions", "Print", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (MessageBox.Show("You have selected " + num + " invoices, are you sure to print these invoices now?", "PrintInvoice", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                else if (MessageBox.Show("You have selected " + lngInvoiceCount + " invoices, are you sure to print these invoices now?", "PrintInvoice", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    PrintInvoice(dataTable);
+                    PrintInvoice(dtInvoices);
                     MessageBox.Show("Invoice printing completed successfully", "PrintInvoice", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
@@ -475,29 +475,29 @@ namespace Inventory.UIL
         /// </summary>
         private void PrintInvoice(DataTable dtInvoices)
         {
-            BOL.InvoiceDocument invoiceDocument = new BOL.InvoiceDocument();
-            BLL.BLPrintInvoice bLPrintInvoice = new BLL.BLPrintInvoice();
+            BOL.InvoiceDocument objInvDoc = new BOL.InvoiceDocument();
+            BLL.BLPrintInvoice blPrintInvoice = new BLL.BLPrintInvoice();
             // One head object is reused for every row; only TransHeadNumber changes between
             // invoices.
-            BOL.BOTransSalesHead bOTransSalesHead = new BOL.BOTransSalesHead();
+            BOL.BOTransSalesHead boTransSalesHead = new BOL.BOTransSalesHead();
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
                 for (int i = 0; i < dtInvoices.Rows.Count; i++)
                 {
                     // Each row must have a TransHeadNumber column.
-                    bOTransSalesHead.TransHeadNumber = BasicTools.BLL.BLCommon.UnboxLongInt(dtInvoices.Rows[i]["TransHeadNumber"]);
+                    boTransSalesHead.TransHeadNumber = BasicTools.BLL.BLCommon.UnboxLongInt(dtInvoices.Rows[i]["TransHeadNumber"]);
                     boPrintSetting.TransTypeNumber = intTransTypeNumber;
-                    bLPrintInvoice.boPrintSetting = boPrintSetting;
-                    invoiceDocument = bLPrintInvoice.FindInvoiceDetails(bOTransSalesHead);
-                    invoiceDocument.ShowInDialog = true;
-                    invoiceDocument.ShowPreview = chkPreview.Checked;
-                    invoiceDocument.Header.PrintMode = boPrintSetting.PrintingMode;
-                    invoiceDocument.TransTypeNumber = bOTransSalesHead.TransTypeNumber;
+                    blPrintInvoice.boPrintSetting = boPrintSetting;
+                    objInvDoc = blPrintInvoice.FindInvoiceDetails(boTransSalesHead);
+                    objInvDoc.ShowInDialog = true;
+                    objInvDoc.ShowPreview = chkPreview.Checked;
+                    objInvDoc.Header.PrintMode = boPrintSetting.PrintingMode;
+                    objInvDoc.TransTypeNumber = boTransSalesHead.TransTypeNumber;
                     // This is the folder of the running executable.
-                    invoiceDocument.ReportFilePath = Application.StartupPath;
-                    invoiceDocument.TransInfo.PrintReportName = boPrintSetting.PrintFileName;
-                    EAL.EAPrintInvoice.PrintWinInvoice(invoiceDocument);
+                    objInvDoc.ReportFilePath = Application.StartupPath;
+                    objInvDoc.TransInfo.PrintReportName = boPrintSetting.PrintFileName;
+                    EAL.EAPrintInvoice.PrintWinInvoice(objInvDoc);
                 }
             }
             catch (Exception ex)
