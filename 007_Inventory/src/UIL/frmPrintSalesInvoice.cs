@@ -343,7 +343,7 @@ namespace Inventory.UIL
             {
                 // Submit reads the type back from cboTransType, so this value is what gets
                 // searched. The combo is disabled so the user cannot change it.
-                intTransTypeNumber = 102;
+                intTransTypeNumber = (int)BasicTools.BOL.eTransTypes.Sales;
                 cboTransType.DataSource = MasterTools.BLL.BLMaster.EnumToDataTable(typeof(BasicTools.BOL.eTransInvSales));
                 cboTransType.SelectedValue = intTransTypeNumber;
                 cboTransType.Enabled = false;
@@ -366,7 +366,7 @@ namespace Inventory.UIL
                 txtStartNumber.Text = TransNumberStart.ToString();
                 // The stored preview flag is cast straight to CheckState: 0 is Unchecked, 1 is
                 // Checked and 2 is Indeterminate.
-                chkPreview.CheckState = (CheckState)(int)boPrintSetting.PrintShowPreview;
+                chkPreview.CheckState = (CheckState)boPrintSetting.PrintShowPreview;
             }
             catch (Exception ex)
             {
