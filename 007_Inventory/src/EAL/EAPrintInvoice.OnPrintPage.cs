@@ -125,8 +125,8 @@ namespace Inventory.EAL
 
                     #region Print Items
 
-                    int p = 0;
-                    string strTmp = "";
+                    int intColNo = 0;
+                    string strColumnText = "";
 
                     dtDesign = new EAPrintInvoice().ReadItemDesign(strFileName);
                     // With no item design there are no columns to map values into, so item rows
@@ -137,10 +137,10 @@ namespace Inventory.EAL
                     if (dtDesign.Rows.Count > 0)
                     {
                         intXCur = 0;
-                        strTmp = "";
+                        strColumnText = "";
                         for (int j = 0; j < dtDesign.Rows.Count; j++)
                         {
-                            strTmp = BLCommon.UnboxString(dtDesign.Rows[j]["Text"], 250);
+                            strColumnText = BLCommon.UnboxString(dtDesign.Rows[j]["Text"], 250);
 
                             fontLine = PrintLineFont(dtDesign.Rows[j], ref intTextWidth, ref bytTextAlign);
                             // A column with zero width in the design is neither drawn nor allowed
@@ -149,11 +149,11 @@ namespace Inventory.EAL
                             // so that all three stay aligned.
                             if (intTextWidth != 0)
                             {
-                                sfLine = e.Graphics.MeasureString(strTmp, fontLine);
+                                sfLine = e.Graphics.MeasureString(strColumnText, fontLine);
                                 intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
                                 intXPos = intXPos + intMarginLeft;
 
-                                e.Graphics.DrawString(strTmp, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
                                 intXCur = intXCur + intTextWidth;
                             }
                         }
@@ -179,113 +179,113 @@ namespace Inventory.EAL
                                 intItemPrint++;
                                 for (int i = 0; i < dtDesign.Rows.Count; i++)
                                 {
-                                    strTmp = "";
+                                    strColumnText = "";
                                     // ColNo selects which detail field fills the column. Numbers
                                     // without a case (8, 14, 15, 29–32, and any above 38) leave
-                                    // strTmp empty. The column is still measured and its width
-                                    // still consumed, so the following columns keep their
+                                    // strColumnText empty. The column is still measured and its
+                                    // width still consumed, so the following columns keep their
                                     // positions.
-                                    p = BLCommon.UnboxInteger(dtDesign.Rows[i]["ColNo"]);
-                                    switch (p)
+                                    intColNo = BLCommon.UnboxInteger(dtDesign.Rows[i]["ColNo"]);
+                                    switch (intColNo)
                                     {
                                         case 0:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].SLNumber, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].SLNumber, 250);
                                             break;
                                         case 1:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ItemCode, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemCode, 250);
                                             break;
                                         case 2:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ItemName, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemName, 250);
                                             break;
                                         case 3:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ItemRemarks, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ItemRemarks, 250);
                                             break;
                                         case 4:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].BatchCode, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].BatchCode, 250);
                                             break;
                                         case 5:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].UnitName, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].UnitName, 250);
                                             break;
                                         case 6:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].HSNCode, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].HSNCode, 250);
                                             break;
                                         case 7:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].ExpiryInfo, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].ExpiryInfo, 250);
                                             break;
                                         case 9:
                                             // Money and rate fields go through AmountFormat, while
                                             // the text fields and Quantity are converted with
                                             // UnboxString, which takes a length limit of 250.
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].MaxRetailPrice);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].MaxRetailPrice);
                                             break;
                                         case 10:
-                                            strTmp = BLCommon.UnboxString(objInvDoc.Details[j].Quantity, 250);
+                                            strColumnText = BLCommon.UnboxString(objInvDoc.Details[j].Quantity, 250);
                                             break;
                                         case 11:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].DiscQuantity);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscQuantity);
                                             break;
                                         case 12:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].NetPrice);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].NetPrice);
                                             break;
                                         case 13:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].UnitPrice);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].UnitPrice);
                                             break;
                                         case 16:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].GrossAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GrossAmount);
                                             break;
                                         case 17:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].DiscRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscRate);
                                             break;
                                         case 18:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].DiscAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].DiscAmount);
                                             break;
                                         case 19:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscRate);
                                             break;
                                         case 20:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SpDiscAmount);
                                             break;
                                         case 21:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].NetAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].NetAmount);
                                             break;
                                         case 22:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].GSTRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GSTRate);
                                             break;
                                         case 23:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].GSTAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].GSTAmount);
                                             break;
                                         case 24:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CessRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CessRate);
                                             break;
                                         case 25:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CessAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CessAmount);
                                             break;
                                         case 26:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessRate);
                                             break;
                                         case 27:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].AddCessAmount);
                                             break;
                                         case 28:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].TotalAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].TotalAmount);
                                             break;
                                         case 33:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTRate);
                                             break;
                                         case 34:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].IGSTAmount);
                                             break;
                                         case 35:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTRate);
                                             break;
                                         case 36:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].CGSTAmount);
                                             break;
                                         case 37:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTRate);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTRate);
                                             break;
                                         case 38:
-                                            strTmp = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTAmount);
+                                            strColumnText = BLCommon.AmountFormat(objInvDoc.Details[j].SGSTAmount);
                                             break;
                                         default: break;
                                     }
@@ -296,18 +296,18 @@ namespace Inventory.EAL
                                     fontLine = PrintLineFont(dtDesign.Rows[i], ref intTextWidth, ref bytTextAlign);
                                     if (intTextWidth != 0)
                                     {
-                                        sfLine = e.Graphics.MeasureString(strTmp, fontLine);
+                                        sfLine = e.Graphics.MeasureString(strColumnText, fontLine);
                                         intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
                                         intXPos = intXPos + intMarginLeft;
 
-                                        e.Graphics.DrawString(strTmp, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                        e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
                                         intXCur = intXCur + intTextWidth;
                                     }
                                 }
                                 intYPos = (float)intYPos + 25;
                             }
                         }
-                        strTmp = "";
+                        strColumnText = "";
                         // intItemCount is read from the sales print settings only after all the
                         // rows have been drawn. Nothing in this section uses it to limit the rows
                         // printed on this page.
@@ -328,16 +328,16 @@ namespace Inventory.EAL
                             strDetails = "";
                             for (int i = 0; i < dtDesign.Rows.Count; i++)
                             {
-                                strTmp = "";
-                                p = BLCommon.UnboxInteger(dtDesign.Rows[i]["ColNo"]);
+                                strColumnText = "";
+                                intColNo = BLCommon.UnboxInteger(dtDesign.Rows[i]["ColNo"]);
 
-                                switch (p)
+                                switch (intColNo)
                                 {
                                     case 2:
                                         // The label "Total" goes in the column that shows the item
                                         // name (ColNo 2). If the design has no ColNo 2 column, the
                                         // totals print with no label.
-                                        strTmp = "Total";
+                                        strColumnText = "Total";
                                         break;
                                     case 10:
                                         // Only quantity-like and amount columns are summed. Rate
@@ -348,51 +348,51 @@ namespace Inventory.EAL
                                         // Quantity and discount-quantity totals use UnboxString
                                         // rather than AmountFormat, which matches how those
                                         // columns are formatted in the item rows.
-                                        strTmp = BLCommon.UnboxString(dblColumnTotal, 250);
+                                        strColumnText = BLCommon.UnboxString(dblColumnTotal, 250);
                                         break;
                                     case 11:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.DiscQuantity);
-                                        strTmp = BLCommon.UnboxString(dblColumnTotal, 250);
+                                        strColumnText = BLCommon.UnboxString(dblColumnTotal, 250);
                                         break;
                                     case 16:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.GrossAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 18:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.DiscAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 20:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.SpDiscAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 21:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.NetAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 23:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.GSTAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 25:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.CessAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 28:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.TotalAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 34:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.IGSTAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 36:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.CGSTAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
                                     case 38:
                                         dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.SGSTAmount);
-                                        strTmp = BLCommon.AmountFormat(dblColumnTotal);
+                                        strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                         break;
 
                                     default: break;
@@ -400,11 +400,11 @@ namespace Inventory.EAL
                                 fontLine = PrintLineFont(dtDesign.Rows[i], ref intTextWidth, ref bytTextAlign);
                                 if (intTextWidth != 0)
                                 {
-                                    sfLine = e.Graphics.MeasureString(strTmp, fontLine);
+                                    sfLine = e.Graphics.MeasureString(strColumnText, fontLine);
                                     intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
                                     intXPos = intXPos + intMarginLeft;
 
-                                    e.Graphics.DrawString(strTmp, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                    e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
                                     intXCur = intXCur + intTextWidth;
                                 }
                             }
