@@ -86,8 +86,8 @@ namespace Inventory.DAL
                 if ((boTrans.GetType().BaseType == typeof(BOTransSalesGroupHead)))
                 {
                     strSQL += ", " + strTransTableName + ".MemberNumber, " + strTransTableName + ".LedgerNumberAgent, " + strTransTableName + ".LedgerNumberSalesman, " + strTransTableName + ".AdvanceAmount, " + strTransTableName + ".TenderCash, " + strTransTableName + ".BalanceCash, " + strTransTableName + ".TransactionTime ";
-                    // The salesman columns exist only when this join flag is set. Line 179 reads
-                    // them under the same flag, so the two checks must stay matched.
+                    // The salesman columns exist only when this join flag is set. The header fill
+                    // below reads them under the same flag, so the two checks must stay matched.
                     if (boJoin.HeadSalesman == true)
                     {
                         strSQL += ", MstrLedger.LedgerName AS LedgerNameSalesman, MstrLedger.LedgerCode AS LedgerCodeSalesman ";
