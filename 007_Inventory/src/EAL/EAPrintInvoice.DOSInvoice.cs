@@ -416,62 +416,62 @@ namespace Inventory.EAL
                                     // detail loop, which skips null rows. A null entry left in
                                     // would throw inside Sum and abort the whole print through the
                                     // catch below.
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.Quantity);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.Quantity);
                                     strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
                                 case 11:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscQuantity);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.DiscQuantity);
                                     strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
                                 case 16:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GrossAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.GrossAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 18:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.DiscAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 20:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SpDiscAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.SpDiscAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 21:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.NetAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.NetAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 23:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.GSTAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.GSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 25:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CessAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.CessAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 28:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.TotalAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.TotalAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 34:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.IGSTAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.IGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 36:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.CGSTAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.CGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 38:
-                                    dblColumnTotal = objInvDoc.Details.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.SGSTAmount);
+                                    dblColumnTotal = objInvDoc.Details.Where(item => item != null).Sum(item => item.SGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
                             }
@@ -636,42 +636,42 @@ namespace Inventory.EAL
                                     break;
 
                                 case 8:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.GrossAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.GrossAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 11:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.NetAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.NetAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 13:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.GSTAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.GSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 15:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CessAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.CessAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 18:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.TotalAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.TotalAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 20:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.IGSTAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.IGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 22:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.CGSTAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.CGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 24:
-                                    dblColumnTotal = objInvDoc.Services.Where<PrintServiceDetails>(item => item != null).Sum<PrintServiceDetails>(item => item.SGSTAmount);
+                                    dblColumnTotal = objInvDoc.Services.Where(item => item != null).Sum(item => item.SGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
                             }
@@ -845,27 +845,27 @@ namespace Inventory.EAL
                                     // Unlike the item and service totals, these sums do not filter
                                     // nulls, so the summary list must not hold null entries when a
                                     // total column is designed.
-                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.NetAmount);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum(item => item.NetAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 36:
-                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.CGSTAmount);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum(item => item.CGSTAmount);
                                     strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                     break;
 
                                 case 38:
-                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.SGSTAmount);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum(item => item.SGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 34:
-                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.IGSTAmount);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum(item => item.IGSTAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
 
                                 case 28:
-                                    dblColumnTotal = objInvDoc.TaxSummary.Sum<PrintTaxWiseSummary>(item => item.TotalAmount);
+                                    dblColumnTotal = objInvDoc.TaxSummary.Sum(item => item.TotalAmount);
                                     strColumnText = BLCommon.AmountFormat(dblColumnTotal);
                                     break;
                             }
@@ -1010,12 +1010,12 @@ namespace Inventory.EAL
                                         break;
 
                                     case 10:
-                                        dblColumnTotal = objInvDoc.PackItems.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.Quantity);
+                                        dblColumnTotal = objInvDoc.PackItems.Where(item => item != null).Sum(item => item.Quantity);
                                         strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                         break;
 
                                     case 11:
-                                        dblColumnTotal = objInvDoc.PackItems.Where<PrintInvoiceDetails>(item => item != null).Sum<PrintInvoiceDetails>(item => item.DiscQuantity);
+                                        dblColumnTotal = objInvDoc.PackItems.Where(item => item != null).Sum(item => item.DiscQuantity);
                                         strColumnText = BLCommon.UnboxString(dblColumnTotal);
                                         break;
                                 }
