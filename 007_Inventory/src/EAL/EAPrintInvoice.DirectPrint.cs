@@ -56,9 +56,9 @@ namespace Inventory.EAL
             List<String> lstDetailPrint = new List<string>();
             InvBOL.BODOSPrintValues objDosPrint = new InvBOL.BODOSPrintValues();
 
-            float intXPos = 0;
-            float intYPos = 0;
-            float intXCur = 0;
+            float fltXPos = 0;
+            float fltYPos = 0;
+            float fltXCur = 0;
             int intTextWidth = 0;
             byte bytTextAlign = 0;
             SizeF sfLine = new SizeF();
@@ -140,7 +140,7 @@ namespace Inventory.EAL
                 {
                     intMarginBottom = 100;
                 }
-                intYPos = intMarginTop;
+                fltYPos = intMarginTop;
                 intNetWidth = intPageWidth - intMarginRight;
 
                 // PaperSize takes hundredths of an inch, so the values here are read in those
@@ -150,7 +150,7 @@ namespace Inventory.EAL
                 prDoc.PrintPage += new PrintPageContext
                 {
                     objInvDoc = objInvDoc, strFileName = strFileName, strDetails = strDetails, dtDesign = dtDesign, distValues = distValues,
-                    sfLine = sfLine, penLine = penLine, intXPos = intXPos, intYPos = intYPos, intXCur = intXCur, intTextWidth = intTextWidth,
+                    sfLine = sfLine, penLine = penLine, fltXPos = fltXPos, fltYPos = fltYPos, fltXCur = fltXCur, intTextWidth = intTextWidth,
                     bytTextAlign = bytTextAlign, intMarginLeft = intMarginLeft, intNetWidth = intNetWidth, dblColumnTotal = dblColumnTotal,
                     blnPrintInvoice = blnPrintInvoice, intItemPrint = intItemPrint, intItemCount = intItemCount
                 }.OnPrintPage;

@@ -31,7 +31,7 @@ namespace Inventory.EAL
                 /// <summary>
                 /// Draws one page of the invoice in a fixed order: title, header, item column
                 /// captions, item rows, column totals, expenses, then footer. Every section
-                /// advances the shared vertical cursor intYPos, so moving or removing a section
+                /// advances the shared vertical cursor fltYPos, so moving or removing a section
                 /// shifts everything printed below it.
                 /// </summary>
                 public void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -58,20 +58,20 @@ namespace Inventory.EAL
                             sfLine = e.Graphics.MeasureString(strDetails, fontLine);
                             // The alignment offset is computed within the design width. The
                             // integer cast truncates the measured text width toward zero.
-                            intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                            intXPos = intXPos + intMarginLeft;
+                            fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                            fltXPos = fltXPos + intMarginLeft;
 
 
-                            e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXPos, intYPos);
+                            e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXPos, fltYPos);
                             // Each title row takes a fixed 30 units, whatever its font size. A
                             // large font can therefore overlap the next row.
-                            intYPos = intYPos + 30;
+                            fltYPos = fltYPos + 30;
                         }
                         // The separator runs from the left margin to intNetWidth, treating
                         // intNetWidth as an absolute X coordinate, not as a width added to the
                         // margin.
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                        intYPos = intYPos + 10;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        fltYPos = fltYPos + 10;
                     }
                     #endregion
 
@@ -90,10 +90,10 @@ namespace Inventory.EAL
                         // row height.
                         for (int d = 1; d <= distValues.Rows.Count; d++)
                         {
-                            intXCur = 0;
+                            fltXCur = 0;
                             // Cells on one line are laid out left to right in the order Select
                             // returns them. Each cell's alignment offset is computed within its
-                            // own width and then shifted by the running intXCur.
+                            // own width and then shifted by the running fltXCur.
                             DataRow[] drowLines = dtDesign.Select("Line = " + d);
                             for (int j = 0; j < drowLines.Count(); j++)
                             {
@@ -103,23 +103,23 @@ namespace Inventory.EAL
 
                                 fontLine = PrintLineFont(drowLines[j], ref intTextWidth, ref bytTextAlign);
                                 sfLine = e.Graphics.MeasureString(strDetails, fontLine);
-                                intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                                intXPos = intXPos + intMarginLeft;
+                                fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                fltXPos = fltXPos + intMarginLeft;
 
-                                e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
+                                e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
                                 // Cells are packed edge to edge by their design widths. For
                                 // example, widths 200 and 150 place the second cell at
                                 // intMarginLeft + 200 plus its own alignment offset.
-                                intXCur = intXCur + intTextWidth;
+                                fltXCur = fltXCur + intTextWidth;
                             }
-                            intYPos = intYPos + 30;
+                            fltYPos = fltYPos + 30;
                         }
                         // The header pulls back 5 units before its separator and then restores
                         // them, so the rule sits closer to the last header line than the title
                         // rule does.
-                        intYPos = intYPos - 5;
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                        intYPos = intYPos + 5;
+                        fltYPos = fltYPos - 5;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        fltYPos = fltYPos + 5;
                     }
                     #endregion
 
@@ -136,7 +136,7 @@ namespace Inventory.EAL
 
                     if (dtDesign.Rows.Count > 0)
                     {
-                        intXCur = 0;
+                        fltXCur = 0;
                         strColumnText = "";
                         for (int j = 0; j < dtDesign.Rows.Count; j++)
                         {
@@ -144,32 +144,32 @@ namespace Inventory.EAL
 
                             fontLine = PrintLineFont(dtDesign.Rows[j], ref intTextWidth, ref bytTextAlign);
                             // A column with zero width in the design is neither drawn nor allowed
-                            // to advance intXCur. This lets a design keep a column defined but
+                            // to advance fltXCur. This lets a design keep a column defined but
                             // hidden. The same check is repeated for the item rows and the totals
                             // so that all three stay aligned.
                             if (intTextWidth != 0)
                             {
                                 sfLine = e.Graphics.MeasureString(strColumnText, fontLine);
-                                intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                                intXPos = intXPos + intMarginLeft;
+                                fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                fltXPos = fltXPos + intMarginLeft;
 
-                                e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
-                                intXCur = intXCur + intTextWidth;
+                                e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
+                                fltXCur = fltXCur + intTextWidth;
                             }
                         }
 
                         // Unlike the title, the caption row takes 25 units of height. The
                         // separator goes below it, followed by a 10-unit gap before the first
                         // item.
-                        intYPos = (float)intYPos + 25;
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                        intYPos = (float)intYPos + 10;
+                        fltYPos = (float)fltYPos + 25;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        fltYPos = (float)fltYPos + 10;
                     }
                     if (blnPrintInvoice == true)
                     {
                         for (int j = 0; j < objInvDoc.Details.Count; j++)
                         {
-                            intXCur = 0;
+                            fltXCur = 0;
                             strDetails = "";
                             // Null entries in Details are skipped without using any vertical space
                             // and are not counted in intItemPrint. The column totals skip them as
@@ -297,14 +297,14 @@ namespace Inventory.EAL
                                     if (intTextWidth != 0)
                                     {
                                         sfLine = e.Graphics.MeasureString(strColumnText, fontLine);
-                                        intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                                        intXPos = intXPos + intMarginLeft;
+                                        fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                        fltXPos = fltXPos + intMarginLeft;
 
-                                        e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
-                                        intXCur = intXCur + intTextWidth;
+                                        e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
+                                        fltXCur = fltXCur + intTextWidth;
                                     }
                                 }
-                                intYPos = (float)intYPos + 25;
+                                fltYPos = (float)fltYPos + 25;
                             }
                         }
                         strColumnText = "";
@@ -313,8 +313,8 @@ namespace Inventory.EAL
                         // printed on this page.
                         intItemCount = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
 
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                        intYPos = (float)intYPos + 5;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        fltYPos = (float)fltYPos + 5;
 
                     }
 
@@ -324,7 +324,7 @@ namespace Inventory.EAL
                         // and its columns line up with the item columns.
                         if (dtDesign.Rows.Count > 0)
                         {
-                            intXCur = 0;
+                            fltXCur = 0;
                             strDetails = "";
                             for (int i = 0; i < dtDesign.Rows.Count; i++)
                             {
@@ -401,17 +401,17 @@ namespace Inventory.EAL
                                 if (intTextWidth != 0)
                                 {
                                     sfLine = e.Graphics.MeasureString(strColumnText, fontLine);
-                                    intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                                    intXPos = intXPos + intMarginLeft;
+                                    fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                    fltXPos = fltXPos + intMarginLeft;
 
-                                    e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
-                                    intXCur = intXCur + intTextWidth;
+                                    e.Graphics.DrawString(strColumnText, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
+                                    fltXCur = fltXCur + intTextWidth;
                                 }
                             }
 
-                            intYPos = (float)intYPos + 25;
-                            e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                            intYPos = (float)intYPos + 5;
+                            fltYPos = (float)fltYPos + 25;
+                            e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                            fltYPos = (float)fltYPos + 5;
                         }
                     }
 
@@ -427,17 +427,17 @@ namespace Inventory.EAL
                         distValues = vwLines.ToTable(true, "Line");
                         for (int d = 1; d <= distValues.Rows.Count; d++)
                         {
-                            intXCur = 0;
+                            fltXCur = 0;
                             DataRow[] drowLines = dtDesign.Select("Line = " + d);
                             for (int j = 0; j < drowLines.Count(); j++)
                             {
                                 // On the last expense line, a single separator is drawn before
-                                // the first cell only, moving intYPos down by 5 units so that
+                                // the first cell only, moving fltYPos down by 5 units so that
                                 // all cells of that line share one row.
                                 if (d == distValues.Rows.Count && j == 0)
                                 {
-                                    e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                                    intYPos = (float)intYPos + 5;
+                                    e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                                    fltYPos = (float)fltYPos + 5;
                                 }
                                 strDetails = BLCommon.UnboxString(drowLines[j]["Text"], 250);
 
@@ -446,16 +446,16 @@ namespace Inventory.EAL
                                 strDetails = PrintExpenseColumnTag(objInvDoc.Header, strDetails);
                                 fontLine = PrintLineFont(drowLines[j], ref intTextWidth, ref bytTextAlign);
                                 sfLine = e.Graphics.MeasureString(strDetails, fontLine);
-                                intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                                intXPos = intXPos + intMarginLeft;
+                                fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                                fltXPos = fltXPos + intMarginLeft;
 
-                                e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
-                                intXCur = intXCur + intTextWidth;
+                                e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
+                                fltXCur = fltXCur + intTextWidth;
                             }
-                            intYPos = intYPos + 25;
+                            fltYPos = fltYPos + 25;
                         }
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)intYPos, (float)intNetWidth, (float)intYPos);
-                        intYPos = (float)intYPos + 5;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        fltYPos = (float)fltYPos + 5;
                     }
                     #endregion
 
@@ -471,7 +471,7 @@ namespace Inventory.EAL
                     // lines after a gap are dropped.
                     for (int d = 1; d <= distValues.Rows.Count; d++)
                     {
-                        intXCur = 0;
+                        fltXCur = 0;
                         DataRow[] drowLines = dtDesign.Select("Line = " + d);
                         for (int j = 0; j < drowLines.Count(); j++)
                         {
@@ -481,13 +481,13 @@ namespace Inventory.EAL
 
                             fontLine = PrintLineFont(drowLines[j], ref intTextWidth, ref bytTextAlign);
                             sfLine = e.Graphics.MeasureString(strDetails, fontLine);
-                            intXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
-                            intXPos = intXPos + intMarginLeft;
+                            fltXPos = PrintLineXPosition(intTextWidth, (int)sfLine.Width, bytTextAlign);
+                            fltXPos = fltXPos + intMarginLeft;
 
-                            e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), intXCur + intXPos, intYPos);
-                            intXCur = intXCur + intTextWidth;
+                            e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
+                            fltXCur = fltXCur + intTextWidth;
                         }
-                        intYPos = (float)intYPos + 25;
+                        fltYPos = (float)fltYPos + 25;
                     }
 
 

@@ -24,9 +24,9 @@ namespace Inventory.EAL
             public SizeF sfLine;
             public Pen penLine;
 
-            public float intXPos;
-            public float intYPos;
-            public float intXCur;
+            public float fltXPos;
+            public float fltYPos;
+            public float fltXCur;
             public int intTextWidth;
             public byte bytTextAlign;
             public int intMarginLeft;
