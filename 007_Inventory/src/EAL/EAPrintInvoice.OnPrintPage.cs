@@ -70,7 +70,7 @@ namespace Inventory.EAL
                         // The separator runs from the left margin to intNetWidth, treating
                         // intNetWidth as an absolute X coordinate, not as a width added to the
                         // margin.
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
                         fltYPos = fltYPos + 10;
                     }
                     #endregion
@@ -118,7 +118,7 @@ namespace Inventory.EAL
                         // them, so the rule sits closer to the last header line than the title
                         // rule does.
                         fltYPos = fltYPos - 5;
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
                         fltYPos = fltYPos + 5;
                     }
                     #endregion
@@ -161,9 +161,9 @@ namespace Inventory.EAL
                         // Unlike the title, the caption row takes 25 units of height. The
                         // separator goes below it, followed by a 10-unit gap before the first
                         // item.
-                        fltYPos = (float)fltYPos + 25;
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
-                        fltYPos = (float)fltYPos + 10;
+                        fltYPos = fltYPos + 25;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
+                        fltYPos = fltYPos + 10;
                     }
                     if (blnPrintInvoice == true)
                     {
@@ -304,7 +304,7 @@ namespace Inventory.EAL
                                         fltXCur = fltXCur + intTextWidth;
                                     }
                                 }
-                                fltYPos = (float)fltYPos + 25;
+                                fltYPos = fltYPos + 25;
                             }
                         }
                         strColumnText = "";
@@ -313,8 +313,8 @@ namespace Inventory.EAL
                         // printed on this page.
                         intItemCount = BOTransSalesGroupHead.PrintSettingsSales.PrintItemCount;
 
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
-                        fltYPos = (float)fltYPos + 5;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
+                        fltYPos = fltYPos + 5;
 
                     }
 
@@ -409,9 +409,9 @@ namespace Inventory.EAL
                                 }
                             }
 
-                            fltYPos = (float)fltYPos + 25;
-                            e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
-                            fltYPos = (float)fltYPos + 5;
+                            fltYPos = fltYPos + 25;
+                            e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
+                            fltYPos = fltYPos + 5;
                         }
                     }
 
@@ -436,8 +436,8 @@ namespace Inventory.EAL
                                 // all cells of that line share one row.
                                 if (d == distValues.Rows.Count && j == 0)
                                 {
-                                    e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
-                                    fltYPos = (float)fltYPos + 5;
+                                    e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
+                                    fltYPos = fltYPos + 5;
                                 }
                                 strDetails = BLCommon.UnboxString(drowLines[j]["Text"], 250);
 
@@ -454,8 +454,8 @@ namespace Inventory.EAL
                             }
                             fltYPos = fltYPos + 25;
                         }
-                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, (float)fltYPos, (float)intNetWidth, (float)fltYPos);
-                        fltYPos = (float)fltYPos + 5;
+                        e.Graphics.DrawLine(penLine, (float)intMarginLeft, fltYPos, (float)intNetWidth, fltYPos);
+                        fltYPos = fltYPos + 5;
                     }
                     #endregion
 
@@ -487,7 +487,7 @@ namespace Inventory.EAL
                             e.Graphics.DrawString(strDetails, fontLine, new System.Drawing.SolidBrush(Color.Black), fltXCur + fltXPos, fltYPos);
                             fltXCur = fltXCur + intTextWidth;
                         }
-                        fltYPos = (float)fltYPos + 25;
+                        fltYPos = fltYPos + 25;
                     }
 
 
