@@ -70,7 +70,7 @@ namespace Inventory.EAL
 
                 // Caption 1 is used for the preview, PDF and single-job print. The per-copy loop
                 // below builds its own captions.
-                DataTable rptCopyCaptions = PrintCopyCaption((int)1);
+                DataTable rptCopyCaptions = PrintCopyCaption(1);
 
                 ReportDataSource rdsCompany = new ReportDataSource("DSCompany", rptCompany);
                 ReportDataSource rdsHeader = new ReportDataSource("DSInvoiceHead", rptHeader);
@@ -98,9 +98,9 @@ namespace Inventory.EAL
                 bPaperSize = objInvDoc.DynamicPaperSize; // 1 as Dynamic Height Paper Size
                 if (bPaperSize == 1)
                 {
-                    RecCntItems = (int)rptItems.Count;
-                    RecCntTax = (int)rptSummary.Count;
-                    RecCntServices = (int)rptServices.Count;
+                    RecCntItems = rptItems.Count;
+                    RecCntTax = rptSummary.Count;
+                    RecCntServices = rptServices.Count;
                     if (objInvDoc.PrintGSTogether == 0)
                     {
                         if (RecCntServices > 0)
