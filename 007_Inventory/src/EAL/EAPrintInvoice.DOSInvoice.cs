@@ -71,14 +71,14 @@ namespace Inventory.EAL
                 // Any other design format is rejected before any output file is touched.
                 if (Path.GetExtension(strDesignFile).ToUpper() != ".XML")
                 {
-                    objErr.SetError(1, "PrintDOSInvoice", "An XML design file is expected in print settings");
+                    objErr.SetError(BOError.IsUserError, "PrintDOSInvoice", "An XML design file is expected in print settings");
                     return false;
                 }
                 // A missing design file ends the print with an error that carries the full path,
                 // before any output is written.
                 if (!File.Exists(strDesignFile))
                 {
-                    objErr.SetError(1, "PrintDOSInvoice", "Invoice design file not found" + "\n(" + strDesignFile + ")");
+                    objErr.SetError(BOError.IsUserError, "PrintDOSInvoice", "Invoice design file not found" + "\n(" + strDesignFile + ")");
                     return false;
                 }
                 // The packing slip needs three things: the document flag set, at least one pack
@@ -1066,7 +1066,7 @@ namespace Inventory.EAL
             }
             catch (Exception ex)
             {
-                objErr.SetError(-1, "PrintDOSInvoice", ex.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "PrintDOSInvoice", ex.Message);
                 blnSuccess = false;
             }
             return blnSuccess;

@@ -35,7 +35,7 @@ namespace Inventory.EAL
                     strReport = BasicTools.BLL.BLCommon.UnboxString(objInvDoc.Header.PrintFile, 250);
                 // Only type 102 falls back to a default template. Other types with no report name
                 // fail at the existence check below.
-                if ((objInvDoc.TransTypeNumber == 102) && (string.IsNullOrEmpty(strReport)))
+                if ((objInvDoc.TransTypeNumber == (int)eTransTypes.Sales) && (string.IsNullOrEmpty(strReport)))
                     strReport = "SalesInvoice.rdlc";
                 strPath = objInvDoc.ReportFilePath;
                 if (BasicTools.BOL.BOGlobal.TestMode == true)
@@ -52,7 +52,7 @@ namespace Inventory.EAL
                     strPath = strReportPath;
                 if (!System.IO.File.Exists(strPath))
                 {
-                    objErr.SetError(1, "PrintWinInvoice", "Print file '" + strPath + "' not found");
+                    objErr.SetError(BOError.IsUserError, "PrintWinInvoice", "Print file '" + strPath + "' not found");
                     return false;
                 }
 
@@ -243,7 +243,7 @@ namespace Inventory.EAL
             {
                 // Any failure is reported through objErr with code -1 and returns false. It does
                 // not rethrow.
-                objErr.SetError(unchecked((sbyte)-1), "PrintWinInvoice", e.Message);
+                objErr.SetError(BOError.ERROR_SYSTEM, "PrintWinInvoice", e.Message);
                 return false;
             };
         }
