@@ -181,19 +181,19 @@ namespace Accounts.UIL
             {
                 if (e.Control)
                 {
-                    if (e.KeyValue == 83)
+                    if (e.KeyValue == (int)Keys.S)
                     {
                         this.SaveDetails();
                     }
-                    else if (e.KeyValue == 70)
+                    else if (e.KeyValue == (int)Keys.F)
                     {
                         this.SearchDetails();
                     }
-                    else if (e.KeyValue == 78)
+                    else if (e.KeyValue == (int)Keys.N)
                     {
                         this.NewDetails();
                     }
-                    else if (e.KeyValue == 87)
+                    else if (e.KeyValue == (int)Keys.W)
                     {
                         Close();
                     }
