@@ -226,7 +226,7 @@ namespace Accounts.UIL
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(frmCreateLedger));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmCreateLedger));
             this.tsMain = new ToolStrip();
             this.tsbNew = new ToolStripButton();
             this.tsbSave = new ToolStripButton();
@@ -259,7 +259,7 @@ namespace Accounts.UIL
             this.tsMain.TabIndex = 0;
             this.tsbNew.AutoSize = false;
             this.tsbNew.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbNew.Image = (System.Drawing.Image)manager.GetObject("tsbNew.Image");
+            this.tsbNew.Image = (System.Drawing.Image)resources.GetObject("tsbNew.Image");
             this.tsbNew.ImageAlign = ContentAlignment.MiddleRight;
             this.tsbNew.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbNew.Name = "tsbNew";
@@ -268,7 +268,7 @@ namespace Accounts.UIL
             this.tsbNew.Click += this.tsbNew_Click;
             this.tsbSave.AutoSize = false;
             this.tsbSave.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbSave.Image = (System.Drawing.Image)manager.GetObject("tsbSave.Image");
+            this.tsbSave.Image = (System.Drawing.Image)resources.GetObject("tsbSave.Image");
             this.tsbSave.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbSave.Name = "tsbSave";
             this.tsbSave.Size = new System.Drawing.Size(80, 40);
@@ -276,7 +276,7 @@ namespace Accounts.UIL
             this.tsbSave.Click += this.tsbSave_Click;
             this.tsbFind.AutoSize = false;
             this.tsbFind.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbFind.Image = (System.Drawing.Image)manager.GetObject("tsbFind.Image");
+            this.tsbFind.Image = (System.Drawing.Image)resources.GetObject("tsbFind.Image");
             this.tsbFind.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbFind.Name = "tsbFind";
             this.tsbFind.Size = new System.Drawing.Size(80, 40);
@@ -284,7 +284,7 @@ namespace Accounts.UIL
             this.tsbFind.Click += this.tsbFind_Click;
             this.tsbDelete.AutoSize = false;
             this.tsbDelete.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbDelete.Image = (System.Drawing.Image)manager.GetObject("tsbDelete.Image");
+            this.tsbDelete.Image = (System.Drawing.Image)resources.GetObject("tsbDelete.Image");
             this.tsbDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbDelete.Name = "tsbDelete";
             this.tsbDelete.Size = new System.Drawing.Size(80, 40);
@@ -434,7 +434,7 @@ namespace Accounts.UIL
             base.Controls.Add(this.label10);
             base.Controls.Add(this.tsMain);
             base.Controls.Add(this.btnClose);
-            base.Icon = (System.Drawing.Icon)manager.GetObject("$this.Icon");
+            base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             base.KeyPreview = true;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
@@ -602,13 +602,13 @@ namespace Accounts.UIL
         private void txtAccCode_Validated(object sender, EventArgs e)
         {
             long lngMstrNumber = 0L;
-            string strTemp = "";
+            string strAccCode = "";
             try
             {
                 if (this.txtAccCode.TextEdited)
                 {
-                    strTemp = BasicTools.BLL.BLCommon.UnboxString(txtAccCode.Text, 250);
-                    if (!string.IsNullOrEmpty(strTemp))
+                    strAccCode = BasicTools.BLL.BLCommon.UnboxString(txtAccCode.Text, 250);
+                    if (!string.IsNullOrEmpty(strAccCode))
                     {
                         lngMstrNumber = blMain.FindLedgerNumber(txtAccCode.Text);
                         if (lngMstrNumber != 0L)
