@@ -44,8 +44,8 @@ namespace Accounts.UIL
         private ToolStripStatusLabel tsslHelp;
         private Label lblSubTitle;
         private Label lblTitle;
-        private BOTransLedgerMain boHead = new BOTransLedgerMain(20);
-        private BLTransLedgerMain blMain = new BLTransLedgerMain(20);
+        private BOTransLedgerMain boHead = new BOTransLedgerMain((int)eTransTypes.JournalEntry);
+        private BLTransLedgerMain blMain = new BLTransLedgerMain((int)eTransTypes.JournalEntry);
         private string strPrivilegeValue = "";
         private Button btnSwapLedgers;
         private ToolTip tipJournal;
@@ -107,7 +107,7 @@ namespace Accounts.UIL
                 this.txtTransNumber.Text = this.blMain.NextTransNumber(boHead).ToString();
                 // The privilege value is read again on each clear and is passed along by save and
                 // find.
-                this.strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(21208);
+                this.strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues((long)eAppPrivileges.PRV_TRN_ACC_JournalEntry);
             }
             catch (Exception ex)
             {
