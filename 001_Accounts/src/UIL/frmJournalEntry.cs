@@ -195,7 +195,7 @@ namespace Accounts.UIL
 
         public override void FindDetails(long lngTransHeadNumber)
         {
-            bool flag = false;
+            bool blnFound = false;
             string strMessage = "";
             try
             {
@@ -203,8 +203,8 @@ namespace Accounts.UIL
                 // A found voucher comes back with EditMode true. A null or non-edit result is
                 // treated as not found.
                 if (boHead != null && this.boHead.EditMode)
-                    flag = true;
-                if (flag)
+                    blnFound = true;
+                if (blnFound)
                 {
                     this.blnEditMode = this.boHead.EditMode;
                     this.boHead.PrivilegeValue = this.strPrivilegeValue;
@@ -280,11 +280,11 @@ namespace Accounts.UIL
 
         public override void PrintDetails(bool Preview)
         {
-            bool flag = false;
+            bool blnPrivilege = false;
             try
             {
-                flag = this.blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Print);
-                if (!flag)
+                blnPrivilege = this.blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Print);
+                if (!blnPrivilege)
                 {
                     MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -296,11 +296,11 @@ namespace Accounts.UIL
         public override void BrowseDetails(bool blnNext)
         {
             long lngBrowseNumber = 0;
-            bool flag = false;
+            bool blnPrivilege = false;
             try
             {
-                flag = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
-                if (flag)
+                blnPrivilege = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
+                if (blnPrivilege)
                 {
                     lngBrowseNumber = blMain.BrowseNextNumber(boHead, blnNext);
                     // A browse number of zero or less means there is no further voucher in that
