@@ -152,7 +152,6 @@ namespace Accounts.UIL
 
         public override void SaveDetails()
         {
-            BOTransLedgerDetails details = new BOTransLedgerDetails();
             try
             {
                 // Year and series are set again from the globals before every save. Edit mode
@@ -199,7 +198,7 @@ namespace Accounts.UIL
             string strMessage = "";
             try
             {
-                boHead = (BOTransLedgerMain)this.blMain.FindDetails(lngTransHeadNumber);
+                boHead = this.blMain.FindDetails(lngTransHeadNumber);
                 // A found voucher comes back with EditMode true. A null or non-edit result is
                 // treated as not found.
                 if (boHead != null && this.boHead.EditMode)
