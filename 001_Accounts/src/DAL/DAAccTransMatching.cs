@@ -37,7 +37,7 @@ namespace Accounts.DAL
             {
                 // Opening-balance rows use 18 as their type number and the ledger number as their
                 // head number. Matches against them are stored with that same pair.
-                intLedgerType = 18; //Opening Balance
+                intLedgerType = (int)eTransTypes.LedgerOpening;
                 intFinYearNumber = BOGlobal.YearNumber;
 
                 // VoucherType 1 matches against credit amounts on the head ledger; any other value
