@@ -372,7 +372,7 @@ namespace Accounts.UIL
             double dblTransAmount = 0;
             try
             {
-                dblItemTotalCost = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[11].HeaderText);
+                dblItemTotalCost = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[(int)BOL.eTranColsAsset.ItemTotalAmount].HeaderText);
 
                 dblOtherCharges = BLCommon.UnboxDouble(txtOtherCharges.Text);
 
@@ -418,7 +418,7 @@ namespace Accounts.UIL
                 // Column 11 of the total row is TotalAmount, the twelfth entry of the column table
                 // in GridColumnSettings. Reordering that table changes what is read here and in
                 // CalculateTransAmount.
-                dblItemTotalCost = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[11].HeaderText);
+                dblItemTotalCost = BLCommon.UnboxDouble(egcItems.dgvTotal.Columns[(int)BOL.eTranColsAsset.ItemTotalAmount].HeaderText);
 
                 dblTransAmount = BLCommon.UnboxDouble(txtTransAmount.Text);
 
@@ -766,7 +766,7 @@ namespace Accounts.UIL
             {
                 if (egcItems.GridColumns[e.ColumnIndex].HasLookup == true)
                 {
-                    if (e.ColumnIndex == 2)
+                    if (e.ColumnIndex == (int)BOL.eTranColsAsset.AssetItemName)
                     {
                         if (lboDetails.Count() > e.RowIndex)
                         {
@@ -845,7 +845,7 @@ namespace Accounts.UIL
                 {
                     // Column 2 is the item name lookup column. The chosen lookup value and text
                     // are copied into the entry.
-                    if (e.ColumnIndex == 2 && lboDetails.Count() > e.RowIndex)
+                    if (e.ColumnIndex == (int)BOL.eTranColsAsset.AssetItemName && lboDetails.Count() > e.RowIndex)
                     {
                         lboDetails[e.RowIndex].AssetItemNumber = egcItems.dgcMain.GridColumns[e.ColumnIndex].LookupValue;
                         lboDetails[e.RowIndex].AssetItemName = egcItems.dgcMain.GridColumns[e.ColumnIndex].LookupString;
@@ -904,7 +904,7 @@ namespace Accounts.UIL
 
                     // F8 takes the current lookup selection into the row, but only on the item
                     // name column.
-                    if (lboDetails.Count() > intRowIndex && intColIndex == 2)
+                    if (lboDetails.Count() > intRowIndex && intColIndex == (int)BOL.eTranColsAsset.AssetItemName)
                     {
                         lboDetails[intRowIndex].AssetItemNumber = egcItems.dgcMain.GridColumns[intColIndex].LookupValue;
                         lboDetails[intRowIndex].AssetItemName = egcItems.dgcMain.GridColumns[intColIndex].LookupString;
