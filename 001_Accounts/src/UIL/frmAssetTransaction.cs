@@ -793,7 +793,6 @@ namespace Accounts.UIL
             Boolean blnValid = true;
             String strNewValue = "";
             String strNote = "Invalid Entry";
-            GeneralTools.BOL.BOMstrHSNCode boCode = new GeneralTools.BOL.BOMstrHSNCode();
 
             try
             {
@@ -835,7 +834,6 @@ namespace Accounts.UIL
         private void egcItems_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             Boolean blnCalcualte = false;
-            BOMstrAssetItem boCode = new BOMstrAssetItem();
 
             try
             {
