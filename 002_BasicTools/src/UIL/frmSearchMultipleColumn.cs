@@ -304,9 +304,9 @@ namespace BasicTools.UIL
         #region Filter condition Present
         public string RowFilterCondition()
         {
-            int intSerial = 1, intMaxIndex = 0, j, k;
+            int intMatchMode = 1, intMaxIndex = 0, j, k;
             string[] words;
-            string strOne = "", strCondition = "";
+            string strFilterText = "", strCondition = "";
             string[] strSpace = { " " };
             string strColName = "NameColumn";
             try
@@ -345,30 +345,30 @@ namespace BasicTools.UIL
                         strColName = "NameColumn";
                     }
                     ///////////////////after value
-                    intSerial = 1;
-                    strOne = "";
+                    intMatchMode = 1;
+                    strFilterText = "";
                     if (dgvSearchText[i, 0].Value != null)
                     {
-                        strOne = dgvSearchText[i, 0].Value.ToString();
+                        strFilterText = dgvSearchText[i, 0].Value.ToString();
                     }
                     // A leading space switches this column to match anywhere in the value. A lone
                     // space is too short to switch and gives no words anyway.
-                    if (strOne.Length > 1)
+                    if (strFilterText.Length > 1)
                     {
-                        if (strOne.Substring(0, 1) == " ")
+                        if (strFilterText.Substring(0, 1) == " ")
                         {
-                            intSerial = 2;
+                            intMatchMode = 2;
                         }
                     }
                     // A single quote would end the LIKE literal early, so it becomes a backtick.
                     // Question marks are dropped.
-                    strOne = strOne.Replace("'", "`");
-                    strOne = strOne.Replace("?", "");
+                    strFilterText = strFilterText.Replace("'", "`");
+                    strFilterText = strFilterText.Replace("?", "");
                     // At most five pieces are taken; with a count of 5 the fifth piece keeps the
                     // rest of the text, inner spaces included, so it is matched as one phrase.
-                    words = strOne.Split(strSpace, 5, StringSplitOptions.RemoveEmptyEntries);
+                    words = strFilterText.Split(strSpace, 5, StringSplitOptions.RemoveEmptyEntries);
                     intMaxIndex = words.GetUpperBound(0);
-                    if (intSerial == 1)
+                    if (intMatchMode == 1)
                     {
                         for (j = 0; j <= intMaxIndex; j++)
                         {
