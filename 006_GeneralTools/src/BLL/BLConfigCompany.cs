@@ -21,7 +21,7 @@ namespace GeneralTools.BLL
         // Save details
         public bool SaveDetails(BOConfigCompany boMain)
         {
-            var flag = false;
+            var blnSaved = false;
             var objConfigCompany = new DAConfigCompany();
             try
             {
@@ -29,10 +29,10 @@ namespace GeneralTools.BLL
                 // taken from DAMaster.objErr.
                 if (SaveValidation(boMain))
                 {
-                    flag = objConfigCompany.SaveDetails(boMain);
+                    blnSaved = objConfigCompany.SaveDetails(boMain);
                     objErr = DAMaster.objErr;
                 }
-                return flag;
+                return blnSaved;
             }
             catch (Exception exc)
             {
@@ -202,7 +202,7 @@ namespace GeneralTools.BLL
         // Delete details
         public bool DeleteDetails(BOConfigCompany boMain)
         {
-            var flag = false;
+            var blnDeleted = false;
             var objConfigCompany = new DAConfigCompany();
             var objValidation = new BLMasterValidation();
             try
@@ -211,14 +211,14 @@ namespace GeneralTools.BLL
                 // still reports its reason.
                 if (objValidation.DeleteValidation(boMain))
                 {
-                    flag = objConfigCompany.DeleteDetails(boMain.Number);
+                    blnDeleted = objConfigCompany.DeleteDetails(boMain.Number);
                     objErr = BLMasterValidation.objErr;
                 }
                 else
                 {
                     objErr = BLMasterValidation.objErr;
                 }
-                return flag;
+                return blnDeleted;
             }
             catch (Exception exc)
             {
@@ -273,11 +273,11 @@ namespace GeneralTools.BLL
         public static bool ReceiveServerDetails()
         {
             var flag = false;
-            var objLogInMaster = new DAConfigCompany();
+            var objConfigCompany = new DAConfigCompany();
             try
             {
                 // Exceptions return false without recording an error.
-                flag = objLogInMaster.ReceiveServerDetails();
+                flag = objConfigCompany.ReceiveServerDetails();
                 return flag;
             }
             catch (Exception exc)
