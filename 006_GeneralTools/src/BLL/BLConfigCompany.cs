@@ -272,13 +272,11 @@ namespace GeneralTools.BLL
         // Search  server details
         public static bool ReceiveServerDetails()
         {
-            var flag = false;
             var objConfigCompany = new DAConfigCompany();
             try
             {
                 // Exceptions return false without recording an error.
-                flag = objConfigCompany.ReceiveServerDetails();
-                return flag;
+                return objConfigCompany.ReceiveServerDetails();
             }
             catch (Exception exc)
             {
@@ -289,13 +287,11 @@ namespace GeneralTools.BLL
         // Register server details
         public static bool RegisterServerDetails(BOConfigServer boServer)
         {
-            var flag = false;
             var objConfigCompany = new DAConfigCompany();
             try
             {
                 // Exceptions return false without recording an error.
-                flag = objConfigCompany.RegisterServerDetails(boServer);
-                return flag;
+                return objConfigCompany.RegisterServerDetails(boServer);
             }
             catch (Exception exc)
             {
