@@ -36,7 +36,7 @@ namespace GeneralTools.BOL
         }
         public override long PrivilegeNumber
         {
-            get { return (11102); }
+            get { return (long)eAppPrivileges.PRV_MST_GEN_StateCode; }
         }
         public BOMstrStateCode()
         {

@@ -30,7 +30,7 @@ namespace GeneralTools.BOL
 
         public override long PrivilegeNumber
         {
-            get { return (11108); }
+            get { return (long)eAppPrivileges.PRV_MST_GEN_ItemUnits; }
         }
         public string UnitCode { get; set; }
         public string UnitRemarks { get; set; }
