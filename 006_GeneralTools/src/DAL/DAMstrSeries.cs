@@ -555,16 +555,16 @@ namespace GeneralTools.DAL
                 // SeriesNumber is declared smallint in the structure list, so the column arrives
                 // as Int16; the direct cast throws if the column type is ever widened, and the
                 // catch then returns false with nothing synced.
-                var missingIDs = from row in dtbServer.AsEnumerable() select (Int16)row["NumberColumn"];
-                var existingIDs = from row in dtbLocal.AsEnumerable() select (Int16)row["NumberColumn"];
+                var serverIDs = from row in dtbServer.AsEnumerable() select (Int16)row["NumberColumn"];
+                var localIDs = from row in dtbLocal.AsEnumerable() select (Int16)row["NumberColumn"];
 
                 // Except yields the numbers present on the central server but absent locally, each
                 // once. Example: server 1,2,3,5 and local 1,3 give 2 and 5.
-                var remainingIDs = missingIDs.Except(existingIDs);
+                var missingIDs = serverIDs.Except(localIDs);
 
                 // ToArray runs both queries before any insert, so rows saved inside the loop
                 // cannot change the set being walked.
-                foreach (var id in remainingIDs.ToArray())
+                foreach (var id in missingIDs.ToArray())
                 {
                     boMain = new BOMstrSeries();
                     // ObtainDetails reads from the central server and sets KeyValue to the fetched
