@@ -547,8 +547,7 @@ namespace GeneralTools.DAL
                 // Key field and table name come from the business object, so server and local
                 // queries stay identical.
                 strSQL = "SELECT " + boMain.KeyField + " AS NumberColumn ";
-                string strQuery = strSQL;
-                strSQL = strQuery + "FROM " + boMain.MasterTableName + " ORDER BY " + boMain.KeyField + ";";
+                strSQL += "FROM " + boMain.MasterTableName + " ORDER BY " + boMain.KeyField + ";";
                 dtbServer = BLCentreServer.ExecuteDataQuery(strSQL);
                 dtbLocal = BLDataAccess.ExecuteDataQuery(strSQL);
 
