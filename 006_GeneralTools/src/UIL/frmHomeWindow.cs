@@ -330,7 +330,7 @@ namespace GeneralTools.UIL
 
             try
             {
-                string[,] obj = new string[,]
+                string[,] strIconArray = new string[,]
                 {
                  { "1", "ItemMain", "Item Main", "0", "0", "Create -> Create Item", "(Ctrl + I)" }
                 ,{ "2", "ItemBasic", "Item Basic", "0", "0", "Create -> Item Masters -> Item Basic", "(Ctrl + J)" }
@@ -351,19 +351,19 @@ namespace GeneralTools.UIL
                 dtbIconList.Columns.Add("SubText1", typeof(string));
                 dtbIconList.Columns.Add("SubText2", typeof(string));
                 // GetUpperBound(0) is inclusive, so all 8 rows (0 to 7) are copied.
-                for (int int1 = 0; int1 <= obj.GetUpperBound(0); int1++)
+                for (int intRow = 0; intRow <= strIconArray.GetUpperBound(0); intRow++)
                 {
                     drw = dtbIconList.NewRow();
                     // The DataTable converts the code string to byte, so a code outside 0 to 255
                     // fails and makes the method return null.
-                    drw["IconCode"] = obj[int1, 0];
-                    drw["IconName"] = obj[int1, 1];
-                    drw["IconText"] = obj[int1, 2];
+                    drw["IconCode"] = strIconArray[intRow, 0];
+                    drw["IconName"] = strIconArray[intRow, 1];
+                    drw["IconText"] = strIconArray[intRow, 2];
                     // For example, the "Sales" row gives GroupIndex 2 and ImageIndex 2.
-                    drw["GroupIndex"] = BLCommon.UnboxByte(obj[int1, 3]);
-                    drw["ImageIndex"] = BLCommon.UnboxByte(obj[int1, 4]);
-                    drw["SubText1"] = obj[int1, 5];
-                    drw["SubText2"] = obj[int1, 6];
+                    drw["GroupIndex"] = BLCommon.UnboxByte(strIconArray[intRow, 3]);
+                    drw["ImageIndex"] = BLCommon.UnboxByte(strIconArray[intRow, 4]);
+                    drw["SubText1"] = strIconArray[intRow, 5];
+                    drw["SubText2"] = strIconArray[intRow, 6];
                     dtbIconList.Rows.Add(drw);
                 }
                 return dtbIconList;
