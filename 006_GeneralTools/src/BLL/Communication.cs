@@ -15,5 +15,5 @@ namespace GeneralTools.BLL
     /// <summary>
     /// enum of available communication types
     /// </summary>
-    public enum eCommunicateType : byte { eMail = 0x01, sMessage = 0x02, extDevice = 0x04, appWarning = 0x05, whatsApp = 0x06 }
+    public enum eCommunicateType : byte { eMail = 1, sMessage = 2, extDevice = 4, appWarning = 5, whatsApp = 6 }
 }
