@@ -181,19 +181,19 @@ namespace Accounts.UIL
             {
                 if (e.Control)
                 {
-                    if (e.KeyValue == 83)
+                    if (e.KeyValue == (int)Keys.S)
                     {
                         this.SaveDetails();
                     }
-                    else if (e.KeyValue == 70)
+                    else if (e.KeyValue == (int)Keys.F)
                     {
                         this.SearchDetails();
                     }
-                    else if (e.KeyValue == 78)
+                    else if (e.KeyValue == (int)Keys.N)
                     {
                         this.NewDetails();
                     }
-                    else if (e.KeyValue == 87)
+                    else if (e.KeyValue == (int)Keys.W)
                     {
                         Close();
                     }
@@ -226,7 +226,7 @@ namespace Accounts.UIL
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(frmCreateLedger));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmCreateLedger));
             this.tsMain = new ToolStrip();
             this.tsbNew = new ToolStripButton();
             this.tsbSave = new ToolStripButton();
@@ -255,11 +255,11 @@ namespace Accounts.UIL
             this.tsMain.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.tsMain.Location = new System.Drawing.Point(0, 0);
             this.tsMain.Name = "tsMain";
-            this.tsMain.Size = new System.Drawing.Size(0x20c, 50);
+            this.tsMain.Size = new System.Drawing.Size(524, 50);
             this.tsMain.TabIndex = 0;
             this.tsbNew.AutoSize = false;
             this.tsbNew.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbNew.Image = (System.Drawing.Image)manager.GetObject("tsbNew.Image");
+            this.tsbNew.Image = (System.Drawing.Image)resources.GetObject("tsbNew.Image");
             this.tsbNew.ImageAlign = ContentAlignment.MiddleRight;
             this.tsbNew.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbNew.Name = "tsbNew";
@@ -268,7 +268,7 @@ namespace Accounts.UIL
             this.tsbNew.Click += this.tsbNew_Click;
             this.tsbSave.AutoSize = false;
             this.tsbSave.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbSave.Image = (System.Drawing.Image)manager.GetObject("tsbSave.Image");
+            this.tsbSave.Image = (System.Drawing.Image)resources.GetObject("tsbSave.Image");
             this.tsbSave.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbSave.Name = "tsbSave";
             this.tsbSave.Size = new System.Drawing.Size(80, 40);
@@ -276,7 +276,7 @@ namespace Accounts.UIL
             this.tsbSave.Click += this.tsbSave_Click;
             this.tsbFind.AutoSize = false;
             this.tsbFind.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbFind.Image = (System.Drawing.Image)manager.GetObject("tsbFind.Image");
+            this.tsbFind.Image = (System.Drawing.Image)resources.GetObject("tsbFind.Image");
             this.tsbFind.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbFind.Name = "tsbFind";
             this.tsbFind.Size = new System.Drawing.Size(80, 40);
@@ -284,7 +284,7 @@ namespace Accounts.UIL
             this.tsbFind.Click += this.tsbFind_Click;
             this.tsbDelete.AutoSize = false;
             this.tsbDelete.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.tsbDelete.Image = (System.Drawing.Image)manager.GetObject("tsbDelete.Image");
+            this.tsbDelete.Image = (System.Drawing.Image)resources.GetObject("tsbDelete.Image");
             this.tsbDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbDelete.Name = "tsbDelete";
             this.tsbDelete.Size = new System.Drawing.Size(80, 40);
@@ -292,52 +292,52 @@ namespace Accounts.UIL
             this.tsbDelete.Click += this.tsbDelete_Click;
             this.label2.AutoSize = true;
             this.label2.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.label2.Location = new System.Drawing.Point(12, 0x7c);
+            this.label2.Location = new System.Drawing.Point(12, 124);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(0x5f, 0x13);
+            this.label2.Size = new System.Drawing.Size(95, 19);
             this.label2.TabIndex = 3;
             this.label2.Text = "Ledger Name";
             this.label11.AutoSize = true;
             this.label11.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.label11.Location = new System.Drawing.Point(12, 0xe1);
+            this.label11.Location = new System.Drawing.Point(12, 225);
             this.label11.Name = "label11";
-            this.label11.Size = new System.Drawing.Size(0x70, 0x13);
+            this.label11.Size = new System.Drawing.Size(112, 19);
             this.label11.TabIndex = 7;
             this.label11.Text = "Ledger Opening";
             this.label10.AutoSize = true;
             this.label10.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.label10.Location = new System.Drawing.Point(12, 0xae);
+            this.label10.Location = new System.Drawing.Point(12, 174);
             this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(0x60, 0x13);
+            this.label10.Size = new System.Drawing.Size(96, 19);
             this.label10.TabIndex = 5;
             this.label10.Text = "Ledger Group";
             this.statusStrip1.GripStyle = ToolStripGripStyle.Visible;
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.tsslLabel, this.tsslHelp, this.tspbStatus });
-            this.statusStrip1.Location = new System.Drawing.Point(0, 0x117);
+            this.statusStrip1.Location = new System.Drawing.Point(0, 279);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.RenderMode = ToolStripRenderMode.Professional;
-            this.statusStrip1.Size = new System.Drawing.Size(0x20c, 0x16);
+            this.statusStrip1.Size = new System.Drawing.Size(524, 22);
             this.statusStrip1.TabIndex = 10;
             this.statusStrip1.Text = "statusStrip1";
             this.tsslLabel.AutoSize = false;
             this.tsslLabel.Name = "tsslLabel";
-            this.tsslLabel.Size = new System.Drawing.Size(300, 0x11);
+            this.tsslLabel.Size = new System.Drawing.Size(300, 17);
             this.tsslLabel.Text = "Ready";
             this.tsslLabel.TextAlign = ContentAlignment.MiddleLeft;
             this.tsslHelp.AutoSize = false;
             this.tsslHelp.Name = "tsslHelp";
-            this.tsslHelp.Size = new System.Drawing.Size(150, 0x11);
+            this.tsslHelp.Size = new System.Drawing.Size(150, 17);
             this.tsslHelp.Text = "Press F1 for help";
             this.tsslHelp.TextAlign = ContentAlignment.MiddleLeft;
             this.tspbStatus.Name = "tspbStatus";
-            this.tspbStatus.Size = new System.Drawing.Size(100, 0x10);
+            this.tspbStatus.Size = new System.Drawing.Size(100, 16);
             this.txtAccName.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAccName.HelpText = null;
             this.txtAccName.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
-            this.txtAccName.Location = new System.Drawing.Point(0x91, 120);
+            this.txtAccName.Location = new System.Drawing.Point(145, 120);
             this.txtAccName.Name = "txtAccName";
             this.txtAccName.RupeeFormat = false;
-            this.txtAccName.Size = new System.Drawing.Size(350, 0x1b);
+            this.txtAccName.Size = new System.Drawing.Size(350, 27);
             this.txtAccName.StatusLabel = null;
             this.txtAccName.TabIndex = 4;
             this.txtAccName.TextEdited = false;
@@ -349,10 +349,10 @@ namespace Accounts.UIL
             this.txtAccOpening.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAccOpening.HelpText = null;
             this.txtAccOpening.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
-            this.txtAccOpening.Location = new System.Drawing.Point(0x91, 0xdc);
+            this.txtAccOpening.Location = new System.Drawing.Point(145, 220);
             this.txtAccOpening.Name = "txtAccOpening";
             this.txtAccOpening.RupeeFormat = false;
-            this.txtAccOpening.Size = new System.Drawing.Size(0xcc, 0x1b);
+            this.txtAccOpening.Size = new System.Drawing.Size(204, 27);
             this.txtAccOpening.StatusLabel = null;
             this.txtAccOpening.TabIndex = 8;
             this.txtAccOpening.TextAlign = HorizontalAlignment.Right;
@@ -366,9 +366,9 @@ namespace Accounts.UIL
             this.cboAccOpening.EscapeDeselect = false;
             this.cboAccOpening.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cboAccOpening.FormattingEnabled = true;
-            this.cboAccOpening.Location = new System.Drawing.Point(0x163, 0xdc);
+            this.cboAccOpening.Location = new System.Drawing.Point(355, 220);
             this.cboAccOpening.Name = "cboAccOpening";
-            this.cboAccOpening.Size = new System.Drawing.Size(140, 0x1b);
+            this.cboAccOpening.Size = new System.Drawing.Size(140, 27);
             this.cboAccOpening.TabIndex = 9;
             this.cboAccOpening.ToolTipText = null;
             this.cboAccOpening.ValueMember = "Number";
@@ -378,19 +378,19 @@ namespace Accounts.UIL
             this.cboAccGroup.EscapeDeselect = false;
             this.cboAccGroup.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cboAccGroup.FormattingEnabled = true;
-            this.cboAccGroup.Location = new System.Drawing.Point(0x91, 170);
+            this.cboAccGroup.Location = new System.Drawing.Point(145, 170);
             this.cboAccGroup.Name = "cboAccGroup";
-            this.cboAccGroup.Size = new System.Drawing.Size(350, 0x1b);
+            this.cboAccGroup.Size = new System.Drawing.Size(350, 27);
             this.cboAccGroup.TabIndex = 6;
             this.cboAccGroup.ToolTipText = null;
             this.cboAccGroup.ValueMember = "Number";
             this.txtAccCode.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAccCode.HelpText = null;
             this.txtAccCode.LetterCasing = BasicTools.BOL.eLetterCase.Not_Specified;
-            this.txtAccCode.Location = new System.Drawing.Point(0x91, 0x47);
+            this.txtAccCode.Location = new System.Drawing.Point(145, 71);
             this.txtAccCode.Name = "txtAccCode";
             this.txtAccCode.RupeeFormat = false;
-            this.txtAccCode.Size = new System.Drawing.Size(0xcc, 0x1b);
+            this.txtAccCode.Size = new System.Drawing.Size(204, 27);
             this.txtAccCode.StatusLabel = null;
             this.txtAccCode.TabIndex = 2;
             this.txtAccCode.TextEdited = false;
@@ -401,19 +401,19 @@ namespace Accounts.UIL
             this.txtAccCode.Validated += this.txtAccCode_Validated;
             this.label1.AutoSize = true;
             this.label1.Font = new System.Drawing.Font("Calibri", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.label1.Location = new System.Drawing.Point(12, 0x4b);
+            this.label1.Location = new System.Drawing.Point(12, 75);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(0x5a, 0x13);
+            this.label1.Size = new System.Drawing.Size(90, 19);
             this.label1.TabIndex = 1;
             this.label1.Text = "Ledger Code";
             this.tipLedger.IsBalloon = true;
             this.tipLedger.ToolTipIcon = ToolTipIcon.Info;
             this.tipLedger.ToolTipTitle = "Account Head";
             this.btnClose.DialogResult = DialogResult.Cancel;
-            this.btnClose.Location = new System.Drawing.Point(0x91, 0xab);
+            this.btnClose.Location = new System.Drawing.Point(145, 171);
             this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new System.Drawing.Size(0x4b, 0x19);
-            this.btnClose.TabIndex = 0x11;
+            this.btnClose.Size = new System.Drawing.Size(75, 25);
+            this.btnClose.TabIndex = 17;
             this.btnClose.TabStop = false;
             this.btnClose.Text = "Close";
             this.btnClose.UseVisualStyleBackColor = true;
@@ -421,7 +421,7 @@ namespace Accounts.UIL
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.CancelButton = this.btnClose;
-            base.ClientSize = new System.Drawing.Size(0x20c, 0x12d);
+            base.ClientSize = new System.Drawing.Size(524, 301);
             base.Controls.Add(this.cboAccGroup);
             base.Controls.Add(this.statusStrip1);
             base.Controls.Add(this.label1);
@@ -434,7 +434,7 @@ namespace Accounts.UIL
             base.Controls.Add(this.label10);
             base.Controls.Add(this.tsMain);
             base.Controls.Add(this.btnClose);
-            base.Icon = (System.Drawing.Icon)manager.GetObject("$this.Icon");
+            base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             base.KeyPreview = true;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
@@ -491,11 +491,11 @@ namespace Accounts.UIL
                 // This flag tells SaveDetails whether the record is new or an edit.
                 boMain.EditMode = blnEditMode;
                 boMain.PrivilegeValue = strPrivilegeValue;
-                boMain.Code = BasicTools.BLL.BLCommon.UnboxString(txtAccCode.Text, 0xfa);
-                boMain.Name = BasicTools.BLL.BLCommon.UnboxString(txtAccName.Text, 0xfa);
+                boMain.Code = BasicTools.BLL.BLCommon.UnboxString(txtAccCode.Text, 250);
+                boMain.Name = BasicTools.BLL.BLCommon.UnboxString(txtAccName.Text, 250);
                 boMain.LedgerGroupNumber = BasicTools.BLL.BLCommon.UnboxInteger(cboAccGroup.SelectedValue);
                 boMain.OpeningBalance = BasicTools.BLL.BLCommon.UnboxDouble(txtAccOpening.Text);
-                boMain.OpeningType = BasicTools.BLL.BLCommon.UnboxString(cboAccOpening.Text, 0xfa);
+                boMain.OpeningType = BasicTools.BLL.BLCommon.UnboxString(cboAccOpening.Text, 250);
                 boMain.Number = BasicTools.BLL.BLCommon.UnboxLongInt(txtAccName.Tag);
                 // A blank code falls back to the record number and is written back to the box. For
                 // example, number 10001 becomes code "10001".
@@ -602,13 +602,13 @@ namespace Accounts.UIL
         private void txtAccCode_Validated(object sender, EventArgs e)
         {
             long lngMstrNumber = 0L;
-            string strTemp = "";
+            string strAccCode = "";
             try
             {
                 if (this.txtAccCode.TextEdited)
                 {
-                    strTemp = BasicTools.BLL.BLCommon.UnboxString(txtAccCode.Text, 0xfa);
-                    if (!string.IsNullOrEmpty(strTemp))
+                    strAccCode = BasicTools.BLL.BLCommon.UnboxString(txtAccCode.Text, 250);
+                    if (!string.IsNullOrEmpty(strAccCode))
                     {
                         lngMstrNumber = blMain.FindLedgerNumber(txtAccCode.Text);
                         if (lngMstrNumber != 0L)

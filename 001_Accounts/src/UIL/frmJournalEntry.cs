@@ -44,8 +44,8 @@ namespace Accounts.UIL
         private ToolStripStatusLabel tsslHelp;
         private Label lblSubTitle;
         private Label lblTitle;
-        private BOTransLedgerMain boHead = new BOTransLedgerMain(20);
-        private BLTransLedgerMain blMain = new BLTransLedgerMain(20);
+        private BOTransLedgerMain boHead = new BOTransLedgerMain((int)eTransTypes.JournalEntry);
+        private BLTransLedgerMain blMain = new BLTransLedgerMain((int)eTransTypes.JournalEntry);
         private string strPrivilegeValue = "";
         private Button btnSwapLedgers;
         private ToolTip tipJournal;
@@ -107,7 +107,7 @@ namespace Accounts.UIL
                 this.txtTransNumber.Text = this.blMain.NextTransNumber(boHead).ToString();
                 // The privilege value is read again on each clear and is passed along by save and
                 // find.
-                this.strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues(21208);
+                this.strPrivilegeValue = GeneralTools.BLL.BLMstrUserPrivileges.GetPrivilegeValues((long)eAppPrivileges.PRV_TRN_ACC_JournalEntry);
             }
             catch (Exception ex)
             {
@@ -152,7 +152,6 @@ namespace Accounts.UIL
 
         public override void SaveDetails()
         {
-            BOTransLedgerDetails details = new BOTransLedgerDetails();
             try
             {
                 // Year and series are set again from the globals before every save. Edit mode
@@ -195,16 +194,16 @@ namespace Accounts.UIL
 
         public override void FindDetails(long lngTransHeadNumber)
         {
-            bool flag = false;
+            bool blnFound = false;
             string strMessage = "";
             try
             {
-                boHead = (BOTransLedgerMain)this.blMain.FindDetails(lngTransHeadNumber);
+                boHead = this.blMain.FindDetails(lngTransHeadNumber);
                 // A found voucher comes back with EditMode true. A null or non-edit result is
                 // treated as not found.
                 if (boHead != null && this.boHead.EditMode)
-                    flag = true;
-                if (flag)
+                    blnFound = true;
+                if (blnFound)
                 {
                     this.blnEditMode = this.boHead.EditMode;
                     this.boHead.PrivilegeValue = this.strPrivilegeValue;
@@ -280,11 +279,11 @@ namespace Accounts.UIL
 
         public override void PrintDetails(bool Preview)
         {
-            bool flag = false;
+            bool blnPrivilege = false;
             try
             {
-                flag = this.blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Print);
-                if (!flag)
+                blnPrivilege = this.blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.Print);
+                if (!blnPrivilege)
                 {
                     MessageBox.Show(BLMaster.objErr.ErrorMessage, BLMaster.objErr.ErrorName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -296,11 +295,11 @@ namespace Accounts.UIL
         public override void BrowseDetails(bool blnNext)
         {
             long lngBrowseNumber = 0;
-            bool flag = false;
+            bool blnPrivilege = false;
             try
             {
-                flag = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
-                if (flag)
+                blnPrivilege = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
+                if (blnPrivilege)
                 {
                     lngBrowseNumber = blMain.BrowseNextNumber(boHead, blnNext);
                     // A browse number of zero or less means there is no further voucher in that
