@@ -20,43 +20,43 @@ namespace Inventory.DAL
 		/// </summary>
 		private DataTable ReportTaxDateConsolidated(BOReportBasic boRptBasic)
 		{
-			string strMSSQLQueryHeader = "";
+			string strSQL = "";
 
-			string strMSSQLQueryCommon = "";
-			string strMSSQLQueryCommon1 = "";
-			string strMSSQLQueryCommon2 = "";
+			string strFirstBranch = "";
+			string strHeadTable = "";
+			string strSecondBranch = "";
 
 			string strMSSQLQueryMain = "";
-			string strMSSQLQueryMain1 = "";
-			string strMSSQLQueryMain2 = "";
-			string strMSSQLQueryMain3 = "";
-			string strMSSQLQueryMain4 = "";
-			string strMSSQLQueryMain5 = "";
+			string strLineTable = "";
+			string strLineTable2 = "";
+			string strGroupBy = "";
+			string strHaving = "";
+			string strOrderBy = "";
 
 			DataTable dtbReport = new DataTable();
 
 			try
 			{
-				AssignReportTables(boRptBasic.ReportTypeNumber, ref strMSSQLQueryCommon1, ref strMSSQLQueryMain1, ref strMSSQLQueryMain2);
+				AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strLineTable2);
 
 				// Loading uses the alternate detail table in place of the default one; every later
-				// reference to strMSSQLQueryMain1 follows this swap.
+				// reference to strLineTable follows this swap.
 				if (boRptBasic.FilterKeyNumber == 2)
 				{
 					// Loading
-					strMSSQLQueryMain1 = strMSSQLQueryMain2;
+					strLineTable = strLineTable2;
 				}
 
-				strMSSQLQueryMain = "SELECT MstrSeries.SeriesName, MIN(" + strMSSQLQueryCommon1 + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strMSSQLQueryCommon1 + ".TransactionNumber) AS MaxOfTransNumber, " + strMSSQLQueryCommon1 + ".TransactionDate, " + strMSSQLQueryMain1 + ".SalesTaxRate, SUM(" + strMSSQLQueryMain1 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strMSSQLQueryMain1 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strMSSQLQueryMain1 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strMSSQLQueryMain1 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strMSSQLQueryMain1 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strMSSQLQueryMain1 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strMSSQLQueryMain1 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strMSSQLQueryMain1 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strMSSQLQueryMain1 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strMSSQLQueryMain1 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+				strMSSQLQueryMain = "SELECT MstrSeries.SeriesName, MIN(" + strHeadTable + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, " + strHeadTable + ".TransactionDate, " + strLineTable + ".SalesTaxRate, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
 				strMSSQLQueryMain += "FROM ((";
-				strMSSQLQueryMain += strMSSQLQueryCommon1;
-				strMSSQLQueryMain += " INNER JOIN MstrSeries ON " + strMSSQLQueryCommon1 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strMSSQLQueryMain1 + " ON " + strMSSQLQueryCommon1 + ".TransHeadNumber = " + strMSSQLQueryMain1 + ".TransHeadNumber) ";
+				strMSSQLQueryMain += strHeadTable;
+				strMSSQLQueryMain += " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) ";
 				strMSSQLQueryMain += "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
 
 				// Location zero means no branch filter, so all branches are included.
 				if (BOGlobal.LocationNumber != 0)
 				{
-					strMSSQLQueryMain += "AND (" + strMSSQLQueryCommon1 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+					strMSSQLQueryMain += "AND (" + strHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
 				}
 
 				// A GST number counts as missing only when it is blank after trimming; any other
@@ -64,12 +64,12 @@ namespace Inventory.DAL
 				if (boRptBasic.GroupTypeNumber == 1)
 				{
 					//Registered
-					strMSSQLQueryMain += "AND (LTRIM(RTRIM(" + strMSSQLQueryCommon1 + ".GSTNumber)) <> '') ";
+					strMSSQLQueryMain += "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
 				}
 				else if (boRptBasic.GroupTypeNumber == 2)
 				{
 					//Unregistered
-					strMSSQLQueryMain += "AND (LTRIM(RTRIM(" + strMSSQLQueryCommon1 + ".GSTNumber)) = '') ";
+					strMSSQLQueryMain += "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
 				}
 
 				// In-state means the buyer's state equals the company state in BOGlobal; any other
@@ -77,55 +77,55 @@ namespace Inventory.DAL
 				if (boRptBasic.GroupKeyNumber == 1)
 				{
 					//Local
-					strMSSQLQueryMain += "AND (" + strMSSQLQueryCommon1 + ".StateNumber = " + BOGlobal.StateNumber + ") ";
+					strMSSQLQueryMain += "AND (" + strHeadTable + ".StateNumber = " + BOGlobal.StateNumber + ") ";
 				}
 				else if (boRptBasic.GroupKeyNumber == 2)
 				{
 					//Non-Local
-					strMSSQLQueryMain += "AND (" + strMSSQLQueryCommon1 + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
+					strMSSQLQueryMain += "AND (" + strHeadTable + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
 				}
 
-				strMSSQLQueryMain3 = "GROUP BY MstrSeries.SeriesName, " + strMSSQLQueryCommon1 + ".TransactionDate, " + strMSSQLQueryMain1 + ".SalesTaxRate ";
+				strGroupBy = "GROUP BY MstrSeries.SeriesName, " + strHeadTable + ".TransactionDate, " + strLineTable + ".SalesTaxRate ";
 				// The date range is applied in HAVING on a grouped column, so it trims whole
 				// groups after grouping. chrDate supplies the date delimiter for the active
 				// engine, and the dates are written as day, month name and year.
-				strMSSQLQueryMain4 = "HAVING (" + strMSSQLQueryCommon1 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+				strHaving = "HAVING (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
 
 				if (boRptBasic.FilterKeyNumber == 3)
 				{
 					// Insurance
-					strMSSQLQueryCommon = strMSSQLQueryMain + strMSSQLQueryMain3 + strMSSQLQueryMain4;
+					strFirstBranch = strMSSQLQueryMain + strGroupBy + strHaving;
 
 					// The outer query merges goods and service rows that share series, date and
 					// rate, taking min and max of the invoice numbers and summing the totals
 					// again.
-					strMSSQLQueryHeader = "SELECT SeriesName, TransactionDate, SalesTaxRate, ";
-					strMSSQLQueryHeader += "MIN(MinOfTransNumber) AS MinOfTransNumber, MAX(MaxOfTransNumber) AS MaxOfTransNumber, SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
-					strMSSQLQueryHeader += "FROM (";
-					strMSSQLQueryHeader += strMSSQLQueryCommon;
-					strMSSQLQueryHeader += "UNION ALL ";
+					strSQL = "SELECT SeriesName, TransactionDate, SalesTaxRate, ";
+					strSQL += "MIN(MinOfTransNumber) AS MinOfTransNumber, MAX(MaxOfTransNumber) AS MaxOfTransNumber, SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+					strSQL += "FROM (";
+					strSQL += strFirstBranch;
+					strSQL += "UNION ALL ";
 
 					// Insurance sales come from two detail tables, goods and services. The second
 					// half is made by text replacement of the first query, so any table or column
 					// name that contains one of the replaced strings would be changed too. Both
 					// halves must keep the same column order for UNION ALL.
-					strMSSQLQueryCommon2 = strMSSQLQueryCommon.Replace(strMSSQLQueryMain1, strMSSQLQueryMain2);
-					strMSSQLQueryCommon2 = strMSSQLQueryCommon2.Replace("MstrItems", "MstrService");
-					strMSSQLQueryCommon2 = strMSSQLQueryCommon2.Replace(".ItemNumber", ".ServiceNumber");
+					strSecondBranch = strFirstBranch.Replace(strLineTable, strLineTable2);
+					strSecondBranch = strSecondBranch.Replace("MstrItems", "MstrService");
+					strSecondBranch = strSecondBranch.Replace(".ItemNumber", ".ServiceNumber");
 
-					strMSSQLQueryHeader += strMSSQLQueryCommon2;
-					strMSSQLQueryHeader += ") AS InvoiceDetails ";
-					strMSSQLQueryHeader += "GROUP BY SeriesName, TransactionDate, SalesTaxRate ";
-					strMSSQLQueryHeader += "ORDER BY SeriesName, TransactionDate, SalesTaxRate ";
+					strSQL += strSecondBranch;
+					strSQL += ") AS InvoiceDetails ";
+					strSQL += "GROUP BY SeriesName, TransactionDate, SalesTaxRate ";
+					strSQL += "ORDER BY SeriesName, TransactionDate, SalesTaxRate ";
 
 				}
 				else
 				{
 					// Trading
-					strMSSQLQueryMain5 = "ORDER BY MstrSeries.SeriesName, " + strMSSQLQueryCommon1 + ".TransactionDate, " + strMSSQLQueryMain1 + ".SalesTaxRate";
-					strMSSQLQueryHeader = strMSSQLQueryMain + strMSSQLQueryMain3 + strMSSQLQueryMain4 + strMSSQLQueryMain5;
+					strOrderBy = "ORDER BY MstrSeries.SeriesName, " + strHeadTable + ".TransactionDate, " + strLineTable + ".SalesTaxRate";
+					strSQL = strMSSQLQueryMain + strGroupBy + strHaving + strOrderBy;
 				}
-				dtbReport = BLDataAccess.ExecuteDataQuery(strMSSQLQueryHeader);
+				dtbReport = BLDataAccess.ExecuteDataQuery(strSQL);
 
 			}
 			catch
@@ -152,16 +152,16 @@ namespace Inventory.DAL
 			string strMSSQLQuery = "";
 
 			string strMSSQLQueryCTE = "";
-			string strMSSQLQueryCTE1 = "";
-			string strMSSQLQueryCTE2 = "";
-			string strMSSQLQueryPre = "";
-			string strMSSQLQueryPre2 = "";
+			string strHeadTable = "";
+			string strLineTable = "";
+			string strRatesQuery = "";
+			string strRatesOrderBy = "";
 
 			string strMSSQLQueryMain = "";
 			string strMSSQLQueryMain1 = "";
-			string strMSSQLQueryMain2 = "";
-			string strMSSQLQueryMain3 = "";
-			string strMSSQLQueryMain4 = "";
+			string strGroupBy = "";
+			string strHaving = "";
+			string strOrderBy = "";
 
 			double DecSalesTaxRate = 0;
 
@@ -176,14 +176,14 @@ namespace Inventory.DAL
 
 			try
 			{
-				// Here the detail table lands in the second slot and the alternate one in the
-				// third, the reverse of the consolidated report's variable names.
-				AssignReportTables(boRptBasic.ReportTypeNumber, ref strMSSQLQueryCTE1, ref strMSSQLQueryCTE2, ref strMSSQLQueryMain1);
+				// The alternate detail table lands in strMSSQLQueryMain1, which is reused further
+				// down for the WHERE text once the swap below is done.
+				AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strMSSQLQueryMain1);
 
 				if (boRptBasic.FilterKeyNumber == 2)
 				{
 					// Loading
-					strMSSQLQueryCTE2 = strMSSQLQueryMain1;
+					strLineTable = strMSSQLQueryMain1;
 				}
 				else if (boRptBasic.FilterKeyNumber == 3)
 				{
@@ -193,7 +193,7 @@ namespace Inventory.DAL
 
 				if (BLDataAccess.IsSQLEngine == true)
 				{
-					strMSSQLQueryCTE = "SELECT MstrSeries.SeriesName, MIN(" + strMSSQLQueryCTE1 + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strMSSQLQueryCTE1 + ".TransactionNumber) AS MaxOfTransNumber, " + strMSSQLQueryCTE1 + ".TransactionDate, SUM(" + strMSSQLQueryCTE2 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strMSSQLQueryCTE2 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strMSSQLQueryCTE2 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strMSSQLQueryCTE2 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strMSSQLQueryCTE2 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strMSSQLQueryCTE2 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strMSSQLQueryCTE2 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strMSSQLQueryCTE2 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strMSSQLQueryCTE2 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strMSSQLQueryCTE2 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+					strMSSQLQueryCTE = "SELECT MstrSeries.SeriesName, MIN(" + strHeadTable + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, " + strHeadTable + ".TransactionDate, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
 				}
 				else
 				{
@@ -202,71 +202,71 @@ namespace Inventory.DAL
 					// Access path: the columns are pulled row by row in an inner query and grouped
 					// outside it, so the outer SELECT refers to plain column names rather than
 					// table-qualified ones.
-					strMSSQLQuery = "FROM (" + "SELECT MstrSeries.SeriesName, " + strMSSQLQueryCTE1 + ".TransactionNumber, " + strMSSQLQueryCTE1 + ".TransactionDate, " + strMSSQLQueryCTE2 + ".SalesTaxRate, " + strMSSQLQueryCTE2 + ".ItemQuantity, " + strMSSQLQueryCTE2 + ".ItemNetAmount, " + strMSSQLQueryCTE2 + ".SalesTaxAmount, " + strMSSQLQueryCTE2 + ".ItemKFCAmount, " + strMSSQLQueryCTE2 + ".ItemCessAmount, " + strMSSQLQueryCTE2 + ".AddCessAmount, " + strMSSQLQueryCTE2 + ".CGSTAmount, " + strMSSQLQueryCTE2 + ".IGSTAmount, " + strMSSQLQueryCTE2 + ".SGSTAmount, " + strMSSQLQueryCTE2 + ".ItemTotalAmount ";
+					strMSSQLQuery = "FROM (" + "SELECT MstrSeries.SeriesName, " + strHeadTable + ".TransactionNumber, " + strHeadTable + ".TransactionDate, " + strLineTable + ".SalesTaxRate, " + strLineTable + ".ItemQuantity, " + strLineTable + ".ItemNetAmount, " + strLineTable + ".SalesTaxAmount, " + strLineTable + ".ItemKFCAmount, " + strLineTable + ".ItemCessAmount, " + strLineTable + ".AddCessAmount, " + strLineTable + ".CGSTAmount, " + strLineTable + ".IGSTAmount, " + strLineTable + ".SGSTAmount, " + strLineTable + ".ItemTotalAmount ";
 				}
-				strMSSQLQueryMain = "FROM ((" + strMSSQLQueryCTE1 + " INNER JOIN MstrSeries ON " + strMSSQLQueryCTE1 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strMSSQLQueryCTE2 + " ON " + strMSSQLQueryCTE1 + ".TransHeadNumber = " + strMSSQLQueryCTE2 + ".TransHeadNumber) ";
+				strMSSQLQueryMain = "FROM ((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) ";
 				strMSSQLQueryMain1 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
 
 				if (BOGlobal.LocationNumber != 0)
 				{
-					strMSSQLQueryMain1 += "AND (" + strMSSQLQueryCTE1 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+					strMSSQLQueryMain1 += "AND (" + strHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
 				}
 
 				if (boRptBasic.GroupTypeNumber == 1)
 				{
 					//Registered
-					strMSSQLQueryMain1 += "AND (LTRIM(RTRIM(" + strMSSQLQueryCTE1 + ".GSTNumber)) <> '') ";
+					strMSSQLQueryMain1 += "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
 				}
 				else if (boRptBasic.GroupTypeNumber == 2)
 				{
 					//Unregistered
-					strMSSQLQueryMain1 += "AND (LTRIM(RTRIM(" + strMSSQLQueryCTE1 + ".GSTNumber)) = '') ";
+					strMSSQLQueryMain1 += "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
 				}
 
 				if (boRptBasic.GroupKeyNumber == 1)
 				{
 					//Local
-					strMSSQLQueryMain1 += "AND (" + strMSSQLQueryCTE1 + ".StateNumber = " + BOGlobal.StateNumber + ") ";
+					strMSSQLQueryMain1 += "AND (" + strHeadTable + ".StateNumber = " + BOGlobal.StateNumber + ") ";
 				}
 				else if (boRptBasic.GroupKeyNumber == 2)
 				{
 					//Non-Local
-					strMSSQLQueryMain1 += "AND (" + strMSSQLQueryCTE1 + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
+					strMSSQLQueryMain1 += "AND (" + strHeadTable + ".StateNumber <> " + BOGlobal.StateNumber + ") ";
 				}
 
 
 				if (BLDataAccess.IsSQLEngine == true)
 				{
-					strMSSQLQueryMain2 = "GROUP BY MstrSeries.SeriesName, " + strMSSQLQueryCTE1 + ".TransactionDate ";
-					strMSSQLQueryMain3 = "HAVING (" + strMSSQLQueryCTE1 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-					strMSSQLQueryMain4 = "ORDER BY MstrSeries.SeriesName, " + strMSSQLQueryCTE1 + ".TransactionDate ";
+					strGroupBy = "GROUP BY MstrSeries.SeriesName, " + strHeadTable + ".TransactionDate ";
+					strHaving = "HAVING (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+					strOrderBy = "ORDER BY MstrSeries.SeriesName, " + strHeadTable + ".TransactionDate ";
 				}
 				else
 				{
-					strMSSQLQueryMain2 = ") AS TaxSplitup ";
-					strMSSQLQueryMain2 += "GROUP BY SeriesName, TransactionDate ";
-					strMSSQLQueryMain3 = "HAVING (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-					strMSSQLQueryMain4 = "ORDER BY SeriesName, TransactionDate ";
+					strGroupBy = ") AS TaxSplitup ";
+					strGroupBy += "GROUP BY SeriesName, TransactionDate ";
+					strHaving = "HAVING (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+					strOrderBy = "ORDER BY SeriesName, TransactionDate ";
 				}
 
 				// The rate list is read first because the column set of the main query depends on
 				// it. Unlike the main query it filters only by series type, date range and
 				// location, not by buyer registration or state, so it may list rates with no
 				// matching rows; those columns then sum to zero.
-				strMSSQLQueryPre = "SELECT DISTINCT " + strMSSQLQueryCTE2 + ".SalesTaxRate ";
-				strMSSQLQueryPre += "FROM ((" + strMSSQLQueryCTE1 + " INNER JOIN MstrSeries ON " + strMSSQLQueryCTE1 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strMSSQLQueryCTE2 + " ON " + strMSSQLQueryCTE1 + ".TransHeadNumber = " + strMSSQLQueryCTE2 + ".TransHeadNumber) ";
-				strMSSQLQueryPre += "WHERE (MstrSeries.SeriesTypeNumber = 1) AND (" + strMSSQLQueryCTE1 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+				strRatesQuery = "SELECT DISTINCT " + strLineTable + ".SalesTaxRate ";
+				strRatesQuery += "FROM ((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) ";
+				strRatesQuery += "WHERE (MstrSeries.SeriesTypeNumber = 1) AND (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
 
 				if (BOGlobal.LocationNumber != 0)
 				{
-					strMSSQLQueryPre += " AND (" + strMSSQLQueryCTE1 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+					strRatesQuery += " AND (" + strHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
 				}
 
-				strMSSQLQueryPre2 = "ORDER BY " + strMSSQLQueryCTE2 + ".SalesTaxRate ";
+				strRatesOrderBy = "ORDER BY " + strLineTable + ".SalesTaxRate ";
 
-				strMSSQLQueryPre = strMSSQLQueryPre + strMSSQLQueryPre2;
+				strRatesQuery = strRatesQuery + strRatesOrderBy;
 
-				dtbReport = BLDataAccess.ExecuteDataQuery(strMSSQLQueryPre);
+				dtbReport = BLDataAccess.ExecuteDataQuery(strRatesQuery);
 
 				if (dtbReport.Rows.Count > 0)
 				{
@@ -322,20 +322,20 @@ namespace Inventory.DAL
 							// carries every rate side by side. The alias uses the rate rounded to
 							// a whole number, so two rates that round alike, such as 2.5 and 3,
 							// would give the same column name.
-							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", SUM(CASE " + strMSSQLQueryCTE2 + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strMSSQLQueryCTE2 + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
 						}
 						else
 						{
 							// Access takes IIF in place of CASE, so here the per-rate value is
 							// picked in the inner query and summed by name in the outer one, which
 							// is why both strings grow on each pass.
-							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".ItemNetAmount, 0) AS [TaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".CGSTAmount, 0) AS [CGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".SGSTAmount, 0) AS [SGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", IIF((" + strMSSQLQueryCTE2 + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strMSSQLQueryCTE2 + ".IGSTAmount, 0) AS [IGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".ItemNetAmount, 0) AS [TaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".CGSTAmount, 0) AS [CGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".SGSTAmount, 0) AS [SGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".IGSTAmount, 0) AS [IGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
 							strMSSQLQueryCTE += ", SUM(TaxableAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "]";
 							strMSSQLQueryCTE += ", SUM(CGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
 							strMSSQLQueryCTE += ", SUM(SGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
@@ -406,7 +406,7 @@ namespace Inventory.DAL
 				// The per-rate columns sit between the fixed SELECT list and FROM. If the date
 				// range has no rates, no per-rate columns are added and the column description is
 				// left unchanged.
-				strMSSQLQuery = strMSSQLQueryCTE + strMSSQLQuery + strMSSQLQueryMain + strMSSQLQueryMain1 + strMSSQLQueryMain2 + strMSSQLQueryMain3 + strMSSQLQueryMain4;
+				strMSSQLQuery = strMSSQLQueryCTE + strMSSQLQuery + strMSSQLQueryMain + strMSSQLQueryMain1 + strGroupBy + strHaving + strOrderBy;
 
 				dtbReport = BLDataAccess.ExecuteDataQuery(strMSSQLQuery);
 			}

@@ -16,112 +16,112 @@ namespace Inventory.DAL
         /// </summary>
         private DataTable ReportTaxUnitConsolidated(TransTools.BOL.BOReportBasic boRptBasic)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            DataTable table = new DataTable();
-            DataTable table2;
+            string strSQL = "";
+            string strFirstBranch = "";
+            string strSecondBranch = "";
+            string strHeadTable = "";
+            string strLineTable = "";
+            string strLineTable2 = "";
+            DataTable dtbReport = new DataTable();
+            DataTable dtbResult;
 
             try
             {
-                string str7;
-                string str8;
-                string str9;
-                string str10;
-                string str11;
-                string str12;
+                string strSelect;
+                string strFrom;
+                string strWhere;
+                string strGroupBy;
+                string strHaving;
+                string strOrderBy;
 
-                // AssignReportTables fills the header table (str4) and two detail tables (str5,
-                // str6) for this report type. Every later fragment is built from these names, so
-                // this call must come first.
-                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref str4, ref str5, ref str6);
+                // AssignReportTables fills the header table (strHeadTable) and two detail tables
+                // (strLineTable, strLineTable2) for this report type. Every later fragment is built
+                // from these names, so this call must come first.
+                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strLineTable2);
                 if (boRptBasic.FilterKeyNumber == 2L)
                 {
                     // A FilterKeyNumber of 2 reports only from the second detail table. The whole
-                    // query is then built against str6 instead of str5.
-                    str5 = str6;
+                    // query is then built against strLineTable2 instead of strLineTable.
+                    strLineTable = strLineTable2;
                 }
-                str7 = "SELECT " + str5 + ".SalesTaxRate, MstrUnits.UnitName, SUM(" + str5 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + str5 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + str5 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + str5 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + str5 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + str5 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + str5 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + str5 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + str5 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + str5 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strSelect = "SELECT " + strLineTable + ".SalesTaxRate, MstrUnits.UnitName, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 // Each joined table needs its own opening bracket, so the count of "(" after FROM
                 // must match the number of joins. Here there are three joins and three brackets.
                 // Adding or removing a join means changing both.
-                str8 = "FROM (((" + str4 + " INNER JOIN MstrSeries ON " + str4 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + str5 + " ON " + str4 + ".TransHeadNumber = " + str5 + ".TransHeadNumber) LEFT OUTER JOIN MstrUnits ON " + str5 + ".UnitNumber = MstrUnits.UnitNumber) ";
+                strFrom = "FROM (((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) LEFT OUTER JOIN MstrUnits ON " + strLineTable + ".UnitNumber = MstrUnits.UnitNumber) ";
                 // Every report query keeps only series whose SeriesTypeNumber is 1.
-                str9 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+                strWhere = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
                 // A LocationNumber of 0 means no location filter, so every location is included.
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 {
-                    str9 = str9 + "AND (" + str4 + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                 }
                 // GroupTypeNumber 1 keeps buyers with a non-blank GST number and 2 keeps those
                 // with a blank one. The value is trimmed first, so a number made only of spaces
                 // counts as blank. Any other value applies no filter.
                 if (boRptBasic.GroupTypeNumber == 1)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) <> '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
                 }
                 else if (boRptBasic.GroupTypeNumber == 2)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) = '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
                 }
                 // GroupKeyNumber 1 keeps sales whose header state equals the global state, and 2
                 // keeps all other states. Any other value applies no filter.
                 if (boRptBasic.GroupKeyNumber == 1L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
                 else if (boRptBasic.GroupKeyNumber == 2L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
                 // BETWEEN includes both the start and the stop date. chrDate wraps each date
                 // literal. The "dd/MMM/yyyy" format writes the month as a name taken from the
                 // current culture, so the database must accept that month name.
-                str9 = str9 + "AND (" + str4 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                str10 = "GROUP BY " + str5 + ".SalesTaxRate, MstrUnits.UnitName ";
-                str11 = "";
-                str12 = "";
+                strWhere = strWhere + "AND (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strGroupBy = "GROUP BY " + strLineTable + ".SalesTaxRate, MstrUnits.UnitName ";
+                strHaving = "";
+                strOrderBy = "";
                 // FilterKeyNumber 3 combines both detail tables. The text of the first query is
                 // copied with the detail table name swapped, then the two are joined with UNION
                 // ALL. UNION ALL keeps duplicate rows, which the outer SUM needs. The swap
-                // replaces every occurrence of the str5 name, so that name must not appear
+                // replaces every occurrence of the strLineTable name, so that name must not appear
                 // elsewhere in the query text.
                 if (boRptBasic.FilterKeyNumber == 3L)
                 {
-                    // The inner branch has no ORDER BY because str12 is still empty here. Ordering
+                    // The inner branch has no ORDER BY because strOrderBy is still empty here. Ordering
                     // is applied only by the outer query.
-                    str2 = str7 + str8 + str9 + str10 + str11 + str12;
-                    str = "SELECT SalesTaxRate, UnitName, ";
+                    strFirstBranch = strSelect + strFrom + strWhere + strGroupBy + strHaving + strOrderBy;
+                    strSQL = "SELECT SalesTaxRate, UnitName, ";
                     // The outer query sums the per-branch sums by the same keys. For example,
                     // goods at one rate totalling 1000 and services at that rate totalling 500
                     // become a single row of 1500. Column names and order must be the same in both
                     // branches for the UNION to line up.
-                    str = str + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
-                    str = str + "FROM (";
-                    str = str + str2;
-                    str = str + "UNION ALL ";
-                    str3 = str2.Replace(str5, str6);
-                    str = str + str3;
-                    str = str + ") AS InvoiceDetails ";
-                    str = str + "GROUP BY SalesTaxRate, UnitName ";
-                    str = str + "ORDER BY SalesTaxRate";
+                    strSQL = strSQL + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+                    strSQL = strSQL + "FROM (";
+                    strSQL = strSQL + strFirstBranch;
+                    strSQL = strSQL + "UNION ALL ";
+                    strSecondBranch = strFirstBranch.Replace(strLineTable, strLineTable2);
+                    strSQL = strSQL + strSecondBranch;
+                    strSQL = strSQL + ") AS InvoiceDetails ";
+                    strSQL = strSQL + "GROUP BY SalesTaxRate, UnitName ";
+                    strSQL = strSQL + "ORDER BY SalesTaxRate";
                 }
                 else
                 {
-                    str12 = "ORDER BY " + str5 + ".SalesTaxRate";
-                    str = str7 + str8 + str9 + str10 + str11 + str12;
+                    strOrderBy = "ORDER BY " + strLineTable + ".SalesTaxRate";
+                    strSQL = strSelect + strFrom + strWhere + strGroupBy + strHaving + strOrderBy;
                 }
-                table = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(str);
-                table2 = table;
+                dtbReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
+                dtbResult = dtbReport;
             }
             catch (Exception)
             {
-                table2 = null;
+                dtbResult = null;
             }
-            return table2;
+            return dtbResult;
         }
 
         /// <summary>
@@ -129,88 +129,88 @@ namespace Inventory.DAL
         /// </summary>
         private DataTable ReportTaxConsolidated(TransTools.BOL.BOReportBasic boRptBasic)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            DataTable table = new DataTable();
-            DataTable table2;
+            string strSQL = "";
+            string strFirstBranch = "";
+            string strSecondBranch = "";
+            string strHeadTable = "";
+            string strLineTable = "";
+            string strLineTable2 = "";
+            DataTable dtbReport = new DataTable();
+            DataTable dtbResult;
 
             try
             {
-                string str7;
-                string str8;
-                string str9;
-                string str10;
-                string str11;
+                string strSelect;
+                string strFrom;
+                string strWhere;
+                string strGroupBy;
+                string strHaving;
 
-                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref str4, ref str5, ref str6);
+                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strLineTable2);
                 if (boRptBasic.FilterKeyNumber == 2L)
                 {
-                    str5 = str6;
+                    strLineTable = strLineTable2;
                 }
-                str7 = "SELECT " + str5 + ".SalesTaxRate, SUM(" + str5 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + str5 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + str5 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + str5 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + str5 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + str5 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + str5 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + str5 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + str5 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + str5 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strSelect = "SELECT " + strLineTable + ".SalesTaxRate, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 // Two joins, so two opening brackets.
-                str8 = "FROM ((" + str4 + " INNER JOIN MstrSeries ON " + str4 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + str5 + " ON " + str4 + ".TransHeadNumber = " + str5 + ".TransHeadNumber) ";
-                str9 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+                strFrom = "FROM ((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) ";
+                strWhere = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 {
-                    str9 = str9 + "AND (" + str4 + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                 }
                 if (boRptBasic.GroupTypeNumber == 1)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) <> '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
                 }
                 else if (boRptBasic.GroupTypeNumber == 2)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) = '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
                 }
                 if (boRptBasic.GroupKeyNumber == 1L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
                 else if (boRptBasic.GroupKeyNumber == 2L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                str9 = str9 + "AND (" + str4 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                str10 = "GROUP BY " + str5 + ".SalesTaxRate ";
-                str11 = "";
+                strWhere = strWhere + "AND (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strGroupBy = "GROUP BY " + strLineTable + ".SalesTaxRate ";
+                strHaving = "";
                 if (boRptBasic.FilterKeyNumber == 3L)
                 {
-                    str2 = str7 + str8 + str9 + str10 + str11;
-                    str = "SELECT SalesTaxRate, ";
-                    str = str + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
-                    str = str + "FROM (";
-                    str = str + str2;
-                    str = str + "UNION ALL ";
+                    strFirstBranch = strSelect + strFrom + strWhere + strGroupBy + strHaving;
+                    strSQL = "SELECT SalesTaxRate, ";
+                    strSQL = strSQL + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+                    strSQL = strSQL + "FROM (";
+                    strSQL = strSQL + strFirstBranch;
+                    strSQL = strSQL + "UNION ALL ";
                     // Besides the detail table name, these replacements point item references at
                     // the service master. Each Replace changes every match in the query text.
-                    str3 = str2.Replace(str5, str6);
-                    str3 = str3.Replace("MstrItems", "MstrService");
-                    str3 = str3.Replace(".ItemNumber", ".ServiceNumber");
-                    str = str + str3;
-                    str = str + ") AS InvoiceDetails ";
-                    str = str + "GROUP BY SalesTaxRate ";
-                    str = str + "ORDER BY SalesTaxRate ";
+                    strSecondBranch = strFirstBranch.Replace(strLineTable, strLineTable2);
+                    strSecondBranch = strSecondBranch.Replace("MstrItems", "MstrService");
+                    strSecondBranch = strSecondBranch.Replace(".ItemNumber", ".ServiceNumber");
+                    strSQL = strSQL + strSecondBranch;
+                    strSQL = strSQL + ") AS InvoiceDetails ";
+                    strSQL = strSQL + "GROUP BY SalesTaxRate ";
+                    strSQL = strSQL + "ORDER BY SalesTaxRate ";
                 }
                 else
                 {
                     // In the single-table case, ORDER BY is appended to the GROUP BY text itself
                     // rather than kept in a separate fragment.
-                    str10 = str10 + "ORDER BY " + str5 + ".SalesTaxRate";
-                    str = str7 + str8 + str9 + str10 + str11;
+                    strGroupBy = strGroupBy + "ORDER BY " + strLineTable + ".SalesTaxRate";
+                    strSQL = strSelect + strFrom + strWhere + strGroupBy + strHaving;
                 }
-                table = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(str);
-                table2 = table;
+                dtbReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
+                dtbResult = dtbReport;
             }
             catch (Exception)
             {
-                table2 = null;
+                dtbResult = null;
             }
-            return table2;
+            return dtbResult;
         }
 
         /// <summary>
@@ -219,108 +219,108 @@ namespace Inventory.DAL
         /// </summary>
         private DataTable ReportTaxHSNUnitConsolidated(TransTools.BOL.BOReportBasic boRptBasic)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            DataTable table = new DataTable();
-            DataTable table2;
+            string strSQL = "";
+            string strFirstBranch = "";
+            string strSecondBranch = "";
+            string strHeadTable = "";
+            string strLineTable = "";
+            string strLineTable2 = "";
+            DataTable dtbReport = new DataTable();
+            DataTable dtbResult;
 
             try
             {
-                string str7;
-                string str8;
-                string str9;
-                string str10;
-                string str11;
-                string str12;
+                string strSelect;
+                string strFrom;
+                string strWhere;
+                string strGroupBy;
+                string strHaving;
+                string strOrderBy;
 
-                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref str4, ref str5, ref str6);
+                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strLineTable2);
                 if (boRptBasic.FilterKeyNumber == 2L)
                 {
-                    str5 = str6;
+                    strLineTable = strLineTable2;
                 }
                 // Items with no master row or no tax code still appear because of the outer joins.
                 // They get a null HSNCode and HSNName and are grouped together as one row.
-                str7 = "SELECT MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + str5 + ".SalesTaxRate, MstrUnits.UnitName, SUM(" + str5 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + str5 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + str5 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + str5 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + str5 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + str5 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + str5 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + str5 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + str5 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + str5 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strSelect = "SELECT MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + strLineTable + ".SalesTaxRate, MstrUnits.UnitName, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 // Five opening brackets cover the three joins here plus the two master joins
                 // appended below. Each appended branch closes its two brackets itself.
-                str8 = "FROM (((((" + str4 + " INNER JOIN MstrSeries ON " + str4 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + str5 + " ON " + str4 + ".TransHeadNumber = " + str5 + ".TransHeadNumber) LEFT OUTER JOIN MstrUnits ON " + str5 + ".UnitNumber = MstrUnits.UnitNumber) ";
+                strFrom = "FROM (((((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) LEFT OUTER JOIN MstrUnits ON " + strLineTable + ".UnitNumber = MstrUnits.UnitNumber) ";
                 // Report type 0x3f takes the tax code from the asset master. This check comes
                 // before the filter check, so it applies whatever FilterKeyNumber is.
                 if (boRptBasic.ReportTypeNumber == 0x3f)
                 {
-                    str8 = str8 + "LEFT OUTER JOIN MstrAssetItem ON " + str5 + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";
+                    strFrom = strFrom + "LEFT OUTER JOIN MstrAssetItem ON " + strLineTable + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
                 else if (boRptBasic.FilterKeyNumber == 2L)
                 {
-                    str8 = str8 + "LEFT OUTER JOIN MstrService ON " + str5 + ".ServiceNumber = MstrService.ServiceNumber) LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber)";
+                    strFrom = strFrom + "LEFT OUTER JOIN MstrService ON " + strLineTable + ".ServiceNumber = MstrService.ServiceNumber) LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
                 else
                 {
                     // Used for filter 3 too. The service half of the UNION is then made by
                     // rewriting this join through the replacements below.
-                    str8 = str8 + "LEFT OUTER JOIN MstrItems ON " + str5 + ".ItemNumber = MstrItems.ItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrItems.HSNNumber = MstrHSNCode.HSNNumber)";
+                    strFrom = strFrom + "LEFT OUTER JOIN MstrItems ON " + strLineTable + ".ItemNumber = MstrItems.ItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrItems.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
-                str9 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+                strWhere = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 {
-                    str9 = str9 + "AND (" + str4 + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                 }
                 if (boRptBasic.GroupTypeNumber == 1)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) <> '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
                 }
                 else if (boRptBasic.GroupTypeNumber == 2)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) = '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
                 }
                 if (boRptBasic.GroupKeyNumber == 1L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
                 else if (boRptBasic.GroupKeyNumber == 2L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                str9 = str9 + "AND (" + str4 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                str10 = "GROUP BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + str5 + ".SalesTaxRate, MstrUnits.UnitName ";
-                str11 = "";
-                str12 = "";
+                strWhere = strWhere + "AND (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strGroupBy = "GROUP BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + strLineTable + ".SalesTaxRate, MstrUnits.UnitName ";
+                strHaving = "";
+                strOrderBy = "";
                 if (boRptBasic.FilterKeyNumber == 3L)
                 {
-                    str2 = str7 + str8 + str9 + str10 + str11 + str12;
-                    str = "SELECT HSNCode, HSNName, SalesTaxRate, UnitName, ";
-                    str = str + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
-                    str = str + "FROM (";
-                    str = str + str2;
-                    str = str + "UNION ALL ";
-                    str3 = str2.Replace(str5, str6);
+                    strFirstBranch = strSelect + strFrom + strWhere + strGroupBy + strHaving + strOrderBy;
+                    strSQL = "SELECT HSNCode, HSNName, SalesTaxRate, UnitName, ";
+                    strSQL = strSQL + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+                    strSQL = strSQL + "FROM (";
+                    strSQL = strSQL + strFirstBranch;
+                    strSQL = strSQL + "UNION ALL ";
+                    strSecondBranch = strFirstBranch.Replace(strLineTable, strLineTable2);
                     // Turns the item-master join into a service-master join, so service lines get
                     // their tax code from MstrService. The replacement looks for the literal text
                     // "MstrItems" and ".ItemNumber" as written in the item branch above.
-                    str3 = str3.Replace("MstrItems", "MstrService");
-                    str3 = str3.Replace(".ItemNumber", ".ServiceNumber");
-                    str = str + str3;
-                    str = str + ") AS InvoiceDetails ";
-                    str = str + "GROUP BY HSNCode, HSNName, SalesTaxRate, UnitName ";
-                    str = str + "ORDER BY HSNCode, HSNName, SalesTaxRate ";
+                    strSecondBranch = strSecondBranch.Replace("MstrItems", "MstrService");
+                    strSecondBranch = strSecondBranch.Replace(".ItemNumber", ".ServiceNumber");
+                    strSQL = strSQL + strSecondBranch;
+                    strSQL = strSQL + ") AS InvoiceDetails ";
+                    strSQL = strSQL + "GROUP BY HSNCode, HSNName, SalesTaxRate, UnitName ";
+                    strSQL = strSQL + "ORDER BY HSNCode, HSNName, SalesTaxRate ";
                 }
                 else
                 {
-                    str12 = "ORDER BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + str5 + ".SalesTaxRate";
-                    str = str7 + str8 + str9 + str10 + str11 + str12;
+                    strOrderBy = "ORDER BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + strLineTable + ".SalesTaxRate";
+                    strSQL = strSelect + strFrom + strWhere + strGroupBy + strHaving + strOrderBy;
                 }
-                table = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(str);
-                table2 = table;
+                dtbReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
+                dtbResult = dtbReport;
             }
             catch (Exception)
             {
-                table2 = null;
+                dtbResult = null;
             }
-            return table2;
+            return dtbResult;
         }
 
         /// <summary>
@@ -328,97 +328,97 @@ namespace Inventory.DAL
         /// </summary>
         private DataTable ReportTaxHSNConsolidated(TransTools.BOL.BOReportBasic boRptBasic)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            DataTable table = new DataTable();
-            DataTable table2;
+            string strSQL = "";
+            string strFirstBranch = "";
+            string strSecondBranch = "";
+            string strHeadTable = "";
+            string strLineTable = "";
+            string strLineTable2 = "";
+            DataTable dtbReport = new DataTable();
+            DataTable dtbResult;
 
             try
             {
-                string str7;
-                string str8;
-                string str9;
-                string str10;
-                string str11;
+                string strSelect;
+                string strFrom;
+                string strWhere;
+                string strGroupBy;
+                string strHaving;
 
-                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref str4, ref str5, ref str6);
+                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strLineTable2);
                 if (boRptBasic.FilterKeyNumber == 2L)
                 {
-                    str5 = str6;
+                    strLineTable = strLineTable2;
                 }
-                str7 = "SELECT MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + str5 + ".SalesTaxRate, SUM(" + str5 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + str5 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + str5 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + str5 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + str5 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + str5 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + str5 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + str5 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + str5 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + str5 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strSelect = "SELECT MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + strLineTable + ".SalesTaxRate, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 // Four opening brackets cover two joins here and the two master joins appended
                 // below.
-                str8 = "FROM ((((" + str4 + " INNER JOIN MstrSeries ON " + str4 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + str5 + " ON " + str4 + ".TransHeadNumber = " + str5 + ".TransHeadNumber) ";
+                strFrom = "FROM ((((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) ";
                 if (boRptBasic.ReportTypeNumber == 0x3f)
                 {
-                    str8 = str8 + "LEFT OUTER JOIN MstrAssetItem ON " + str5 + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";
+                    strFrom = strFrom + "LEFT OUTER JOIN MstrAssetItem ON " + strLineTable + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
                 else if (boRptBasic.FilterKeyNumber == 2L)
                 {
-                    str8 = str8 + "LEFT OUTER JOIN MstrService ON " + str5 + ".ServiceNumber = MstrService.ServiceNumber) LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber)";
+                    strFrom = strFrom + "LEFT OUTER JOIN MstrService ON " + strLineTable + ".ServiceNumber = MstrService.ServiceNumber) LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
                 else
                 {
-                    str8 = str8 + "LEFT OUTER JOIN MstrItems ON " + str5 + ".ItemNumber = MstrItems.ItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrItems.HSNNumber = MstrHSNCode.HSNNumber)";
+                    strFrom = strFrom + "LEFT OUTER JOIN MstrItems ON " + strLineTable + ".ItemNumber = MstrItems.ItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrItems.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
-                str9 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+                strWhere = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 {
-                    str9 = str9 + "AND (" + str4 + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                 }
                 if (boRptBasic.GroupTypeNumber == 1)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) <> '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
                 }
                 else if (boRptBasic.GroupTypeNumber == 2)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) = '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
                 }
                 if (boRptBasic.GroupKeyNumber == 1L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
                 else if (boRptBasic.GroupKeyNumber == 2L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                str9 = str9 + "AND (" + str4 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                str10 = "GROUP BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + str5 + ".SalesTaxRate ";
-                str11 = "";
+                strWhere = strWhere + "AND (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strGroupBy = "GROUP BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + strLineTable + ".SalesTaxRate ";
+                strHaving = "";
                 if (boRptBasic.FilterKeyNumber == 3L)
                 {
-                    str2 = str7 + str8 + str9 + str10 + str11;
-                    str = "SELECT HSNCode, HSNName, SalesTaxRate, ";
-                    str = str + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
-                    str = str + "FROM (";
-                    str = str + str2;
-                    str = str + "UNION ALL ";
-                    str3 = str2.Replace(str5, str6);
-                    str3 = str3.Replace("MstrItems", "MstrService");
-                    str3 = str3.Replace(".ItemNumber", ".ServiceNumber");
-                    str = str + str3;
-                    str = str + ") AS InvoiceDetails ";
-                    str = str + "GROUP BY HSNCode, HSNName, SalesTaxRate ";
-                    str = str + "ORDER BY HSNCode, HSNName, SalesTaxRate ";
+                    strFirstBranch = strSelect + strFrom + strWhere + strGroupBy + strHaving;
+                    strSQL = "SELECT HSNCode, HSNName, SalesTaxRate, ";
+                    strSQL = strSQL + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+                    strSQL = strSQL + "FROM (";
+                    strSQL = strSQL + strFirstBranch;
+                    strSQL = strSQL + "UNION ALL ";
+                    strSecondBranch = strFirstBranch.Replace(strLineTable, strLineTable2);
+                    strSecondBranch = strSecondBranch.Replace("MstrItems", "MstrService");
+                    strSecondBranch = strSecondBranch.Replace(".ItemNumber", ".ServiceNumber");
+                    strSQL = strSQL + strSecondBranch;
+                    strSQL = strSQL + ") AS InvoiceDetails ";
+                    strSQL = strSQL + "GROUP BY HSNCode, HSNName, SalesTaxRate ";
+                    strSQL = strSQL + "ORDER BY HSNCode, HSNName, SalesTaxRate ";
                 }
                 else
                 {
-                    str10 = str10 + "ORDER BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + str5 + ".SalesTaxRate";
-                    str = str7 + str8 + str9 + str10 + str11;
+                    strGroupBy = strGroupBy + "ORDER BY MstrHSNCode.HSNCode, MstrHSNCode.HSNName, " + strLineTable + ".SalesTaxRate";
+                    strSQL = strSelect + strFrom + strWhere + strGroupBy + strHaving;
                 }
-                table = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(str);
-                table2 = table;
+                dtbReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
+                dtbResult = dtbReport;
             }
             catch (Exception)
             {
-                table2 = null;
+                dtbResult = null;
             }
-            return table2;
+            return dtbResult;
         }
 
         /// <summary>
@@ -426,89 +426,89 @@ namespace Inventory.DAL
         /// </summary>
         private DataTable ReportTaxStateConsolidated(TransTools.BOL.BOReportBasic boRptBasic)
         {
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            DataTable table = new DataTable();
-            DataTable table2;
+            string strSQL = "";
+            string strFirstBranch = "";
+            string strSecondBranch = "";
+            string strHeadTable = "";
+            string strLineTable = "";
+            string strLineTable2 = "";
+            DataTable dtbReport = new DataTable();
+            DataTable dtbResult;
 
             try
             {
-                string str7;
-                string str8;
-                string str9;
-                string str10;
-                string str11;
-                string str12;
+                string strSelect;
+                string strFrom;
+                string strWhere;
+                string strGroupBy;
+                string strHaving;
+                string strOrderBy;
 
-                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref str4, ref str5, ref str6);
+                this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, ref strLineTable, ref strLineTable2);
                 if (boRptBasic.FilterKeyNumber == 2L)
                 {
-                    str5 = str6;
+                    strLineTable = strLineTable2;
                 }
                 // The state label joins the code and the name with '-'. A header with no matching
                 // state row gets a null label, so those sales collect in one group.
-                str7 = "SELECT (MstrStateCode.StateCode + '-' + MstrStateCode.StateName) AS CustomerState, " + str5 + ".SalesTaxRate, SUM(" + str5 + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + str5 + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + str5 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + str5 + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + str5 + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + str5 + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + str5 + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + str5 + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + str5 + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + str5 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
-                str8 = "FROM (((" + str4 + " INNER JOIN MstrSeries ON " + str4 + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + str5 + " ON " + str4 + ".TransHeadNumber = " + str5 + ".TransHeadNumber) LEFT OUTER JOIN MstrStateCode ON " + str4 + ".StateNumber = MstrStateCode.StateNumber) ";
-                str9 = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+                strSelect = "SELECT (MstrStateCode.StateCode + '-' + MstrStateCode.StateName) AS CustomerState, " + strLineTable + ".SalesTaxRate, SUM(" + strLineTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strLineTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strLineTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strLineTable + ".ItemCessAmount) AS SumOfCessAmount, SUM(" + strLineTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM(" + strLineTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + strLineTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM(" + strLineTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM(" + strLineTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM(" + strLineTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strFrom = "FROM (((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) LEFT OUTER JOIN MstrStateCode ON " + strHeadTable + ".StateNumber = MstrStateCode.StateNumber) ";
+                strWhere = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 {
-                    str9 = str9 + "AND (" + str4 + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                 }
                 if (boRptBasic.GroupTypeNumber == 1)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) <> '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) <> '') ";
                 }
                 else if (boRptBasic.GroupTypeNumber == 2)
                 {
-                    str9 = str9 + "AND (LTRIM(RTRIM(" + str4 + ".GSTNumber)) = '') ";
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable + ".GSTNumber)) = '') ";
                 }
                 if (boRptBasic.GroupKeyNumber == 1L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber = " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
                 else if (boRptBasic.GroupKeyNumber == 2L)
                 {
-                    str9 = str9 + "AND (" + str4 + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
+                    strWhere = strWhere + "AND (" + strHeadTable + ".StateNumber <> " + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                str9 = str9 + "AND (" + str4 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strWhere = strWhere + "AND (" + strHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // GROUP BY repeats the full expression because the alias CustomerState cannot be
                 // used inside the same SELECT level. Only the outer UNION query can group by the
                 // alias.
-                str10 = "GROUP BY (MstrStateCode.StateCode + '-' + MstrStateCode.StateName), " + str5 + ".SalesTaxRate ";
-                str11 = "";
+                strGroupBy = "GROUP BY (MstrStateCode.StateCode + '-' + MstrStateCode.StateName), " + strLineTable + ".SalesTaxRate ";
+                strHaving = "";
                 if (boRptBasic.FilterKeyNumber == 3L)
                 {
-                    str2 = str7 + str8 + str9 + str10 + str11;
-                    str = "SELECT CustomerState, SalesTaxRate, ";
-                    str = str + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
-                    str = str + "FROM (";
-                    str = str + str2;
-                    str = str + "UNION ALL ";
-                    str3 = str2.Replace(str5, str6);
-                    str3 = str3.Replace("MstrItems", "MstrService");
-                    str3 = str3.Replace(".ItemNumber", ".ServiceNumber");
-                    str = str + str3;
-                    str = str + ") AS InvoiceDetails ";
-                    str = str + "GROUP BY CustomerState, SalesTaxRate ";
-                    str = str + "ORDER BY CustomerState, SalesTaxRate ";
+                    strFirstBranch = strSelect + strFrom + strWhere + strGroupBy + strHaving;
+                    strSQL = "SELECT CustomerState, SalesTaxRate, ";
+                    strSQL = strSQL + "SUM(SumOfItemQuantity) AS SumOfItemQuantity, SUM(SumOfItemNetAmount) AS SumOfItemNetAmount, SUM(SumOfSalesTaxAmount) AS SumOfSalesTaxAmount, SUM(SumOfCessAmount) AS SumOfCessAmount, SUM(SumOfAddCessAmount) AS SumOfAddCessAmount, SUM(SumOfKFCAmount) AS SumOfKFCAmount, SUM(SumOfCGSTAmount) AS SumOfCGSTAmount, SUM(SumOfIGSTAmount) AS SumOfIGSTAmount, SUM(SumOfSGSTAmount) AS SumOfSGSTAmount, SUM(SumOfItemTotalAmount) AS SumOfItemTotalAmount ";
+                    strSQL = strSQL + "FROM (";
+                    strSQL = strSQL + strFirstBranch;
+                    strSQL = strSQL + "UNION ALL ";
+                    strSecondBranch = strFirstBranch.Replace(strLineTable, strLineTable2);
+                    strSecondBranch = strSecondBranch.Replace("MstrItems", "MstrService");
+                    strSecondBranch = strSecondBranch.Replace(".ItemNumber", ".ServiceNumber");
+                    strSQL = strSQL + strSecondBranch;
+                    strSQL = strSQL + ") AS InvoiceDetails ";
+                    strSQL = strSQL + "GROUP BY CustomerState, SalesTaxRate ";
+                    strSQL = strSQL + "ORDER BY CustomerState, SalesTaxRate ";
                 }
                 else
                 {
-                    str12 = "ORDER BY (MstrStateCode.StateCode + '-' + MstrStateCode.StateName), " + str5 + ".SalesTaxRate";
-                    str = str7 + str8 + str9 + str10 + str11 + str12;
+                    strOrderBy = "ORDER BY (MstrStateCode.StateCode + '-' + MstrStateCode.StateName), " + strLineTable + ".SalesTaxRate";
+                    strSQL = strSelect + strFrom + strWhere + strGroupBy + strHaving + strOrderBy;
                 }
-                table = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(str);
-                table2 = table;
+                dtbReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strSQL);
+                dtbResult = dtbReport;
             }
             catch (Exception)
             {
-                table2 = null;
+                dtbResult = null;
             }
-            return table2;
+            return dtbResult;
         }
     }
 }
