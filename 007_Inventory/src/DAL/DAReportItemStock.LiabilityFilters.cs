@@ -137,18 +137,18 @@ namespace Inventory.DAL
                 }
 
                 // Find Opening Stock Value (Before Selection Date)
-                TimeSpan span1 = boRptBasic.ReportStartDate - BOGlobal.OpeningStock;
+                TimeSpan tsOpening = boRptBasic.ReportStartDate - BOGlobal.OpeningStock;
 
                 // A start date before the opening-stock date is clamped to it, so no movements
                 // earlier than the opening stock are listed. The span was taken before clamping,
                 // so the opening query below is skipped in that case and the opening value stays
                 // zero.
-                if (span1.Days < 0)
+                if (tsOpening.Days < 0)
                 {
                     boRptBasic.ReportStartDate = BOGlobal.OpeningStock;
                 }
                 
-                if (span1.Days > 0)
+                if (tsOpening.Days > 0)
                 {
                     // Opening value covers every movement from the opening-stock date up to the
                     // day before the report start; TransactionDate < start keeps the first report
