@@ -32,11 +32,11 @@ namespace Inventory.DAL
             try
             {
                 reportTypeNumber = boRptBasic.ReportTypeNumber;
-                // Report type 0 falls back to 0x65, so the table names handed back by
+                // Report type 0 falls back to Purchase, so the table names handed back by
                 // AssignReportTables are never taken from type 0.
                 if (reportTypeNumber == 0)
                 {
-                    reportTypeNumber = 0x65;
+                    reportTypeNumber = (int)eTransTypes.Purchase;
                 }
                 this.AssignReportTables(reportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
                 // A positive ReportKeyNumber picks a price type, whose master field is read from
@@ -164,12 +164,12 @@ namespace Inventory.DAL
                 this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
                 strSQL = "SELECT " + strTransHeadTable + ".TransHeadNumber, " + strTransHeadTable + ".TransactionNumber, " + strTransHeadTable +
                       ".TransactionDate, MstrSeries.SeriesCode, ";
-                // Report types 0x6b, 0x6c, 0x70 and 0x6d leave out the entry time, account type,
+                // Report types PhysicalStock, StockAdjust, DamageStock and StockConvertion leave out the entry time, account type,
                 // customer contact and expense columns, so their queries select only series, name,
                 // remarks and amount. Adding a column here means adding it for every other report
                 // type too.
-                if (((boRptBasic.ReportTypeNumber != 0x6b) && (boRptBasic.ReportTypeNumber != 0x6c)) &&
-                    ((boRptBasic.ReportTypeNumber != 0x70) && (boRptBasic.ReportTypeNumber != 0x6d)))
+                if (((boRptBasic.ReportTypeNumber != (int)eTransTypes.PhysicalStock) && (boRptBasic.ReportTypeNumber != (int)eTransTypes.StockAdjust)) &&
+                    ((boRptBasic.ReportTypeNumber != (int)eTransTypes.DamageStock) && (boRptBasic.ReportTypeNumber != (int)eTransTypes.StockConvertion)))
                 {
                     if (DataAccess.BLL.BLDataAccess.IsSQLEngine)
                     {
@@ -256,11 +256,11 @@ namespace Inventory.DAL
                 this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
                 strSQL = "SELECT " + strTransHeadTable + ".TransHeadNumber, " + strTransHeadTable + ".TransactionNumber, " + strTransDetailsTable +
                       ".ItemUnitPrice, " + strTransDetailsTable + ".ItemQuantity, " + strTransDetailsTable + ".SalesTaxRate, ";
-                // Report types 0x6b, 0x6c and 0x70 select no discount, tax, cess or total columns,
-                // and no batch code either. Unlike the invoice-wise listing, 0x6d is not excluded
+                // Report types PhysicalStock, StockAdjust and DamageStock select no discount, tax, cess or total columns,
+                // and no batch code either. Unlike the invoice-wise listing, StockConvertion is not excluded
                 // here.
-                if (((boRptBasic.ReportTypeNumber != 0x6b) && (boRptBasic.ReportTypeNumber != 0x6c)) &&
-                    (boRptBasic.ReportTypeNumber != 0x70))
+                if (((boRptBasic.ReportTypeNumber != (int)eTransTypes.PhysicalStock) && (boRptBasic.ReportTypeNumber != (int)eTransTypes.StockAdjust)) &&
+                    (boRptBasic.ReportTypeNumber != (int)eTransTypes.DamageStock))
                 {
                     strSQL = strSQL + strTransDetailsTable + ".ItemDiscAmount, " + strTransDetailsTable + ".SalesTaxAmount, " + strTransDetailsTable + ".ItemCessAmount, " +
                           strTransDetailsTable + ".ItemKFCAmount, " + strTransDetailsTable + ".ItemTotalAmount, ";
@@ -377,8 +377,8 @@ namespace Inventory.DAL
                 this.AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
                 strSQL = "SELECT " + strTransDetailsTable + ".TransHeadNumber, " + strTransDetailsTable + ".ItemUnitPrice, " + strTransDetailsTable + ".ItemQuantity, " +
                       strTransDetailsTable + ".SalesTaxRate, ";
-                if (((boRptBasic.ReportTypeNumber != 0x6b) && (boRptBasic.ReportTypeNumber != 0x6c)) &&
-                    (boRptBasic.ReportTypeNumber != 0x70))
+                if (((boRptBasic.ReportTypeNumber != (int)eTransTypes.PhysicalStock) && (boRptBasic.ReportTypeNumber != (int)eTransTypes.StockAdjust)) &&
+                    (boRptBasic.ReportTypeNumber != (int)eTransTypes.DamageStock))
                 {
                     strSQL = strSQL + strTransDetailsTable + ".ItemDiscAmount, " + strTransDetailsTable + ".SalesTaxAmount, " + strTransDetailsTable + ".ItemCessAmount, " +
                           strTransDetailsTable + ".ItemKFCAmount, " + strTransDetailsTable + ".ItemTotalAmount, ";
@@ -443,8 +443,8 @@ namespace Inventory.DAL
                 strSQL = strSQL + "WHERE (TransactionDate BETWEEN " + chrDate.ToString() +
                        boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate.ToString() + " AND " + chrDate +
                        boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate.ToString() + ") ";
-                // Summary key 0x18 always ignores the current location.
-                if ((boRptBasic.ReportKeyNumber != 0x18L) && (BOGlobal.LocationNumber != 0))
+                // Summary key Location always ignores the current location.
+                if ((boRptBasic.ReportKeyNumber != (long)eInvoiceSummary.Location) && (BOGlobal.LocationNumber != 0))
                 {
                     strSQL = strSQL + "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 }
@@ -489,9 +489,9 @@ namespace Inventory.DAL
                       ".ItemNumber AS MasterKeyNumber, AVG(" + strTransDetailsTable + ".ItemUnitPrice) AS AvgOfNetUnitPrice, SUM(" +
                       strTransDetailsTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strTransDetailsTable + ".DiscQuantity) AS SumOfDiscQuantity, " +
                       strTransDetailsTable + ".SalesTaxRate, SUM(" + strTransDetailsTable + ".GrossAmount) AS SumOfGrossAmount ";
-                // Type 0x6b has no net, discount, tax, cess or KFC amounts. They are returned as
+                // Type PhysicalStock has no net, discount, tax, cess or KFC amounts. They are returned as
                 // 0, and the total is taken from GrossAmount so the columns match the other types.
-                if (boRptBasic.ReportTypeNumber == 0x6b)
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.PhysicalStock)
                 {
                     strSQL = strSQL + ", 0 AS SumOfItemNetAmount, 0 AS SumOfItemDiscAmount, 0 AS SumOfSalesTaxAmount, 0 AS SumOfItemCessAmount, 0 AS SumOfKFCAmount, SUM(" +
                           strTransDetailsTable + ".GrossAmount) AS SumOfItemTotalAmount ";

@@ -248,9 +248,9 @@ namespace Inventory.DAL
                 // Five opening brackets cover the three joins here plus the two master joins
                 // appended below. Each appended branch closes its two brackets itself.
                 strFrom = "FROM (((((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) LEFT OUTER JOIN MstrUnits ON " + strLineTable + ".UnitNumber = MstrUnits.UnitNumber) ";
-                // Report type 0x3f takes the tax code from the asset master. This check comes
+                // Report type AssetPurchase takes the tax code from the asset master. This check comes
                 // before the filter check, so it applies whatever FilterKeyNumber is.
-                if (boRptBasic.ReportTypeNumber == 0x3f)
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.AssetPurchase)
                 {
                     strFrom = strFrom + "LEFT OUTER JOIN MstrAssetItem ON " + strLineTable + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
@@ -354,7 +354,7 @@ namespace Inventory.DAL
                 // Four opening brackets cover two joins here and the two master joins appended
                 // below.
                 strFrom = "FROM ((((" + strHeadTable + " INNER JOIN MstrSeries ON " + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN " + strLineTable + " ON " + strHeadTable + ".TransHeadNumber = " + strLineTable + ".TransHeadNumber) ";
-                if (boRptBasic.ReportTypeNumber == 0x3f)
+                if (boRptBasic.ReportTypeNumber == (int)eTransTypes.AssetPurchase)
                 {
                     strFrom = strFrom + "LEFT OUTER JOIN MstrAssetItem ON " + strLineTable + ".AssetItemNumber = MstrAssetItem.AssetItemNumber) LEFT OUTER JOIN MstrHSNCode ON MstrAssetItem.HSNNumber = MstrHSNCode.HSNNumber)";
                 }
