@@ -350,7 +350,7 @@ namespace Inventory.DAL
                 strSQLCommand += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
                                                           + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 if (boRptBasic.ReportTypeNumber != 0)
-                    strSQLCommand += "AND (TransSalesHead.LedgerNumber = " + (int)boRptBasic.ReportTypeNumber + ") ";
+                    strSQLCommand += "AND (TransSalesHead.LedgerNumber = " + boRptBasic.ReportTypeNumber + ") ";
                 if (boRptBasic.ReportKeyNumber != 0)
                     strSQLCommand += "AND (TransSalesDetails.ItemNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 strSQLCommand += "ORDER BY TransSalesHead.TransactionDate, TransSalesHead.TransHeadNumber ";
@@ -384,7 +384,7 @@ namespace Inventory.DAL
                 strSQLCommand += "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
                                                           + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 if (boRptBasic.ReportTypeNumber != 0)
-                    strSQLCommand += "AND (TransSalesHead.LedgerNumber = " + (int)boRptBasic.ReportTypeNumber + ") ";
+                    strSQLCommand += "AND (TransSalesHead.LedgerNumber = " + boRptBasic.ReportTypeNumber + ") ";
                 if (boRptBasic.ReportKeyNumber != 0)
                     strSQLCommand += "AND (TransSalesDetails.ItemNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 strSQLCommand += "ORDER BY TransSalesHead.TransactionDate, TransSalesHead.TransHeadNumber ";

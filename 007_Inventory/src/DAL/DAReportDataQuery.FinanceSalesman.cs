@@ -4,7 +4,6 @@ using System.Linq;
 using BasicTools.BLL;
 using BasicTools.BOL;
 using TransTools.BOL;
-using BOReportDate = TransTools.BOL.BOReportBasic;
 using GeneralTools.BOL;
 using DataAccess.BLL;
 using static BasicTools.BLL.BLCommon;
@@ -22,37 +21,37 @@ namespace Inventory.DAL
             DataTable dtbResult = new DataTable();
             try
             {
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber, ref strTransHeadTable, ref strTransItemTable, ref strTransMoreTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransItemTable, ref strTransMoreTable);
                 // The table names come from AssignReportTables, chosen by ReportTypeNumber. The
                 // same number also filters the online and delivery subqueries, so the head table
                 // and those rows belong to one transaction type.
                 strQuery = "SELECT " + strTransHeadTable + ".TransHeadNumber, MstrSeries.SeriesCode, " + strTransHeadTable + ".TransactionNumber, " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".CustomerName, " + strTransHeadTable + ".GSTNumber, " + strTransHeadTable + ".TransactionAmount, TransDeliveryDetails.DeliveryDistance, InvoiceOnline.eInvAckNumber, InvoiceOnline.eInvAckDate, InvoiceOnline.InvRefNumber, InvoiceOnline.EWBNumber, InvoiceOnline.EWBDate, InvoiceOnline.EWBValidity, InvoiceOnline.TransHeadNumber AS TransHeadNumberOnline ";
                 strQuery = strQuery + "FROM " + strTransHeadTable + " LEFT OUTER JOIN (SELECT TransTypeNumber, TransHeadNumber, eInvAckNumber, eInvAckDate, InvRefNumber, EWBNumber, EWBDate, EWBValidity, ImageStreamValue ";
-                strQuery = strQuery + "FROM TransGSPOnline WHERE (TransTypeNumber = " + ((BOReportDate)boRptBasic).ReportTypeNumber + ")";
+                strQuery = strQuery + "FROM TransGSPOnline WHERE (TransTypeNumber = " + boRptBasic.ReportTypeNumber + ")";
                 strQuery = strQuery + ") AS InvoiceOnline ON " + strTransHeadTable + ".TransHeadNumber = InvoiceOnline.TransHeadNumber ";
                 strQuery = strQuery + "LEFT OUTER JOIN (SELECT TransTypeNumber, TransHeadNumber, DeliveryDistance ";
-                strQuery = strQuery + "FROM TransSalesGroupDetails WHERE (TransTypeNumber = " + ((BOReportDate)boRptBasic).ReportTypeNumber + ")";
+                strQuery = strQuery + "FROM TransSalesGroupDetails WHERE (TransTypeNumber = " + boRptBasic.ReportTypeNumber + ")";
                 strQuery = strQuery + ") AS TransDeliveryDetails ON " + strTransHeadTable + ".TransHeadNumber = TransDeliveryDetails.TransHeadNumber ";
                 strQuery = strQuery + "LEFT OUTER JOIN MstrSeries ON " + strTransHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber ";
                 // Both dates are formatted as dd/MMM/yyyy and wrapped in chrDate. BETWEEN includes
                 // both ends of the range.
-                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
-                    + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
+                    + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
                 // ReportKeyNumber 0 lists invoices that meet the amount or distance threshold, or
                 // that already carry an e-way bill number. Key 1 lists only invoices that have an
                 // e-way bill number.
-                if (((BOReportDate)boRptBasic).ReportKeyNumber == 0)
+                if (boRptBasic.ReportKeyNumber == 0)
                 {
                     // The thresholds are an amount of at least 50000 or a delivery distance of at
                     // least 50. The outer joins mean the distance and e-way bill columns are NULL
                     // when no matching row exists.
                     strQuery = strQuery + "AND (((" + strTransHeadTable + ".TransactionAmount >= 50000) OR (TransDeliveryDetails.DeliveryDistance >= 50)) OR ((InvoiceOnline.EWBNumber IS NOT NULL) AND (InvoiceOnline.EWBNumber <> '')))";
                 }
-                else if (((BOReportDate)boRptBasic).ReportKeyNumber == 1)
+                else if (boRptBasic.ReportKeyNumber == 1)
                 {
                     strQuery = strQuery + "AND ((InvoiceOnline.EWBNumber IS NOT NULL) AND (InvoiceOnline.EWBNumber <> '')) ";
                 }
-                else if (((BOReportDate)boRptBasic).ReportKeyNumber == 2)
+                else if (boRptBasic.ReportKeyNumber == 2)
                 {
                     // Key 2 lists invoices that meet the amount or distance threshold but have no
                     // e-way bill number. Any other key value adds no filter.
@@ -83,7 +82,7 @@ namespace Inventory.DAL
                 // invoices with the same phone.
                 strQuery = "SELECT MAX(TransHeadNumber) AS TransHeadNumber, COUNT(TransHeadNumber) AS TransHeadCount, MAX(TransactionDate) AS TransactionDate, MAX(CustomerName) AS CustomerName, CustomerPhone, SUM(TransactionAmount) AS SalesTotalAmount ";
                 strQuery = strQuery + "FROM TransSalesHead ";
-                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strQuery = strQuery + "GROUP BY CustomerPhone ";
                 // Blank phone numbers are removed after grouping, so they never form a summary
                 // row.
@@ -107,12 +106,12 @@ namespace Inventory.DAL
             {
                 strQuery = "SELECT TransSalesHead.TransHeadNumber, TransSalesHead.TransactionNumber, TransSalesHead.TransactionDate, TransSalesHead.CustomerName, TransSalesHead.CustomerPlace, TransSalesHead.CustomerPhone, TransSalesHead.TransactionAmount, TransSalesHead.DocumentNumber, TransSalesHead.LedgerNumberSalesman, MstrLedger.LedgerName ";
                 strQuery = strQuery + "FROM TransSalesHead LEFT OUTER JOIN MstrLedger ON TransSalesHead.LedgerNumberSalesman = MstrLedger.LedgerNumber ";
-                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
                 // Keys 0 and 1 apply no salesman filter. Keys 2 to 7 split invoices by whether a
                 // salesman is set (non-zero ledger) and whether DocumentNumber is empty.
-                if (((BOReportDate)boRptBasic).ReportKeyNumber > 1)
+                if (boRptBasic.ReportKeyNumber > 1)
                 {
-                    switch (((BOReportDate)boRptBasic).ReportKeyNumber)
+                    switch (boRptBasic.ReportKeyNumber)
                     {
                         case 2:
                             strQuery = strQuery + "AND (TransSalesHead.LedgerNumberSalesman <> 0)";
@@ -158,19 +157,19 @@ namespace Inventory.DAL
                 // plus discounted quantity. Example: cost 75 with 10 sold and 2 free gives 900.
                 strQuery = "SELECT TransSalesDetails.ItemNumber, MstrItems.ItemName, SUM(TransSalesDetails.ItemQuantity) AS SumOfItemQuantity, SUM(TransSalesDetails.DiscQuantity) AS SumOfDiscQuantity, SUM(TransSalesDetails.ItemQuantity + TransSalesDetails.DiscQuantity) AS SumOfTotalQuantity, SUM(TransSalesDetails.ItemTotalAmount) AS SumOfItemTotalAmount, TransSalesDetails.ItemCostAmount, TransSalesDetails.ItemCostAmount * SUM(TransSalesDetails.ItemQuantity + TransSalesDetails.DiscQuantity) AS SumOfTotalCostAmount, 0.0 AS TotalProfitAmount, 0.0 AS UnitProfitAmount ";
                 strQuery = strQuery + "FROM TransSalesHead INNER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber ";
-                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-                if (((BOReportDate)boRptBasic).ReportTypeNumber != 0)
+                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+                if (boRptBasic.ReportTypeNumber != 0)
                 {
                     // ReportTypeNumber is a salesman ledger number here, and zero means all
                     // salesmen.
-                    strQuery = strQuery + "AND (TransSalesHead.LedgerNumberSalesman = " + ((BOReportDate)boRptBasic).ReportTypeNumber + ")";
+                    strQuery = strQuery + "AND (TransSalesHead.LedgerNumberSalesman = " + boRptBasic.ReportTypeNumber + ")";
                 }
                 strQuery = strQuery + "GROUP BY TransSalesDetails.ItemNumber, TransSalesDetails.ItemCostAmount, MstrItems.ItemName ";
-                if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+                if (boRptBasic.ReportKeyNumber != 0)
                 {
                     // The item filter is applied in HAVING, after grouping. This works because
                     // ItemNumber is one of the grouping columns.
-                    strQuery = strQuery + "HAVING (TransSalesDetails.ItemNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ") ";
+                    strQuery = strQuery + "HAVING (TransSalesDetails.ItemNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 }
                 strQuery = strQuery + "ORDER BY MstrItems.ItemName";
                 dtbResult = BLDataAccess.ExecuteDataQuery(strQuery);
@@ -206,7 +205,7 @@ namespace Inventory.DAL
                 strQuery = strQuery + "FROM (";
                 strQuery = strQuery + "SELECT TransSalesHead.TransHeadNumber, TransSalesHead.AccountType, TransSalesHead.TransactionAmount, TransSalesHead.TransactionNumber, TransSalesHead.TransactionDate, TransSalesHead.CustomerName, TransSalesHead.TransactionAmount AS InvoiceAmount, TransSalesHead.CommissionAmount AS SalesCommission, TransSalesHead.IncentiveAmount AS SalesIncentive ";
                 strQuery = strQuery + "FROM TransSalesHead ";
-                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // Invoices that have rows in TransCardPayment for type 102 are left out of this
                 // branch. The branch below supplies their amounts instead, one row per card
                 // payment, so an invoice is never counted from both sides.
@@ -217,7 +216,7 @@ namespace Inventory.DAL
                 // the card master, not from the invoice.
                 strQuery = strQuery + "SELECT TransSalesHead.TransHeadNumber, MstrCreditCards.AccountType, TransCardPayment.TransactionAmount, TransSalesHead.TransactionNumber, TransSalesHead.TransactionDate, TransSalesHead.CustomerName, TransSalesHead.TransactionAmount AS InvoiceAmount, 0 AS SalesCommission, 0 AS SalesIncentive ";
                 strQuery = strQuery + "FROM TransCardPayment INNER JOIN MstrCreditCards ON TransCardPayment.CreditCardNumber = MstrCreditCards.CreditCardNumber INNER JOIN TransSalesHead ON TransCardPayment.TransHeadNumber = TransSalesHead.TransHeadNumber ";
-                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") AND (TransCardPayment.TransTypeNumber = " + 102 + ") ";
+                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") AND (TransCardPayment.TransTypeNumber = " + 102 + ") ";
                 strQuery = strQuery + ") AS SourceTable ";
                 // Each AccountType value 1 to 4 becomes its own amount column, and the outer
                 // SELECT turns a missing pivot cell into 0. Every non-aggregated column in
@@ -253,15 +252,15 @@ namespace Inventory.DAL
                 // first, and that pair is then outer-joined to the sales head. An invoice with no
                 // type-102 payment keeps its item rows, with NULL card fields.
                 strQuery = strQuery + ") AS CardPayment ON MstrCreditCards.CreditCardNumber = CardPayment.CreditCardNumber ON TransSalesHead.TransHeadNumber = CardPayment.TransHeadNumber ";
-                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-                if (((BOReportDate)boRptBasic).ReportTypeNumber != 0)
+                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+                if (boRptBasic.ReportTypeNumber != 0)
                 {
                     // ReportTypeNumber here is a credit card number. Because it filters on a
                     // column from an outer join, invoices without a matching card payment are
                     // dropped whenever this filter is set.
-                    strQuery = strQuery + "AND (CardPayment.CreditCardNumber = " + ((BOReportDate)boRptBasic).ReportTypeNumber + ")";
+                    strQuery = strQuery + "AND (CardPayment.CreditCardNumber = " + boRptBasic.ReportTypeNumber + ")";
                 }
-                if (((BOReportDate)boRptBasic).ReportKeyNumber == 1)
+                if (boRptBasic.ReportKeyNumber == 1)
                 {
                     // AccountType 5 is the value labelled Finance in ShowReportFinanceItemWise.
                     strQuery = strQuery + "AND (TransSalesHead.AccountType = " + 5 + ") ";
@@ -296,11 +295,11 @@ namespace Inventory.DAL
                 strQuery = strQuery + ") AS StoreItem LEFT OUTER JOIN MstrItems ON StoreItem.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrLedger ON StoreItem.LedgerNumber = MstrLedger.LedgerNumber ";
                 // The date filter applies to the combined rows, so issues and returns are both
                 // limited to the report period.
-                strQuery = strQuery + "WHERE (StoreItem.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+                strQuery = strQuery + "WHERE (StoreItem.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                if (boRptBasic.ReportKeyNumber != 0)
                 {
                     // ReportKeyNumber here is a store ledger number, and zero means all ledgers.
-                    strQuery = strQuery + "AND (StoreItem.LedgerNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ") ";
+                    strQuery = strQuery + "AND (StoreItem.LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 }
                 strQuery = strQuery + "GROUP BY StoreItem.LedgerNumber, MstrLedger.LedgerName, MstrLedger.LedgerCode, StoreItem.ItemNumber, MstrItems.ItemName, MstrItems.ItemCode ";
                 strQuery = strQuery + "ORDER BY MstrItems.ItemName";
@@ -335,17 +334,17 @@ namespace Inventory.DAL
                 // Moving any ON clause changes which table each join binds to.
                 strQuery = strQuery + "LEFT OUTER JOIN MstrLedger ON TransSalesHead.LedgerNumberSalesman = MstrLedger.LedgerNumber LEFT OUTER JOIN MstrItemGroups RIGHT OUTER JOIN MstrItems LEFT OUTER JOIN MstrBrandGroup ON MstrItems.BrandNumber = MstrBrandGroup.BrandNumber RIGHT OUTER JOIN TransSalesDetails ON MstrItems.ItemNumber = TransSalesDetails.ItemNumber ";
                 strQuery = strQuery + "LEFT OUTER JOIN MstrItemBatch LEFT OUTER JOIN MstrLedger AS MstrLedgerBatchSupplier ON MstrItemBatch.LedgerNumberSupplier = MstrLedgerBatchSupplier.LedgerNumber ON TransSalesDetails.BatchNumber = MstrItemBatch.BatchNumber ON MstrItemGroups.ItemGroupNumber = MstrItems.ItemGroupNumber ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber LEFT OUTER JOIN MstrSeries ON TransSalesHead.SeriesNumber = MstrSeries.SeriesNumber ";
-                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
-                if (((BOReportDate)boRptBasic).ReportTypeNumber != 0)
+                strQuery = strQuery + "WHERE (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ")";
+                if (boRptBasic.ReportTypeNumber != 0)
                 {
                     // ReportTypeNumber filters on the batch supplier and ReportKeyNumber filters
                     // on the salesman. Zero disables either filter. Filtering on the outer-joined
                     // batch drops lines that have no batch.
-                    strQuery = strQuery + "AND(MstrItemBatch.LedgerNumberSupplier = " + ((BOReportDate)boRptBasic).ReportTypeNumber + ")";
+                    strQuery = strQuery + "AND(MstrItemBatch.LedgerNumberSupplier = " + boRptBasic.ReportTypeNumber + ")";
                 }
-                if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+                if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    strQuery = strQuery + "AND(TransSalesHead.LedgerNumberSalesman = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+                    strQuery = strQuery + "AND(TransSalesHead.LedgerNumberSalesman = " + boRptBasic.ReportKeyNumber + ")";
                 }
                 strQuery = strQuery + "ORDER BY MstrSeries.SeriesName, TransSalesHead.TransactionNumber";
                 dtbResult = BLDataAccess.ExecuteDataQuery(strQuery);
@@ -373,13 +372,13 @@ namespace Inventory.DAL
                 strQuery = strQuery + "FROM TransCardPayment ";
                 // Each card-payment row for an invoice repeats every item line of that invoice.
                 strQuery = strQuery + "WHERE (TransTypeNumber = " + 102 + ")) AS CardPayment ON TransSalesHead.TransHeadNumber = CardPayment.TransHeadNumber ";
-                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                if (((BOReportDate)boRptBasic).ReportTypeNumber != 0)
+                strQuery = strQuery + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                if (boRptBasic.ReportTypeNumber != 0)
                 {
                     // ReportTypeNumber is a series number here, and zero means all series.
-                    strQuery = strQuery + "AND (TransSalesHead.SeriesNumber = " + ((BOReportDate)boRptBasic).ReportTypeNumber + ")";
+                    strQuery = strQuery + "AND (TransSalesHead.SeriesNumber = " + boRptBasic.ReportTypeNumber + ")";
                 }
-                if (((BOReportDate)boRptBasic).ReportKeyNumber == 1)
+                if (boRptBasic.ReportKeyNumber == 1)
                 {
                     // Key 1 limits the report to AccountType 5, which the CASE above labels
                     // Finance.

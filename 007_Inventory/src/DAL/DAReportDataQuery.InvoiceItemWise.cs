@@ -132,7 +132,7 @@ namespace Inventory.DAL
                     if ((masterSalesPrice != 0.0) && (costPrice != 0.0))
                     {
                         dblPriceMargin = masterSalesPrice - costPrice;
-                        dtReport.Rows[i]["CostPriceRate"] = Math.Round((double) ((dblPriceMargin / costPrice) * 100.0), 2);
+                        dtReport.Rows[i]["CostPriceRate"] = Math.Round((dblPriceMargin / costPrice) * 100.0, 2);
                     }
                 }
                 return dtReport;

@@ -81,7 +81,7 @@ namespace Inventory.DAL
             {
                 // On any failure the error is recorded and null is returned instead of a table, so
                 // callers must check for null.
-                objErr.SetError((sbyte)-1, "ShowBatchTransaction", ex.Message);
+                objErr.SetError(-1, "ShowBatchTransaction", ex.Message);
                 return null;
             }
         }
@@ -125,7 +125,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ShowReportInvoiceWise", ex.Message);
+                objErr.SetError(-1, "ShowReportInvoiceWise", ex.Message);
                 return null;
             }
         }
@@ -168,7 +168,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ShowReportLocationInvoiceTotal", ex.Message);
+                objErr.SetError(-1, "ShowReportLocationInvoiceTotal", ex.Message);
                 return null;
             }
         }
@@ -211,7 +211,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ShowReportLocationDateTotal", ex.Message);
+                objErr.SetError(-1, "ShowReportLocationDateTotal", ex.Message);
                 return null;
             }
         }
@@ -325,7 +325,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ShowTopTenTransaction", ex.Message);
+                objErr.SetError(-1, "ShowTopTenTransaction", ex.Message);
                 return null;
             }
         }
@@ -355,7 +355,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ShowInwardPriceComparison", ex.Message);
+                objErr.SetError(-1, "ShowInwardPriceComparison", ex.Message);
                 return null;
             }
         }
@@ -386,7 +386,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ShowPurchasePriceItem", ex.Message);
+                objErr.SetError(-1, "ShowPurchasePriceItem", ex.Message);
                 return null;
             }
         }

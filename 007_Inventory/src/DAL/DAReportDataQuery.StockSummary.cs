@@ -120,7 +120,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "StockValuationLastYear_LATEST", ex.Message);
+                objErr.SetError(-1, "StockValuationLastYear_LATEST", ex.Message);
                 return null;
             }
         }
@@ -184,7 +184,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ItemYearBalance", ex.Message);
+                objErr.SetError(-1, "ItemYearBalance", ex.Message);
                 return null;
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using BLDataAccess = DataAccess.BLL.BLDataAccess;
 using TransTools.BOL;
-using BOReportDate = TransTools.BOL.BOReportBasic;
 using BasicTools.BOL;
 using BOGlobal = BasicTools.BOL.BOGlobal;
 using BOGeneralOption = Inventory.BOL.BOGeneralOption;
@@ -257,20 +256,19 @@ namespace Inventory.DAL
                 // Purchase
                 strSQL = strSQL + "SELECT 'Purchase' AS TransactionType, MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName, SUM(TransPurchaseDetails.ItemTotalAmount) AS TotalAmount ";
                 strSQL = strSQL + "FROM TransPurchaseHead INNER JOIN TransPurchaseDetails ON TransPurchaseHead.TransHeadNumber = TransPurchaseDetails.TransHeadNumber INNER JOIN MstrItems ON TransPurchaseDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrItemGroups ON MstrItems.ItemGroupNumber = MstrItemGroups.ItemGroupNumber ";
-                // The date range comes from the BOReportDate view of boRptBasic.
-                strSQL = strSQL + "WHERE (TransPurchaseHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransPurchaseHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQL = strSQL + "GROUP BY MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName ";
                 strSQL = strSQL + "UNION ALL ";
                 // Sales Return
                 strSQL = strSQL + "SELECT 'SalesReturn' AS TransactionType, MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName, SUM(TransSalesReturnDetails.ItemTotalAmount) AS TotalAmount ";
                 strSQL = strSQL + "FROM TransSalesReturnHead INNER JOIN TransSalesReturnDetails ON TransSalesReturnHead.TransHeadNumber = TransSalesReturnDetails.TransHeadNumber INNER JOIN MstrItems ON TransSalesReturnDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrItemGroups ON MstrItems.ItemGroupNumber = MstrItemGroups.ItemGroupNumber ";
-                strSQL = strSQL + "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransSalesReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQL = strSQL + "GROUP BY MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName ";
                 strSQL = strSQL + "UNION ALL ";
                 // Stock Inward
                 strSQL = strSQL + "SELECT 'StockInward' AS TransactionType, MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName, SUM(TransStockInwardDetails.ItemTotalAmount) AS TotalAmount ";
                 strSQL = strSQL + "FROM TransStockInwardHead INNER JOIN TransStockInwardDetails ON TransStockInwardHead.TransHeadNumber = TransStockInwardDetails.TransHeadNumber INNER JOIN MstrItems ON TransStockInwardDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrItemGroups ON MstrItems.ItemGroupNumber = MstrItemGroups.ItemGroupNumber ";
-                strSQL = strSQL + "WHERE (TransStockInwardHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransStockInwardHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQL = strSQL + "GROUP BY MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName ";
                 strSQL = strSQL + ") AS Inward ";
                 strSQL = strSQL + "GROUP BY ItemGroupNumber, ItemGroupName ";
@@ -299,19 +297,19 @@ namespace Inventory.DAL
                 // Sales
                 strSQL = strSQL + "SELECT 'Sales' AS TransactionType, MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName, SUM(TransSalesDetails.ItemTotalAmount) AS TotalAmount ";
                 strSQL = strSQL + "FROM TransSalesHead INNER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrItemGroups ON MstrItems.ItemGroupNumber = MstrItemGroups.ItemGroupNumber ";
-                strSQL = strSQL + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQL = strSQL + "GROUP BY MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName ";
                 strSQL = strSQL + "UNION ALL ";
                 // Purchase Return
                 strSQL = strSQL + "SELECT 'PurchaseReturn' AS TransactionType, MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName, SUM(TransPurchReturnDetails.ItemTotalAmount) AS TotalAmount ";
                 strSQL = strSQL + "FROM TransPurchReturnHead INNER JOIN TransPurchReturnDetails ON TransPurchReturnHead.TransHeadNumber = TransPurchReturnDetails.TransHeadNumber INNER JOIN MstrItems ON TransPurchReturnDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrItemGroups ON MstrItems.ItemGroupNumber = MstrItemGroups.ItemGroupNumber ";
-                strSQL = strSQL + "WHERE (TransPurchReturnHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransPurchReturnHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQL = strSQL + "GROUP BY MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName ";
                 strSQL = strSQL + "UNION ALL ";
                 // Stock Outward
                 strSQL = strSQL + "SELECT 'StockOutward' AS TransactionType, MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName, SUM(TransStockOutwardDetails.ItemTotalAmount) AS TotalAmount ";
                 strSQL = strSQL + "FROM TransStockOutwardHead INNER JOIN TransStockOutwardDetails ON TransStockOutwardHead.TransHeadNumber = TransStockOutwardDetails.TransHeadNumber INNER JOIN MstrItems ON TransStockOutwardDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN MstrItemGroups ON MstrItems.ItemGroupNumber = MstrItemGroups.ItemGroupNumber ";
-                strSQL = strSQL + "WHERE (TransStockOutwardHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransStockOutwardHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 strSQL = strSQL + "GROUP BY MstrItemGroups.ItemGroupNumber, MstrItemGroups.ItemGroupName ";
                 strSQL = strSQL + ") AS Outward ";
                 strSQL = strSQL + "GROUP BY ItemGroupNumber, ItemGroupName ";
@@ -335,11 +333,11 @@ namespace Inventory.DAL
             {
                 // ReportKeyNumber 1 switches every bucket and the total from quantities to line
                 // amounts. The TotalQuantity alias stays the same either way.
-                if (((BOReportDate)boRptBasic).ReportKeyNumber == 1)
+                if (boRptBasic.ReportKeyNumber == 1)
                     strSQLFld = "ItemTotalAmount";
 
                 strSQL = "SELECT MstrItems.ItemName, MstrItems.ItemCode, ";
-                if (((BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Day_Wise)
+                if (boRptBasic.ReportTypeNumber == (int)BOL.eRptItmMovement.Day_Wise)
                 {
                     for (int intDay = 1; intDay <= 7; intDay++)
                     {
@@ -348,7 +346,7 @@ namespace Inventory.DAL
                         strSQL = strSQL + "SUM(CASE WHEN DATEPART (dw,TransSalesHead.TransactionDate) = " + intDay + " THEN " + strSQLFld + " ELSE 0 END) AS [Day" + intDay + "], ";
                     }
                 }
-                else if (((BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Date_Wise)
+                else if (boRptBasic.ReportTypeNumber == (int)BOL.eRptItmMovement.Date_Wise)
                 {
                     for (int intDate = 1; intDate <= 31; intDate++)
                     {
@@ -357,7 +355,7 @@ namespace Inventory.DAL
                         strSQL = strSQL + "SUM(CASE WHEN DAY(TransSalesHead.TransactionDate) = " + intDate + " THEN " + strSQLFld + " ELSE 0 END) AS [Date" + intDate + "], ";
                     }
                 }
-                else if (((BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Month_Wise)
+                else if (boRptBasic.ReportTypeNumber == (int)BOL.eRptItmMovement.Month_Wise)
                 {
                     for (int intMonth = 1; intMonth <= 12; intMonth++)
                     {
@@ -372,7 +370,7 @@ namespace Inventory.DAL
                 // The LEFT OUTER JOIN keeps sales lines whose item no longer exists in MstrItems.
                 // They group together under a null ItemName and ItemCode.
                 strSQL = strSQL + "FROM ((TransSalesHead INNER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber) LEFT OUTER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber) ";
-                strSQL = strSQL + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // Unlike the stock queries, this filter ignores StockConsolidated. Any non-zero
                 // location limits the sales rows.
                 if (BOGlobal.LocationNumber != 0)
@@ -399,7 +397,7 @@ namespace Inventory.DAL
                 // Here the amount column is chosen by the report type being Month, while
                 // ShowItemMovement chooses it by ReportKeyNumber. Callers must set the matching
                 // field for each method.
-                if (((BOReportDate)boRptBasic).ReportTypeNumber == (int)BOL.eRptItmMovement.Date_Wise)
+                if (boRptBasic.ReportTypeNumber == (int)BOL.eRptItmMovement.Date_Wise)
                     strSQLFld = "ItemTotalAmount";
 
                 // The same report is built two ways because the target engine decides the SQL
@@ -433,7 +431,7 @@ namespace Inventory.DAL
                 }
                 strSQL = strSQL + "MstrItems.ItemCode ";
                 strSQL = strSQL + "FROM ((TransSalesHead INNER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber) LEFT OUTER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber) ";
-                strSQL = strSQL + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strSQL = strSQL + "WHERE (TransSalesHead.TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 if (BOGlobal.LocationNumber != 0)
                     strSQL = strSQL + "AND (TransSalesHead.LocationNumber = " + BOGlobal.LocationNumber + ") ";
 
