@@ -349,7 +349,7 @@ namespace Inventory.DAL
                 // null is returned.
                 if (objBOFiscalYear.YearNumber == 0)
                 {
-                    this.objErr.SetError((sbyte)1, "Stock Opening", "Financial year (" + bytYearNumber + ") NOT found");
+                    this.objErr.SetError(1, "Stock Opening", "Financial year (" + bytYearNumber + ") NOT found");
                     return null;
                 }
 

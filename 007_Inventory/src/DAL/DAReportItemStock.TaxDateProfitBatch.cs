@@ -5,7 +5,6 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using TransTools.BOL;
-using BOReportDate = TransTools.BOL.BOReportBasic;
 using Inventory.BLL;
 using UserControls.BLL;
 using MasterTools.BOL;
@@ -40,12 +39,12 @@ namespace Inventory.DAL
             try
             {
                 //Basic Quantity and Amount
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
+                AssignReportTables(boRptBasic.ReportTypeNumber,
                     ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
 
                 // When service only is chosen, the amount (service) table replaces the quantity table.
                 // From here on strFieldQuantity is used as a table name in every clause.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
 
 
@@ -75,17 +74,17 @@ namespace Inventory.DAL
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //With GST Number
+                if (boRptBasic.GroupTypeNumber == 1) //With GST Number
                     strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
                         + ".GSTNumber)) <> '') ";
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == 2) //Without GST Number
+                else if (boRptBasic.GroupTypeNumber == 2) //Without GST Number
                     strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
                         + ".GSTNumber)) = '') ";
                 //Filter key
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == 1) //Local
+                if (boRptBasic.GroupKeyNumber == 1) //Local
                     strWhere += "AND (" + strTableSales + ".StateNumber = "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == 2) //InterState
+                else if (boRptBasic.GroupKeyNumber == 2) //InterState
                     strWhere += "AND (" + strTableSales + ".StateNumber <> "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
 
@@ -98,9 +97,9 @@ namespace Inventory.DAL
                 // TransactionDate is a GROUP BY column; if it is dropped from the grouping, this
                 // clause must move to WHERE.
                 strHaving = "HAVING (" + strTableSales + ".TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ")";
 
                 strOrder = "ORDER BY MstrSeries.SeriesName, "
@@ -153,10 +152,10 @@ namespace Inventory.DAL
             try
             {
                 //Basic Quantity and Amount
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
+                AssignReportTables(boRptBasic.ReportTypeNumber,
                     ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
 
                 //Query
@@ -214,18 +213,18 @@ namespace Inventory.DAL
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //With GST Number
+                if (boRptBasic.GroupTypeNumber == 1) //With GST Number
                     strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
                         + ".GSTNumber)) <> '') ";
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == 2) //Without GST Number
+                else if (boRptBasic.GroupTypeNumber == 2) //Without GST Number
                     strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
                         + ".GSTNumber)) = '') ";
 
                 //Filter key
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == 1) //Local
+                if (boRptBasic.GroupKeyNumber == 1) //Local
                     strWhere += "AND (" + strTableSales + ".StateNumber = "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == 2) //InterState
+                else if (boRptBasic.GroupKeyNumber == 2) //InterState
                     strWhere += "AND (" + strTableSales + ".StateNumber <> "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
 
@@ -237,9 +236,9 @@ namespace Inventory.DAL
 
                     strHaving = "HAVING (" + strTableSales
                         + ".TransactionDate BETWEEN "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                         + chrDate + " AND "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                         + chrDate + ")";
 
                     strOrder = "ORDER BY MstrSeries.SeriesName, "
@@ -256,9 +255,9 @@ namespace Inventory.DAL
                     // TransactionDate is an outer group column, so it can be filtered in HAVING
                     // against the derived table.
                     strHaving = "HAVING (TransactionDate BETWEEN "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                         + chrDate + " AND "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                         + chrDate + ")";
 
                     strOrder = "ORDER BY SeriesName, "
@@ -281,9 +280,9 @@ namespace Inventory.DAL
 
                 strQueryTax = strQueryTax + "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") AND (" + strTableSales + ".TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ")";
 
                 // Rates come in ascending order, so the per-rate columns appear from lowest to
@@ -487,10 +486,10 @@ namespace Inventory.DAL
             try
             {
                 //Basic Quantity and Amount
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
+                AssignReportTables(boRptBasic.ReportTypeNumber,
                     ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                     strFieldQuantity = strFieldAmount;
 
 
@@ -509,9 +508,9 @@ namespace Inventory.DAL
                 // The date test is on the sales table, so only rows with a matching sale remain
                 // after the outer join to MstrSeries.
                 strWhere = "WHERE (MstrItems.HSNNumber = 0) AND (" + strTableSales + ".TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ") ";
 
                 strOrder = "ORDER BY " + strTableSales + ".TransactionDate, " + strTableSales + ".TransactionNumber";
@@ -552,12 +551,12 @@ namespace Inventory.DAL
                 strTables = "FROM (TransSalesHead INNER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber) ";
 
                 strWhere = "WHERE (TransSalesHead.TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ") ";
 
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //Item Wise
+                if (boRptBasic.GroupTypeNumber == 1) //Item Wise
                 {
                     // Line-level rows with no aggregation, ordered by transaction and then item
                     // name.
@@ -578,7 +577,7 @@ namespace Inventory.DAL
                         + "SUM(TransSalesDetails.ItemQuantity * TransSalesDetails.ItemUnitPrice "
                         + "- TransSalesDetails.ItemQuantity * TransSalesDetails.ItemCostAmount) AS ItemProfitAmount ";
 
-                    if (((BOReportSource)boRptBasic).GroupTypeNumber == 2) //Bill Wise
+                    if (boRptBasic.GroupTypeNumber == 2) //Bill Wise
                     {
                         // The date is a group column here, so the range moves into HAVING. Without
                         // clearing strWhere the filter would simply apply twice.
@@ -588,13 +587,13 @@ namespace Inventory.DAL
                         strOrder = "ORDER BY TransSalesHead.TransactionDate, TransSalesHead.TransactionNumber ";
 
                         strHaving = "HAVING (TransSalesHead.TransactionDate BETWEEN "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                             + chrDate + " AND "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                             + chrDate + ") ";
 
                     }
-                    else if (((BOReportSource)boRptBasic).GroupTypeNumber == 4) //Item Wise
+                    else if (boRptBasic.GroupTypeNumber == 4) //Item Wise
                     {
                         strSelect += ", MstrItems.ItemName ";
                         strTables = strTables + "INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber ";
@@ -602,7 +601,7 @@ namespace Inventory.DAL
                         strGroup = "GROUP BY MstrItems.ItemName ";
                         strOrder = "ORDER BY MstrItems.ItemName";
                     }
-                    else if (((BOReportSource)boRptBasic).GroupTypeNumber == 3) //Customer Wise
+                    else if (boRptBasic.GroupTypeNumber == 3) //Customer Wise
                     {
                         // Customer and item groupings do not group on date, so these keep the
                         // WHERE date filter; HAVING could not reference the date here.
@@ -611,7 +610,7 @@ namespace Inventory.DAL
                         strGroup = "GROUP BY TransSalesHead.CustomerName ";
                         strOrder = "ORDER BY TransSalesHead.CustomerName";
                     }
-                    else if (((BOReportSource)boRptBasic).GroupTypeNumber == 5) //Date Wise
+                    else if (boRptBasic.GroupTypeNumber == 5) //Date Wise
                     {
                         // As with bill-wise, the date is grouped, so the range is applied in
                         // HAVING.
@@ -622,9 +621,9 @@ namespace Inventory.DAL
                         strOrder = "ORDER BY TransSalesHead.TransactionDate";
 
                         strHaving = "HAVING (TransSalesHead.TransactionDate BETWEEN "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                             + chrDate + " AND "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                             + chrDate + ") ";
 
 
@@ -670,7 +669,7 @@ namespace Inventory.DAL
                 // The range starts at the global opening-stock date, not the report start date.
                 // This makes CurrentStock a running balance up to the stop date.
                 strQuery += "WHERE (TransItemStock.TransactionDate BETWEEN " + chrDate + BasicTools.BOL.BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") 
-                        + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                        + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                
                 strQuery += "GROUP BY TransItemStock.ItemNumber, MstrItems.ItemName, TransItemStock.BatchNumber, "
                     + "MstrItemBatch.BatchCode, MstrItemBatch.ExpiryDateInfo ";

@@ -38,7 +38,7 @@ namespace Inventory.DAL
                                    ref strItemDescDetailTable);
                 // Service-only reports read the item-description detail table in place of the
                 // normal detail table. All later SQL uses this substituted name.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -116,23 +116,23 @@ namespace Inventory.DAL
                 // A transaction counts as GST-registered when its trimmed GSTNumber is not empty.
                 // B2C_Non_GSTIN keeps only blank GSTNumbers. Any other group type applies no
                 // registration filter.
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
+                if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> N'') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
+                else if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = N'') ";
                 }
                 // Intra-state means the transaction's state equals the configured home
                 // StateNumber, and inter-state means it differs. Any other key leaves state
                 // unfiltered.
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
+                if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
+                else if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
@@ -397,7 +397,7 @@ namespace Inventory.DAL
 
                 
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -419,22 +419,22 @@ namespace Inventory.DAL
 
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
+                if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     // Unlike the invoice-wise report, this compares with a non-Unicode '' literal.
                     // The result is the same for a blank-after-trim test.
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> '') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
+                else if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = '') ";
                 }
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
+                if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
+                else if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
@@ -490,7 +490,7 @@ namespace Inventory.DAL
 
                 
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -513,7 +513,7 @@ namespace Inventory.DAL
                 // Service-only rows are service lines, so their code is taken through
                 // MstrService. Otherwise it is taken through MstrItems. Both paths end at
                 // MstrHSNCode.HSNNumber.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strSQLConsolidation = strSQLConsolidation + "LEFT OUTER JOIN MstrService ON " + strTransDetailTable + ".ServiceNumber = MstrService.ServiceNumber LEFT OUTER JOIN MstrHSNCode ON MstrService.HSNNumber = MstrHSNCode.HSNNumber ";
                 }
@@ -526,20 +526,20 @@ namespace Inventory.DAL
 
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
+                if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> '') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
+                else if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = '') ";
                 }
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
+                if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
+                else if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
@@ -593,7 +593,7 @@ namespace Inventory.DAL
 
                 
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
                 {
                     strTransDetailTable = strItemDescDetailTable;
                 }
@@ -619,20 +619,20 @@ namespace Inventory.DAL
 
                 //Set Filter
                 strFilterSQLString = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
+                if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) <> '') ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
+                else if (boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2C_Non_GSTIN)
                 {
                     strFilterSQLString += "AND (LTRIM(RTRIM(" + strTransactionTable + ".GSTNumber)) = '') ";
                 }
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
+                if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber = " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 }
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
+                else if (boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
                 {
                     strFilterSQLString += "AND (" + strTransactionTable + ".StateNumber <> " +
                                           BasicTools.BOL.BOGlobal.StateNumber + ") ";

@@ -10,7 +10,6 @@ using BasicTools.BOL;
 using DataAccess.BLL;
 
 using TransTools.BOL;
-using BOReportDate = TransTools.BOL.BOReportBasic;
 
 
 
@@ -70,7 +69,7 @@ namespace Inventory.DAL
 
 					+ chrDate + BasicTools.BOL.BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + chrDate + " AND "
 
-					+ chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+					+ chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
 				strSql2 += "GROUP BY ItemNumber) AS ItemStock ON MstrItems.ItemNumber = ItemStock.ItemNumber) ";
 
@@ -78,20 +77,20 @@ namespace Inventory.DAL
 
 				//Item Group
 
-				if (((BOReportDate)boRptBasic).ReportTypeNumber == 1)
+				if (boRptBasic.ReportTypeNumber == 1)
 
 				{
 
 					// A non-zero key narrows the report to one group. No group-name join is needed
 					// then, so the paren is closed bare and the item-level columns are added by
 					// the key block further down.
-					if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+					if (boRptBasic.ReportKeyNumber != 0)
 
 					{
 
 						strSql2 += ")";
 
-						strSql3 = "WHERE (MstrItems.ItemGroupNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+						strSql3 = "WHERE (MstrItems.ItemGroupNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 					}
 
@@ -113,17 +112,17 @@ namespace Inventory.DAL
 
 				//Item Category
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 2)
+				else if (boRptBasic.ReportTypeNumber == 2)
 
 				{
 
-					if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+					if (boRptBasic.ReportKeyNumber != 0)
 
 					{
 
 						strSql2 += ")";
 
-						strSql3 = "WHERE (MstrItems.CategoryNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+						strSql3 = "WHERE (MstrItems.CategoryNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 					}
 
@@ -145,17 +144,17 @@ namespace Inventory.DAL
 
 				//Item HSN Code
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 4)
+				else if (boRptBasic.ReportTypeNumber == 4)
 
 				{
 
-					if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+					if (boRptBasic.ReportKeyNumber != 0)
 
 					{
 
 						strSql2 += ")";
 
-						strSql3 = "WHERE (MstrItems.HSNNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+						strSql3 = "WHERE (MstrItems.HSNNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 					}
 
@@ -177,7 +176,7 @@ namespace Inventory.DAL
 
 				//Item Manufacture
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 8)
+				else if (boRptBasic.ReportTypeNumber == 8)
 
 				{
 
@@ -186,11 +185,11 @@ namespace Inventory.DAL
 					// join in the else branch carries no ")".
 					strSql2 += "LEFT OUTER JOIN MstrItemDetails ON MstrItems.ItemNumber = MstrItemDetails.ItemNumber) ";
 
-					if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+					if (boRptBasic.ReportKeyNumber != 0)
 
 					{
 
-						strSql3 = "WHERE (MstrItemDetails.ManufactureNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+						strSql3 = "WHERE (MstrItemDetails.ManufactureNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 					}
 
@@ -212,17 +211,17 @@ namespace Inventory.DAL
 
 				//Item Supplier
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 10)
+				else if (boRptBasic.ReportTypeNumber == 10)
 
 				{
 
 					strSql2 += "LEFT OUTER JOIN MstrItemDetails ON MstrItems.ItemNumber = MstrItemDetails.ItemNumber) ";
 
-					if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+					if (boRptBasic.ReportKeyNumber != 0)
 
 					{
 
-						strSql3 = "WHERE (MstrItemDetails.LedgerNumberSupplier = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+						strSql3 = "WHERE (MstrItemDetails.LedgerNumberSupplier = " + boRptBasic.ReportKeyNumber + ")";
 
 					}
 
@@ -248,7 +247,7 @@ namespace Inventory.DAL
 
 					// Report types not matched above (3, 5, 6, 7, 9 and others) fall through to a
 					// plain per-item listing with the basic unit name.
-					if (((BOReportDate)boRptBasic).ReportKeyNumber == 0)
+					if (boRptBasic.ReportKeyNumber == 0)
 
 					{
 
@@ -268,7 +267,7 @@ namespace Inventory.DAL
 
 				//Item Specific
 
-				if (((BOReportDate)boRptBasic).ReportKeyNumber != 0)
+				if (boRptBasic.ReportKeyNumber != 0)
 
 				{
 
@@ -339,13 +338,13 @@ namespace Inventory.DAL
 
 				//If required start from starting date of transaction
 
-				TimeSpan objSpan = ((BOReportDate)boRptBasic).ReportStartDate - BOGlobal.OpeningStock;
+				TimeSpan objSpan = boRptBasic.ReportStartDate - BOGlobal.OpeningStock;
 
 				if (objSpan.Days < 0)
 
 				{
 
-					((BOReportDate)boRptBasic).ReportStartDate = BOGlobal.OpeningStock;
+					boRptBasic.ReportStartDate = BOGlobal.OpeningStock;
 
 				}
 
@@ -367,9 +366,9 @@ namespace Inventory.DAL
 
 						+ "AND (TransactionDate < "
 
-						+ chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+						+ chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-					strSql += "AND (ItemNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+					strSql += "AND (ItemNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 					dblOpeningStockQty = BLDataAccess.ExecuteScalarQuery(strSql);
 
@@ -387,9 +386,9 @@ namespace Inventory.DAL
 
 						+ "AND (TransactionDate < "
 
-						+ chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+						+ chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-					strSql += "AND (ItemNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+					strSql += "AND (ItemNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 					dblOpeningStockValue = BLDataAccess.ExecuteScalarQuery(strSql);
 
@@ -498,11 +497,11 @@ namespace Inventory.DAL
 
 				strSql += "WHERE (TransactionDate BETWEEN ";
 
-				strSql += chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
+				strSql += chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
 
-					+ chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+					+ chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
-				strSql += "AND (ItemNumber = " + ((BOReportDate)boRptBasic).ReportKeyNumber + ")";
+				strSql += "AND (ItemNumber = " + boRptBasic.ReportKeyNumber + ")";
 
 				// The running balances below depend on this date-then-type order.
 				strSql += "ORDER BY TransactionDate, TransTypeNumber ";
@@ -711,7 +710,7 @@ namespace Inventory.DAL
 
 				//Read 
 
-				if (((BOReportDate)boRptBasic).ReportTypeNumber == 1)
+				if (boRptBasic.ReportTypeNumber == 1)
 
 				{
 
@@ -719,7 +718,7 @@ namespace Inventory.DAL
 
 				}
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 2)
+				else if (boRptBasic.ReportTypeNumber == 2)
 
 				{
 
@@ -727,7 +726,7 @@ namespace Inventory.DAL
 
 				}
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 3)
+				else if (boRptBasic.ReportTypeNumber == 3)
 
 				{
 
@@ -735,7 +734,7 @@ namespace Inventory.DAL
 
 				}
 
-				else if (((BOReportDate)boRptBasic).ReportTypeNumber == 4)
+				else if (boRptBasic.ReportTypeNumber == 4)
 
 				{
 
@@ -755,13 +754,13 @@ namespace Inventory.DAL
 
 				//Filter the Results
 
-				if (((BOReportSource)boRptBasic).FilterKeyNumber != 1)
+				if (boRptBasic.FilterKeyNumber != 1)
 
 				{
 
 					DataView dvInvoice = new DataView(dtbl);
 
-					if (((BOReportSource)boRptBasic).FilterKeyNumber == 2)
+					if (boRptBasic.FilterKeyNumber == 2)
 
 					{
 
@@ -769,7 +768,7 @@ namespace Inventory.DAL
 
 					}
 
-					else if (((BOReportSource)boRptBasic).FilterKeyNumber == 3)
+					else if (boRptBasic.FilterKeyNumber == 3)
 
 					{
 
