@@ -344,7 +344,7 @@ namespace Accounts.BLL
             {
                 // Errors are logged with code -1 and reported as false. Settings assigned before
                 // the exception stay on the object.
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return false;
             }
         }
@@ -508,7 +508,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 // The lookup returns null on error, so callers must handle null as well as an
                 // empty table.
                 return null;
@@ -650,7 +650,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -795,7 +795,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -836,7 +836,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -911,7 +911,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -950,7 +950,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -982,7 +982,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1015,7 +1015,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1043,7 +1043,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1075,7 +1075,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1129,7 +1129,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1160,7 +1160,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1193,7 +1193,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1225,7 +1225,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1307,7 +1307,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1341,7 +1341,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1376,7 +1376,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1408,7 +1408,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1440,7 +1440,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1473,7 +1473,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1511,7 +1511,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1549,7 +1549,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1582,7 +1582,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1617,7 +1617,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1651,7 +1651,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1683,7 +1683,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1716,7 +1716,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1783,7 +1783,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1835,7 +1835,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }            
         }
@@ -1903,7 +1903,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1955,7 +1955,7 @@ namespace Accounts.BLL
             }
             catch (System.Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }
@@ -1980,7 +1980,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 // On failure the method returns 0 after logging, so a failed lookup cannot be told
                 // apart from a zero balance by the return value alone.
                 return 0;
@@ -2012,7 +2012,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return 0;
             }
         }
@@ -2054,7 +2054,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 // On error the text is empty and any value already written to dblClosingBalance
                 // stays as it was.
                 return "";
@@ -2081,7 +2081,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "LedgerYearBalance", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "LedgerYearBalance", ex.Message);
                 return null;
             }
         }
@@ -2106,7 +2106,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "EntireLedgerBalance", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "EntireLedgerBalance", ex.Message);
                 return null;
             }
         }
@@ -2130,7 +2130,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return 0;
             }
         }
@@ -2153,7 +2153,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return 0;
             }
         }
@@ -2182,7 +2182,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return 0;
             }
         }
@@ -2211,7 +2211,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return 0;
             }
         }
@@ -2315,7 +2315,7 @@ namespace Accounts.BLL
             }
             catch (Exception ex)
             {
-                BLReportGeneral.objErr.SetError((sbyte)(-1), "BLReportAccounts", ex.Message);
+                BLReportGeneral.objErr.SetError(-1, "BLReportAccounts", ex.Message);
                 return null;
             }
         }

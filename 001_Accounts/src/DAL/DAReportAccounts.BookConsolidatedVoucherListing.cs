@@ -269,10 +269,8 @@ namespace Accounts.DAL
             {
                 lngTransBookKey = boRptBasic.ReportKeyNumber;
                 intTransTypeNumber = boRptBasic.ReportTypeNumber;
-                // The casts throw if the argument is not a BOReportSource. That exception is
-                // caught below and the method returns null.
-                lngTransHeadKey = ((BOReportSource)boRptBasic).GroupTypeNumber;
-                long lngProjectKey = ((BOReportSource)(boRptBasic)).GroupKeyNumber;
+                lngTransHeadKey = boRptBasic.GroupTypeNumber;
+                long lngProjectKey = boRptBasic.GroupKeyNumber;
 
                 strSQL = "SELECT AccTransaction.TransHeadNumber, AccTransaction.TransactionDate, AccTransaction.TransTypeNumber, AccTransaction.LedgerNumberBook, MstrLedgerBook.LedgerName AS LedgerNameBook, AccTransaction.LedgerNumberHead, MstrLedgerHead.LedgerName AS LedgerNameHead, AccTransaction.TransactionAmount, AccTransaction.TransactionRemarks ";
                 // The head ledger uses an inner join, so a transaction whose LedgerNumberHead has
