@@ -39,7 +39,7 @@ namespace Inventory.BLL
                 // The row count is the total cell count divided by the 7 cells per row, so every
                 // row must keep exactly 7 entries or the count and columns shift. Here 15 rows of
                 // 7 give 105 cells and 15 columns.
-                objColSett.grdColsReport = BLReportGeneral.CreateReportColumns(strItemSplitCols, (int)strItemSplitCols.Length / 7);
+                objColSett.grdColsReport = BLReportGeneral.CreateReportColumns(strItemSplitCols, strItemSplitCols.Length / 7);
 
                 // Index 4 is the BatchCode row, so inserting or reordering rows above it would
                 // hide the wrong column. The batch column is hidden when multiple batches are off
@@ -105,7 +105,7 @@ namespace Inventory.BLL
 
                 // 23 rows of 8 cells give 184 cells and 23 columns. A row with a different length
                 // would break this count.
-                objColSett.grdColsReport = BLReportGeneral.CreateReportColumns(strItemSplitCols, (int)strItemSplitCols.Length / 8);
+                objColSett.grdColsReport = BLReportGeneral.CreateReportColumns(strItemSplitCols, strItemSplitCols.Length / 8);
 
                 // Index 4 is CustomerName, which labels the total row.
                 objColSett.TotalCaption = 4;
@@ -149,7 +149,7 @@ namespace Inventory.BLL
                 };
 
                 // 18 rows of 8 cells give 144 cells and 18 columns.
-                objColSett.grdColsReport= BLReportGeneral.CreateReportColumns(strItemSplitCols, (int)strItemSplitCols.Length / 8);
+                objColSett.grdColsReport= BLReportGeneral.CreateReportColumns(strItemSplitCols, strItemSplitCols.Length / 8);
 
                 // Index 4 is Customer, which labels the total row.
                 objColSett.TotalCaption = 4;
@@ -186,7 +186,7 @@ namespace Inventory.BLL
                 };
                 
                 // 15 rows of 7 cells give 105 cells and 15 columns.
-                DGVColumn[] grdColsSumm = BLReportGeneral.CreateReportColumns(strItemSplitCols, (int)strItemSplitCols.Length / 7);
+                DGVColumn[] grdColsSumm = BLReportGeneral.CreateReportColumns(strItemSplitCols, strItemSplitCols.Length / 7);
                 // The serial number and series columns are aligned left after creation, which
                 // overrides whatever alignment the shared builder gave them.
                 grdColsSumm[0].Align = DataGridViewContentAlignment.MiddleLeft;
@@ -243,7 +243,7 @@ namespace Inventory.BLL
                     ,{"SumOfItemTotalAmount","16","TotalAmount","100","1","1","1"}
                 };
                 // 17 rows of 7 cells give 119 cells and 17 columns.
-                objColSett.grdColsReport = BLReportGeneral.CreateReportColumns(strLocWiseSummCols, (int)strLocWiseSummCols.Length / 7);                
+                objColSett.grdColsReport = BLReportGeneral.CreateReportColumns(strLocWiseSummCols, strLocWiseSummCols.Length / 7);                
                 // Index 1 is Location, which labels the total row.
                 objColSett.TotalCaption = 1;
                 return objColSett;
