@@ -96,16 +96,17 @@ namespace Inventory.DAL
         public DataTable ShowLiabilityDifference(BOReportBasic boRptBasic)
         {
             string strSQLCommand = "";
-            string strCommand = "";
-            string strCommand2 = "";
-            string strCommand3 = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             DataTable dtbl = new DataTable();
 
             try
             {
-                // Fills strCommand with the head table and strCommand2 with the detail table that
-                // match the report type. Every table name used below comes from these two.
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strCommand, ref strCommand2, ref strCommand3);
+                // Fills strTransHeadTable with the head table and strTransDetailsTable with the
+                // detail table that match the report type. Every table name used below comes from
+                // these two.
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
                 if (boRptBasic.ReportKeyNumber == (byte)eRptDifferenceLiability.Date_Wise_Summary)
                 {
@@ -129,15 +130,15 @@ namespace Inventory.DAL
 
                     // Sales value is price times quantity before item discount. Discount is summed
                     // on its own, so ValueDifference does not include it.
-                    strSQLCommand += "INNER JOIN (SELECT " + strCommand + ".TransactionDate, SUM(" + strCommand2 + ".ItemSalesPrice * " + strCommand2 + ".ItemQuantity) AS ValueTransaction, SUM(" +
-                        strCommand2 + ".ItemDiscAmount) AS TotalItemDiscount ";
-                    strSQLCommand += "FROM " + strCommand + " INNER JOIN " + strCommand2 + " ON " + strCommand + ".TransHeadNumber = " + strCommand2 + ".TransHeadNumber ";
+                    strSQLCommand += "INNER JOIN (SELECT " + strTransHeadTable + ".TransactionDate, SUM(" + strTransDetailsTable + ".ItemSalesPrice * " + strTransDetailsTable + ".ItemQuantity) AS ValueTransaction, SUM(" +
+                        strTransDetailsTable + ".ItemDiscAmount) AS TotalItemDiscount ";
+                    strSQLCommand += "FROM " + strTransHeadTable + " INNER JOIN " + strTransDetailsTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransDetailsTable + ".TransHeadNumber ";
                     if (BOGlobal.LocationNumber != (int)BOLLocation.BaseLocation)
-                        strSQLCommand += "WHERE (" + strCommand + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
-                    strSQLCommand += "GROUP BY " + strCommand + ".TransactionDate ";
+                        strSQLCommand += "WHERE (" + strTransHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    strSQLCommand += "GROUP BY " + strTransHeadTable + ".TransactionDate ";
                     // The date range sits in HAVING because the rows are grouped by
                     // TransactionDate. It still limits output to dates inside the range.
-                    strSQLCommand += "HAVING (" + strCommand + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
+                    strSQLCommand += "HAVING (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
                                                                + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                     // The inner join drops any date that has rows on only one side, so such dates
                     // don't appear at all.
@@ -147,23 +148,23 @@ namespace Inventory.DAL
                 }
                 else
                 {
-                    strSQLCommand = "SELECT " + strCommand + ".TransHeadNumber, " + strCommand + ".TransactionNumber, " + strCommand + ".TransactionDate, " + strCommand2 + ".ItemNumber, MstrItems.ItemName, MstrItems.ItemCode, " +
-                        strCommand2 + ".ItemSalesPrice, TransItemStock.TransTypeNumber, TransItemStock.ItemSalesNetRate, " + strCommand2 + ".ItemDiscAmount, " +
-                        "(" + strCommand2 + ".ItemSalesPrice - TransItemStock.ItemSalesNetRate) AS PriceDifference ";
-                    strSQLCommand += "FROM " + strCommand + " INNER JOIN " + strCommand2 + " ON " + strCommand + ".TransHeadNumber = " + strCommand2 + ".TransHeadNumber ";
+                    strSQLCommand = "SELECT " + strTransHeadTable + ".TransHeadNumber, " + strTransHeadTable + ".TransactionNumber, " + strTransHeadTable + ".TransactionDate, " + strTransDetailsTable + ".ItemNumber, MstrItems.ItemName, MstrItems.ItemCode, " +
+                        strTransDetailsTable + ".ItemSalesPrice, TransItemStock.TransTypeNumber, TransItemStock.ItemSalesNetRate, " + strTransDetailsTable + ".ItemDiscAmount, " +
+                        "(" + strTransDetailsTable + ".ItemSalesPrice - TransItemStock.ItemSalesNetRate) AS PriceDifference ";
+                    strSQLCommand += "FROM " + strTransHeadTable + " INNER JOIN " + strTransDetailsTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransDetailsTable + ".TransHeadNumber ";
                     // Stock rows are matched on both head number and item number, so each sale
                     // line meets the stock rows for the same item on the same invoice.
-                    strSQLCommand += "INNER JOIN TransItemStock ON " + strCommand + ".TransHeadNumber = TransItemStock.TransHeadNumber AND " + strCommand2 + ".ItemNumber = TransItemStock.ItemNumber ";
-                    strSQLCommand += "INNER JOIN MstrItems ON " + strCommand2 + ".ItemNumber = MstrItems.ItemNumber ";
-                    strSQLCommand += "WHERE (" + strCommand + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
+                    strSQLCommand += "INNER JOIN TransItemStock ON " + strTransHeadTable + ".TransHeadNumber = TransItemStock.TransHeadNumber AND " + strTransDetailsTable + ".ItemNumber = TransItemStock.ItemNumber ";
+                    strSQLCommand += "INNER JOIN MstrItems ON " + strTransDetailsTable + ".ItemNumber = MstrItems.ItemNumber ";
+                    strSQLCommand += "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND "
                                                                + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") AND (TransItemStock.TransTypeNumber = " + boRptBasic.ReportTypeNumber + ") ";
                     if (BOGlobal.LocationNumber != (int)BOLLocation.BaseLocation)
-                        strSQLCommand += "AND (" + strCommand + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                        strSQLCommand += "AND (" + strTransHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
                     // Both prices are rounded to 2 decimals, and only a gap above 0.5 is reported.
                     // Example: 100.00 against 100.40 is skipped, while 100.00 against 100.60 is
                     // listed.
-                    strSQLCommand += "AND (ABS(ROUND(" + strCommand2 + ".ItemSalesPrice, 2) - ROUND(TransItemStock.ItemSalesNetRate, 2)) > 0.5) ";
-                    strSQLCommand += "ORDER BY " + strCommand + ".TransactionDate ";
+                    strSQLCommand += "AND (ABS(ROUND(" + strTransDetailsTable + ".ItemSalesPrice, 2) - ROUND(TransItemStock.ItemSalesNetRate, 2)) > 0.5) ";
+                    strSQLCommand += "ORDER BY " + strTransHeadTable + ".TransactionDate ";
                 }
 
 
@@ -335,14 +336,14 @@ namespace Inventory.DAL
         public DataTable ShowReport_Sample(BOReportBasic boRptBasic)
         {
             string strSQLCommand = "";
-            string strCommand = "";
-            string strCommand2 = "";
-            string strCommand3 = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             DataTable dtbl = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strCommand, ref strCommand2, ref strCommand3);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
                 strSQLCommand = "";
                 strSQLCommand = strSQLCommand ?? "";

@@ -18,24 +18,24 @@ namespace Inventory.DAL
         public System.Data.DataTable ShowBatchTransaction(TransTools.BOL.BOReportGeneral boRptBasic)
         {
             string strQuery = "";
-            string strEntitySQL = "";
-            string strDetailsSQL = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
             string strFilterSQL = "";
-            string strItemSQL = "";
+            string strTransServiceTable = "";
             DataTable dtReport = new DataTable();
 
             try
             {
                 // This must run first. Every later clause concatenates the table names it fills
                 // in, and if they were left empty the SQL would be malformed.
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strEntitySQL, ref strDetailsSQL, ref strItemSQL);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
-                strQuery = "SELECT " + strEntitySQL + ".TransHeadNumber, " + strEntitySQL + ".TransactionNumber, " + strDetailsSQL + ".TransSerialNumber, " + strEntitySQL + ".TransactionDate, " + strEntitySQL + ".LedgerNumber, MstrLedger.LedgerName, " + strEntitySQL + ".CustomerName, " + strEntitySQL + ".CustomerAddress, " + strDetailsSQL + ".ItemNumber, MstrItems.ItemName, MstrItems.ItemCode, MstrItemBatch.BatchCode, " + strDetailsSQL + ".ItemQuantity, " + strDetailsSQL + ".MaxRetailPrice, " + strDetailsSQL + ".ItemUnitPrice, " + strDetailsSQL + ".GrossAmount, " + strDetailsSQL + ".DiscQuantity, " + strDetailsSQL + ".ItemDiscAmount, " + strDetailsSQL + ".SalesTaxAmount, " + strDetailsSQL + ".ItemKFCAmount, " + strDetailsSQL + ".ItemTotalAmount, " + strDetailsSQL + ".ItemRemarks ";
+                strQuery = "SELECT " + strTransHeadTable + ".TransHeadNumber, " + strTransHeadTable + ".TransactionNumber, " + strTransDetailsTable + ".TransSerialNumber, " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".LedgerNumber, MstrLedger.LedgerName, " + strTransHeadTable + ".CustomerName, " + strTransHeadTable + ".CustomerAddress, " + strTransDetailsTable + ".ItemNumber, MstrItems.ItemName, MstrItems.ItemCode, MstrItemBatch.BatchCode, " + strTransDetailsTable + ".ItemQuantity, " + strTransDetailsTable + ".MaxRetailPrice, " + strTransDetailsTable + ".ItemUnitPrice, " + strTransDetailsTable + ".GrossAmount, " + strTransDetailsTable + ".DiscQuantity, " + strTransDetailsTable + ".ItemDiscAmount, " + strTransDetailsTable + ".SalesTaxAmount, " + strTransDetailsTable + ".ItemKFCAmount, " + strTransDetailsTable + ".ItemTotalAmount, " + strTransDetailsTable + ".ItemRemarks ";
                 // The head-to-detail join is INNER, so heads without lines never appear. The
                 // master tables are outer-joined, so a line whose ledger, item or batch is missing
                 // still shows, with NULL names.
-                strQuery += "FROM (((" + strEntitySQL + " INNER JOIN " + strDetailsSQL + " ON " + strEntitySQL + ".TransHeadNumber = " + strDetailsSQL + ".TransHeadNumber) LEFT OUTER JOIN MstrLedger ON " + strEntitySQL + ".LedgerNumber = MstrLedger.LedgerNumber) LEFT OUTER JOIN MstrItems ON " + strDetailsSQL + ".ItemNumber = MstrItems.ItemNumber) ";
-                strQuery += "LEFT OUTER JOIN MstrItemBatch ON " + strDetailsSQL + ".BatchNumber = MstrItemBatch.BatchNumber ";
+                strQuery += "FROM (((" + strTransHeadTable + " INNER JOIN " + strTransDetailsTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransDetailsTable + ".TransHeadNumber) LEFT OUTER JOIN MstrLedger ON " + strTransHeadTable + ".LedgerNumber = MstrLedger.LedgerNumber) LEFT OUTER JOIN MstrItems ON " + strTransDetailsTable + ".ItemNumber = MstrItems.ItemNumber) ";
+                strQuery += "LEFT OUTER JOIN MstrItemBatch ON " + strTransDetailsTable + ".BatchNumber = MstrItemBatch.BatchNumber ";
                 
                 // The item-details join is added only when a filter is active, because only the
                 // filter clauses can refer to MstrItemDetails.
@@ -47,18 +47,18 @@ namespace Inventory.DAL
                 // Both ends of BETWEEN are inclusive, and the dates are formatted as
                 // day/month-name/year between chrDate delimiters. A time part stored in
                 // TransactionDate would drop rows on the stop date.
-                strQuery += "WHERE (" + strEntitySQL + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strQuery += "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // A global location of 0 means no location restriction. Any other value limits the
                 // report to that location's transactions.
                 if (BasicTools.BOL.BOGlobal.LocationNumber != 0)
                 {
-                    strQuery += "AND (" + strEntitySQL + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                    strQuery += "AND (" + strTransHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
                 }
                 // A ReportKeyNumber of 0 means all batches. A nonzero value selects a single
                 // batch.
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    strQuery += "AND (" + strDetailsSQL + ".BatchNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    strQuery += "AND (" + strTransDetailsTable + ".BatchNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 }
                 
                 // This condition must match the one above. Filter clauses may use MstrItemDetails
@@ -68,12 +68,12 @@ namespace Inventory.DAL
                     // The invoice-level filters apply to the head table and the item-level filters
                     // to the details table. Each helper receives the table name that it must
                     // prefix.
-                    strFilterSQL = ReportFilterQueryInvoice(boRptBasic.boReportFilter, strEntitySQL);
-                    strFilterSQL += ReportFilterQueryItem(boRptBasic.boReportFilter, strDetailsSQL);
+                    strFilterSQL = ReportFilterQueryInvoice(boRptBasic.boReportFilter, strTransHeadTable);
+                    strFilterSQL += ReportFilterQueryItem(boRptBasic.boReportFilter, strTransDetailsTable);
                     strQuery += strFilterSQL;
                 }
                 
-                strQuery += "ORDER BY " + strEntitySQL + ".TransactionDate, " + strEntitySQL + ".TransactionNumber ";
+                strQuery += "ORDER BY " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".TransactionNumber ";
                 dtReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery);
                 return dtReport;
             }
@@ -93,33 +93,33 @@ namespace Inventory.DAL
         public System.Data.DataTable ShowReportLocationInvoice(TransTools.BOL.BOReportGeneral boRptBasic)
         {
             string strQuery = "";
-            string strEntitySQL = "";
-            string strDetailsSQL = "";
-            string strItemSQL = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             DataTable dtReport = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strEntitySQL, ref strDetailsSQL, ref strItemSQL);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
-                strQuery = "SELECT " + strEntitySQL + ".TransHeadNumber, MstrSeries.SeriesCode, " + strEntitySQL + ".TransactionNumber, " + strEntitySQL + ".TransactionDate, " + strEntitySQL + ".CustomerName, SUM(" + strDetailsSQL + ".ItemQuantity) AS SumOfQuantity, SUM(" + strDetailsSQL + ".GrossAmount) AS SumOfGrossAmount, SUM(" + strDetailsSQL + ".ItemDiscAmount) AS SumOfDiscAmount, SUM(" + strDetailsSQL + ".SpecialDiscAmount) AS SumOfSpecialDiscount, SUM(" + strDetailsSQL + ".ItemNetAmount) AS SumOfNetAmount, SUM(" + strDetailsSQL + ".SalesTaxAmount) AS SumOfTaxAmount, SUM(" + strDetailsSQL + ".ItemTotalAmount) AS SumOfTotalAmount, ";
+                strQuery = "SELECT " + strTransHeadTable + ".TransHeadNumber, MstrSeries.SeriesCode, " + strTransHeadTable + ".TransactionNumber, " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".CustomerName, SUM(" + strTransDetailsTable + ".ItemQuantity) AS SumOfQuantity, SUM(" + strTransDetailsTable + ".GrossAmount) AS SumOfGrossAmount, SUM(" + strTransDetailsTable + ".ItemDiscAmount) AS SumOfDiscAmount, SUM(" + strTransDetailsTable + ".SpecialDiscAmount) AS SumOfSpecialDiscount, SUM(" + strTransDetailsTable + ".ItemNetAmount) AS SumOfNetAmount, SUM(" + strTransDetailsTable + ".SalesTaxAmount) AS SumOfTaxAmount, SUM(" + strTransDetailsTable + ".ItemTotalAmount) AS SumOfTotalAmount, ";
                 // The head columns are repeated unchanged on every detail row of an invoice. For
                 // that reason they are grouped rather than summed, so each invoice shows them
                 // once.
-                strQuery += strEntitySQL + ".RoundOffAmount, " + strEntitySQL + ".TransactionAmount, " + strEntitySQL + ".TransactionRemarks ";
+                strQuery += strTransHeadTable + ".RoundOffAmount, " + strTransHeadTable + ".TransactionAmount, " + strTransHeadTable + ".TransactionRemarks ";
                 strQuery += "FROM TransSalesHead LEFT OUTER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber LEFT OUTER JOIN MstrSeries ON TransSalesHead.SeriesNumber = MstrSeries.SeriesNumber ";
                 // With no location key there is no WHERE clause, and the date range is applied
                 // only in HAVING.
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    strQuery += "WHERE (" + strEntitySQL + ".LocationNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    strQuery += "WHERE (" + strTransHeadTable + ".LocationNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 }
-                strQuery += "GROUP BY " + strEntitySQL + ".TransHeadNumber, MstrSeries.SeriesCode, " + strEntitySQL + ".TransactionNumber, " + strEntitySQL + ".TransactionDate, " + strEntitySQL + ".CustomerName, " + strEntitySQL + ".RoundOffAmount, " + strEntitySQL + ".TransactionAmount, " + strEntitySQL + ".TransactionRemarks ";
+                strQuery += "GROUP BY " + strTransHeadTable + ".TransHeadNumber, MstrSeries.SeriesCode, " + strTransHeadTable + ".TransactionNumber, " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".CustomerName, " + strTransHeadTable + ".RoundOffAmount, " + strTransHeadTable + ".TransactionAmount, " + strTransHeadTable + ".TransactionRemarks ";
                 // The date range is tested in HAVING rather than WHERE, so it runs after grouping.
                 // This is valid only because TransactionDate is one of the GROUP BY columns. If
                 // that column is dropped from the grouping, this clause stops compiling.
-                strQuery += "HAVING (" + strEntitySQL + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
-                strQuery += "ORDER BY " + strEntitySQL + ".TransactionDate, " + strEntitySQL + ".TransactionNumber ";
+                strQuery += "HAVING (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strQuery += "ORDER BY " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".TransactionNumber ";
                 dtReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery);
                 return dtReport;
             }
@@ -137,30 +137,30 @@ namespace Inventory.DAL
         public System.Data.DataTable ShowReportLocationInvoiceTotal(TransTools.BOL.BOReportBasic boRptBasic)
         {
             string strQuery = "";
-            string strEntitySQL = "";
-            string strDetailsSQL = "";
-            string strItemSQL = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             DataTable dtReport = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strEntitySQL, ref strDetailsSQL, ref strItemSQL);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
                 // COUNT(DISTINCT TransHeadNumber) gives the number of invoices. COUNT on the
                 // details column gives the number of item lines. For example, two invoices with 3
                 // and 4 lines give CountOfHeadNumber 2 and CountOfHeadNumberItem 7. A head with no
                 // detail rows still counts as an invoice but adds 0 lines, because COUNT skips the
                 // NULL from the outer join.
-                strQuery = "SELECT " + strEntitySQL + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, COUNT(DISTINCT " + strEntitySQL + ".TransHeadNumber) AS CountOfHeadNumber, COUNT(TransSalesDetails.TransHeadNumber) AS CountOfHeadNumberItem, MstrSeries.SeriesCode, MIN(" + strEntitySQL + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strEntitySQL + ".TransactionNumber) AS MaxOfTransNumber, SUM(TransSalesDetails.ItemQuantity) AS SumOfItemQuantity, SUM(TransSalesDetails.GrossAmount) AS SumOfGrossAmount, SUM(TransSalesDetails.ItemDiscAmount) AS SumOfItemDiscAmount, SUM(TransSalesDetails.SpecialDiscAmount) AS SumOfSpecialDiscAmount, SUM(TransSalesDetails.ItemNetAmount) AS SumOfItemNetAmount, SUM(TransSalesDetails.SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(TransSalesDetails.ItemCessAmount) AS SumOfItemCessAmount, SUM(TransSalesDetails.ItemTotalAmount) AS SumOfItemTotalAmount ";
-                strQuery += "FROM " + strEntitySQL + " LEFT OUTER JOIN MstrSeries ON " + strEntitySQL + ".SeriesNumber = MstrSeries.SeriesNumber LEFT OUTER JOIN TransSalesDetails ON " + strEntitySQL + ".TransHeadNumber = TransSalesDetails.TransHeadNumber LEFT OUTER JOIN ConfigComLocation ON " + strEntitySQL + ".LocationNumber = ConfigComLocation.LocationNumber ";
-                strQuery += "WHERE (" + strEntitySQL + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strQuery = "SELECT " + strTransHeadTable + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, COUNT(DISTINCT " + strTransHeadTable + ".TransHeadNumber) AS CountOfHeadNumber, COUNT(TransSalesDetails.TransHeadNumber) AS CountOfHeadNumberItem, MstrSeries.SeriesCode, MIN(" + strTransHeadTable + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strTransHeadTable + ".TransactionNumber) AS MaxOfTransNumber, SUM(TransSalesDetails.ItemQuantity) AS SumOfItemQuantity, SUM(TransSalesDetails.GrossAmount) AS SumOfGrossAmount, SUM(TransSalesDetails.ItemDiscAmount) AS SumOfItemDiscAmount, SUM(TransSalesDetails.SpecialDiscAmount) AS SumOfSpecialDiscAmount, SUM(TransSalesDetails.ItemNetAmount) AS SumOfItemNetAmount, SUM(TransSalesDetails.SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(TransSalesDetails.ItemCessAmount) AS SumOfItemCessAmount, SUM(TransSalesDetails.ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strQuery += "FROM " + strTransHeadTable + " LEFT OUTER JOIN MstrSeries ON " + strTransHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber LEFT OUTER JOIN TransSalesDetails ON " + strTransHeadTable + ".TransHeadNumber = TransSalesDetails.TransHeadNumber LEFT OUTER JOIN ConfigComLocation ON " + strTransHeadTable + ".LocationNumber = ConfigComLocation.LocationNumber ";
+                strQuery += "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    strQuery += "AND (" + strEntitySQL + ".LocationNumber = " + boRptBasic.ReportKeyNumber + ")";
+                    strQuery += "AND (" + strTransHeadTable + ".LocationNumber = " + boRptBasic.ReportKeyNumber + ")";
                 }
                 // Grouping includes the series code, so a location that uses two series gives two
                 // rows.
-                strQuery += "GROUP BY " + strEntitySQL + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, MstrSeries.SeriesCode ";
+                strQuery += "GROUP BY " + strTransHeadTable + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, MstrSeries.SeriesCode ";
                 strQuery += "ORDER BY ConfigComLocation.LocationName, MstrSeries.SeriesCode ";
 
                 dtReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery);
@@ -180,31 +180,31 @@ namespace Inventory.DAL
         public System.Data.DataTable ShowReportLocationDateTotal(TransTools.BOL.BOReportBasic boRptBasic)
         {
             string strQuery = "";
-            string strEntitySQL = "";
-            string strDetailsSQL = "";
-            string strItemSQL = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             DataTable dtReport = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strEntitySQL, ref strDetailsSQL, ref strItemSQL);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
                 // One row per location, date and series. MIN and MAX of TransactionNumber give the
                 // first and last invoice number issued in each group. The two COUNT columns
                 // separate invoices from item lines, as in the location total.
-                strQuery = "SELECT " + strEntitySQL + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, " + strEntitySQL + ".TransactionDate, COUNT(DISTINCT " + strEntitySQL + ".TransHeadNumber) AS CountOfHeadNumber, COUNT(TransSalesDetails.TransHeadNumber) AS CountOfHeadNumberItem, MstrSeries.SeriesCode, MIN(" + strEntitySQL + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strEntitySQL + ".TransactionNumber) AS MaxOfTransNumber, SUM(" + strDetailsSQL + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strDetailsSQL + ".GrossAmount) AS SumOfGrossAmount, SUM(" + strDetailsSQL + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strDetailsSQL + ".SpecialDiscAmount) AS SumOfSpecialDiscAmount, SUM(" + strDetailsSQL + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strDetailsSQL + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strDetailsSQL + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strDetailsSQL + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
-                strQuery += "FROM " + strEntitySQL + " LEFT OUTER JOIN MstrSeries ON " + strEntitySQL + ".SeriesNumber = MstrSeries.SeriesNumber LEFT OUTER JOIN " + strDetailsSQL + " ON " + strEntitySQL + ".TransHeadNumber = " + strDetailsSQL + ".TransHeadNumber ";
-                strQuery += "LEFT OUTER JOIN ConfigComLocation ON " + strEntitySQL + ".LocationNumber = ConfigComLocation.LocationNumber ";
-                strQuery += "GROUP BY " + strEntitySQL + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, " + strEntitySQL + ".TransactionDate, MstrSeries.SeriesCode ";
+                strQuery = "SELECT " + strTransHeadTable + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, " + strTransHeadTable + ".TransactionDate, COUNT(DISTINCT " + strTransHeadTable + ".TransHeadNumber) AS CountOfHeadNumber, COUNT(TransSalesDetails.TransHeadNumber) AS CountOfHeadNumberItem, MstrSeries.SeriesCode, MIN(" + strTransHeadTable + ".TransactionNumber) AS MinOfTransNumber, MAX(" + strTransHeadTable + ".TransactionNumber) AS MaxOfTransNumber, SUM(" + strTransDetailsTable + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + strTransDetailsTable + ".GrossAmount) AS SumOfGrossAmount, SUM(" + strTransDetailsTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTransDetailsTable + ".SpecialDiscAmount) AS SumOfSpecialDiscAmount, SUM(" + strTransDetailsTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM(" + strTransDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + strTransDetailsTable + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTransDetailsTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strQuery += "FROM " + strTransHeadTable + " LEFT OUTER JOIN MstrSeries ON " + strTransHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber LEFT OUTER JOIN " + strTransDetailsTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransDetailsTable + ".TransHeadNumber ";
+                strQuery += "LEFT OUTER JOIN ConfigComLocation ON " + strTransHeadTable + ".LocationNumber = ConfigComLocation.LocationNumber ";
+                strQuery += "GROUP BY " + strTransHeadTable + ".LocationNumber, ConfigComLocation.LocationName, ConfigComLocation.LocationCode, " + strTransHeadTable + ".TransactionDate, MstrSeries.SeriesCode ";
                 // The date range is applied after grouping, on the grouped TransactionDate column.
                 // Any location condition appended below becomes part of this same HAVING clause,
                 // so LocationNumber must stay in the GROUP BY list.
-                strQuery += "HAVING (" + strEntitySQL + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strQuery += "HAVING (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    strQuery += "AND (" + strEntitySQL + ".LocationNumber = " + boRptBasic.ReportKeyNumber + ")";
+                    strQuery += "AND (" + strTransHeadTable + ".LocationNumber = " + boRptBasic.ReportKeyNumber + ")";
                 }
-                strQuery += "ORDER BY " + strEntitySQL + ".TransactionDate, MstrSeries.SeriesCode, ConfigComLocation.LocationName ";
+                strQuery += "ORDER BY " + strTransHeadTable + ".TransactionDate, MstrSeries.SeriesCode, ConfigComLocation.LocationName ";
 
                 dtReport = DataAccess.BLL.BLDataAccess.ExecuteDataQuery(strQuery);
                 return dtReport;

@@ -15,15 +15,15 @@ namespace Inventory.DAL
         public DataTable ShowMovementSummary(TransTools.BOL.BOReportBasic boRptBasic)
         {
             String strDataQuery = "";
-            String strMainTable = "";
-            String strHeadTable = "";
-            String strRowTable = "";
+            String strTransHeadTable = "";
+            String strTransDetailsTable = "";
+            String strTransServiceTable = "";
             DataTable dtReportData = new DataTable();
             try
             {
                 // Picks the transaction tables from the report type. Only the main table is used
                 // in this method.
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strMainTable, ref strHeadTable, ref strRowTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
                 if (boRptBasic.ReportKeyNumber == 1)
                 {
                     // Both the number and the name columns hold the day of the month here, so a
@@ -48,7 +48,7 @@ namespace Inventory.DAL
                 // A constant placeholder column so the result table already has a SalesPerformance
                 // field for the loop below to fill in after the query runs.
                 strDataQuery = strDataQuery + "0 AS SalesPerformance ";
-                strDataQuery = strDataQuery + "FROM " + strMainTable + " ";
+                strDataQuery = strDataQuery + "FROM " + strTransHeadTable + " ";
                 // Both ends of BETWEEN are inclusive. Only the date part is written into the
                 // query, so a stored time later than midnight on the stop date falls outside the
                 // range.
@@ -260,9 +260,9 @@ namespace Inventory.DAL
             String strDataQuery = "";
             String strFilterQuery = "";
 
-            String strMainTable = "";
-            String strHeadTable = "";
-            String strRowTable = "";
+            String strTransHeadTable = "";
+            String strTransDetailsTable = "";
+            String strTransServiceTable = "";
 
             DataTable dtReportData = new DataTable();
             bool blnFilterReport = false;
@@ -274,20 +274,20 @@ namespace Inventory.DAL
                 {
                     blnFilterReport = boRptBasic.boReportFilter.FilterEnabled;
                 }
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strMainTable, ref strHeadTable, ref strRowTable);
-                strDataQuery = "SELECT " + strMainTable + ".TransHeadNumber, " + strMainTable + ".TransactionNumber, " + strHeadTable + ".TransSerialNumber, MstrSeries.SeriesCode, " + strMainTable + ".TransactionDate, " ;
-                strDataQuery = strDataQuery + strMainTable + ".LedgerNumber, MstrLedger.LedgerName, " + strMainTable + ".CustomerName, " + strMainTable + ".CustomerAddress, " + strHeadTable + ".ItemNumber, MstrItems.ItemName, " ;
-                strDataQuery = strDataQuery + strHeadTable + ".ItemQuantity, " + strHeadTable + ".MaxRetailPrice, " + strHeadTable + ".ItemUnitPrice, " + strHeadTable + ".GrossAmount, " + strHeadTable + ".DiscQuantity, " + strHeadTable + ".ItemDiscAmount, " + strHeadTable + ".ItemNetAmount, " ;
-                strDataQuery = strDataQuery + strHeadTable + ".SalesTaxAmount, " + strHeadTable + ".ItemKFCAmount, " + strHeadTable + ".ItemTotalAmount, " + strHeadTable + ".ItemRemarks ";
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
+                strDataQuery = "SELECT " + strTransHeadTable + ".TransHeadNumber, " + strTransHeadTable + ".TransactionNumber, " + strTransDetailsTable + ".TransSerialNumber, MstrSeries.SeriesCode, " + strTransHeadTable + ".TransactionDate, " ;
+                strDataQuery = strDataQuery + strTransHeadTable + ".LedgerNumber, MstrLedger.LedgerName, " + strTransHeadTable + ".CustomerName, " + strTransHeadTable + ".CustomerAddress, " + strTransDetailsTable + ".ItemNumber, MstrItems.ItemName, " ;
+                strDataQuery = strDataQuery + strTransDetailsTable + ".ItemQuantity, " + strTransDetailsTable + ".MaxRetailPrice, " + strTransDetailsTable + ".ItemUnitPrice, " + strTransDetailsTable + ".GrossAmount, " + strTransDetailsTable + ".DiscQuantity, " + strTransDetailsTable + ".ItemDiscAmount, " + strTransDetailsTable + ".ItemNetAmount, " ;
+                strDataQuery = strDataQuery + strTransDetailsTable + ".SalesTaxAmount, " + strTransDetailsTable + ".ItemKFCAmount, " + strTransDetailsTable + ".ItemTotalAmount, " + strTransDetailsTable + ".ItemRemarks ";
 
                 // The nested brackets around each join keep the join order fixed. The main table
                 // joins the item rows with an inner join, so a transaction with no item rows is
                 // left out. The master tables use outer joins, so a missing ledger, item or series
                 // still keeps the row, with null names.
-                strDataQuery = strDataQuery + "FROM ((((" + strMainTable + " INNER JOIN " + strHeadTable + " ON " + strMainTable + ".TransHeadNumber = " + strHeadTable + ".TransHeadNumber) " ;
-                strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrLedger ON " + strMainTable + ".LedgerNumber = MstrLedger.LedgerNumber) " ;
-                strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrItems ON " + strHeadTable + ".ItemNumber = MstrItems.ItemNumber) " ;
-                strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrSeries ON " + strMainTable + ".SeriesNumber = MstrSeries.SeriesNumber) ";
+                strDataQuery = strDataQuery + "FROM ((((" + strTransHeadTable + " INNER JOIN " + strTransDetailsTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransDetailsTable + ".TransHeadNumber) " ;
+                strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrLedger ON " + strTransHeadTable + ".LedgerNumber = MstrLedger.LedgerNumber) " ;
+                strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrItems ON " + strTransDetailsTable + ".ItemNumber = MstrItems.ItemNumber) " ;
+                strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrSeries ON " + strTransHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) ";
                 if (blnFilterReport)
                 {
                     // The extra detail tables are joined only when filtering is on. These joins
@@ -296,36 +296,36 @@ namespace Inventory.DAL
                     if (boRptBasic.boReportFilter.TRN_AreaCodeNumber != 0)
                     {
                         // The ledger details join is added only when an area code filter is set.
-                        strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrLedgerDetails ON " + strMainTable + ".LedgerNumber = MstrLedgerDetails.LedgerNumber ";
+                        strDataQuery = strDataQuery + "LEFT OUTER JOIN MstrLedgerDetails ON " + strTransHeadTable + ".LedgerNumber = MstrLedgerDetails.LedgerNumber ";
                     }
                 }
-                strDataQuery = strDataQuery + "WHERE (" + strMainTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                strDataQuery = strDataQuery + "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 if (BOGlobal.LocationNumber != 0)
                 {
-                    strDataQuery = strDataQuery + "AND (" + strMainTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    strDataQuery = strDataQuery + "AND (" + strTransHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 }
                 // A value of 0 in GroupTypeNumber or GroupKeyNumber means no filter. Other values
                 // are compared as ledger number and item number.
                 if (boRptBasic.GroupTypeNumber != 0)
                 {
-                    strDataQuery = strDataQuery + "AND (" + strMainTable + ".LedgerNumber = " + boRptBasic.GroupTypeNumber + ") ";
+                    strDataQuery = strDataQuery + "AND (" + strTransHeadTable + ".LedgerNumber = " + boRptBasic.GroupTypeNumber + ") ";
                 }
                 if (boRptBasic.GroupKeyNumber != 0)
                 {
-                    strDataQuery = strDataQuery + "AND (" + strHeadTable + ".ItemNumber = " + boRptBasic.GroupKeyNumber + ") ";
+                    strDataQuery = strDataQuery + "AND (" + strTransDetailsTable + ".ItemNumber = " + boRptBasic.GroupKeyNumber + ") ";
                 }
                 if (blnFilterReport)
                 {
                     // The filter text is added straight after the WHERE conditions, so each
                     // returned fragment must begin with its own AND and end with a space before
                     // ORDER BY.
-                    strFilterQuery = ReportFilterQueryInvoice(boRptBasic.boReportFilter, strMainTable);
-                    strFilterQuery = strFilterQuery + ReportFilterQueryItem(boRptBasic.boReportFilter, strHeadTable);
+                    strFilterQuery = ReportFilterQueryInvoice(boRptBasic.boReportFilter, strTransHeadTable);
+                    strFilterQuery = strFilterQuery + ReportFilterQueryItem(boRptBasic.boReportFilter, strTransDetailsTable);
                     strDataQuery = strDataQuery + strFilterQuery;
                 }
                 // Sorting by date, then series code, then transaction number keeps the item rows
                 // of one invoice together. Rows inside an invoice have no set order.
-                strDataQuery = strDataQuery + "ORDER BY " + strMainTable + ".TransactionDate, MstrSeries.SeriesCode, " + strMainTable + ".TransactionNumber ";
+                strDataQuery = strDataQuery + "ORDER BY " + strTransHeadTable + ".TransactionDate, MstrSeries.SeriesCode, " + strTransHeadTable + ".TransactionNumber ";
                 dtReportData = BLDataAccess.ExecuteDataQuery(strDataQuery);
                 return dtReportData;
             }

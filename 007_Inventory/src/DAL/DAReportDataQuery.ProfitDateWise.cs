@@ -231,14 +231,14 @@ namespace Inventory.DAL
         public DataTable ShowReportDateWise(TransTools.BOL.BOReportBasic boRptBasic)
         {
             string SQLString = "", SQLColumn = "", SQLFromTable = "", SQLWhereClause = "", SQLGroupBy = "", SQLOrderBy = "";
-            string INtblTransaction = "", INColTransactionDate = "", INColTransactionAmount = "", INColAccountType = "", INColCounterName = "";
+            string strTransHeadTable = "", strTransDetailsTable = "", strTransServiceTable = "", INColAccountType = "", INColCounterName = "";
             DataTable dtbReportData = new DataTable();
             try
             {
-                // This fills in the transaction table name for the report type. The date and
-                // amount column names are filled in too, but the query below writes
-                // TransactionDate and TransactionAmount directly.
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref INtblTransaction, ref INColTransactionDate, ref INColTransactionAmount);
+                // This fills in the transaction head table name for the report type. The details
+                // and service table names are filled in too, but the query below reads only the
+                // head table.
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
                 // Only report keys 1 to 3 change the columns. Key 3 adds CounterName, while any
                 // other key leaves one row per date.
@@ -252,7 +252,7 @@ namespace Inventory.DAL
                             break;
                         case 3:
                             //For Counter
-                            SQLColumn = ", " + INtblTransaction + ".CounterName ";
+                            SQLColumn = ", " + strTransHeadTable + ".CounterName ";
                             // This is written without a table prefix because the Access form
                             // groups on the alias of the inner query.
                             SQLGroupBy = ", CounterName ";
@@ -264,7 +264,7 @@ namespace Inventory.DAL
                 // each amount is split with IIF in an inner query and summed outside.
                 if (BLDataAccess.IsSQLEngine)
                 {
-                    SQLString = "SELECT " + INtblTransaction + ".TransactionDate " + SQLColumn + ", ";
+                    SQLString = "SELECT " + strTransHeadTable + ".TransactionDate " + SQLColumn + ", ";
                     // AccountType 1, 2 and 3 feed the cash, credit and card columns. Rows of any
                     // other type count only in SumOfTransAmount.
                     SQLString = SQLString + "SUM(CASE AccountType WHEN 1 THEN TransactionAmount ELSE 0 END) AS SumOfCashAmount, SUM(CASE AccountType WHEN 2 THEN TransactionAmount ELSE 0 END) AS SumOfCreditAmount, SUM(CASE AccountType WHEN 3 THEN TransactionAmount ELSE 0 END) AS SumOfCardAmount, SUM(TransactionAmount) AS SumOfTransAmount ";
@@ -274,21 +274,21 @@ namespace Inventory.DAL
                     SQLString = "SELECT TransactionDate " + SQLGroupBy + ", SUM(TransactionAmount) AS SumOfTransAmount, SUM(CashAmount) AS SumOfCashAmount, SUM(CreditAmount) AS SumOfCreditAmount, SUM(CardAmount) AS SumOfCardAmount ";
                     // The inner query always selects CounterName, so the outer query can group by
                     // it when key 3 is chosen.
-                    SQLString = SQLString + "FROM (SELECT " + INtblTransaction + ".TransactionDate, " + INtblTransaction + ".CounterName, " + INtblTransaction + ".TransactionAmount, ";
+                    SQLString = SQLString + "FROM (SELECT " + strTransHeadTable + ".TransactionDate, " + strTransHeadTable + ".CounterName, " + strTransHeadTable + ".TransactionAmount, ";
                     SQLString = SQLString + "IIF((AccountType = 1), TransactionAmount, 0) AS CashAmount, IIF((AccountType = 2), TransactionAmount, 0) AS CreditAmount, IIF((AccountType = 3), TransactionAmount, 0) AS CardAmount ";
                 }
 
-                SQLString = SQLString + "FROM " + INtblTransaction + " ";
-                SQLString = SQLString + "WHERE (" + INtblTransaction + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                SQLString = SQLString + "FROM " + strTransHeadTable + " ";
+                SQLString = SQLString + "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // A LocationNumber of zero means no location filter is applied.
-                if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + INtblTransaction + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
+                if (BasicTools.BOL.BOGlobal.LocationNumber != 0) SQLString = SQLString + "AND (" + strTransHeadTable + ".LocationNumber = " + BasicTools.BOL.BOGlobal.LocationNumber + ") ";
 
                 if (BLDataAccess.IsSQLEngine)
                 {
                     // SQLColumn begins with a comma, so appending it here adds CounterName to both
                     // the grouping and the ordering.
-                    SQLString = SQLString + "GROUP BY " + INtblTransaction + ".TransactionDate " + SQLColumn;
-                    SQLString = SQLString + "ORDER BY " + INtblTransaction + ".TransactionDate " + SQLColumn;
+                    SQLString = SQLString + "GROUP BY " + strTransHeadTable + ".TransactionDate " + SQLColumn;
+                    SQLString = SQLString + "ORDER BY " + strTransHeadTable + ".TransactionDate " + SQLColumn;
                 }
                 else
                 {

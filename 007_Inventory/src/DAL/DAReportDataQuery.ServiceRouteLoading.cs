@@ -16,36 +16,36 @@ namespace Inventory.DAL
         {
             string strSql = "";
             string strQry01 = "";
-            string strTableName01 = "";
-            string strTableName02 = "";
-            string strTableName03 = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             var dtbl = new DataTable();
 
             try
             {
                 // AssignReportTables picks the head and detail tables for the report type. Only
                 // the first and third table names are used here.
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTableName01, ref strTableName02, ref strTableName03);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
-                strSql = "SELECT " + strTableName01 + ".TransHeadNumber, " + strTableName01 + ".TransactionNumber, " +
-                         "MstrService.ServiceName AS ItemName, " + strTableName03 + ".ItemUnitRate AS ItemUnitPrice, " +
-                         strTableName03 + ".ItemQuantity, " + strTableName03 + ".ItemDiscAmount, " + 
-                         strTableName03 + ".SalesTaxRate, " + strTableName03 + ".SalesTaxAmount, " +
-                         strTableName03 + ".ItemCessAmount, " + strTableName03 + ".ItemKFCAmount, " + 
-                         strTableName03 + ".ItemTotalAmount ";
-                strSql += "FROM ((" + strTableName01 + " INNER JOIN " + strTableName03 + " ON " + strTableName01 + ".TransHeadNumber = " + strTableName03 + ".TransHeadNumber) " +
-                          "INNER JOIN MstrService ON " + strTableName03 + ".ServiceNumber = MstrService.ServiceNumber) ";
+                strSql = "SELECT " + strTransHeadTable + ".TransHeadNumber, " + strTransHeadTable + ".TransactionNumber, " +
+                         "MstrService.ServiceName AS ItemName, " + strTransServiceTable + ".ItemUnitRate AS ItemUnitPrice, " +
+                         strTransServiceTable + ".ItemQuantity, " + strTransServiceTable + ".ItemDiscAmount, " + 
+                         strTransServiceTable + ".SalesTaxRate, " + strTransServiceTable + ".SalesTaxAmount, " +
+                         strTransServiceTable + ".ItemCessAmount, " + strTransServiceTable + ".ItemKFCAmount, " + 
+                         strTransServiceTable + ".ItemTotalAmount ";
+                strSql += "FROM ((" + strTransHeadTable + " INNER JOIN " + strTransServiceTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransServiceTable + ".TransHeadNumber) " +
+                          "INNER JOIN MstrService ON " + strTransServiceTable + ".ServiceNumber = MstrService.ServiceNumber) ";
                 // Dates are written as dd/MMM/yyyy between chrDate delimiters, and BETWEEN
                 // includes both ends.
-                strQry01 = "WHERE (" + strTableName01 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
+                strQry01 = "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
                                       chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 // A LocationNumber of 0 means all locations. Any other value limits the report to
                 // that location.
                 if (BOGlobal.LocationNumber != 0)
-                    strQry01 += "AND (" + strTableName01 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    strQry01 += "AND (" + strTransHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 if (boRptBasic.ReportKeyNumber != 0)
-                    strQry01 += "AND (" + strTableName03 + ".ServiceNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    strQry01 += "AND (" + strTransServiceTable + ".ServiceNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 
                 strSql += strQry01;
                 strSql += "ORDER BY MstrService.ServiceName ";
@@ -65,18 +65,18 @@ namespace Inventory.DAL
         {
             string strSql = "";
             string strQry01 = "";
-            string strTableName01 = "";
-            string strTableName02 = "";
-            string strTableName03 = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             var dtbl = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTableName01, ref strTableName02, ref strTableName03);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
-                strSql = "SELECT MstrService.ServiceName AS MasterKeyName, " + strTableName03 + ".ServiceNumber AS MasterKeyNumber, " +
-                         "AVG(" + strTableName03 + ".ItemUnitRate) AS AvgOfNetUnitPrice, COUNT(" + strTableName03 + ".ItemQuantity) AS SumOfItemQuantity, " +
-                         "0 AS SumOfDiscQuantity, " + strTableName03 + ".SalesTaxRate ";
+                strSql = "SELECT MstrService.ServiceName AS MasterKeyName, " + strTransServiceTable + ".ServiceNumber AS MasterKeyNumber, " +
+                         "AVG(" + strTransServiceTable + ".ItemUnitRate) AS AvgOfNetUnitPrice, COUNT(" + strTransServiceTable + ".ItemQuantity) AS SumOfItemQuantity, " +
+                         "0 AS SumOfDiscQuantity, " + strTransServiceTable + ".SalesTaxRate ";
                 // For report type 107 only the gross amount is summed, and the discount, tax, cess
                 // and KFC columns are returned as 0. This keeps the same column set as the other
                 // types so one layout serves both.
@@ -84,31 +84,31 @@ namespace Inventory.DAL
                 {
                     strSql += ", 0 AS SumOfItemDiscAmount, 0 AS SumOfSalesTaxAmount, " +
                               "0 AS SumOfItemCessAmount, 0 AS SumOfKFCAmount, " +
-                              "SUM(" + strTableName03 + ".GrossAmount) AS SumOfItemTotalAmount ";
+                              "SUM(" + strTransServiceTable + ".GrossAmount) AS SumOfItemTotalAmount ";
                 }
                 else
                 {
-                    strSql += ", SUM(" + strTableName03 + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTableName03 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, " +
-                              "SUM(" + strTableName03 + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTableName03 + ".ItemKFCAmount) AS SumOfKFCAmount, " +
-                              "SUM(" + strTableName03 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                    strSql += ", SUM(" + strTransServiceTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTransServiceTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, " +
+                              "SUM(" + strTransServiceTable + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTransServiceTable + ".ItemKFCAmount) AS SumOfKFCAmount, " +
+                              "SUM(" + strTransServiceTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 }
-                strSql += "FROM ((" + strTableName01 + " INNER JOIN " + strTableName03 + " ON " + strTableName01 + ".TransHeadNumber = " + strTableName03 + ".TransHeadNumber) " +
-                          "INNER JOIN MstrService ON " + strTableName03 + ".ServiceNumber = MstrService.ServiceNumber) ";
+                strSql += "FROM ((" + strTransHeadTable + " INNER JOIN " + strTransServiceTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransServiceTable + ".TransHeadNumber) " +
+                          "INNER JOIN MstrService ON " + strTransServiceTable + ".ServiceNumber = MstrService.ServiceNumber) ";
 
-                strQry01 = "WHERE (" + strTableName01 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
+                strQry01 = "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
                                       chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 if (BOGlobal.LocationNumber != 0)
-                    strQry01 += "AND (" + strTableName01 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    strQry01 += "AND (" + strTransHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 // In this summary the key number filters by the customer ledger on the head table,
                 // not by the service as in the itemised report.
                 if (boRptBasic.ReportKeyNumber != 0)
-                    strQry01 += "AND (" + strTableName01 + ".LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    strQry01 += "AND (" + strTransHeadTable + ".LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 
                 strSql += strQry01;
                 // SalesTaxRate is part of the grouping, so a service sold at two tax rates appears
                 // as two rows.
-                strSql += "GROUP BY MstrService.ServiceName, " + strTableName03 + ".ServiceNumber, " + strTableName03 + ".SalesTaxRate ";
+                strSql += "GROUP BY MstrService.ServiceName, " + strTransServiceTable + ".ServiceNumber, " + strTransServiceTable + ".SalesTaxRate ";
                 strSql += "ORDER BY MstrService.ServiceName";
 
                 dtbl = BLDataAccess.ExecuteDataQuery(strSql);
@@ -124,34 +124,34 @@ namespace Inventory.DAL
         {
             string strSql = "";
             string strQry01 = "";
-            string strTableName01 = "";
-            string strTableName02 = "";
-            string strTableName03 = "";
+            string strTransHeadTable = "";
+            string strTransDetailsTable = "";
+            string strTransServiceTable = "";
             var dtbl = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTableName01, ref strTableName02, ref strTableName03);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHeadTable, ref strTransDetailsTable, ref strTransServiceTable);
 
                 strSql = "SELECT MstrServiceGroups.ServiceGroupName AS MasterKeyName, MstrService.ServiceGroupNumber AS MasterKeyNumber, " +
-                         "AVG(" + strTableName03 + ".ItemUnitRate) AS AvgOfNetUnitPrice, COUNT(" + strTableName03 + ".ItemQuantity) AS SumOfItemQuantity, " +
-                         "SUM(" + strTableName03 + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTableName03 + ".SalesTaxAmount) AS SumOfSalesTaxAmount, " +
-                         "SUM(" + strTableName03 + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTableName03 + ".ItemKFCAmount) AS SumOfKFCAmount, " +
-                         "SUM(" + strTableName03 + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                         "AVG(" + strTransServiceTable + ".ItemUnitRate) AS AvgOfNetUnitPrice, COUNT(" + strTransServiceTable + ".ItemQuantity) AS SumOfItemQuantity, " +
+                         "SUM(" + strTransServiceTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + strTransServiceTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, " +
+                         "SUM(" + strTransServiceTable + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + strTransServiceTable + ".ItemKFCAmount) AS SumOfKFCAmount, " +
+                         "SUM(" + strTransServiceTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
 
                 // The opening brackets must match the number of joins: one per join, in the nested
                 // bracket style that the Access engine requires.
-                strSql += "FROM (((" + strTableName01 + " INNER JOIN " + strTableName03 + " ON " + strTableName01 + ".TransHeadNumber = " + strTableName03 + ".TransHeadNumber) " +
-                          "INNER JOIN MstrService ON " + strTableName03 + ".ServiceNumber = MstrService.ServiceNumber) ";
+                strSql += "FROM (((" + strTransHeadTable + " INNER JOIN " + strTransServiceTable + " ON " + strTransHeadTable + ".TransHeadNumber = " + strTransServiceTable + ".TransHeadNumber) " +
+                          "INNER JOIN MstrService ON " + strTransServiceTable + ".ServiceNumber = MstrService.ServiceNumber) ";
                 // The left join keeps services that have no group. Those rows get a null group
                 // name and sort together.
                 strSql += "LEFT OUTER JOIN MstrServiceGroups ON MstrService.ServiceGroupNumber = MstrServiceGroups.ServiceGroupNumber) ";
 
-                strQry01 = "WHERE (" + strTableName01 + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
+                strQry01 = "WHERE (" + strTransHeadTable + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
                                       chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 if (BOGlobal.LocationNumber != 0)
-                    strQry01 += "AND (" + strTableName01 + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
+                    strQry01 += "AND (" + strTransHeadTable + ".LocationNumber = " + BOGlobal.LocationNumber + ") ";
 
                 strSql += strQry01;
                 strSql += "GROUP BY MstrService.ServiceGroupNumber, MstrServiceGroups.ServiceGroupName ";
