@@ -21,10 +21,10 @@ namespace Inventory.DAL
         private DataTable ReportTaxDateConsolidated(BOReportBasic boRptBasic)
         {
             string strQuery = "";
-            string strTableSales = "";
+            string strHeadTable = "";
 
-            string strFieldQuantity = "";
-            string strFieldAmount = "";
+            string strDetailsTable = "";
+            string strServiceTable = "";
 
             string strSelect = "";
             string strFrom = "";
@@ -40,71 +40,71 @@ namespace Inventory.DAL
             {
                 //Basic Quantity and Amount
                 AssignReportTables(boRptBasic.ReportTypeNumber,
-                    ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
+                    ref strHeadTable, ref strDetailsTable, ref strServiceTable);
 
-                // When service only is chosen, the amount (service) table replaces the quantity table.
-                // From here on strFieldQuantity is used as a table name in every clause.
+                // When service only is chosen, the service table replaces the details table in
+                // every clause from here on.
                 if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
-                    strFieldQuantity = strFieldAmount;
+                    strDetailsTable = strServiceTable;
 
 
                 //Query
                 strSelect = "SELECT MstrSeries.SeriesName, "
-                    + "MIN(" + strTableSales + ".TransactionNumber) AS MinOfTransNumber, "
-                    + "MAX(" + strTableSales + ".TransactionNumber) AS MaxOfTransNumber, "
-                    + strTableSales + ".TransactionDate, " + strFieldQuantity
-                    + ".SalesTaxRate, SUM(" + strFieldQuantity + ".ItemQuantity) "
-                    + "AS SumOfItemQuantity, SUM(" + strFieldQuantity
+                    + "MIN(" + strHeadTable + ".TransactionNumber) AS MinOfTransNumber, "
+                    + "MAX(" + strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, "
+                    + strHeadTable + ".TransactionDate, " + strDetailsTable
+                    + ".SalesTaxRate, SUM(" + strDetailsTable + ".ItemQuantity) "
+                    + "AS SumOfItemQuantity, SUM(" + strDetailsTable
                     + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
-                    + strFieldQuantity + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
-                    + "SUM(" + strFieldQuantity + ".ItemKFCAmount) AS SumOfKFCAmount, "
-                    + "SUM(" + strFieldQuantity + ".CGSTAmount) AS SumOfCGSTAmount, "
-                    + "SUM(" + strFieldQuantity + ".IGSTAmount) AS SumOfIGSTAmount, "
-                    + "SUM(" + strFieldQuantity + ".SGSTAmount) AS SumOfSGSTAmount, "
-                    + "SUM(" + strFieldQuantity + ".ItemTotalAmount) "
+                    + strDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
+                    + "SUM(" + strDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, "
+                    + "SUM(" + strDetailsTable + ".CGSTAmount) AS SumOfCGSTAmount, "
+                    + "SUM(" + strDetailsTable + ".IGSTAmount) AS SumOfIGSTAmount, "
+                    + "SUM(" + strDetailsTable + ".SGSTAmount) AS SumOfSGSTAmount, "
+                    + "SUM(" + strDetailsTable + ".ItemTotalAmount) "
                     + "AS SumOfItemTotalAmount ";
 
-                strFrom = "FROM ((" + strTableSales
-                    + " INNER JOIN MstrSeries ON " + strTableSales
+                strFrom = "FROM ((" + strHeadTable
+                    + " INNER JOIN MstrSeries ON " + strHeadTable
                     + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN "
-                    + strFieldQuantity + " ON " + strTableSales
-                    + ".TransHeadNumber = " + strFieldQuantity
+                    + strDetailsTable + " ON " + strHeadTable
+                    + ".TransHeadNumber = " + strDetailsTable
                     + ".TransHeadNumber) ";
 
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
                 if (boRptBasic.GroupTypeNumber == 1) //With GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) <> '') ";
                 else if (boRptBasic.GroupTypeNumber == 2) //Without GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) = '') ";
                 //Filter key
                 if (boRptBasic.GroupKeyNumber == 1) //Local
-                    strWhere += "AND (" + strTableSales + ".StateNumber = "
+                    strWhere += "AND (" + strHeadTable + ".StateNumber = "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 else if (boRptBasic.GroupKeyNumber == 2) //InterState
-                    strWhere += "AND (" + strTableSales + ".StateNumber <> "
+                    strWhere += "AND (" + strHeadTable + ".StateNumber <> "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
 
 
                 strGroup = "GROUP BY MstrSeries.SeriesName, "
-                    + strTableSales + ".TransactionDate, "
-                    + strFieldQuantity + ".SalesTaxRate ";
+                    + strHeadTable + ".TransactionDate, "
+                    + strDetailsTable + ".SalesTaxRate ";
 
                 // The date range sits in HAVING rather than WHERE. This is valid only because
                 // TransactionDate is a GROUP BY column; if it is dropped from the grouping, this
                 // clause must move to WHERE.
-                strHaving = "HAVING (" + strTableSales + ".TransactionDate BETWEEN "
+                strHaving = "HAVING (" + strHeadTable + ".TransactionDate BETWEEN "
                     + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
                     + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ")";
 
                 strOrder = "ORDER BY MstrSeries.SeriesName, "
-                    + strTableSales + ".TransactionDate, "
-                    + strFieldQuantity + ".SalesTaxRate";
+                    + strHeadTable + ".TransactionDate, "
+                    + strDetailsTable + ".SalesTaxRate";
 
                 strQuery = (strSelect + strFrom + strWhere + strGroup + strHaving + strOrder);
                 
@@ -129,9 +129,9 @@ namespace Inventory.DAL
             string strQuery = "";
             string strQueryTax = "";
 
-            string strTableSales = "";
-            string strFieldQuantity = "";
-            string strFieldAmount = "";
+            string strHeadTable = "";
+            string strDetailsTable = "";
+            string strServiceTable = "";
 
             double dblSalesTaxRate = 0;
             String[,] strValue;
@@ -153,26 +153,26 @@ namespace Inventory.DAL
             {
                 //Basic Quantity and Amount
                 AssignReportTables(boRptBasic.ReportTypeNumber,
-                    ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
+                    ref strHeadTable, ref strDetailsTable, ref strServiceTable);
                 
                 if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
-                    strFieldQuantity = strFieldAmount;
+                    strDetailsTable = strServiceTable;
 
                 //Query
                 if (BLDataAccess.IsSQLEngine)
                     strSelect = "SELECT MstrSeries.SeriesName, "
-                        + "MIN(" + strTableSales + ".TransactionNumber) AS MinOfTransNumber, "
-                        + "MAX(" + strTableSales + ".TransactionNumber) AS MaxOfTransNumber, "
-                        + strTableSales + ".TransactionDate, " + strFieldQuantity
-                        + ".SalesTaxRate, SUM(" + strFieldQuantity + ".ItemQuantity) "
-                        + "AS SumOfItemQuantity, SUM(" + strFieldQuantity
+                        + "MIN(" + strHeadTable + ".TransactionNumber) AS MinOfTransNumber, "
+                        + "MAX(" + strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, "
+                        + strHeadTable + ".TransactionDate, " + strDetailsTable
+                        + ".SalesTaxRate, SUM(" + strDetailsTable + ".ItemQuantity) "
+                        + "AS SumOfItemQuantity, SUM(" + strDetailsTable
                         + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
-                        + strFieldQuantity + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
-                        + "SUM(" + strFieldQuantity + ".ItemKFCAmount) AS SumOfKFCAmount, "
-                        + "SUM(" + strFieldQuantity + ".CGSTAmount) AS SumOfCGSTAmount, "
-                        + "SUM(" + strFieldQuantity + ".IGSTAmount) AS SumOfIGSTAmount, "
-                        + "SUM(" + strFieldQuantity + ".SGSTAmount) AS SumOfSGSTAmount, "
-                        + "SUM(" + strFieldQuantity + ".ItemTotalAmount) "
+                        + strDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
+                        + "SUM(" + strDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, "
+                        + "SUM(" + strDetailsTable + ".CGSTAmount) AS SumOfCGSTAmount, "
+                        + "SUM(" + strDetailsTable + ".IGSTAmount) AS SumOfIGSTAmount, "
+                        + "SUM(" + strDetailsTable + ".SGSTAmount) AS SumOfSGSTAmount, "
+                        + "SUM(" + strDetailsTable + ".ItemTotalAmount) "
                         + "AS SumOfItemTotalAmount ";
                 else
                 {
@@ -191,50 +191,50 @@ namespace Inventory.DAL
                     // This piece opens the derived table. The matching ") AS TaxSplitup" comes
                     // first in strGroup, so the two pieces must stay in step.
                     strSelect = "FROM (SELECT MstrSeries.SeriesName, "
-                        + strTableSales + ".TransactionNumber, "
-                        + strTableSales + ".TransactionDate, " + strFieldQuantity
-                        + ".SalesTaxRate, " + strFieldQuantity + ".ItemQuantity, "
-                        + strFieldQuantity + ".ItemNetAmount, "
-                        + strFieldQuantity + ".SalesTaxAmount, "
-                        + strFieldQuantity + ".ItemKFCAmount, "
-                        + strFieldQuantity + ".CGSTAmount, "
-                        + strFieldQuantity + ".IGSTAmount, "
-                        + strFieldQuantity + ".SGSTAmount, "
-                        + strFieldQuantity + ".ItemTotalAmount ";
+                        + strHeadTable + ".TransactionNumber, "
+                        + strHeadTable + ".TransactionDate, " + strDetailsTable
+                        + ".SalesTaxRate, " + strDetailsTable + ".ItemQuantity, "
+                        + strDetailsTable + ".ItemNetAmount, "
+                        + strDetailsTable + ".SalesTaxAmount, "
+                        + strDetailsTable + ".ItemKFCAmount, "
+                        + strDetailsTable + ".CGSTAmount, "
+                        + strDetailsTable + ".IGSTAmount, "
+                        + strDetailsTable + ".SGSTAmount, "
+                        + strDetailsTable + ".ItemTotalAmount ";
                 }
 
-                strFrom = "FROM ((" + strTableSales
-                    + " INNER JOIN MstrSeries ON " + strTableSales
+                strFrom = "FROM ((" + strHeadTable
+                    + " INNER JOIN MstrSeries ON " + strHeadTable
                     + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN "
-                    + strFieldQuantity + " ON " + strTableSales
-                    + ".TransHeadNumber = " + strFieldQuantity
+                    + strDetailsTable + " ON " + strHeadTable
+                    + ".TransHeadNumber = " + strDetailsTable
                     + ".TransHeadNumber) ";
 
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
                 if (boRptBasic.GroupTypeNumber == 1) //With GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) <> '') ";
                 else if (boRptBasic.GroupTypeNumber == 2) //Without GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) = '') ";
 
                 //Filter key
                 if (boRptBasic.GroupKeyNumber == 1) //Local
-                    strWhere += "AND (" + strTableSales + ".StateNumber = "
+                    strWhere += "AND (" + strHeadTable + ".StateNumber = "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
                 else if (boRptBasic.GroupKeyNumber == 2) //InterState
-                    strWhere += "AND (" + strTableSales + ".StateNumber <> "
+                    strWhere += "AND (" + strHeadTable + ".StateNumber <> "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
 
                 if (BLDataAccess.IsSQLEngine)
                 {
                     strGroup = "GROUP BY MstrSeries.SeriesName, "
-                        + strTableSales + ".TransactionDate, "
-                        + strFieldQuantity + ".SalesTaxRate ";
+                        + strHeadTable + ".TransactionDate, "
+                        + strDetailsTable + ".SalesTaxRate ";
 
-                    strHaving = "HAVING (" + strTableSales
+                    strHaving = "HAVING (" + strHeadTable
                         + ".TransactionDate BETWEEN "
                         + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                         + chrDate + " AND "
@@ -242,8 +242,8 @@ namespace Inventory.DAL
                         + chrDate + ")";
 
                     strOrder = "ORDER BY MstrSeries.SeriesName, "
-                        + strTableSales + ".TransactionDate, "
-                        + strFieldQuantity + ".SalesTaxRate";
+                        + strHeadTable + ".TransactionDate, "
+                        + strDetailsTable + ".SalesTaxRate";
                 }
                 else
                 {
@@ -269,17 +269,17 @@ namespace Inventory.DAL
                 //Fectch Sales tax rate Split up
 
                 //Query
-                strQueryTax = "SELECT DISTINCT " + strFieldQuantity + ".SalesTaxRate ";
+                strQueryTax = "SELECT DISTINCT " + strDetailsTable + ".SalesTaxRate ";
 
-                strQueryTax = strQueryTax + "FROM ((" + strTableSales
-                    + " INNER JOIN MstrSeries ON " + strTableSales
+                strQueryTax = strQueryTax + "FROM ((" + strHeadTable
+                    + " INNER JOIN MstrSeries ON " + strHeadTable
                     + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN "
-                    + strFieldQuantity + " ON " + strTableSales
-                    + ".TransHeadNumber = " + strFieldQuantity
+                    + strDetailsTable + " ON " + strHeadTable
+                    + ".TransHeadNumber = " + strDetailsTable
                     + ".TransHeadNumber) ";
 
                 strQueryTax = strQueryTax + "WHERE (MstrSeries.SeriesTypeNumber = "
-                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") AND (" + strTableSales + ".TransactionDate BETWEEN "
+                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") AND (" + strHeadTable + ".TransactionDate BETWEEN "
                     + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
                     + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
@@ -287,7 +287,7 @@ namespace Inventory.DAL
 
                 // Rates come in ascending order, so the per-rate columns appear from lowest to
                 // highest rate.
-                strQueryTax = strQueryTax + "ORDER BY " + strFieldQuantity + ".SalesTaxRate ";
+                strQueryTax = strQueryTax + "ORDER BY " + strDetailsTable + ".SalesTaxRate ";
                 
 
                 dtbl = BLDataAccess.ExecuteDataQuery(strQueryTax);
@@ -347,17 +347,17 @@ namespace Inventory.DAL
                             // The rate is written into the SQL with default double formatting,
                             // while the alias uses the rate with any fraction kept, its decimal
                             // point written as an underscore. For example, 18 gives [SumOfCGSTAmount18].
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount"
                                 + strRateName + "] ";
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount"
                                 + strRateName + "] ";
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount"
                                 + strRateName + "] ";
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount"
                                 + strRateName + "] ";
                         }
                         else
@@ -365,14 +365,14 @@ namespace Inventory.DAL
                             // Each IIF yields the amount only on rows at this rate and 0
                             // otherwise. The outer query then sums these per-row values under the
                             // alias names built below.
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".ItemNetAmount, 0) AS [TaxableAmount" + strRateName + "] ";
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".CGSTAmount, 0) AS [CGSTAmount" + strRateName + "] ";
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".SGSTAmount, 0) AS [SGSTAmount" + strRateName + "] ";
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".IGSTAmount, 0) AS [IGSTAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".ItemNetAmount, 0) AS [TaxableAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".CGSTAmount, 0) AS [CGSTAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".SGSTAmount, 0) AS [SGSTAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".IGSTAmount, 0) AS [IGSTAmount" + strRateName + "] ";
 
                             // These names must match the inner aliases exactly, or the outer SUM
                             // will fail to bind.
@@ -468,10 +468,10 @@ namespace Inventory.DAL
         {
             string strQuery = "";
 
-            string strTableSales = "";
+            string strHeadTable = "";
 
-            string strFieldQuantity = "";
-            string strFieldAmount = "";
+            string strDetailsTable = "";
+            string strServiceTable = "";
 
             string strSelect = "";
             string strFrom = "";
@@ -487,33 +487,33 @@ namespace Inventory.DAL
             {
                 //Basic Quantity and Amount
                 AssignReportTables(boRptBasic.ReportTypeNumber,
-                    ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
+                    ref strHeadTable, ref strDetailsTable, ref strServiceTable);
 
                 if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
-                    strFieldQuantity = strFieldAmount;
+                    strDetailsTable = strServiceTable;
 
 
                 //Query
-                strSelect = "SELECT " + strTableSales + ".TransHeadNumber, MstrSeries.SeriesName, "
-                    + strTableSales + ".TransactionNumber, " + strTableSales + ".TransactionDate, "
-                    + "MstrItems.ItemCode, MstrItems.ItemName, " + strFieldQuantity
-                    + ".SalesTaxRate, " + strFieldQuantity + ".SalesTaxAmount, " + strFieldQuantity
-                    + ".ItemKFCRate, " + strFieldQuantity + ".ItemKFCAmount ";
-                strFrom = "FROM " + strTableSales + " INNER JOIN " + strFieldQuantity
-                    + " ON " + strTableSales + ".TransHeadNumber = " + strFieldQuantity
-                    + ".TransHeadNumber INNER JOIN MstrItems ON " + strFieldQuantity
+                strSelect = "SELECT " + strHeadTable + ".TransHeadNumber, MstrSeries.SeriesName, "
+                    + strHeadTable + ".TransactionNumber, " + strHeadTable + ".TransactionDate, "
+                    + "MstrItems.ItemCode, MstrItems.ItemName, " + strDetailsTable
+                    + ".SalesTaxRate, " + strDetailsTable + ".SalesTaxAmount, " + strDetailsTable
+                    + ".ItemKFCRate, " + strDetailsTable + ".ItemKFCAmount ";
+                strFrom = "FROM " + strHeadTable + " INNER JOIN " + strDetailsTable
+                    + " ON " + strHeadTable + ".TransHeadNumber = " + strDetailsTable
+                    + ".TransHeadNumber INNER JOIN MstrItems ON " + strDetailsTable
                     + ".ItemNumber = MstrItems.ItemNumber RIGHT OUTER JOIN MstrSeries ON "
-                    + strTableSales + ".SeriesNumber = MstrSeries.SeriesNumber ";
+                    + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber ";
 
                 // The date test is on the sales table, so only rows with a matching sale remain
                 // after the outer join to MstrSeries.
-                strWhere = "WHERE (MstrItems.HSNNumber = 0) AND (" + strTableSales + ".TransactionDate BETWEEN "
+                strWhere = "WHERE (MstrItems.HSNNumber = 0) AND (" + strHeadTable + ".TransactionDate BETWEEN "
                     + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
                     + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ") ";
 
-                strOrder = "ORDER BY " + strTableSales + ".TransactionDate, " + strTableSales + ".TransactionNumber";
+                strOrder = "ORDER BY " + strHeadTable + ".TransactionDate, " + strHeadTable + ".TransactionNumber";
 
                 strQuery = strSelect + strFrom + strWhere + strGroup + strHaving + strOrder;
 
