@@ -115,7 +115,7 @@ namespace Inventory.DAL
         {
             String strTransHead = "";
             String strTransDetail = "";
-            String strExpenseTable = "";
+            String strServiceTable = "";
             String strQuery = "";
             
             DataTable dtbData = new DataTable();
@@ -125,7 +125,7 @@ namespace Inventory.DAL
                 // AssignReportTables picks the head, detail and expense table names from the
                 // report type; every table reference below is built from these names, so they must
                 // be set before the query text is built.
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strExpenseTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strServiceTable);
                 
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
@@ -196,40 +196,40 @@ namespace Inventory.DAL
         {
             String strTransHead = "";
             String strTransDetail = "";
-            String strExpenseTable = "";
+            String strServiceTable = "";
             String strQuery = "";
 
             DataTable dtbData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strExpenseTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strServiceTable);
 
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
                     strQuery = "SELECT MstrService.ServiceCode AS MasterKeyCode, MstrService.ServiceName AS MasterKeyName, " +
-                                strExpenseTable + ".ServiceNumber AS MasterKeyNumber, ";
+                                strServiceTable + ".ServiceNumber AS MasterKeyNumber, ";
                 }
                 else
                 {
                     strQuery = "SELECT MstrLedger.LedgerCode AS MasterKeyCode, MstrLedger.LedgerName AS MasterKeyName, " +
-                        strExpenseTable + ".LedgerNumber AS MasterKeyNumber, ";
+                        strServiceTable + ".LedgerNumber AS MasterKeyNumber, ";
                 }
 
-                strQuery += "SUM(" + strExpenseTable + ".ItemQuantity) AS SumOfItemQuantity, " +
-                            "SUM(" + strExpenseTable + ".GrossAmount) AS SumOfGrossAmount, " +
-                            "SUM(" + strExpenseTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, " +
-                            "SUM(" + strExpenseTable + ".ItemNetAmount) AS SumOfItemNetAmount, " +
-                            "SUM(" + strExpenseTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, " +
-                            "SUM(" + strExpenseTable + ".ItemCessAmount) AS SumOfItemCessAmount, " +
-                            "SUM(" + strExpenseTable + ".ItemKFCAmount) AS SumOfKFCAmount, " +
-                            "SUM(" + strExpenseTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
-                strQuery += "FROM ((" + strTransHead + " INNER JOIN " + strExpenseTable + " ON " +
-                                        strTransHead + ".TransHeadNumber = " + strExpenseTable + ".TransHeadNumber) ";
+                strQuery += "SUM(" + strServiceTable + ".ItemQuantity) AS SumOfItemQuantity, " +
+                            "SUM(" + strServiceTable + ".GrossAmount) AS SumOfGrossAmount, " +
+                            "SUM(" + strServiceTable + ".ItemDiscAmount) AS SumOfItemDiscAmount, " +
+                            "SUM(" + strServiceTable + ".ItemNetAmount) AS SumOfItemNetAmount, " +
+                            "SUM(" + strServiceTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, " +
+                            "SUM(" + strServiceTable + ".ItemCessAmount) AS SumOfItemCessAmount, " +
+                            "SUM(" + strServiceTable + ".ItemKFCAmount) AS SumOfKFCAmount, " +
+                            "SUM(" + strServiceTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+                strQuery += "FROM ((" + strTransHead + " INNER JOIN " + strServiceTable + " ON " +
+                                        strTransHead + ".TransHeadNumber = " + strServiceTable + ".TransHeadNumber) ";
                 if (boRptBasic.ReportKeyNumber == 0)
-                    strQuery += "INNER JOIN MstrLedger ON " + strExpenseTable + ".LedgerNumber = MstrLedger.LedgerNumber) ";
+                    strQuery += "INNER JOIN MstrLedger ON " + strServiceTable + ".LedgerNumber = MstrLedger.LedgerNumber) ";
                 else
-                    strQuery += "INNER JOIN MstrService ON " + strExpenseTable + ".ServiceNumber = MstrService.ServiceNumber) ";
+                    strQuery += "INNER JOIN MstrService ON " + strServiceTable + ".ServiceNumber = MstrService.ServiceNumber) ";
 
                 strQuery += "WHERE (" + strTransHead + ".TransactionDate BETWEEN " +
                                     chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " +
@@ -240,13 +240,13 @@ namespace Inventory.DAL
                 {
                     // The chosen key filters on the expense table's LedgerNumber, so only service
                     // lines booked to that ledger are summed.
-                    strQuery += "AND (" + strExpenseTable + ".LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
-                    strQuery += "GROUP BY " + strExpenseTable + ".ServiceNumber, MstrService.ServiceCode, MstrService.ServiceName ";
+                    strQuery += "AND (" + strServiceTable + ".LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    strQuery += "GROUP BY " + strServiceTable + ".ServiceNumber, MstrService.ServiceCode, MstrService.ServiceName ";
                     strQuery += "ORDER BY MstrService.ServiceName";
                 }
                 else
                 {
-                    strQuery += "GROUP BY " + strExpenseTable + ".LedgerNumber, MstrLedger.LedgerCode, MstrLedger.LedgerName ";
+                    strQuery += "GROUP BY " + strServiceTable + ".LedgerNumber, MstrLedger.LedgerCode, MstrLedger.LedgerName ";
                     strQuery += "ORDER BY MstrLedger.LedgerName";
                 }
 
@@ -270,14 +270,14 @@ namespace Inventory.DAL
         {
             String strTransHead = "";
             String strTransDetail = "";
-            String strExpenseTable = "";
+            String strServiceTable = "";
             String strQuery = "";
 
             DataTable dtbData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strExpenseTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strServiceTable);
 
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
@@ -360,14 +360,14 @@ namespace Inventory.DAL
         {
             String strTransHead = "";
             String strTransDetail = "";
-            String strExpenseTable = "";
+            String strServiceTable = "";
             String strQuery = "";
 
             DataTable dtbData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strExpenseTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strServiceTable);
 
                 strQuery = "SELECT " + strTransHead + ".TransHeadNumber, " + strTransHead + ".TransactionNumber, " + strTransHead + ".TransactionDate, ";
                 // SQL Server has no IIF in older versions and Access has no CASE, so the account
@@ -414,14 +414,14 @@ namespace Inventory.DAL
         {
             String strTransHead = "";
             String strTransDetail = "";
-            String strExpenseTable = "";
+            String strServiceTable = "";
             String strQuery = "";
 
             DataTable dtbData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strExpenseTable);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref strTransHead, ref strTransDetail, ref strServiceTable);
 
                 strQuery = "SELECT " + strTransHead + ".TransHeadNumber, " + strTransHead + ".TransactionNumber, " + strTransHead + ".TransactionDate, ";
                 if(DataAccess.BLL.BLDataAccess.IsSQLEngine)

@@ -26,31 +26,32 @@ namespace Inventory.DAL
 			int intColumnIdx;
 			string[,] strColumnValues;
 			string strTaxColumn = "";
-			string strPart1 = "";
-			string strPart2 = "";
-			string strPartQ = "";
-			string strPartR = "";
-			string strPartS = "";
-			string strPartV = "";
-			string strPartW = "";
-			string strPartX = "";
-			string strPartY = "";
-			string strPartZ = "";
+			string strGoodsQuery = "";
+			string strServiceQuery = "";
+			string strHeadTable = "";
+			string strDetailsTable = "";
+			string strServiceTable = "";
+			string strGoodsRateColumns = "";
+			string strServiceRateColumns = "";
+			string strWhere = "";
+			string strGroupByHaving = "";
+			string strOrderBy = "";
 			DataTable dtbMain = new DataTable();
 			int intRowIdx;
 
 			try
 			{
-				// strPartQ is the header table, strPartR the goods detail table and strPartS the
-				// service detail table. Every query below is built from these names.
-				AssignReportTables(boRptBasic.ReportTypeNumber, ref strPartQ,
-					ref strPartR, ref strPartS);
+				// strHeadTable is the header table, strDetailsTable the goods detail table and
+				// strServiceTable the service detail table. Every query below is built from these
+				// names.
+				AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable,
+					ref strDetailsTable, ref strServiceTable);
 
 				// For services only both halves of the UNION read the same detail table, so the goods
 				// half uses the service table as well.
 				if(boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
 				{
-					strPartR = strPartS;
+					strDetailsTable = strServiceTable;
 				}
 
 
@@ -66,10 +67,10 @@ namespace Inventory.DAL
 				// what they are called.
 				strQueryRates = "SELECT DISTINCT SalesRates.SalesTaxRate ";
 				strQueryRates += "FROM (SELECT TransHeadGoods.SeriesNumber, "
-					+ strPartR + ".SalesTaxRate " 
-					+ "FROM " + strPartQ + " AS TransHeadGoods "
-					+ "INNER JOIN " + strPartR + " ON "
-					+ "TransHeadGoods.TransHeadNumber = " + strPartR
+					+ strDetailsTable + ".SalesTaxRate " 
+					+ "FROM " + strHeadTable + " AS TransHeadGoods "
+					+ "INNER JOIN " + strDetailsTable + " ON "
+					+ "TransHeadGoods.TransHeadNumber = " + strDetailsTable
 					+ ".TransHeadNumber ";
 				strQueryRates += "WHERE (TransHeadGoods.TransactionDate "
 					+ "BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString(
@@ -80,11 +81,11 @@ namespace Inventory.DAL
 				// outer select removes the duplicate rates.
 				strQueryRates += "UNION ALL ";
 				strQueryRates += "SELECT TransHeadService.SeriesNumber, "
-					+ strPartS + ".SalesTaxRate " 
-					+ "FROM " + strPartQ + " AS TransHeadService "
-					+ "INNER JOIN " + strPartS + " ON "
+					+ strServiceTable + ".SalesTaxRate " 
+					+ "FROM " + strHeadTable + " AS TransHeadService "
+					+ "INNER JOIN " + strServiceTable + " ON "
 					+ "TransHeadService.TransHeadNumber = "
-					+ strPartS + ".TransHeadNumber ";
+					+ strServiceTable + ".TransHeadNumber ";
 				strQueryRates += "WHERE (TransHeadService.TransactionDate "
 					+ "BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString(
 					"dd/MMM/yyyy") + chrDate + " AND "
@@ -97,8 +98,8 @@ namespace Inventory.DAL
 				strQueryRates += "ORDER BY SalesTaxRate ";
 
 				dtbMain = BLDataAccess.ExecuteDataQuery(strQueryRates);
-				// If no rates are found, the layout stays as it was and strTaxColumn, strPartV and
-				// strPartW stay empty. The main query then returns only the fixed sums.
+				// If no rates are found, the layout stays as it was and strTaxColumn,
+				// strGoodsRateColumns and strServiceRateColumns stay empty. The main query then returns only the fixed sums.
 				if(dtbMain.Rows.Count > 0)
 				{
 					// The array holds the 16 fixed columns, one spare row, and four rows for each
@@ -164,8 +165,8 @@ namespace Inventory.DAL
 							dtbMain.Rows[intIdx]["SalesTaxRate"].ToString());
 
 						#region Summary Query
-						// These outer sums read the per-rate columns that strPartV and strPartW
-						// alias inside SalesDetails, so the names must match exactly. The suffix
+						// These outer sums read the per-rate columns that strGoodsRateColumns and
+						// strServiceRateColumns alias inside SalesDetails, so the names must match exactly. The suffix
 						// is the rate rounded to a whole number, for example 2.5 gives "3".
 						strTaxColumn += ", SUM(TaxableAmount" +
 							dblRate.ToString("0")
@@ -189,20 +190,20 @@ namespace Inventory.DAL
 						// Each rate column is a conditional sum: a line counts only when its
 						// SalesTaxRate equals this rate, otherwise it adds 0. The raw rate is
 						// written into the SQL, while the alias uses the rounded text.
-						strPartV += ", SUM(CASE " + strPartR + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartR
+						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strDetailsTable
 							+ ".ItemNetAmount ELSE 0 END) AS [TaxableAmount"
 							+ dblRate.ToString("0") + "] ";
-						strPartV += ", SUM(CASE " + strPartR + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartR
+						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strDetailsTable
 							+ ".CGSTAmount ELSE 0 END) AS [CGSTAmount"
 							+ dblRate.ToString("0") + "] ";
-						strPartV += ", SUM(CASE " + strPartR + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartR
+						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strDetailsTable
 							+ ".SGSTAmount ELSE 0 END) AS [SGSTAmount"
 							+ dblRate.ToString("0") + "] ";
-						strPartV += ", SUM(CASE " + strPartR + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartR
+						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strDetailsTable
 							+ ".IGSTAmount ELSE 0 END) AS [IGSTAmount"
 							+ dblRate.ToString("0") + "] ";
 						#endregion
@@ -210,20 +211,20 @@ namespace Inventory.DAL
 						#region Query Part 2
 						// The service half must output the same per-rate columns in the same order
 						// as the goods half, or the UNION ALL will not line up.
-						strPartW += ", SUM(CASE " + strPartS + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartS
+						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strServiceTable
 							+ ".ItemNetAmount ELSE 0 END) AS [TaxableAmount"
 							+ dblRate.ToString("0") + "] ";
-						strPartW += ", SUM(CASE " + strPartS + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartS
+						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strServiceTable
 							+ ".CGSTAmount ELSE 0 END) AS [CGSTAmount"
 							+ dblRate.ToString("0") + "] ";
-						strPartW += ", SUM(CASE " + strPartS + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartS
+						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strServiceTable
 							+ ".SGSTAmount ELSE 0 END) AS [SGSTAmount"
 							+ dblRate.ToString("0") + "] ";
-						strPartW += ", SUM(CASE " + strPartS + ".SalesTaxRate WHEN "
-							+ dblRate + " THEN " + strPartS
+						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
+							+ dblRate + " THEN " + strServiceTable
 							+ ".IGSTAmount ELSE 0 END) AS [IGSTAmount"
 							+ dblRate.ToString("0") + "] ";
 						#endregion
@@ -286,9 +287,9 @@ namespace Inventory.DAL
 				}
 
 				strQuery = "SELECT MstrSeries.SeriesName, MIN("
-					+ strPartQ + ".TransactionNumber) AS MinOfTransNumber, MAX("
-					+ strPartQ + ".TransactionNumber) AS MaxOfTransNumber, "
-					+ strPartQ + ".TransactionDate, "
+					+ strHeadTable + ".TransactionNumber) AS MinOfTransNumber, MAX("
+					+ strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, "
+					+ strHeadTable + ".TransactionDate, "
 					+ "SUM(SalesDetails.SumOfItemQuantity) "
 					+ "AS SumOfItemQuantity, "
 					+ "SUM(SalesDetails.SumOfItemNetAmount) "
@@ -314,94 +315,94 @@ namespace Inventory.DAL
 				strQuery += strTaxColumn;
 
 				// Main Query
-				strQueryMain += "FROM ((" + strPartQ + " INNER JOIN (";
+				strQueryMain += "FROM ((" + strHeadTable + " INNER JOIN (";
 
 				// The inner select totals each invoice's detail lines, so SalesDetails has one row
 				// per header for each of goods and services. The outer query then sums these rows
 				// per series and date.
-				strPart1 = "SELECT " + strPartQ
-					+ ".TransHeadNumber, SUM(" + strPartR
+				strGoodsQuery = "SELECT " + strHeadTable
+					+ ".TransHeadNumber, SUM(" + strDetailsTable
 					+ ".ItemQuantity) AS SumOfItemQuantity, SUM("
-					+ strPartR + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
-					+ strPartR + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM("
-					+ strPartR + ".ItemKFCAmount) AS SumOfKFCAmount, SUM("
-					+ strPartR + ".ItemCessAmount) AS SumOfCessAmount, SUM("
-					+ strPartR + ".AddCessAmount) AS SumOfAddCessAmount, SUM("
-					+ strPartR + ".CGSTAmount) AS SumOfCGSTAmount, SUM("
-					+ strPartR + ".IGSTAmount) AS SumOfIGSTAmount, SUM("
-					+ strPartR + ".SGSTAmount) AS SumOfSGSTAmount, SUM("
-					+ strPartR + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+					+ strDetailsTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
+					+ strDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM("
+					+ strDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM("
+					+ strDetailsTable + ".ItemCessAmount) AS SumOfCessAmount, SUM("
+					+ strDetailsTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM("
+					+ strDetailsTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM("
+					+ strDetailsTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM("
+					+ strDetailsTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM("
+					+ strDetailsTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
 
-				strPart1 += strPartV;
+				strGoodsQuery += strGoodsRateColumns;
 
-				strPart1 += " FROM " + strPartQ + " INNER JOIN " + strPartR
-					+ " ON " + strPartQ + ".TransHeadNumber = " + strPartR
+				strGoodsQuery += " FROM " + strHeadTable + " INNER JOIN " + strDetailsTable
+					+ " ON " + strHeadTable + ".TransHeadNumber = " + strDetailsTable
 					+ ".TransHeadNumber ";
 
-				strPart1 += "GROUP BY " + strPartQ + ".TransHeadNumber, "
-					+ strPartQ + ".TransactionDate ";
+				strGoodsQuery += "GROUP BY " + strHeadTable + ".TransHeadNumber, "
+					+ strHeadTable + ".TransactionDate ";
 				// The date limit is applied here on the grouped header date. This cuts rows before
 				// the outer grouping, which applies the same range again.
-				strPart1 += "HAVING (" + strPartQ + ".TransactionDate BETWEEN "
+				strGoodsQuery += "HAVING (" + strHeadTable + ".TransactionDate BETWEEN "
 					+ chrDate + boRptBasic.ReportStartDate.ToString(
 					"dd/MMM/yyyy") + chrDate
 					+ " AND " + chrDate + boRptBasic.ReportStopDate.ToString(
 					"dd/MMM/yyyy") + chrDate + ") ";
 
-				strPart2 = "UNION ALL ";
-				strPart2 += "SELECT " + strPartQ + ".TransHeadNumber, SUM("
-					+ strPartS + ".ItemQuantity) AS SumOfItemQuantity, SUM("
-					+ strPartS + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
-					+ strPartS + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM("
-					+ strPartS + ".ItemKFCAmount) AS SumOfKFCAmount, SUM("
-					+ strPartS + ".ItemCessAmount) AS SumOfCessAmount, SUM("
-					+ strPartS + ".AddCessAmount) AS SumOfAddCessAmount, SUM("
-					+ strPartS + ".CGSTAmount) AS SumOfCGSTAmount, SUM("
-					+ strPartS + ".IGSTAmount) AS SumOfIGSTAmount, SUM("
-					+ strPartS + ".SGSTAmount) AS SumOfSGSTAmount, SUM("
-					+ strPartS + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+				strServiceQuery = "UNION ALL ";
+				strServiceQuery += "SELECT " + strHeadTable + ".TransHeadNumber, SUM("
+					+ strServiceTable + ".ItemQuantity) AS SumOfItemQuantity, SUM("
+					+ strServiceTable + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
+					+ strServiceTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM("
+					+ strServiceTable + ".ItemKFCAmount) AS SumOfKFCAmount, SUM("
+					+ strServiceTable + ".ItemCessAmount) AS SumOfCessAmount, SUM("
+					+ strServiceTable + ".AddCessAmount) AS SumOfAddCessAmount, SUM("
+					+ strServiceTable + ".CGSTAmount) AS SumOfCGSTAmount, SUM("
+					+ strServiceTable + ".IGSTAmount) AS SumOfIGSTAmount, SUM("
+					+ strServiceTable + ".SGSTAmount) AS SumOfSGSTAmount, SUM("
+					+ strServiceTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
 
-				strPart2 += strPartW;
+				strServiceQuery += strServiceRateColumns;
 
-				strPart2 += " FROM " + strPartQ + " INNER JOIN " + strPartS
-					+ " ON " + strPartQ + ".TransHeadNumber = "
-					+ strPartS + ".TransHeadNumber ";
+				strServiceQuery += " FROM " + strHeadTable + " INNER JOIN " + strServiceTable
+					+ " ON " + strHeadTable + ".TransHeadNumber = "
+					+ strServiceTable + ".TransHeadNumber ";
 
-				strPart2 += "GROUP BY " + strPartQ + ".TransHeadNumber, "
-					+ strPartQ + ".TransactionDate ";
-				strPart2 += "HAVING (" + strPartQ + ".TransactionDate BETWEEN "
+				strServiceQuery += "GROUP BY " + strHeadTable + ".TransHeadNumber, "
+					+ strHeadTable + ".TransactionDate ";
+				strServiceQuery += "HAVING (" + strHeadTable + ".TransactionDate BETWEEN "
 					+ chrDate + boRptBasic.ReportStartDate.ToString(
 					"dd/MMM/yyyy") + chrDate
 					+ " AND " + chrDate + boRptBasic.ReportStopDate.ToString(
 					"dd/MMM/yyyy") + chrDate + ") ";
 
-				strQueryMain += strPart1;
-				strQueryMain += strPart2;
+				strQueryMain += strGoodsQuery;
+				strQueryMain += strServiceQuery;
 				// An invoice with both goods and services matches two SalesDetails rows. The outer
 				// SUMs add them together.
-				strQueryMain += ") AS SalesDetails ON " + strPartQ + ".TransHeadNumber = SalesDetails.TransHeadNumber) ";
-				strQueryMain += "INNER JOIN MstrSeries ON "	+ strPartQ + ".SeriesNumber = MstrSeries.SeriesNumber) ";
+				strQueryMain += ") AS SalesDetails ON " + strHeadTable + ".TransHeadNumber = SalesDetails.TransHeadNumber) ";
+				strQueryMain += "INNER JOIN MstrSeries ON "	+ strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) ";
 
 				// Where Clause
 
-				strPartX = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
+				strWhere = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
 				// A LocationNumber of 0 means no location filter, so all locations are included.
 				if(BOGlobal.LocationNumber != 0)
 				{
-					strPartX += "AND (" + strPartQ + ".LocationNumber = "
+					strWhere += "AND (" + strHeadTable + ".LocationNumber = "
 						+ BOGlobal.LocationNumber + ") ";
 				}
 				// Registered business means a GST number that is not blank after trimming.
 				// Unregistered means a blank one. Any other group type applies no filter.
 				if(boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
 				{
-					strPartX += "AND (LTRIM(RTRIM(" + strPartQ
+					strWhere += "AND (LTRIM(RTRIM(" + strHeadTable
 						+ ".GSTNumber)) <> '') ";
 				}
 				else if(boRptBasic.GroupTypeNumber ==
 					(long)BOL.eTaxCategory.B2C_Non_GSTIN)
 				{
-					strPartX += "AND (LTRIM(RTRIM(" + strPartQ
+					strWhere += "AND (LTRIM(RTRIM(" + strHeadTable
 						+ ".GSTNumber)) = '') ";
 				}
 
@@ -409,29 +410,29 @@ namespace Inventory.DAL
 				// BOGlobal.StateNumber. Other state includes everything else.
 				if(boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
 				{
-					strPartX += "AND (" + strPartQ + ".StateNumber = "
+					strWhere += "AND (" + strHeadTable + ".StateNumber = "
 						+ BOGlobal.StateNumber + ") ";
 				}
 				else if(boRptBasic.GroupKeyNumber ==
 					(long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
 				{
-					strPartX += "AND (" + strPartQ + ".StateNumber <> "
+					strWhere += "AND (" + strHeadTable + ".StateNumber <> "
 						+ BOGlobal.StateNumber + ") ";
 				}
 
 				// One output row per series and date. MIN and MAX of TransactionNumber give the
 				// first and last invoice number in that group.
-				strPartY = "GROUP BY MstrSeries.SeriesName, "
-					+ strPartQ + ".TransactionDate ";
-				strPartY += "HAVING (" + strPartQ + ".TransactionDate BETWEEN "
+				strGroupByHaving = "GROUP BY MstrSeries.SeriesName, "
+					+ strHeadTable + ".TransactionDate ";
+				strGroupByHaving += "HAVING (" + strHeadTable + ".TransactionDate BETWEEN "
 					+ chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
 					+ chrDate + " AND " + chrDate 
 					+ boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
 					+ chrDate + ")";
 
-				strPartZ = "ORDER BY MstrSeries.SeriesName, "
-					+ strPartQ + ".TransactionDate ";
-				strQuery += strQueryMain + strPartX + strPartY + strPartZ;
+				strOrderBy = "ORDER BY MstrSeries.SeriesName, "
+					+ strHeadTable + ".TransactionDate ";
+				strQuery += strQueryMain + strWhere + strGroupByHaving + strOrderBy;
 
 				dtbMain = BLDataAccess.ExecuteDataQuery(strQuery);
 
@@ -504,45 +505,45 @@ namespace Inventory.DAL
 		private DataTable ReportTaxInvoiceSimple(BOReportBasic boRptBasic)
 		{
 			string strQueryStart = "";
-			string strPartTCS = "";
-			string strPartDoc = "";
+			string strTCSColumn = "";
+			string strDocColumn = "";
 			string strQueryMain = "";
 			string strQueryDS = "";
 			string strQueryFilter = "";
 			string strQueryGroup = "";
-			string strPartQ = "";
-			string strPartR = "";
-			string strPartS = "";
+			string strHeadTable = "";
+			string strDetailsTable = "";
+			string strServiceTable = "";
 			string strDateName = "TransactionDate";
 			DataTable dtbInput = new DataTable();
 			try
 			{
-				AssignReportTables(boRptBasic.ReportTypeNumber, ref strPartQ, 
-					ref strPartR, ref strPartS);
+				AssignReportTables(boRptBasic.ReportTypeNumber, ref strHeadTable, 
+					ref strDetailsTable, ref strServiceTable);
 
 				if(boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
 				{
-					strPartR = strPartS;
+					strDetailsTable = strServiceTable;
 				}
 
 
 				// Query Start Other than TCS
-				strPartTCS = "0 AS TCSAmount";
+				strTCSColumn = "0 AS TCSAmount";
 				// On SQL Server the invoice number is built as series name, a hyphen, and the
 				// number cast to text. The MDB form below uses & instead.
-				strPartDoc = "(MstrSeries.SeriesName + '-' + CAST("
-					+ strPartQ + ".TransactionNumber AS varchar(20)))";
+				strDocColumn = "(MstrSeries.SeriesName + '-' + CAST("
+					+ strHeadTable + ".TransactionNumber AS varchar(20)))";
 				if(BLDataAccess.IsMDBEngine == true)
 				{
-					strPartDoc = "(MstrSeries.SeriesName & '-' & "
-						+ strPartQ + ".TransactionNumber)";
+					strDocColumn = "(MstrSeries.SeriesName & '-' & "
+						+ strHeadTable + ".TransactionNumber)";
 				}
 
 				// Type 101 shows its own document number and date in place of the series-based
 				// number and transaction date.
 				if(boRptBasic.ReportTypeNumber == 101)
 				{
-					strPartDoc = "DocumentNumber";
+					strDocColumn = "DocumentNumber";
 					strDateName = "DocumentDate";
 				}
 
@@ -550,82 +551,82 @@ namespace Inventory.DAL
 				if(boRptBasic.ReportTypeNumber == 101
 					|| boRptBasic.ReportTypeNumber == 104)
 				{
-					strPartTCS = strPartQ + ".TCSAmount";
+					strTCSColumn = strHeadTable + ".TCSAmount";
 				}
 
 				// Header columns sit next to SUM aggregates, so each one must also appear in
 				// strQueryGroup, or the query fails.
-				strQueryStart = "SELECT " + strPartQ + ".TransHeadNumber, "
-					+ strPartDoc + " AS InvoiceNumber, "
-					+ strPartQ + "." + strDateName + " AS TransactionDate, "
-					+ strPartQ + ".GSTNumber, "
-					+ strPartQ + ".CustomerName, "
+				strQueryStart = "SELECT " + strHeadTable + ".TransHeadNumber, "
+					+ strDocColumn + " AS InvoiceNumber, "
+					+ strHeadTable + "." + strDateName + " AS TransactionDate, "
+					+ strHeadTable + ".GSTNumber, "
+					+ strHeadTable + ".CustomerName, "
 					+ "(MstrStateCode.StateCode + '-' + MstrStateCode.StateName)"
 					+ " AS CustomerState, "
-					+ strPartQ + ".DiscountAmount, "
-					+ strPartQ + ".RoundOffAmount, "
-					+ strPartQ + ".TransactionAmount, "
-					+ strPartTCS + ", "
-					+ "SUM(" + strPartR + ".ItemQuantity) AS SumOfItemQuantity, "
-					+ "SUM(" + strPartR + ".ItemNetAmount) AS SumOfItemNetAmount, "
-					+ "SUM(" + strPartR + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
-					+ "SUM(" + strPartR + ".ItemCessAmount) AS SumOfCessAmount, "
-					+ "SUM(" + strPartR + ".AddCessAmount) AS SumOfAddCessAmount, "
-					+ "SUM(" + strPartR + ".ItemKFCAmount) AS SumOfKFCAmount, "
-					+ "SUM(" + strPartR + ".CGSTAmount) AS SumOfCGSTAmount, "
-					+ "SUM(" + strPartR + ".IGSTAmount) AS SumOfIGSTAmount, "
-					+ "SUM(" + strPartR + ".SGSTAmount) AS SumOfSGSTAmount, "
-					+ "SUM(" + strPartR + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
+					+ strHeadTable + ".DiscountAmount, "
+					+ strHeadTable + ".RoundOffAmount, "
+					+ strHeadTable + ".TransactionAmount, "
+					+ strTCSColumn + ", "
+					+ "SUM(" + strDetailsTable + ".ItemQuantity) AS SumOfItemQuantity, "
+					+ "SUM(" + strDetailsTable + ".ItemNetAmount) AS SumOfItemNetAmount, "
+					+ "SUM(" + strDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
+					+ "SUM(" + strDetailsTable + ".ItemCessAmount) AS SumOfCessAmount, "
+					+ "SUM(" + strDetailsTable + ".AddCessAmount) AS SumOfAddCessAmount, "
+					+ "SUM(" + strDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, "
+					+ "SUM(" + strDetailsTable + ".CGSTAmount) AS SumOfCGSTAmount, "
+					+ "SUM(" + strDetailsTable + ".IGSTAmount) AS SumOfIGSTAmount, "
+					+ "SUM(" + strDetailsTable + ".SGSTAmount) AS SumOfSGSTAmount, "
+					+ "SUM(" + strDetailsTable + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
 
 				// Query Main
-				strQueryMain = "FROM (((" + strPartQ + " INNER JOIN MstrSeries ON "
-					+ strPartQ + ".SeriesNumber = MstrSeries.SeriesNumber) "
-					+ "INNER JOIN " + strPartR + " ON " + strPartQ + ".TransHeadNumber = "
-					+ strPartR + ".TransHeadNumber) "
+				strQueryMain = "FROM (((" + strHeadTable + " INNER JOIN MstrSeries ON "
+					+ strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber) "
+					+ "INNER JOIN " + strDetailsTable + " ON " + strHeadTable + ".TransHeadNumber = "
+					+ strDetailsTable + ".TransHeadNumber) "
 					+ "LEFT OUTER JOIN MstrStateCode ON "
-					+ strPartQ + ".StateNumber = MstrStateCode.StateNumber) ";
+					+ strHeadTable + ".StateNumber = MstrStateCode.StateNumber) ";
 
 				// Query Where Clause
 				strQueryFilter = "WHERE (MstrSeries.SeriesTypeNumber = 1) ";
 				if(BOGlobal.LocationNumber != 0)
 				{
-					strQueryFilter += "AND (" + strPartQ + ".LocationNumber = "
+					strQueryFilter += "AND (" + strHeadTable + ".LocationNumber = "
 						+ BOGlobal.LocationNumber + ") ";
 				}
 				if(boRptBasic.GroupTypeNumber == (long)BOL.eTaxCategory.B2B_GST_Customers)
 				{
-					strQueryFilter += "AND (LTRIM(RTRIM(" + strPartQ
+					strQueryFilter += "AND (LTRIM(RTRIM(" + strHeadTable
 						+ ".GSTNumber)) <> '') ";
 				}
 				else if(boRptBasic.GroupTypeNumber ==
 					(long)BOL.eTaxCategory.B2C_Non_GSTIN)
 				{
-					strQueryFilter += "AND (LTRIM(RTRIM(" + strPartQ
+					strQueryFilter += "AND (LTRIM(RTRIM(" + strHeadTable
 						+ ".GSTNumber)) = '') ";
 				}
 
 				if(boRptBasic.GroupKeyNumber == (long)BOL.eTaxStateWise.Intra_State_32_Kerala)
 				{
-					strQueryFilter += "AND (" + strPartQ + ".StateNumber = "
+					strQueryFilter += "AND (" + strHeadTable + ".StateNumber = "
 						+ BOGlobal.StateNumber + ") ";
 				}
 				else if(boRptBasic.GroupKeyNumber ==
 					(long)BOL.eTaxStateWise.Inter_State_Outside_Kerala)
 				{
-					strQueryFilter += "AND (" + strPartQ + ".StateNumber <> "
+					strQueryFilter += "AND (" + strHeadTable + ".StateNumber <> "
 						+ BOGlobal.StateNumber + ") ";
 				}
 
 				// Query Group By
-				strQueryGroup = "GROUP BY " + strPartQ + ".TransHeadNumber, "
-					+ strPartDoc + ", "
-					+ strPartQ + "." + strDateName + ", "
-					+ strPartQ + ".GSTNumber, "
-					+ strPartQ + ".CustomerName, "
+				strQueryGroup = "GROUP BY " + strHeadTable + ".TransHeadNumber, "
+					+ strDocColumn + ", "
+					+ strHeadTable + "." + strDateName + ", "
+					+ strHeadTable + ".GSTNumber, "
+					+ strHeadTable + ".CustomerName, "
 					+ "MstrStateCode.StateCode + '-' + MstrStateCode.StateName, "
-					+ strPartQ + ".DiscountAmount, "
-					+ strPartQ + ".RoundOffAmount, "
-					+ strPartQ + ".TransactionAmount ";
+					+ strHeadTable + ".DiscountAmount, "
+					+ strHeadTable + ".RoundOffAmount, "
+					+ strHeadTable + ".TransactionAmount ";
 
 				// Override if TCS to be included in Doc Amount
 				if(boRptBasic.ReportTypeNumber == 101
@@ -634,18 +635,18 @@ namespace Inventory.DAL
 					// TCSAmount is grouped only when it is selected, which keeps GROUP BY in step
 					// with the select list above.
 					strQueryGroup += ","
-						+ strPartQ + ".TCSAmount ";
+						+ strHeadTable + ".TCSAmount ";
 				}
 
 				// Query Date Range
 				strQueryDS = "HAVING ("
-					+ strPartQ + "." + strDateName + " BETWEEN "
+					+ strHeadTable + "." + strDateName + " BETWEEN "
 					+ chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
 					+ chrDate + " AND " + chrDate
 					+ boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
 					+ chrDate + ")";
 
-				strQueryDS += " ORDER BY " + strPartQ + ".TransHeadNumber";
+				strQueryDS += " ORDER BY " + strHeadTable + ".TransHeadNumber";
 
 				strQueryMain = strQueryStart + strQueryMain + strQueryFilter
 					+ strQueryGroup + strQueryDS;
