@@ -380,25 +380,25 @@ namespace Inventory.DAL
         public DataTable ShowInvoiceRegister(BOReportBasic boRptBasic)
         {
             string sSQLCmd = "";
-            string sSQLHead = "";
-            string sSQLDetail = "";
-            string sSQLItems = "";
+            string sTableHead = "";
+            string sTableDetail = "";
+            string sTableService = "";
             DataTable dtbReportData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref sSQLHead, ref sSQLDetail, ref sSQLItems);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref sTableHead, ref sTableDetail, ref sTableService);
 
-                sSQLCmd = "SELECT " + sSQLHead + ".TransHeadNumber, " + sSQLHead + ".TransactionNumber, " + sSQLDetail + ".TransSerialNumber, " + sSQLHead + ".TransactionDate, " + sSQLHead + ".LedgerNumber, MstrLedger.LedgerName, " + sSQLHead + ".CustomerName, " + sSQLDetail + ".ItemNumber, MstrItems.ItemName, " + sSQLDetail + ".ItemQuantity, " + sSQLDetail + ".ItemUnitPrice, " + sSQLDetail + ".GrossAmount, " + sSQLDetail + ".DiscQuantity, " + sSQLDetail + ".ItemDiscAmount, " + sSQLDetail + ".SalesTaxAmount, " + sSQLDetail + ".ItemKFCAmount, " + sSQLDetail + ".ItemTotalAmount ";
-                sSQLCmd += "FROM (((" + sSQLHead + " INNER JOIN " + sSQLDetail + " ON " + sSQLHead + ".TransHeadNumber = " + sSQLDetail + ".TransHeadNumber) LEFT OUTER JOIN MstrLedger ON " + sSQLHead + ".LedgerNumber = MstrLedger.LedgerNumber) LEFT OUTER JOIN MstrItems ON " + sSQLDetail + ".ItemNumber = MstrItems.ItemNumber) ";
-                sSQLCmd += "WHERE (" + sSQLHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                sSQLCmd = "SELECT " + sTableHead + ".TransHeadNumber, " + sTableHead + ".TransactionNumber, " + sTableDetail + ".TransSerialNumber, " + sTableHead + ".TransactionDate, " + sTableHead + ".LedgerNumber, MstrLedger.LedgerName, " + sTableHead + ".CustomerName, " + sTableDetail + ".ItemNumber, MstrItems.ItemName, " + sTableDetail + ".ItemQuantity, " + sTableDetail + ".ItemUnitPrice, " + sTableDetail + ".GrossAmount, " + sTableDetail + ".DiscQuantity, " + sTableDetail + ".ItemDiscAmount, " + sTableDetail + ".SalesTaxAmount, " + sTableDetail + ".ItemKFCAmount, " + sTableDetail + ".ItemTotalAmount ";
+                sSQLCmd += "FROM (((" + sTableHead + " INNER JOIN " + sTableDetail + " ON " + sTableHead + ".TransHeadNumber = " + sTableDetail + ".TransHeadNumber) LEFT OUTER JOIN MstrLedger ON " + sTableHead + ".LedgerNumber = MstrLedger.LedgerNumber) LEFT OUTER JOIN MstrItems ON " + sTableDetail + ".ItemNumber = MstrItems.ItemNumber) ";
+                sSQLCmd += "WHERE (" + sTableHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 // A ReportKeyNumber of 0 means all ledgers. Any other value limits the list to
                 // that ledger.
                 if(boRptBasic.ReportKeyNumber != 0)
                 {
-                    sSQLCmd += "AND (" + sSQLHead + ".LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    sSQLCmd += "AND (" + sTableHead + ".LedgerNumber = " + boRptBasic.ReportKeyNumber + ") ";
                 }
-                sSQLCmd += "ORDER BY " + sSQLHead + ".TransactionDate, " + sSQLHead + ".TransactionNumber ";
+                sSQLCmd += "ORDER BY " + sTableHead + ".TransactionDate, " + sTableHead + ".TransactionNumber ";
 
                 dtbReportData = BLDataAccess.ExecuteDataQuery(sSQLCmd);
 
@@ -418,14 +418,14 @@ namespace Inventory.DAL
         {
             string sSQLCmd = "";
             string sSQLFilter = "";
-            string sSQLHead = "";
-            string sSQLDetail = "";
-            string sSQLItems = "";
+            string sTableHead = "";
+            string sTableDetail = "";
+            string sTableService = "";
             DataTable dtbReportData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref sSQLHead, ref sSQLDetail, ref sSQLItems);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref sTableHead, ref sTableDetail, ref sTableService);
 
                 sSQLCmd = "SELECT TransHeadNumber, TransactionNumber, TransactionDate, ";
                 if (BLDataAccess.IsSQLEngine)
@@ -437,14 +437,14 @@ namespace Inventory.DAL
                     sSQLCmd += "IIF(AccountType = 1, 'Cash',IIF(AccountType = 2, 'Credit','Card'))";
                 }
                 sSQLCmd += "AS AccountType, CustomerName, DiscountAmount, TransactionAmount ";
-                sSQLCmd += "FROM " + sSQLHead + " " +
-                                "WHERE (" + sSQLHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                sSQLCmd += "FROM " + sTableHead + " " +
+                                "WHERE (" + sTableHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 // A ReportKeyNumber of 0 means every account type. Any other value is matched
                 // against AccountType.
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    sSQLCmd += "AND (" + sSQLHead + ".AccountType = " + boRptBasic.ReportKeyNumber + ") ";
+                    sSQLCmd += "AND (" + sTableHead + ".AccountType = " + boRptBasic.ReportKeyNumber + ") ";
 
                 }
 
@@ -452,10 +452,10 @@ namespace Inventory.DAL
                 // text is added straight after the WHERE conditions.
                 if (boRptBasic.boReportFilter != null && boRptBasic.boReportFilter.FilterEnabled)
                 {
-                    sSQLFilter = ReportFilterQueryInvoice(boRptBasic.boReportFilter, sSQLHead);
+                    sSQLFilter = ReportFilterQueryInvoice(boRptBasic.boReportFilter, sTableHead);
                     sSQLCmd += sSQLFilter;
                 }
-                sSQLCmd += "ORDER BY " + sSQLHead + ".TransactionNumber ";
+                sSQLCmd += "ORDER BY " + sTableHead + ".TransactionNumber ";
 
                 dtbReportData = BLDataAccess.ExecuteDataQuery(sSQLCmd);
 
@@ -476,22 +476,22 @@ namespace Inventory.DAL
             string sSQLCmd = "";
             string sSQLFilter = "";
             string sSQLHeader = "";
-            string sSQLHead = "";
-            string sSQLDetail = "";
-            string sSQLItems = "";
+            string sTableHead = "";
+            string sTableDetail = "";
+            string sTableService = "";
             DataTable dtbReportData = new DataTable();
 
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref sSQLHead, ref sSQLDetail, ref sSQLItems);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref sTableHead, ref sTableDetail, ref sTableService);
 
-                sSQLCmd = "SELECT " + sSQLHead + ".TransHeadNumber, " + sSQLHead + ".TransactionNumber, MstrItems.ItemName, " + sSQLDetail + ".ItemUnitPrice, " + sSQLDetail + ".ItemQuantity, " + sSQLDetail + ".ItemDiscAmount, " + sSQLDetail + ".SalesTaxRate, " + sSQLDetail + ".SalesTaxAmount, " + sSQLDetail + ".ItemCessAmount, " + sSQLDetail + ".ItemKFCAmount, " + sSQLDetail + ".ItemTotalAmount ";
-                sSQLCmd += "FROM ((" + sSQLHead + " INNER JOIN " + sSQLDetail + " ON " + sSQLHead + ".TransHeadNumber = " + sSQLDetail + ".TransHeadNumber) INNER JOIN MstrItems ON " + sSQLDetail + ".ItemNumber = MstrItems.ItemNumber) ";
-                sSQLHeader = "WHERE (" + sSQLHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                sSQLCmd = "SELECT " + sTableHead + ".TransHeadNumber, " + sTableHead + ".TransactionNumber, MstrItems.ItemName, " + sTableDetail + ".ItemUnitPrice, " + sTableDetail + ".ItemQuantity, " + sTableDetail + ".ItemDiscAmount, " + sTableDetail + ".SalesTaxRate, " + sTableDetail + ".SalesTaxAmount, " + sTableDetail + ".ItemCessAmount, " + sTableDetail + ".ItemKFCAmount, " + sTableDetail + ".ItemTotalAmount ";
+                sSQLCmd += "FROM ((" + sTableHead + " INNER JOIN " + sTableDetail + " ON " + sTableHead + ".TransHeadNumber = " + sTableDetail + ".TransHeadNumber) INNER JOIN MstrItems ON " + sTableDetail + ".ItemNumber = MstrItems.ItemNumber) ";
+                sSQLHeader = "WHERE (" + sTableHead + ".TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 
                 if (boRptBasic.ReportKeyNumber != 0)
                 {
-                    sSQLHeader += "AND (" + sSQLDetail + ".ItemNumber = " + boRptBasic.ReportKeyNumber + ") ";
+                    sSQLHeader += "AND (" + sTableDetail + ".ItemNumber = " + boRptBasic.ReportKeyNumber + ") ";
 
                 }
 
@@ -500,7 +500,7 @@ namespace Inventory.DAL
                 if (boRptBasic.boReportFilter != null && boRptBasic.boReportFilter.FilterEnabled)
                 {
                     sSQLCmd += "LEFT OUTER JOIN MstrItemDetails ON MstrItems.ItemNumber = MstrItemDetails.ItemNumber ";
-                    sSQLFilter = ReportFilterQueryItem(boRptBasic.boReportFilter, sSQLDetail);
+                    sSQLFilter = ReportFilterQueryItem(boRptBasic.boReportFilter, sTableDetail);
                     sSQLHeader += sSQLFilter;
                 }
 
@@ -526,9 +526,9 @@ namespace Inventory.DAL
         public DataTable ShowReportInvoiceSummary(BOReportBasic boRptBasic)
         {
             string sSQLCmd = "";
-            string sSQLHead = "";
-            string sSQLDetail = "";
-            string sSQLItems = "";
+            string sTableHead = "";
+            string sTableDetail = "";
+            string sTableService = "";
             DataTable dtbReportData = new DataTable();
             SummaryDetails enumSummary = new SummaryDetails();
 
@@ -538,7 +538,7 @@ namespace Inventory.DAL
                 // null.
                 enumSummary = enumSummary.AssignDetails(Convert.ToByte(boRptBasic.ReportKeyNumber));
 
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref sSQLHead, ref sSQLDetail, ref sSQLItems);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref sTableHead, ref sTableDetail, ref sTableService);
 
                 // Type 1 sums in a subquery and then joins a master table to show names. Any other
                 // type shows the raw field value as the name.
@@ -553,7 +553,7 @@ namespace Inventory.DAL
                 }
 
                 sSQLCmd += "SUM(InvoiceExpense) AS InvoiceExpense, SUM(OtherCharges) AS OtherCharges, SUM(DiscountAmount) AS DiscountAmount, SUM(SpecialDiscAmount) AS SpecialDiscAmount, SUM(RoundOffAmount) AS RoundOffAmount, SUM(IncentiveAmount) AS IncentiveAmount, SUM(CommissionAmount) AS CommissionAmount, SUM(TransactionAmount) AS TransactionAmount ";
-                sSQLCmd = sSQLCmd + "FROM " + sSQLHead + " ";
+                sSQLCmd = sSQLCmd + "FROM " + sTableHead + " ";
                 sSQLCmd += "WHERE (TransactionDate BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                 sSQLCmd = sSQLCmd + "GROUP BY " + enumSummary.TransFieldNumber + " ";
 

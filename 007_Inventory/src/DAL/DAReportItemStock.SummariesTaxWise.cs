@@ -17,11 +17,11 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 strSql = "SELECT MstrItems.ItemName AS MasterKeyName, " + tableDetails + ".ItemNumber AS MasterKeyNumber, AVG(" + tableDetails + ".ItemUnitPrice) AS AvgOfNetUnitPrice, SUM(" + tableDetails + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + tableDetails + ".DiscQuantity) AS SumOfDiscQuantity, " + tableDetails + ".SalesTaxRate ";
                 // For report type 107, the discount, tax, cess and KFC sums are fixed at zero, and
                 // the total is the summed GrossAmount instead of ItemTotalAmount. The column names
@@ -67,11 +67,11 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 strSql = "SELECT MstrItemGroups.ItemGroupName AS MasterKeyName, MstrItems.ItemGroupNumber AS MasterKeyNumber, AVG(" + tableDetails + ".ItemUnitPrice) AS AvgOfNetUnitPrice, SUM(" + tableDetails + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + tableDetails + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + tableDetails + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + tableDetails + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + tableDetails + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + tableDetails + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 strSql = strSql + "FROM (((" + tableHead + " INNER JOIN " + tableDetails + " ON " + tableHead + ".TransHeadNumber = " + tableDetails + ".TransHeadNumber) INNER JOIN MstrItems ON " + tableDetails + ".ItemNumber = MstrItems.ItemNumber) ";
                 // Items whose group is missing are still counted through the LEFT OUTER JOIN. They
@@ -97,11 +97,11 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 strSql = "SELECT MstrLedger.LedgerName AS MasterKeyName, " + tableHead + ".LedgerNumber AS MasterKeyNumber, AVG(" + tableDetails + ".ItemUnitPrice) AS AvgOfNetUnitPrice, SUM(" + tableDetails + ".ItemQuantity) AS SumOfItemQuantity, SUM(" + tableDetails + ".ItemDiscAmount) AS SumOfItemDiscAmount, SUM(" + tableDetails + ".SalesTaxAmount) AS SumOfSalesTaxAmount, SUM(" + tableDetails + ".ItemCessAmount) AS SumOfItemCessAmount, SUM(" + tableDetails + ".ItemKFCAmount) AS SumOfKFCAmount, SUM(" + tableDetails + ".ItemTotalAmount) AS SumOfItemTotalAmount ";
                 strSql = strSql + "FROM ((" + tableHead + " INNER JOIN " + tableDetails + " ON " + tableHead + ".TransHeadNumber = " + tableDetails + ".TransHeadNumber) ";
                 // Ledger names are joined with LEFT OUTER JOIN, so head rows with an unmatched
@@ -134,11 +134,11 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 // A non-zero salesman key switches this to one row per detail line for that
                 // salesman, with no aggregation. The columns keep their SumOf/AvgOf aliases so
                 // both shapes share one layout. A zero key groups the totals by salesman.
@@ -185,11 +185,11 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 strSql = "SELECT " + tableHead + ".TransHeadNumber, " + tableHead + ".TransactionNumber, " + tableHead + ".TransactionDate, ";
                 // SQL Server has no IIF in older versions, so it uses nested CASE, and the MDB
                 // engine uses IIF. In both forms, 1 is Cash, 2 is Credit, and every other value,
@@ -230,11 +230,11 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 strSql = "SELECT " + tableHead + ".TransHeadNumber, " + tableHead + ".TransactionNumber, " + tableHead + ".TransactionDate, ";
                 if (BLDataAccess.IsSQLEngine)
                 {
@@ -365,20 +365,20 @@ namespace Inventory.DAL
             string strSql = string.Empty;
             string tableHead = string.Empty;
             string tableDetails = string.Empty;
-            string tableAccounts = string.Empty;
+            string tableService = string.Empty;
             string tableFields = string.Empty;
             string tableHaving = string.Empty;
             string tableOrderBy = string.Empty;
             DataTable myTable = new DataTable();
             try
             {
-                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableAccounts);
+                AssignReportTables(boRptBasic.ReportTypeNumber, ref tableHead, ref tableDetails, ref tableService);
                 if (boRptBasic.FilterKeyNumber == 2)
                 {
                     // When FilterKeyNumber is 2, the detail columns are read from the accounts
                     // table in place of the item details. The query then sums that table's
                     // quantity, amount and tax columns, so it must carry the same column names.
-                    tableDetails = tableAccounts;
+                    tableDetails = tableService;
                 }
                 tableFields = "(MstrSeries.SeriesName + '-' + CAST(" + tableHead + ".TransactionNumber AS varchar(20)))";
                 if (BLDataAccess.IsMDBEngine)
