@@ -42,12 +42,12 @@ namespace Inventory.DAL
                 // Only the whole-day part of the gap is tested, so a start date later than
                 // OpeningStock by under a day counts as no gap: no opening queries run and the
                 // opening balance stays zero.
-                TimeSpan TM = boRptBasic.ReportStartDate - BOGlobal.OpeningStock;
+                TimeSpan tsOpening = boRptBasic.ReportStartDate - BOGlobal.OpeningStock;
 
-                // A start date before OpeningStock is moved up to it. Because TM.Days is then
+                // A start date before OpeningStock is moved up to it. Because tsOpening.Days is then
                 // negative, the opening queries are skipped and the opening balance and value stay
                 // zero.
-                if (TM.Days < 0)
+                if (tsOpening.Days < 0)
                 {
                     boRptBasic.ReportStartDate = BOGlobal.OpeningStock;
                 }
@@ -55,7 +55,7 @@ namespace Inventory.DAL
                 // The opening balance covers only transactions from OpeningStock up to, but not
                 // including, ReportStartDate. The detail query below begins at ReportStartDate, so
                 // no transaction is counted twice.
-                if (TM.Days > 0)
+                if (tsOpening.Days > 0)
                 {
 
 

@@ -18,7 +18,7 @@ namespace Inventory.DAL
             double dblClosingBal;
             bool blnLocationKey = false;
             DataTable dtbInvoices = new DataTable();
-            TimeSpan dsp;
+            TimeSpan tsOpening;
             int i;
 
             try
@@ -48,20 +48,20 @@ namespace Inventory.DAL
                 //-----------------------------------------------
                 //Value Opening
                 //-----------------------------------------------
-                dsp = boRptBasic.ReportStartDate - BasicTools.BOL.BOGlobal.OpeningStock;
+                tsOpening = boRptBasic.ReportStartDate - BasicTools.BOL.BOGlobal.OpeningStock;
 
                 // A report that starts before the opening-stock date is moved forward to that
-                // date. dsp is recomputed, so the opening invoice is valued for such a report.
-                if (dsp.Days < 0)
+                // date. tsOpening is recomputed, so the opening invoice is valued for such a report.
+                if (tsOpening.Days < 0)
                 {
                     boRptBasic.ReportStartDate = BasicTools.BOL.BOGlobal.OpeningStock;
-                    dsp = boRptBasic.ReportStartDate - BasicTools.BOL.BOGlobal.OpeningStock;
+                    tsOpening = boRptBasic.ReportStartDate - BasicTools.BOL.BOGlobal.OpeningStock;
                 }
 
                 // When the start is after the opening-stock date, the opening value is every
                 // movement from the opening-stock date up to, but not including, the start date,
                 // so the start day itself is counted only in the register rows.
-                if (dsp.Days > 0)
+                if (tsOpening.Days > 0)
                 {
                     //Include all invoice before report start date
                     strQry = "SELECT SUM(StockInward * " + strPriceFieldName + ") - SUM(StockOutward * " + strPriceFieldName + ") AS ValueOpening ";
@@ -78,7 +78,7 @@ namespace Inventory.DAL
                     // that decides whether the opening is 0.
                     dblOpeningBal = DataAccess.BLL.BLDataAccess.ExecuteScalarQuery(strQry);
                 }
-                else if (dsp.Days == 0)
+                else if (tsOpening.Days == 0)
                 {
                     //Include only Opening invoice
                     strQry = "SELECT SUM(StockInward * " + strPriceFieldName + ") - SUM(StockOutward * " + strPriceFieldName + ") AS ValueOpening ";

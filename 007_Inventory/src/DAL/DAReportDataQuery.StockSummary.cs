@@ -137,7 +137,7 @@ namespace Inventory.DAL
             DataTable tblItemYearBalance;
             BOMstrFiscalYear boFiscalYear;
 
-            int sl = 1;
+            int intSlNumber = 1;
 
             boRptBasic = new BOReportBasic();
             tblItemYearBalance = new DataTable();
@@ -166,8 +166,8 @@ namespace Inventory.DAL
                 tblItemYearBalance.Columns.Add("SlNumber", typeof(int)).SetOrdinal(0);
                 tblItemYearBalance.Select().ToList().ForEach(rw =>
                 {
-                    rw["SlNumber"] = sl;
-                    sl = sl + 1;
+                    rw["SlNumber"] = intSlNumber;
+                    intSlNumber = intSlNumber + 1;
                 });
 
                 // The renames must follow the column names produced by

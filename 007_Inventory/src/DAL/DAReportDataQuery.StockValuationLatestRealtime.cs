@@ -276,13 +276,13 @@ namespace Inventory.DAL
 
                         if (datInward.Rows.Count > 0)
                         {
-                            int nC = 0;
+                            int nInwardRow = 0;
                             // When stock is zero or negative, the whole amount goes onto the first
                             // inward row as its balance. The loop below then does not run.
                             if (dblCurrentStock <= 0)
                             {
-                                nSerialNumber = BLCommon.UnboxLongInt(datInward.Rows[nC]["SerialNumber"]);
-                                dblInwardQty = BLCommon.UnboxDouble(datInward.Rows[nC]["InwardQuantity"]);
+                                nSerialNumber = BLCommon.UnboxLongInt(datInward.Rows[nInwardRow]["SerialNumber"]);
+                                dblInwardQty = BLCommon.UnboxDouble(datInward.Rows[nInwardRow]["InwardQuantity"]);
                                 sSQLCmd = "UPDATE TempStockValuation SET BalanceQuantity = " + dblCurrentStock + " WHERE (SerialNumber = " + nSerialNumber + ")";
                                 DataAccess.BLL.BLDataAccess.ExecuteNonQuery(sSQLCmd);
                             }
@@ -291,10 +291,10 @@ namespace Inventory.DAL
                             // over inwards of 10 and 8 sets balances of 10 and 5.
                             while (dblCurrentStock > 0)
                             {
-                                if (nC < datInward.Rows.Count)
+                                if (nInwardRow < datInward.Rows.Count)
                                 {
-                                    nSerialNumber = BLCommon.UnboxLongInt(datInward.Rows[nC]["SerialNumber"]);
-                                    dblInwardQty = BLCommon.UnboxDouble(datInward.Rows[nC]["InwardQuantity"]);
+                                    nSerialNumber = BLCommon.UnboxLongInt(datInward.Rows[nInwardRow]["SerialNumber"]);
+                                    dblInwardQty = BLCommon.UnboxDouble(datInward.Rows[nInwardRow]["InwardQuantity"]);
                                     if (dblInwardQty > dblCurrentStock)
                                         dblInwardQty = dblCurrentStock;
                                     sSQLCmd = "UPDATE TempStockValuation SET BalanceQuantity = " + dblInwardQty + " WHERE (SerialNumber = " + nSerialNumber + ")";
@@ -313,7 +313,7 @@ namespace Inventory.DAL
                                     DataAccess.BLL.BLDataAccess.ExecuteNonQuery(sSQLCmd);
                                     dblCurrentStock = 0;
                                 }
-                                nC++;
+                                nInwardRow++;
                             }
                         }
                         else

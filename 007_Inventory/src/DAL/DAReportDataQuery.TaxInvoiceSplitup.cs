@@ -21,7 +21,7 @@ namespace Inventory.DAL
         {
             string SQLStmt = "", ComputedColumnQuery = "";
             double TaxRate = 0;
-            int I = 0;
+            int ColumnIndex = 0;
 
             const int MinimumColumnCount = 15;
             string[,] ColumnValue;
@@ -174,7 +174,7 @@ namespace Inventory.DAL
                         for (int L2 = 0; L2 <= 6; L2++)//Increment of Array Dimension at ColumnValueFixed
                             ColumnValue[L1, L2] = ColumnValueFixed[L1, L2];
 
-                    I = MinimumColumnCount;
+                    ColumnIndex = MinimumColumnCount;
                     for (int L1 = 0; L1 < dt.Rows.Count; L1++)
                     {
                         // The rate is formatted with "0", which rounds it to a whole number in
@@ -211,24 +211,24 @@ namespace Inventory.DAL
                         // stay unset.
                         if (TaxRate == 0)
                         {
-                            ColumnValue[I, 0] = "SumOfTaxableAmount" + TaxRate.ToString("0"); ColumnValue[I, 1] = I.ToString();
-                            ColumnValue[I, 2] = "Taxable " + TaxRate.ToString("0") + "%"; ColumnValue[I, 3] = "100";
-                            ColumnValue[I, 4] = "1"; ColumnValue[I, 5] = "1"; ColumnValue[I, 6] = "1"; I++;
+                            ColumnValue[ColumnIndex, 0] = "SumOfTaxableAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 2] = "Taxable " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "100";
+                            ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
                         }
                         else if (TaxRate > 0)
                         {
-                            ColumnValue[I, 0] = "SumOfTaxableAmount" + TaxRate.ToString("0"); ColumnValue[I, 1] = I.ToString();
-                            ColumnValue[I, 2] = "Taxable " + TaxRate.ToString("0") + "%"; ColumnValue[I, 3] = "100";
-                            ColumnValue[I, 4] = "1"; ColumnValue[I, 5] = "1"; ColumnValue[I, 6] = "1"; I++;
-                            ColumnValue[I, 0] = "SumOfCGSTAmount" + TaxRate.ToString("0"); ColumnValue[I, 1] = I.ToString();
-                            ColumnValue[I, 2] = "CGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[I, 3] = "70";
-                            ColumnValue[I, 4] = "1"; ColumnValue[I, 5] = "1"; ColumnValue[I, 6] = "1"; I++;
-                            ColumnValue[I, 0] = "SumOfSGSTAmount" + TaxRate.ToString("0"); ColumnValue[I, 1] = I.ToString();
-                            ColumnValue[I, 2] = "SGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[I, 3] = "70";
-                            ColumnValue[I, 4] = "1"; ColumnValue[I, 5] = "1"; ColumnValue[I, 6] = "1"; I++;
-                            ColumnValue[I, 0] = "SumOfIGSTAmount" + TaxRate.ToString("0"); ColumnValue[I, 1] = I.ToString();
-                            ColumnValue[I, 2] = "IGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[I, 3] = "70";
-                            ColumnValue[I, 4] = "1"; ColumnValue[I, 5] = "1"; ColumnValue[I, 6] = "1"; I++;
+                            ColumnValue[ColumnIndex, 0] = "SumOfTaxableAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 2] = "Taxable " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "100";
+                            ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
+                            ColumnValue[ColumnIndex, 0] = "SumOfCGSTAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 2] = "CGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "70";
+                            ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
+                            ColumnValue[ColumnIndex, 0] = "SumOfSGSTAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 2] = "SGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "70";
+                            ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
+                            ColumnValue[ColumnIndex, 0] = "SumOfIGSTAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 2] = "IGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "70";
+                            ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
                         }
                     }
                     boRptBasic.ColumnValues = ColumnValue;
