@@ -262,10 +262,10 @@ namespace Inventory.BLL
         /// </summary>
         public BOColumnSettings ColumnItemMovement(int intTypeValue)
         {
-            int iL2 = 0;
-            int iL = 34;
+            int intBucket = 0;
+            int intRowCount = 34;
             // Offset that puts bucket 1 at row 3, directly after the three fixed rows.
-            int iL2_ = 2;
+            int intBucketOffset = 2;
             string[,] grdCols;
             // Day and month captions come from this culture, not from the machine's current
             // culture, so headers read the same on every PC.
@@ -276,7 +276,7 @@ namespace Inventory.BLL
             {
                 // Sized for the largest layout, the 31-day one: 3 fixed rows, 31 day rows and
                 // Total make 35. Smaller layouts leave the trailing rows null, but only the first
-                // iL rows are passed on.
+                // intRowCount rows are passed on.
                 grdCols = new string[35, 8];
                 grdCols[0, 0] = "SlNumber";
                 grdCols[0, 1] = "1";
@@ -292,68 +292,68 @@ namespace Inventory.BLL
                 grdCols[2, 3] = "100";
                 if (intTypeValue == 2)
                 {
-                    for (iL2 = 1; iL2 <= 7; iL2++)
+                    for (intBucket = 1; intBucket <= 7; intBucket++)
                     {
-                        grdCols[iL2 + iL2_, 0] = "Day" + iL2;
-                        grdCols[iL2 + iL2_, 1] = (iL2 + 1).ToString();
-                        // iL2 - 1 maps bucket 1 to DayOfWeek.Sunday (0), so the week runs Sunday
+                        grdCols[intBucket + intBucketOffset, 0] = "Day" + intBucket;
+                        grdCols[intBucket + intBucketOffset, 1] = (intBucket + 1).ToString();
+                        // intBucket - 1 maps bucket 1 to DayOfWeek.Sunday (0), so the week runs Sunday
                         // to Saturday. Day1 therefore means Sunday.
-                        grdCols[iL2 + iL2_, 2] = System.Globalization.CultureInfo.CreateSpecificCulture(cultureName).DateTimeFormat.GetDayName((DayOfWeek)(iL2 - 1));
-                        grdCols[iL2 + iL2_, 3] = "100";
-                        grdCols[iL2 + iL2_, 4] = "1";
-                        grdCols[iL2 + iL2_, 5] = "1";
-                        grdCols[iL2 + iL2_, 6] = "1";
-                        grdCols[iL2 + iL2_, 7] = "1";
+                        grdCols[intBucket + intBucketOffset, 2] = System.Globalization.CultureInfo.CreateSpecificCulture(cultureName).DateTimeFormat.GetDayName((DayOfWeek)(intBucket - 1));
+                        grdCols[intBucket + intBucketOffset, 3] = "100";
+                        grdCols[intBucket + intBucketOffset, 4] = "1";
+                        grdCols[intBucket + intBucketOffset, 5] = "1";
+                        grdCols[intBucket + intBucketOffset, 6] = "1";
+                        grdCols[intBucket + intBucketOffset, 7] = "1";
                     }
                 }
                 else if (intTypeValue == 1)
                 {
-                    for (iL2 = 1; iL2 <= 31; iL2++)
+                    for (intBucket = 1; intBucket <= 31; intBucket++)
                     {
-                        grdCols[iL2 + iL2_, 0] = "Date" + iL2;
-                        grdCols[iL2 + iL2_, 1] = (iL2 + 1).ToString();
+                        grdCols[intBucket + intBucketOffset, 0] = "Date" + intBucket;
+                        grdCols[intBucket + intBucketOffset, 1] = (intBucket + 1).ToString();
                         // Day columns get short captions ("D1" to "D31") and width 60 so that 31
                         // of them fit across the grid.
-                        grdCols[iL2 + iL2_, 2] = "D" + iL2;
-                        grdCols[iL2 + iL2_, 3] = "60";
-                        grdCols[iL2 + iL2_, 4] = "1";
-                        grdCols[iL2 + iL2_, 5] = "1";
-                        grdCols[iL2 + iL2_, 6] = "1";
-                        grdCols[iL2 + iL2_, 7] = "1";
+                        grdCols[intBucket + intBucketOffset, 2] = "D" + intBucket;
+                        grdCols[intBucket + intBucketOffset, 3] = "60";
+                        grdCols[intBucket + intBucketOffset, 4] = "1";
+                        grdCols[intBucket + intBucketOffset, 5] = "1";
+                        grdCols[intBucket + intBucketOffset, 6] = "1";
+                        grdCols[intBucket + intBucketOffset, 7] = "1";
                     }
                 }
                 else
                 {
-                    for (iL2 = 1; iL2 <= 12; iL2++)
+                    for (intBucket = 1; intBucket <= 12; intBucket++)
                     {
-                        grdCols[iL2 + iL2_, 0] = "Month" + iL2;
-                        grdCols[iL2 + iL2_, 1] = (iL2 + 1).ToString();
-                        // GetMonthName is 1-based, so iL2 passes straight through. Month1 is
+                        grdCols[intBucket + intBucketOffset, 0] = "Month" + intBucket;
+                        grdCols[intBucket + intBucketOffset, 1] = (intBucket + 1).ToString();
+                        // GetMonthName is 1-based, so intBucket passes straight through. Month1 is
                         // January.
-                        grdCols[iL2 + iL2_, 2] = System.Globalization.CultureInfo.CreateSpecificCulture(cultureName).DateTimeFormat.GetMonthName(iL2);
-                        grdCols[iL2 + iL2_, 3] = "80";
-                        grdCols[iL2 + iL2_, 4] = "1";
-                        grdCols[iL2 + iL2_, 5] = "1";
-                        grdCols[iL2 + iL2_, 6] = "1";
-                        grdCols[iL2 + iL2_, 7] = "1";
+                        grdCols[intBucket + intBucketOffset, 2] = System.Globalization.CultureInfo.CreateSpecificCulture(cultureName).DateTimeFormat.GetMonthName(intBucket);
+                        grdCols[intBucket + intBucketOffset, 3] = "80";
+                        grdCols[intBucket + intBucketOffset, 4] = "1";
+                        grdCols[intBucket + intBucketOffset, 5] = "1";
+                        grdCols[intBucket + intBucketOffset, 6] = "1";
+                        grdCols[intBucket + intBucketOffset, 7] = "1";
                     }
                 }
-                // After the loop, iL2 is one past its limit (8, 32 or 13). The Total row therefore
-                // lands at iL2 + 2, which is row 10, 34 or 15. The row count iL is one more than
+                // After the loop, intBucket is one past its limit (8, 32 or 13). The Total row therefore
+                // lands at intBucket + 2, which is row 10, 34 or 15. The row count intRowCount is one more than
                 // that: 11, 35 or 16.
-                iL = iL2 + iL2_ + 1;
-                // This reuses the row just past the last bucket. It depends on iL2 keeping its
+                intRowCount = intBucket + intBucketOffset + 1;
+                // This reuses the row just past the last bucket. It depends on intBucket keeping its
                 // post-loop value, so the loop variable must stay declared outside the loops.
-                grdCols[iL2 + iL2_, 0] = "TotalQuantity";
-                grdCols[iL2 + iL2_, 1] = "2";
-                grdCols[iL2 + iL2_, 2] = "Total";
-                grdCols[iL2 + iL2_, 3] = "100";
-                grdCols[iL2 + iL2_, 4] = "1";
-                grdCols[iL2 + iL2_, 5] = "1";
-                grdCols[iL2 + iL2_, 6] = "1";
-                grdCols[iL2 + iL2_, 7] = "1";
+                grdCols[intBucket + intBucketOffset, 0] = "TotalQuantity";
+                grdCols[intBucket + intBucketOffset, 1] = "2";
+                grdCols[intBucket + intBucketOffset, 2] = "Total";
+                grdCols[intBucket + intBucketOffset, 3] = "100";
+                grdCols[intBucket + intBucketOffset, 4] = "1";
+                grdCols[intBucket + intBucketOffset, 5] = "1";
+                grdCols[intBucket + intBucketOffset, 6] = "1";
+                grdCols[intBucket + intBucketOffset, 7] = "1";
 
-                boCols.grdColsReport = BLReportGeneral.CreateReportColumns(grdCols, iL);
+                boCols.grdColsReport = BLReportGeneral.CreateReportColumns(grdCols, intRowCount);
 
                 boCols.TotalCaption = 1;
                 return boCols;
