@@ -32,7 +32,7 @@ namespace Accounts.DAL
 			double balanceAmount = 0;
 			string strBalanceAmount = "";
 			long keyNumber = 0;
-			string dateQuote = "";
+			string strDateField = "";
 			DataRow xRow;
 			DataTable dtbl = new DataTable();
 			DataTable dtblOpening = new DataTable();
@@ -42,11 +42,11 @@ namespace Accounts.DAL
 				keyNumber = boRptBasic.ReportKeyNumber;
 				// The last setting applied wins, so BankReconcile overrides the engine choice and
 				// every row is then dated by ReconcileDate.
-				dateQuote = "ISNULL(ReconcileDate, TransactionDate)";
+				strDateField = "ISNULL(ReconcileDate, TransactionDate)";
 				if (BLDataAccess.IsMDBEngine)
-					dateQuote = "TransactionDate";
+					strDateField = "TransactionDate";
 				if (BOSettingAccounts.BankReconcile)
-					dateQuote = "ReconcileDate";
+					strDateField = "ReconcileDate";
 
 				if (boRptBasic.ReportTypeNumber != (byte)eRptCostCentre.Cost_Centre_Summary)
 				{
@@ -59,12 +59,12 @@ namespace Accounts.DAL
 						sqlString = sqlString + "FROM( ";
 						sqlString = sqlString + "SELECT SUM(TransactionAmount) AS DebitAmount, 0 AS CreditAmount ";
 						sqlString = sqlString + "FROM AccTransaction ";
-						sqlString = sqlString + "WHERE (CostCentreNumberBook = " + keyNumber + ") AND (" + dateQuote + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + dateQuote + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+						sqlString = sqlString + "WHERE (CostCentreNumberBook = " + keyNumber + ") AND (" + strDateField + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + strDateField + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 						sqlString = sqlString + "GROUP BY CostCentreNumberBook ";
 						sqlString = sqlString + "UNION ALL ";
 						sqlString = sqlString + "SELECT 0 AS DebitAmount, SUM(TransactionAmount) AS CreditAmount ";
 						sqlString = sqlString + "FROM AccTransaction ";
-						sqlString = sqlString + "WHERE (CostCentreNumberHead = " + keyNumber + ") AND (" + dateQuote + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + dateQuote + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+						sqlString = sqlString + "WHERE (CostCentreNumberHead = " + keyNumber + ") AND (" + strDateField + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + strDateField + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 						sqlString = sqlString + "GROUP BY CostCentreNumberHead ";
 						sqlString = sqlString + ") AS LedgerOpening; ";
 						dtblOpening = BLDataAccess.ExecuteDataQuery(sqlString);
@@ -89,13 +89,13 @@ namespace Accounts.DAL
 
 				sqlString = "SELECT LedgerTransaction.AccTransNumber, TransHeadNumber, TransTypeNumber, LedgerTransaction.TransDate, LedgerTransaction.LedgerNumber, MstrLedger.LedgerName AS LedgerName, LedgerTransaction.TransactionRemarks AS TransNarration, LedgerTransaction.DebitAmount, LedgerTransaction.CreditAmount ";
 				sqlString = sqlString + "FROM ( ";
-				sqlString = sqlString + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + dateQuote + " AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, TransactionAmount AS DebitAmount, 0 AS CreditAmount ";
+				sqlString = sqlString + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + strDateField + " AS TransDate, LedgerNumberBook AS LedgerNumber, TransactionRemarks, TransactionAmount AS DebitAmount, 0 AS CreditAmount ";
 				sqlString = sqlString + "FROM AccTransaction ";
-				sqlString = sqlString + "WHERE (CostCentreNumberBook = " + keyNumber + ") AND (" + dateQuote + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+				sqlString = sqlString + "WHERE (CostCentreNumberBook = " + keyNumber + ") AND (" + strDateField + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 				sqlString = sqlString + "UNION ALL ";
-				sqlString = sqlString + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + dateQuote + " AS TransDate, LedgerNumberHead AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
+				sqlString = sqlString + "SELECT AccTransNumber, TransHeadNumber, TransTypeNumber, " + strDateField + " AS TransDate, LedgerNumberHead AS LedgerNumber, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
 				sqlString = sqlString + "FROM AccTransaction ";
-				sqlString = sqlString + "WHERE (CostCentreNumberHead = " + keyNumber + ") AND (" + dateQuote + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+				sqlString = sqlString + "WHERE (CostCentreNumberHead = " + keyNumber + ") AND (" + strDateField + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 				sqlString = sqlString + ") AS LedgerTransaction INNER JOIN MstrLedger ON MstrLedger.LedgerNumber = LedgerTransaction.LedgerNumber ";
 				// Within one date and transaction number, ascending CreditAmount puts the
 				// zero-credit (debit) rows before the credit rows.
@@ -193,7 +193,7 @@ namespace Accounts.DAL
 			double balanceAmount = 0;
 			string strBalanceAmount = "";
 			long keyNumber = 0;
-			string dateQuote = "";
+			string strDateField = "";
 			DataRow xRow;
 			DataTable dtbl = new DataTable();
 			DataTable dtblOpening = new DataTable();
@@ -204,11 +204,11 @@ namespace Accounts.DAL
 				keyNumber = boRptBasic.ReportKeyNumber;
 				if (reportNumber == 0)
 					reportNumber = (byte)ReportNumbers.CostCentreLedger;
-				dateQuote = "ISNULL(AccTransDetails.ReconcileDate, AccTransDetails.TransactionDate)";
+				strDateField = "ISNULL(AccTransDetails.ReconcileDate, AccTransDetails.TransactionDate)";
 				if (BLDataAccess.IsMDBEngine)
-					dateQuote = "AccTransDetails.TransactionDate";
+					strDateField = "AccTransDetails.TransactionDate";
 				if (BOSettingAccounts.BankReconcile)
-					dateQuote = "AccTransDetails.ReconcileDate";
+					strDateField = "AccTransDetails.ReconcileDate";
 
 				// The opening is the stored opening for the year, plus, when the start date is
 				// after the year start, detail movements from the year start up to the day before
@@ -246,7 +246,7 @@ namespace Accounts.DAL
 						sqlString = sqlString + "UNION ALL ";
 						sqlString = sqlString + "SELECT LedgerDebitAmount AS DebitAmount, LedgerCreditAmount AS CreditAmount ";
 						sqlString = sqlString + "FROM AccTransDetails ";
-						sqlString = sqlString + "WHERE (" + dateQuote + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + dateQuote + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+						sqlString = sqlString + "WHERE (" + strDateField + " >= " + chrDate + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + chrDate + ") AND (" + strDateField + " < " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 						if (reportNumber == (byte)ReportNumbers.CustomerLedger)
 							sqlString = sqlString + "AND (CustomerNumber = " + keyNumber + ") ";
 						else if (reportNumber == (byte)ReportNumbers.MemberLedger)
@@ -274,7 +274,7 @@ namespace Accounts.DAL
 
 				// LedgerName comes from the master table of the chosen ledger kind. The INNER JOIN
 				// drops detail rows that have no matching master record.
-				sqlString = "SELECT AccTransDetails.AccTransNumber, AccTransDetails.TransHeadNumber, AccTransDetails.TransTypeNumber, " + dateQuote + " AS TransDate, AccTransDetails.TransactionRemarks AS TransNarration, AccTransDetails.LedgerDebitAmount AS DebitAmount, AccTransDetails.LedgerCreditAmount AS CreditAmount, ";
+				sqlString = "SELECT AccTransDetails.AccTransNumber, AccTransDetails.TransHeadNumber, AccTransDetails.TransTypeNumber, " + strDateField + " AS TransDate, AccTransDetails.TransactionRemarks AS TransNarration, AccTransDetails.LedgerDebitAmount AS DebitAmount, AccTransDetails.LedgerCreditAmount AS CreditAmount, ";
 				if (reportNumber == (byte)ReportNumbers.CostCentreLedger)
 				{
 					sqlString = sqlString + "MstrCostCentres.CostCentreName AS LedgerName ";
@@ -293,7 +293,7 @@ namespace Accounts.DAL
 					sqlString = sqlString + "FROM AccTransDetails INNER JOIN MstrMember ON AccTransDetails.MemberNumber = MstrMember.MemberNumber ";
 					sqlString = sqlString + "WHERE (AccTransDetails.MemberNumber = " + keyNumber + ") ";
 				}
-				sqlString = sqlString + "AND (" + dateQuote + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+				sqlString = sqlString + "AND (" + strDateField + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 				// Rows are sorted by TransactionDate even when TransDate shows the reconcile date,
 				// so the running balance follows transaction order.
 				sqlString = sqlString + "ORDER BY AccTransDetails.TransactionDate, AccTransDetails.AccTransNumber, AccTransDetails.LedgerCreditAmount ";
@@ -456,24 +456,24 @@ namespace Accounts.DAL
 		DataTable ShowFundFlow(BOReportBasic boRptBasic)
 		{
 			string sqlCommand = "";
-			string dateQuote = "";
+			string strDateField = "";
 			DataTable dtbl = new DataTable();
 			
 			try
 			{
 				// The precedence is the same as in the ledgers, with BankReconcile winning last.
 				// Only the filter uses this date; the output shows TransactionDate.
-				dateQuote = "ISNULL(AccTransaction.ReconcileDate, AccTransaction.TransactionDate)";
+				strDateField = "ISNULL(AccTransaction.ReconcileDate, AccTransaction.TransactionDate)";
 				if (BLDataAccess.IsMDBEngine)
-					dateQuote = "AccTransaction.TransactionDate";
+					strDateField = "AccTransaction.TransactionDate";
 				if (BOSettingAccounts.BankReconcile)
-					dateQuote = "AccTransaction.ReconcileDate";
+					strDateField = "AccTransaction.ReconcileDate";
 
 				sqlCommand = "SELECT AccountBook.TransTypeNumber, AccountBook.TransHeadNumber, ConfigTransType.TransTypeName, AccountBook.TransactionDate, AccountBook.LedgerBook, MstrLedger.LedgerName AS LedgerNameBook, AccountBook.LedgerHead, MstrLedgerHead.LedgerName AS LedgerNameHead, AccountBook.TransactionRemarks, AccountBook.DebitAmount, AccountBook.CreditAmount ";
 				sqlCommand = sqlCommand + "FROM ((((";
 				sqlCommand = sqlCommand + "SELECT TransTypeNumber, TransHeadNumber, TransactionDate, LedgerNumberBook AS LedgerBook, LedgerNumberHead AS LedgerHead, TransactionRemarks, TransactionAmount AS DebitAmount, 0 AS CreditAmount ";
 				sqlCommand = sqlCommand + "FROM AccTransaction ";
-				sqlCommand = sqlCommand + "WHERE (" + dateQuote + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+				sqlCommand = sqlCommand + "WHERE (" + strDateField + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 				if (BOGlobal.LocationNumber != 0)
 					sqlCommand = sqlCommand + "AND (AccTransaction.LocationNumber = " + BOGlobal.LocationNumber + ") ";
 				sqlCommand = sqlCommand + "UNION ALL ";
@@ -481,7 +481,7 @@ namespace Accounts.DAL
 				// about and LedgerHead is the other side.
 				sqlCommand = sqlCommand + "SELECT TransTypeNumber, TransHeadNumber, TransactionDate, LedgerNumberHead AS LedgerBook, LedgerNumberBook AS LedgerHead, TransactionRemarks, 0 AS DebitAmount, TransactionAmount AS CreditAmount ";
 				sqlCommand = sqlCommand + "FROM AccTransaction ";
-				sqlCommand = sqlCommand + "WHERE (" + dateQuote + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+				sqlCommand = sqlCommand + "WHERE (" + strDateField + " BETWEEN " + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
 				if (BOGlobal.LocationNumber != 0)
 					sqlCommand = sqlCommand + "AND (AccTransaction.LocationNumber = " + BOGlobal.LocationNumber + ") ";
 				// The INNER JOIN needs the book ledger to exist. The transaction type and head

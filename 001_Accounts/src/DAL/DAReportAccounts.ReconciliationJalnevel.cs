@@ -75,7 +75,7 @@ namespace Accounts.DAL
             double dblDebitOpening = 0, dblCreditOpening = 0, dblOpening = 0;
             string strDate = "";
             DataTable dtLoad = new DataTable();
-            TimeSpan dtDays;
+            TimeSpan tsOpening;
             try
             {
                 // The date column is chosen by override order. It starts as the reconcile date
@@ -97,8 +97,8 @@ namespace Accounts.DAL
 
                 // Movements are added only when the opening date is later than the year start. For
                 // a date on or before the year start only the stored opening entry counts.
-                dtDays = dtDateOpening - BOGlobal.DateYearStart;
-                if (dtDays.Days > 0)
+                tsOpening = dtDateOpening - BOGlobal.DateYearStart;
+                if (tsOpening.Days > 0)
                 {
                     // Book-side entries count as debits to this ledger and Head-side entries as
                     // credits. Each side is grouped on its own ledger column so the sum stays on
@@ -213,7 +213,7 @@ namespace Accounts.DAL
             double dblDebitTotal = 0, dblCreditTotal = 0;
             DataTable dtLoad = new DataTable();
             DataTable dtOpening = new DataTable();
-            TimeSpan dtDays;
+            TimeSpan tsOpening;
             string strDate = "ISNULL(ReconcileDate, TransactionDate)";
 
             try
@@ -235,8 +235,8 @@ namespace Accounts.DAL
                     strQuery += "WHERE (LedgerNumber = " + lgnLedgerNumber + ") AND (YearNumber = " + BOGlobal.YearNumber + ") ";
                     if (BOGlobal.LocationNumber != 0) strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
 
-                    dtDays = boRptBasic.ReportStartDate - BOGlobal.DateYearStart;
-                    if (dtDays.Days > 0)
+                    tsOpening = boRptBasic.ReportStartDate - BOGlobal.DateYearStart;
+                    if (tsOpening.Days > 0)
                     {
                         strQuery += "UNION ALL ";
                         strQuery += "SELECT SUM(TransactionAmount) AS DebitAmount, 0 AS CreditAmount ";
