@@ -5,7 +5,6 @@ using BasicTools.BLL;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using TransTools.BOL;
-using BOReportDate = TransTools.BOL.BOReportBasic;
 using Inventory.BLL;
 using UserControls.BLL;
 using MasterTools.BOL;
@@ -22,10 +21,10 @@ namespace Inventory.DAL
         private DataTable ReportTaxDateConsolidated(BOReportBasic boRptBasic)
         {
             string strQuery = "";
-            string strTableSales = "";
+            string strHeadTable = "";
 
-            string strFieldQuantity = "";
-            string strFieldAmount = "";
+            string strDetailsTable = "";
+            string strServiceTable = "";
 
             string strSelect = "";
             string strFrom = "";
@@ -40,72 +39,72 @@ namespace Inventory.DAL
             try
             {
                 //Basic Quantity and Amount
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
-                    ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
+                AssignReportTables(boRptBasic.ReportTypeNumber,
+                    ref strHeadTable, ref strDetailsTable, ref strServiceTable);
 
-                // When service only is chosen, the amount (service) table replaces the quantity table.
-                // From here on strFieldQuantity is used as a table name in every clause.
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
-                    strFieldQuantity = strFieldAmount;
+                // When service only is chosen, the service table replaces the details table in
+                // every clause from here on.
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                    strDetailsTable = strServiceTable;
 
 
                 //Query
                 strSelect = "SELECT MstrSeries.SeriesName, "
-                    + "MIN(" + strTableSales + ".TransactionNumber) AS MinOfTransNumber, "
-                    + "MAX(" + strTableSales + ".TransactionNumber) AS MaxOfTransNumber, "
-                    + strTableSales + ".TransactionDate, " + strFieldQuantity
-                    + ".SalesTaxRate, SUM(" + strFieldQuantity + ".ItemQuantity) "
-                    + "AS SumOfItemQuantity, SUM(" + strFieldQuantity
+                    + "MIN(" + strHeadTable + ".TransactionNumber) AS MinOfTransNumber, "
+                    + "MAX(" + strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, "
+                    + strHeadTable + ".TransactionDate, " + strDetailsTable
+                    + ".SalesTaxRate, SUM(" + strDetailsTable + ".ItemQuantity) "
+                    + "AS SumOfItemQuantity, SUM(" + strDetailsTable
                     + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
-                    + strFieldQuantity + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
-                    + "SUM(" + strFieldQuantity + ".ItemKFCAmount) AS SumOfKFCAmount, "
-                    + "SUM(" + strFieldQuantity + ".CGSTAmount) AS SumOfCGSTAmount, "
-                    + "SUM(" + strFieldQuantity + ".IGSTAmount) AS SumOfIGSTAmount, "
-                    + "SUM(" + strFieldQuantity + ".SGSTAmount) AS SumOfSGSTAmount, "
-                    + "SUM(" + strFieldQuantity + ".ItemTotalAmount) "
+                    + strDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
+                    + "SUM(" + strDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, "
+                    + "SUM(" + strDetailsTable + ".CGSTAmount) AS SumOfCGSTAmount, "
+                    + "SUM(" + strDetailsTable + ".IGSTAmount) AS SumOfIGSTAmount, "
+                    + "SUM(" + strDetailsTable + ".SGSTAmount) AS SumOfSGSTAmount, "
+                    + "SUM(" + strDetailsTable + ".ItemTotalAmount) "
                     + "AS SumOfItemTotalAmount ";
 
-                strFrom = "FROM ((" + strTableSales
-                    + " INNER JOIN MstrSeries ON " + strTableSales
+                strFrom = "FROM ((" + strHeadTable
+                    + " INNER JOIN MstrSeries ON " + strHeadTable
                     + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN "
-                    + strFieldQuantity + " ON " + strTableSales
-                    + ".TransHeadNumber = " + strFieldQuantity
+                    + strDetailsTable + " ON " + strHeadTable
+                    + ".TransHeadNumber = " + strDetailsTable
                     + ".TransHeadNumber) ";
 
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //With GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                if (boRptBasic.GroupTypeNumber == 1) //With GST Number
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) <> '') ";
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == 2) //Without GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                else if (boRptBasic.GroupTypeNumber == 2) //Without GST Number
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) = '') ";
                 //Filter key
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == 1) //Local
-                    strWhere += "AND (" + strTableSales + ".StateNumber = "
+                if (boRptBasic.GroupKeyNumber == 1) //Local
+                    strWhere += "AND (" + strHeadTable + ".StateNumber = "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == 2) //InterState
-                    strWhere += "AND (" + strTableSales + ".StateNumber <> "
+                else if (boRptBasic.GroupKeyNumber == 2) //InterState
+                    strWhere += "AND (" + strHeadTable + ".StateNumber <> "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
 
 
                 strGroup = "GROUP BY MstrSeries.SeriesName, "
-                    + strTableSales + ".TransactionDate, "
-                    + strFieldQuantity + ".SalesTaxRate ";
+                    + strHeadTable + ".TransactionDate, "
+                    + strDetailsTable + ".SalesTaxRate ";
 
                 // The date range sits in HAVING rather than WHERE. This is valid only because
                 // TransactionDate is a GROUP BY column; if it is dropped from the grouping, this
                 // clause must move to WHERE.
-                strHaving = "HAVING (" + strTableSales + ".TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                strHaving = "HAVING (" + strHeadTable + ".TransactionDate BETWEEN "
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ")";
 
                 strOrder = "ORDER BY MstrSeries.SeriesName, "
-                    + strTableSales + ".TransactionDate, "
-                    + strFieldQuantity + ".SalesTaxRate";
+                    + strHeadTable + ".TransactionDate, "
+                    + strDetailsTable + ".SalesTaxRate";
 
                 strQuery = (strSelect + strFrom + strWhere + strGroup + strHaving + strOrder);
                 
@@ -130,9 +129,9 @@ namespace Inventory.DAL
             string strQuery = "";
             string strQueryTax = "";
 
-            string strTableSales = "";
-            string strFieldQuantity = "";
-            string strFieldAmount = "";
+            string strHeadTable = "";
+            string strDetailsTable = "";
+            string strServiceTable = "";
 
             double dblSalesTaxRate = 0;
             String[,] strValue;
@@ -153,27 +152,27 @@ namespace Inventory.DAL
             try
             {
                 //Basic Quantity and Amount
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
-                    ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
+                AssignReportTables(boRptBasic.ReportTypeNumber,
+                    ref strHeadTable, ref strDetailsTable, ref strServiceTable);
                 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
-                    strFieldQuantity = strFieldAmount;
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                    strDetailsTable = strServiceTable;
 
                 //Query
                 if (BLDataAccess.IsSQLEngine)
                     strSelect = "SELECT MstrSeries.SeriesName, "
-                        + "MIN(" + strTableSales + ".TransactionNumber) AS MinOfTransNumber, "
-                        + "MAX(" + strTableSales + ".TransactionNumber) AS MaxOfTransNumber, "
-                        + strTableSales + ".TransactionDate, " + strFieldQuantity
-                        + ".SalesTaxRate, SUM(" + strFieldQuantity + ".ItemQuantity) "
-                        + "AS SumOfItemQuantity, SUM(" + strFieldQuantity
+                        + "MIN(" + strHeadTable + ".TransactionNumber) AS MinOfTransNumber, "
+                        + "MAX(" + strHeadTable + ".TransactionNumber) AS MaxOfTransNumber, "
+                        + strHeadTable + ".TransactionDate, " + strDetailsTable
+                        + ".SalesTaxRate, SUM(" + strDetailsTable + ".ItemQuantity) "
+                        + "AS SumOfItemQuantity, SUM(" + strDetailsTable
                         + ".ItemNetAmount) AS SumOfItemNetAmount, SUM("
-                        + strFieldQuantity + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
-                        + "SUM(" + strFieldQuantity + ".ItemKFCAmount) AS SumOfKFCAmount, "
-                        + "SUM(" + strFieldQuantity + ".CGSTAmount) AS SumOfCGSTAmount, "
-                        + "SUM(" + strFieldQuantity + ".IGSTAmount) AS SumOfIGSTAmount, "
-                        + "SUM(" + strFieldQuantity + ".SGSTAmount) AS SumOfSGSTAmount, "
-                        + "SUM(" + strFieldQuantity + ".ItemTotalAmount) "
+                        + strDetailsTable + ".SalesTaxAmount) AS SumOfSalesTaxAmount, "
+                        + "SUM(" + strDetailsTable + ".ItemKFCAmount) AS SumOfKFCAmount, "
+                        + "SUM(" + strDetailsTable + ".CGSTAmount) AS SumOfCGSTAmount, "
+                        + "SUM(" + strDetailsTable + ".IGSTAmount) AS SumOfIGSTAmount, "
+                        + "SUM(" + strDetailsTable + ".SGSTAmount) AS SumOfSGSTAmount, "
+                        + "SUM(" + strDetailsTable + ".ItemTotalAmount) "
                         + "AS SumOfItemTotalAmount ";
                 else
                 {
@@ -192,59 +191,59 @@ namespace Inventory.DAL
                     // This piece opens the derived table. The matching ") AS TaxSplitup" comes
                     // first in strGroup, so the two pieces must stay in step.
                     strSelect = "FROM (SELECT MstrSeries.SeriesName, "
-                        + strTableSales + ".TransactionNumber, "
-                        + strTableSales + ".TransactionDate, " + strFieldQuantity
-                        + ".SalesTaxRate, " + strFieldQuantity + ".ItemQuantity, "
-                        + strFieldQuantity + ".ItemNetAmount, "
-                        + strFieldQuantity + ".SalesTaxAmount, "
-                        + strFieldQuantity + ".ItemKFCAmount, "
-                        + strFieldQuantity + ".CGSTAmount, "
-                        + strFieldQuantity + ".IGSTAmount, "
-                        + strFieldQuantity + ".SGSTAmount, "
-                        + strFieldQuantity + ".ItemTotalAmount ";
+                        + strHeadTable + ".TransactionNumber, "
+                        + strHeadTable + ".TransactionDate, " + strDetailsTable
+                        + ".SalesTaxRate, " + strDetailsTable + ".ItemQuantity, "
+                        + strDetailsTable + ".ItemNetAmount, "
+                        + strDetailsTable + ".SalesTaxAmount, "
+                        + strDetailsTable + ".ItemKFCAmount, "
+                        + strDetailsTable + ".CGSTAmount, "
+                        + strDetailsTable + ".IGSTAmount, "
+                        + strDetailsTable + ".SGSTAmount, "
+                        + strDetailsTable + ".ItemTotalAmount ";
                 }
 
-                strFrom = "FROM ((" + strTableSales
-                    + " INNER JOIN MstrSeries ON " + strTableSales
+                strFrom = "FROM ((" + strHeadTable
+                    + " INNER JOIN MstrSeries ON " + strHeadTable
                     + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN "
-                    + strFieldQuantity + " ON " + strTableSales
-                    + ".TransHeadNumber = " + strFieldQuantity
+                    + strDetailsTable + " ON " + strHeadTable
+                    + ".TransHeadNumber = " + strDetailsTable
                     + ".TransHeadNumber) ";
 
                 strWhere = "WHERE (MstrSeries.SeriesTypeNumber = "
                     + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") ";
                 //Filter Value
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //With GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                if (boRptBasic.GroupTypeNumber == 1) //With GST Number
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) <> '') ";
-                else if (((BOReportSource)boRptBasic).GroupTypeNumber == 2) //Without GST Number
-                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strTableSales
+                else if (boRptBasic.GroupTypeNumber == 2) //Without GST Number
+                    strWhere = strWhere + "AND (LTRIM(RTRIM(" + strHeadTable
                         + ".GSTNumber)) = '') ";
 
                 //Filter key
-                if (((BOReportSource)boRptBasic).GroupKeyNumber == 1) //Local
-                    strWhere += "AND (" + strTableSales + ".StateNumber = "
+                if (boRptBasic.GroupKeyNumber == 1) //Local
+                    strWhere += "AND (" + strHeadTable + ".StateNumber = "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
-                else if (((BOReportSource)boRptBasic).GroupKeyNumber == 2) //InterState
-                    strWhere += "AND (" + strTableSales + ".StateNumber <> "
+                else if (boRptBasic.GroupKeyNumber == 2) //InterState
+                    strWhere += "AND (" + strHeadTable + ".StateNumber <> "
                         + BasicTools.BOL.BOGlobal.StateNumber + ") ";
 
                 if (BLDataAccess.IsSQLEngine)
                 {
                     strGroup = "GROUP BY MstrSeries.SeriesName, "
-                        + strTableSales + ".TransactionDate, "
-                        + strFieldQuantity + ".SalesTaxRate ";
+                        + strHeadTable + ".TransactionDate, "
+                        + strDetailsTable + ".SalesTaxRate ";
 
-                    strHaving = "HAVING (" + strTableSales
+                    strHaving = "HAVING (" + strHeadTable
                         + ".TransactionDate BETWEEN "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                         + chrDate + " AND "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                         + chrDate + ")";
 
                     strOrder = "ORDER BY MstrSeries.SeriesName, "
-                        + strTableSales + ".TransactionDate, "
-                        + strFieldQuantity + ".SalesTaxRate";
+                        + strHeadTable + ".TransactionDate, "
+                        + strDetailsTable + ".SalesTaxRate";
                 }
                 else
                 {
@@ -256,9 +255,9 @@ namespace Inventory.DAL
                     // TransactionDate is an outer group column, so it can be filtered in HAVING
                     // against the derived table.
                     strHaving = "HAVING (TransactionDate BETWEEN "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                         + chrDate + " AND "
-                        + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                        + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                         + chrDate + ")";
 
                     strOrder = "ORDER BY SeriesName, "
@@ -270,25 +269,25 @@ namespace Inventory.DAL
                 //Fectch Sales tax rate Split up
 
                 //Query
-                strQueryTax = "SELECT DISTINCT " + strFieldQuantity + ".SalesTaxRate ";
+                strQueryTax = "SELECT DISTINCT " + strDetailsTable + ".SalesTaxRate ";
 
-                strQueryTax = strQueryTax + "FROM ((" + strTableSales
-                    + " INNER JOIN MstrSeries ON " + strTableSales
+                strQueryTax = strQueryTax + "FROM ((" + strHeadTable
+                    + " INNER JOIN MstrSeries ON " + strHeadTable
                     + ".SeriesNumber = MstrSeries.SeriesNumber) INNER JOIN "
-                    + strFieldQuantity + " ON " + strTableSales
-                    + ".TransHeadNumber = " + strFieldQuantity
+                    + strDetailsTable + " ON " + strHeadTable
+                    + ".TransHeadNumber = " + strDetailsTable
                     + ".TransHeadNumber) ";
 
                 strQueryTax = strQueryTax + "WHERE (MstrSeries.SeriesTypeNumber = "
-                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") AND (" + strTableSales + ".TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                    + (long)GeneralTools.BOL.eSeriesType.TaxSeries + ") AND (" + strHeadTable + ".TransactionDate BETWEEN "
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ")";
 
                 // Rates come in ascending order, so the per-rate columns appear from lowest to
                 // highest rate.
-                strQueryTax = strQueryTax + "ORDER BY " + strFieldQuantity + ".SalesTaxRate ";
+                strQueryTax = strQueryTax + "ORDER BY " + strDetailsTable + ".SalesTaxRate ";
                 
 
                 dtbl = BLDataAccess.ExecuteDataQuery(strQueryTax);
@@ -348,17 +347,17 @@ namespace Inventory.DAL
                             // The rate is written into the SQL with default double formatting,
                             // while the alias uses the rate with any fraction kept, its decimal
                             // point written as an underscore. For example, 18 gives [SumOfCGSTAmount18].
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount"
                                 + strRateName + "] ";
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount"
                                 + strRateName + "] ";
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount"
                                 + strRateName + "] ";
-                            strSelect = strSelect + ", SUM(CASE " + strFieldQuantity + ".SalesTaxRate WHEN "
-                                + dblSalesTaxRate + " THEN " + strFieldQuantity + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount"
+                            strSelect = strSelect + ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
+                                + dblSalesTaxRate + " THEN " + strDetailsTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount"
                                 + strRateName + "] ";
                         }
                         else
@@ -366,14 +365,14 @@ namespace Inventory.DAL
                             // Each IIF yields the amount only on rows at this rate and 0
                             // otherwise. The outer query then sums these per-row values under the
                             // alias names built below.
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".ItemNetAmount, 0) AS [TaxableAmount" + strRateName + "] ";
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".CGSTAmount, 0) AS [CGSTAmount" + strRateName + "] ";
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".SGSTAmount, 0) AS [SGSTAmount" + strRateName + "] ";
-                            strSelect = strSelect + ", IIF((" + strFieldQuantity + ".SalesTaxRate = " + dblSalesTaxRate + "), "
-                                + strFieldQuantity + ".IGSTAmount, 0) AS [IGSTAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".ItemNetAmount, 0) AS [TaxableAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".CGSTAmount, 0) AS [CGSTAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".SGSTAmount, 0) AS [SGSTAmount" + strRateName + "] ";
+                            strSelect = strSelect + ", IIF((" + strDetailsTable + ".SalesTaxRate = " + dblSalesTaxRate + "), "
+                                + strDetailsTable + ".IGSTAmount, 0) AS [IGSTAmount" + strRateName + "] ";
 
                             // These names must match the inner aliases exactly, or the outer SUM
                             // will fail to bind.
@@ -469,10 +468,10 @@ namespace Inventory.DAL
         {
             string strQuery = "";
 
-            string strTableSales = "";
+            string strHeadTable = "";
 
-            string strFieldQuantity = "";
-            string strFieldAmount = "";
+            string strDetailsTable = "";
+            string strServiceTable = "";
 
             string strSelect = "";
             string strFrom = "";
@@ -487,34 +486,34 @@ namespace Inventory.DAL
             try
             {
                 //Basic Quantity and Amount
-                AssignReportTables(((BOReportDate)boRptBasic).ReportTypeNumber,
-                    ref strTableSales, ref strFieldQuantity, ref strFieldAmount);
+                AssignReportTables(boRptBasic.ReportTypeNumber,
+                    ref strHeadTable, ref strDetailsTable, ref strServiceTable);
 
-                if (((BOReportSource)boRptBasic).FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
-                    strFieldQuantity = strFieldAmount;
+                if (boRptBasic.FilterKeyNumber == (long)BOL.eItemEntry.Service_Only)
+                    strDetailsTable = strServiceTable;
 
 
                 //Query
-                strSelect = "SELECT " + strTableSales + ".TransHeadNumber, MstrSeries.SeriesName, "
-                    + strTableSales + ".TransactionNumber, " + strTableSales + ".TransactionDate, "
-                    + "MstrItems.ItemCode, MstrItems.ItemName, " + strFieldQuantity
-                    + ".SalesTaxRate, " + strFieldQuantity + ".SalesTaxAmount, " + strFieldQuantity
-                    + ".ItemKFCRate, " + strFieldQuantity + ".ItemKFCAmount ";
-                strFrom = "FROM " + strTableSales + " INNER JOIN " + strFieldQuantity
-                    + " ON " + strTableSales + ".TransHeadNumber = " + strFieldQuantity
-                    + ".TransHeadNumber INNER JOIN MstrItems ON " + strFieldQuantity
+                strSelect = "SELECT " + strHeadTable + ".TransHeadNumber, MstrSeries.SeriesName, "
+                    + strHeadTable + ".TransactionNumber, " + strHeadTable + ".TransactionDate, "
+                    + "MstrItems.ItemCode, MstrItems.ItemName, " + strDetailsTable
+                    + ".SalesTaxRate, " + strDetailsTable + ".SalesTaxAmount, " + strDetailsTable
+                    + ".ItemKFCRate, " + strDetailsTable + ".ItemKFCAmount ";
+                strFrom = "FROM " + strHeadTable + " INNER JOIN " + strDetailsTable
+                    + " ON " + strHeadTable + ".TransHeadNumber = " + strDetailsTable
+                    + ".TransHeadNumber INNER JOIN MstrItems ON " + strDetailsTable
                     + ".ItemNumber = MstrItems.ItemNumber RIGHT OUTER JOIN MstrSeries ON "
-                    + strTableSales + ".SeriesNumber = MstrSeries.SeriesNumber ";
+                    + strHeadTable + ".SeriesNumber = MstrSeries.SeriesNumber ";
 
                 // The date test is on the sales table, so only rows with a matching sale remain
                 // after the outer join to MstrSeries.
-                strWhere = "WHERE (MstrItems.HSNNumber = 0) AND (" + strTableSales + ".TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                strWhere = "WHERE (MstrItems.HSNNumber = 0) AND (" + strHeadTable + ".TransactionDate BETWEEN "
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ") ";
 
-                strOrder = "ORDER BY " + strTableSales + ".TransactionDate, " + strTableSales + ".TransactionNumber";
+                strOrder = "ORDER BY " + strHeadTable + ".TransactionDate, " + strHeadTable + ".TransactionNumber";
 
                 strQuery = strSelect + strFrom + strWhere + strGroup + strHaving + strOrder;
 
@@ -552,12 +551,12 @@ namespace Inventory.DAL
                 strTables = "FROM (TransSalesHead INNER JOIN TransSalesDetails ON TransSalesHead.TransHeadNumber = TransSalesDetails.TransHeadNumber) ";
 
                 strWhere = "WHERE (TransSalesHead.TransactionDate BETWEEN "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                     + chrDate + " AND "
-                    + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                    + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                     + chrDate + ") ";
 
-                if (((BOReportSource)boRptBasic).GroupTypeNumber == 1) //Item Wise
+                if (boRptBasic.GroupTypeNumber == 1) //Item Wise
                 {
                     // Line-level rows with no aggregation, ordered by transaction and then item
                     // name.
@@ -578,7 +577,7 @@ namespace Inventory.DAL
                         + "SUM(TransSalesDetails.ItemQuantity * TransSalesDetails.ItemUnitPrice "
                         + "- TransSalesDetails.ItemQuantity * TransSalesDetails.ItemCostAmount) AS ItemProfitAmount ";
 
-                    if (((BOReportSource)boRptBasic).GroupTypeNumber == 2) //Bill Wise
+                    if (boRptBasic.GroupTypeNumber == 2) //Bill Wise
                     {
                         // The date is a group column here, so the range moves into HAVING. Without
                         // clearing strWhere the filter would simply apply twice.
@@ -588,13 +587,13 @@ namespace Inventory.DAL
                         strOrder = "ORDER BY TransSalesHead.TransactionDate, TransSalesHead.TransactionNumber ";
 
                         strHaving = "HAVING (TransSalesHead.TransactionDate BETWEEN "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                             + chrDate + " AND "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                             + chrDate + ") ";
 
                     }
-                    else if (((BOReportSource)boRptBasic).GroupTypeNumber == 4) //Item Wise
+                    else if (boRptBasic.GroupTypeNumber == 4) //Item Wise
                     {
                         strSelect += ", MstrItems.ItemName ";
                         strTables = strTables + "INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber ";
@@ -602,7 +601,7 @@ namespace Inventory.DAL
                         strGroup = "GROUP BY MstrItems.ItemName ";
                         strOrder = "ORDER BY MstrItems.ItemName";
                     }
-                    else if (((BOReportSource)boRptBasic).GroupTypeNumber == 3) //Customer Wise
+                    else if (boRptBasic.GroupTypeNumber == 3) //Customer Wise
                     {
                         // Customer and item groupings do not group on date, so these keep the
                         // WHERE date filter; HAVING could not reference the date here.
@@ -611,7 +610,7 @@ namespace Inventory.DAL
                         strGroup = "GROUP BY TransSalesHead.CustomerName ";
                         strOrder = "ORDER BY TransSalesHead.CustomerName";
                     }
-                    else if (((BOReportSource)boRptBasic).GroupTypeNumber == 5) //Date Wise
+                    else if (boRptBasic.GroupTypeNumber == 5) //Date Wise
                     {
                         // As with bill-wise, the date is grouped, so the range is applied in
                         // HAVING.
@@ -622,9 +621,9 @@ namespace Inventory.DAL
                         strOrder = "ORDER BY TransSalesHead.TransactionDate";
 
                         strHaving = "HAVING (TransSalesHead.TransactionDate BETWEEN "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStartDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy")
                             + chrDate + " AND "
-                            + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy")
+                            + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy")
                             + chrDate + ") ";
 
 
@@ -670,7 +669,7 @@ namespace Inventory.DAL
                 // The range starts at the global opening-stock date, not the report start date.
                 // This makes CurrentStock a running balance up to the stop date.
                 strQuery += "WHERE (TransItemStock.TransactionDate BETWEEN " + chrDate + BasicTools.BOL.BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") 
-                        + chrDate + " AND " + chrDate + ((BOReportDate)boRptBasic).ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                        + chrDate + " AND " + chrDate + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrDate + ") ";
                
                 strQuery += "GROUP BY TransItemStock.ItemNumber, MstrItems.ItemName, TransItemStock.BatchNumber, "
                     + "MstrItemBatch.BatchCode, MstrItemBatch.ExpiryDateInfo ";

@@ -120,7 +120,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "StockValuationLastYear_LATEST", ex.Message);
+                objErr.SetError(-1, "StockValuationLastYear_LATEST", ex.Message);
                 return null;
             }
         }
@@ -137,7 +137,7 @@ namespace Inventory.DAL
             DataTable tblItemYearBalance;
             BOMstrFiscalYear boFiscalYear;
 
-            int sl = 1;
+            int intSlNumber = 1;
 
             boRptBasic = new BOReportBasic();
             tblItemYearBalance = new DataTable();
@@ -166,8 +166,8 @@ namespace Inventory.DAL
                 tblItemYearBalance.Columns.Add("SlNumber", typeof(int)).SetOrdinal(0);
                 tblItemYearBalance.Select().ToList().ForEach(rw =>
                 {
-                    rw["SlNumber"] = sl;
-                    sl = sl + 1;
+                    rw["SlNumber"] = intSlNumber;
+                    intSlNumber = intSlNumber + 1;
                 });
 
                 // The renames must follow the column names produced by
@@ -184,7 +184,7 @@ namespace Inventory.DAL
             }
             catch (Exception ex)
             {
-                objErr.SetError((sbyte)-1, "ItemYearBalance", ex.Message);
+                objErr.SetError(-1, "ItemYearBalance", ex.Message);
                 return null;
             }
         }
