@@ -235,8 +235,8 @@ namespace UserControls.UIL
 
 		public void SetColumnDisplay()
 		{
-			int num = 0;
-			int num2 = 0;
+			int intColumnCount = 0;
+			int intColumn = 0;
 			// Row events are held while the columns are built (Mono re-makes the new row for each
 			// column and raises no RowsAdded for it); a first build then reports the new row once,
 			// as .NET does.
@@ -254,34 +254,34 @@ namespace UserControls.UIL
 				}
 				else
 				{
-					num = Enumerable.Count<DGVColumn>(this.GridColumns);
+					intColumnCount = Enumerable.Count<DGVColumn>(this.GridColumns);
 					this.dgvTotal.Columns.Clear();
-					num2 = 0;
-					while (num2 < num)
+					intColumn = 0;
+					while (intColumn < intColumnCount)
 					{
-						if (this.GridColumns[num2] != null)
+						if (this.GridColumns[intColumn] != null)
 						{
 							// Footer columns are built in step with GridColumns, so column i is
 							// the same field in both grids. Width syncing and totals rely on that
 							// index match.
-							this.dgvTotal.Columns.Add(this.GridColumns[num2].Name, this.GridColumns[num2].Title);
+							this.dgvTotal.Columns.Add(this.GridColumns[intColumn].Name, this.GridColumns[intColumn].Title);
 							// Left blank because ShowColumnTotal later writes the sums here.
-							this.dgvTotal.Columns[num2].HeaderText = "";
-							this.dgvTotal.Columns[num2].ReadOnly = true;
-							this.dgvTotal.Columns[num2].Width = Math.Max(this.GridColumns[num2].Width, this.dgvTotal.Columns[num2].MinimumWidth);
-							this.dgvTotal.Columns[num2].Visible = this.GridColumns[num2].Visible;
-							this.dgvTotal.Columns[num2].DefaultCellStyle.Alignment = this.GridColumns[num2].Align;
-							this.dgvTotal.Columns[num2].HeaderCell.Style.Alignment = this.GridColumns[num2].Align;
-							this.dgcMain.Columns[num2].DataPropertyName = this.GridColumns[num2].Binding;
+							this.dgvTotal.Columns[intColumn].HeaderText = "";
+							this.dgvTotal.Columns[intColumn].ReadOnly = true;
+							this.dgvTotal.Columns[intColumn].Width = Math.Max(this.GridColumns[intColumn].Width, this.dgvTotal.Columns[intColumn].MinimumWidth);
+							this.dgvTotal.Columns[intColumn].Visible = this.GridColumns[intColumn].Visible;
+							this.dgvTotal.Columns[intColumn].DefaultCellStyle.Alignment = this.GridColumns[intColumn].Align;
+							this.dgvTotal.Columns[intColumn].HeaderCell.Style.Alignment = this.GridColumns[intColumn].Align;
+							this.dgcMain.Columns[intColumn].DataPropertyName = this.GridColumns[intColumn].Binding;
 						}
-						num2++;
+						intColumn++;
 					}
 					// Display order is set once every footer column has been added, as in the main grid.
-					for (num2 = 0; num2 < num; num2++)
+					for (intColumn = 0; intColumn < intColumnCount; intColumn++)
 					{
-						if (this.GridColumns[num2] != null)
+						if (this.GridColumns[intColumn] != null)
 						{
-							this.dgvTotal.Columns[num2].DisplayIndex = this.GridColumns[num2].Order;
+							this.dgvTotal.Columns[intColumn].DisplayIndex = this.GridColumns[intColumn].Order;
 						}
 					}
 					// This is a header-only height; ShowScrollbar below resizes it to 30 or 50.
@@ -322,7 +322,7 @@ namespace UserControls.UIL
 		/// </summary>
 		public void ShowColumnTotal()
 		{
-			double num2;
+			double dblCellValue;
 			try
 			{
 				// With the footer hidden, nothing is computed.
@@ -334,37 +334,37 @@ namespace UserControls.UIL
 				{
 					MessageBox.Show("Grid Columns not specified", "ShowColumnTotal", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
-				else for (int num = 1; num < this.dgcMain.Columns.Count; num++)
+				else for (int intColumn = 1; intColumn < this.dgcMain.Columns.Count; intColumn++)
 					{
-						if (this.GridColumns[num].Total)
+						if (this.GridColumns[intColumn].Total)
 						{
 							object dataSource = this.dgcMain.DataSource;
 							// A bound source must be a DataTable. SUM covers only the columns the
 							// table contains, matched by GridColumns name.
 							if (dataSource != null)
 							{
-								if (((DataTable)dataSource).Columns.Contains(this.GridColumns[num].Name))
+								if (((DataTable)dataSource).Columns.Contains(this.GridColumns[intColumn].Name))
 								{
-									this.dgvTotal.Columns[num].HeaderText = ((DataTable)dataSource).Compute("SUM(" + this.GridColumns[num].Name + ")", "").ToString();
+									this.dgvTotal.Columns[intColumn].HeaderText = ((DataTable)dataSource).Compute("SUM(" + this.GridColumns[intColumn].Name + ")", "").ToString();
 								}
 							}
 							else
 							{
-								double num4 = 0.0;
+								double dblTotal = 0.0;
 								for (int i = 0; i < this.dgcMain.Rows.Count; i++)
 								{
-									object value = this.dgcMain.Rows[i].Cells[num].Value;
-									num2 = BLCommon.UnboxDouble(value);
+									object value = this.dgcMain.Rows[i].Cells[intColumn].Value;
+									dblCellValue = BLCommon.UnboxDouble(value);
 									// When TotalValidation is set, a row counts only if its cell
 									// in that column is nonzero. For example, values 5, 7 and 3
 									// with check cells 1, 0 and 2 give 8. A value of 0 turns the
 									// check off, so column 0 cannot serve as the check column.
 									if (this.TotalValidation == 0 || BLCommon.UnboxDouble(this.dgcMain.Rows[i].Cells[this.TotalValidation].Value) != 0.0)
 									{
-										num4 += num2;
+										dblTotal += dblCellValue;
 									}
 								}
-								this.dgvTotal.Columns[num].HeaderText = num4.ToString();
+								this.dgvTotal.Columns[intColumn].HeaderText = dblTotal.ToString();
 							}
 						}
 					}
@@ -578,18 +578,18 @@ namespace UserControls.UIL
 
 		private void dgcMain_KeyDown(object sender, KeyEventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int intRow = 0;
+			int intColumn = 0;
+			int intLookupColumn = 0;
 			try
 			{
 				if (this.dgcMain.CurrentRow != null)
 				{
-					num = this.dgcMain.CurrentRow.Index;
+					intRow = this.dgcMain.CurrentRow.Index;
 				}
 				if (this.dgcMain.CurrentCell != null)
 				{
-					num2 = this.dgcMain.CurrentCell.ColumnIndex;
+					intColumn = this.dgcMain.CurrentCell.ColumnIndex;
 				}
 				if (e.KeyCode == Keys.F8)
 				{
@@ -597,13 +597,13 @@ namespace UserControls.UIL
 					// which may differ from the column the key was pressed in.
 					if (this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].ShowLookup != 0)
 					{
-						num3 = this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].ShowLookup;
+						intLookupColumn = this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].ShowLookup;
 						// On the new-row placeholder, a real row is inserted at that index first,
 						// so the pick is written to an actual row.
-						if (this.dgcMain.Rows[num].IsNewRow)
+						if (this.dgcMain.Rows[intRow].IsNewRow)
 						{
-							this.dgcMain.Rows.Insert(num, 1);
-							this.dgcMain.CurrentCell = this.dgcMain.Rows[num].Cells[num3];
+							this.dgcMain.Rows.Insert(intRow, 1);
+							this.dgcMain.CurrentCell = this.dgcMain.Rows[intRow].Cells[intLookupColumn];
 						}
 						this.searchUp = new frmSearchPopup();
 						this.searchUp.GridColumns = this.gcColsPopup;
@@ -611,7 +611,7 @@ namespace UserControls.UIL
 						// own LookupData.
 						if (this.dtPopupSearch == null)
 						{
-							this.searchUp.dtDataSearch = this.dgcMain.GridColumns[num3].LookupData;
+							this.searchUp.dtDataSearch = this.dgcMain.GridColumns[intLookupColumn].LookupData;
 						}
 						else
 						{
@@ -625,23 +625,23 @@ namespace UserControls.UIL
 						if (this.searchUp.lngMstrNumber != 0L)
 						{
 							this.dgcMain.LookupCancel = false;
-							this.dgcMain.Rows[num].Cells[num3].Value = this.searchUp.strMstrString;
-							this.dgcMain.GridColumns[num3].LookupValue = this.searchUp.lngMstrNumber;
-							this.dgcMain.GridColumns[num3].LookupString = this.searchUp.strMstrString;
+							this.dgcMain.Rows[intRow].Cells[intLookupColumn].Value = this.searchUp.strMstrString;
+							this.dgcMain.GridColumns[intLookupColumn].LookupValue = this.searchUp.lngMstrNumber;
+							this.dgcMain.GridColumns[intLookupColumn].LookupString = this.searchUp.strMstrString;
 						}
 					}
 					else if (this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].HasLookup)
 					{
-						if (this.dgcMain.Rows[num].IsNewRow)
+						if (this.dgcMain.Rows[intRow].IsNewRow)
 						{
-							this.dgcMain.Rows.Insert(num, 1);
-							this.dgcMain.CurrentCell = this.dgcMain.Rows[num].Cells[num2];
+							this.dgcMain.Rows.Insert(intRow, 1);
+							this.dgcMain.CurrentCell = this.dgcMain.Rows[intRow].Cells[intColumn];
 						}
 						this.searchUp = new frmSearchPopup();
 						this.searchUp.GridColumns = this.gcColsPopup;
 						if (this.dtPopupSearch == null)
 						{
-							this.searchUp.dtDataSearch = this.dgcMain.GridColumns[num2].LookupData;
+							this.searchUp.dtDataSearch = this.dgcMain.GridColumns[intColumn].LookupData;
 						}
 						else
 						{
@@ -653,9 +653,9 @@ namespace UserControls.UIL
 						if (this.searchUp.lngMstrNumber != 0L)
 						{
 							this.dgcMain.LookupCancel = false;
-							this.dgcMain.Rows[num].Cells[num2].Value = this.searchUp.strMstrString;
-							this.dgcMain.GridColumns[num2].LookupValue = this.searchUp.lngMstrNumber;
-							this.dgcMain.GridColumns[num2].LookupString = this.searchUp.strMstrString;
+							this.dgcMain.Rows[intRow].Cells[intColumn].Value = this.searchUp.strMstrString;
+							this.dgcMain.GridColumns[intColumn].LookupValue = this.searchUp.lngMstrNumber;
+							this.dgcMain.GridColumns[intColumn].LookupString = this.searchUp.strMstrString;
 						}
 					}
 				}
@@ -958,7 +958,7 @@ namespace UserControls.UIL
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			int num = 0;
+			int intRow = 0;
 			try
 			{
 				if (this.dgcMain.CurrentCell == null)
@@ -977,16 +977,16 @@ namespace UserControls.UIL
 						{
 							if (this.searchDrop.dgvSearch.SelectedCells.Count > 0)
 							{
-								num = this.searchDrop.dgvSearch.SelectedCells[0].RowIndex;
-								if (num < this.searchDrop.dgvSearch.Rows.Count - 1 && keyData == Keys.Down)
+								intRow = this.searchDrop.dgvSearch.SelectedCells[0].RowIndex;
+								if (intRow < this.searchDrop.dgvSearch.Rows.Count - 1 && keyData == Keys.Down)
 								{
-									this.searchDrop.dgvSearch.Rows[num].Selected = false;
-									this.searchDrop.dgvSearch.Rows[num + 1].Selected = true;
+									this.searchDrop.dgvSearch.Rows[intRow].Selected = false;
+									this.searchDrop.dgvSearch.Rows[intRow + 1].Selected = true;
 								}
-								else if (num > 0 && keyData == Keys.Up)
+								else if (intRow > 0 && keyData == Keys.Up)
 								{
-									this.searchDrop.dgvSearch.Rows[num].Selected = false;
-									this.searchDrop.dgvSearch.Rows[num - 1].Selected = true;
+									this.searchDrop.dgvSearch.Rows[intRow].Selected = false;
+									this.searchDrop.dgvSearch.Rows[intRow - 1].Selected = true;
 								}
 								this.searchDrop.dgvSearch.FirstDisplayedScrollingRowIndex = this.searchDrop.dgvSearch.SelectedRows[0].Index;
 							}
@@ -1006,14 +1006,14 @@ namespace UserControls.UIL
 							if (Type.GetType("Mono.Runtime") != null)
 							{
 								System.Reflection.BindingFlags bflInternal = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-								num = this.dgcMain.CurrentCell.RowIndex;
+								intRow = this.dgcMain.CurrentCell.RowIndex;
 								this.dgcMain.Focus();
 								this.dgcMain.CancelEdit();
-								this.dgcMain_CellEndEdit(this.dgcMain, new DataGridViewCellEventArgs(this.dgcMain.CurrentCell.ColumnIndex, num));
-								if (this.blnNewRowEdit && !this.dgcMain.Rows[num].IsNewRow)
+								this.dgcMain_CellEndEdit(this.dgcMain, new DataGridViewCellEventArgs(this.dgcMain.CurrentCell.ColumnIndex, intRow));
+								if (this.blnNewRowEdit && !this.dgcMain.Rows[intRow].IsNewRow)
 								{
 									typeof(DataGridView).GetMethod("RemoveEditingRow", bflInternal).Invoke(this.dgcMain, null);
-									typeof(DataGridView).GetField("editing_row", bflInternal).SetValue(this.dgcMain, this.dgcMain.Rows[num]);
+									typeof(DataGridView).GetField("editing_row", bflInternal).SetValue(this.dgcMain, this.dgcMain.Rows[intRow]);
 									typeof(DataGridView).GetField("new_row_editing", bflInternal).SetValue(this.dgcMain, true);
 								}
 								return true;
@@ -1072,14 +1072,14 @@ namespace UserControls.UIL
 			// 30 matches the footer header height. 50 leaves room for the horizontal scrollbar
 			// when the visible columns are wider than the footer; for example, a 600-wide footer
 			// with 800 of columns gets 50.
-			int num = 50;
+			int intFooterHeight = 50;
 			try
 			{
 				if (this.dgvTotal.Width > this.dgvTotal.Columns.GetColumnsWidth(DataGridViewElementStates.Visible))
 				{
-					num = 30;
+					intFooterHeight = 30;
 				}
-				this.dgvTotal.Height = num;
+				this.dgvTotal.Height = intFooterHeight;
 			}
 			catch (Exception ex)
 			{
@@ -1089,52 +1089,52 @@ namespace UserControls.UIL
 
 		private void RowValueStateChanged(int intRowNumber)
 		{
-			string text = "";
-			int emSize = 12;
-			Color foreColor = Color.Black;
-			string familyName = "Calibri";
-			FontStyle style = FontStyle.Regular;
+			string strCellText = "";
+			int intFontSize = 12;
+			Color clrForeColor = Color.Black;
+			string strFontFamily = "Calibri";
+			FontStyle fntStyle = FontStyle.Regular;
 			try
 			{
 				if (this.dgcMain.Rows.Count == 0 || this.dgcMain.Rows.Count < intRowNumber)
 				{
 					return;
 				}
-				text = BLCommon.UnboxString(this.dgcMain.Rows[intRowNumber].Cells[0].Value, 250);
+				strCellText = BLCommon.UnboxString(this.dgcMain.Rows[intRowNumber].Cells[0].Value, 250);
 				// Stars are stripped first so repeated state changes never stack prefixes. This
 				// also removes any star that was part of the value.
-				text = text.Replace("*", "");
+				strCellText = strCellText.Replace("*", "");
 				// State 0 gives plain black text. States 1 to 4 add a star and bold type, in
 				// black, blue, red or green; any higher state is bold black with a star. For
 				// example, "3" at state 3 becomes a red bold "*3" and returns to "3" at state 0.
 				if (this.bytRowValState == 0)
 				{
-					foreColor = Color.Black;
+					clrForeColor = Color.Black;
 				}
 				else
 				{
-					style = FontStyle.Bold;
-					text = "*" + text;
+					fntStyle = FontStyle.Bold;
+					strCellText = "*" + strCellText;
 					if (this.bytRowValState == 1)
 					{
-						foreColor = Color.Black;
+						clrForeColor = Color.Black;
 					}
 					else if (this.bytRowValState == 2)
 					{
-						foreColor = Color.Blue;
+						clrForeColor = Color.Blue;
 					}
 					else if (this.bytRowValState == 3)
 					{
-						foreColor = Color.Red;
+						clrForeColor = Color.Red;
 					}
 					else if (this.bytRowValState == 4)
 					{
-						foreColor = Color.Green;
+						clrForeColor = Color.Green;
 					}
 				}
-				this.dgcMain.Rows[intRowNumber].Cells[0].Value = text;
-				this.dgcMain.Rows[intRowNumber].Cells[0].Style.ForeColor = foreColor;
-				this.dgcMain.Rows[intRowNumber].Cells[0].Style.Font = new Font(familyName, (float)emSize, style);
+				this.dgcMain.Rows[intRowNumber].Cells[0].Value = strCellText;
+				this.dgcMain.Rows[intRowNumber].Cells[0].Style.ForeColor = clrForeColor;
+				this.dgcMain.Rows[intRowNumber].Cells[0].Style.Font = new Font(strFontFamily, (float)intFontSize, fntStyle);
 			}
 			catch (Exception ex)
 			{
