@@ -93,7 +93,7 @@ namespace UserControls.UIL
 				this.bytRowValState = value;
 				// Takes effect only when the first column is a locked column named SLNUMBER in any
 				// case. It applies to the row last entered, as recorded in RowEnter.
-				if (this.gcColumns != null && Enumerable.Count<DGVColumn>(this.gcColumns) > 0 && BLCommon.UnboxString(this.gcColumns[0].Name, 250).ToUpper() == "SLNUMBER" && this.gcColumns[0].Locked)
+				if (this.gcColumns != null && this.gcColumns.Count() > 0 && BLCommon.UnboxString(this.gcColumns[0].Name, 250).ToUpper() == "SLNUMBER" && this.gcColumns[0].Locked)
 				{
 					this.RowValueStateChanged(this.intRowIndex);
 				}
@@ -111,7 +111,7 @@ namespace UserControls.UIL
 				this.gcColumns = value;
 				// A null or empty array, or a null first entry, keeps the current layout and
 				// rebuilds nothing.
-				if (this.GridColumns != null && Enumerable.Count<DGVColumn>(this.GridColumns) > 0 && this.GridColumns[0] != null)
+				if (this.GridColumns != null && this.GridColumns.Count() > 0 && this.GridColumns[0] != null)
 				{
 					this.SetColumnDisplay();
 					this.ShowScrollbar();
@@ -254,7 +254,7 @@ namespace UserControls.UIL
 				}
 				else
 				{
-					intColumnCount = Enumerable.Count<DGVColumn>(this.GridColumns);
+					intColumnCount = this.GridColumns.Count();
 					this.dgvTotal.Columns.Clear();
 					intColumn = 0;
 					while (intColumn < intColumnCount)
@@ -353,8 +353,7 @@ namespace UserControls.UIL
 								double dblTotal = 0.0;
 								for (int i = 0; i < this.dgcMain.Rows.Count; i++)
 								{
-									object value = this.dgcMain.Rows[i].Cells[intColumn].Value;
-									dblCellValue = BLCommon.UnboxDouble(value);
+									dblCellValue = BLCommon.UnboxDouble(this.dgcMain.Rows[i].Cells[intColumn].Value);
 									// When TotalValidation is set, a row counts only if its cell
 									// in that column is nonzero. For example, values 5, 7 and 3
 									// with check cells 1, 0 and 2 give 8. A value of 0 turns the
@@ -495,7 +494,7 @@ namespace UserControls.UIL
 				// True for the length of an edit; CellEndEdit clears it after the host handler has
 				// run.
 				this.CellValidate = true;
-				if (Enumerable.Count<DGVColumn>(this.dgcMain.GridColumns) > e.ColumnIndex && this.dgcMain.GridColumns[e.ColumnIndex].HasLookup)
+				if (this.dgcMain.GridColumns.Count() > e.ColumnIndex && this.dgcMain.GridColumns[e.ColumnIndex].HasLookup)
 				{
 					this.searchDrop = new frmSearchDropdown();
 					this.searchDrop.DropDownColumns = this.gcColsWidth;
@@ -525,7 +524,7 @@ namespace UserControls.UIL
 		{
 			try
 			{
-				if (Enumerable.Count<DGVColumn>(this.GridColumns) > e.ColumnIndex && this.dgcMain.GridColumns[e.ColumnIndex].HasLookup)
+				if (this.GridColumns.Count() > e.ColumnIndex && this.dgcMain.GridColumns[e.ColumnIndex].HasLookup)
 				{
 					this.searchDrop.Close();
 					// Writes the pick unless Escape ended the edit. LookupValue and LookupString
@@ -690,7 +689,7 @@ namespace UserControls.UIL
 		{
 			try
 			{
-				if (Enumerable.Count<DGVColumn>(this.GridColumns) > e.ColumnIndex && this.dgcMain.GridColumns[e.ColumnIndex].HasLookup && this.searchDrop != null)
+				if (this.GridColumns.Count() > e.ColumnIndex && this.dgcMain.GridColumns[e.ColumnIndex].HasLookup && this.searchDrop != null)
 				{
 					// Keeps the cursor in a lookup cell while the dropdown is open, nothing has
 					// been picked (NumberColumn is 0) and the list holds a single row.
@@ -966,7 +965,7 @@ namespace UserControls.UIL
 					// With no current cell, every command key goes straight to the base.
 					return base.ProcessCmdKey(ref msg, keyData);
 				}
-				if (Enumerable.Count<DGVColumn>(this.dgcMain.GridColumns) > this.dgcMain.CurrentCell.ColumnIndex && this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].HasLookup && this.searchDrop != null)
+				if (this.dgcMain.GridColumns.Count() > this.dgcMain.CurrentCell.ColumnIndex && this.dgcMain.GridColumns[this.dgcMain.CurrentCell.ColumnIndex].HasLookup && this.searchDrop != null)
 				{
 					if (this.searchDrop.Visible)
 					{
@@ -1134,7 +1133,7 @@ namespace UserControls.UIL
 				}
 				this.dgcMain.Rows[intRowNumber].Cells[0].Value = strCellText;
 				this.dgcMain.Rows[intRowNumber].Cells[0].Style.ForeColor = clrForeColor;
-				this.dgcMain.Rows[intRowNumber].Cells[0].Style.Font = new Font(strFontFamily, (float)intFontSize, fntStyle);
+				this.dgcMain.Rows[intRowNumber].Cells[0].Style.Font = new Font(strFontFamily, intFontSize, fntStyle);
 			}
 			catch (Exception ex)
 			{
