@@ -11,7 +11,7 @@ namespace Member.DAL
     {
         public bool SaveDetails(BOMasterBasic boMain)
         {
-            bool flag = false;
+            bool blnReturn = false;
             try
             {
                 if (this.SaveValidation(boMain))
@@ -20,9 +20,9 @@ namespace Member.DAL
                     {
                         return this.EditDetails(boMain);
                     }
-                    flag = this.InsertDetails(boMain);
+                    blnReturn = this.InsertDetails(boMain);
                 }
-                return flag;
+                return blnReturn;
             }
             catch (Exception ex)
             {
@@ -36,11 +36,11 @@ namespace Member.DAL
             try
             {
                 boMain.Number = base.NextKeyNumber((BOMaster) boMain);
-                string str = "INSERT INTO MstrMemberClass(MemberClassNumber, MemberClassName, MemberClassStatus)";
-                str = str + "VALUES (" + Convert.ToInt32(boMain.Number) + ", '" + (Convert.ToString(boMain.Name) ?? string.Empty).Replace("'", "''") + "', " + Convert.ToInt32(boMain.Status) + ")";
-                bool flag = BLDataAccess.ExecuteNonQuery(str);
+                string strQry = "INSERT INTO MstrMemberClass(MemberClassNumber, MemberClassName, MemberClassStatus)";
+                strQry = strQry + "VALUES (" + Convert.ToInt32(boMain.Number) + ", '" + (Convert.ToString(boMain.Name) ?? string.Empty).Replace("'", "''") + "', " + Convert.ToInt32(boMain.Status) + ")";
+                bool blnReturn = BLDataAccess.ExecuteNonQuery(strQry);
                 DAMaster.objErr = BLDataAccess.objErr;
-                return flag;
+                return blnReturn;
             }
             catch (Exception ex)
             {
@@ -53,11 +53,11 @@ namespace Member.DAL
         {
             try
             {
-                string str = "UPDATE MstrMemberClass SET MemberClassName = '" + boMain.Name.ToString().Trim().Replace("'", "''") + "', MemberClassStatus = " + Convert.ToByte(boMain.Status) + " ";
-                str = str + "WHERE (MemberClassNumber = " + boMain.Number + ")";
-                bool flag = BLDataAccess.ExecuteNonQuery(str);
+                string strQry = "UPDATE MstrMemberClass SET MemberClassName = '" + boMain.Name.ToString().Trim().Replace("'", "''") + "', MemberClassStatus = " + Convert.ToByte(boMain.Status) + " ";
+                strQry = strQry + "WHERE (MemberClassNumber = " + boMain.Number + ")";
+                bool blnReturn = BLDataAccess.ExecuteNonQuery(strQry);
                 DAMaster.objErr = BLDataAccess.objErr;
-                return flag;
+                return blnReturn;
             }
             catch (Exception ex)
             {
@@ -68,55 +68,55 @@ namespace Member.DAL
 
         public DataTable SearchDetails()
         {
-            string str;
-            DataTable table = new DataTable();
+            string strQry;
+            DataTable dtResult = new DataTable();
             try
             {
-                str = "SELECT MemberClassNumber AS NumberColumn, MemberClassName AS NameColumn ";
-                str = str + "FROM MstrMemberClass ";
-                str = str + "ORDER BY MemberClassName ";
-                table = BLDataAccess.ExecuteDataQuery(str);
+                strQry = "SELECT MemberClassNumber AS NumberColumn, MemberClassName AS NameColumn ";
+                strQry = strQry + "FROM MstrMemberClass ";
+                strQry = strQry + "ORDER BY MemberClassName ";
+                dtResult = BLDataAccess.ExecuteDataQuery(strQry);
             }
             catch (Exception ex)
             {
                 DAMaster.objErr.SetError(-1, "DAMstrMemberClass : ListDetailsTable", ex.Message);
             }
-            return table;
+            return dtResult;
         }
 
         public BOMasterBasic FindDetails(long lngKeyNumber)
         {
-            string str;
-            DataTable table = new DataTable();
-            BOMasterBasic basic = new BOMstrMemberClass();
+            string strQry;
+            DataTable dtResult = new DataTable();
+            BOMasterBasic boMemberClass = new BOMstrMemberClass();
             try
             {
-                str = "SELECT MemberClassNumber, MemberClassName, MemberClassStatus ";
-                str = str + "FROM MstrMemberClass ";
-                str = str + "WHERE (MemberClassNumber = " + lngKeyNumber + ")";
-                table = BLDataAccess.ExecuteDataQuery(str);
-                if (table.Rows.Count != 0)
+                strQry = "SELECT MemberClassNumber, MemberClassName, MemberClassStatus ";
+                strQry = strQry + "FROM MstrMemberClass ";
+                strQry = strQry + "WHERE (MemberClassNumber = " + lngKeyNumber + ")";
+                dtResult = BLDataAccess.ExecuteDataQuery(strQry);
+                if (dtResult.Rows.Count != 0)
                 {
-                    basic.EditMode = true;
-                    basic.Number = Convert.ToInt64(table.Rows[0]["MemberClassNumber"]);
-                    basic.Name = table.Rows[0]["MemberClassName"].ToString().Trim();
-                    basic.Status = Convert.ToByte(table.Rows[0]["MemberClassStatus"]);
+                    boMemberClass.EditMode = true;
+                    boMemberClass.Number = Convert.ToInt64(dtResult.Rows[0]["MemberClassNumber"]);
+                    boMemberClass.Name = dtResult.Rows[0]["MemberClassName"].ToString().Trim();
+                    boMemberClass.Status = Convert.ToByte(dtResult.Rows[0]["MemberClassStatus"]);
                 }
             }
             catch (Exception ex)
             {
                 DAMaster.objErr.SetError(-1, "DAMstrMemberClass : FindDetails", ex.Message);
             }
-            return basic;
+            return boMemberClass;
         }
 
         public bool DeleteDetails(long lngKeyNumber)
         {
             try
             {
-                bool flag = BLDataAccess.ExecuteNonQuery(("DELETE FROM MstrMemberClass WHERE (MemberClassNumber = " + lngKeyNumber) + ")");
+                bool blnReturn = BLDataAccess.ExecuteNonQuery(("DELETE FROM MstrMemberClass WHERE (MemberClassNumber = " + lngKeyNumber) + ")");
                 DAMaster.objErr = BLDataAccess.objErr;
-                return flag;
+                return blnReturn;
             }
             catch (Exception ex)
             {
@@ -127,13 +127,13 @@ namespace Member.DAL
 
         public bool SaveValidation(BOMasterBasic boMstr)
         {
-            bool flag = true;
-            DAMasterValidation validation = new DAMasterValidation();
+            bool blnValid = true;
+            DAMasterValidation daValidation = new DAMasterValidation();
             try
             {
-                flag = validation.CheckValuesDuplication(boMstr);
-                DAMaster.objErr = validation.objErr;
-                return flag;
+                blnValid = daValidation.CheckValuesDuplication(boMstr);
+                DAMaster.objErr = daValidation.objErr;
+                return blnValid;
             }
             catch (Exception ex)
             {
