@@ -35,7 +35,7 @@ namespace Member.DAL
         {
             try
             {
-                boMain.Number = base.NextKeyNumber((BOMaster) boMain);
+                boMain.Number = base.NextKeyNumber(boMain);
                 string strQry = "INSERT INTO MstrMemberClass(MemberClassNumber, MemberClassName, MemberClassStatus)";
                 strQry = strQry + "VALUES (" + Convert.ToInt32(boMain.Number) + ", '" + (Convert.ToString(boMain.Name) ?? string.Empty).Replace("'", "''") + "', " + Convert.ToInt32(boMain.Status) + ")";
                 bool blnReturn = BLDataAccess.ExecuteNonQuery(strQry);
