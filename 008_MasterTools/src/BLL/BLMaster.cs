@@ -46,17 +46,17 @@ namespace MasterTools.BLL
 
                 objDR = dtDataTable.NewRow();
                 objDR["NumberColumn"] = (byte)MasterTools.BOL.eMasterStatus.Enabled;
-                objDR["NameColumn"] = ((MasterTools.BOL.eMasterStatus)MasterTools.BOL.eMasterStatus.Enabled).ToString();
+                objDR["NameColumn"] = MasterTools.BOL.eMasterStatus.Enabled.ToString();
                 dtDataTable.Rows.Add(objDR);
 
                 objDR = dtDataTable.NewRow();
                 objDR["NumberColumn"] = (byte)MasterTools.BOL.eMasterStatus.Disabled;
-                objDR["NameColumn"] = ((MasterTools.BOL.eMasterStatus)MasterTools.BOL.eMasterStatus.Disabled).ToString();
+                objDR["NameColumn"] = MasterTools.BOL.eMasterStatus.Disabled.ToString();
                 dtDataTable.Rows.Add(objDR);
 
                 objDR = dtDataTable.NewRow();
                 objDR["NumberColumn"] = (byte)MasterTools.BOL.eMasterStatus.Removed;
-                objDR["NameColumn"] = ((MasterTools.BOL.eMasterStatus)MasterTools.BOL.eMasterStatus.Removed).ToString();
+                objDR["NameColumn"] = MasterTools.BOL.eMasterStatus.Removed.ToString();
                 dtDataTable.Rows.Add(objDR);
 
                 return dtDataTable;
