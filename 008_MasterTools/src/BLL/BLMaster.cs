@@ -211,18 +211,18 @@ namespace MasterTools.BLL
         public bool PrivilegeValidation(string strUserPrivilege, BasicTools.BOL.ePrivileges ePrivilege)
         {
             bool blnResult = false;
-            string strTemp = "";
+            string strDeniedMessage = "";
 
             try
             {
 
-                strTemp = "User privilege authentication failed";
-                strTemp += "\nRequest your administrator to grant privileges";
+                strDeniedMessage = "User privilege authentication failed";
+                strDeniedMessage += "\nRequest your administrator to grant privileges";
 
                 blnResult = BasicTools.BLL.BLUserPrivilege.PrivilegeValidation(strUserPrivilege, ePrivilege);
                 // The error is preset and cleared only on success, so a denied check leaves its
                 // message in objErr.
-                objErr.SetError(1, "User Privileges - " + ePrivilege, strTemp);
+                objErr.SetError(1, "User Privileges - " + ePrivilege, strDeniedMessage);
 
                 if (blnResult)
                 {
