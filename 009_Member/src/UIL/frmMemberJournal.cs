@@ -110,11 +110,11 @@ namespace Member.UIL
 
                 // Both numbers are fetched again on every clear, so each new voucher gets the next
                 // key and the next transaction number.
-                boHead.TransHeadNumber = blMain.NextKeyNumber((TransTools.BOL.BOTransHead)boHead);
-                txtTransNumber.Text = blMain.NextTransNumber((TransTools.BOL.BOTransMaster)boHead).ToString();
+                boHead.TransHeadNumber = blMain.NextKeyNumber(boHead);
+                txtTransNumber.Text = blMain.NextTransNumber(boHead).ToString();
                 mskTransDate.Text = BasicTools.BOL.BOGlobal.DateToday.ToString("dd/MM/yyyy");
                 //Privilege Access for Save,Update,View,Print,Branch Entries
-                strPrivilegeValue = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BasicTools.BOL.BOGlobal.UserNumber, (long)boHead.TransTypeNumber);
+                strPrivilegeValue = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BasicTools.BOL.BOGlobal.UserNumber, boHead.TransTypeNumber);
             }
             catch (Exception ex)
             {
