@@ -806,13 +806,11 @@ namespace SQLDBAccess.BLL
         private static object ReadJsonFile(DataTable dtInfo, string fileName)
         {
             string strJson = "";
-            object obj = new object();
             JavaScriptSerializer serializer = new JavaScriptSerializer();
             try
             {
                 strJson = File.ReadAllText(fileName);
-                obj =  serializer.DeserializeObject(strJson);
-                return obj;
+                return serializer.DeserializeObject(strJson);
             }
             catch (Exception err)
             {
