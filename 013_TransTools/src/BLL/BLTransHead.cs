@@ -29,8 +29,7 @@ namespace TransTools.BLL
         /// <returns></returns>
         public virtual DataTable SearchDetails(BOTransSearch boSearch)
         {
-            DataTable dtbl = new DataTable();
-            return dtbl;
+            return new DataTable();
         }
 
         /// <summary>
@@ -39,8 +38,7 @@ namespace TransTools.BLL
         /// <returns>DataTable</returns>
         public virtual DataTable ListDetailsMaster()
         {
-            DataTable dtbl = new DataTable();
-            return dtbl;
+            return new DataTable();
         }
 
         /// <summary>
@@ -339,8 +337,7 @@ namespace TransTools.BLL
         /// <returns></returns>
         public virtual DataTable SynchDataTransaction(DataTable dtTransTables)
         {
-            DataTable dtbl = new DataTable();
-            return dtbl;
+            return new DataTable();
         }
 
         /// <summary>
