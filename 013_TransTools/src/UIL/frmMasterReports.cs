@@ -790,7 +790,7 @@ namespace TransTools.UIL
                 // set the title of the report
                 e.Graphics.DrawString(boReport.ReportTitle,
                     System.Windows.Forms.Control.DefaultFont,
-                    System.Drawing.Brushes.Black, 10, (float)y);
+                    System.Drawing.Brushes.Black, 10, y);
 
                 // Increment the y by 15 
                 y = y + 15;
@@ -801,17 +801,17 @@ namespace TransTools.UIL
                         + (dtReport.Rows[i][3].ToString()) + (dtReport.Rows[i][4].ToString());
 
                     e.Graphics.DrawString(i.ToString(), System.Windows.Forms.Control.DefaultFont,
-                        System.Drawing.Brushes.Black, 50, (float)y);
+                        System.Drawing.Brushes.Black, 50, y);
                     e.Graphics.DrawString(dtReport.Rows[i]["TransDate"].ToString(), System.Windows.Forms.Control.DefaultFont,
-                        System.Drawing.Brushes.Black, 100, (float)y);
+                        System.Drawing.Brushes.Black, 100, y);
                     e.Graphics.DrawString(dtReport.Rows[i]["LedgerName"].ToString(), System.Windows.Forms.Control.DefaultFont,
-                        System.Drawing.Brushes.Black, 300, (float)y);
+                        System.Drawing.Brushes.Black, 300, y);
                     e.Graphics.DrawString(dtReport.Rows[i]["TransNarration"].ToString(), System.Windows.Forms.Control.DefaultFont,
-                        System.Drawing.Brushes.Black, 500, (float)y);
+                        System.Drawing.Brushes.Black, 500, y);
                     e.Graphics.DrawString(dtReport.Rows[i]["DebitAmount"].ToString(), System.Windows.Forms.Control.DefaultFont,
-                        System.Drawing.Brushes.Black, 700, (float)y);
+                        System.Drawing.Brushes.Black, 700, y);
                     e.Graphics.DrawString(dtReport.Rows[i]["CreditAmount"].ToString(), System.Windows.Forms.Control.DefaultFont,
-                        System.Drawing.Brushes.Black, 900, (float)y);
+                        System.Drawing.Brushes.Black, 900, y);
 
                     i = i + 1;
                     y = y + 20;
