@@ -89,8 +89,8 @@ namespace UserControls.UIL
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            bool controlkey = false;
-            int row = 0;
+            bool blnKeyHandled = false;
+            int iRowIndex = 0;
 
             try
             {
@@ -100,38 +100,38 @@ namespace UserControls.UIL
                 {
                     if (this.CurrentRow != null)
                     {
-                        row = this.CurrentRow.Index;
-                        if (row == this.Rows.Count - 1)
+                        iRowIndex = this.CurrentRow.Index;
+                        if (iRowIndex == this.Rows.Count - 1)
                         {
                             // On the last row, Enter advances only when LookupValidation is 0 (no
                             // check) or the cell in that column holds a non-zero number, so a new
                             // row cannot be left until its lookup value is filled.
-                            if (this.LookupValidation == 0 || BasicTools.BLL.BLCommon.UnboxDouble(this.Rows[row].Cells[this.LookupValidation].Value) != 0)
+                            if (this.LookupValidation == 0 || BasicTools.BLL.BLCommon.UnboxDouble(this.Rows[iRowIndex].Cells[this.LookupValidation].Value) != 0)
                             {
                                 SendTab();
                                 // Flags that the focus move came from Enter, so CellEnter keeps
                                 // sending Tab past cells whose column has Focus false until it
                                 // lands on one that has it.
                                 blnSkipFocus = true;
-                                controlkey   = true;
+                                blnKeyHandled = true;
                             }
                         }
                         else
                         {
                             SendTab();
                             blnSkipFocus = true;
-                            controlkey   = true;
+                            blnKeyHandled = true;
                         }
                     }
                 }
                 else
                 {
-                    controlkey  = base.ProcessCmdKey(ref msg, keyData);
+                    blnKeyHandled = base.ProcessCmdKey(ref msg, keyData);
                 }
 
                 // Returning true for Enter marks the key as handled, so the grid's own Enter
                 // handling does not also run on top of the queued Tab.
-                return controlkey;
+                return blnKeyHandled;
             }
             catch (Exception ex)
             {
