@@ -336,8 +336,7 @@ namespace CysaBex.BLL
 
         public static DataTable DatabaseSchema()
         {
-            DataTable objTable = new DataTable();
-            return objTable;
+            return new DataTable();
         }
 
         public static void BeginTransaction()
@@ -389,8 +388,7 @@ namespace CysaBex.BLL
 
         public static DataTable ExecuteProcedure(String strProcedure)
         {
-            DataTable objTable = new DataTable();
-            return objTable;
+            return new DataTable();
         }
 
         public static void AddParameter(String strParName, Object strParValue, Boolean blnParClear)

@@ -407,8 +407,7 @@ namespace CysaBex.DAL
         {
             try
             {
-                DataTable dt = conCentre.GetSchema("Columns");
-                return dt;
+                return conCentre.GetSchema("Columns");
             }
             catch (Exception ex)
             {
