@@ -45,17 +45,17 @@ namespace Inventory.BLL
                             // Only the leading BarCodeLength characters name the item. The rest of
                             // the string carries the weight or count and is never used in the item
                             // lookup.
-                            strItemCode = strNewString.Substring(0, (int)BOGeneralOption.BarCodeLength);
+                            strItemCode = strNewString.Substring(0, BOGeneralOption.BarCodeLength);
 
                             // The mass field starts right after the item code and its check
                             // digits. With the lengths 7 and 1 it starts at index 8.
                             intPLUCheckDigits = BOGeneralOption.BarCodeLength + BOGeneralOption.PLUCheckDigits;
-                            dblQuantity = BLCommon.UnboxDouble(strNewString.Substring(intPLUCheckDigits, (int)BOGeneralOption.PLUMassLength));
+                            dblQuantity = BLCommon.UnboxDouble(strNewString.Substring(intPLUCheckDigits, BOGeneralOption.PLUMassLength));
 
                             // The same variable is reused here to hold the check digit's value
                             // rather than an offset. It tells whether the mass field is a weight
                             // or a plain count.
-                            intPLUCheckDigits = BLCommon.UnboxInteger(strNewString.Substring((int)BOGeneralOption.BarCodeLength, (int)BOGeneralOption.PLUCheckDigits));
+                            intPLUCheckDigits = BLCommon.UnboxInteger(strNewString.Substring(BOGeneralOption.BarCodeLength, BOGeneralOption.PLUCheckDigits));
                             // For a weighed item the mass is read in thousandths, so 1250 becomes
                             // 1.25. When the digit does not match PLUDigitWeight, the number is
                             // used as a count unchanged.
@@ -290,7 +290,7 @@ namespace Inventory.BLL
                                     BOTransInventoryDetails.LedgerNumberAuto = lngLedgerNumber;
                                 }
                             }
-                            ((BOTransMaster)boMain).LedgerNumber = lngLedgerNumber;
+                            boMain.LedgerNumber = lngLedgerNumber;
                             break;
                     }
                 }
@@ -636,9 +636,9 @@ namespace Inventory.BLL
                 boMain.OptBatchEnabled = BLCommon.CheckStateToBool(boInvDetails.BatchEnabled);
                 boMain.OptBatchCount = boInvDetails.BatchListCount;
                 boMain.ServiceRate = boInvDetails.SalesExpense;
-                ((BOTransMaster)boMain).ItemDescription = boInvDetails.ItemDescription;
-                ((BOTransMaster)boMain).ItemLocation = boInvDetails.ItemLocation;
-                ((BOTransMaster)boMain).LedgerNumber = (long)boInvDetails.LedgerNumberSupplier;
+                boMain.ItemDescription = boInvDetails.ItemDescription;
+                boMain.ItemLocation = boInvDetails.ItemLocation;
+                boMain.LedgerNumber = boInvDetails.LedgerNumberSupplier;
                 if (TransOptions.SalesExpFromMaster)
                 {
                     boMain.SalesExpRate = boInvDetails.SalesExpense;
@@ -1426,7 +1426,7 @@ namespace Inventory.BLL
                     blnStatus = true;
                     return true;
                 }
-                if (TransOptions.SameSeriesOnly && TransSeriesNumber != ((BOTransMaster)boMain).SeriesNumber)
+                if (TransOptions.SameSeriesOnly && TransSeriesNumber != boMain.SeriesNumber)
                 {
                     boMain.ValidationNumber = BOValidation.CATEGORY_ERROR;
                     boMain.ValidationNote += "Only same series item can be entered\n";
@@ -2106,10 +2106,10 @@ namespace Inventory.BLL
         {
             try
             {
-                if (BOGeneralOption.ItemBatchType == BOMstrItems.BATCH_OPTAREA && ((BOTransMaster)boMain).LedgerNumber == 0)
+                if (BOGeneralOption.ItemBatchType == BOMstrItems.BATCH_OPTAREA && boMain.LedgerNumber == 0)
                 {
-                    ((BOTransMaster)boMain).LedgerNumber = BOTransInventoryDetails.LedgerNumberAuto;
-                    ((BOTransMaster)boMain).LedgerCode = BOTransInventoryDetails.LedgerCodeAuto;
+                    boMain.LedgerNumber = BOTransInventoryDetails.LedgerNumberAuto;
+                    boMain.LedgerCode = BOTransInventoryDetails.LedgerCodeAuto;
                 }
             }
             catch (Exception er)

@@ -297,17 +297,17 @@ namespace Inventory.BLL
                     case 4:
                         // Cases 4 and 5 take a table already held by the caller in ReportData
                         // instead of querying; case 4 adds columns to that same table.
-                        dtSource = ShowItemProfits(((BOReportGeneral)(object)boRptBasic).ReportData);
+                        dtSource = ShowItemProfits(((BOReportGeneral)boRptBasic).ReportData);
                         break;
                     case 5:
-                        dtSource = ShowTaxSummary(((BOReportGeneral)(object)boRptBasic).ReportData);
+                        dtSource = ShowTaxSummary(((BOReportGeneral)boRptBasic).ReportData);
                         break;
                     case 6:
                         dtSource = ShowHSNUnitSummary(((BOReportSource)boRptBasic).TransTypeNumber, ((BOReportSource)boRptBasic).TransHeadNumber);
                         break;
                     case 61:
                         boReport = new BOReportGeneral();
-                        boReport = (BOReportGeneral)(object)boRptBasic;
+                        boReport = (BOReportGeneral)boRptBasic;
                         dtSource = new DAReportInventory().ShowReport(boReport);
                         // The card-payment query returns no serial column, so one is added and
                         // moved to position 0 so it shows first, as the layout expects.

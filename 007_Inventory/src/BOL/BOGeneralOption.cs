@@ -77,11 +77,11 @@ namespace Inventory.BOL
         /// Defaults describe a 14-digit code with 1 check digit, a 5-digit weight field, 1 count
         /// digit and 0 weight digits.
         /// </summary>
-        public static byte PLUCodeLengthDefault { get { return (byte)14; } }
-        public static byte PLUCheckDigitsDefault { get { return (byte)1; } }
-        public static byte PLUMassLengthDefault { get { return (byte)5; } }
-        public static byte PLUDigitCountDefault { get { return (byte)1; } }
-        public static byte PLUDigitWeightDefault { get { return (byte)0; } }
+        public static byte PLUCodeLengthDefault { get { return 14; } }
+        public static byte PLUCheckDigitsDefault { get { return 1; } }
+        public static byte PLUMassLengthDefault { get { return 5; } }
+        public static byte PLUDigitCountDefault { get { return 1; } }
+        public static byte PLUDigitWeightDefault { get { return 0; } }
 
         /// <summary>
         /// Each construction replaces the static PriceTypes with a fresh empty set, discarding any
