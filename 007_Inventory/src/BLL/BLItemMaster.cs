@@ -30,25 +30,24 @@ namespace Inventory.BLL
 		/// </summary>
 		public override int DeleteWithoutTransaction()
 		{
-			int num = 0;
+			int intDeletedCount = 0;
 			BOMstrItems bOMstrItems;
 			BLMstrItems bLMstrItems = new BLMstrItems();
 			try
 			{
-				DataTable dataTable = this.MasterWithoutTransaction();
-				for (int i = 0; i < dataTable.Rows.Count; i++)
+				DataTable dtItems = this.MasterWithoutTransaction();
+				for (int i = 0; i < dtItems.Rows.Count; i++)
 				{
 					bOMstrItems = new BOMstrItems();
 					bOMstrItems.EditMode = true;
 					// Each row must have a NumberColumn holding the item number.
-					bOMstrItems.ItemNumber = BLCommon.UnboxLongInt(dataTable.Rows[i]["NumberColumn"]);
-					bool flag = bLMstrItems.DeleteDetails(bOMstrItems);
-					if (flag)
+					bOMstrItems.ItemNumber = BLCommon.UnboxLongInt(dtItems.Rows[i]["NumberColumn"]);
+					if (bLMstrItems.DeleteDetails(bOMstrItems))
 					{
-						num++;
+						intDeletedCount++;
 					}
 				}
-				return num;
+				return intDeletedCount;
 			}
 			catch (Exception)
 			{
@@ -56,63 +55,63 @@ namespace Inventory.BLL
 			}
 		}
 		/// <summary>
-		/// Lists the entries of the master group chosen by lngTypeNumber. An unknown code returns
+		/// Lists the entries of the master group chosen by intTypeNumber. An unknown code returns
 		/// null, just as an error does.
 		/// </summary>
-		public DataTable SearchGroupElements(int lngTypeNumber)
+		public DataTable SearchGroupElements(int intTypeNumber)
 		{
-			DataTable result = new DataTable();
+			DataTable dtGroupElements = new DataTable();
 			BLMasterBasic bLMasterBasic = new BLMasterBasic();
 			BOMasterBasic bOMasterBasic;
 			try
 			{
-				switch (lngTypeNumber)
+				switch (intTypeNumber)
 				{
 				case 22:
 					bOMasterBasic = new BOMstrItemGroups();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 23:
 					bOMasterBasic = new BOMstrCategory();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 101:
 					bOMasterBasic = new BOMstrManufacture();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 27:
 					bOMasterBasic = new BOMstrBrandGroup();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 26:
 					bOMasterBasic = new BOMstrColourGroup();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 25:
 					bOMasterBasic = new BOMstrSizeGroup();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 28:
 					bOMasterBasic = new BOMstrPriceGroup();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 29:
 					// Code 29 lists ledger accounts rather than a group master.
-					result = new BLMstrLedger().ListAccountOthers(27);
+					dtGroupElements = new BLMstrLedger().ListAccountOthers(27);
 					break;
 				case 6:
 					bOMasterBasic = new BOMstrHSNCode();
-					result = bLMasterBasic.SearchDetails(bOMasterBasic);
+					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
 				case 104:
 					// Code 104 lists GST rates rather than HSN codes.
-					result = new BLMstrHSNCode().ListGSTRates();
+					dtGroupElements = new BLMstrHSNCode().ListGSTRates();
 					break;
 				default:
-					result = null;
+					dtGroupElements = null;
 					break;
 				}
-				return result;
+				return dtGroupElements;
 			}
 			catch (Exception ex)
 			{

@@ -14,49 +14,49 @@ namespace Inventory.BLL
 		/// </summary>
 		public bool MasterDataSynchronize(DataTable dtMstrTables)
 		{
-			long num = 0L;
-			byte b = 0;
+			long lngDataTableNumber = 0L;
+			byte bytTableSynchronize = 0;
 			try
 			{
 				for (int i = 0; i < dtMstrTables.Rows.Count; i++)
 				{
-					num = BLCommon.UnboxLongInt(dtMstrTables.Rows[i]["DataTableNumber"]);
-					b = BLCommon.UnboxByte(dtMstrTables.Rows[i]["TableSynchronize"]);
+					lngDataTableNumber = BLCommon.UnboxLongInt(dtMstrTables.Rows[i]["DataTableNumber"]);
+					bytTableSynchronize = BLCommon.UnboxByte(dtMstrTables.Rows[i]["TableSynchronize"]);
 					// Any value other than 1, including a null that UnboxByte turns into 0, leaves
 					// the table untouched.
-					if (b == 1)
+					if (bytTableSynchronize == 1)
 					{
-						if (num == 11301L)
+						if (lngDataTableNumber == 11301L)
 						{
 							new BLMstrItems().MasterDataSynchronize();
 						}
-						else if (num == 11302L)
+						else if (lngDataTableNumber == 11302L)
 						{
 							new BLMstrItemBatch().MasterDataSynchronize();
 						}
-						else if (num == 11303L)
+						else if (lngDataTableNumber == 11303L)
 						{
 							new BLMstrUnits().MasterDataSynchronize();
 						}
-						else if (num == 11304L)
+						else if (lngDataTableNumber == 11304L)
 						{
 							BOMasterBasic bOMasterBasic = new BOMstrItemGroups();
 							new BLMasterBasic().MasterDataSynchronize(bOMasterBasic);
 						}
-						else if (num == 11305L)
+						else if (lngDataTableNumber == 11305L)
 						{
 							BOMasterBasic bOMasterBasic = new BOMstrCategory();
 							new BLMasterBasic().MasterDataSynchronize(bOMasterBasic);
 						}
-						else if (num == 11306L)
+						else if (lngDataTableNumber == 11306L)
 						{
 							new BLMstrPriceGroup().MasterDataSynchronize();
 						}
-						else if (num == 11307L)
+						else if (lngDataTableNumber == 11307L)
 						{
 							new Accounts.BLL.BLMstrCreditCards().MasterDataSynchronize();
 						}
-						else if (num == 11311L)
+						else if (lngDataTableNumber == 11311L)
 						{
 							BOMasterBasic bOMasterBasic = new BOMstrManufacture();
 							new BLMasterBasic().MasterDataSynchronize(bOMasterBasic);
