@@ -25,10 +25,10 @@ namespace Inventory.BLL
         public DataTable ReadMasterItems(long lngNextNumber)
         {
             DataTable dtReturn = new DataTable();
-            DADPNTRead obj = new DADPNTRead();
+            DADPNTRead daMain = new DADPNTRead();
             try
             {
-                dtReturn = obj.ReadMasterItems(lngNextNumber);
+                dtReturn = daMain.ReadMasterItems(lngNextNumber);
                 return dtReturn;
             }
             catch (Exception ex)
@@ -42,10 +42,10 @@ namespace Inventory.BLL
         public DataTable ReadMasterLedgers(long lngNextNumber)
         {
             DataTable dtReturn = new DataTable();
-            DADPNTRead obj = new DADPNTRead();
+            DADPNTRead daMain = new DADPNTRead();
             try
             {
-                dtReturn = obj.ReadMasterLedgers(lngNextNumber);
+                dtReturn = daMain.ReadMasterLedgers(lngNextNumber);
                 return dtReturn;
             }
             catch (Exception ex)
@@ -58,10 +58,10 @@ namespace Inventory.BLL
         public DataTable ReadSalesTransaction(long lngNextNumber)
         {
             DataTable dtReturn = new DataTable();
-            DADPNTRead obj = new DADPNTRead();
+            DADPNTRead daMain = new DADPNTRead();
             try
             {
-                dtReturn = obj.ReadSalesTransaction(lngNextNumber);
+                dtReturn = daMain.ReadSalesTransaction(lngNextNumber);
                 return dtReturn;
             }
             catch (Exception ex)
@@ -74,10 +74,10 @@ namespace Inventory.BLL
         public DataTable ReadPurchaseTransaction(long lngNextNumber)
         {
             DataTable dtReturn = new DataTable();
-            DADPNTRead obj = new DADPNTRead();
+            DADPNTRead daMain = new DADPNTRead();
             try
             {
-                dtReturn = obj.ReadPurchaseTransaction(lngNextNumber);
+                dtReturn = daMain.ReadPurchaseTransaction(lngNextNumber);
                 return dtReturn;
             }
             catch (Exception ex)
@@ -94,10 +94,10 @@ namespace Inventory.BLL
         public bool WriteMasterItems(DataTable dtItems)
         {
             bool bReturn = false;
-            DADPNTImport obj = new DADPNTImport();
+            DADPNTImport daMain = new DADPNTImport();
             try
             {
-                bReturn = obj.WriteMasterItems(dtItems);
+                bReturn = daMain.WriteMasterItems(dtItems);
                 return bReturn;
             }
             catch (Exception ex)
@@ -110,10 +110,10 @@ namespace Inventory.BLL
         public bool WriteMasterLedgers(DataTable dtLedgers)
         {
             bool bReturn = false;
-            DADPNTImport obj = new DADPNTImport();
+            DADPNTImport daMain = new DADPNTImport();
             try
             {
-                bReturn = obj.WriteMasterLedgers(dtLedgers);
+                bReturn = daMain.WriteMasterLedgers(dtLedgers);
                 return bReturn;
             }
             catch (Exception ex)
@@ -130,10 +130,10 @@ namespace Inventory.BLL
         public bool WriteSalesTransaction(int intTable, DataTable dtSales)
         {
             bool bReturn = false;
-            DADPNTImport obj = new DADPNTImport();
+            DADPNTImport daMain = new DADPNTImport();
             try
             {
-                bReturn = obj.WriteSalesTransaction(intTable, dtSales);
+                bReturn = daMain.WriteSalesTransaction(intTable, dtSales);
                 return bReturn;
             }
             catch (Exception ex)
@@ -150,10 +150,10 @@ namespace Inventory.BLL
         public bool WritePurchaseTransaction(int intTable , DataTable dtSales)
         {
             bool bReturn = false;
-            DADPNTImport obj = new DADPNTImport();
+            DADPNTImport daMain = new DADPNTImport();
             try
             {
-                bReturn = obj.WritePurchaseTransaction(intTable, dtSales);
+                bReturn = daMain.WritePurchaseTransaction(intTable, dtSales);
                 return bReturn;
             }
             catch (Exception ex)

@@ -15,15 +15,15 @@ namespace Inventory.BLL
         
         public bool SaveDetails(DataTable dtFoxTrans)
         {
-            bool bln = false;
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            bool blnResult = false;
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
-                bln = obj.SaveDetails(dtFoxTrans);
+                blnResult = daMain.SaveDetails(dtFoxTrans);
                 // The error object is replaced by the one held by DAAccTransExcel, not the one
                 // from the FoxPro data class, so an earlier error set here is discarded.
                 objErr = DAAccTransExcel.objErr;
-                return bln;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -34,15 +34,15 @@ namespace Inventory.BLL
 
         public bool SaveItemDetails(DataTable dtFoxTrans)
         {
-            bool bln = false;
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            bool blnResult = false;
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
-                bln = obj.SaveItemDetails(dtFoxTrans);
+                blnResult = daMain.SaveItemDetails(dtFoxTrans);
                 // Same hand-off as SaveDetails: after a call that did not throw, objErr points at
                 // DAAccTransExcel's error object.
                 objErr = DAAccTransExcel.objErr;
-                return bln;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -58,10 +58,10 @@ namespace Inventory.BLL
         public DataTable ReadDataTransaction(int intTable)
         {
             DataTable dt = new DataTable();
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
-              dt = obj.ReadSalesTransaction();
+              dt = daMain.ReadSalesTransaction();
               return dt;
             }
             catch (Exception ex)
@@ -71,8 +71,8 @@ namespace Inventory.BLL
         }
         public bool WriteDataTransaction(int intTable, DataTable dtTableValue)
         {
-            bool bln = false;
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            bool blnResult = false;
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
                 // The data layer takes the progress bar from its own static field, so it is copied
@@ -85,10 +85,10 @@ namespace Inventory.BLL
                     case 0x10:
                     case 0x11:
                         intTable = 102;
-                        bln = obj.WriteSalesTransaction(intTable, dtTableValue);
+                        blnResult = daMain.WriteSalesTransaction(intTable, dtTableValue);
                         break;
                 }
-                return bln;
+                return blnResult;
             }
             catch (Exception Ex)
             {

@@ -38,15 +38,15 @@ namespace Inventory.BLL
         public bool SaveDetails(List<BOTransItemPrice> boMain)
         {
             bool blnRetVal = false;
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             try
             {
                 if (SaveValidation(boMain))
                 {
                     // Without this assignment the data layer would not know which transaction
                     // these lines belong to.
-                    obj.boUpdate = boUpdate;
-                    blnRetVal = obj.SaveDetails(boMain);
+                    daMain.boUpdate = boUpdate;
+                    blnRetVal = daMain.SaveDetails(boMain);
                     objErr = DATransItemPrice.objErr;
                 }
                 return blnRetVal;
@@ -61,10 +61,10 @@ namespace Inventory.BLL
         public DataTable SearchDetails(BOTransSearch boSearch)
         {
             DataTable tblMain = new DataTable();
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             try
             {
-                tblMain = obj.SearchDetails(boSearch);
+                tblMain = daMain.SearchDetails(boSearch);
                 objErr = DATransItemPrice.objErr;
                 return tblMain;
             }
@@ -78,13 +78,13 @@ namespace Inventory.BLL
         public List<BOTransItemPrice> FindDetails(long lngKeyNumber)
         {
             List<BOTransItemPrice> boMain = new List<BOTransItemPrice>();
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             try
             {
                 // The head is shared here too, so the find works against the head this instance
                 // holds.
-                obj.boUpdate = boUpdate;
-                boMain = obj.FindDetails(lngKeyNumber);
+                daMain.boUpdate = boUpdate;
+                boMain = daMain.FindDetails(lngKeyNumber);
                 objErr = DATransItemPrice.objErr;
                 return boMain;
             }
@@ -97,11 +97,11 @@ namespace Inventory.BLL
 
         public BOItemPriceUpdate TransBasicInformation(int intTypeNumber, long lngKeyNumber)
         {
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             BOItemPriceUpdate boMain = new BOItemPriceUpdate();
             try
             {
-                boMain = obj.TransBasicInformation(intTypeNumber, lngKeyNumber);
+                boMain = daMain.TransBasicInformation(intTypeNumber, lngKeyNumber);
                 objErr = DATransItemPrice.objErr;
                 return boMain;
             }
@@ -144,12 +144,12 @@ namespace Inventory.BLL
         public bool DeleteDetails(int intTypeNumber, long lngKeyNumber)
         {
             bool blnRetVal = true;
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             try
             {
                 if (intTypeNumber != 0 && lngKeyNumber != 0)
                 {
-                    blnRetVal = obj.DeleteDetails(intTypeNumber, lngKeyNumber);
+                    blnRetVal = daMain.DeleteDetails(intTypeNumber, lngKeyNumber);
                     // Here the error state is taken from BLTransValidation.objErr, not from the
                     // price data layer.
                     objErr = BLTransValidation.objErr;
@@ -175,10 +175,10 @@ namespace Inventory.BLL
         public BOTransItemPrice PreviousItemPrice(long lngHeadNumber, long lngItemNumber)
         {
             BOTransItemPrice boMain = new BOTransItemPrice();
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             try
             {
-                boMain = obj.PreviousItemPrice(lngHeadNumber, lngItemNumber);
+                boMain = daMain.PreviousItemPrice(lngHeadNumber, lngItemNumber);
                 objErr = DATransItemPrice.objErr;
                 return boMain;
             }
@@ -192,10 +192,10 @@ namespace Inventory.BLL
         public bool TransactionLastPrice(BOLastTransPrice boPrevious)
         {
             bool blnRetVal = false;
-            DATransItemPrice obj = new DATransItemPrice();
+            DATransItemPrice daMain = new DATransItemPrice();
             try
             {
-                blnRetVal = obj.TransactionLastPrice(boPrevious);
+                blnRetVal = daMain.TransactionLastPrice(boPrevious);
                 objErr = DATransItemPrice.objErr;
                 return blnRetVal;
             }
@@ -213,10 +213,10 @@ namespace Inventory.BLL
         public long BrowseNextNumber(BOTransStockHead boMain, bool blnNext)
         {
             long lngRetVal = 0;
-            DATransStockHead obj = new DATransStockHead();
+            DATransStockHead daMain = new DATransStockHead();
             try
             {
-                lngRetVal = obj.BrowseNextNumber(boMain, blnNext);
+                lngRetVal = daMain.BrowseNextNumber(boMain, blnNext);
                 return lngRetVal;
             }
             catch (Exception ex)

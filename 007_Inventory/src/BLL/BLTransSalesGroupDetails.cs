@@ -28,7 +28,7 @@ namespace Inventory.BLL
         {
             bool blnRetVal = false;
             BOTransBasic boHead = new BOTransBasic();
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
                 if (SaveValidation(boMain.Cast<BOTransInventoryDetails>().ToList()))
@@ -36,7 +36,7 @@ namespace Inventory.BLL
                     // Requires at least one line. An empty list passed to validation would make
                     // this index throw, and the catch then turns that into false.
                     boHead = boMain[0];
-                    blnRetVal = obj.SaveDetails(boMain, boHead);
+                    blnRetVal = daMain.SaveDetails(boMain, boHead);
                     // The error object is taken only after a save is attempted. When validation
                     // fails, objErr keeps whatever SaveValidation set.
                     objErr = DATransStockDetails.objErr;
@@ -55,10 +55,10 @@ namespace Inventory.BLL
         public override DataTable SearchDetails(BOTransSearch boSearch)
         {
             DataTable tblMain = new DataTable();
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
-                tblMain = obj.SearchDetails(boSearch);
+                tblMain = daMain.SearchDetails(boSearch);
                 objErr = DATransStockDetails.objErr;
                 return tblMain;
             }
@@ -76,10 +76,10 @@ namespace Inventory.BLL
         public List<BOTransSalesGroupDetails> FindDetails(int intTransType, long lngKeyNumber)
         {
             List<BOTransSalesGroupDetails> boMain = new List<BOTransSalesGroupDetails>();
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
-                boMain = obj.FindDetails(intTransType, lngKeyNumber);
+                boMain = daMain.FindDetails(intTransType, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 // The stock lookup runs once per line, so a transaction with many lines makes that
                 // many extra calls. It is passed this transaction's type and key along with the
@@ -110,10 +110,10 @@ namespace Inventory.BLL
         public List<BOTransSalesGroupDetails> FindDetails(BOTransBasic boHeadBasic)
         {
             List<BOTransSalesGroupDetails> boMain;
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
-                boMain = obj.FindDetails(boHeadBasic);
+                boMain = daMain.FindDetails(boHeadBasic);
                 objErr = DATransStockDetails.objErr;
                 if (TransOptions.ShowItemStock || !TransOptions.UnderStock.Enabled)
                 {
@@ -139,10 +139,10 @@ namespace Inventory.BLL
             long lngKeyNumber)
         {
             List<BOTransSalesGroupDetails> boMain = new List<BOTransSalesGroupDetails>();
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
-                boMain = obj.ImportDetails(intServerNumber, intTransType, lngKeyNumber);
+                boMain = daMain.ImportDetails(intServerNumber, intTransType, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 return boMain;
             }
@@ -156,10 +156,10 @@ namespace Inventory.BLL
         public DataTable SalesBestConsumeItems(long lngTransHeadNumber)
         {
             DataTable tblMain = new DataTable();
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
-                tblMain = obj.SalesBestConsumeItems(lngTransHeadNumber);
+                tblMain = daMain.SalesBestConsumeItems(lngTransHeadNumber);
                 objErr = DATransStockDetails.objErr;
                 return tblMain;
             }
@@ -181,10 +181,10 @@ namespace Inventory.BLL
         {
             List<BOTransPurchGroupDetails> boImport;
             List<BOTransSalesGroupDetails> boMain = new List<BOTransSalesGroupDetails>();
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
-                boImport = obj.FindDetails(intTransTypeImport, lngKeyNumber);
+                boImport = daMain.FindDetails(intTransTypeImport, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 // The conversion runs even if the find reported an error. It then works on
                 // whatever list, or null, came back.
@@ -211,7 +211,7 @@ namespace Inventory.BLL
         {
             bool blnRetVal = false;
             BOTransBasic boHead = new BOTransBasic();
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
                 // Each line is converted to the base type one by one, which gives the same result
@@ -221,7 +221,7 @@ namespace Inventory.BLL
                     // The first line acts as the head, so an empty list ends in the catch and
                     // returns false.
                     boHead = boMain[0];
-                    blnRetVal = obj.SaveDetails(boMain, boHead);
+                    blnRetVal = daMain.SaveDetails(boMain, boHead);
                     objErr = DATransStockDetails.objErr;
                 }
                 return blnRetVal;
@@ -236,10 +236,10 @@ namespace Inventory.BLL
         public override DataTable SearchDetails(BOTransSearch boSearch)
         {
             DataTable tblMain = new DataTable();
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
-                tblMain = obj.SearchDetails(boSearch);
+                tblMain = daMain.SearchDetails(boSearch);
                 objErr = DATransStockDetails.objErr;
                 return tblMain;
             }
@@ -253,10 +253,10 @@ namespace Inventory.BLL
         public List<BOTransPurchGroupDetails> FindDetails(int intTransType, long lngKeyNumber)
         {
             List<BOTransPurchGroupDetails> boMain = new List<BOTransPurchGroupDetails>();
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
-                boMain = obj.FindDetails(intTransType, lngKeyNumber);
+                boMain = daMain.FindDetails(intTransType, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 return boMain;
             }
@@ -270,10 +270,10 @@ namespace Inventory.BLL
         public List<BOTransPurchGroupDetails> FindDetails(BOTransBasic boHeadBasic)
         {
             List<BOTransPurchGroupDetails> boMain;
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
-                boMain = obj.FindDetails(boHeadBasic);
+                boMain = daMain.FindDetails(boHeadBasic);
                 objErr = DATransStockDetails.objErr;
                 return boMain;
             }
@@ -288,10 +288,10 @@ namespace Inventory.BLL
             long lngKeyNumber)
         {
             List<BOTransPurchGroupDetails> boMain = new List<BOTransPurchGroupDetails>();
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
-                boMain = obj.ImportDetails(intServerNumber, intTransType, lngKeyNumber);
+                boMain = daMain.ImportDetails(intServerNumber, intTransType, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 return boMain;
             }
@@ -308,10 +308,10 @@ namespace Inventory.BLL
         public List<BOTransPurchGroupDetails> ImportSummary(int intTransType, long lngKeyNumber)
         {
             List<BOTransPurchGroupDetails> boMain = new List<BOTransPurchGroupDetails>();
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
             try
             {
-                boMain = obj.ImportSummary(intTransType, lngKeyNumber);
+                boMain = daMain.ImportSummary(intTransType, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 return boMain;
             }
@@ -331,7 +331,7 @@ namespace Inventory.BLL
         /// </summary>
         public void CreateTextileBatch(BOTransPurchGroupDetails boItem, int intTransTypeNumber)
         {
-            DATransPurchaseDetails obj = new DATransPurchaseDetails();
+            DATransPurchaseDetails daMain = new DATransPurchaseDetails();
 
             try
             {
@@ -339,7 +339,7 @@ namespace Inventory.BLL
                 {
                     // Exceptions here are swallowed and objErr is not set. The caller has no way
                     // to tell whether the batch was created.
-                    obj.CreateTextileBatch(boItem, intTransTypeNumber);
+                    daMain.CreateTextileBatch(boItem, intTransTypeNumber);
                 }
             }
             catch (Exception ex)
@@ -376,10 +376,10 @@ namespace Inventory.BLL
         {
             List<BOTransSalesGroupDetails> boImport;
             List<BOTransPurchGroupDetails> boMain = new List<BOTransPurchGroupDetails>();
-            DATransSalesDetails obj = new DATransSalesDetails();
+            DATransSalesDetails daMain = new DATransSalesDetails();
             try
             {
-                boImport = obj.FindDetails(intTransTypeImport, lngKeyNumber);
+                boImport = daMain.FindDetails(intTransTypeImport, lngKeyNumber);
                 objErr = DATransStockDetails.objErr;
                 boMain = ConvertSalesToPurchaseGroup(boImport, intTransTypeNumber);
                 return boMain;
