@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Inventory.BOL;
 using Inventory.DAL;
 using System.Data;
 namespace Inventory.BLL
@@ -80,11 +81,11 @@ namespace Inventory.BLL
                 DAFoxproTransactions.pbrImport = tsPbrImport;
                 switch (intTable)
                 {
-                    // Table codes 0x10 and 0x11 (16 and 17) both become code 102 for the data
-                    // layer; any other code writes nothing and returns false.
-                    case 0x10:
-                    case 0x11:
-                        intTable = 102;
+                    // Sales and purchase invoices both become the sales transaction type for the
+                    // data layer; any other code writes nothing and returns false.
+                    case (int)eImpDataExcel.TranSales:
+                    case (int)eImpDataExcel.TranPurchase:
+                        intTable = (int)BasicTools.BOL.eTransTypes.Sales;
                         blnResult = daMain.WriteSalesTransaction(intTable, dtTableValue);
                         break;
                 }

@@ -1,5 +1,6 @@
 using Accounts.BLL;
 using BasicTools.BLL;
+using BasicTools.BOL;
 using GeneralTools.BLL;
 using GeneralTools.BOL;
 using Inventory.BOL;
@@ -67,44 +68,44 @@ namespace Inventory.BLL
 			{
 				switch (intTypeNumber)
 				{
-				case 22:
+				case (int)eMasterTypes.ItemGroup:
 					bOMasterBasic = new BOMstrItemGroups();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 23:
+				case (int)eMasterTypes.Category:
 					bOMasterBasic = new BOMstrCategory();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 101:
+				case (int)eMasterTypes.Manufacture:
 					bOMasterBasic = new BOMstrManufacture();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 27:
+				case (int)eMasterTypes.BrandGroup:
 					bOMasterBasic = new BOMstrBrandGroup();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 26:
+				case (int)eMasterTypes.ColourGroup:
 					bOMasterBasic = new BOMstrColourGroup();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 25:
+				case (int)eMasterTypes.SizeGroup:
 					bOMasterBasic = new BOMstrSizeGroup();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 28:
+				case (int)eMasterTypes.PriceGroup:
 					bOMasterBasic = new BOMstrPriceGroup();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 29:
-					// Code 29 lists ledger accounts rather than a group master.
+				case (int)eMasterTypes.Supplier:
+					// Suppliers are listed from the ledger accounts rather than a group master.
 					dtGroupElements = new BLMstrLedger().ListAccountOthers(27);
 					break;
-				case 6:
+				case (int)eMasterTypes.HSNCode:
 					bOMasterBasic = new BOMstrHSNCode();
 					dtGroupElements = bLMasterBasic.SearchDetails(bOMasterBasic);
 					break;
-				case 104:
-					// Code 104 lists GST rates rather than HSN codes.
+				case (int)eMasterTypes.GSTRate:
+					// GSTRate lists GST rates rather than HSN codes.
 					dtGroupElements = new BLMstrHSNCode().ListGSTRates();
 					break;
 				default:

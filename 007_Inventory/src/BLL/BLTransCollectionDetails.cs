@@ -149,9 +149,9 @@ namespace Inventory.BLL
                         {
                             BOTransCollectionDetails.CollectionInserted = true;
                             BOTransCollectionDetails.InsertDetails = "Sales ";
-                            // Type 103 rows are reported as "Sales Return"; all other types are
+                            // Sales return rows are reported as "Sales Return"; all other types are
                             // reported as "Sales".
-                            if (lboItem[intItemLoop].TransTypeNumberMain ==  103)
+                            if (lboItem[intItemLoop].TransTypeNumberMain == (int)eTransTypes.SalesReturn)
                             {
                                 BOTransCollectionDetails.InsertDetails  = BOTransCollectionDetails.InsertDetails + "Return ";
                             }

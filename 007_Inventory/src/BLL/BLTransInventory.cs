@@ -33,7 +33,7 @@ namespace Inventory.BLL
                     if (bytDataSynchronize == 1 && lngTransType == 21302)
                     {
                         BLTransInventoryHead objDataSynch = new BLTransInventoryHead();
-                        objDataSynch.TransDataSynchronize(102);                        
+                        objDataSynch.TransDataSynchronize((int)eTransTypes.Sales);                        
                     }                    
                 }
                 return true;
