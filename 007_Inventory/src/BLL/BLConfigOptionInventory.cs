@@ -49,11 +49,11 @@ namespace Inventory.BLL
                 }
 
                 //save options
-                bool Ans = daOptions.SaveDetails(dtOptions, intTransTypeNumber, bytOptType);
+                bool blnResult = daOptions.SaveDetails(dtOptions, intTransTypeNumber, bytOptType);
                 // The error state is taken from the data layer after the call, replacing any
                 // earlier error held here.
                 objErr = DAConfigOptionInventory.objErr;
-                return Ans;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -904,20 +904,20 @@ namespace Inventory.BLL
 
         public DataTable ListOptionCounterName()
         {
-            DataTable DTTable = new DataTable();
-            DAConfigOptionInventory objDA = new DAConfigOptionInventory();
+            DataTable dtCounterNames = new DataTable();
+            DAConfigOptionInventory daOptions = new DAConfigOptionInventory();
             try
             {
-                DTTable = objDA.ListOptionCounterName();
+                dtCounterNames = daOptions.ListOptionCounterName();
                 objErr = DAConfigOptionInventory.objErr;
                 //Add blank row on empty table.
-                if (DTTable.Rows.Count==0)
+                if (dtCounterNames.Rows.Count==0)
                 {
-                    DataRow DRow = DTTable.NewRow();
-                     DRow["MachineName"] = BOGlobal.MachineName;
-                    DTTable.Rows.Add(DRow);
+                    DataRow drCounterName = dtCounterNames.NewRow();
+                     drCounterName["MachineName"] = BOGlobal.MachineName;
+                    dtCounterNames.Rows.Add(drCounterName);
                 }
-                return DTTable;
+                return dtCounterNames;
             }
             catch (Exception ex)
             {
@@ -932,14 +932,14 @@ namespace Inventory.BLL
         /// </summary>
         public bool SearchOptionsCounterWise(BOCounterOption boOption)
         {
-            bool Ans = false;
+            bool blnResult = false;
 
-            DAConfigOptionInventory objSearch = new DAConfigOptionInventory();
+            DAConfigOptionInventory daOptions = new DAConfigOptionInventory();
             try
             {
-                Ans = objSearch.SearchOptionsCounterWise(boOption);
+                blnResult = daOptions.SearchOptionsCounterWise(boOption);
                 objErr = DAConfigOptionInventory.objErr;
-                return Ans;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -950,14 +950,14 @@ namespace Inventory.BLL
 
         public bool SaveOptionsCounterWise(BOCounterOption boOption)
         {
-            bool Ans = false;
+            bool blnResult = false;
 
-            DAConfigOptionInventory objSearch = new DAConfigOptionInventory();
+            DAConfigOptionInventory daOptions = new DAConfigOptionInventory();
             try
             {
-                Ans = objSearch.SaveOptionsCounterWise(boOption);
+                blnResult = daOptions.SaveOptionsCounterWise(boOption);
                 objErr = DAConfigOptionInventory.objErr;
-                return Ans;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -969,14 +969,14 @@ namespace Inventory.BLL
 
         public bool DeleteOptionsCounterWise(BOCounterOption boOption)
         {
-            bool Ans = false;
+            bool blnResult = false;
 
-            DAConfigOptionInventory objSearch = new DAConfigOptionInventory();
+            DAConfigOptionInventory daOptions = new DAConfigOptionInventory();
             try
             {
-                Ans = objSearch.DeleteOptionsCounterWise(boOption);
+                blnResult = daOptions.DeleteOptionsCounterWise(boOption);
                 objErr = DAConfigOptionInventory.objErr;
-                return Ans;
+                return blnResult;
             }
             catch (Exception ex)
             {

@@ -81,25 +81,25 @@ namespace Inventory.BLL
                 dtmResult.Columns.Add("NumberColumn", typeof(int));
                 dtmResult.Columns.Add("NameColumn", typeof(string));
 
-                DataRow row1 = dtmResult.NewRow();
-                row1["NumberColumn"] = 1;
-                row1["NameColumn"] = "Cost + Profit%";
-                dtmResult.Rows.Add(row1);
+                DataRow drFormula = dtmResult.NewRow();
+                drFormula["NumberColumn"] = 1;
+                drFormula["NameColumn"] = "Cost + Profit%";
+                dtmResult.Rows.Add(drFormula);
 
-                row1 = dtmResult.NewRow();
-                row1["NumberColumn"] = 2;
-                row1["NameColumn"] = "MRP - Profit%";
-                dtmResult.Rows.Add(row1);
+                drFormula = dtmResult.NewRow();
+                drFormula["NumberColumn"] = 2;
+                drFormula["NameColumn"] = "MRP - Profit%";
+                dtmResult.Rows.Add(drFormula);
 
-                row1 = dtmResult.NewRow();
-                row1["NumberColumn"] = 3;
-                row1["NameColumn"] = "Cost + Margin%";
-                dtmResult.Rows.Add(row1);
+                drFormula = dtmResult.NewRow();
+                drFormula["NumberColumn"] = 3;
+                drFormula["NameColumn"] = "Cost + Margin%";
+                dtmResult.Rows.Add(drFormula);
 
-                row1 = dtmResult.NewRow();
-                row1["NumberColumn"] = 4;
-                row1["NameColumn"] = "MRP - Margin%";
-                dtmResult.Rows.Add(row1);
+                drFormula = dtmResult.NewRow();
+                drFormula["NumberColumn"] = 4;
+                drFormula["NameColumn"] = "MRP - Margin%";
+                dtmResult.Rows.Add(drFormula);
 
                 return dtmResult;
             }

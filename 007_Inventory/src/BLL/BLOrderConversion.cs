@@ -220,9 +220,9 @@ namespace Inventory.BLL
             BOSalesOrderOnline boOrder = new BOSalesOrderOnline();
             Inventory.DAL.DAOrderConversion dlOrder = new Inventory.DAL.DAOrderConversion();
             BOTransSalesHead boSales = new BOTransSalesHead();
-            BLTransSalesGroupHead bl = new BLTransSalesGroupHead();
+            BLTransSalesGroupHead blSalesHead = new BLTransSalesGroupHead();
             BOTransSalesGroupDetails boSalesDetails;
-            List<BOTransSalesGroupDetails> lstRect = new List<BOTransSalesGroupDetails>();
+            List<BOTransSalesGroupDetails> lstDetails = new List<BOTransSalesGroupDetails>();
             try
             {
                 objErr.Clear();
@@ -230,12 +230,12 @@ namespace Inventory.BLL
                 boOrder = dlOrder.FindDetails(intOrderNumber);
                 if (boOrder != null)
                 {
-                    bl.TransOptions = OptionInventory.Sales;
+                    blSalesHead.TransOptions = OptionInventory.Sales;
                     boSales.YearNumber = BOGlobal.YearNumber;
                     boSales.SeriesNumber = 11;
                     // The next number is taken from the sales series set just above, so YearNumber
                     // and SeriesNumber must be assigned before this call.
-                    boSales.TransactionNumber = bl.NextTransNumber(boSales);
+                    boSales.TransactionNumber = blSalesHead.NextTransNumber(boSales);
                     boSales.TransactionDate = BLCommon.UnboxDateString(BOGlobal.DateToday);
                     // The online order number is kept as the invoice document number so the
                     // invoice can be traced back to its order.
@@ -292,7 +292,7 @@ namespace Inventory.BLL
                         boSalesDetails.SGSTAmount = boOrder.OrderItem[i].SGSTAmount;
                         boSalesDetails.MaxRetailPrice = boOrder.OrderItem[i].MaxRetailPrice;
                         boSalesDetails.ItemCostAmount = boOrder.OrderItem[i].ItemCostPrice;
-                        lstRect.Add(boSalesDetails);
+                        lstDetails.Add(boSalesDetails);
                     }
                     // Order-level totals and discount are calculated only after every item has run
                     // its own calculations, so the invoice discount and transaction amount reflect
@@ -301,14 +301,14 @@ namespace Inventory.BLL
                     boSales.DiscountRate = boOrder.TransDiscRate;
                     boSales.DiscountAmount = boOrder.TransDiscAmount;
                     boSales.TransactionAmount = boOrder.TransTotalAmount;
-                    boSales.TransDetails = lstRect;
-                    blnSave = bl.SaveDetails(boSales);
+                    boSales.TransDetails = lstDetails;
+                    blnSave = blSalesHead.SaveDetails(boSales);
                     this.TransactionNumber = boSales.TransactionNumber;
                     this.SeriesNumber = boSales.SeriesNumber;
                     // objErr is replaced with the sales object's error holder, so after this line
                     // errors from the save are reported here. A later exception is recorded on
                     // that same object.
-                    this.objErr = bl.objErr;
+                    this.objErr = blSalesHead.objErr;
                     // The order status is updated only after a successful save, so a failed save
                     // leaves the order open to be converted again. If this update throws after the
                     // save succeeded, the method returns false even though the invoice already
