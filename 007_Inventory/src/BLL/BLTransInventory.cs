@@ -18,19 +18,19 @@ namespace Inventory.BLL
         /// </summary>
         public bool TransDataSynchronize(DataTable dtTransTables)
         {
-            long lngTransType = 0;
+            long lngDataTableNumber = 0;
             byte bytDataSynchronize = 0;
             try
             {
 
                 for (int i = 0; i < dtTransTables.Rows.Count; i++)
                 {
-                    lngTransType = BLCommon.UnboxLongInt(dtTransTables.Rows[i]["DataTableNumber"]);
+                    lngDataTableNumber = BLCommon.UnboxLongInt(dtTransTables.Rows[i]["DataTableNumber"]);
                     bytDataSynchronize = BLCommon.UnboxByte(dtTransTables.Rows[i]["TableSynchronize"]);
 
                     // Only table 21302 with its flag set to 1 triggers a sync, once per matching
                     // row.
-                    if (bytDataSynchronize == 1 && lngTransType == 21302)
+                    if (bytDataSynchronize == 1 && lngDataTableNumber == 21302)
                     {
                         BLTransInventoryHead objDataSynch = new BLTransInventoryHead();
                         objDataSynch.TransDataSynchronize((int)eTransTypes.Sales);                        
