@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Inventory.BOL;
 using Inventory.DAL;
 using System.Data;
 namespace Inventory.BLL
@@ -15,15 +16,15 @@ namespace Inventory.BLL
         
         public bool SaveDetails(DataTable dtFoxTrans)
         {
-            bool bln = false;
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            bool blnResult = false;
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
-                bln = obj.SaveDetails(dtFoxTrans);
+                blnResult = daMain.SaveDetails(dtFoxTrans);
                 // The error object is replaced by the one held by DAAccTransExcel, not the one
                 // from the FoxPro data class, so an earlier error set here is discarded.
                 objErr = DAAccTransExcel.objErr;
-                return bln;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -34,15 +35,15 @@ namespace Inventory.BLL
 
         public bool SaveItemDetails(DataTable dtFoxTrans)
         {
-            bool bln = false;
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            bool blnResult = false;
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
-                bln = obj.SaveItemDetails(dtFoxTrans);
+                blnResult = daMain.SaveItemDetails(dtFoxTrans);
                 // Same hand-off as SaveDetails: after a call that did not throw, objErr points at
                 // DAAccTransExcel's error object.
                 objErr = DAAccTransExcel.objErr;
-                return bln;
+                return blnResult;
             }
             catch (Exception ex)
             {
@@ -58,10 +59,10 @@ namespace Inventory.BLL
         public DataTable ReadDataTransaction(int intTable)
         {
             DataTable dt = new DataTable();
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
-              dt = obj.ReadSalesTransaction();
+              dt = daMain.ReadSalesTransaction();
               return dt;
             }
             catch (Exception ex)
@@ -71,8 +72,8 @@ namespace Inventory.BLL
         }
         public bool WriteDataTransaction(int intTable, DataTable dtTableValue)
         {
-            bool bln = false;
-            DAFoxproTransactions obj = new DAFoxproTransactions();
+            bool blnResult = false;
+            DAFoxproTransactions daMain = new DAFoxproTransactions();
             try
             {
                 // The data layer takes the progress bar from its own static field, so it is copied
@@ -80,15 +81,15 @@ namespace Inventory.BLL
                 DAFoxproTransactions.pbrImport = tsPbrImport;
                 switch (intTable)
                 {
-                    // Table codes 0x10 and 0x11 (16 and 17) both become code 102 for the data
-                    // layer; any other code writes nothing and returns false.
-                    case 0x10:
-                    case 0x11:
-                        intTable = 102;
-                        bln = obj.WriteSalesTransaction(intTable, dtTableValue);
+                    // Sales and purchase invoices both become the sales transaction type for the
+                    // data layer; any other code writes nothing and returns false.
+                    case (int)eImpDataExcel.TranSales:
+                    case (int)eImpDataExcel.TranPurchase:
+                        intTable = (int)BasicTools.BOL.eTransTypes.Sales;
+                        blnResult = daMain.WriteSalesTransaction(intTable, dtTableValue);
                         break;
                 }
-                return bln;
+                return blnResult;
             }
             catch (Exception Ex)
             {
