@@ -383,7 +383,7 @@ namespace Accounts.DAL
                 if (string.IsNullOrEmpty(strBasicGroups)) strBasicGroups = "0";
                 // Keeps only tokens made up entirely of digits, because the list is pasted
                 // straight into the IN clause below. For example, " 2, x ,3," becomes "2,3". If
-                // nothing survives, line 334 falls back to "0", which means all groups.
+                // nothing survives, the next line falls back to "0", which means all groups.
                 strBasicGroups = string.Join(",", strBasicGroups.Split(',').Select(strGroup => strGroup.Trim()).Where(strGroup => strGroup.Length > 0 && strGroup.All(char.IsDigit)));
                 if (strBasicGroups.Length == 0) strBasicGroups = "0";
                 // This exact sequence of groups is treated the same as no filter ("0"), so the

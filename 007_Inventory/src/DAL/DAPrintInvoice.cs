@@ -486,8 +486,8 @@ namespace Inventory.DAL
                         {
                             objPrintDetails.Description = objPrintDetails.ItemRemarks;
                         }
-                        // NetPrice is set here for sales, but line 474 overwrites it for every
-                        // line.
+                        // NetPrice is set here for sales, but further down the unit price plus its rates
+                        // overwrites it for every line.
                         if ((boTrans.GetType().BaseType == typeof(BOTransSalesGroupHead)))
                         {
                             objPrintDetails.NetPrice = BasicTools.BLL.BLCommon.UnboxDouble(objTrDt.Rows[i]["ItemNetPrice"]);
