@@ -545,6 +545,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void LedgerDetailsKeepAFractionalCreditLimitWhereTheDecimalSeparatorIsAComma()
+        {
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            BOMstrLedgerDetails boDetails = new BOMstrLedgerDetails { boLedger = new BOMstrLedger { Code = "SALIM", Name = "Salim", Status = 1, LedgerGroupNumber = 41, OpeningType = "" }, LedgerCreditLimit = 1500.5, DailyWagesAmount = 450.25 };
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(new BLMstrLedgerDetails().SaveDetails(boDetails), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            BOMstrLedgerDetails boFound = new BLMstrLedgerDetails().FindDetails(boDetails.boLedger.Number);
+            Assert.Equal(1500.5, boFound.LedgerCreditLimit, 2);
+            Assert.Equal(450.25, boFound.DailyWagesAmount, 2);
+        }
+
+        [Fact]
         public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
         {
             using (frmLedgerGroups frmGroups = new frmLedgerGroups())
