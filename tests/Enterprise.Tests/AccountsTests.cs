@@ -452,6 +452,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheIncomeAndExpenseLedgerCallsAClosingCreditBalanceCr()
+        {
+            long lngHall = CreateLedger("Hall Rent Income", 41);
+            long lngTill = CreateLedger("Hall Till", 11);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.JournalEntry, lngHall, lngTill, 700, out strError), strError);
+            Assert.True(PostVoucher((int)eAccTransTypes.JournalEntry, lngTill, lngHall, 200, out strError), strError);
+
+            BLReportAccounts blReport = new BLReportAccounts();
+            BOReportGeneral boReport = new BOReportGeneral { ReportNumber = (int)eRptGroups.JalnevelLedger };
+            blReport.ReportInitialize(boReport);
+            boReport.ReportKeyNumber = lngHall;
+            DataTable dtLedger = blReport.ShowReport(boReport);
+            Assert.NotNull(dtLedger);
+            // Credits 700 and debits 200: a credit balance of 500.
+            Assert.Equal("500.00 Cr", dtLedger.Rows[dtLedger.Rows.Count - 1]["BalanceAmount"]);
+        }
+
+        [Fact]
         public void TransactionSearchFindsAPaymentByItsLedger()
         {
             long lngRent = CreateLedger("Shop Rent", 41);

@@ -356,12 +356,12 @@ namespace Accounts.DAL
                         dtLoad.Rows[intCount]["BalanceAmount"] = System.Math.Round(dblBalance, 4);
                     }
 
-                    // A positive closing figure is shown with " Dr" and a negative one with " Cr".
-                    // An exact zero is shown as "Nil".
+                    // The balance is credit minus debit, so a positive closing figure is shown with
+                    // " Cr" and a negative one with " Dr". An exact zero is shown as "Nil".
                     strBalance = System.Math.Round(dblBalance, 4).ToString("0.00");
                     if (dblBalance == 0) strBalance = "Nil";
-                    else if (dblBalance > 0) strBalance += " Dr";
-                    else strBalance += " Cr";
+                    else if (dblBalance > 0) strBalance += " Cr";
+                    else strBalance += " Dr";
 
                     intCount = dtLoad.Rows.Count - 1;
                     dtLoad.Rows[intCount]["BalanceAmount"] = strBalance;
