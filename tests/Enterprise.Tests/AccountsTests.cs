@@ -564,6 +564,14 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheAssetTransactionSearchListsTheHeadsByNumber()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransAssetHead (TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionAmount, TransactionRemarks) VALUES (41, 63, 1, 1, 41, '15/Apr/2026', 1200, 'Projector')");
+            DataTable dtFound = new Accounts.DAL.DATransAssetDetails().SearchDetails(new BOTransSearch { TransKeyNumber = 41 });
+            Assert.Equal("Projector", dtFound.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
         public void LedgerDetailsKeepAFractionalCreditLimitWhereTheDecimalSeparatorIsAComma()
         {
             System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;

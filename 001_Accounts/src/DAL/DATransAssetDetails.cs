@@ -146,7 +146,7 @@ namespace Accounts.DAL
             {
                 strSql = "SELECT 0 AS SlNumber, TransHeadNumber, '' AS SeriesCode, TransHeadNumber AS TransactionNumber, TransactionDate, '' AS CustomerName, TransactionRemarks, TransactionAmount ";
 
-                strSql += "FROM TransAssetDetails ";
+                strSql += "FROM TransAssetHead ";
 
                 // A non-zero key number takes priority and the date range is then ignored. With
                 // neither, every row is returned.
