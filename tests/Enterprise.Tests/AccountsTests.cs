@@ -549,6 +549,42 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EmployeeWagesBrowsesBackRightAfterItOpensForAUserWithTheViewRight()
+        {
+            long lngEmployee = CreateLedger("Joseph's Wages", 41);
+            BLTransWagesHead blHead = new BLTransWagesHead();
+            BOTransWagesHead boHead = new BOTransWagesHead { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'30/Jun/2026'", TransactionStart = "'01/Jun/2026'", TransactionStop = "'30/Jun/2026'", LedgerNumber = 3, AccountType = 1, TransactionAmount = 3000, TransactionRemarks = "June" };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransWagesDetails { LedgerNumber = lngEmployee, WagesRemarks = "June", DailyWages = 300, WorkingDays = 10, TotalWages = 3000, WagesNetAmount = 3000 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber, PrivilegeName) VALUES (21214, 'Employee Wages')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (21214, 7, '1111111')");
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            BOGlobal.UserTypeNumber = 2;    // a manager with every Employee Wages right
+            BOGlobal.UserNumber = 7;
+            try
+            {
+                using (frmEmployeeWages frmWages = new frmEmployeeWages())
+                {
+                    frmWages.Show();
+                    frmWages.BrowseDetails(false);
+                    Assert.Equal(boHead.TransHeadNumber.ToString(), Field<Control>(frmWages, "txtTransNumber").Text);
+                }
+            }
+            finally
+            {
+                BOGlobal.UserTypeNumber = 1;
+                BOGlobal.UserNumber = 0;
+                tmrAnswer.Dispose();
+            }
+            Assert.Empty(lstDialogs);
+            boHead.EditMode = true;
+            Assert.True(blHead.DeleteDetails(boHead), blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
         public void EmployeeWagesKeepsItsAccountTypeAfterASaveAndForAMembersGroup()
         {
             using (frmEmployeeWages frmWages = new frmEmployeeWages())

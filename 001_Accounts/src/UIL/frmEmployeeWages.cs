@@ -403,7 +403,7 @@ namespace Accounts.UIL
             bool blnPrivilegeValid = false;
             try
             {
-                blnPrivilegeValid = blMain.PrivilegeValidation(boMain.PrivilegeValue, ePrivileges.View);
+                blnPrivilegeValid = blMain.PrivilegeValidation(strPrivilegeValue, ePrivileges.View);
                 if (blnPrivilegeValid == true)
                 {
                     if (blnNext == true)
