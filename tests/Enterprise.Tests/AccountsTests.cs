@@ -452,6 +452,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheIncomeAndExpenseLedgerCallsAClosingCreditBalanceCr()
+        {
+            long lngHall = CreateLedger("Hall Rent Income", 41);
+            long lngTill = CreateLedger("Hall Till", 11);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.JournalEntry, lngHall, lngTill, 700, out strError), strError);
+            Assert.True(PostVoucher((int)eAccTransTypes.JournalEntry, lngTill, lngHall, 200, out strError), strError);
+
+            BLReportAccounts blReport = new BLReportAccounts();
+            BOReportGeneral boReport = new BOReportGeneral { ReportNumber = (int)eRptGroups.JalnevelLedger };
+            blReport.ReportInitialize(boReport);
+            boReport.ReportKeyNumber = lngHall;
+            DataTable dtLedger = blReport.ShowReport(boReport);
+            Assert.NotNull(dtLedger);
+            // Credits 700 and debits 200: a credit balance of 500.
+            Assert.Equal("500.00 Cr", dtLedger.Rows[dtLedger.Rows.Count - 1]["BalanceAmount"]);
+        }
+
+        [Fact]
         public void TransactionSearchFindsAPaymentByItsLedger()
         {
             long lngRent = CreateLedger("Shop Rent", 41);
@@ -530,6 +549,42 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void EmployeeWagesBrowsesBackRightAfterItOpensForAUserWithTheViewRight()
+        {
+            long lngEmployee = CreateLedger("Joseph's Wages", 41);
+            BLTransWagesHead blHead = new BLTransWagesHead();
+            BOTransWagesHead boHead = new BOTransWagesHead { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'30/Jun/2026'", TransactionStart = "'01/Jun/2026'", TransactionStop = "'30/Jun/2026'", LedgerNumber = 3, AccountType = 1, TransactionAmount = 3000, TransactionRemarks = "June" };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransWagesDetails { LedgerNumber = lngEmployee, WagesRemarks = "June", DailyWages = 300, WorkingDays = 10, TotalWages = 3000, WagesNetAmount = 3000 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber, PrivilegeName) VALUES (21214, 'Employee Wages')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (21214, 7, '1111111')");
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            BOGlobal.UserTypeNumber = 2;    // a manager with every Employee Wages right
+            BOGlobal.UserNumber = 7;
+            try
+            {
+                using (frmEmployeeWages frmWages = new frmEmployeeWages())
+                {
+                    frmWages.Show();
+                    frmWages.BrowseDetails(false);
+                    Assert.Equal(boHead.TransHeadNumber.ToString(), Field<Control>(frmWages, "txtTransNumber").Text);
+                }
+            }
+            finally
+            {
+                BOGlobal.UserTypeNumber = 1;
+                BOGlobal.UserNumber = 0;
+                tmrAnswer.Dispose();
+            }
+            Assert.Empty(lstDialogs);
+            boHead.EditMode = true;
+            Assert.True(blHead.DeleteDetails(boHead), blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
         public void EmployeeWagesKeepsItsAccountTypeAfterASaveAndForAMembersGroup()
         {
             using (frmEmployeeWages frmWages = new frmEmployeeWages())
@@ -542,6 +597,30 @@ namespace Enterprise.Tests
                 typeof(frmEmployeeWages).GetMethod("cboLedgerType_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frmWages, new object[] { null, EventArgs.Empty });
                 Assert.Equal((byte)eAccValueType.Debit, cboAccountType.SelectedValue);
             }
+        }
+
+        [Fact]
+        public void TheAssetTransactionSearchListsTheHeadsByNumber()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransAssetHead (TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionAmount, TransactionRemarks) VALUES (41, 63, 1, 1, 41, '15/Apr/2026', 1200, 'Projector')");
+            DataTable dtFound = new Accounts.DAL.DATransAssetDetails().SearchDetails(new BOTransSearch { TransKeyNumber = 41 });
+            Assert.Equal("Projector", dtFound.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
+        public void LedgerDetailsKeepAFractionalCreditLimitWhereTheDecimalSeparatorIsAComma()
+        {
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            BOMstrLedgerDetails boDetails = new BOMstrLedgerDetails { boLedger = new BOMstrLedger { Code = "SALIM", Name = "Salim", Status = 1, LedgerGroupNumber = 41, OpeningType = "" }, LedgerCreditLimit = 1500.5, DailyWagesAmount = 450.25 };
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(new BLMstrLedgerDetails().SaveDetails(boDetails), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            BOMstrLedgerDetails boFound = new BLMstrLedgerDetails().FindDetails(boDetails.boLedger.Number);
+            Assert.Equal(1500.5, boFound.LedgerCreditLimit, 2);
+            Assert.Equal(450.25, boFound.DailyWagesAmount, 2);
         }
 
         [Fact]
