@@ -38,8 +38,8 @@ namespace Inventory.DAL{
                 strSQL += "ORDER BY ProductFiles.UpdateFileNumber";
                 boServerInformation.ServerName = SQLDBAccess.Properties.Settings.Default.CentralServer + ",1439";
                 boServerInformation.DatabaseName = "MyAccounts";
-                boServerInformation.UserName = "updateuser";
-                boServerInformation.Password = "<password>";
+                boServerInformation.UserName = SQLDBAccess.Properties.Settings.Default.UpdateServerUser;
+                boServerInformation.Password = SQLDBAccess.Properties.Settings.Default.UpdateServerPassword;
                 dtblProductFile = new BLExtraServer(boServerInformation).ExecuteDataQuery(strSQL);
                 return dtblProductFile;
             } catch (Exception) {

@@ -251,7 +251,7 @@ namespace Inventory.EAL
             {
                 strConnection = "SERVER = " + SQLDBAccess.Properties.Settings.Default.CentralServer + ",1439; ";
                 strConnection = strConnection + "Integrated Security=false;";
-                strConnection = strConnection + "User ID=<user>;Password=<password>;";
+                strConnection = strConnection + "User ID=" + SQLDBAccess.Properties.Settings.Default.ItemServerUser + ";Password=" + SQLDBAccess.Properties.Settings.Default.ItemServerPassword + ";";
                 strConnection = strConnection + "Database=MyAccounts;";
 
                 // ConnectionString cannot be changed while the connection is open, so an open
@@ -356,8 +356,8 @@ namespace Inventory.EAL
             {
                 boESvr.ServerName = SQLDBAccess.Properties.Settings.Default.CentralServer + ",1439";
                 boESvr.DatabaseName = "MyAccounts";
-                boESvr.UserName = "<user>";
-                boESvr.Password = "<password>";
+                boESvr.UserName = SQLDBAccess.Properties.Settings.Default.ItemServerUser;
+                boESvr.Password = SQLDBAccess.Properties.Settings.Default.ItemServerPassword;
                 dtbResult = new BLExtraServer(boESvr).ExecuteDataQuery(strQuery);
                 return dtbResult;
             }
