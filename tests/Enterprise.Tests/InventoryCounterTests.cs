@@ -151,6 +151,31 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CardPaymentWhoseDialogFailsIsNotAccepted()
+        {
+            // The dialog cannot open on a main window that is gone; the error shown is closed.
+            Form frmParent = EAInventory.frmMdiParent;
+            Form frmClosed = new Form();
+            frmClosed.Dispose();
+            EAInventory.frmMdiParent = frmClosed;
+            BOPaymentPopup boTender = new BOPaymentPopup { TransactionAmount = 250 };
+            bool blnAccepted = true;
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (s, e) =>
+            {
+                foreach (Form frmOpen in Application.OpenForms)
+                {
+                    if (frmOpen.Modal && frmOpen.Visible) { frmOpen.Close(); return; }
+                }
+            };
+            tmrClose.Start();
+            blnAccepted = EAInventory.ShowCardPayment(ref boTender);
+            tmrClose.Dispose();
+            EAInventory.frmMdiParent = frmParent;
+            Assert.False(blnAccepted);
+        }
+
+        [Fact]
         public void SalesmanCreatedFromTheBillIsALedgerOfTheSalesmanGroup()
         {
             WithDialog<Inventory.UIL.frmCreateCustomer>(() => EAInventory.CreateSalesman(), frmLedger =>

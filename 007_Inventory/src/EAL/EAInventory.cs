@@ -2057,7 +2057,7 @@ namespace Inventory.EAL
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message, "EAInventory : ShowCardPayment", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return true;
+                return false;
             }
         }
 
@@ -2085,7 +2085,7 @@ namespace Inventory.EAL
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message, "EAInventory : ShowFinancePayment", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return true;
+                return false;
             }
         }
 
@@ -2112,7 +2112,7 @@ namespace Inventory.EAL
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message, "EAInventory : ShowPaymentPopup", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return true;
+                return false;
             }
         }
 
@@ -2137,7 +2137,7 @@ namespace Inventory.EAL
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message, "EAInventory : ShowMultiplePayment", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return true;
+                return false;
             }
         }
 
@@ -2162,7 +2162,7 @@ namespace Inventory.EAL
             catch (Exception Ex)
             {
                 MessageBox.Show(Ex.Message, "EAInventory : ShowMultiplePayment", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return true;
+                return false;
             }
         }
 
