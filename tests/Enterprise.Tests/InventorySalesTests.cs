@@ -251,6 +251,21 @@ namespace Enterprise.Tests
             Assert.True(blHead.SaveDetails(boFound), blHead.objErr.ErrorMessage);
             Assert.Equal(7, new BLMstrItemDetails().FindCurrentStock(3));
         }
+
+        [Fact]
+        public void EnlargedPageHeightIsPutBackWhenPrintingFails()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "DynamicPaper" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            File.Copy(Path.Combine(LayoutFolder(), "SalesInvoice.rdlc"), Path.Combine(strFolder, "SalesInvoice.rdlc"));
+            InvoiceDocument objInvoice = new InvoiceDocument { TransTypeNumber = 102, ReportFilePath = strFolder, PrinterName = "No Such Printer",
+                DynamicPaperSize = 1, DefaultPaperSize = 12, DynamicHeightItem = 1, DynamicHeightTax = 1 };
+            objInvoice.Details.Add(new PrintInvoiceDetails());
+            objInvoice.Details.Add(new PrintInvoiceDetails());
+            Assert.False(EAPrintInvoice.PrintWinInvoice(objInvoice));
+            Assert.Contains("<PageHeight>12cm</PageHeight>", File.ReadAllText(Path.Combine(strFolder, "SalesInvoice.rdlc")));
+            Directory.Delete(strFolder, true);
+        }
     }
 
     /// <summary>The sales entry screen on the stand-in, with the shipped configuration.</summary>

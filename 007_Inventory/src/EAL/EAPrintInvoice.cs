@@ -23,10 +23,13 @@ namespace Inventory.EAL
         public static bool PrintWinInvoice(BOL.InvoiceDocument objInvDoc)
         {
             List<GSTDetails> objGST = new List<GSTDetails>();
+            string strPath = "";
+            bool bIsModified = false;
+            int DefaultPaperSize = 12;
+            int DynPaperSize = 12;
             try
             {
                 string strReport = "";
-                string strPath = "";
                 string strReportPath = "";
                 // The report name from the transaction takes precedence over the header's print
                 // file.
@@ -81,15 +84,12 @@ namespace Inventory.EAL
                 ReportDataSource rdsPackingItems = new ReportDataSource("DSPackingItems", objInvDoc.PackItems);
 
                 byte bPaperSize = 0;
-                bool bIsModified = false;
                 byte DefaultSizeLimit = 1; // in case of Items not able to Fit in One Page
-                int DefaultPaperSize = 12;
                 double DynHeightTax = 0.8;
                 double DynHeightItem = 0.75;
                 int RecCntItems = 1;
                 int RecCntServices = 1;
                 int RecCntTax = 1;
-                int DynPaperSize = 12;
                 string XMLPaper = "";
                 string strFilePath = "";
                 int intPrintCopy = 0;
@@ -124,7 +124,6 @@ namespace Inventory.EAL
                         DynPaperSize = DefaultPaperSize + (int)((RecCntItems * DynHeightItem) + (RecCntTax * DynHeightTax));
                         if (DynPaperSize > 0)
                         {
-                            bIsModified = true;
                             XMLPaper = System.IO.File.ReadAllText(strPath);
                             // The page height is resized by rewriting the template file on disk,
                             // and the replace only matches when the file's PageHeight equals
@@ -132,6 +131,7 @@ namespace Inventory.EAL
                             // changes and the report prints at its stored height.
                             XMLPaper = XMLPaper.Replace("<PageHeight>" + DefaultPaperSize + "cm</PageHeight>", "<PageHeight>" + DynPaperSize + "cm</PageHeight>");
                             System.IO.File.WriteAllText(strPath, XMLPaper);
+                            bIsModified = true;
                         }
                     }
                 }
@@ -225,8 +225,7 @@ namespace Inventory.EAL
                     }
                 }
                 // Puts the template back to its default height after printing so the next run
-                // finds the original text. An exception before this point skips the restore and
-                // leaves the enlarged height in the file.
+                // finds the original text. When printing throws, the catch below puts it back.
                 if (bIsModified)
                 {
                     if (DefaultPaperSize > 0)
@@ -244,6 +243,10 @@ namespace Inventory.EAL
                 // Any failure is reported through objErr with code -1 and returns false. It does
                 // not rethrow.
                 objErr.SetError(BOError.ERROR_SYSTEM, "PrintWinInvoice", e.Message);
+                if (bIsModified && DefaultPaperSize > 0)
+                {
+                    System.IO.File.WriteAllText(strPath, System.IO.File.ReadAllText(strPath).Replace("<PageHeight>" + DynPaperSize + "cm</PageHeight>", "<PageHeight>" + DefaultPaperSize + "cm</PageHeight>"));
+                }
                 return false;
             };
         }
