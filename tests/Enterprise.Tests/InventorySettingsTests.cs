@@ -102,6 +102,21 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void GSPServiceCodeIsSavedBackAsItWasLoaded()
+        {
+            DataTable dtbOptions = new DataTable();
+            dtbOptions.Columns.Add("OptionNumber", typeof(int));
+            dtbOptions.Columns.Add("OptionValue", typeof(string));
+            dtbOptions.Rows.Add(5, "1101");
+            using (ProgressBar pbrConfig = new ProgressBar { Maximum = 10 })
+            {
+                new BLConfigServerOnline().ConvertDataTableToObject(dtbOptions, pbrConfig);
+            }
+            Assert.True(BOServerOnline.EnableGSTSearch);
+            Assert.Equal("1101", new BLConfigServerOnline().ConvertObjectToDataTable().Select("OptionNumber = 5")[0]["OptionValue"]);
+        }
+
+        [Fact]
         public void BarCodeDesignIsSavedFoundAsDefaultAndDeleted()
         {
             Run("CREATE TABLE ConfigBarCode (SettingsNumber tinyint, SettingsName varchar(250), SettingsStatus tinyint, SettingsRemarks varchar(2500), PrinterTypeNumber tinyint, PrintingModeNumber tinyint, PrintCodeNumber tinyint, PriceTypeNumber tinyint, RowLabelCount tinyint, PrinterName varchar(250), DesignFileName varchar(250), PrintTextDesign varchar(250), LabelPageHeight int, LabelPageWidth int, LabelRowCount tinyint, LabelColumnCount tinyint, PackedDateRequired tinyint, ItemDefaultDesign tinyint)");

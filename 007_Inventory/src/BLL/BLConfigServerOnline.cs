@@ -113,12 +113,11 @@ namespace Inventory.BLL
                     else
                     {
                          BOL.BOServerOnline.EnableGSPOnline = true;
-                         // The stored code is multiplied by 1000 in place, so calling this twice
-                         // compounds the value. Digits 2 to 4 of the result are then read as the
+                         // The stored code is read multiplied by 1000 and kept as it was stored.
+                         // Digits 2 to 4 of the result are then read as the
                          // IRN, e-way bill and tax-search flags. For example, a stored 1110
                          // becomes 1110000, which gives "1","1","0".
-                         BOL.BOServerOnline.EnableGSPServices = BOL.BOServerOnline.EnableGSPServices * 1000;
-                         strEnableGSTService = BOL.BOServerOnline.EnableGSPServices.ToString();
+                         strEnableGSTService = (BOL.BOServerOnline.EnableGSPServices * 1000).ToString();
                          // Substring(1,1) through Substring(3,1) need at least four digits. A
                          // stored value of 1 becomes 1000, so all three flags come out false.
                          bytEnableGSTService = BasicTools.BLL.BLCommon.UnboxByte(strEnableGSTService.Substring(1, 1));
