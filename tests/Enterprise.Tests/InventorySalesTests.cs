@@ -253,6 +253,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ItemCountPrintSettingsReachTheInvoiceReadForPrinting()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (4, 'P4', 'Ink', 1, 1)");
+            BLTransSalesGroupHead blHead = new BLTransSalesGroupHead { TransOptions = InventorySalesTests.Options() };
+            BOTransSalesGroupDetails boLine = InventorySalesTests.SalesLine(InventorySalesTests.SalesItems(blHead.TransOptions));
+            boLine.ItemNumber = 4;
+            BOTransSalesGroupHead boHead = InventorySalesTests.Invoice(boLine);
+            boHead.YearNumber = 1;
+            boHead.SeriesNumber = 1;
+            boHead.TransactionNumber = 9;
+            boHead.TransactionDate = "'10/Apr/2026'";
+            boHead.DocumentDate = "'10/Apr/2026'";
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            BLPrintInvoice blPrint = new BLPrintInvoice();
+            blPrint.boPrintSetting.PrintItemCount = 15;
+            blPrint.boPrintSetting.PrintItemCountLast = 10;
+            InvoiceDocument objInvoice = blPrint.FindInvoiceDetails(blHead.FindDetails(102, boHead.TransHeadNumber));
+            Assert.Equal(15, objInvoice.Header.PrintItemCount);
+            Assert.Equal(10, objInvoice.Header.PrintItemCountLast);
+        }
+
+        [Fact]
         public void EnlargedPageHeightIsPutBackWhenPrintingFails()
         {
             string strFolder = Path.Combine(Path.GetTempPath(), "DynamicPaper" + Guid.NewGuid().ToString("N"));

@@ -60,11 +60,6 @@ namespace Inventory.BLL
                 // Based on the print settings, load the columns to be displayed.
                 boTrans.PrintSettings = boPrintSetting;
 
-                // This assignment is overwritten when objReturn is replaced by the data-access
-                // result below, so these two values do not reach the returned document.
-                objReturn.Header.PrintItemCount = boPrintSetting.PrintItemCount;
-                objReturn.Header.PrintItemCountLast = boPrintSetting.PrintItemCountLast;
-
                 if (JoinTables == null)
                 {
                     JoinTables = new BOPrintJoints();
@@ -80,6 +75,8 @@ namespace Inventory.BLL
 
                 objReturn = objDA.FindInvoiceDetails(boTrans, JoinTables);
                 objErr = objDA.objErr;
+                objReturn.Header.PrintItemCount = boPrintSetting.PrintItemCount;
+                objReturn.Header.PrintItemCountLast = boPrintSetting.PrintItemCountLast;
 
                 // Join the company_information into invoice.
                 objReturn.Company = new BLTransaction().CompanyInformation();
