@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -317,6 +318,22 @@ namespace Enterprise.Tests
             }
             tmrClose.Dispose();
             Assert.Equal("", strMessages);
+        }
+
+        [Fact]
+        public void DataValidationOfSalesLedgerZeroListsThePostingsWithoutALedger()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM AccTransaction");
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO AccTransaction (AccTransNumber, TransHeadNumber, TransTypeNumber, TransactionDate, LedgerNumberBook, LedgerNumberHead, TransactionAmount, TransactionRemarks) VALUES (1, 1, 102, '10/Apr/2026', 0, 5, 100, 'Sale')"));
+            using (Timer tmrClose = ClosingModalDialogs())
+            using (frmDataValidation frmValidation = new frmDataValidation())
+            {
+                frmValidation.Show();
+                ((RadioButton)frmValidation.Controls.Find("chkSaleLedgerZero", true)[0]).Checked = true;
+                Handler(frmValidation, "btnValidate_Click");
+                DataTable dtbResult = (DataTable)((DataGridView)frmValidation.Controls.Find("dgvValidate", true)[0]).DataSource;
+                Assert.Equal("Sale", Assert.Single(dtbResult.Select())["TransactionRemarks"]);
+            }
         }
     }
 }

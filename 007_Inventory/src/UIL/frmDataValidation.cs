@@ -91,7 +91,7 @@ namespace Inventory.UIL
                 else if (chkSaleLedgerZero.Checked)
                 {
                     //sales items with ledger zero
-                    dtbDataValidation = new Inventory.BLL.BLDataValidation().CheckItemVolumnQuantityZero();
+                    dtbDataValidation = new Inventory.BLL.BLDataValidation().CheckSalesLedgerNumberZero();
                 }
                 else if (chkVolumeQuantity.Checked)
                 {
