@@ -251,6 +251,44 @@ namespace Enterprise.Tests
             Assert.True(blHead.SaveDetails(boFound), blHead.objErr.ErrorMessage);
             Assert.Equal(7, new BLMstrItemDetails().FindCurrentStock(3));
         }
+
+        [Fact]
+        public void ItemCountPrintSettingsReachTheInvoiceReadForPrinting()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (4, 'P4', 'Ink', 1, 1)");
+            BLTransSalesGroupHead blHead = new BLTransSalesGroupHead { TransOptions = InventorySalesTests.Options() };
+            BOTransSalesGroupDetails boLine = InventorySalesTests.SalesLine(InventorySalesTests.SalesItems(blHead.TransOptions));
+            boLine.ItemNumber = 4;
+            BOTransSalesGroupHead boHead = InventorySalesTests.Invoice(boLine);
+            boHead.YearNumber = 1;
+            boHead.SeriesNumber = 1;
+            boHead.TransactionNumber = 9;
+            boHead.TransactionDate = "'10/Apr/2026'";
+            boHead.DocumentDate = "'10/Apr/2026'";
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+
+            BLPrintInvoice blPrint = new BLPrintInvoice();
+            blPrint.boPrintSetting.PrintItemCount = 15;
+            blPrint.boPrintSetting.PrintItemCountLast = 10;
+            InvoiceDocument objInvoice = blPrint.FindInvoiceDetails(blHead.FindDetails(102, boHead.TransHeadNumber));
+            Assert.Equal(15, objInvoice.Header.PrintItemCount);
+            Assert.Equal(10, objInvoice.Header.PrintItemCountLast);
+        }
+
+        [Fact]
+        public void EnlargedPageHeightIsPutBackWhenPrintingFails()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "DynamicPaper" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            File.Copy(Path.Combine(LayoutFolder(), "SalesInvoice.rdlc"), Path.Combine(strFolder, "SalesInvoice.rdlc"));
+            InvoiceDocument objInvoice = new InvoiceDocument { TransTypeNumber = 102, ReportFilePath = strFolder, PrinterName = "No Such Printer",
+                DynamicPaperSize = 1, DefaultPaperSize = 12, DynamicHeightItem = 1, DynamicHeightTax = 1 };
+            objInvoice.Details.Add(new PrintInvoiceDetails());
+            objInvoice.Details.Add(new PrintInvoiceDetails());
+            Assert.False(EAPrintInvoice.PrintWinInvoice(objInvoice));
+            Assert.Contains("<PageHeight>12cm</PageHeight>", File.ReadAllText(Path.Combine(strFolder, "SalesInvoice.rdlc")));
+            Directory.Delete(strFolder, true);
+        }
     }
 
     /// <summary>The sales entry screen on the stand-in, with the shipped configuration.</summary>
