@@ -36,6 +36,10 @@ namespace ServiceInvoice.BLL
             {
                 if (SaveValidation(boMain))
                 {
+                    // The head and its lines share one transaction, so an edit whose lines fail
+                    // keeps the saved invoice as it was.
+                    DataAccess.BLL.BLDataAccess.BeginTransaction();
+
                     blnRights = daHead.SaveDetails(boMain);
                     objErr = daHead.objErr;
 
@@ -54,6 +58,8 @@ namespace ServiceInvoice.BLL
                             objErr.ErrorMessage += "\n" + "Please repost accounts to update accounts statements";
                         }
                     }
+
+                    DataAccess.BLL.BLDataAccess.EndTransaction(blnRights);
                 }
                 
                 return blnRights;
@@ -61,6 +67,7 @@ namespace ServiceInvoice.BLL
             catch (Exception e)
             {
                 objErr.SetError((sbyte)CommonErrors.DatabaseError, "BLTransServiceHead : SaveDetails", e.Message);
+                DataAccess.BLL.BLDataAccess.EndTransaction(false);
                 return false;
             }
         }

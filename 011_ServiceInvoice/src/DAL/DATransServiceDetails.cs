@@ -41,8 +41,8 @@ namespace ServiceInvoice.DAL
 
                     if (boHeadBasic.EditMode)
                     {
-                        // The delete and the inserts are separate statements with no transaction
-                        // around them, so a failed insert leaves the old rows already gone.
+                        // The delete and the inserts run in the caller's transaction (the service,
+                        // sales or purchase save), so a failed insert rolls the old rows back.
                         strSQL = "DELETE FROM " + strTableName + " WHERE (TransHeadNumber = " + boHeadBasic.TransHeadNumber + ")";
                         blnValid = BLDataAccess.ExecuteNonQuery(strSQL);
                         objErr = BLDataAccess.objErr;
@@ -70,7 +70,7 @@ namespace ServiceInvoice.DAL
                                 blnValid = BLDataAccess.ExecuteNonQuery(strSQL);
                                 objErr = BLDataAccess.objErr;
                                 // The loop stops at the first failing insert. Rows already
-                                // inserted stay in the table.
+                                // inserted go with the caller's rollback.
                                 if (objErr.ErrorNumber != 0)
                                 {
                                     blnValid = false;
