@@ -282,6 +282,67 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>The same ledger rows from an extended report, under privilege 640.</summary>
+        class BLDrillExtended : BLReportExtended
+        {
+            public BOReportBasic boAsked;
+            readonly BLDrillReport blLedger = new BLDrillReport();
+
+            public override bool ReportInitialize(BOReportBasic boRptBasic) { return blLedger.ReportInitialize(boRptBasic); }
+
+            public override BOColumnSettings ColumnSettings(int intReport, int intKeyValue, int intGroupType, int intGroupKey, int intFilter) { return blLedger.ColumnSettings(intReport); }
+
+            public override DataTable ShowReport(BOReportBasic boRptBasic) { boAsked = boRptBasic; return blLedger.ShowReport(boRptBasic); }
+        }
+
+        /// <summary>
+        /// The extended, split and master extended report screens opened from another report's
+        /// line show their rows at once to a user whose privilege row gives View and Edit.
+        /// </summary>
+        [Fact]
+        public void DrillDownExtendedAndSplitReportsShowTheirRowsToAUserWithRights()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigPrivilegeItems (PrivilegeNumber int)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE ConfigPrivilegeValues (UserNumber int, PrivilegeNumber int, PrivilegeValue varchar(10))");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber) SELECT 640 WHERE NOT EXISTS (SELECT 1 FROM ConfigPrivilegeItems WHERE PrivilegeNumber = 640)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (UserNumber, PrivilegeNumber, PrivilegeValue) VALUES (5, 640, '0110000')");
+            byte bytUserType = BOGlobal.UserTypeNumber;
+            long lngUser = BOGlobal.UserNumber;
+            BOGlobal.UserTypeNumber = 3;
+            BOGlobal.UserNumber = 5;
+            Timer tmrClose = new Timer { Interval = 200 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            Func<BOReportSource> Source = () => new BOReportSource { ReportNumber = 7, ReportStartDate = new DateTime(2024, 4, 1), ReportStopDate = new DateTime(2025, 3, 31), MasterKeyNumber = 12, MasterKeyName = "Cash" };
+            try
+            {
+                BLDrillExtended blExtended = new BLDrillExtended();
+                using (frmExtendedReport frmReport = new frmExtendedReport { ReportNumber = 7, blReport = blExtended, ReportSource = Source() })
+                {
+                    frmReport.Show();
+                    Assert.NotNull(blExtended.boAsked);
+                }
+                BLDrillReport blSplit = new BLDrillReport();
+                using (frmGeneralSplitReports frmReport = new frmGeneralSplitReports { ReportNumber = 7, blReport = blSplit, ReportSource = Source() })
+                {
+                    frmReport.Show();
+                    Assert.NotNull(blSplit.boAsked);
+                }
+                BLDrillExtended blMaster = new BLDrillExtended();
+                using (frmMasterExtended frmReport = new frmMasterExtended { ReportNumber = 7, blReport = blMaster, ReportSource = Source() })
+                {
+                    frmReport.Show();
+                    Assert.NotNull(blMaster.boAsked);
+                }
+            }
+            finally
+            {
+                tmrClose.Dispose();
+                BOGlobal.UserTypeNumber = bytUserType;
+                BOGlobal.UserNumber = lngUser;
+            }
+        }
+
         [Fact]
         public void LockDaysTypedIntoTheBoxAreSaved()
         {

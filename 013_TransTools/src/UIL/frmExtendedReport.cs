@@ -104,6 +104,10 @@ namespace TransTools.UIL
                 dtpRptStart.Value = boReport.ReportStartDate;
                 dtpRptStop.Value = boReport.ReportStopDate;
 
+                // The privilege string is read only here; ShowRecords checks the Edit privilege
+                // against whatever it holds when it runs.
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+                
                 // A null ReportSource means a normal open with full lookup lists. Otherwise this
                 // is a drill-down: each combo gets a one-row list and the report runs at once.
                 if (ReportSource == null)
@@ -131,10 +135,6 @@ namespace TransTools.UIL
                 }
                 else
                 { LoadReport(); }
-                
-                // The privilege string is read only here; ShowRecords checks the Edit privilege
-                // against whatever it holds when it runs.
-                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
 
            }
             catch (Exception exp)

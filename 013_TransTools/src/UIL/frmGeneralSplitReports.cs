@@ -178,6 +178,9 @@ namespace TransTools.UIL
                 dtpRptStart.Value = boReport.ReportStartDate;
                 dtpRptStop.Value = boReport.ReportStopDate;
 
+                // assign user privileges
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
+
                 // A non-null ReportSource means inline display. The lookups get one-row tables,
                 // and the report runs immediately instead of waiting for the user.
                 if (ReportSource == null)
@@ -212,9 +215,6 @@ namespace TransTools.UIL
                 {
                     LoadReport();
                 }
-
-                // assign user privileges
-                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
 
             }
             catch (Exception ex)

@@ -95,6 +95,8 @@ namespace TransTools.UIL
             {
                 dtpRptStart.Value = boReport.ReportStartDate;
                 dtpRptStop.Value = boReport.ReportStopDate;
+                // The privilege string read here is what ShowRecords checks before fetching rows.
+                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
                 if (ReportSource == null)
                 {
                     cboReportTypeLookup.DataSource = blReport.ReportTypeLookup(boReport.ReportNumber);
@@ -117,8 +119,6 @@ namespace TransTools.UIL
                 {
                     LoadReport();
                 }
-                // The privilege string read here is what ShowRecords checks before fetching rows.
-                strUserPrivilege = new GeneralTools.BLL.BLMstrUserPrivileges().GetPrivilegeValues(BOGlobal.UserNumber, boReport.PrivilegeNumber);
             }
             catch (Exception)
             {
