@@ -7,6 +7,7 @@ using BasicTools.BOL;
 using TransTools.BLL;
 using TransTools.BOL;
 using TransTools.DAL;
+using TransTools.EAL;
 using TransTools.UIL;
 using Xunit;
 
@@ -370,6 +371,35 @@ namespace Enterprise.Tests
             Assert.True(blnFound);
             Assert.Equal(1, boFound.TransTypeLocked);
             Assert.Equal(7, boFound.TransTypeLockDays);
+        }
+
+        [Fact]
+        public void LockSavedFromTheAdvancedToolsIsReportedToTheCaller()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigTransType (TransTypeNumber, TransTypeName, TransTypeGroup, TransTypeLocked, TransTypeLockDays) VALUES (202, 'Job Return', 3, 0, 0)");
+            byte bytUserType = BOGlobal.UserTypeNumber;
+            BOGlobal.UserTypeNumber = (byte)TransTools.EnumObjects.eUserType.Administrator;
+            bool blnClicked = false;
+            Timer tmrDrive = new Timer { Interval = 200 };
+            tmrDrive.Tick += (sender, e) =>
+            {
+                frmLockTransaction frmLock = Application.OpenForms.OfType<frmLockTransaction>().SingleOrDefault();
+                Form frmMessage = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != frmLock);
+                if (frmMessage != null) frmMessage.Close();
+                else if (frmLock != null && !blnClicked)
+                {
+                    blnClicked = true;
+                    Button btnSave = (Button)typeof(frmLockTransaction).GetField("btnSaveLock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frmLock);
+                    frmLock.BeginInvoke((Action)btnSave.PerformClick);
+                }
+                else if (frmLock != null) frmLock.Close();
+            };
+            tmrDrive.Start();
+            bool blnSaved = EATransTools.LockTransaction(eTransTypeGroup.Service);
+            tmrDrive.Dispose();
+            BOGlobal.UserTypeNumber = bytUserType;
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("DELETE FROM ConfigTransType WHERE TransTypeNumber = 202");
+            Assert.True(blnSaved);
         }
     }
 }

@@ -62,6 +62,8 @@ namespace TransTools.EAL
                 {
                     objfrm.TransTypeGroup = eTypeGroup;
                     objfrm.ShowDialog();
+
+                    blnDone = objfrm.SaveData;
                     objfrm.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 }
                 else

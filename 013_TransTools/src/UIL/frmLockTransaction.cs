@@ -9,11 +9,13 @@ namespace TransTools.UIL
 {
     /// <summary>
     /// Locks a transaction type against changes, after a number of days or up to a date, and
-    /// unlocks one transaction of a series; the rules are BLTransHead's.
+    /// unlocks one transaction of a series; the rules are BLTransHead's. SaveData tells the caller
+    /// that a lock or unlock was saved.
     /// </summary>
     public partial class frmLockTransaction : Form
     {
         public eTransTypeGroup TransTypeGroup { get; set; }
+        public bool SaveData { get; set; }
         BLTransHead blTrans = new BLTransHead();
 
         public frmLockTransaction()
@@ -99,6 +101,7 @@ namespace TransTools.UIL
         {
             if (blnSaved)
             {
+                SaveData = true;
                 MessageBox.Show("Saved", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else
