@@ -192,6 +192,10 @@ namespace Enterprise.Tests
             BOConfigOptionsPrinting boFind = blOption.FindDetails(boCounter.Number);
             Assert.Equal("Thermal", boFind.PrinterName);
             Assert.Equal(40, boFind.PrintItemCount);
+            // Found and saved again unchanged, the option keeps its transaction type.
+            Assert.Equal(102, boFind.TransTypeNumber);
+            Assert.True(blOption.SaveDetails(boFind), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            Assert.Equal(102, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT TransTypeNumber FROM ConfigOptionsPrinting WHERE OptionNumber = " + boCounter.Number).Rows[0][0]));
         }
 
         [Fact]

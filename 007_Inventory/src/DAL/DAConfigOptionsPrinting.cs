@@ -184,13 +184,13 @@ namespace Inventory.DAL
                     boMain.EditMode = true;
 
                     // String fields are unboxed with a 250-character cap and the rest by their
-                    // column types. TransTypeNumber is not selected, so it keeps the new object's
-                    // value.
+                    // column types.
                     boMain.Number = BLCommon.UnboxLongInt(dtbMain.Rows[0]["OptionNumber"]);
                     boMain.Name = BLCommon.UnboxString(dtbMain.Rows[0]["OptionName"], 250);
                     boMain.Status = BLCommon.UnboxByte(dtbMain.Rows[0]["OptionStatus"]);
 
                     boMain.SeriesNumber = BLCommon.UnboxInteger(dtbMain.Rows[0]["SeriesNumber"]);
+                    boMain.TransTypeNumber = BLCommon.UnboxInteger(dtbMain.Rows[0]["TransTypeNumber"]);
                     boMain.PrintTypeNumber = BLCommon.UnboxByte(dtbMain.Rows[0]["PrintTypeNumber"]);
                     boMain.PrintModeNumber = BLCommon.UnboxByte(dtbMain.Rows[0]["PrintModeNumber"]);
                     boMain.PrinterName = BLCommon.UnboxString(dtbMain.Rows[0]["PrinterName"], 250);
@@ -226,7 +226,7 @@ namespace Inventory.DAL
 
             try
             {
-                strQuery = "SELECT OptionNumber, OptionName, OptionStatus, SeriesNumber, PrintTypeNumber, PrintModeNumber, PrinterName, PrintDesignName, PrintItemCount, CounterName, DynamicPaperSize, DynamicPaperHight, DynamicItemHeight, DynamicTaxHeight ";
+                strQuery = "SELECT OptionNumber, OptionName, OptionStatus, SeriesNumber, TransTypeNumber, PrintTypeNumber, PrintModeNumber, PrinterName, PrintDesignName, PrintItemCount, CounterName, DynamicPaperSize, DynamicPaperHight, DynamicItemHeight, DynamicTaxHeight ";
                 strQuery += "FROM ConfigOptionsPrinting ";
 
                 strQuery += "WHERE (OptionNumber = " + lngKeyNumber + ")";
