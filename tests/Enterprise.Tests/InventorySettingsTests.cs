@@ -199,6 +199,20 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void CustomerPriceOfAnItemKeepsItsPaise()
+        {
+            Run("CREATE TABLE MstrLedgerPrice (LedgerNumber int, ItemNumber int, ItemSalesPrice float, ItemDiscRate float)");
+            Run("INSERT INTO MstrLedgerPrice VALUES (5, 7, 112.5, 2.5)");
+            bool blnWas = Inventory.BOL.BOGeneralOption.SchemeCustomerPrice;
+            Inventory.BOL.BOGeneralOption.SchemeCustomerPrice = true;
+            BOItemScheme boScheme = new BOItemScheme { LedgerNumber = 5, ItemNumber = 7 };
+            Assert.True(new BLLedgerItemPrice().SearchSchemeItemPrice(boScheme));
+            Inventory.BOL.BOGeneralOption.SchemeCustomerPrice = blnWas;
+            Assert.Equal(112.5, boScheme.SchemePrice);
+            Assert.Equal(2.5, boScheme.SchemeDiscount);
+        }
+
+        [Fact]
         public void InventorySettingsSaveEveryFlagOfTheScreen()
         {
             Run("CREATE TABLE ConfigOptionValues (OptionValueEnable tinyint, OptionValueWarning tinyint, OptionValueUser tinyint, OptionValueOthers varchar(250), OptionNumber int, TransTypeNumber int)");

@@ -139,9 +139,8 @@ namespace Inventory.DAL
                 if (dtbTable.Rows.Count > 0)
                 {
                     blnRetData = true;
-                    boScheme.SchemeDiscount = BasicTools.BLL.BLCommon.UnboxLongInt(dtbTable.Rows[0]["ItemDiscRate"]);
-                    // Price and discount are both read through UnboxLongInt.
-                    boScheme.SchemePrice = BasicTools.BLL.BLCommon.UnboxLongInt(dtbTable.Rows[0]["ItemSalesPrice"]);
+                    boScheme.SchemeDiscount = BasicTools.BLL.BLCommon.UnboxDouble(dtbTable.Rows[0]["ItemDiscRate"]);
+                    boScheme.SchemePrice = BasicTools.BLL.BLCommon.UnboxDouble(dtbTable.Rows[0]["ItemSalesPrice"]);
                 }
                 return blnRetData;
             }
