@@ -169,6 +169,33 @@ namespace Enterprise.Tests
             Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
         }
 
+        [Fact]
+        public void HSNSummaryOfServicesTakesTheHSNCodeOfTheService()
+        {
+            TaxReturnTables();
+            Create("TransSalesService (TransHeadNumber bigint, ServiceNumber int, UnitNumber int, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, " +
+                       "ItemCessAmount float, ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)",
+                   "MstrService (ServiceNumber int, HSNNumber int)",
+                   "MstrHSNCode (HSNNumber int, HSNCode varchar(20), HSNName varchar(50))",
+                   "MstrUnits (UnitNumber int, UnitCode varchar(10), UnitName varchar(50))");
+            Run("INSERT INTO MstrService VALUES (4, 1)");
+            Run("INSERT INTO MstrHSNCode VALUES (1, '998719', 'Repair services')");
+            Run("INSERT INTO MstrUnits VALUES (1, 'NOS', 'Numbers')");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', 32, 0, 1180)");
+            Run("INSERT INTO TransSalesService VALUES (1, 4, 1, 18, 2, 1000, 180, 0, 1180, 0, 90, 90)");
+
+            TaxReturnOfApril();
+            BLSalesTaxReturn.SalesTypeNumber = 2;
+            DataTable dtbHSN = new BLSalesTaxReturn().HSNSummary();
+            BLSalesTaxReturn.SalesTypeNumber = 1;
+
+            // The service line is summed under the HSN code of its service.
+            Assert.NotNull(dtbHSN);
+            DataRow drwHSN = Assert.Single(dtbHSN.Select());
+            Assert.Equal("998719", drwHSN["HSNCode"]);
+            Assert.Equal(1000.0, Convert.ToDouble(drwHSN["SumOfNetAmount"]));
+        }
+
         static void TaxReturnOfApril()
         {
             BOGlobal.LocationNumber = 0;
