@@ -196,6 +196,35 @@ namespace Enterprise.Tests
             Assert.Equal(1000.0, Convert.ToDouble(drwHSN["SumOfNetAmount"]));
         }
 
+        [Fact]
+        public void DateWiseTaxSplitupOfGoodsAndServicesKeepsRatesThatRoundAlike()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesName varchar(20), SeriesTypeNumber int)",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, GSTNumber varchar(20), StateNumber int, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)",
+                   "TransSalesService (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GST Sales', 1)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", '', 32, 0)");
+            // One line at 2.5% and one at 3%, which both round to 3.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2.5, 1, 100, 2.5, 0, 0, 0, 1.25, 0, 1.25, 102.5)");
+            Run("INSERT INTO TransSalesService VALUES (1, 3, 1, 200, 6, 0, 0, 0, 3, 0, 3, 206)");
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TaxWiseReports, ReportKeyNumber = 7, FilterKeyNumber = 3,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbTax = new BLReportInventory().ShowReport(boReport);
+
+            // Each rate keeps its own taxable column.
+            Assert.NotNull(dtbTax);
+            DataRow drwDay = Assert.Single(dtbTax.Select());
+            Assert.Equal(300.0, Convert.ToDouble(drwDay["SumOfItemNetAmount"]));
+            string[] strTaxable = dtbTax.Columns.Cast<DataColumn>().Select(dcl => dcl.ColumnName).Where(s => s.StartsWith("SumOfTaxableAmount")).ToArray();
+            Assert.Equal(2, strTaxable.Length);
+            Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwDay[s])).ToArray());
+        }
+
         static void TaxReturnOfApril()
         {
             BOGlobal.LocationNumber = 0;

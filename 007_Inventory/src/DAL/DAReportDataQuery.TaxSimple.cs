@@ -22,6 +22,7 @@ namespace Inventory.DAL
 			string strQueryMain = "";
 			string strQueryRates = "";
 			double dblRate = 0;
+			string strRate = "";
 			int intClmnIdx = 16;
 			int intColumnIdx;
 			string[,] strColumnValues;
@@ -163,49 +164,51 @@ namespace Inventory.DAL
 					{
 						dblRate = BLCommon.UnboxDouble(
 							dtbMain.Rows[intIdx]["SalesTaxRate"].ToString());
+						// The alias suffix is the rate in full with its point written as an
+						// underscore, for example 2.5 gives "2_5", so no two rates share a name.
+						strRate = dblRate.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace(".", "_");
 
 						#region Summary Query
 						// These outer sums read the per-rate columns that strGoodsRateColumns and
-						// strServiceRateColumns alias inside SalesDetails, so the names must match exactly. The suffix
-						// is the rate rounded to a whole number, for example 2.5 gives "3".
+						// strServiceRateColumns alias inside SalesDetails, so the names must match exactly.
 						strTaxColumn += ", SUM(TaxableAmount" +
-							dblRate.ToString("0")
-							+ ") AS [SumOfTaxableAmount" + dblRate.ToString("0")
+							strRate
+							+ ") AS [SumOfTaxableAmount" + strRate
 							+ "] ";
 						strTaxColumn += ", SUM(CGSTAmount" +
-							dblRate.ToString("0")
-							+ ") AS [SumOfCGSTAmount" + dblRate.ToString("0")
+							strRate
+							+ ") AS [SumOfCGSTAmount" + strRate
 							+ "] ";
 						strTaxColumn += ", SUM(SGSTAmount" +
-							dblRate.ToString("0")
-							+ ") AS [SumOfSGSTAmount" + dblRate.ToString("0")
+							strRate
+							+ ") AS [SumOfSGSTAmount" + strRate
 							+ "] ";
 						strTaxColumn += ", SUM(IGSTAmount" +
-							dblRate.ToString("0")
-							+ ") AS [SumOfIGSTAmount" + dblRate.ToString("0")
+							strRate
+							+ ") AS [SumOfIGSTAmount" + strRate
 							+ "] ";
 						#endregion
 
 						#region Query Part 1
 						// Each rate column is a conditional sum: a line counts only when its
 						// SalesTaxRate equals this rate, otherwise it adds 0. The raw rate is
-						// written into the SQL, while the alias uses the rounded text.
+						// written into the SQL, while the alias uses strRate.
 						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strDetailsTable
 							+ ".ItemNetAmount ELSE 0 END) AS [TaxableAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strDetailsTable
 							+ ".CGSTAmount ELSE 0 END) AS [CGSTAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strDetailsTable
 							+ ".SGSTAmount ELSE 0 END) AS [SGSTAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						strGoodsRateColumns += ", SUM(CASE " + strDetailsTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strDetailsTable
 							+ ".IGSTAmount ELSE 0 END) AS [IGSTAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						#endregion
 
 						#region Query Part 2
@@ -214,19 +217,19 @@ namespace Inventory.DAL
 						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strServiceTable
 							+ ".ItemNetAmount ELSE 0 END) AS [TaxableAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strServiceTable
 							+ ".CGSTAmount ELSE 0 END) AS [CGSTAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strServiceTable
 							+ ".SGSTAmount ELSE 0 END) AS [SGSTAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						strServiceRateColumns += ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN "
 							+ dblRate + " THEN " + strServiceTable
 							+ ".IGSTAmount ELSE 0 END) AS [IGSTAmount"
-							+ dblRate.ToString("0") + "] ";
+							+ strRate + "] ";
 						#endregion
 
 						// A zero rate gets only a taxable column in the layout. Its CGST, SGST and
@@ -234,7 +237,7 @@ namespace Inventory.DAL
 						if(dblRate == 0)
 						{
 							strColumnValues[intRowIdx, 0] = "SumOfTaxableAmount"
-								+ dblRate.ToString("0");
+								+ strRate;
 							strColumnValues[intRowIdx, 1] = (intRowIdx).ToString();
 							strColumnValues[intRowIdx, 2] = "Taxable "
 								+ dblRate.ToString("0") + "%";
@@ -246,7 +249,7 @@ namespace Inventory.DAL
 						}
 						else if(dblRate > 0)
 						{
-							strColumnValues[intRowIdx, 0] = "SumOfTaxableAmount" + dblRate.ToString("0");
+							strColumnValues[intRowIdx, 0] = "SumOfTaxableAmount" + strRate;
 							strColumnValues[intRowIdx, 1] = (intRowIdx).ToString();
 							strColumnValues[intRowIdx, 2] = "Taxable " + dblRate.ToString("0") + "%";
 							strColumnValues[intRowIdx, 3] = "100";
@@ -254,7 +257,7 @@ namespace Inventory.DAL
 							strColumnValues[intRowIdx, 5] = "1";
 							strColumnValues[intRowIdx, 6] = "1";
 							intRowIdx++;
-							strColumnValues[intRowIdx, 0] = "SumOfCGSTAmount" + dblRate.ToString("0");
+							strColumnValues[intRowIdx, 0] = "SumOfCGSTAmount" + strRate;
 							strColumnValues[intRowIdx, 1] = (intRowIdx).ToString();
 							strColumnValues[intRowIdx, 2] = "CGSTAmt " + dblRate.ToString("0") + "%";
 							strColumnValues[intRowIdx, 3] = "70";
@@ -262,7 +265,7 @@ namespace Inventory.DAL
 							strColumnValues[intRowIdx, 5] = "1";
 							strColumnValues[intRowIdx, 6] = "1";
 							intRowIdx++;
-							strColumnValues[intRowIdx, 0] = "SumOfSGSTAmount" + dblRate.ToString("0");
+							strColumnValues[intRowIdx, 0] = "SumOfSGSTAmount" + strRate;
 							strColumnValues[intRowIdx, 1] = (intRowIdx).ToString();
 							strColumnValues[intRowIdx, 2] = "SGSTAmt " + dblRate.ToString("0") + "%";
 							strColumnValues[intRowIdx, 3] = "70";
@@ -270,7 +273,7 @@ namespace Inventory.DAL
 							strColumnValues[intRowIdx, 5] = "1";
 							strColumnValues[intRowIdx, 6] = "1";
 							intRowIdx++;
-							strColumnValues[intRowIdx, 0] = "SumOfIGSTAmount" + dblRate.ToString("0");
+							strColumnValues[intRowIdx, 0] = "SumOfIGSTAmount" + strRate;
 							strColumnValues[intRowIdx, 1] = (intRowIdx).ToString();
 							strColumnValues[intRowIdx, 2] = "IGSTAmt " + dblRate.ToString("0") + "%";
 							strColumnValues[intRowIdx, 3] = "70";
