@@ -256,6 +256,18 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void DamageSearchFindsTheDamageEntryByItsNumber()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransDamageHead (TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionRemarks, TransactionAmount) " +
+                "VALUES (41, 110, 1, 1, 6, '14/Apr/2026', 'Broken in transit', 59)");
+            BLTransDamageDetails blDamage = new BLTransDamageDetails();
+            System.Data.DataTable dtbFound = blDamage.SearchDetails(new TransTools.BOL.BOTransSearch { TransKeyNumber = 6 });
+            Assert.True(dtbFound != null && dtbFound.Rows.Count == 1, blDamage.objErr.ErrorMessage);
+            Assert.Equal("Broken in transit", dtbFound.Rows[0]["TransactionRemarks"]);
+            Assert.Equal(59.0, Convert.ToDouble(dtbFound.Rows[0]["TransactionAmount"]));
+        }
+
+        [Fact]
         public void StockEntryShowsTheSeriesOfAFoundEntry()
         {
             GeneralTools.BOL.BOMstrSeries boSeries = SavedSeries("Store Counter", "SC");

@@ -86,7 +86,7 @@ namespace Inventory.DAL
             {
                 sqlCommand = "SELECT 0 AS SlNumber, TransHeadNumber, '' AS SeriesCode, TransHeadNumber AS TransactionNumber, TransactionDate, '' AS CustomerName, " +
                     "TransactionRemarks, TransactionAmount ";
-                sqlCommand += "FROM TransDamageDetails ";
+                sqlCommand += "FROM TransDamageHead ";
                 if (boSearch.TransKeyNumber != 0)
                 {
                     sqlCommand += "WHERE (TransactionNumber = " + boSearch.TransKeyNumber + ") ";
