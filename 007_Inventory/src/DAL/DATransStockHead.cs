@@ -623,7 +623,7 @@ namespace Inventory.DAL
                     strSQL = "DELETE FROM TransItemStock " +
                              "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
                     // The result of each early delete is overwritten by the next; only the detail
-                    // delete decides the return value.
+                    // and head deletes decide the return value.
                     blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);                    
                 }
 
@@ -633,23 +633,23 @@ namespace Inventory.DAL
                          "WHERE (TransTypeNumber = " + boTrnMaster.TransTypeNumber + ") AND (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
                 blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);                    
                 
-                //Delete the head table row
-                strSQL = "DELETE FROM " + strTableName + " WHERE (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
-                blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);
-                // The error object is copied after each of the last two deletes, so a head delete
-                // error is lost if the detail delete succeeds.
-                this.objErr = BLDataAccess.objErr;
-
                 //Drop the details
                 strSQL = "DELETE FROM " + strDetails + " WHERE (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
                 blnDeleted = BLDataAccess.ExecuteNonQuery(strSQL);
                 this.objErr = BLDataAccess.objErr;
 
+                //Delete the head table row
+                strSQL = "DELETE FROM " + strTableName + " WHERE (TransHeadNumber = " + boTrnMaster.TransHeadNumber + ")";
+                // The head goes last and only after its details, so a failure leaves the head in
+                // place with its error, and the document can be found and deleted again.
+                blnDeleted = blnDeleted && BLDataAccess.ExecuteNonQuery(strSQL);
+                this.objErr = BLDataAccess.objErr;
+
                 //Reset the transaction numbers
                 this.ResetTransNumber(boTrnMaster);
 
-                // True only says the last delete ran; the earlier deletes are not part of the
-                // result.
+                // True says the details and the head were deleted; the earlier deletes are not
+                // part of the result.
                 return blnDeleted;
             }
             catch (Exception ex)
