@@ -225,6 +225,37 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwDay[s])).ToArray());
         }
 
+        [Fact]
+        public void InvoiceWiseTaxSplitupOfGoodsAndServicesKeepsRatesThatRoundAlike()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
+                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
+                   "MstrFiscalYear (YearNumber int, YearShortName varchar(20))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, YearNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
+                       "CustomerAddress varchar(50), CustomerPlace varchar(50), GSTNumber varchar(20), StateNumber int, LocationNumber int, DiscountAmount float, RoundOffAmount float, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)",
+                   "TransSalesService (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', '', '', 32, 0, 0, 0, 308.5)");
+            // One line at 2.5% and one at 3%, which both round to 3.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2.5, 1, 100, 2.5, 0, 0, 0, 1.25, 0, 1.25, 102.5)");
+            Run("INSERT INTO TransSalesService VALUES (1, 3, 1, 200, 6, 0, 0, 0, 3, 0, 3, 206)");
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TaxWiseReports, ReportKeyNumber = 2, FilterKeyNumber = 3,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbTax = new BLReportInventory().ShowReport(boReport);
+
+            // The invoice keeps a taxable column for each rate.
+            Assert.NotNull(dtbTax);
+            DataRow drwInvoice = Assert.Single(dtbTax.Select());
+            Assert.Equal(300.0, Convert.ToDouble(drwInvoice["SumOfItemNetAmount"]));
+            string[] strTaxable = dtbTax.Columns.Cast<DataColumn>().Select(dcl => dcl.ColumnName).Where(s => s.StartsWith("SumOfTaxableAmount")).ToArray();
+            Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwInvoice[s])).ToArray());
+        }
+
         static void TaxReturnOfApril()
         {
             BOGlobal.LocationNumber = 0;

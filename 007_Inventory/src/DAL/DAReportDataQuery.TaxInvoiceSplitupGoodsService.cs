@@ -21,6 +21,7 @@ namespace Inventory.DAL
             string strSalesRates = string.Empty, strRateQuery = string.Empty;
 
             double taxRate = 0;
+            string taxRateName = string.Empty;
             int rateColumnStart = 0, rateColumnCount = 19, totalColumnCount;
             string[,] queryData;
             string[,] allColumnsTmp;
@@ -157,35 +158,35 @@ namespace Inventory.DAL
                         for (int i = 0; i < dtReport.Rows.Count; i++)
                         {
                             taxRate = BasicTools.BLL.BLCommon.UnboxDouble(dtReport.Rows[i]["SalesTaxRate"].ToString());
-                            // Column names use the rate rounded to a whole number, so 12.5 and 12
-                            // would both give the same name, such as SumOfTaxableAmount12 or
-                            // SumOfTaxableAmount13, and clash in the same SELECT. Rates are
-                            // assumed to be whole numbers.
-                            strSalesRates = strSalesRates + ", SUM(TaxableAmount" + taxRate.ToString("0") + ") AS [SumOfTaxableAmount" + taxRate.ToString("0") + "] "; // for dynamic column tabuling
-                            strSalesRates = strSalesRates + ", SUM(CGSTAmount" + taxRate.ToString("0") + ") AS [SumOfCGSTAmount" + taxRate.ToString("0") + "] "; // for dynamic column tabuling
-                            strSalesRates = strSalesRates + ", SUM(SGSTAmount" + taxRate.ToString("0") + ") AS [SumOfSGSTAmount" + taxRate.ToString("0") + "] "; // for dynamic column tabuling
-                            strSalesRates = strSalesRates + ", SUM(IGSTAmount" + taxRate.ToString("0") + ") AS [SumOfIGSTAmount" + taxRate.ToString("0") + "] "; // for dynamic column tabuling
+                            // Column names carry the rate in full with its point written as an
+                            // underscore, so 12.5 gives SumOfTaxableAmount12_5 and 12 gives
+                            // SumOfTaxableAmount12, and no two rates clash in the same SELECT.
+                            taxRateName = taxRate.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace(".", "_");
+                            strSalesRates = strSalesRates + ", SUM(TaxableAmount" + taxRateName + ") AS [SumOfTaxableAmount" + taxRateName + "] "; // for dynamic column tabuling
+                            strSalesRates = strSalesRates + ", SUM(CGSTAmount" + taxRateName + ") AS [SumOfCGSTAmount" + taxRateName + "] "; // for dynamic column tabuling
+                            strSalesRates = strSalesRates + ", SUM(SGSTAmount" + taxRateName + ") AS [SumOfSGSTAmount" + taxRateName + "] "; // for dynamic column tabuling
+                            strSalesRates = strSalesRates + ", SUM(IGSTAmount" + taxRateName + ") AS [SumOfIGSTAmount" + taxRateName + "] "; // for dynamic column tabuling
                             // The WHEN value is the raw double put into the SQL text, while the
-                            // alias uses the rounded form. Both must refer to the same rate so the
+                            // alias uses taxRateName. Both must refer to the same rate so the
                             // outer SUM(TaxableAmountN) can find the inner column.
-                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".ItemNetAmount ELSE 0 END) AS [TaxableAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
-                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".CGSTAmount ELSE 0 END) AS [CGSTAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
-                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".SGSTAmount ELSE 0 END) AS [SGSTAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
-                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".IGSTAmount ELSE 0 END) AS [IGSTAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
+                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".ItemNetAmount ELSE 0 END) AS [TaxableAmount" + taxRateName + "] "; // for finding Taxable Amount
+                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".CGSTAmount ELSE 0 END) AS [CGSTAmount" + taxRateName + "] "; // for finding Taxable Amount
+                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".SGSTAmount ELSE 0 END) AS [SGSTAmount" + taxRateName + "] "; // for finding Taxable Amount
+                            strRateQuery = strRateQuery + ", SUM(CASE " + strDetailTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strDetailTable + ".IGSTAmount ELSE 0 END) AS [IGSTAmount" + taxRateName + "] "; // for finding Taxable Amount
                             // The service branch must yield the same columns, in the same order
                             // and with the same aliases, as the goods branch built just above.
                             // Otherwise the UNION ALL in the main query fails or puts values under
                             // the wrong column.
-                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".ItemNetAmount ELSE 0 END) AS [TaxableAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
-                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".CGSTAmount ELSE 0 END) AS [CGSTAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
-                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".SGSTAmount ELSE 0 END) AS [SGSTAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
-                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".IGSTAmount ELSE 0 END) AS [IGSTAmount" + taxRate.ToString("0") + "] "; // for finding Taxable Amount
+                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".ItemNetAmount ELSE 0 END) AS [TaxableAmount" + taxRateName + "] "; // for finding Taxable Amount
+                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".CGSTAmount ELSE 0 END) AS [CGSTAmount" + taxRateName + "] "; // for finding Taxable Amount
+                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".SGSTAmount ELSE 0 END) AS [SGSTAmount" + taxRateName + "] "; // for finding Taxable Amount
+                            strAmount = strAmount + ", SUM(CASE " + strServiceTable + ".SalesTaxRate WHEN " + taxRate + " THEN " + strServiceTable + ".IGSTAmount ELSE 0 END) AS [IGSTAmount" + taxRateName + "] "; // for finding Taxable Amount
                             // A zero rate gets only a taxable column, since it carries no tax. Its
                             // CGST, SGST and IGST sums are still selected by the query, but no
                             // display column is made for them.
                             if (taxRate == 0)
                             {
-                                queryData[rateColumnStart, 0] = "SumOfTaxableAmount" + taxRate.ToString("0");
+                                queryData[rateColumnStart, 0] = "SumOfTaxableAmount" + taxRateName;
                                 queryData[rateColumnStart, 1] = rateColumnStart.ToString();
                                 queryData[rateColumnStart, 2] = "Taxable " + taxRate.ToString("0") + "%";
                                 queryData[rateColumnStart, 3] = "100";
@@ -196,7 +197,7 @@ namespace Inventory.DAL
                             }
                             else if (taxRate > 0)
                             {
-                                queryData[rateColumnStart, 0] = "SumOfTaxableAmount" + taxRate.ToString("0");
+                                queryData[rateColumnStart, 0] = "SumOfTaxableAmount" + taxRateName;
                                 queryData[rateColumnStart, 1] = rateColumnStart.ToString();
                                 queryData[rateColumnStart, 2] = "Taxable " + taxRate.ToString("0") + "%";
                                 queryData[rateColumnStart, 3] = "100";
@@ -205,7 +206,7 @@ namespace Inventory.DAL
                                 queryData[rateColumnStart, 6] = "1";
                                 rateColumnStart += 1;
 
-                                queryData[rateColumnStart, 0] = "SumOfCGSTAmount" + taxRate.ToString("0");
+                                queryData[rateColumnStart, 0] = "SumOfCGSTAmount" + taxRateName;
                                 queryData[rateColumnStart, 1] = rateColumnStart.ToString();
                                 queryData[rateColumnStart, 2] = "CGSTAmt " + taxRate.ToString("0") + "%";
                                 queryData[rateColumnStart, 3] = "70";
@@ -214,7 +215,7 @@ namespace Inventory.DAL
                                 queryData[rateColumnStart, 6] = "1";
                                 rateColumnStart += 1;
 
-                                queryData[rateColumnStart, 0] = "SumOfSGSTAmount" + taxRate.ToString("0");
+                                queryData[rateColumnStart, 0] = "SumOfSGSTAmount" + taxRateName;
                                 queryData[rateColumnStart, 1] = rateColumnStart.ToString();
                                 queryData[rateColumnStart, 2] = "SGSTAmt " + taxRate.ToString("0") + "%";
                                 queryData[rateColumnStart, 3] = "70";
@@ -223,7 +224,7 @@ namespace Inventory.DAL
                                 queryData[rateColumnStart, 6] = "1";
                                 rateColumnStart += 1;
 
-                                queryData[rateColumnStart, 0] = "SumOfIGSTAmount" + taxRate.ToString("0");
+                                queryData[rateColumnStart, 0] = "SumOfIGSTAmount" + taxRateName;
                                 queryData[rateColumnStart, 1] = rateColumnStart.ToString();
                                 queryData[rateColumnStart, 2] = "IGSTAmt " + taxRate.ToString("0") + "%";
                                 queryData[rateColumnStart, 3] = "70";
