@@ -256,6 +256,31 @@ namespace Enterprise.Tests
             Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwInvoice[s])).ToArray());
         }
 
+        [Fact]
+        public void DateWiseTaxSplitupShowsEachRateThatRoundsAlikeInItsOwnColumn()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesName varchar(20), SeriesTypeNumber int)",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, GSTNumber varchar(20), StateNumber int, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GST Sales', 1)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", '', 32, 0)");
+            // Goods lines at 2.5% and at 3%, which both round to 3.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2.5, 1, 100, 2.5, 0, 0, 0, 1.25, 0, 1.25, 102.5)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 3, 1, 200, 6, 0, 0, 0, 3, 0, 3, 206)");
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TaxWiseReports, ReportKeyNumber = 7, FilterKeyNumber = 1,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbTax = new BLReportInventory().ShowReport(boReport);
+
+            // The layout's two taxable columns, both captioned 3%, read each rate's own amount.
+            Assert.NotNull(dtbTax);
+            DataRow drwDay = Assert.Single(dtbTax.Select());
+            string[] strTaxable = Enumerable.Range(0, boReport.ColumnCount).Select(i => boReport.ColumnValues[i, 0]).Where(s => s != null && s.StartsWith("SumOfTaxableAmount")).ToArray();
+            Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwDay[s])).ToArray());
+        }
+
         static void TaxReturnOfApril()
         {
             BOGlobal.LocationNumber = 0;

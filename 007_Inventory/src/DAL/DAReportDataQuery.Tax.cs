@@ -164,6 +164,7 @@ namespace Inventory.DAL
 			string strOrderBy = "";
 
 			double DecSalesTaxRate = 0;
+			string strRate = "";
 
 			int IntColumnCount = 0;
 
@@ -315,38 +316,39 @@ namespace Inventory.DAL
 					for (int IntK = 0; IntK < dtbReport.Rows.Count; IntK++)
 					{
 						DecSalesTaxRate = BLCommon.UnboxDouble(dtbReport.Rows[IntK]["SalesTaxRate"].ToString());
+						// The alias suffix is the rate in full with its point written as an
+						// underscore, for example 2.5 gives "2_5", so no two rates share a name.
+						strRate = DecSalesTaxRate.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace(".", "_");
 
 						if (BLDataAccess.IsSQLEngine == true)
 						{
 							// Each rate becomes a conditional sum, so one row per series and date
-							// carries every rate side by side. The alias uses the rate rounded to
-							// a whole number, so two rates that round alike, such as 2.5 and 3,
-							// would give the same column name.
-							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
+							// carries every rate side by side under the alias made from strRate.
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + strRate + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + strRate + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + strRate + "] ";
+							strMSSQLQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + DecSalesTaxRate + " THEN " + strLineTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + strRate + "] ";
 						}
 						else
 						{
 							// Access takes IIF in place of CASE, so here the per-rate value is
 							// picked in the inner query and summed by name in the outer one, which
 							// is why both strings grow on each pass.
-							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".ItemNetAmount, 0) AS [TaxableAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".CGSTAmount, 0) AS [CGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".SGSTAmount, 0) AS [SGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".IGSTAmount, 0) AS [IGSTAmount" + DecSalesTaxRate.ToString("0") + "] ";
-							strMSSQLQueryCTE += ", SUM(TaxableAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfTaxableAmount" + DecSalesTaxRate.ToString("0") + "]";
-							strMSSQLQueryCTE += ", SUM(CGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfCGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
-							strMSSQLQueryCTE += ", SUM(SGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfSGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
-							strMSSQLQueryCTE += ", SUM(IGSTAmount" + DecSalesTaxRate.ToString("0") + ") AS [SumOfIGSTAmount" + DecSalesTaxRate.ToString("0") + "]";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".ItemNetAmount, 0) AS [TaxableAmount" + strRate + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".CGSTAmount, 0) AS [CGSTAmount" + strRate + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".SGSTAmount, 0) AS [SGSTAmount" + strRate + "] ";
+							strMSSQLQuery += ", IIF((" + strLineTable + ".SalesTaxRate = " + DecSalesTaxRate + "), " + strLineTable + ".IGSTAmount, 0) AS [IGSTAmount" + strRate + "] ";
+							strMSSQLQueryCTE += ", SUM(TaxableAmount" + strRate + ") AS [SumOfTaxableAmount" + strRate + "]";
+							strMSSQLQueryCTE += ", SUM(CGSTAmount" + strRate + ") AS [SumOfCGSTAmount" + strRate + "]";
+							strMSSQLQueryCTE += ", SUM(SGSTAmount" + strRate + ") AS [SumOfSGSTAmount" + strRate + "]";
+							strMSSQLQueryCTE += ", SUM(IGSTAmount" + strRate + ") AS [SumOfIGSTAmount" + strRate + "]";
 						}
 
 						// A zero rate gets only a taxable column, since it has no CGST, SGST or
 						// IGST to show; the SQL still selects all four amounts for it.
 						if (DecSalesTaxRate == 0)
 						{
-							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + strRate;
 							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "Taxable " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "100";
@@ -358,7 +360,7 @@ namespace Inventory.DAL
 						}
 						else if (DecSalesTaxRate > 0)
 						{
-							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 0] = "SumOfTaxableAmount" + strRate;
 							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "Taxable " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "100";
@@ -368,7 +370,7 @@ namespace Inventory.DAL
 
 							IntColValueCounter += 1;
 
-							ColValues[IntColValueCounter, 0] = "SumOfCGSTAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 0] = "SumOfCGSTAmount" + strRate;
 							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "CGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "70";
@@ -378,7 +380,7 @@ namespace Inventory.DAL
 
 							IntColValueCounter += 1;
 
-							ColValues[IntColValueCounter, 0] = "SumOfSGSTAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 0] = "SumOfSGSTAmount" + strRate;
 							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "SGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "70";
@@ -388,7 +390,7 @@ namespace Inventory.DAL
 
 							IntColValueCounter += 1;
 
-							ColValues[IntColValueCounter, 0] = "SumOfIGSTAmount" + DecSalesTaxRate.ToString("0");
+							ColValues[IntColValueCounter, 0] = "SumOfIGSTAmount" + strRate;
 							ColValues[IntColValueCounter, 1] = (IntColValueCounter + 1).ToString();
 							ColValues[IntColValueCounter, 2] = "IGSTAmt " + DecSalesTaxRate.ToString("0") + "%";
 							ColValues[IntColValueCounter, 3] = "70";
