@@ -21,6 +21,7 @@ namespace Inventory.DAL
         {
             string SQLStmt = "", ComputedColumnQuery = "";
             double TaxRate = 0;
+            string TaxRateName = "";
             int ColumnIndex = 0;
 
             const int MinimumColumnCount = 15;
@@ -177,56 +178,57 @@ namespace Inventory.DAL
                     ColumnIndex = MinimumColumnCount;
                     for (int L1 = 0; L1 < dt.Rows.Count; L1++)
                     {
-                        // The rate is formatted with "0", which rounds it to a whole number in
-                        // column names and captions. For example, 18 gives SumOfCGSTAmount18 and
-                        // "CGSTAmt 18%".
+                        // Column names carry the rate in full with its point written as an
+                        // underscore, so no two rates share a name: 18 gives SumOfCGSTAmount18 and
+                        // 2.5 gives SumOfCGSTAmount2_5. Captions round it, as in "CGSTAmt 18%".
                         TaxRate = BLCommon.UnboxDouble(dt.Rows[L1]["SalesTaxRate"].ToString());
+                        TaxRateName = TaxRate.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace(".", "_");
 
                         if (DataAccess.BLL.BLDataAccess.IsSQLEngine)
                         {
                             // Each CASE adds up only the lines at this rate. A line at another
                             // rate adds 0, so every invoice row gets all rate columns.
-                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + TaxRate.ToString("0") + "] ";
-                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + TaxRate.ToString("0") + "] ";
-                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + TaxRate.ToString("0") + "] ";
-                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + TaxRate.ToString("0") + "] ";
+                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + TaxRateName + "] ";
+                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + TaxRateName + "] ";
+                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + TaxRateName + "] ";
+                            SQLColumnStmt += ", SUM(CASE " + ItemTable + ".SalesTaxRate WHEN " + TaxRate + " THEN " + ItemTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + TaxRateName + "] ";
                         }
                         else
                         {
                             // Access has no CASE, so the inner query uses IIF per line. The outer
                             // query at 154 then sums these values under the same SumOf names that
                             // SQL Server uses.
-                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".ItemNetAmount, 0) AS [TaxableAmount" + TaxRate.ToString("0") + "] ";
-                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".CGSTAmount, 0) AS [CGSTAmount" + TaxRate.ToString("0") + "] ";
-                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".SGSTAmount, 0) AS [SGSTAmount" + TaxRate.ToString("0") + "] ";
-                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".IGSTAmount, 0) AS [IGSTAmount" + TaxRate.ToString("0") + "] ";
+                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".ItemNetAmount, 0) AS [TaxableAmount" + TaxRateName + "] ";
+                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".CGSTAmount, 0) AS [CGSTAmount" + TaxRateName + "] ";
+                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".SGSTAmount, 0) AS [SGSTAmount" + TaxRateName + "] ";
+                            SQLColumnStmt += ", IIF((" + ItemTable + ".SalesTaxRate = " + TaxRate + "), " + ItemTable + ".IGSTAmount, 0) AS [IGSTAmount" + TaxRateName + "] ";
 
-                            SQLComputedColumnStmt += ", SUM(TaxableAmount" + TaxRate.ToString("0") + ") AS [SumOfTaxableAmount" + TaxRate.ToString("0") + "]";
-                            SQLComputedColumnStmt += ", SUM(CGSTAmount" + TaxRate.ToString("0") + ") AS [SumOfCGSTAmount" + TaxRate.ToString("0") + "]";
-                            SQLComputedColumnStmt += ", SUM(SGSTAmount" + TaxRate.ToString("0") + ") AS [SumOfSGSTAmount" + TaxRate.ToString("0") + "]";
-                            SQLComputedColumnStmt += ", SUM(IGSTAmount" + TaxRate.ToString("0") + ") AS [SumOfIGSTAmount" + TaxRate.ToString("0") + "]";
+                            SQLComputedColumnStmt += ", SUM(TaxableAmount" + TaxRateName + ") AS [SumOfTaxableAmount" + TaxRateName + "]";
+                            SQLComputedColumnStmt += ", SUM(CGSTAmount" + TaxRateName + ") AS [SumOfCGSTAmount" + TaxRateName + "]";
+                            SQLComputedColumnStmt += ", SUM(SGSTAmount" + TaxRateName + ") AS [SumOfSGSTAmount" + TaxRateName + "]";
+                            SQLComputedColumnStmt += ", SUM(IGSTAmount" + TaxRateName + ") AS [SumOfIGSTAmount" + TaxRateName + "]";
                         }
                         // A zero rate gets only a taxable column, because it has no tax to split.
                         // It fills one slot of the four counted for it, so the remaining slots
                         // stay unset.
                         if (TaxRate == 0)
                         {
-                            ColumnValue[ColumnIndex, 0] = "SumOfTaxableAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 0] = "SumOfTaxableAmount" + TaxRateName; ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
                             ColumnValue[ColumnIndex, 2] = "Taxable " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "100";
                             ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
                         }
                         else if (TaxRate > 0)
                         {
-                            ColumnValue[ColumnIndex, 0] = "SumOfTaxableAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 0] = "SumOfTaxableAmount" + TaxRateName; ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
                             ColumnValue[ColumnIndex, 2] = "Taxable " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "100";
                             ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
-                            ColumnValue[ColumnIndex, 0] = "SumOfCGSTAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 0] = "SumOfCGSTAmount" + TaxRateName; ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
                             ColumnValue[ColumnIndex, 2] = "CGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "70";
                             ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
-                            ColumnValue[ColumnIndex, 0] = "SumOfSGSTAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 0] = "SumOfSGSTAmount" + TaxRateName; ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
                             ColumnValue[ColumnIndex, 2] = "SGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "70";
                             ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
-                            ColumnValue[ColumnIndex, 0] = "SumOfIGSTAmount" + TaxRate.ToString("0"); ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
+                            ColumnValue[ColumnIndex, 0] = "SumOfIGSTAmount" + TaxRateName; ColumnValue[ColumnIndex, 1] = ColumnIndex.ToString();
                             ColumnValue[ColumnIndex, 2] = "IGSTAmt " + TaxRate.ToString("0") + "%"; ColumnValue[ColumnIndex, 3] = "70";
                             ColumnValue[ColumnIndex, 4] = "1"; ColumnValue[ColumnIndex, 5] = "1"; ColumnValue[ColumnIndex, 6] = "1"; ColumnIndex++;
                         }

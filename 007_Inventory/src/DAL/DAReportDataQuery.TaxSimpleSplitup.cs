@@ -24,6 +24,7 @@ namespace Inventory.DAL
             string strDataFrom = "";
             string strRateQuery = "";
             double Rate = 0;
+            string strRate = "";
             int intCol = 0;
             int intSimpleCol = 11;
             string[,] strReportValues;
@@ -154,40 +155,42 @@ namespace Inventory.DAL
                         // The rate is read as text and then converted, so a null rate goes through
                         // UnboxDouble rather than a direct cast.
                         Rate = BasicTools.BLL.BLCommon.UnboxDouble(dtbReport.Rows[i]["SalesTaxRate"].ToString());
+                        strRate = Rate.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace(".", "_");
 
                         // On the SQL engine each rate becomes a conditional SUM inside the grouped
-                        // query. The alias uses the rate rounded to a whole number, for example 18
-                        // gives SumOfTaxableAmount18.
+                        // query. The alias carries the rate in full with its point written as an
+                        // underscore, for example 18 gives SumOfTaxableAmount18 and 2.5 gives
+                        // SumOfTaxableAmount2_5, so no two rates share a name.
                         if (DataAccess.BLL.BLDataAccess.IsSQLEngine)
                         {
-                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + strRate + "] ";
+                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".CGSTAmount ELSE 0 END) AS [SumOfCGSTAmount" + strRate + "] ";
+                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".SGSTAmount ELSE 0 END) AS [SumOfSGSTAmount" + strRate + "] ";
+                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".IGSTAmount ELSE 0 END) AS [SumOfIGSTAmount" + strRate + "] ";
                         }
                         else
                         {
                             // The other engine gets summed IIF expressions under the SumOf
                             // names, and strDataCount collects matching SUM expressions
                             // under the SumOf names.
-                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0)) AS [SumOfTaxableAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".CGSTAmount, 0)) AS [SumOfCGSTAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".SGSTAmount, 0)) AS [SumOfSGSTAmount" + Rate.ToString("0") + "] ";
-                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".IGSTAmount, 0)) AS [SumOfIGSTAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0)) AS [SumOfTaxableAmount" + strRate + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".CGSTAmount, 0)) AS [SumOfCGSTAmount" + strRate + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".SGSTAmount, 0)) AS [SumOfSGSTAmount" + strRate + "] ";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".IGSTAmount, 0)) AS [SumOfIGSTAmount" + strRate + "] ";
 
                             // These SUM aliases use the same SumOf names that the column
                             // definitions below refer to.
-                            strDataCount += ", SUM(TaxableAmount" + Rate.ToString("0") + ") AS [SumOfTaxableAmount" + Rate.ToString("0") + "]";
-                            strDataCount += ", SUM(CGSTAmount" + Rate.ToString("0") + ") AS [SumOfCGSTAmount" + Rate.ToString("0") + "]";
-                            strDataCount += ", SUM(SGSTAmount" + Rate.ToString("0") + ") AS [SumOfSGSTAmount" + Rate.ToString("0") + "]";
-                            strDataCount += ", SUM(IGSTAmount" + Rate.ToString("0") + ") AS [SumOfIGSTAmount" + Rate.ToString("0") + "]";
+                            strDataCount += ", SUM(TaxableAmount" + strRate + ") AS [SumOfTaxableAmount" + strRate + "]";
+                            strDataCount += ", SUM(CGSTAmount" + strRate + ") AS [SumOfCGSTAmount" + strRate + "]";
+                            strDataCount += ", SUM(SGSTAmount" + strRate + ") AS [SumOfSGSTAmount" + strRate + "]";
+                            strDataCount += ", SUM(IGSTAmount" + strRate + ") AS [SumOfIGSTAmount" + strRate + "]";
                         }
 
                         // A zero rate carries no CGST, SGST or IGST, so it gets only a taxable
                         // column. Its query expressions are still added above.
                         if (Rate == 0)
                         {
-                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "Taxable " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "100";
@@ -199,7 +202,7 @@ namespace Inventory.DAL
                         }
                         else if (Rate > 0)
                         {
-                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "Taxable " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "100";
@@ -208,7 +211,7 @@ namespace Inventory.DAL
                             strReportValues[intCol, 6] = "1";
 
                             ++intCol;
-                            strReportValues[intCol, 0] = "SumOfCGSTAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfCGSTAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "CGSTAmt " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "70";
@@ -217,7 +220,7 @@ namespace Inventory.DAL
                             strReportValues[intCol, 6] = "1";
 
                             ++intCol;
-                            strReportValues[intCol, 0] = "SumOfSGSTAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfSGSTAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "SGSTAmt " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "70";
@@ -226,7 +229,7 @@ namespace Inventory.DAL
                             strReportValues[intCol, 6] = "1";
 
                             ++intCol;
-                            strReportValues[intCol, 0] = "SumOfIGSTAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfIGSTAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "IGSTAmt " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "70";
@@ -264,6 +267,7 @@ namespace Inventory.DAL
             string strDataFrom = "";
             string strRateQuery = "";
             double Rate = 0;
+            string strRate = "";
             int intCol = 0;
             int intSimpleCol = 11;
             string[,] strReportValues;
@@ -362,22 +366,23 @@ namespace Inventory.DAL
                     for (int i = 0; i < dtbReport.Rows.Count; i++)
                     {
                         Rate = BasicTools.BLL.BLCommon.UnboxDouble(dtbReport.Rows[i]["SalesTaxRate"].ToString());
+                        strRate = Rate.ToString(System.Globalization.CultureInfo.InvariantCulture).Replace(".", "_");
                         // Only the taxable amount per rate is added. The CGST, SGST and IGST
                         // totals remain as overall sums from the base SELECT.
                         if (DataAccess.BLL.BLDataAccess.IsSQLEngine)
                         {
-                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + Rate.ToString("0") + "] ";
+                            strDataQuery += ", SUM(CASE " + strLineTable + ".SalesTaxRate WHEN " + Rate + " THEN " + strLineTable + ".ItemNetAmount ELSE 0 END) AS [SumOfTaxableAmount" + strRate + "] ";
                         }
                         else
                         {
-                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0)) AS [SumOfTaxableAmount" + Rate.ToString("0") + "] ";
-                            strDataCount += ", SUM(TaxableAmount" + Rate.ToString("0") + ") AS [SumOfTaxableAmount" + Rate.ToString("0") + "]";
+                            strDataQuery += ", SUM(IIF((" + strLineTable + ".SalesTaxRate = " + Rate + "), " + strLineTable + ".ItemNetAmount, 0)) AS [SumOfTaxableAmount" + strRate + "] ";
+                            strDataCount += ", SUM(TaxableAmount" + strRate + ") AS [SumOfTaxableAmount" + strRate + "]";
                         }
 
                         // Both branches add the same single column. A negative rate adds none.
                         if (Rate == 0)
                         {
-                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "Taxable " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "100";
@@ -389,7 +394,7 @@ namespace Inventory.DAL
                         }
                         else if (Rate > 0)
                         {
-                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + Rate.ToString("0");
+                            strReportValues[intCol, 0] = "SumOfTaxableAmount" + strRate;
                             strReportValues[intCol, 1] = intCol.ToString();
                             strReportValues[intCol, 2] = "Taxable " + Rate.ToString("0") + "%";
                             strReportValues[intCol, 3] = "100";
