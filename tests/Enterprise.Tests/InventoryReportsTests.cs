@@ -169,6 +169,118 @@ namespace Enterprise.Tests
             Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
         }
 
+        [Fact]
+        public void HSNSummaryOfServicesTakesTheHSNCodeOfTheService()
+        {
+            TaxReturnTables();
+            Create("TransSalesService (TransHeadNumber bigint, ServiceNumber int, UnitNumber int, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, " +
+                       "ItemCessAmount float, ItemTotalAmount float, IGSTAmount float, CGSTAmount float, SGSTAmount float)",
+                   "MstrService (ServiceNumber int, HSNNumber int)",
+                   "MstrHSNCode (HSNNumber int, HSNCode varchar(20), HSNName varchar(50))",
+                   "MstrUnits (UnitNumber int, UnitCode varchar(10), UnitName varchar(50))");
+            Run("INSERT INTO MstrService VALUES (4, 1)");
+            Run("INSERT INTO MstrHSNCode VALUES (1, '998719', 'Repair services')");
+            Run("INSERT INTO MstrUnits VALUES (1, 'NOS', 'Numbers')");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', 32, 0, 1180)");
+            Run("INSERT INTO TransSalesService VALUES (1, 4, 1, 18, 2, 1000, 180, 0, 1180, 0, 90, 90)");
+
+            TaxReturnOfApril();
+            BLSalesTaxReturn.SalesTypeNumber = 2;
+            DataTable dtbHSN = new BLSalesTaxReturn().HSNSummary();
+            BLSalesTaxReturn.SalesTypeNumber = 1;
+
+            // The service line is summed under the HSN code of its service.
+            Assert.NotNull(dtbHSN);
+            DataRow drwHSN = Assert.Single(dtbHSN.Select());
+            Assert.Equal("998719", drwHSN["HSNCode"]);
+            Assert.Equal(1000.0, Convert.ToDouble(drwHSN["SumOfNetAmount"]));
+        }
+
+        [Fact]
+        public void DateWiseTaxSplitupOfGoodsAndServicesKeepsRatesThatRoundAlike()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesName varchar(20), SeriesTypeNumber int)",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, GSTNumber varchar(20), StateNumber int, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)",
+                   "TransSalesService (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GST Sales', 1)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", '', 32, 0)");
+            // One line at 2.5% and one at 3%, which both round to 3.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2.5, 1, 100, 2.5, 0, 0, 0, 1.25, 0, 1.25, 102.5)");
+            Run("INSERT INTO TransSalesService VALUES (1, 3, 1, 200, 6, 0, 0, 0, 3, 0, 3, 206)");
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TaxWiseReports, ReportKeyNumber = 7, FilterKeyNumber = 3,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbTax = new BLReportInventory().ShowReport(boReport);
+
+            // Each rate keeps its own taxable column.
+            Assert.NotNull(dtbTax);
+            DataRow drwDay = Assert.Single(dtbTax.Select());
+            Assert.Equal(300.0, Convert.ToDouble(drwDay["SumOfItemNetAmount"]));
+            string[] strTaxable = dtbTax.Columns.Cast<DataColumn>().Select(dcl => dcl.ColumnName).Where(s => s.StartsWith("SumOfTaxableAmount")).ToArray();
+            Assert.Equal(2, strTaxable.Length);
+            Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwDay[s])).ToArray());
+        }
+
+        [Fact]
+        public void InvoiceWiseTaxSplitupOfGoodsAndServicesKeepsRatesThatRoundAlike()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20), SeriesTypeNumber int)",
+                   "MstrStateCode (StateNumber int, StateCode varchar(10), StateName varchar(50))",
+                   "MstrFiscalYear (YearNumber int, YearShortName varchar(20))",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, YearNumber int, TransactionNumber int, TransactionDate datetime, CustomerName varchar(50), " +
+                       "CustomerAddress varchar(50), CustomerPlace varchar(50), GSTNumber varchar(20), StateNumber int, LocationNumber int, DiscountAmount float, RoundOffAmount float, TransactionAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)",
+                   "TransSalesService (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GT', 1)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 1, 12, " + SqlDate(2) + ", 'Walk-in', '', '', '', 32, 0, 0, 0, 308.5)");
+            // One line at 2.5% and one at 3%, which both round to 3.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2.5, 1, 100, 2.5, 0, 0, 0, 1.25, 0, 1.25, 102.5)");
+            Run("INSERT INTO TransSalesService VALUES (1, 3, 1, 200, 6, 0, 0, 0, 3, 0, 3, 206)");
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TaxWiseReports, ReportKeyNumber = 2, FilterKeyNumber = 3,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbTax = new BLReportInventory().ShowReport(boReport);
+
+            // The invoice keeps a taxable column for each rate.
+            Assert.NotNull(dtbTax);
+            DataRow drwInvoice = Assert.Single(dtbTax.Select());
+            Assert.Equal(300.0, Convert.ToDouble(drwInvoice["SumOfItemNetAmount"]));
+            string[] strTaxable = dtbTax.Columns.Cast<DataColumn>().Select(dcl => dcl.ColumnName).Where(s => s.StartsWith("SumOfTaxableAmount")).ToArray();
+            Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwInvoice[s])).ToArray());
+        }
+
+        [Fact]
+        public void DateWiseTaxSplitupShowsEachRateThatRoundsAlikeInItsOwnColumn()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesName varchar(20), SeriesTypeNumber int)",
+                   "TransSalesHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, GSTNumber varchar(20), StateNumber int, LocationNumber int)",
+                   "TransSalesDetails (TransHeadNumber bigint, SalesTaxRate float, ItemQuantity float, ItemNetAmount float, SalesTaxAmount float, ItemKFCAmount float, ItemCessAmount float, " +
+                       "AddCessAmount float, CGSTAmount float, IGSTAmount float, SGSTAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'GST Sales', 1)");
+            Run("INSERT INTO TransSalesHead VALUES (1, 1, 12, " + SqlDate(2) + ", '', 32, 0)");
+            // Goods lines at 2.5% and at 3%, which both round to 3.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 2.5, 1, 100, 2.5, 0, 0, 0, 1.25, 0, 1.25, 102.5)");
+            Run("INSERT INTO TransSalesDetails VALUES (1, 3, 1, 200, 6, 0, 0, 0, 3, 0, 3, 206)");
+            BOGlobal.LocationNumber = 0;
+
+            TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = (int)ReportNumbers.TaxWiseReports, ReportKeyNumber = 7, FilterKeyNumber = 1,
+                ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+            DataTable dtbTax = new BLReportInventory().ShowReport(boReport);
+
+            // The layout's two taxable columns, both captioned 3%, read each rate's own amount.
+            Assert.NotNull(dtbTax);
+            DataRow drwDay = Assert.Single(dtbTax.Select());
+            string[] strTaxable = Enumerable.Range(0, boReport.ColumnCount).Select(i => boReport.ColumnValues[i, 0]).Where(s => s != null && s.StartsWith("SumOfTaxableAmount")).ToArray();
+            Assert.Equal(new[] { 100.0, 200.0 }, strTaxable.Select(s => Convert.ToDouble(drwDay[s])).ToArray());
+        }
+
         static void TaxReturnOfApril()
         {
             BOGlobal.LocationNumber = 0;

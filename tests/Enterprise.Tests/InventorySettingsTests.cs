@@ -207,6 +207,24 @@ namespace Enterprise.Tests
             BOConfigOptionsPrinting boFind = blOption.FindDetails(boCounter.Number);
             Assert.Equal("Thermal", boFind.PrinterName);
             Assert.Equal(40, boFind.PrintItemCount);
+            // Found and saved again unchanged, the option keeps its transaction type.
+            Assert.Equal(102, boFind.TransTypeNumber);
+            Assert.True(blOption.SaveDetails(boFind), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+            Assert.Equal(102, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT TransTypeNumber FROM ConfigOptionsPrinting WHERE OptionNumber = " + boCounter.Number).Rows[0][0]));
+        }
+
+        [Fact]
+        public void CustomerPriceOfAnItemKeepsItsPaise()
+        {
+            Run("CREATE TABLE MstrLedgerPrice (LedgerNumber int, ItemNumber int, ItemSalesPrice float, ItemDiscRate float)");
+            Run("INSERT INTO MstrLedgerPrice VALUES (5, 7, 112.5, 2.5)");
+            bool blnWas = Inventory.BOL.BOGeneralOption.SchemeCustomerPrice;
+            Inventory.BOL.BOGeneralOption.SchemeCustomerPrice = true;
+            BOItemScheme boScheme = new BOItemScheme { LedgerNumber = 5, ItemNumber = 7 };
+            Assert.True(new BLLedgerItemPrice().SearchSchemeItemPrice(boScheme));
+            Inventory.BOL.BOGeneralOption.SchemeCustomerPrice = blnWas;
+            Assert.Equal(112.5, boScheme.SchemePrice);
+            Assert.Equal(2.5, boScheme.SchemeDiscount);
         }
 
         [Fact]
