@@ -585,6 +585,36 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void JournalEntryBrowsesBackRightAfterItOpensForAUserWithTheViewRight()
+        {
+            long lngTravel = CreateLedger("Travel Advance", 41);
+            Assert.True(PostVoucher(20, lngTravel, 2, 250, out string strError), strError);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber, PrivilegeName) VALUES (21208, 'Journal Entry')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (21208, 7, '1111111')");
+            long lngLast = BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT MAX(TransactionNumber) AS LastNumber FROM TransLedgerMain WHERE TransTypeNumber = 20").Rows[0]["LastNumber"]);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            BOGlobal.UserTypeNumber = 2;    // a manager with every Journal Entry right
+            BOGlobal.UserNumber = 7;
+            try
+            {
+                using (frmJournalEntry frmJournal = new frmJournalEntry())
+                {
+                    frmJournal.Show();
+                    frmJournal.BrowseDetails(false);
+                    Assert.Equal(lngLast.ToString(), Field<Control>(frmJournal, "txtTransNumber").Text);
+                }
+            }
+            finally
+            {
+                BOGlobal.UserTypeNumber = 1;
+                BOGlobal.UserNumber = 0;
+                tmrAnswer.Dispose();
+            }
+            Assert.Empty(lstDialogs);
+        }
+
+        [Fact]
         public void EmployeeWagesKeepsItsAccountTypeAfterASaveAndForAMembersGroup()
         {
             using (frmEmployeeWages frmWages = new frmEmployeeWages())

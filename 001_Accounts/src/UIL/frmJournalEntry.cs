@@ -298,7 +298,7 @@ namespace Accounts.UIL
             bool blnPrivilege = false;
             try
             {
-                blnPrivilege = blMain.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
+                blnPrivilege = blMain.PrivilegeValidation(this.strPrivilegeValue, ePrivileges.View);
                 if (blnPrivilege)
                 {
                     lngBrowseNumber = blMain.BrowseNextNumber(boHead, blnNext);
