@@ -513,6 +513,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AJournalBookEntryWhoseReceiptsAndPaymentsBalanceIsSavedWhateverTheirDecimals()
+        {
+            long lngPetty = CreateLedger("Petty Expenses", 41);
+            long lngStaff = CreateLedger("Staff Advance", 41);
+            BLTransLedgerHead blHead = new BLTransLedgerHead();
+            BOTransLedgerHead boHead = new BOTransLedgerHead((int)eAccTransTypes.BookEntry) { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'14/Apr/2026'", TransactionRemarks = "Transfer" };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            // 0.10 + 0.20 received against 0.30 paid, in the Journal book.
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 2, LedgerNumberHead = lngPetty, TransNarration = "Stamps", ReceiptAmount = 0.1 });
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 2, LedgerNumberHead = lngPetty, TransNarration = "Tea", ReceiptAmount = 0.2 });
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 2, LedgerNumberHead = lngStaff, TransNarration = "Advance", PaymentAmount = 0.3 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            Assert.Equal(3, new BLTransLedgerDetails().FindDetails(boHead.TransHeadNumber).Count);
+            // Unequal totals are still refused.
+            boHead.EditMode = true;
+            boHead.TransDetails[2].PaymentAmount = 0.31;
+            Assert.False(blHead.SaveDetails(boHead));
+            Assert.Equal("The total credit and debit amounts for a journal entry must be equal", blHead.objErr.ErrorMessage);
+            Assert.True(blHead.DeleteDetails(boHead.TransHeadNumber, (int)eAccTransTypes.BookEntry), blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
         public void WagesLinesAreReadBackWithTheEmployeeAndGoWithTheVoucher()
         {
             long lngEmployee = CreateLedger("Ravi's Wages", 41);

@@ -224,9 +224,9 @@ namespace Accounts.BLL
                         dblReceipt = boMain.TransDetails.Sum(item => item.ReceiptAmount);
                         dblPayment = boMain.TransDetails.Sum(item => item.PaymentAmount);
 
-                        // The doubles are compared exactly, so a rounding difference in the sums
-                        // makes the voucher fail.
-                        if (dblReceipt != dblPayment)
+                        // The sums are compared to two decimals, so the floating-point remainder
+                        // of adding amounts such as 0.10 and 0.20 does not fail a balanced voucher.
+                        if (Math.Round(dblReceipt, 2) != Math.Round(dblPayment, 2))
                         {
                             blnReturn = false;
                             objErr.SetError(1, "SaveValidation", "The total credit and debit amounts for a journal entry must be equal");
