@@ -200,8 +200,12 @@ namespace Accounts.BLL
                     }
                     if (lstAccTran.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnResult = blAcc.SaveDetails(lstAccTran);
                         objErr = blAcc.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnResult);
                     }
                 }
                 else

@@ -230,7 +230,11 @@ namespace Accounts.BLL
                     if (lstTransaction.Count > 0)
                     {
                         // All rows are saved in one call, and its result is the method's result.
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnReturn = blAccTransaction.SaveDetails(lstTransaction); objErr = blAccTransaction.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnReturn);
                     }
                 }
                 else

@@ -300,8 +300,12 @@ namespace Accounts.BLL
 
                     if (lstMain.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnReturn = blMain.SaveDetails(lstMain);
                         objErr = blMain.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnReturn);
                     }
                 }
                 else

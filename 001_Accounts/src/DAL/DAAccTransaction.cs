@@ -66,7 +66,8 @@ namespace Accounts.DAL
                     if (blnDone)
                     {
                         // If this loop stops early on an error, the rows inserted before that
-                        // point stay in the database.
+                        // point stay in the database unless the caller's transaction rolls them
+                        // back.
                         for (intI = 0; intI < boDetails.Count(); intI++)
                         {
                             boMain = boDetails[intI];
