@@ -31,7 +31,9 @@ namespace Accounts.BLL
                 if (SaveValidation(boMain))
                 {
                     // The head must be saved first because its TransHeadNumber is then copied onto
-                    // every detail line.
+                    // every detail line. The head and its lines share one transaction, so an edit
+                    // whose line insert fails keeps the saved transaction as it was.
+                    DataAccess.BLL.BLDataAccess.BeginTransaction();
                     blnResult = daMain.SaveDetails(boMain);
                     objErr = daMain.objErr;
                     if (blnResult)
@@ -42,17 +44,20 @@ namespace Accounts.BLL
                         boMain.TransDetails.ToList().ForEach(c => c.EditMode = boMain.EditMode);
                         blnResult = daDetails.SaveDetails(boMain.TransDetails, boMain);
                         objErr = daDetails.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnResult);
                         // Posting runs only if saving the details succeeded; a failed posting keeps
                         // the save result but adds a repost hint to the message.
                         if (blnResult && !SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
                             objErr.ErrorMessage += "\nPlease repost accounts to update accounts statements";
                     }
+                    else DataAccess.BLL.BLDataAccess.EndTransaction(false);
                 }
                 return blnResult;
             }
             catch (Exception ex)
             {
                 objErr.SetError(-1, "BLTransAssetHead : SaveDetails", ex.Message);
+                DataAccess.BLL.BLDataAccess.EndTransaction(false);
                 return false;
             }
         }

@@ -103,8 +103,8 @@ namespace Accounts.DAL
                             blnRetResult = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strCommand);
                             objErr = DataAccess.BLL.BLDataAccess.objErr;
                             // The first line that fails stops the loop and returns false. Lines
-                            // already written in this call are kept, and the stock rows are not
-                            // rebuilt.
+                            // already written in this call are kept until the caller's transaction
+                            // rolls them back, and the stock rows are not rebuilt.
                             if (objErr.ErrorNumber != 0)
                             {
                                 blnRetResult = false;
