@@ -660,6 +660,40 @@ namespace Enterprise.Tests
             Assert.Equal("Projector", dtFound.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
         }
 
+        static BOTransAssetHead NewAssetPurchase(BLTransAssetHead blHead, string strDate, double dblPrice)
+        {
+            BOTransAssetHead boHead = new BOTransAssetPurchase { YearNumber = 1, SeriesNumber = 11, TransactionDate = strDate, DocumentDate = strDate, CustomerName = "Office Mart", TransactionAmount = dblPrice * 3, TransactionRemarks = "Furniture", AccountType = 1 };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransAssetDetails { AssetItemNumber = 1, ItemUnitPrice = dblPrice, ItemQuantity = 1, ItemNetAmount = dblPrice, ItemTotalAmount = dblPrice, ItemRemarks = "Table" });
+            boHead.TransDetails.Add(new BOTransAssetDetails { AssetItemNumber = 2, ItemUnitPrice = dblPrice, ItemQuantity = 2, ItemNetAmount = dblPrice * 2, ItemTotalAmount = dblPrice * 2, ItemRemarks = "Chairs" });
+            return boHead;
+        }
+
+        [Fact]
+        public void AnAssetPurchaseKeepsItsFractionalAmountsWhereTheDecimalSeparatorIsAComma()
+        {
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            BLTransAssetHead blHead = new BLTransAssetHead();
+            BOTransAssetHead boHead = NewAssetPurchase(blHead, "'21/Apr/2026'", 412.5);
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+                boHead.EditMode = true;
+                boHead.TransactionAmount = 1650.25;
+                Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            DataTable dtHead = BLDataAccess.ExecuteDataQuery("SELECT TransactionAmount FROM TransAssetHead WHERE (TransHeadNumber = " + boHead.TransHeadNumber + ")");
+            Assert.Equal(1650.25, BasicTools.BLL.BLCommon.UnboxDouble(dtHead.Rows[0]["TransactionAmount"]), 2);
+            DataTable dtLines = BLDataAccess.ExecuteDataQuery("SELECT ItemUnitPrice, ItemNetAmount FROM TransAssetDetails WHERE (TransHeadNumber = " + boHead.TransHeadNumber + ") ORDER BY TransSerialNumber");
+            Assert.Equal(new[] { 412.5, 825 }, dtLines.Rows.Cast<DataRow>().Select(r => BasicTools.BLL.BLCommon.UnboxDouble(r["ItemNetAmount"])));
+            Assert.Equal(412.5, BasicTools.BLL.BLCommon.UnboxDouble(dtLines.Rows[1]["ItemUnitPrice"]), 2);
+            DataTable dtPosting = BLDataAccess.ExecuteDataQuery("SELECT TransactionAmount FROM AccTransaction WHERE (TransHeadNumber = " + boHead.TransHeadNumber + ") AND (TransTypeNumber = 63)");
+            Assert.Equal(1650.25, BasicTools.BLL.BLCommon.UnboxDouble(dtPosting.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
+        }
+
         [Fact]
         public void LedgerDetailsKeepAFractionalCreditLimitWhereTheDecimalSeparatorIsAComma()
         {

@@ -82,7 +82,7 @@ namespace Accounts.DAL
                                 // The date is parsed with en-IN rules and written as dd/MMM/yyyy,
                                 // so an entered 05/04/2024 is stored as 05/Apr/2024, with day
                                 // before month.
-                                strSQL += "VALUES (" + Convert.ToInt32(boMain.TransHeadNumber) + ", " + Convert.ToInt16(boMain.TransTypeNumber) + ", '" + Convert.ToDateTime(boMain.TransactionDate, culture).ToString("dd/MMM/yyyy") + "', " + strReconcileDate + ", " + Convert.ToInt32(boMain.LedgerNumberBook) + ", " + Convert.ToInt32(boMain.LedgerNumberHead) + ", " + Convert.ToDouble(boMain.TransactionAmount) + "," + BOGlobal.LocationNumber + ", '" + SqlText(boMain.TransactionRemarks) + "')";
+                                strSQL += "VALUES (" + Convert.ToInt32(boMain.TransHeadNumber) + ", " + Convert.ToInt16(boMain.TransTypeNumber) + ", '" + Convert.ToDateTime(boMain.TransactionDate, culture).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "', " + strReconcileDate + ", " + Convert.ToInt32(boMain.LedgerNumberBook) + ", " + Convert.ToInt32(boMain.LedgerNumberHead) + ", " + Convert.ToDouble(boMain.TransactionAmount).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + BOGlobal.LocationNumber + ", '" + SqlText(boMain.TransactionRemarks) + "')";
                                 if (BLDataAccess.IsMDBEngine)
                                     blnDone = BLDataAccess.ExecuteNonQuery(strSQL);
                                 else
@@ -109,7 +109,7 @@ namespace Accounts.DAL
                                         if (BLDataAccess.IsMDBEngine) myIdentity = BLDataAccess.ExecuteNonScalarQuery(strSQL);
 
                                         strSQL = "INSERT INTO AccTransDetails(AccTransNumber, TransHeadNumber, TransTypeNumber, TransactionDate, ReconcileDate, CostCentreNumber, CustomerNumber, MemberNumber, LedgerDebitAmount, LedgerCreditAmount, TransactionRemarks)";
-                                        strSQL += "VALUES (" + myIdentity + ", " + boMain.TransHeadNumber + ", " + boMain.TransTypeNumber + ", '" + Convert.ToDateTime(boMain.TransactionDate, culture).ToString("dd/MMM/yyyy") + "', " + strReconcileDate + ", " + boMain.TransDetails.CostCentreNumber + ", " + boMain.TransDetails.CustomerNumber + ", " + boMain.TransDetails.MemberNumber + ", " + boMain.TransDetails.DebitAmount + "," + boMain.TransDetails.CreditAmount + ", '" + SqlText(boMain.TransactionRemarks) + "')";
+                                        strSQL += "VALUES (" + myIdentity + ", " + boMain.TransHeadNumber + ", " + boMain.TransTypeNumber + ", '" + Convert.ToDateTime(boMain.TransactionDate, culture).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "', " + strReconcileDate + ", " + boMain.TransDetails.CostCentreNumber + ", " + boMain.TransDetails.CustomerNumber + ", " + boMain.TransDetails.MemberNumber + ", " + boMain.TransDetails.DebitAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + boMain.TransDetails.CreditAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" + SqlText(boMain.TransactionRemarks) + "')";
                                         blnDone = BLDataAccess.ExecuteNonQuery(strSQL);
                                         objErr = BLDataAccess.objErr;
                                         if (objErr.ErrorNumber != 0) return blnDone;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using TransTools.BOL;
 using TransTools.DAL;
@@ -71,33 +72,32 @@ namespace Accounts.DAL
                             strCommand += (intCount + 1) + ", ";
 
                             strCommand += Convert.ToInt64(boTrans.AssetItemNumber) + ", ";
-                            // Numbers are written with the current culture's formatting. The
-                            // statement only parses where that culture uses a point as the decimal
-                            // separator.
-                            strCommand += Convert.ToDouble(boTrans.ItemUnitPrice) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemQuantity) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemNetAmount) + ", ";
+                            // Numbers are written with the invariant culture, so the decimal
+                            // separator is a point whatever the machine's culture uses.
+                            strCommand += Convert.ToDouble(boTrans.ItemUnitPrice).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemQuantity).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemNetAmount).ToString(CultureInfo.InvariantCulture) + ", ";
 
-                            strCommand += Convert.ToDouble(boTrans.SalesTaxRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.SalesTaxAmount) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemCessRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemCessAmount) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.SalesTaxRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.SalesTaxAmount).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemCessRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemCessAmount).ToString(CultureInfo.InvariantCulture) + ", ";
 
-                            strCommand += Convert.ToDouble(boTrans.ItemTotalAmount) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemCostRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemCostAmount) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemKFCRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.ItemKFCAmount) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemTotalAmount).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemCostRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemCostAmount).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemKFCRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.ItemKFCAmount).ToString(CultureInfo.InvariantCulture) + ", ";
 
                             // A null remark is stored as an empty string. Quotes are doubled so
                             // that a text such as O'Brien stays a single SQL literal.
                             strCommand += "'" + (boTrans.ItemRemarks ?? "").Replace("'", "''") + "', ";
-                            strCommand += Convert.ToDouble(boTrans.IGSTRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.IGSTAmount) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.CGSTRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.CGSTAmount) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.SGSTRate) + ", ";
-                            strCommand += Convert.ToDouble(boTrans.SGSTAmount) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.IGSTRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.IGSTAmount).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.CGSTRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.CGSTAmount).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.SGSTRate).ToString(CultureInfo.InvariantCulture) + ", ";
+                            strCommand += Convert.ToDouble(boTrans.SGSTAmount).ToString(CultureInfo.InvariantCulture) + ", ";
                             strCommand += Convert.ToInt64(boTrans.HSNNumber) + ")";
 
                             blnRetResult = DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strCommand);
