@@ -695,6 +695,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void TheAssetTransactionSearchFindsTheHeadsOfAMonthWhereMonthNamesAreNotEnglish()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransAssetHead (TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionAmount, TransactionRemarks) VALUES (42, 63, 1, 1, 42, '12/May/2026', 800, 'Water cooler')");
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            BOTransSearch boSearch = new BOTransSearch { DateCondition = true, StartDate = new DateTime(2026, 5, 1), StopDate = new DateTime(2026, 5, 31) };
+            DataTable dtHeads, dtDetails;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                dtHeads = new BLTransAssetHead().SearchDetails(boSearch);
+                dtDetails = new Accounts.DAL.DATransAssetDetails().SearchDetails(boSearch);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            Assert.Equal("Water cooler", dtHeads.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+            Assert.Equal("Water cooler", dtDetails.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
         public void LedgerDetailsKeepAFractionalCreditLimitWhereTheDecimalSeparatorIsAComma()
         {
             System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;

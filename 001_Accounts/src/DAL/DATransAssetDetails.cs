@@ -156,7 +156,7 @@ namespace Accounts.DAL
                 }
                 else if (boSearch.DateCondition == true)
                 {
-                    strSql += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "')";
+                    strSql += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "')";
                 }
 
                 // The WHERE clauses do not all end in a space, so the date branch runs straight

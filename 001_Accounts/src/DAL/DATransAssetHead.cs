@@ -119,7 +119,7 @@ namespace Accounts.DAL
                 }
                 else if (boSearch.DateCondition)
                 {
-                    strSQL += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "')";
+                    strSQL += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "')";
                 }
                 strSQL += "ORDER BY TransactionDate DESC;";
                 dtbTrans = BLDataAccess.ExecuteDataQuery(strSQL);
