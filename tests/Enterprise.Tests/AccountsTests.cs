@@ -513,6 +513,29 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AJournalBookEntryWhoseReceiptsAndPaymentsBalanceIsSavedWhateverTheirDecimals()
+        {
+            long lngPetty = CreateLedger("Petty Expenses", 41);
+            long lngStaff = CreateLedger("Staff Advance", 41);
+            BLTransLedgerHead blHead = new BLTransLedgerHead();
+            BOTransLedgerHead boHead = new BOTransLedgerHead((int)eAccTransTypes.BookEntry) { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'14/Apr/2026'", TransactionRemarks = "Transfer" };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            // 0.10 + 0.20 received against 0.30 paid, in the Journal book.
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 2, LedgerNumberHead = lngPetty, TransNarration = "Stamps", ReceiptAmount = 0.1 });
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 2, LedgerNumberHead = lngPetty, TransNarration = "Tea", ReceiptAmount = 0.2 });
+            boHead.TransDetails.Add(new BOTransLedgerDetails { LedgerNumberBook = 2, LedgerNumberHead = lngStaff, TransNarration = "Advance", PaymentAmount = 0.3 });
+            Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            Assert.Equal(3, new BLTransLedgerDetails().FindDetails(boHead.TransHeadNumber).Count);
+            // Unequal totals are still refused.
+            boHead.EditMode = true;
+            boHead.TransDetails[2].PaymentAmount = 0.31;
+            Assert.False(blHead.SaveDetails(boHead));
+            Assert.Equal("The total credit and debit amounts for a journal entry must be equal", blHead.objErr.ErrorMessage);
+            Assert.True(blHead.DeleteDetails(boHead.TransHeadNumber, (int)eAccTransTypes.BookEntry), blHead.objErr.ErrorMessage);
+        }
+
+        [Fact]
         public void WagesLinesAreReadBackWithTheEmployeeAndGoWithTheVoucher()
         {
             long lngEmployee = CreateLedger("Ravi's Wages", 41);
@@ -585,6 +608,36 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void JournalEntryBrowsesBackRightAfterItOpensForAUserWithTheViewRight()
+        {
+            long lngTravel = CreateLedger("Travel Advance", 41);
+            Assert.True(PostVoucher(20, lngTravel, 2, 250, out string strError), strError);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber, PrivilegeName) VALUES (21208, 'Journal Entry')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (21208, 7, '1111111')");
+            long lngLast = BasicTools.BLL.BLCommon.UnboxLongInt(BLDataAccess.ExecuteDataQuery("SELECT MAX(TransactionNumber) AS LastNumber FROM TransLedgerMain WHERE TransTypeNumber = 20").Rows[0]["LastNumber"]);
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            BOGlobal.UserTypeNumber = 2;    // a manager with every Journal Entry right
+            BOGlobal.UserNumber = 7;
+            try
+            {
+                using (frmJournalEntry frmJournal = new frmJournalEntry())
+                {
+                    frmJournal.Show();
+                    frmJournal.BrowseDetails(false);
+                    Assert.Equal(lngLast.ToString(), Field<Control>(frmJournal, "txtTransNumber").Text);
+                }
+            }
+            finally
+            {
+                BOGlobal.UserTypeNumber = 1;
+                BOGlobal.UserNumber = 0;
+                tmrAnswer.Dispose();
+            }
+            Assert.Empty(lstDialogs);
+        }
+
+        [Fact]
         public void EmployeeWagesKeepsItsAccountTypeAfterASaveAndForAMembersGroup()
         {
             using (frmEmployeeWages frmWages = new frmEmployeeWages())
@@ -605,6 +658,58 @@ namespace Enterprise.Tests
             BLDataAccess.ExecuteNonQuery("INSERT INTO TransAssetHead (TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionAmount, TransactionRemarks) VALUES (41, 63, 1, 1, 41, '15/Apr/2026', 1200, 'Projector')");
             DataTable dtFound = new Accounts.DAL.DATransAssetDetails().SearchDetails(new BOTransSearch { TransKeyNumber = 41 });
             Assert.Equal("Projector", dtFound.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+        }
+
+        static BOTransAssetHead NewAssetPurchase(BLTransAssetHead blHead, string strDate, double dblPrice)
+        {
+            BOTransAssetHead boHead = new BOTransAssetPurchase { YearNumber = 1, SeriesNumber = 11, TransactionDate = strDate, DocumentDate = strDate, CustomerName = "Office Mart", TransactionAmount = dblPrice * 3, TransactionRemarks = "Furniture", AccountType = 1 };
+            boHead.TransHeadNumber = blHead.NextKeyNumber(boHead);
+            boHead.TransactionNumber = blHead.NextTransNumber(boHead);
+            boHead.TransDetails.Add(new BOTransAssetDetails { AssetItemNumber = 1, ItemUnitPrice = dblPrice, ItemQuantity = 1, ItemNetAmount = dblPrice, ItemTotalAmount = dblPrice, ItemRemarks = "Table" });
+            boHead.TransDetails.Add(new BOTransAssetDetails { AssetItemNumber = 2, ItemUnitPrice = dblPrice, ItemQuantity = 2, ItemNetAmount = dblPrice * 2, ItemTotalAmount = dblPrice * 2, ItemRemarks = "Chairs" });
+            return boHead;
+        }
+
+        [Fact]
+        public void AnAssetPurchaseKeepsItsFractionalAmountsWhereTheDecimalSeparatorIsAComma()
+        {
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            BLTransAssetHead blHead = new BLTransAssetHead();
+            BOTransAssetHead boHead = NewAssetPurchase(blHead, "'21/Apr/2026'", 412.5);
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+                boHead.EditMode = true;
+                boHead.TransactionAmount = 1650.25;
+                Assert.True(blHead.SaveDetails(boHead), blHead.objErr.ErrorMessage);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            DataTable dtHead = BLDataAccess.ExecuteDataQuery("SELECT TransactionAmount FROM TransAssetHead WHERE (TransHeadNumber = " + boHead.TransHeadNumber + ")");
+            Assert.Equal(1650.25, BasicTools.BLL.BLCommon.UnboxDouble(dtHead.Rows[0]["TransactionAmount"]), 2);
+            DataTable dtLines = BLDataAccess.ExecuteDataQuery("SELECT ItemUnitPrice, ItemNetAmount FROM TransAssetDetails WHERE (TransHeadNumber = " + boHead.TransHeadNumber + ") ORDER BY TransSerialNumber");
+            Assert.Equal(new[] { 412.5, 825 }, dtLines.Rows.Cast<DataRow>().Select(r => BasicTools.BLL.BLCommon.UnboxDouble(r["ItemNetAmount"])));
+            Assert.Equal(412.5, BasicTools.BLL.BLCommon.UnboxDouble(dtLines.Rows[1]["ItemUnitPrice"]), 2);
+            DataTable dtPosting = BLDataAccess.ExecuteDataQuery("SELECT TransactionAmount FROM AccTransaction WHERE (TransHeadNumber = " + boHead.TransHeadNumber + ") AND (TransTypeNumber = 63)");
+            Assert.Equal(1650.25, BasicTools.BLL.BLCommon.UnboxDouble(dtPosting.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
+        }
+
+        [Fact]
+        public void TheAssetTransactionSearchFindsTheHeadsOfAMonthWhereMonthNamesAreNotEnglish()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO TransAssetHead (TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, TransactionAmount, TransactionRemarks) VALUES (42, 63, 1, 1, 42, '12/May/2026', 800, 'Water cooler')");
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            BOTransSearch boSearch = new BOTransSearch { DateCondition = true, StartDate = new DateTime(2026, 5, 1), StopDate = new DateTime(2026, 5, 31) };
+            DataTable dtHeads, dtDetails;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                dtHeads = new BLTransAssetHead().SearchDetails(boSearch);
+                dtDetails = new Accounts.DAL.DATransAssetDetails().SearchDetails(boSearch);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            Assert.Equal("Water cooler", dtHeads.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+            Assert.Equal("Water cooler", dtDetails.Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
         }
 
         [Fact]

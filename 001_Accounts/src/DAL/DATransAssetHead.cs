@@ -9,6 +9,7 @@ using TransTools.BOL;
 using TransTools.DAL;
 using GeneralTools.BLL;
 using System.Data;
+using System.Globalization;
 
 namespace Accounts.DAL
 {
@@ -57,7 +58,7 @@ namespace Accounts.DAL
 
                 bool blnSaved;
                 string strSQL = "INSERT INTO TransAssetHead(TransHeadNumber, TransTypeNumber, YearNumber, SeriesNumber, TransactionNumber, TransactionDate, CustomerName, TransactionAmount, TransactionRemarks, EnrtyDateTime, DocumentNumber, DocumentDate, AccountType, LedgerNumber, CustomerAddress, CustomerPhone, GSTNumber, StateNumber, OtherCharges, DiscountAmount, CounterName, UserNumber, LocationNumber, ServerNumber)";
-                strSQL += "VALUES (" + Convert.ToInt64(boMain.TransHeadNumber) + ", " + Convert.ToInt32(boMain.TransTypeNumber) + ", " + Convert.ToInt16(boMain.YearNumber) + ", " + Convert.ToInt16(boMain.SeriesNumber) + ", " + Convert.ToInt64(boMain.TransactionNumber) + ", " + SqlDate(boMain.TransactionDate) + ", '" + SqlText(boMain.CustomerName) + "', " + Convert.ToDouble(boMain.TransactionAmount) + ", '" + SqlText(boMain.TransactionRemarks) + "', '" + SqlText(boMain.EnrtyDateTime) + "', '" + SqlText(boMain.DocumentNumber) + "', " + SqlDate(boMain.DocumentDate) + ", " + Convert.ToInt16(boMain.AccountType) + ", " + Convert.ToInt64(boMain.LedgerNumber) + ", '" + SqlText(boMain.CustomerAddress) + "', '" + SqlText(boMain.CustomerPhone) + "', '" + SqlText(boMain.GSTNumber) + "', " + Convert.ToInt16(boMain.StateNumber) + ", " + Convert.ToDouble(boMain.OtherCharges) + ", " + Convert.ToDouble(boMain.DiscountAmount) + ", '" + SqlText(boMain.CounterName) + "', " + Convert.ToInt32(boMain.UserNumber) + ", " + Convert.ToInt16(boMain.LocationNumber) + ", " + Convert.ToInt64(boMain.ServerNumber) + ")";
+                strSQL += "VALUES (" + Convert.ToInt64(boMain.TransHeadNumber) + ", " + Convert.ToInt32(boMain.TransTypeNumber) + ", " + Convert.ToInt16(boMain.YearNumber) + ", " + Convert.ToInt16(boMain.SeriesNumber) + ", " + Convert.ToInt64(boMain.TransactionNumber) + ", " + SqlDate(boMain.TransactionDate) + ", '" + SqlText(boMain.CustomerName) + "', " + Convert.ToDouble(boMain.TransactionAmount).ToString(CultureInfo.InvariantCulture) + ", '" + SqlText(boMain.TransactionRemarks) + "', '" + SqlText(boMain.EnrtyDateTime) + "', '" + SqlText(boMain.DocumentNumber) + "', " + SqlDate(boMain.DocumentDate) + ", " + Convert.ToInt16(boMain.AccountType) + ", " + Convert.ToInt64(boMain.LedgerNumber) + ", '" + SqlText(boMain.CustomerAddress) + "', '" + SqlText(boMain.CustomerPhone) + "', '" + SqlText(boMain.GSTNumber) + "', " + Convert.ToInt16(boMain.StateNumber) + ", " + Convert.ToDouble(boMain.OtherCharges).ToString(CultureInfo.InvariantCulture) + ", " + Convert.ToDouble(boMain.DiscountAmount).ToString(CultureInfo.InvariantCulture) + ", '" + SqlText(boMain.CounterName) + "', " + Convert.ToInt32(boMain.UserNumber) + ", " + Convert.ToInt16(boMain.LocationNumber) + ", " + Convert.ToInt64(boMain.ServerNumber) + ")";
                 blnSaved = BLDataAccess.ExecuteNonQuery(strSQL);
                 objErr = BLDataAccess.objErr;
 
@@ -78,7 +79,7 @@ namespace Accounts.DAL
             try
             {
                 bool blnSaved;
-                string strSQL = "UPDATE TransAssetHead SET TransactionDate = " + SqlDate(boMain.TransactionDate) + ", CustomerName = '" + SqlText(boMain.CustomerName) + "', TransactionAmount = " + Convert.ToDouble(boMain.TransactionAmount) + ", TransactionRemarks = '" + SqlText(boMain.TransactionRemarks) + "', EnrtyDateTime = '" + SqlText(boMain.EnrtyDateTime) + "', DocumentNumber = '" + SqlText(boMain.DocumentNumber) + "', DocumentDate = " + SqlDate(boMain.DocumentDate) + ", AccountType = " + Convert.ToInt16(boMain.AccountType) + ", LedgerNumber = " + Convert.ToInt64(boMain.LedgerNumber) + ", CustomerAddress = '" + SqlText(boMain.CustomerAddress) + "', CustomerPhone = '" + SqlText(boMain.CustomerPhone) + "', GSTNumber = '" + SqlText(boMain.GSTNumber) + "', StateNumber = " + Convert.ToInt16(boMain.StateNumber) + ", OtherCharges = " + Convert.ToDouble(boMain.OtherCharges) + ", DiscountAmount = " + Convert.ToDouble(boMain.DiscountAmount) + ", CounterName = '" + SqlText(boMain.CounterName) + "', UserNumber = " + Convert.ToInt32(boMain.UserNumber) + ", LocationNumber = " + Convert.ToInt16(boMain.LocationNumber) + ", ServerNumber = " + Convert.ToInt64(boMain.ServerNumber) + " ";
+                string strSQL = "UPDATE TransAssetHead SET TransactionDate = " + SqlDate(boMain.TransactionDate) + ", CustomerName = '" + SqlText(boMain.CustomerName) + "', TransactionAmount = " + Convert.ToDouble(boMain.TransactionAmount).ToString(CultureInfo.InvariantCulture) + ", TransactionRemarks = '" + SqlText(boMain.TransactionRemarks) + "', EnrtyDateTime = '" + SqlText(boMain.EnrtyDateTime) + "', DocumentNumber = '" + SqlText(boMain.DocumentNumber) + "', DocumentDate = " + SqlDate(boMain.DocumentDate) + ", AccountType = " + Convert.ToInt16(boMain.AccountType) + ", LedgerNumber = " + Convert.ToInt64(boMain.LedgerNumber) + ", CustomerAddress = '" + SqlText(boMain.CustomerAddress) + "', CustomerPhone = '" + SqlText(boMain.CustomerPhone) + "', GSTNumber = '" + SqlText(boMain.GSTNumber) + "', StateNumber = " + Convert.ToInt16(boMain.StateNumber) + ", OtherCharges = " + Convert.ToDouble(boMain.OtherCharges).ToString(CultureInfo.InvariantCulture) + ", DiscountAmount = " + Convert.ToDouble(boMain.DiscountAmount).ToString(CultureInfo.InvariantCulture) + ", CounterName = '" + SqlText(boMain.CounterName) + "', UserNumber = " + Convert.ToInt32(boMain.UserNumber) + ", LocationNumber = " + Convert.ToInt16(boMain.LocationNumber) + ", ServerNumber = " + Convert.ToInt64(boMain.ServerNumber) + " ";
                 // Matches on the head number alone. TransTypeNumber, YearNumber, SeriesNumber and
                 // TransactionNumber are never changed by an edit.
                 strSQL += "WHERE (TransHeadNumber = " + boMain.TransHeadNumber + ")";
@@ -118,7 +119,7 @@ namespace Accounts.DAL
                 }
                 else if (boSearch.DateCondition)
                 {
-                    strSQL += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "')";
+                    strSQL += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "')";
                 }
                 strSQL += "ORDER BY TransactionDate DESC;";
                 dtbTrans = BLDataAccess.ExecuteDataQuery(strSQL);
