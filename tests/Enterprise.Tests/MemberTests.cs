@@ -329,5 +329,28 @@ namespace Enterprise.Tests
             Assert.Equal("Gopal", dtbFamily.Rows[0][0].ToString());
             Assert.Equal(2, Convert.ToInt32(dtbFamily.Rows[0][1]));
         }
+
+        /// <summary>Member with family: an edit whose family row the database refuses (an age past 255) is reported as not saved, and the saved family stays as it was.</summary>
+        [Fact]
+        public void FamilyEditWithARowTheDatabaseRefusesIsNotSavedAndTheSavedFamilyStays()
+        {
+            BOMstrMemberType boType = MemberType("FAG", 1);
+            BOMstrMember boMember = new BOMstrMember { Name = "Meera", Code = "FA1", Status = 1, MemberTypeNumber = (int)boType.Number };
+            Assert.True(new BLMstrMember().SaveDetails(boMember), BLMstrMember.objErr.ErrorMessage);
+            DataTable dtbFamily = new DataTable();
+            foreach (string strColumn in new[] { "MemberName", "MemberGender", "MemberAge", "RelationNumber", "MaritalStatus", "MemberRemarks" })
+                dtbFamily.Columns.Add(strColumn);
+            dtbFamily.Rows.Add("Ravi", "1", "40");
+            BLMstrMemberFamily blFamily = new BLMstrMemberFamily();
+            Assert.True(blFamily.SaveFamilyDetails(dtbFamily, boMember.Number, false));
+
+            // Ravi's age is changed to 300 and Anu is added below him.
+            dtbFamily.Rows[0]["MemberAge"] = "300";
+            dtbFamily.Rows.Add("Anu", "2", "5");
+            Assert.False(blFamily.SaveFamilyDetails(dtbFamily, boMember.Number, true));
+            DataTable dtbSaved = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT MemberName, MemberAge FROM MstrMemberFamily WHERE MemberNumber = " + boMember.Number);
+            Assert.Equal(new[] { "Ravi" }, dtbSaved.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            Assert.Equal(40, Convert.ToInt32(dtbSaved.Rows[0][1]));
+        }
     }
 }

@@ -17,7 +17,11 @@ namespace Member.BLL
             DAMstrMemberFamily daMemFamily = new DAMstrMemberFamily();
             try
             {
+                // The delete of the old rows and the inserts share one transaction, so a failed
+                // insert keeps the saved family as it was.
+                DataAccess.BLL.BLDataAccess.BeginTransaction();
                 blnResult = daMemFamily.SaveFamilyDetails(dtMemFamily, lngMemberNumber, blnEditMode);
+                DataAccess.BLL.BLDataAccess.EndTransaction(blnResult);
                 return blnResult;
             }
             catch (Exception)

@@ -58,14 +58,14 @@ namespace Member.DAL
                             // gaps in the numbering, for example 1, 3, 4.
                             strQry += "VALUES (" + lngMemberNumber + ", " + (i + 1) + ", '" + SqlText(strMemberName) + "', " + intMemberGender + ", " + intMemberAge + ", " + intRelationNumber + ", " + intMaritalStatus + ", '" + SqlText(strMemberRemarks) + "')";
 
-                            BLDataAccess.ExecuteNonQuery(strQry);
+                            bool blnSaved = BLDataAccess.ExecuteNonQuery(strQry);
                             objErr = BLDataAccess.objErr;
+                            if (!blnSaved) return false;
                         }
                     }
                 }
                 
-                // Always returns true unless an exception occurs; a failed insert shows only
-                // through objErr.
+                // A failed insert returns false at once, with its reason in objErr.
                 return true;
             }
             catch (Exception ex)
