@@ -344,6 +344,37 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>
+        /// The master extended report opened from another report's line asks for the rows of the
+        /// line's report key within its group key, each in its own field.
+        /// </summary>
+        [Fact]
+        public void DrillDownMasterExtendedReportAsksForTheReportKeyWithinTheGroupKey()
+        {
+            byte bytUserType = BOGlobal.UserTypeNumber;
+            BOGlobal.UserTypeNumber = 1;
+            Timer tmrClose = new Timer { Interval = 200 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            tmrClose.Start();
+            try
+            {
+                BLDrillExtended blMaster = new BLDrillExtended();
+                using (frmMasterExtended frmReport = new frmMasterExtended { ReportNumber = 7, blReport = blMaster, ReportSource = new BOReportSource { ReportNumber = 7, ReportStartDate = new DateTime(2024, 4, 1), ReportStopDate = new DateTime(2025, 3, 31), ReportKeyNumber = 2, ReportKeyName = "Cash", GroupTypeNumber = 3, GroupKeyNumber = 9 } })
+                {
+                    frmReport.Show();
+                    Assert.NotNull(blMaster.boAsked);
+                    Assert.Equal(2, blMaster.boAsked.ReportKeyNumber);
+                    Assert.Equal(3, blMaster.boAsked.GroupTypeNumber);
+                    Assert.Equal(9, blMaster.boAsked.GroupKeyNumber);
+                }
+            }
+            finally
+            {
+                tmrClose.Dispose();
+                BOGlobal.UserTypeNumber = bytUserType;
+            }
+        }
+
         [Fact]
         public void LockDaysTypedIntoTheBoxAreSaved()
         {

@@ -155,7 +155,7 @@ namespace TransTools.UIL
                 if (ReportSource.GroupKeyNumber != 0)
                 {
                     this.txtSearchItem.NumberColumn = ReportSource.GroupKeyNumber;
-                    boReport.ReportKeyNumber = ReportSource.GroupKeyNumber;
+                    boReport.GroupKeyNumber = ReportSource.GroupKeyNumber;
                 }
                 ShowRecords();
             }
