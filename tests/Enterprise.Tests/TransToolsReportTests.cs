@@ -174,6 +174,50 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>The ledger report with a type list whose default is Sales, and a default ledger.</summary>
+        class BLTypedLedgerReport : BLLedgerReport
+        {
+            public override DataTable ReportTypeLookup(int intReport)
+            {
+                DefaultTypeValue = 102;
+                DefaultDataValue = 2;
+                DataTable dtbl = new DataTable();
+                dtbl.Columns.Add("NumberColumn", typeof(int));
+                dtbl.Columns.Add("NameColumn");
+                dtbl.Rows.Add(101, "Purchase");
+                dtbl.Rows.Add(102, "Sales");
+                return dtbl;
+            }
+        }
+
+        /// <summary>
+        /// The split and master report screens: Escape in the report type box puts back the
+        /// report's default type after another type was picked.
+        /// </summary>
+        [Fact]
+        public void EscapeInTheReportTypeBoxRestoresTheDefaultType()
+        {
+            BOGlobal.UserTypeNumber = 1;
+            foreach (Form frmReport in new Form[] { new frmGeneralSplitReports { ReportNumber = 7, blReport = new BLTypedLedgerReport() }, new frmMasterReports { ReportNumber = 7, blReport = new BLTypedLedgerReport() } })
+            {
+                using (frmReport)
+                {
+                    Timer tmrClose = new Timer { Interval = 300 };
+                    tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != frmReport && f.Visible).ToList().ForEach(f => f.Close());
+                    tmrClose.Start();
+                    frmReport.Show();
+                    ComboBox cboType = (ComboBox)frmReport.Controls.Find("cboReportTypeLookup", true)[0];
+                    Assert.Equal("Sales", cboType.Text);
+                    cboType.SelectedValue = 101;
+                    Assert.Equal("Purchase", cboType.Text);
+                    frmReport.GetType().GetMethod("cboReportTypeLookup_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(frmReport, new object[] { cboType, new KeyEventArgs(Keys.Escape) });
+                    tmrClose.Dispose();
+                    Assert.Equal("Sales", cboType.Text);
+                }
+            }
+        }
+
         [Fact]
         public void ImageSaveChecksImageTypeKeyAndDescriptionInTurn()
         {

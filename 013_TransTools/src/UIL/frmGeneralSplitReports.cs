@@ -802,8 +802,8 @@ namespace TransTools.UIL
                 }
                 else if (e.KeyCode == Keys.Escape)
                 {
-                    // get old ledger
-                    cboReportTypeLookup.SelectedValue = blReport.DefaultDataValue;
+                    // Escape restores the report's default type.
+                    cboReportTypeLookup.SelectedValue = blReport.DefaultTypeValue;
                 }
             }
             catch (Exception ex)

@@ -493,8 +493,8 @@ namespace TransTools.UIL
         }
 
         /// <summary>
-        /// Delete leaves no type picked. Escape reselects DefaultDataValue, which is a separate
-        /// setting from the DefaultTypeValue used by Clear.
+        /// Delete leaves no type picked. Escape reselects DefaultTypeValue, the type that Clear
+        /// selects.
         /// </summary>
         private void cboReportTypeLookup_KeyDown(object sender, KeyEventArgs e)
         {
@@ -506,7 +506,7 @@ namespace TransTools.UIL
                 }
                 else if (e.KeyCode == Keys.Escape)
                 {
-                    cboReportTypeLookup.SelectedValue = blReport.DefaultDataValue;
+                    cboReportTypeLookup.SelectedValue = blReport.DefaultTypeValue;
                 }
             }
             catch (System.Exception)
