@@ -388,6 +388,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void LocationTotalsOfPurchasesCountThePurchaseLines()
+        {
+            Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20))",
+                   "ConfigComLocation (LocationNumber int, LocationName varchar(50), LocationCode varchar(20))",
+                   "TransPurchaseHead (TransHeadNumber bigint, SeriesNumber int, TransactionNumber int, TransactionDate datetime, LocationNumber int)",
+                   "TransPurchaseDetails (TransHeadNumber bigint, ItemQuantity float, GrossAmount float, ItemDiscAmount float, SpecialDiscAmount float, " +
+                       "ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, ItemTotalAmount float)",
+                   "TransSalesDetails (TransHeadNumber bigint, ItemQuantity float, GrossAmount float, ItemDiscAmount float, SpecialDiscAmount float, " +
+                       "ItemNetAmount float, SalesTaxAmount float, ItemCessAmount float, ItemTotalAmount float)");
+            Run("INSERT INTO MstrSeries VALUES (1, 'PU')");
+            Run("INSERT INTO ConfigComLocation VALUES (1, 'Main Store', 'MS')");
+            Run("INSERT INTO TransPurchaseHead VALUES (1, 1, 7, " + SqlDate(2) + ", 1)");
+            Run("INSERT INTO TransPurchaseDetails VALUES (1, 2, 100, 0, 0, 100, 18, 0, 118)");
+            Run("INSERT INTO TransPurchaseDetails VALUES (1, 1, 50, 0, 0, 50, 9, 0, 59)");
+            // A sales line under the same head number, which the purchase totals must not take.
+            Run("INSERT INTO TransSalesDetails VALUES (1, 5, 500, 0, 0, 500, 90, 0, 590)");
+
+            foreach (int intReport in new[] { (int)ReportNumbers.LocationInvoiceTotal, (int)ReportNumbers.LocationDateWiseTotal })
+            {
+                TransTools.BOL.BOReportGeneral boReport = new TransTools.BOL.BOReportGeneral { ReportNumber = intReport, ReportTypeNumber = (int)eTransTypes.Purchase,
+                    ReportStartDate = new DateTime(2026, 4, 1), ReportStopDate = new DateTime(2026, 4, 30) };
+                DataTable dtbTotal = new BLReportInventory().ShowReport(boReport);
+
+                // One purchase of two lines, 3 units worth 177.
+                Assert.NotNull(dtbTotal);
+                DataRow drwTotal = Assert.Single(dtbTotal.Select());
+                Assert.Equal(2L, Convert.ToInt64(drwTotal["CountOfHeadNumberItem"]));
+                Assert.Equal(3.0, Convert.ToDouble(drwTotal["SumOfItemQuantity"]));
+                Assert.Equal(177.0, Convert.ToDouble(drwTotal["SumOfItemTotalAmount"]));
+            }
+        }
+
+        [Fact]
         public void FilterScreenShowsTheInvoicesUnderTheInvoiceLayout()
         {
             Create("MstrSeries (SeriesNumber int, SeriesCode varchar(20))",
