@@ -143,9 +143,14 @@ namespace Inventory.BLL
             {
                 if (SaveValidation(boMain))
                 {
+                    // An edit deletes the old lines first; a failed insert rolls them back.
+                    DataAccess.BLL.BLDataAccess.BeginTransaction();
+
                     blnSave = daTransDetail.SaveDetails(boMain);
 
                     objErr = daTransDetail.objErr;
+
+                    DataAccess.BLL.BLDataAccess.EndTransaction(blnSave);
                 }
 
                 return blnSave;
@@ -153,6 +158,7 @@ namespace Inventory.BLL
             catch (Exception e)
             {
                 objErr.SetError((SByte)EnumBasic.Error, "BLTransDamageDetails : SaveDetails", e.Message);
+                DataAccess.BLL.BLDataAccess.EndTransaction(false);
                 return false;
             }
         }

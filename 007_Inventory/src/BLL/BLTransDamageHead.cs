@@ -35,6 +35,9 @@ namespace Inventory.BLL
             {
                 if (SaveValidation(boMain))
                 {
+                    // A failed line rolls back the header and the lines of an edit deleted before it.
+                    DataAccess.BLL.BLDataAccess.BeginTransaction();
+
                     blnSave = daTransHead.SaveDetails(boMain);
 
                     objErr = daTransHead.objErr;
@@ -51,6 +54,7 @@ namespace Inventory.BLL
                         objErr = daTransDetail.objErr;
                     }
 
+                    DataAccess.BLL.BLDataAccess.EndTransaction(blnSave);
                 }
 
                 return blnSave;
@@ -58,6 +62,7 @@ namespace Inventory.BLL
             catch (Exception e)
             {
                 objErr.SetError((SByte)EnumBasic.Error, "BLTransDamageHead : SaveDetails", e.Message);
+                DataAccess.BLL.BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
