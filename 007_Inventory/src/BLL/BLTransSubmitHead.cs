@@ -29,6 +29,7 @@ namespace Inventory.BLL
             {
                 if (SaveValidation(boMain))
                 {
+                    DataAccess.BLL.BLDataAccess.BeginTransaction();
                     blnReturn = mobjDAHead.SaveDetails(boMain);
                     objErr = mobjDAHead.objErr;
 
@@ -38,16 +39,19 @@ namespace Inventory.BLL
                         // boMain.TransHeadNumber.
                         boMain.TransDetails.ToList().ForEach(c => c.TransHeadNumber = boMain.TransHeadNumber);
                         boMain.TransDetails.ToList().ForEach(c => c.EditMode = boMain.EditMode);
-                        // If the detail save fails the head stays saved; no rollback is done here.
+                        // If the detail save fails the head and the details deleted by an edit are
+                        // rolled back with the transaction.
                         blnReturn = objDADetls.SaveDetails(boMain.TransDetails);
                         objErr = objDADetls.objErr;
                     }
+                    DataAccess.BLL.BLDataAccess.EndTransaction(blnReturn);
                 }
                 return blnReturn;
             }
             catch (Exception ex)
             {
                 objErr.SetError(mdlConnection.EXCEPTION, "BLTransSubmitHead : SaveDetails", ex.Message);
+                DataAccess.BLL.BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
