@@ -268,6 +268,47 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void FoundDamageEntryAndStockConversionShowAndKeepTheirDocumentDate()
+        {
+            BLTransDamageHead blDamage = new BLTransDamageHead();
+            BOTransDamageHead boDamage = new BOTransDamageEntryHead { YearNumber = 1, SeriesNumber = 1, TransactionDate = "'15/Apr/2026'", DocumentNumber = "DN-9", DocumentDate = "'03/Apr/2026'" };
+            boDamage.TransactionNumber = blDamage.NextTransNumber(boDamage);
+            boDamage.TransDetails.Add(new BOTransDamageDetails { ItemNumber = 8, UnitNumber = 1, ItemQuantity = 1, ItemUnitPrice = 5, ItemNetAmount = 5, ItemTotalAmount = 5 });
+            Assert.True(blDamage.SaveDetails(boDamage), blDamage.objErr.ErrorMessage);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (23, 'CLAY', 'Clay', 1, 1), (24, 'POT', 'Pot', 1, 1)");
+            BOTransStockConversion boConversion = SavedConversion(23, 24, 1);
+            BLDataAccess.ExecuteNonQuery("UPDATE TransConvertionHead SET DocumentDate = '03/Apr/2026' WHERE TransHeadNumber = " + boConversion.TransHeadNumber);
+
+            // On a machine that writes dates month first, a found entry shows its document date
+            // day first, as its transaction date, and saving it unchanged keeps it.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (Inventory.UIL.frmDamageProcessing frmDamage = new Inventory.UIL.frmDamageProcessing { boHead = new BOTransDamageEntryHead { PrivilegeValue = "1111111" } })
+                {
+                    frmDamage.Show();
+                    frmDamage.FindDetails(boDamage.TransHeadNumber);
+                    Assert.Equal("03-04-2026", frmDamage.Controls.Find("mskDocDate", true)[0].Text);
+                    frmDamage.SaveDetails();
+                }
+                using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+                {
+                    frmConversion.Show();
+                    frmConversion.FindDetails(boConversion.TransHeadNumber);
+                    Assert.Equal("03-04-2026", frmConversion.Controls.Find("mskBatchDate", true)[0].Text);
+                    frmConversion.SaveDetails();
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            }
+            Assert.Equal(new DateTime(2026, 4, 3), Convert.ToDateTime(BLDataAccess.ExecuteDataQuery("SELECT DocumentDate FROM TransDamageHead WHERE TransHeadNumber = " + boDamage.TransHeadNumber).Rows[0][0]));
+            Assert.Equal(new DateTime(2026, 4, 3), Convert.ToDateTime(BLDataAccess.ExecuteDataQuery("SELECT DocumentDate FROM TransConvertionHead WHERE TransHeadNumber = " + boConversion.TransHeadNumber).Rows[0][0]));
+        }
+
+        [Fact]
         public void StockEntryShowsTheSeriesOfAFoundEntry()
         {
             GeneralTools.BOL.BOMstrSeries boSeries = SavedSeries("Store Counter", "SC");

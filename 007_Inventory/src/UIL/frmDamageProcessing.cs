@@ -686,7 +686,7 @@ namespace Inventory.UIL
                     txtGSTNumber.Text = boHead.GSTNumber;
                     // footer
                     txtDocNumber.Text = boHead.DocumentNumber;
-                    mskDocDate.Text = boHead.DocumentDate;
+                    mskDocDate.Text = BLCommon.DateDataBoxing(boHead.DocumentDate);
                     txtOtherCharges.Text = boHead.OtherCharges.ToString();
 
                     //Details

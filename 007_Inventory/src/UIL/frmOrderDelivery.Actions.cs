@@ -291,7 +291,7 @@ namespace Inventory.UIL
                 txtDescription.Text = boLiveHead.TransDescription;
 
                 txtDocNumber.Text = boLiveHead.DocumentNumber;
-                mskDocDate.Text = boLiveHead.DocumentDate;
+                mskDocDate.Text = BLCommon.DateDataBoxing(boLiveHead.DocumentDate);
 
                 txtMemCode.Tag = boLiveHead.MemberNumber.ToString();
                 txtMemCode.Text = boLiveHead.MemberCode;
@@ -721,7 +721,7 @@ namespace Inventory.UIL
                         // them with the source's document fields. The document number becomes the
                         // source transaction number and is locked.
                         txtDocNumber.Text = boLiveHead.TransactionNumber.ToString();
-                        mskDocDate.Text = boLiveHead.TransactionDate;
+                        mskDocDate.Text = BLCommon.DateDataBoxing(boLiveHead.TransactionDate);
                         txtDocNumber.ReadOnly = true;
 
                         // A repeat import only produces a warning; the details remain loaded and

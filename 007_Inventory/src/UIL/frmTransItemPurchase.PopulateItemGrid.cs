@@ -59,7 +59,7 @@ namespace Inventory.UIL
                 txtDescription.Text = boLiveHead.TransDescription;
                 txtDocNumber.Text = boLiveHead.DocumentNumber;
                 txtDocAmount.Text = BLCommon.AmountFormat(boLiveHead.DocumentAmount);
-                mskDocDate.Text = boLiveHead.DocumentDate;
+                mskDocDate.Text = BLCommon.DateDataBoxing(boLiveHead.DocumentDate);
                 // The document amount is also passed to blItems, so line validation sees the saved
                 // value before any cell is edited.
                 blItems.DocumentAmount = boLiveHead.DocumentAmount;

@@ -427,7 +427,7 @@ namespace Inventory.UIL
                 txtDescription.Text = boLiveHead.TransDescription;
 
                 txtDocNumber.Text = boLiveHead.DocumentNumber;
-                mskDocDate.Text = boLiveHead.DocumentDate;
+                mskDocDate.Text = BLCommon.DateDataBoxing(boLiveHead.DocumentDate);
                 txtVehNumber.Text = boLiveHead.VehicleRegNumber;
                 cboModeTransport.SelectedValue = boLiveHead.TransportMode;
                 cboVehicleType.SelectedValue = boLiveHead.VehicleTypeNumber;

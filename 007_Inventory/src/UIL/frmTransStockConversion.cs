@@ -643,7 +643,7 @@ namespace Inventory.UIL
                     txtDescription.Text = boHead.TransDescription;
 
                     txtDocNumber.Text = boHead.DocumentNumber;
-                    mskBatchDate.Text = boHead.DocumentDate;
+                    mskBatchDate.Text = BLCommon.DateDataBoxing(boHead.DocumentDate);
 
                     txtExpenses.Text = boHead.InvoiceExpense.ToString();
                     txtOtherCharges.Text = boHead.OtherCharges.ToString();
