@@ -68,6 +68,17 @@ namespace Enterprise.Tests
             Assert.Equal(2, lstCount.Count);
             Assert.Equal(4700, lstCount[0].CurrencyAmount + lstCount[1].CurrencyAmount);
         }
+
+        [Fact]
+        public void CashSubmissionWithNothingCountedIsSaved()
+        {
+            // A counter with no cash to hand over: no currency row is counted.
+            BOTransSubmitHead boSubmit = new BOTransSubmitHead { TransactionDate = "'14/Dec/2026'", UserNumber = 1, CashOpening = 100, TotalCashBalance = 100, CashDifference = -100 };
+            BLTransSubmitHead blSubmit = new BLTransSubmitHead();
+            Assert.True(blSubmit.SaveDetails(boSubmit), blSubmit.objErr.ErrorMessage);
+            Assert.Equal(-100, blSubmit.FindDetails(boSubmit.TransHeadNumber).CashDifference);
+            Assert.Empty(new BLTransSubmitDetails().FindDetails(boSubmit.TransHeadNumber));
+        }
         [Fact]
         public void CollectionTakesEachInvoiceOnceAndPostsTheCounterCash()
         {

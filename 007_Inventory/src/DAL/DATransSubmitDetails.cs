@@ -33,7 +33,7 @@ namespace Inventory.DAL
                 {
                     blnStatus = true;
                     boChildItems = new BOTransSubmitDetails();
-                    if (boDetails[0].EditMode == true)
+                    if (boDetails.Count > 0 && boDetails[0].EditMode == true)
                     {
                         strText = "DELETE FROM TransSubmitDetails ";
                         strText = strText + "WHERE (TransHeadNumber = " + boDetails[0].TransHeadNumber + ")";
