@@ -399,5 +399,27 @@ namespace Enterprise.Tests
             Assert.Equal("", strMessages);
             Assert.Equal(1, System.Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT TimeBasedScheme FROM MstrSchemeHead WHERE SchemeNumber = " + boScheme.Number).Rows[0][0]));
         }
+
+        [Fact]
+        public void SchemeEditWhoseDetailIsRefusedFailsAndKeepsTheSavedDetails()
+        {
+            BLMstrSchemes blScheme = new BLMstrSchemes();
+            BOMstrSchemes boScheme = new BOMstrSchemes { Name = "Bulk Buy", Status = 1, SchemeApplicable = 1, SchemeOfferBy = 1, ValidityDateStart = "01/Apr/2026", ValidityDateStop = "30/Apr/2026" };
+            boScheme.Number = blScheme.NextKeyNumber(boScheme);
+            boScheme.Code = boScheme.Number.ToString();
+            boScheme.SchemeDetails.Add(new BOMstrSchemeDetails { ItemQuantityStart = 1, ItemQuantityStop = 5, ItemDiscountRate = 5, SchemeDescription = "Five off" });
+            boScheme.SchemeDetails.Add(new BOMstrSchemeDetails { ItemQuantityStart = 6, ItemQuantityStop = 10, ItemDiscountRate = 10, SchemeDescription = "Ten off" });
+            Assert.True(blScheme.SaveDetails(boScheme), MasterTools.BLL.BLMaster.objErr.ErrorMessage);
+
+            // The database refuses a discount over 100: the edit's first row has one, its last row not.
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrSchemeDetails ADD CONSTRAINT DiscountUpToHundred CHECK (ItemDiscountRate <= 100)"));
+            BOMstrSchemes boEdit = blScheme.FindDetails(boScheme.Number);
+            boEdit.SchemeDetails[0].ItemDiscountRate = 150;
+            boEdit.SchemeDetails[1].ItemDiscountRate = 20;
+            bool blnSaved = blScheme.SaveDetails(boEdit);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrSchemeDetails DROP CONSTRAINT DiscountUpToHundred");
+            Assert.False(blnSaved);
+            Assert.Equal(new[] { 5.0, 10.0 }, blScheme.FindDetails(boScheme.Number).SchemeDetails.Select(d => d.ItemDiscountRate).ToArray());
+        }
     }
 }

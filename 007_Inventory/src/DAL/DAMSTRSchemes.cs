@@ -29,6 +29,9 @@ namespace Inventory.DAL
             {
                 if (SaveValidation(boMain) == true)
                 {
+                    // The header and its details share one transaction, so an edit whose details
+                    // fail keeps the saved scheme as it was.
+                    BLDataAccess.BeginTransaction();
                     if (boMain.EditMode == true)
                     {
                         blnFlag = EditDetails(boMain);
@@ -40,16 +43,17 @@ namespace Inventory.DAL
                     //Saving Other Particulars
                     if (blnFlag == true)
                     {
-                        // The result of the detail save is not folded into blnFlag, so a failed
-                        // detail insert still returns true here.
-                        SaveSchemeDetails(boMain);
+                        // A failed detail save fails the whole save.
+                        blnFlag = SaveSchemeDetails(boMain);
                     }
+                    BLDataAccess.EndTransaction(blnFlag);
                 }
                 return blnFlag;
             }
             catch (Exception ex)
             {
                 objErr.SetError((SByte)errTypes.Error, "DAMstrSchemes : SaveDetails", ex.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
@@ -111,6 +115,8 @@ namespace Inventory.DAL
                     // Skipped for new schemes, which have no detail rows yet.
                     strQuery = "DELETE FROM MstrSchemeDetails WHERE (SchemeNumber = " + boMain.Number + ")";
                     blnFlag = BLDataAccess.ExecuteNonQuery(strQuery);
+                    // A failed delete stops the save, so no rows are written beside the old ones.
+                    if (blnFlag == false) { objErr = BLDataAccess.objErr; return false; }
                 }
 
                 // An empty SchemeDetails list leaves blnFlag false for a new scheme, or holds the
@@ -121,8 +127,9 @@ namespace Inventory.DAL
                     // SerialNumber is the 1-based list position, e.g. the third row gets 3;
                     // SeekSchemeDetails orders by it so the order survives a reload.
                     strQuery = strQuery + "VALUES (" + boMain.Number + ", " + (i + 1) + ", " + boMain.SchemeDetails[i].ItemGroupNumber + ", " + boMain.SchemeDetails[i].ItemNumberRequisite + ", " + boMain.SchemeDetails[i].ItemQuantityStart + ", " + boMain.SchemeDetails[i].ItemQuantityStop + ", " + boMain.SchemeDetails[i].InvoiceAmountStart + ", " + boMain.SchemeDetails[i].InvoiceAmountStop + ", " + boMain.SchemeDetails[i].ItemNumberOffer + ", " + boMain.SchemeDetails[i].ItemDiscountRate + ", " + boMain.SchemeDetails[i].ItemDiscountPrice + ", " + boMain.SchemeDetails[i].ItemDiscountQuantity + ", " + boMain.SchemeDetails[i].InvoiceDiscountRate + ", '" + EscapeText(boMain.SchemeDetails[i].SchemeDescription) + "')";
-                    // Each insert overwrites blnFlag, so only the last row's outcome is returned.
+                    // The loop stops at the first failed insert, so that failure is returned.
                     blnFlag = BLDataAccess.ExecuteNonQuery(strQuery);
+                    if (blnFlag == false) { break; }
                 }
                 objErr = BLDataAccess.objErr;
                 return blnFlag;
