@@ -182,6 +182,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ExtraCodesThatCannotAllBeSavedKeepTheCodesSavedBefore()
+        {
+            BOMstrItems boItem = NewItem("Pencil", "PNCL");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            BLItemCodeMultiple blCodes = new BLItemCodeMultiple();
+            BOItemCodeMultiple boCodes = new BOItemCodeMultiple { MultipleCode = new System.Collections.Generic.List<BOItemCodeMaster> {
+                new BOItemCodeMaster { ItemNumber = boItem.ItemNumber, ItemCode = "PN-1", UnitNumber = 1 } } };
+            Assert.True(blCodes.SaveDetails(boCodes), BLItemCodeMultiple.objErr.ErrorMessage);
+
+            // The second new code's batch number is past the column's range, so the database refuses it.
+            boCodes.MultipleCode = new System.Collections.Generic.List<BOItemCodeMaster> {
+                new BOItemCodeMaster { ItemNumber = boItem.ItemNumber, ItemCode = "PN-2", UnitNumber = 1 },
+                new BOItemCodeMaster { ItemNumber = boItem.ItemNumber, ItemCode = "PN-3", UnitNumber = 1, BatchNumber = 9999999999 } };
+            Assert.False(blCodes.SaveDetails(boCodes));
+            Assert.Equal(new[] { "PN-1" }, blCodes.FindDetails(boItem.ItemNumber).Select().Select(drw => (string)drw["ItemCode"]).ToArray());
+        }
+
+        [Fact]
         public void EditingABatchKeepsItsExpiryDate()
         {
             // The expiry text is read in the day-first culture the programs run in.

@@ -52,9 +52,9 @@ namespace Inventory.DAL
                     strCmd = "DELETE FROM MstrItemCodes ";
                     strCmd = strCmd + "WHERE (ItemNumber = " + lngItemNumber + ") ";
                     strCmd = strCmd + "AND (CodeType =  " + 6 + ")";
-                    // The delete and inserts are separate commands with no transaction, so a
-                    // failed insert leaves the earlier codes deleted and only part of the list
-                    // saved.
+                    // The delete and inserts share one transaction, so a failed insert keeps the
+                    // earlier codes as they were.
+                    BLDataAccess.BeginTransaction();
                     blnRsltCode = BLDataAccess.ExecuteNonQuery(strCmd);
 
                     if (blnRsltCode)
@@ -84,6 +84,7 @@ namespace Inventory.DAL
                             }
                         }
                     }
+                    BLDataAccess.EndTransaction(blnRsltCode);
 
                     // This replaces the error set by BLDataAccess in the loop with DAMaster's, so
                     // insert errors are lost here.
@@ -95,6 +96,7 @@ namespace Inventory.DAL
             catch (Exception ex)
             {
                 objErr.SetError(-1, "DAItemCodeMaster : SaveDetails", ex.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
