@@ -182,6 +182,32 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ItemDetailsAndOpeningStockThatTheDatabaseRefusesKeepTheirSavedRows()
+        {
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            Inventory.DAL.DAMstrItemDetails daDetails = new Inventory.DAL.DAMstrItemDetails();
+            BOMstrItemDetails boDetails = new BOMstrItemDetails { ItemNumber = 908, StockMinimum = 2, OpeningStock = 10, OpeningPrice = 4, OpeningCost = 4 };
+            Assert.True(daDetails.SaveDetails(boDetails), MasterTools.DAL.DAMaster.objErr.ErrorMessage);
+            Assert.True(daDetails.SaveStockOpening(boDetails), MasterTools.DAL.DAMaster.objErr.ErrorMessage);
+
+            // The database refuses a negative minimum stock and an opening stock over 1000: the edit keeps what was saved.
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrItemDetails ADD CONSTRAINT MinimumNotNegative CHECK (StockMinimum >= 0)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransItemStock ADD CONSTRAINT OpeningUpToThousand CHECK (StockInward <= 1000)");
+            boDetails.EditMode = true;
+            boDetails.StockMinimum = -1;
+            boDetails.OpeningStock = 5000;
+            bool blnDetails = daDetails.SaveDetails(boDetails);
+            bool blnOpening = daDetails.SaveStockOpening(boDetails);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrItemDetails DROP CONSTRAINT MinimumNotNegative");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransItemStock DROP CONSTRAINT OpeningUpToThousand");
+            Assert.False(blnDetails);
+            Assert.False(blnOpening);
+            Assert.Equal(2, daDetails.FindDetails(908).StockMinimum);
+            Assert.Equal(10, Convert.ToDouble(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT ItemQuantity FROM TransItemOpening WHERE ItemNumber = 908").Rows[0][0]));
+            Assert.Equal(10, Convert.ToDouble(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT StockInward FROM TransItemStock WHERE ItemNumber = 908").Rows[0][0]));
+        }
+
+        [Fact]
         public void ExtraCodesThatCannotAllBeSavedKeepTheCodesSavedBefore()
         {
             BOMstrItems boItem = NewItem("Pencil", "PNCL");

@@ -126,6 +126,13 @@ namespace Enterprise.Tests
             lstUnits[0].BasicQuantity = 10;
             Assert.True(daUnits.SaveDetails(lstUnits));
             Assert.Equal(10.0, Assert.Single(daUnits.FindDetails(7)).BasicQuantity);
+
+            // An edit whose second unit the database refuses is not saved, and the units saved before stay.
+            Run("ALTER TABLE MstrItemUnits ADD CONSTRAINT UnitHoldsSome CHECK (BasicQuantity > 0)");
+            lstUnits[0].BasicQuantity = 6;
+            lstUnits.Add(new BOMstrItemUnits { EditMode = true, ItemNumber = 7, UnitNumber = 1, BasicQuantity = 0 });
+            Assert.False(daUnits.SaveDetails(lstUnits));
+            Assert.Equal(10.0, Assert.Single(daUnits.FindDetails(7)).BasicQuantity);
         }
 
         [Fact]

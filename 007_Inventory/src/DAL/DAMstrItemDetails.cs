@@ -34,6 +34,9 @@ namespace Inventory.DAL
             string strFinishDate = "";
             try
             {
+                // The delete and the insert share one transaction, so a failed insert keeps the
+                // old row.
+                BLDataAccess.BeginTransaction();
                 if (boMain.EditMode)
                 {
                     // When editing, the old row is deleted and a full row is inserted below, so
@@ -73,12 +76,14 @@ namespace Inventory.DAL
                     EscapeSql(boMain.BarPrintName) + "', '" + EscapeSql(boMain.ItemDescription) + "', '" + EscapeSql(boMain.ItemLocation) + "')";
                 bSaveStatus = BLDataAccess.ExecuteNonQuery(strSQlCommands);
                 objErr = BLDataAccess.objErr;
+                BLDataAccess.EndTransaction(bSaveStatus);
 
                 return bSaveStatus;
             }
             catch (Exception err)
             {
                 objErr.SetError(-1, "DAMstrItemDetails : InsertDetails", err.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
@@ -515,6 +520,9 @@ namespace Inventory.DAL
 
             try
             {
+                // The deletes and the inserts share one transaction, and each statement runs only
+                // if the ones before it succeeded, so a failure keeps the old rows and its error.
+                BLDataAccess.BeginTransaction();
                 // Editing clears both the opening row and its matching stock-ledger row for the
                 // current year before writing them again, so the two tables stay paired.
                 if (boMain.EditMode == true)
@@ -538,7 +546,7 @@ namespace Inventory.DAL
                     {
                         strSQlCommands += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
                     }
-                    bSaveStatus = BLDataAccess.ExecuteNonQuery(strSQlCommands);
+                    bSaveStatus = bSaveStatus && BLDataAccess.ExecuteNonQuery(strSQlCommands);
                 }
 
                 // A zero opening stock writes nothing, so editing an item to zero leaves it with
@@ -549,20 +557,22 @@ namespace Inventory.DAL
                     // The total amount is quantity times cost; for example, 12 units at 4.5 gives
                     // 54. The batch is always 0.
                     strSQlCommands += "VALUES (" + BOGlobal.YearNumber + ", " + BOGlobal.LocationNumber + "," + boMain.ItemNumber + ",0," + boMain.OpeningStock + "," + boMain.OpeningPrice + "," + boMain.OpeningCost + "," + (boMain.OpeningStock * boMain.OpeningCost) + ")";
-                    bSaveStatus = BLDataAccess.ExecuteNonQuery(strSQlCommands);
+                    bSaveStatus = bSaveStatus && BLDataAccess.ExecuteNonQuery(strSQlCommands);
                     objErr = BLDataAccess.objErr;
 
                     strSQlCommands = "INSERT INTO TransItemStock (TransHeadNumber, TransTypeNumber, LocationNumber, TransactionDate, ItemNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, ItemSalesPrice, StockInward, StockOutward)";
                     strSQlCommands += "VALUES (" + BOGlobal.YearNumber + "," + (int)eTransTypes.OpeningStock + ", " + BOGlobal.LocationNumber + ",'" + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + "'," + boMain.ItemNumber + ",0," + boMain.OpeningPrice + "," + boMain.OpeningCost + ", " + boMain.OpeningPrice + "," + boMain.OpeningStock + ",0)";
 
-                    bSaveStatus = BLDataAccess.ExecuteNonQuery(strSQlCommands);
+                    bSaveStatus = bSaveStatus && BLDataAccess.ExecuteNonQuery(strSQlCommands);
                     objErr = BLDataAccess.objErr;
                 }
+                BLDataAccess.EndTransaction(bSaveStatus);
                 return bSaveStatus;
             }
             catch (Exception err)
             {
                 objErr.SetError(-1, "DAMstrItemDetails : SaveStockOpening", err.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }

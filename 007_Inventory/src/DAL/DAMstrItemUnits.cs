@@ -42,6 +42,9 @@ namespace Inventory.DAL
                 {
                     blnRetValue = true;
                     boTrans = new BOMstrItemUnits();
+                    // The delete and the inserts share one transaction, so a failed insert keeps
+                    // the item's units as they were.
+                    BLDataAccess.BeginTransaction();
 
                     // Only the first element decides edit mode and the item number, so every
                     // element is expected to belong to the same item. An empty list would throw
@@ -81,9 +84,8 @@ namespace Inventory.DAL
                                 blnRetValue = BLDataAccess.ExecuteNonQuery(strQuery);
                                 objErr = BLDataAccess.objErr;
                                 lngNumber++;
-                                // The loop stops at the first error. Earlier inserts, and the
-                                // delete before them, stay in place because nothing here wraps
-                                // them in one transaction.
+                                // The loop stops at the first error, and the transaction then
+                                // takes back the earlier inserts and the delete before them.
                                 if (objErr.ErrorNumber != 0)
                                 {
                                     blnRetValue = false;
@@ -92,12 +94,14 @@ namespace Inventory.DAL
                             }
                         }
                     }
+                    BLDataAccess.EndTransaction(blnRetValue);
                 }
                 return blnRetValue; 
             }
             catch (Exception e)
             {
                 objErr.SetError(-1, "DAMstrItemUnits : SaveDetails", e.Message);
+                BLDataAccess.EndTransaction(false);
                 return false; 
             }
         }
