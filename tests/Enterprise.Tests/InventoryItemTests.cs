@@ -113,6 +113,16 @@ namespace Enterprise.Tests
             Assert.Equal(10, Convert.ToDouble(drwItem["SalesExpense"]));
             DataTable dtbOld = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT RetailSalesPrice FROM RecycleItemPrice WHERE ItemNumber = " + boItem.ItemNumber);
             Assert.Equal(100, Convert.ToDouble(((DataRow)Assert.Single(dtbOld.Rows))[0]));
+
+            // On a month-first machine the old price is archived as well, under today's date.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            boChange.RetailSalesPrice = 105;
+            bool blnSaved = blDetails.SaveChangeItemValues(boChange);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnSaved);
+            dtbOld = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT RetailSalesPrice, TrashDateTime FROM RecycleItemPrice WHERE ItemNumber = " + boItem.ItemNumber + " ORDER BY TrashPriceNumber");
+            Assert.Equal(110, Convert.ToDouble(dtbOld.Rows[1]["RetailSalesPrice"]));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(dtbOld.Rows[1]["TrashDateTime"]).Date);
         }
 
         [Fact]

@@ -321,7 +321,7 @@ namespace Inventory.DAL
             try
             {
                 DateTime cltDateTime = System.DateTime.Now;
-                strValues = cltDateTime.ToString();
+                strValues = cltDateTime.ToString(new System.Globalization.CultureInfo("en-IN"));
 
                 System.Globalization.CultureInfo objCltr = new System.Globalization.CultureInfo("en-IN");
 
@@ -337,7 +337,7 @@ namespace Inventory.DAL
                 strSQL += "MemberSalesPrice, RetailSalesPrice, MaxRetailPrice)";
                 // The month is written as an abbreviated name, so the text cannot be misread
                 // through a day/month swap. The value is parsed back with the en-IN culture, the
-                // same culture used to read it.
+                // same culture it was written in.
                 strSQL += "SELECT " + lngTrashNumber + " AS TrashPriceNumber, '" +  System.Convert.ToDateTime(strValues, objCltr).ToString("dd/MMM/yyyy HH:mm:ss") + "' AS TrashDateTime, ";
                 strSQL += BOGlobal.UserNumber + " AS UserNumberTrash, '" + EscapeSql(BOGlobal.MachineName) + "' AS CounterNameTrash, ";
                 strSQL += "PriceNumber, ItemNumber, UnitNumber, BatchNumber, PriceGrpNumber, PurchasePrice, ItemCostPrice, MinOperatingPrice, BranchSalesPrice, DealerSalesPrice, ";
