@@ -541,6 +541,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void GeneralReportReadsItsPeriodUnderAGermanCulture()
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransQuotationHead (TransHeadNumber, TransactionDate, AccountType, DiscountAmount, AdvanceAmount, LocationNumber) VALUES (31, '15/Dec/2026', 1, 0, 250, 0)"), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+            BOGlobal.LocationNumber = 0;
+            TransTools.BOL.BOReportBasic boReport = new TransTools.BOL.BOReportBasic { ReportStartDate = new DateTime(2026, 12, 1), ReportStopDate = new DateTime(2026, 12, 31) };
+
+            // The quotation's advance of 250 is a cash receipt of December also where months are named in German.
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            DataTable dtbGeneral = new Inventory.DAL.DAReportGeneral().ShowReportGeneral(boReport);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.NotNull(dtbGeneral);
+            DataRow drwQuotation = Assert.Single(dtbGeneral.Select("TransTypeName = 'Quotation'"));
+            Assert.Equal("Cash", drwQuotation["LedgerName"]);
+            Assert.Equal(250, Convert.ToDouble(drwQuotation["ReceiptAmount"]));
+        }
+
+        [Fact]
         public void StockReportsShowTheSaleAtItsCost()
         {
             foreach (string strInsert in new[] { "MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (21, 'SALT', 'Salt', 1, 1)",

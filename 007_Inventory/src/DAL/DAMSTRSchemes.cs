@@ -335,7 +335,7 @@ namespace Inventory.DAL
                 strQuery = strQuery + "AND (MstrSchemeDetails.ItemQuantityStart <= " + boScheme.ItemQuantity + ") AND (MstrSchemeDetails.ItemQuantityStop >= " + boScheme.ItemQuantity + ") ";
                 // The date is written as day, short month name and year, e.g. 05/Mar/2024,
                 // enclosed by the access layer's date delimiter rather than a fixed quote.
-                strQuery = strQuery + "AND (MstrSchemeHead.ValidityDateStart <= " + chrDateSeparator + boScheme.TransactionDate.ToString("dd/MMM/yyyy") + chrDateSeparator + ") AND (MstrSchemeHead.ValidityDateStop >= " + chrDateSeparator + boScheme.TransactionDate.ToString("dd/MMM/yyyy") + chrDateSeparator + ")";
+                strQuery = strQuery + "AND (MstrSchemeHead.ValidityDateStart <= " + chrDateSeparator + boScheme.TransactionDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + chrDateSeparator + ") AND (MstrSchemeHead.ValidityDateStop >= " + chrDateSeparator + boScheme.TransactionDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + chrDateSeparator + ")";
                 dtbTable = BLDataAccess.ExecuteDataQuery(strQuery);
                 if (dtbTable.Rows.Count > 0)
                 {

@@ -338,7 +338,7 @@ namespace Inventory.DAL
                 // The month is written as an abbreviated name, so the text cannot be misread
                 // through a day/month swap. The value is parsed back with the en-IN culture, the
                 // same culture it was written in.
-                strSQL += "SELECT " + lngTrashNumber + " AS TrashPriceNumber, '" +  System.Convert.ToDateTime(strValues, objCltr).ToString("dd/MMM/yyyy HH:mm:ss") + "' AS TrashDateTime, ";
+                strSQL += "SELECT " + lngTrashNumber + " AS TrashPriceNumber, '" +  System.Convert.ToDateTime(strValues, objCltr).ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' AS TrashDateTime, ";
                 strSQL += BOGlobal.UserNumber + " AS UserNumberTrash, '" + EscapeSql(BOGlobal.MachineName) + "' AS CounterNameTrash, ";
                 strSQL += "PriceNumber, ItemNumber, UnitNumber, BatchNumber, PriceGrpNumber, PurchasePrice, ItemCostPrice, MinOperatingPrice, BranchSalesPrice, DealerSalesPrice, ";
                 strSQL += "MemberSalesPrice, RetailSalesPrice, MaxRetailPrice ";
@@ -561,7 +561,7 @@ namespace Inventory.DAL
                     objErr = BLDataAccess.objErr;
 
                     strSQlCommands = "INSERT INTO TransItemStock (TransHeadNumber, TransTypeNumber, LocationNumber, TransactionDate, ItemNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, ItemSalesPrice, StockInward, StockOutward)";
-                    strSQlCommands += "VALUES (" + BOGlobal.YearNumber + "," + (int)eTransTypes.OpeningStock + ", " + BOGlobal.LocationNumber + ",'" + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + "'," + boMain.ItemNumber + ",0," + boMain.OpeningPrice + "," + boMain.OpeningCost + ", " + boMain.OpeningPrice + "," + boMain.OpeningStock + ",0)";
+                    strSQlCommands += "VALUES (" + BOGlobal.YearNumber + "," + (int)eTransTypes.OpeningStock + ", " + BOGlobal.LocationNumber + ",'" + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'," + boMain.ItemNumber + ",0," + boMain.OpeningPrice + "," + boMain.OpeningCost + ", " + boMain.OpeningPrice + "," + boMain.OpeningStock + ",0)";
 
                     bSaveStatus = bSaveStatus && BLDataAccess.ExecuteNonQuery(strSQlCommands);
                     objErr = BLDataAccess.objErr;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using BasicTools.BOL;
 using DataAccess.BLL;
 using Inventory.BOL;
@@ -57,9 +58,9 @@ namespace Inventory.DAL
                 // advance adds 700 here.
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, SUM(TransactionAmount-AdvanceAmount) AS ReceiptAmount, 0 AS PaymentAmount ";
                 strQuery += "FROM TransSalesHead ";
-                // BETWEEN includes both end dates. The dd/MMM/yyyy format writes the month as a
-                // name taken from the current culture.
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                // BETWEEN includes both end dates. The dd/MMM/yyyy format writes the month as its
+                // English short name, whatever the current culture.
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 // A LocationNumber of 0 means every location, so no filter is added.
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
@@ -71,7 +72,7 @@ namespace Inventory.DAL
                 // the other way below.
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, 0 AS ReceiptAmount, SUM(TransactionAmount) AS PaymentAmount ";
                 strQuery += "FROM TransPurchaseHead ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
                 strQuery += "UNION ALL ";
@@ -80,7 +81,7 @@ namespace Inventory.DAL
                 else { strQuery += "IIF(AccountType = 1, 'Cash', IIF(AccountType = 2, 'Credit', 'Card')) AS LedgerName, "; }
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, SUM(TransactionAmount) AS ReceiptAmount, 0 AS PaymentAmount ";
                 strQuery += "FROM TransPurchReturnHead ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
                 strQuery += "UNION ALL ";
@@ -89,7 +90,7 @@ namespace Inventory.DAL
                 else { strQuery += "IIF(AccountType = 1, 'Cash', IIF(AccountType = 2, 'Credit', 'Card')) AS LedgerName, "; }
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, 0 AS ReceiptAmount, SUM(TransactionAmount) AS PaymentAmount ";
                 strQuery += "FROM TransSalesReturnHead ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
                 strQuery += "UNION ALL ";
@@ -100,7 +101,7 @@ namespace Inventory.DAL
                 // quotation value itself is not counted.
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, SUM(AdvanceAmount) AS ReceiptAmount, 0 AS PaymentAmount ";
                 strQuery += "FROM TransSalesOrderHead ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
                 strQuery += "UNION ALL ";
@@ -109,7 +110,7 @@ namespace Inventory.DAL
                 else { strQuery += "IIF(AccountType = 1, 'Cash', IIF(AccountType = 2, 'Credit', 'Card')) AS LedgerName, "; }
                 strQuery += "SUM(DiscountAmount) AS TransDiscAmount, SUM(AdvanceAmount) AS ReceiptAmount, 0 AS PaymentAmount ";
                 strQuery += "FROM TransQuotationHead ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccountType ";
                 // This alias closes the derived table. Every UNION ALL after it joins the outer
@@ -121,7 +122,7 @@ namespace Inventory.DAL
                 // payment vouchers use the head ledger.
                 strQuery += "SELECT 'Receipt Voucher' AS TransTypeName, MstrLedger.LedgerName, SUM(AccTransaction.TransactionAmount) AS ReceiptAmount, 0 AS PaymentAmount ";
                 strQuery += "FROM AccTransaction INNER JOIN MstrLedger ON AccTransaction.LedgerNumberBook = MstrLedger.LedgerNumber ";
-                strQuery += "WHERE (AccTransaction.TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (AccTransaction.TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (AccTransaction.LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccTransaction.TransTypeNumber, MstrLedger.LedgerName ";
                 // The type filter sits in HAVING, which is why TransTypeNumber is in the GROUP BY.
@@ -130,7 +131,7 @@ namespace Inventory.DAL
                 strQuery += "UNION ALL ";
                 strQuery += "SELECT 'Payment Voucher' AS TransTypeName, MstrLedger.LedgerName, 0 AS ReceiptAmount, SUM(AccTransaction.TransactionAmount) AS PaymentAmount ";
                 strQuery += "FROM AccTransaction INNER JOIN MstrLedger ON AccTransaction.LedgerNumberHead = MstrLedger.LedgerNumber ";
-                strQuery += "WHERE (AccTransaction.TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (AccTransaction.TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (AccTransaction.LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccTransaction.TransTypeNumber, MstrLedger.LedgerName ";
                 strQuery += "HAVING (AccTransaction.TransTypeNumber = 12) ";
@@ -139,7 +140,7 @@ namespace Inventory.DAL
                 // zero in any total. The label reads "Head (To) Book".
                 strQuery += "SELECT 'Contra Entry' AS TransTypeName, (MstrLedgerHead.LedgerName + ' (To) ' + MstrLedgerBook.LedgerName) AS LedgerName, SUM(AccTransaction.TransactionAmount) AS ReceiptAmount, SUM(AccTransaction.TransactionAmount) AS PaymentAmount ";
                 strQuery += "FROM ((AccTransaction INNER JOIN MstrLedger AS MstrLedgerBook ON AccTransaction.LedgerNumberBook = MstrLedgerBook.LedgerNumber) INNER JOIN MstrLedger AS MstrLedgerHead ON AccTransaction.LedgerNumberHead = MstrLedgerHead.LedgerNumber) ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (AccTransaction.LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY AccTransaction.TransTypeNumber, MstrLedgerBook.LedgerName, MstrLedgerHead.LedgerName ";
                 strQuery += "HAVING (AccTransaction.TransTypeNumber = 13) ";
@@ -152,13 +153,13 @@ namespace Inventory.DAL
                 // payment.
                 strQuery += "SUM(AmountReceived) AS ReceiptAmount, SUM(CommissionPaid) AS PaymentAmount ";
                 strQuery += "FROM TransServiceMain ";
-                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY LedgerNumberBook ";
                 strQuery += "UNION ALL ";
                 strQuery += "SELECT 'Book Entry' AS TransTypeName, MstrLedger.LedgerName, SUM(TransLedgerDetails.ReceiptAmount) AS ReceiptAmount, SUM(TransLedgerDetails.PaymentAmount) AS PaymentAmount ";
                 strQuery += "FROM ((TransLedgerHead INNER JOIN TransLedgerDetails ON TransLedgerHead.TransHeadNumber = TransLedgerDetails.TransHeadNumber) INNER JOIN MstrLedger ON TransLedgerDetails.LedgerNumberBook = MstrLedger.LedgerNumber) ";
-                strQuery += "WHERE (TransLedgerHead.TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy") + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy") + chrSingleQuote + ") ";
+                strQuery += "WHERE (TransLedgerHead.TransactionDate BETWEEN " + chrSingleQuote + boRptBasic.ReportStartDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + " AND " + chrSingleQuote + boRptBasic.ReportStopDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + chrSingleQuote + ") ";
                 if (BOGlobal.LocationNumber != 0) { strQuery += "AND (TransLedgerHead.LocationNumber = " + BOGlobal.LocationNumber + ") "; }
                 strQuery += "GROUP BY MstrLedger.LedgerName ";
 
