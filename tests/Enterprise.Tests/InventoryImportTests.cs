@@ -330,5 +330,30 @@ namespace Enterprise.Tests
                 Database.Drop(strSource);
             }
         }
+
+        [Fact]
+        public void RenumberingTheSourceAccountsReportsAnUpdateThatFails()
+        {
+            // Account 120 is the last system account; 121 moves up by 1000, but 32000 in the small
+            // column of AccBudget (listed before AccHeadMaster) cannot.
+            Run(strSource, "CREATE TABLE AccBudget (AccountNumber smallint)");
+            Run(strSource, "INSERT INTO AccBudget VALUES (32000)");
+            Run(strSource, "CREATE TABLE AccHeadMaster (AccountNumber int, AccHeadStatus varchar(1))");
+            Run(strSource, "INSERT INTO AccHeadMaster VALUES (120, '9')");
+            Run(strSource, "INSERT INTO AccHeadMaster VALUES (121, '1')");
+            ExtraAccess.BOL.BOExtraAccess.ServerName = Database.Server;
+            ExtraAccess.BOL.BOExtraAccess.DatabaseName = strSource;
+            ExtraAccess.BOL.BOExtraAccess.UserName = Database.UserName;
+            ExtraAccess.BOL.BOExtraAccess.Password = Database.Password;
+            try
+            {
+                Assert.False(new BLDataImporting { AppsImport = (byte)GeneralTools.BOL.Params.AppsImport.Garsatro }.ResetAccountNumber());
+            }
+            finally
+            {
+                ExtraAccess.BOL.BOExtraAccess.DatabaseName = null;
+                Database.Drop(strSource);
+            }
+        }
     }
 }

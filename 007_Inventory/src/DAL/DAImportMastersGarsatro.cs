@@ -319,6 +319,7 @@ namespace Inventory.DAL
             string strTableName = "";
             string strColName = "";
             Int64 lngTempNumber = 1000;
+            bool blnResult = true;
             System.Data.DataTable dtbLogin;
 
             try
@@ -350,12 +351,13 @@ namespace Inventory.DAL
                     // Example: with a highest status '9' account of 120, account 121 becomes 1121
                     // and account 120 keeps its number.
                     strSQLQuery = strSQLQuery + "WHERE (" + strColName + " > " + lngTempNumber + ") ";
-                    BLExtraAccess.ExecuteNonQuery(strSQLQuery);
-                    // objErr is overwritten on each pass, so after the loop it holds only the
-                    // result of the last UPDATE.
+                    blnResult = BLExtraAccess.ExecuteNonQuery(strSQLQuery);
+                    // The loop stops at the first failed UPDATE, so objErr keeps its error and
+                    // that failure is returned.
                     objErr = BLExtraAccess.objErr;
+                    if (!blnResult) { break; }
                 }
-                return true;
+                return blnResult;
             }
             catch (System.Exception exErr)
             {
