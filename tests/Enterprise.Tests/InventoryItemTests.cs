@@ -113,6 +113,16 @@ namespace Enterprise.Tests
             Assert.Equal(10, Convert.ToDouble(drwItem["SalesExpense"]));
             DataTable dtbOld = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT RetailSalesPrice FROM RecycleItemPrice WHERE ItemNumber = " + boItem.ItemNumber);
             Assert.Equal(100, Convert.ToDouble(((DataRow)Assert.Single(dtbOld.Rows))[0]));
+
+            // On a month-first machine the old price is archived as well, under today's date.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            boChange.RetailSalesPrice = 105;
+            bool blnSaved = blDetails.SaveChangeItemValues(boChange);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnSaved);
+            dtbOld = DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT RetailSalesPrice, TrashDateTime FROM RecycleItemPrice WHERE ItemNumber = " + boItem.ItemNumber + " ORDER BY TrashPriceNumber");
+            Assert.Equal(110, Convert.ToDouble(dtbOld.Rows[1]["RetailSalesPrice"]));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(dtbOld.Rows[1]["TrashDateTime"]).Date);
         }
 
         [Fact]
@@ -179,6 +189,50 @@ namespace Enterprise.Tests
             boCodes = blCodes.FindDetails(boItem.ItemNumber);
             Assert.Equal("SOAP1", boCodes.ItemCode);
             Assert.Equal("890123", boCodes.BARCode);
+        }
+
+        [Fact]
+        public void ItemDetailsAndOpeningStockThatTheDatabaseRefusesKeepTheirSavedRows()
+        {
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            Inventory.DAL.DAMstrItemDetails daDetails = new Inventory.DAL.DAMstrItemDetails();
+            BOMstrItemDetails boDetails = new BOMstrItemDetails { ItemNumber = 908, StockMinimum = 2, OpeningStock = 10, OpeningPrice = 4, OpeningCost = 4 };
+            Assert.True(daDetails.SaveDetails(boDetails), MasterTools.DAL.DAMaster.objErr.ErrorMessage);
+            Assert.True(daDetails.SaveStockOpening(boDetails), MasterTools.DAL.DAMaster.objErr.ErrorMessage);
+
+            // The database refuses a negative minimum stock and an opening stock over 1000: the edit keeps what was saved.
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrItemDetails ADD CONSTRAINT MinimumNotNegative CHECK (StockMinimum >= 0)");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransItemStock ADD CONSTRAINT OpeningUpToThousand CHECK (StockInward <= 1000)");
+            boDetails.EditMode = true;
+            boDetails.StockMinimum = -1;
+            boDetails.OpeningStock = 5000;
+            bool blnDetails = daDetails.SaveDetails(boDetails);
+            bool blnOpening = daDetails.SaveStockOpening(boDetails);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE MstrItemDetails DROP CONSTRAINT MinimumNotNegative");
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransItemStock DROP CONSTRAINT OpeningUpToThousand");
+            Assert.False(blnDetails);
+            Assert.False(blnOpening);
+            Assert.Equal(2, daDetails.FindDetails(908).StockMinimum);
+            Assert.Equal(10, Convert.ToDouble(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT ItemQuantity FROM TransItemOpening WHERE ItemNumber = 908").Rows[0][0]));
+            Assert.Equal(10, Convert.ToDouble(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT StockInward FROM TransItemStock WHERE ItemNumber = 908").Rows[0][0]));
+        }
+
+        [Fact]
+        public void ExtraCodesThatCannotAllBeSavedKeepTheCodesSavedBefore()
+        {
+            BOMstrItems boItem = NewItem("Pencil", "PNCL");
+            Assert.True(new BLMstrItems().SaveDetails(boItem), BLMaster.objErr.ErrorMessage);
+            BLItemCodeMultiple blCodes = new BLItemCodeMultiple();
+            BOItemCodeMultiple boCodes = new BOItemCodeMultiple { MultipleCode = new System.Collections.Generic.List<BOItemCodeMaster> {
+                new BOItemCodeMaster { ItemNumber = boItem.ItemNumber, ItemCode = "PN-1", UnitNumber = 1 } } };
+            Assert.True(blCodes.SaveDetails(boCodes), BLItemCodeMultiple.objErr.ErrorMessage);
+
+            // The second new code's batch number is past the column's range, so the database refuses it.
+            boCodes.MultipleCode = new System.Collections.Generic.List<BOItemCodeMaster> {
+                new BOItemCodeMaster { ItemNumber = boItem.ItemNumber, ItemCode = "PN-2", UnitNumber = 1 },
+                new BOItemCodeMaster { ItemNumber = boItem.ItemNumber, ItemCode = "PN-3", UnitNumber = 1, BatchNumber = 9999999999 } };
+            Assert.False(blCodes.SaveDetails(boCodes));
+            Assert.Equal(new[] { "PN-1" }, blCodes.FindDetails(boItem.ItemNumber).Select().Select(drw => (string)drw["ItemCode"]).ToArray());
         }
 
         [Fact]
