@@ -36,6 +36,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void LastMonthFirstDateStepsBackFromTheGivenDate()
+        {
+            // The programs read dates day first (dd/MM/yyyy), as on their home machines.
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
+            try
+            {
+                // Not the working date (BOGlobal.DateToday) but the date given.
+                Assert.Equal(new DateTime(2021, 2, 1), BLCommon.LastMonthFirstDate(new DateTime(2021, 3, 10)));
+                Assert.Equal(new DateTime(2020, 12, 1), BLCommon.LastMonthFirstDate(new DateTime(2021, 1, 31)));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore;
+            }
+        }
+
+        [Fact]
         public void AmountsInWordsNameEachUnitOnce()
         {
             Assert.Equal("Twenty Lakh", BLGeneral.Number2Words(2000000).Trim());

@@ -668,14 +668,13 @@ namespace BasicTools.BLL
         }
 
         /// <summary>
-        /// The argument is overwritten, so the result is always the first day of the month before
-        /// BOGlobal.DateToday.
+        /// First day of the month before the given date; for example 10 Mar 2021 gives 1 Feb 2021.
         /// </summary>
         public static DateTime LastMonthFirstDate(DateTime dtToday)
         {
             try
             {
-                dtToday = BOGlobal.DateToday.AddMonths(-1);
+                dtToday = dtToday.AddMonths(-1);
                 dtToday = Convert.ToDateTime(dtToday.ToString("01/MM/yyyy"));
                 return dtToday;
             }
