@@ -28,8 +28,8 @@ namespace DataAccess
                 {
                     string strMachine = Environment.MachineName;
                     strMachine = strMachine.Trim().ToUpper();
-                    blnExpired = true;
-                    // TestMode is always set to true on this path.
+                    // TestMode is true only when the upper-cased machine name matches exactly.
+                    blnExpired = (strMachine == "TESTHOST.EXAMPLE");
                     BOGlobal.TestMode = blnExpired;
 
                     BLDataAccess.DatabaseMenu();

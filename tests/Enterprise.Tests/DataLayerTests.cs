@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using BasicTools.BLL;
 using BasicTools.BOL;
 using SQLDBAccess.BLL;
 using SQLDBAccess.BOL;
@@ -44,6 +46,38 @@ namespace Enterprise.Tests
             // DataAccess reaches the same connection through EADataAccess.
             Assert.True(DataAccess.BLL.BLDataAccess.DataConnection(Database.Server, fixDatabase.Name));
             Assert.Equal(0, DataAccess.BLL.BLDataAccess.objErr.ErrorNumber);
+        }
+
+        [Fact]
+        public void DatabaseMenuStartsOutOfTestMode()
+        {
+            // DataAccess's start reads its settings, connects and opens the database tools; test mode
+            // (every user a super user) is for the test machine alone. Under the test runner (no
+            // entry assembly) Mono names the settings after the calling program, SQLDBAccess; they
+            // are put back afterwards.
+            string[] strNames = { "ServerName", "DatabaseName", "DatabaseUser", "DataPassword" };
+            string[] strValues = { Database.Server + "," + Database.Port, fixDatabase.Name, Database.UserName, Database.Password };
+            BLRegistry registry = new BLRegistry();
+            bool blnKept = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\SQLDBAccess") != null;
+            string[] strKept = strNames.Select(strName => registry.GetRegistry("SQLDBAccess", strName)).ToArray();
+            System.Windows.Forms.Timer tmrClose = new System.Windows.Forms.Timer { Interval = 500 };    // closes the database tools once shown
+            string strShown = "";
+            tmrClose.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { strShown += f.GetType().Name + " "; f.Close(); });
+            try
+            {
+                for (int i = 0; i < strNames.Length; i++) registry.SaveRegistry("SQLDBAccess", strNames[i], strValues[i]);
+                BOGlobal.TestMode = false;
+                tmrClose.Start();
+                typeof(DataAccess.BLL.BLDataAccess).Assembly.EntryPoint.Invoke(null, null);
+                Assert.Equal("frmDatabaseTools ", strShown);
+                Assert.False(BOGlobal.TestMode);
+            }
+            finally
+            {
+                tmrClose.Dispose();
+                for (int i = 0; i < strNames.Length; i++) registry.SaveRegistry("SQLDBAccess", strNames[i], strKept[i]);
+                if (!blnKept) Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\SQLDBAccess");
+            }
         }
 
         [Fact]
