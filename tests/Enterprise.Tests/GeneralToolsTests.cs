@@ -253,6 +253,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StockPointSyncImportsTheCentralPointsMissingHere()
+        {
+            // The tables as Update Database makes them (DBUpdate.xml): the key column is a tinyint.
+            string strCentre = Database.NewName("Centre");
+            string strTables = "CREATE TABLE MstrStockPoints (StockPointNumber tinyint, StockPointName varchar(250), StockPointStatus tinyint, StockPointCode varchar(250), StockPointRemarks varchar(250), ServerNumber int, LedgerNumber int); CREATE TABLE MstrLedger (LedgerNumber int, LedgerName varchar(250), LedgerCode varchar(250)); ";
+            using (SqlConnection cnCentre = new SqlConnection(Database.ConnectionString(strCentre)))
+            {
+                cnCentre.Open();
+                new SqlCommand(strTables + "INSERT INTO MstrStockPoints VALUES (1, 'Main Godown', 1, 'MG', '', 0, 0), (2, 'Back Store', 1, 'BS', 'Rear', 0, 0)", cnCentre).ExecuteNonQuery();
+            }
+            Assert.True(BLDataAccess.ExecuteNonQuery(strTables + "INSERT INTO MstrStockPoints VALUES (1, 'Main Godown', 1, 'MG', '', 0, 0)"));
+            SQLDBAccess.BOL.BOCentreServer.ServerName = Database.Server + "," + Database.Port;
+            SQLDBAccess.BOL.BOCentreServer.DatabaseName = strCentre;
+            SQLDBAccess.BOL.BOCentreServer.UserName = Database.UserName;
+            SQLDBAccess.BOL.BOCentreServer.Password = Database.Password;
+            try
+            {
+                // The missing point comes under its central number; a second run adds nothing.
+                Assert.True(new BLMstrStockPoints().MasterDataSynchronize(), DAMstrStockPoints.objErr.ErrorMessage);
+                Assert.True(new BLMstrStockPoints().MasterDataSynchronize(), DAMstrStockPoints.objErr.ErrorMessage);
+                DataTable dtPoints = BLDataAccess.ExecuteDataQuery("SELECT StockPointNumber, StockPointName, StockPointRemarks FROM MstrStockPoints ORDER BY StockPointNumber");
+                Assert.Equal(2, dtPoints.Rows.Count);
+                Assert.Equal(new object[] { (byte)2, "Back Store", "Rear" }, dtPoints.Rows[1].ItemArray);
+            }
+            finally
+            {
+                BLCentreServer.CloseConnection();
+                SQLDBAccess.BOL.BOCentreServer.DatabaseName = null;
+                Database.Drop(strCentre);
+            }
+        }
+
+        [Fact]
         public void TheLicenceServerCannotBeReachedHere()
         {
             // The central server's default has no listener, not even where the stand-in listens on 1433.

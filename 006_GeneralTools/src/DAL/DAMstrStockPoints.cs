@@ -287,12 +287,12 @@ namespace GeneralTools.DAL
                 dtCentre = BLCentreServer.ExecuteDataQuery(strSQL);
                 dt = BLDataAccess.ExecuteDataQuery(strSQL);
 
-                // Keys are cast to int on both sides. A key column of another type throws, and
-                // nothing is synchronised.
+                // Keys are converted to int on both sides, as the tinyint key column arrives as a
+                // byte.
                 var Nummbers = (from row in dtCentre.AsEnumerable()
-                                select (int)row["NumberColumn"]).Except(
+                                select Convert.ToInt32(row["NumberColumn"])).Except(
                                     from row in dt.AsEnumerable()
-                                    select (int)row["NumberColumn"]);
+                                    select Convert.ToInt32(row["NumberColumn"]));
 
                 var RetVals = Nummbers.ToArray();
 
