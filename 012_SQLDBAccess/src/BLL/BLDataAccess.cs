@@ -505,8 +505,8 @@ namespace SQLDBAccess.BLL
 
         /// <summary>
         /// Copies configuration tables and their rows from the SQL database into the local data
-        /// file given by strFileName. Returns true even when the file connection check fails or a
-        /// single save fails.
+        /// file given by strFileName. Returns false when the file connection check fails or a
+        /// single save fails; the other tables are still saved.
         /// </summary>
         public static bool CreateDataConfiguration(string strFileName)
         {
@@ -537,13 +537,13 @@ namespace SQLDBAccess.BLL
                     {
                         strTableName = BLCommon.UnboxString(dtTableNames.Rows[ctr]["TableName"], 250);
                         dtConfig = new DADataAccess().FindDataConfiguration(strTableName);
-                        blnResult = DAMSAccess.SaveDataConfiguration(dtConfig, strTableName);
+                        blnResult = DAMSAccess.SaveDataConfiguration(dtConfig, strTableName) && blnResult;
                     }
                     // Called after every table's rows are saved.
                     DAMSAccess.SaveKeyConfiguration();
                     DAMSAccess.CloseConnection();
                 }
-                return true;
+                return blnResult;
             }
             catch (Exception err)
             {
@@ -553,8 +553,8 @@ namespace SQLDBAccess.BLL
         }
 
         /// <summary>
-        /// Pushes configuration rows from the local file back into the SQL database. Only the
-        /// result of the last table updated is returned.
+        /// Pushes configuration rows from the local file back into the SQL database. Returns false
+        /// when any table's update fails; the other tables are still updated.
         /// </summary>
         public static bool UpdateConfiguration(string strFileName, ProgressBar pbrUpdate=null)
         {
@@ -608,7 +608,7 @@ namespace SQLDBAccess.BLL
                             if (DAMSAccess.CheckTableExists(strTableName))
                             {
                                 dtTblColumn = new DAMSAccess().FindDataConfiguration(strTableName);
-                                blnSuccess = DADataAccess.UpdateDataConfiguration(dtTblColumn, strTableName);
+                                blnSuccess = DADataAccess.UpdateDataConfiguration(dtTblColumn, strTableName) && blnSuccess;
                             }
                         }
                         if (pbrUpdate != null)
