@@ -500,6 +500,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StockConversionBrowsesBackRightAfterItOpensForAUserWithTheViewRight()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (27, 'WOOL', 'Wool', 1, 1), (28, 'YARN', 'Yarn', 1, 1)");
+            BOTransStockConversion boConversion = SavedConversion(27, 28, 1);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber, PrivilegeName) VALUES (21309, 'Stock Conversion')");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (21309, 7, '1111111')");
+            string strDialogs = "";
+            Timer tmrClose = new Timer { Interval = 300 };
+            tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { strDialogs += f.Text + ";"; f.Close(); });
+            tmrClose.Start();
+            long lngUserWas = BOGlobal.UserNumber;
+            BOGlobal.UserTypeNumber = 2;    // a user with every Stock Conversion right
+            BOGlobal.UserNumber = 7;
+            try
+            {
+                using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+                {
+                    frmConversion.Show();
+                    frmConversion.BrowseDetails(false);
+                    BOTransStockConversion boShown = (BOTransStockConversion)typeof(Inventory.UIL.frmTransStockConversion).GetField("boHead", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frmConversion);
+                    Assert.Equal(boConversion.TransHeadNumber, boShown.TransHeadNumber);
+                }
+            }
+            finally
+            {
+                BOGlobal.UserTypeNumber = 1;
+                BOGlobal.UserNumber = lngUserWas;
+                tmrClose.Dispose();
+            }
+            Assert.Equal("", strDialogs);
+        }
+
+        [Fact]
         public void StockConversionFoundThreeTimesAndSavedKeepsItsOwnLines()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (17, 'MILK', 'Milk', 1, 1)");

@@ -104,7 +104,7 @@ namespace Inventory.UIL
                 mskTransDate.Text = BOGlobal.DateToday.ToString("dd/MM/yyyy");
                 lblUser.Text = "Counter: " + BOGlobal.MachineName + "\nUser: " + BOGlobal.UserName;
 
-                // The privilege string is kept until save, where it is sent as PrivilegeValue.
+                // The privilege string is kept for browsing and for save, where it is sent as PrivilegeValue.
                 strPrivilegeValue = BLMstrUserPrivileges.GetPrivilegeValues(boHead.PrivilegeNumber);
 
 
@@ -788,7 +788,7 @@ namespace Inventory.UIL
             bool blnValid = false;
             try
             {
-                blnValid = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.View);
+                blnValid = blHead.PrivilegeValidation(strPrivilegeValue, ePrivileges.View);
                 if (blnValid)
                 {
                     intHeadNumber = blHead.BrowseNextNumber(boHead, blnNext);
