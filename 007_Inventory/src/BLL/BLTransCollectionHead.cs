@@ -120,7 +120,7 @@ namespace Inventory.BLL
                         if (blnSave)
                         {
                             // The head and details are already saved at this point, so a posting
-                            // failure leaves a saved collection with no ledger entries.
+                            // failure leaves a saved collection with no new ledger entries.
                             if (!SaveAccounts(boMain.TransHeadNumber, boMain.EditMode))
                             {
                                 objErr.ErrorMessage = objErr.ErrorMessage + "\nPlease repost accounts to update accounts statements";
@@ -410,8 +410,12 @@ namespace Inventory.BLL
                     //Save
                     if (boMain.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnSave = blTransaction.SaveDetails(boMain);
                         objErr = blTransaction.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnSave);
                     }
                 }
                 else

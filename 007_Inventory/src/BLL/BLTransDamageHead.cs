@@ -226,9 +226,13 @@ namespace Inventory.BLL
 
                     if (lstTransBooking.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnFlag = objBLAccTransaction.SaveDetails(lstTransBooking);
 
                         objErr = objBLAccTransaction.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnFlag);
                     }
                 }
                 else

@@ -824,8 +824,12 @@ namespace Inventory.BLL
                     }
                     if (objAccRow.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnFlag = objBlAcc.SaveDetails(objAccRow);
                         objErr = objBlAcc.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnFlag);
                     }
 
                 }

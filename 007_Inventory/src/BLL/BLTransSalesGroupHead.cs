@@ -811,8 +811,12 @@ namespace Inventory.BLL
                     }
                     if (lstTransaction.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnRetVal = blTransaction.SaveDetails(lstTransaction);
                         objErr = blTransaction.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnRetVal);
                     }
                 }
 

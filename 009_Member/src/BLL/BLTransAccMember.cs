@@ -196,8 +196,12 @@ namespace Member.BLL
                     }
                     if (boList.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnValue = blAccTransaction.SaveDetails(boList);
                         objErr = blAccTransaction.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnValue);
                     }
                 }
                 else

@@ -233,8 +233,12 @@ namespace Member.BLL
                     // All entries go to the ledger in one SaveDetails call.
                     if (boList.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         blnValue = blAccTransaction.SaveDetails(boList);
                         objErr = blAccTransaction.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(blnValue);
                     }
                 }
                 else

@@ -401,8 +401,12 @@ namespace ServiceInvoice.BLL
                     // whose amounts are all zero still reports success.
                     if (objTransLibrary.Count > 0)
                     {
+                        // The old postings are replaced in one transaction, so an edit whose
+                        // posting insert fails keeps them as they were.
+                        DataAccess.BLL.BLDataAccess.BeginTransaction();
                         RetVal = objBLPaymentAcc.SaveDetails(objTransLibrary);
                         objErr = objBLPaymentAcc.objErr;
+                        DataAccess.BLL.BLDataAccess.EndTransaction(RetVal);
                     }
                 }
                 else
