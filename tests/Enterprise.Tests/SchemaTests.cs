@@ -193,5 +193,35 @@ namespace Enterprise.Tests
                     Assert.True(dtbLedgers.Select("LedgerNumber = " + piLedger.GetValue(objAcc)).Length == 1, intType + " " + piLedger.Name);
             }
         }
+
+        /// <summary>Writes each table's rows as Download Database writes them, in a folder of its own; returns the folder with its separator.</summary>
+        static string UploadFolder(params string[] strTables)
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(strFolder);
+            for (int i = 0; i < strTables.Length; i += 2)
+                File.WriteAllText(strFolder + strTables[i] + ".xml", "<DocumentElement><" + strTables[i] + ">" + strTables[i + 1] + "</" + strTables[i] + "></DocumentElement>");
+            return strFolder;
+        }
+
+        static DataTable UploadList(params string[] strTables)
+        {
+            DataTable dtbTables = new DataTable();
+            dtbTables.Columns.Add("TABLE_NAME", typeof(string));
+            foreach (string strTable in strTables) dtbTables.Rows.Add(strTable);
+            return dtbTables;
+        }
+
+        [Fact]
+        public void UploadDatabaseReportsATableWhoseRowsCouldNotBeWrittenThoughALaterTableWas()
+        {
+            // A member type number past 255 in a database whose type column is still tinyint.
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadTypes (TypeNumber tinyint)"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadNames (NameText varchar(20))"));
+            string strFolder = UploadFolder("UploadTypes", "<TypeNumber>613</TypeNumber>", "UploadNames", "<NameText>Ravi</NameText>");
+
+            Assert.False(BLDataAccess.UploadDatabase(strFolder, UploadList("UploadTypes", "UploadNames")));
+            Assert.Single(BLDataAccess.ExecuteDataQuery("SELECT NameText FROM UploadNames").Rows);
+        }
     }
 }

@@ -740,12 +740,13 @@ namespace SQLDBAccess.BLL
 
         /// <summary>
         /// Loads &lt;strFilePath&gt;&lt;TABLE_NAME&gt;.xml for each row of dtTblList and writes the
-        /// records. Missing or empty files are skipped, and only the last write's result is
-        /// returned.
+        /// records. Missing or empty files are skipped; returns false when no table is written or
+        /// any table's write fails, and the other tables are still written.
         /// </summary>
         public static bool UploadDatabase(string strFilePath, DataTable dtTblList)
         {
             bool blnSuccess = false;
+            bool blnFailed = false;
             string strTableName = "";
             DataTable dtTable = new DataTable();
             try
@@ -759,9 +760,10 @@ namespace SQLDBAccess.BLL
                     if (dtTable.Rows.Count > 0)
                     {
                         blnSuccess = WriteDataTableRecords(dtTable, strTableName);
+                        blnFailed = blnFailed || !blnSuccess;
                     }
                 }
-                return blnSuccess;
+                return blnSuccess && !blnFailed;
             }
             catch (Exception err)
             {

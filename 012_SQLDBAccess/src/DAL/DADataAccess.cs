@@ -1700,7 +1700,7 @@ namespace SQLDBAccess.DAL
                 }
                 //
                 strQryString = "DELETE FROM " + strTableName;
-                DADataAccess.ExecuteNonQuery(strQryString);
+                if (!DADataAccess.ExecuteNonQuery(strQryString)) return false;
                 //
                 for (int intColumn = 0; intColumn < dtTblData.Columns.Count; intColumn++)
                 {
@@ -1747,7 +1747,7 @@ namespace SQLDBAccess.DAL
                         { strValues = strValues + ","; }
                     }
                     strQryString = "INSERT INTO " + strTableName + "(" + strColumns + ") VALUES (" + strValues + ")";
-                    DADataAccess.ExecuteParameterNonQuery(strQryString, lstValues);
+                    if (!DADataAccess.ExecuteParameterNonQuery(strQryString, lstValues)) return false;
                 }
                 //
                 return true;
