@@ -213,6 +213,16 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void UploadDatabaseKeepsTheFractionsOfANumericColumn()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadRates (RateNumber int, RateAmount numeric(18, 2))"));
+            string strFolder = UploadFolder("UploadRates", "<RateNumber>1</RateNumber><RateAmount>12.75</RateAmount>");
+
+            Assert.True(BLDataAccess.UploadDatabase(strFolder, UploadList("UploadRates")), BLDataAccess.objErr.ErrorMessage);
+            Assert.Equal(12.75, Convert.ToDouble(BLDataAccess.ExecuteDataQuery("SELECT RateAmount FROM UploadRates").Rows[0]["RateAmount"]));
+        }
+
+        [Fact]
         public void UploadDatabaseReportsATableWhoseRowsCouldNotBeWrittenThoughALaterTableWas()
         {
             // A member type number past 255 in a database whose type column is still tinyint.

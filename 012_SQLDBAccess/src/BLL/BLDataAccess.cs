@@ -946,14 +946,13 @@ namespace SQLDBAccess.BLL
                         dtServers.Columns.Add(strColumnName, typeof(DateTime));
                         break;
                     case "DECIMAL":
+                    case "NUMERIC":
                     case "FLOAT":
                     case "REAL":
                     case "MONEY":
                     case "SMALLMONEY":
                         dtServers.Columns.Add(strColumnName, typeof(double));
                         break;
-                    // NUMERIC is mapped to long, so fractional digits are dropped on upload.
-                    case "NUMERIC":
                     case "BIGINT":
                     case "BIT":
                     case "TINYINT":
