@@ -292,5 +292,31 @@ namespace Enterprise.Tests
             Assert.False(new DALicenseServer().OpenVPSConnection());
             Assert.StartsWith("Can not connect to server '127.0.0.2'", ExtraAccess.DAL.DAExtraAccess.objErr.ErrorMessage);
         }
+
+        [Fact]
+        public void DesignFilesAreZippedInTheApplicationFolderWhenTheProgramStartsElsewhere()
+        {
+            string strApp = Path.Combine(Path.GetTempPath(), "designs-" + Guid.NewGuid().ToString("N"));
+            string strStart = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strApp);
+            Directory.CreateDirectory(strStart);
+            File.WriteAllText(Path.Combine(strApp, "Invoice.rdlc"), "<Report/>");
+            string strWas = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = strStart;
+            try
+            {
+                // Neither the share nor the support database is here, so the zip stays where it was made.
+                Assert.Equal(0, new BLUpdateDesigns().UploadDesignFiles(strApp, "Invoice.rdlc"));
+                Assert.True(File.Exists(Path.Combine(strApp, "Invoice.zip")));
+                File.Delete(Path.Combine(strApp, "Invoice.zip"));
+                Assert.False(new BLUpdateDesigns().UpdateDesignFiles(strApp, "Invoice.rdlc", 1));
+                Assert.True(File.Exists(Path.Combine(strApp, "Invoice.zip")));
+                Assert.Empty(Directory.GetFiles(strStart));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = strWas;
+            }
+        }
     }
 }

@@ -203,11 +203,8 @@ namespace GeneralTools.BLL
                 strFileZip = strAppFolder + "\\" + strFileNoExt;
                 strDestination = @"\\" + strServer + @"\Sibin\GarsaTro\" + strFileNoExt;
 
-                // FileZip is passed only the zip file name, while the copy uses the full folder
-                // path; both point to the same file only when the working directory is the
-                // application folder.
-                BLFileAccess.FileZip(strFilePath, strFileNoExt);
-                if (File.Exists(strFileNoExt))
+                BLFileAccess.FileZip(strFilePath, strFileZip);
+                if (File.Exists(strFileZip))
                 {
                     WrappedImpersonationContext ctx = new WrappedImpersonationContext(strServer, strDomain, strPassword);
                     ctx.Enter();
@@ -249,7 +246,7 @@ namespace GeneralTools.BLL
 
                 strFileZip = strAppFolder + "\\" + strFileNoExt;
 
-                BLFileAccess.FileZip(strFileSource, strFileNoExt);
+                BLFileAccess.FileZip(strFileSource, strFileZip);
 
                 strExtension = Path.GetExtension(strFileName).Trim();
                 switch (strExtension.ToUpper())
