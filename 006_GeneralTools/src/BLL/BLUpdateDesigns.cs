@@ -82,22 +82,26 @@ namespace GeneralTools.BLL
 
                 WrappedImpersonationContext ctx = new WrappedImpersonationContext(strServer, strDomain, strPassword);
                 ctx.Enter();
-
-                blnExists = File.Exists(strSource);
-                if (blnExists)
+                try
                 {
-                    // The existing local file is overwritten.
-                    File.Copy(strSource, strDestination, true);
-                    ReturnMessage = "Success";
-                    bytReturn = 1;
+                    blnExists = File.Exists(strSource);
+                    if (blnExists)
+                    {
+                        // The existing local file is overwritten.
+                        File.Copy(strSource, strDestination, true);
+                        ReturnMessage = "Success";
+                        bytReturn = 1;
+                    }
+                    else
+                    {
+                        ReturnMessage = "File not found";
+                    }
                 }
-                else
+                finally
                 {
-                    ReturnMessage = "File not found";
+                    // Left also when Copy throws, so the impersonation ends on that path too.
+                    ctx.Leave();
                 }
-
-                // Leave is skipped if Copy throws, so the impersonation stays active on that path.
-                ctx.Leave();
 
                 return bytReturn;
             }
@@ -208,8 +212,14 @@ namespace GeneralTools.BLL
                 {
                     WrappedImpersonationContext ctx = new WrappedImpersonationContext(strServer, strDomain, strPassword);
                     ctx.Enter();
-                    File.Copy(strFileZip, strDestination, true);
-                    ctx.Leave();
+                    try
+                    {
+                        File.Copy(strFileZip, strDestination, true);
+                    }
+                    finally
+                    {
+                        ctx.Leave();
+                    }
                     File.Delete(strFileZip);
                     ReturnMessage = "Success";
                     bytReturn = 1;
