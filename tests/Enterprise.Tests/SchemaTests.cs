@@ -223,6 +223,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void UploadDatabaseKeepsTheFractionsOfAFloatColumnWhereTheDecimalSeparatorIsAComma()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadPrices (PriceNumber int, PriceAmount float)"));
+            string strFolder = UploadFolder("UploadPrices", "<PriceNumber>1</PriceNumber><PriceAmount>12.75</PriceAmount>");
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(BLDataAccess.UploadDatabase(strFolder, UploadList("UploadPrices")), BLDataAccess.objErr.ErrorMessage);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            }
+            Assert.Equal(12.75, Convert.ToDouble(BLDataAccess.ExecuteDataQuery("SELECT PriceAmount FROM UploadPrices").Rows[0]["PriceAmount"]));
+        }
+
+        [Fact]
         public void UploadDatabaseReportsATableWhoseRowsCouldNotBeWrittenThoughALaterTableWas()
         {
             // A member type number past 255 in a database whose type column is still tinyint.

@@ -838,6 +838,8 @@ namespace SQLDBAccess.BLL
             DataTable dtTableColumn = new DataTable();
             try
             {
+                // Download Database's WriteXml writes numbers in the invariant culture; read them so.
+                dtTable.Locale = System.Globalization.CultureInfo.InvariantCulture;
                 DADataAccess data = new DADataAccess();
                 dtTableColumn = data.ListTableColumn(strTableName);
                 for (int ctr = 0; ctr < dtTableColumn.Rows.Count; ctr++)
