@@ -193,5 +193,63 @@ namespace Enterprise.Tests
                     Assert.True(dtbLedgers.Select("LedgerNumber = " + piLedger.GetValue(objAcc)).Length == 1, intType + " " + piLedger.Name);
             }
         }
+
+        /// <summary>Writes each table's rows as Download Database writes them, in a folder of its own; returns the folder with its separator.</summary>
+        static string UploadFolder(params string[] strTables)
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(strFolder);
+            for (int i = 0; i < strTables.Length; i += 2)
+                File.WriteAllText(strFolder + strTables[i] + ".xml", "<DocumentElement><" + strTables[i] + ">" + strTables[i + 1] + "</" + strTables[i] + "></DocumentElement>");
+            return strFolder;
+        }
+
+        static DataTable UploadList(params string[] strTables)
+        {
+            DataTable dtbTables = new DataTable();
+            dtbTables.Columns.Add("TABLE_NAME", typeof(string));
+            foreach (string strTable in strTables) dtbTables.Rows.Add(strTable);
+            return dtbTables;
+        }
+
+        [Fact]
+        public void UploadDatabaseKeepsTheFractionsOfANumericColumn()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadRates (RateNumber int, RateAmount numeric(18, 2))"));
+            string strFolder = UploadFolder("UploadRates", "<RateNumber>1</RateNumber><RateAmount>12.75</RateAmount>");
+
+            Assert.True(BLDataAccess.UploadDatabase(strFolder, UploadList("UploadRates")), BLDataAccess.objErr.ErrorMessage);
+            Assert.Equal(12.75, Convert.ToDouble(BLDataAccess.ExecuteDataQuery("SELECT RateAmount FROM UploadRates").Rows[0]["RateAmount"]));
+        }
+
+        [Fact]
+        public void UploadDatabaseKeepsTheFractionsOfAFloatColumnWhereTheDecimalSeparatorIsAComma()
+        {
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadPrices (PriceNumber int, PriceAmount float)"));
+            string strFolder = UploadFolder("UploadPrices", "<PriceNumber>1</PriceNumber><PriceAmount>12.75</PriceAmount>");
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(BLDataAccess.UploadDatabase(strFolder, UploadList("UploadPrices")), BLDataAccess.objErr.ErrorMessage);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            }
+            Assert.Equal(12.75, Convert.ToDouble(BLDataAccess.ExecuteDataQuery("SELECT PriceAmount FROM UploadPrices").Rows[0]["PriceAmount"]));
+        }
+
+        [Fact]
+        public void UploadDatabaseReportsATableWhoseRowsCouldNotBeWrittenThoughALaterTableWas()
+        {
+            // A member type number past 255 in a database whose type column is still tinyint.
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadTypes (TypeNumber tinyint)"));
+            Assert.True(BLDataAccess.ExecuteNonQuery("CREATE TABLE UploadNames (NameText varchar(20))"));
+            string strFolder = UploadFolder("UploadTypes", "<TypeNumber>613</TypeNumber>", "UploadNames", "<NameText>Ravi</NameText>");
+
+            Assert.False(BLDataAccess.UploadDatabase(strFolder, UploadList("UploadTypes", "UploadNames")));
+            Assert.Single(BLDataAccess.ExecuteDataQuery("SELECT NameText FROM UploadNames").Rows);
+        }
     }
 }
