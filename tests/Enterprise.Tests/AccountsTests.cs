@@ -273,6 +273,26 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void MarkAttendanceSavedBeforeShowKeepsTheAttendanceOfTheDay()
+        {
+            DataTable dtMarked = new DataTable();
+            foreach (string strColumn in new[] { "LedgerNumber", "TransactionRemarks", "PresentForeNoon", "PresentAfterNoon" }) dtMarked.Columns.Add(strColumn);
+            dtMarked.Rows.Add(1, "On duty", 1, 0);
+            Assert.True(new BLTransMarkAttendance().SaveDetails(dtMarked, 260412));
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            using (frmMarkAttendance frmAttendance = new frmMarkAttendance())
+            {
+                frmAttendance.Show();
+                Field<Control>(frmAttendance, "mskTransDate").Text = "12/04/2026";
+                frmAttendance.SaveDetails();
+            }
+            tmrAnswer.Dispose();
+            Assert.Equal(new[] { "SaveDetails" }, lstDialogs);
+            Assert.Equal("On duty", BLDataAccess.ExecuteDataQuery("SELECT TransactionRemarks FROM TransMarkAttendance WHERE (TransHeadNumber = 260412)").Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
         public void LedgerOpeningKeepsTheCashOpeningAndUnusedMastersAreDeleted()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO TransLedgerOpening (YearNumber, LedgerNumber, LocationNumber, DebitAmount, CreditAmount) VALUES (1, 1, 0, 1500, 0)");

@@ -17,7 +17,11 @@ namespace Accounts.BLL
 
             try
             {
+                    // The day's rows are replaced in one transaction, so a save that fails keeps
+                    // the attendance saved before.
+                    DataAccess.BLL.BLDataAccess.BeginTransaction();
                     blnReturn = daMain.SaveDetails(dtAttendance,lngAttDate); objErr = daMain.objErr;
+                    DataAccess.BLL.BLDataAccess.EndTransaction(blnReturn);
                                       
 
                 return blnReturn;

@@ -27,7 +27,8 @@ namespace Accounts.DAL
 
                 strQuery = "DELETE FROM TransMarkAttendance ";
                 strQuery = strQuery + "WHERE (TransHeadNumber = " + lngAttDate + ") ";
-                DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery);
+                // A failed delete or insert stops the save, with its reason in objErr.
+                if (!DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery)) { objErr = DataAccess.BLL.BLDataAccess.objErr; return false; }
 
                 for (int intRow = 0; intRow < dtAttendanc.Rows.Count; intRow++)
                 {
@@ -38,7 +39,7 @@ namespace Accounts.DAL
 
                     strQuery = "INSERT INTO TransMarkAttendance (TransHeadNumber, LedgerNumber, TransactionDate, TransactionRemarks, PresentForeNoon, PresentAfterNoon) ";
                     strQuery = strQuery + "VALUES (" + lngAttDate + "," + intLedgerNumber + "," + strDate + ",'" + SqlText(strRemarks) + "'," + bytAttFore + "," + bytAttAfter + ")";
-                    DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery);
+                    if (!DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery)) { objErr = DataAccess.BLL.BLDataAccess.objErr; return false; }
                 }
 
                 return true;
@@ -59,7 +60,7 @@ namespace Accounts.DAL
                 strQuery = "DELETE FROM TransMarkAttendance ";
                 strQuery = strQuery + "WHERE (TransHeadNumber = " + lngKeyNumber + ") ";
 
-                DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery);
+                if (!DataAccess.BLL.BLDataAccess.ExecuteNonQuery(strQuery)) { objErr = DataAccess.BLL.BLDataAccess.objErr; return false; }
                 objErr = DataAccess.BLL.BLDataAccess.objErr;
 
                 return true;
