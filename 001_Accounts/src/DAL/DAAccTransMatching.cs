@@ -102,8 +102,8 @@ namespace Accounts.DAL
 
         /// <summary>
         /// Replaces this payment's matches for the current year with one row per PaymentAmount
-        /// table row. Zero amounts are stored too. Results from ExecuteNonQuery are not checked,
-        /// and an exception returns false without setting objErr.
+        /// table row. Zero amounts are stored too. The delete and inserts run in one transaction
+        /// that the first failure rolls back, returning false with its reason in objErr.
         /// </summary>
         public bool SaveDetails(BOAccTransMatching boMain)
         {
@@ -119,6 +119,7 @@ namespace Accounts.DAL
             try
             {
                 intFinYearNumber = BOGlobal.YearNumber;
+                BLDataAccess.BeginTransaction();
 
                 if (boMain.EditMode)
                 {
@@ -126,7 +127,7 @@ namespace Accounts.DAL
                     // The delete is limited to the current year, so matches stored under another
                     // YearNumberOpening remain.
                     strSQL += "WHERE (YearNumberOpening = " + intFinYearNumber + ") AND (TransHeadNumberMain = " + boMain.TransHeadNumber + ") AND (TransTypeNumberMain = " + boMain.TransTypeNumber + ")";
-                    BLDataAccess.ExecuteNonQuery(strSQL);
+                    if (!BLDataAccess.ExecuteNonQuery(strSQL)) { objErr = BLDataAccess.objErr; BLDataAccess.EndTransaction(false); return false; }
                 }
 
                 for (intC = 0; intC < boMain.PaymentAmount.Rows.Count; intC++)
@@ -137,13 +138,16 @@ namespace Accounts.DAL
 
                     strSQL = "INSERT INTO TransAccMatching (TransHeadNumberMain, TransTypeNumberMain, YearNumberOpening, TransHeadNumberMatch, TransTypeNumberMatch, TransactionAmount) ";
                     strSQL += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + intFinYearNumber + "," + lngTransHeadNumber + "," + intTransTypeNumber + "," + dblPaymentAmount + ")";
-                    BLDataAccess.ExecuteNonQuery(strSQL);
+                    if (!BLDataAccess.ExecuteNonQuery(strSQL)) { objErr = BLDataAccess.objErr; BLDataAccess.EndTransaction(false); return false; }
                 }
 
+                BLDataAccess.EndTransaction(true);
                 return true;
             }
             catch (Exception exc )
             {
+                objErr.SetError(-1, "DAAccTransMatching : SaveDetails", exc.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
