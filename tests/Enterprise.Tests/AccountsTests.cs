@@ -749,6 +749,25 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AVoucherMatchKeepsItsFractionalAmountWhereTheDecimalSeparatorIsAComma()
+        {
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            DataTable dtPaid = new DataTable();
+            dtPaid.Columns.Add("TransHeadNumber", typeof(long));
+            dtPaid.Columns.Add("TransTypeNumber", typeof(int));
+            dtPaid.Columns.Add("PaymentAmount", typeof(double));
+            dtPaid.Rows.Add(5, 11, 412.5);
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(new BLAccTransMatching().SaveDetails(new BOAccTransMatching { TransHeadNumber = 901, TransTypeNumber = 12, PaymentAmount = dtPaid }));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            DataTable dtMatch = BLDataAccess.ExecuteDataQuery("SELECT TransactionAmount FROM TransAccMatching WHERE (TransHeadNumberMain = 901)");
+            Assert.Equal(412.5, BasicTools.BLL.BLCommon.UnboxDouble(dtMatch.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
+        }
+
+        [Fact]
         public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
         {
             using (frmLedgerGroups frmGroups = new frmLedgerGroups())

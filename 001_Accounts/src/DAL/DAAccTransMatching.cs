@@ -137,7 +137,7 @@ namespace Accounts.DAL
                     dblPaymentAmount = BLCommon.UnboxDouble(boMain.PaymentAmount.Rows[intC]["PaymentAmount"]);
 
                     strSQL = "INSERT INTO TransAccMatching (TransHeadNumberMain, TransTypeNumberMain, YearNumberOpening, TransHeadNumberMatch, TransTypeNumberMatch, TransactionAmount) ";
-                    strSQL += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + intFinYearNumber + "," + lngTransHeadNumber + "," + intTransTypeNumber + "," + dblPaymentAmount + ")";
+                    strSQL += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + intFinYearNumber + "," + lngTransHeadNumber + "," + intTransTypeNumber + "," + dblPaymentAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
                     if (!BLDataAccess.ExecuteNonQuery(strSQL)) { objErr = BLDataAccess.objErr; BLDataAccess.EndTransaction(false); return false; }
                 }
 
