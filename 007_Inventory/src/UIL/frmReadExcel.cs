@@ -2186,14 +2186,14 @@ namespace Inventory.UIL
             int i = 0;
             string excelFileName = "";
             SaveFileDialog saveDialog = new SaveFileDialog();
+            Application application = null;
+            Workbook workQuote = null;
+            Worksheet worksheet = null;
 
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                Application application;
-                Workbook workQuote;
-                Worksheet worksheet;
                 object none = System.Reflection.Missing.Value;
 
                 application = new Application();
@@ -2232,6 +2232,14 @@ namespace Inventory.UIL
             }
             catch (Exception ex)
             {
+                // A failed save (a locked or invalid file, say) still quits and releases Excel.
+                if (application != null)
+                {
+                    application.Quit();
+                    if (worksheet != null) releaseObject(worksheet);
+                    if (workQuote != null) releaseObject(workQuote);
+                    releaseObject(application);
+                }
                 MessageBox.Show(ex.Message, "Excel Template", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }

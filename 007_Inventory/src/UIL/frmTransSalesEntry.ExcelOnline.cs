@@ -170,12 +170,12 @@ namespace Inventory.UIL
                 int intCol = 0;
                 string strFileName = "";
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
+                Excel.Application excelApp = null;
+                Excel.Workbook excelWorkbook = null;
+                Excel.Worksheet excelWorksheet = null;
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor; 
-                    Excel.Application excelApp;
-                    Excel.Workbook excelWorkbook;
-                    Excel.Worksheet excelWorksheet;
                     object misValue = Missing.Value;
 
                     excelApp = new Excel.ApplicationClass();
@@ -237,6 +237,15 @@ namespace Inventory.UIL
                 }
                 catch (Exception) 
                 {
+                    // A failed export (a locked or invalid file, say) still quits and releases
+                    // Excel.
+                    if (excelApp != null)
+                    {
+                        excelApp.Quit();
+                        if (excelWorksheet != null && Marshal.IsComObject(excelWorksheet)) Marshal.ReleaseComObject(excelWorksheet);
+                        if (excelWorkbook != null && Marshal.IsComObject(excelWorkbook)) Marshal.ReleaseComObject(excelWorkbook);
+                        if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
+                    }
                     return false;
                 }
                 finally

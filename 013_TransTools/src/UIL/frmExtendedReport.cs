@@ -476,12 +476,15 @@ namespace TransTools.UIL
             int intColumn;
             string strFileName = "";
             SaveFileDialog objSaveDialog = new SaveFileDialog();
+            Excel.Application excelApp = null;
+            Excel.Workbook objBook = null;
+            Excel.Worksheet objSheet = null;
 
             try
             {
-                Excel.Application excelApp = new Excel.Application();
-                Excel.Workbook objBook = excelApp.Workbooks.Add(Type.Missing);
-                Excel.Worksheet objSheet = (Excel.Worksheet)objBook.Worksheets.get_Item(1);
+                excelApp = new Excel.Application();
+                objBook = excelApp.Workbooks.Add(Type.Missing);
+                objSheet = (Excel.Worksheet)objBook.Worksheets.get_Item(1);
 
                 // Export Data column header
                 for (intColumn = 0; intColumn < egcReport.dgcMain.ColumnCount; intColumn++)
@@ -522,7 +525,17 @@ namespace TransTools.UIL
 
             }
             catch (Exception exp)
-            { MessageBox.Show(exp.Message, "TSM Excel", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            {
+                // A failed export (a locked or invalid file, say) still quits and releases Excel.
+                if (excelApp != null)
+                {
+                    excelApp.Quit();
+                    if (objSheet != null) releaseObject(objSheet);
+                    if (objBook != null) releaseObject(objBook);
+                    releaseObject(excelApp);
+                }
+                MessageBox.Show(exp.Message, "TSM Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void tsmItemShow_Click(object sender, EventArgs e)

@@ -613,12 +613,12 @@ namespace TransTools.UIL
             int j = 0;
             string strFile = "";
             SaveFileDialog saveDlg = new SaveFileDialog();
+            Microsoft.Office.Interop.Excel.Application interAppExcel = null;
+            Microsoft.Office.Interop.Excel.Workbook interWrkbExcel = null;
+            Microsoft.Office.Interop.Excel.Worksheet interWorksheet = null;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                Microsoft.Office.Interop.Excel.Application interAppExcel;
-                Microsoft.Office.Interop.Excel.Workbook interWrkbExcel;
-                Microsoft.Office.Interop.Excel.Worksheet interWorksheet;
                 object Missing = System.Reflection.Missing.Value;
                 // Excel cells are 1-based. Row 1 holds the headers and data starts at row 2.
                 interAppExcel = new Microsoft.Office.Interop.Excel.ApplicationClass();
@@ -665,6 +665,14 @@ namespace TransTools.UIL
             }
             catch (Exception er)
             {
+                // A failed export (a locked or invalid file, say) still quits and releases Excel.
+                if (interAppExcel != null)
+                {
+                    interAppExcel.Quit();
+                    if (interWorksheet != null) releaseObject(interWorksheet);
+                    if (interWrkbExcel != null) releaseObject(interWrkbExcel);
+                    releaseObject(interAppExcel);
+                }
                 MessageBox.Show(er.Message, "Export Excel", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }

@@ -968,6 +968,14 @@ namespace TransTools.UIL
             }
             catch (Exception ex)
             {
+                // A failed export (a locked or invalid file, say) still quits and releases Excel.
+                if (excelApp != null)
+                {
+                    excelApp.Quit();
+                    if (excelSheet != null) releaseObject(excelSheet);
+                    if (excelWb != null) releaseObject(excelWb);
+                    releaseObject(excelApp);
+                }
                MessageBox.Show(ex.Message, "Export Excel", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 

@@ -429,13 +429,12 @@ namespace TransTools.UIL
             int j = 0;
             string strOutput = "";
             SaveFileDialog dlgSave = new SaveFileDialog();
+            Excel.Application xlApp = null;
+            Excel.Workbook xlWorkBook = null;
+            Excel.Worksheet xlWorkSheet = null;
 
             try
             {
-                Excel.Application xlApp;
-                Excel.Workbook xlWorkBook;
-                Excel.Worksheet xlWorkSheet;
-
                 object misValue = System.Reflection.Missing.Value;
                 xlApp = new Excel.ApplicationClass();
                 xlWorkBook = xlApp.Workbooks.Add(misValue);
@@ -488,6 +487,14 @@ namespace TransTools.UIL
             }
             catch (Exception)
             {
+                // A failed export (a locked or invalid file, say) still quits and releases Excel.
+                if (xlApp != null)
+                {
+                    xlApp.Quit();
+                    if (xlWorkSheet != null) releaseObject(xlWorkSheet);
+                    if (xlWorkBook != null) releaseObject(xlWorkBook);
+                    releaseObject(xlApp);
+                }
             }
         }
 
