@@ -282,9 +282,9 @@ namespace TransTools.UIL
                 Cursor.Current = Cursors.Default;
                 this.egcReport.ReadOnly = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                MessageBox.Show(ex.Message, "ShowRecords", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         public void NewDetails()
