@@ -768,6 +768,23 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void VoucherMatchingListsTheReceiptsOfTheYearWhereMonthNamesAreNotEnglish()
+        {
+            long lngCustomer = CreateLedger("Latha Stores", 41);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.ReceiptEntry, 3, lngCustomer, 600, out strError), strError);
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            DataTable dtOpen;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                dtOpen = new BLAccTransMatching().SearchDetails(new BOAccTransMatching { VoucherType = 1, LedgerNumber = lngCustomer });
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            Assert.Equal(600, BasicTools.BLL.BLCommon.UnboxDouble(dtOpen.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
+        }
+
+        [Fact]
         public void ALedgerGroupSavedOnItsScreenIsFoundAgainUnderItsParent()
         {
             using (frmLedgerGroups frmGroups = new frmLedgerGroups())

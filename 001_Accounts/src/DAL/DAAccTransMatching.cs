@@ -58,7 +58,7 @@ namespace Accounts.DAL
                 // 400 = 600; a NULL on either side counts as 0.
                 strSQL = "SELECT 1 AS SlNumber, AccTransMatching.TransHeadNumber, AccTransMatching.TransTypeNumber, AccTransMatching.TransactionDate, AccTransMatching.LedgerNumber, AccTransMatching.TransactionRemarks, 0 AS PayWhole, (ISNULL(AccTransMatching.TransactionAmount, 0) - ISNULL(AccTransDetails.PaidAmountPrevious, 0)) AS TransactionAmount, " + strEditColumn + " AS PaymentAmount ";
                 strSQL += "FROM (";
-                strSQL += "SELECT LedgerNumber AS TransHeadNumber, " + intLedgerType + " AS TransTypeNumber, '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + "' AS TransactionDate, LedgerNumber, 'Opening Balance' AS TransactionRemarks, " + strColumnAmount + " AS TransactionAmount ";
+                strSQL += "SELECT LedgerNumber AS TransHeadNumber, " + intLedgerType + " AS TransTypeNumber, '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AS TransactionDate, LedgerNumber, 'Opening Balance' AS TransactionRemarks, " + strColumnAmount + " AS TransactionAmount ";
                 strSQL += "FROM TransLedgerOpening ";
                 strSQL += "WHERE (YearNumber = " + intFinYearNumber + ") AND (LedgerNumber = " + boMatching.LedgerNumber + ") AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 strSQL += "UNION ALL ";
@@ -66,7 +66,7 @@ namespace Accounts.DAL
                 strSQL += "FROM AccTransaction ";
                 // Only postings dated inside the current financial year (DateYearStart to
                 // DateYearStop) are offered.
-                strSQL += "WHERE (" + strColumnLedger + " = " + boMatching.LedgerNumber + ") AND (TransactionDate BETWEEN '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + "' AND '" + BOGlobal.DateYearStop.ToString("dd/MMM/yyyy") + "') ";
+                strSQL += "WHERE (" + strColumnLedger + " = " + boMatching.LedgerNumber + ") AND (TransactionDate BETWEEN '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AND '" + BOGlobal.DateYearStop.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "') ";
                 strSQL += ") AS AccTransMatching ";
                 strSQL += "LEFT OUTER JOIN (SELECT TransHeadNumberMatch, TransTypeNumberMatch, SUM(TransactionAmount) AS PaidAmountPrevious ";
                 strSQL += "FROM TransAccMatching ";
