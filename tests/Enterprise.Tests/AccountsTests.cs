@@ -273,6 +273,26 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void MarkAttendanceSavedBeforeShowKeepsTheAttendanceOfTheDay()
+        {
+            DataTable dtMarked = new DataTable();
+            foreach (string strColumn in new[] { "LedgerNumber", "TransactionRemarks", "PresentForeNoon", "PresentAfterNoon" }) dtMarked.Columns.Add(strColumn);
+            dtMarked.Rows.Add(1, "On duty", 1, 0);
+            Assert.True(new BLTransMarkAttendance().SaveDetails(dtMarked, 260412));
+            System.Collections.Generic.List<string> lstDialogs = new System.Collections.Generic.List<string>();
+            Timer tmrAnswer = AnswerDialogs(lstDialogs, DialogResult.OK);
+            using (frmMarkAttendance frmAttendance = new frmMarkAttendance())
+            {
+                frmAttendance.Show();
+                Field<Control>(frmAttendance, "mskTransDate").Text = "12/04/2026";
+                frmAttendance.SaveDetails();
+            }
+            tmrAnswer.Dispose();
+            Assert.Equal(new[] { "SaveDetails" }, lstDialogs);
+            Assert.Equal("On duty", BLDataAccess.ExecuteDataQuery("SELECT TransactionRemarks FROM TransMarkAttendance WHERE (TransHeadNumber = 260412)").Rows.Cast<DataRow>().Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
         public void LedgerOpeningKeepsTheCashOpeningAndUnusedMastersAreDeleted()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO TransLedgerOpening (YearNumber, LedgerNumber, LocationNumber, DebitAmount, CreditAmount) VALUES (1, 1, 0, 1500, 0)");
@@ -726,6 +746,42 @@ namespace Enterprise.Tests
             BOMstrLedgerDetails boFound = new BLMstrLedgerDetails().FindDetails(boDetails.boLedger.Number);
             Assert.Equal(1500.5, boFound.LedgerCreditLimit, 2);
             Assert.Equal(450.25, boFound.DailyWagesAmount, 2);
+        }
+
+        [Fact]
+        public void AVoucherMatchKeepsItsFractionalAmountWhereTheDecimalSeparatorIsAComma()
+        {
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            DataTable dtPaid = new DataTable();
+            dtPaid.Columns.Add("TransHeadNumber", typeof(long));
+            dtPaid.Columns.Add("TransTypeNumber", typeof(int));
+            dtPaid.Columns.Add("PaymentAmount", typeof(double));
+            dtPaid.Rows.Add(5, 11, 412.5);
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.True(new BLAccTransMatching().SaveDetails(new BOAccTransMatching { TransHeadNumber = 901, TransTypeNumber = 12, PaymentAmount = dtPaid }));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            DataTable dtMatch = BLDataAccess.ExecuteDataQuery("SELECT TransactionAmount FROM TransAccMatching WHERE (TransHeadNumberMain = 901)");
+            Assert.Equal(412.5, BasicTools.BLL.BLCommon.UnboxDouble(dtMatch.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
+        }
+
+        [Fact]
+        public void VoucherMatchingListsTheReceiptsOfTheYearWhereMonthNamesAreNotEnglish()
+        {
+            long lngCustomer = CreateLedger("Latha Stores", 41);
+            string strError;
+            Assert.True(PostVoucher((int)eAccTransTypes.ReceiptEntry, 3, lngCustomer, 600, out strError), strError);
+            System.Globalization.CultureInfo ciBefore = System.Threading.Thread.CurrentThread.CurrentCulture;
+            DataTable dtOpen;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                dtOpen = new BLAccTransMatching().SearchDetails(new BOAccTransMatching { VoucherType = 1, LedgerNumber = lngCustomer });
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciBefore; }
+            Assert.Equal(600, BasicTools.BLL.BLCommon.UnboxDouble(dtOpen.Rows.Cast<DataRow>().Single()["TransactionAmount"]), 2);
         }
 
         [Fact]

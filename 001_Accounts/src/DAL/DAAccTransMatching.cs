@@ -58,7 +58,7 @@ namespace Accounts.DAL
                 // 400 = 600; a NULL on either side counts as 0.
                 strSQL = "SELECT 1 AS SlNumber, AccTransMatching.TransHeadNumber, AccTransMatching.TransTypeNumber, AccTransMatching.TransactionDate, AccTransMatching.LedgerNumber, AccTransMatching.TransactionRemarks, 0 AS PayWhole, (ISNULL(AccTransMatching.TransactionAmount, 0) - ISNULL(AccTransDetails.PaidAmountPrevious, 0)) AS TransactionAmount, " + strEditColumn + " AS PaymentAmount ";
                 strSQL += "FROM (";
-                strSQL += "SELECT LedgerNumber AS TransHeadNumber, " + intLedgerType + " AS TransTypeNumber, '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + "' AS TransactionDate, LedgerNumber, 'Opening Balance' AS TransactionRemarks, " + strColumnAmount + " AS TransactionAmount ";
+                strSQL += "SELECT LedgerNumber AS TransHeadNumber, " + intLedgerType + " AS TransTypeNumber, '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AS TransactionDate, LedgerNumber, 'Opening Balance' AS TransactionRemarks, " + strColumnAmount + " AS TransactionAmount ";
                 strSQL += "FROM TransLedgerOpening ";
                 strSQL += "WHERE (YearNumber = " + intFinYearNumber + ") AND (LedgerNumber = " + boMatching.LedgerNumber + ") AND (LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 strSQL += "UNION ALL ";
@@ -66,7 +66,7 @@ namespace Accounts.DAL
                 strSQL += "FROM AccTransaction ";
                 // Only postings dated inside the current financial year (DateYearStart to
                 // DateYearStop) are offered.
-                strSQL += "WHERE (" + strColumnLedger + " = " + boMatching.LedgerNumber + ") AND (TransactionDate BETWEEN '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy") + "' AND '" + BOGlobal.DateYearStop.ToString("dd/MMM/yyyy") + "') ";
+                strSQL += "WHERE (" + strColumnLedger + " = " + boMatching.LedgerNumber + ") AND (TransactionDate BETWEEN '" + BOGlobal.DateYearStart.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AND '" + BOGlobal.DateYearStop.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "') ";
                 strSQL += ") AS AccTransMatching ";
                 strSQL += "LEFT OUTER JOIN (SELECT TransHeadNumberMatch, TransTypeNumberMatch, SUM(TransactionAmount) AS PaidAmountPrevious ";
                 strSQL += "FROM TransAccMatching ";
@@ -102,8 +102,8 @@ namespace Accounts.DAL
 
         /// <summary>
         /// Replaces this payment's matches for the current year with one row per PaymentAmount
-        /// table row. Zero amounts are stored too. Results from ExecuteNonQuery are not checked,
-        /// and an exception returns false without setting objErr.
+        /// table row. Zero amounts are stored too. The delete and inserts run in one transaction
+        /// that the first failure rolls back, returning false with its reason in objErr.
         /// </summary>
         public bool SaveDetails(BOAccTransMatching boMain)
         {
@@ -119,6 +119,7 @@ namespace Accounts.DAL
             try
             {
                 intFinYearNumber = BOGlobal.YearNumber;
+                BLDataAccess.BeginTransaction();
 
                 if (boMain.EditMode)
                 {
@@ -126,7 +127,7 @@ namespace Accounts.DAL
                     // The delete is limited to the current year, so matches stored under another
                     // YearNumberOpening remain.
                     strSQL += "WHERE (YearNumberOpening = " + intFinYearNumber + ") AND (TransHeadNumberMain = " + boMain.TransHeadNumber + ") AND (TransTypeNumberMain = " + boMain.TransTypeNumber + ")";
-                    BLDataAccess.ExecuteNonQuery(strSQL);
+                    if (!BLDataAccess.ExecuteNonQuery(strSQL)) { objErr = BLDataAccess.objErr; BLDataAccess.EndTransaction(false); return false; }
                 }
 
                 for (intC = 0; intC < boMain.PaymentAmount.Rows.Count; intC++)
@@ -136,14 +137,17 @@ namespace Accounts.DAL
                     dblPaymentAmount = BLCommon.UnboxDouble(boMain.PaymentAmount.Rows[intC]["PaymentAmount"]);
 
                     strSQL = "INSERT INTO TransAccMatching (TransHeadNumberMain, TransTypeNumberMain, YearNumberOpening, TransHeadNumberMatch, TransTypeNumberMatch, TransactionAmount) ";
-                    strSQL += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + intFinYearNumber + "," + lngTransHeadNumber + "," + intTransTypeNumber + "," + dblPaymentAmount + ")";
-                    BLDataAccess.ExecuteNonQuery(strSQL);
+                    strSQL += "VALUES (" + boMain.TransHeadNumber + "," + boMain.TransTypeNumber + "," + intFinYearNumber + "," + lngTransHeadNumber + "," + intTransTypeNumber + "," + dblPaymentAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
+                    if (!BLDataAccess.ExecuteNonQuery(strSQL)) { objErr = BLDataAccess.objErr; BLDataAccess.EndTransaction(false); return false; }
                 }
 
+                BLDataAccess.EndTransaction(true);
                 return true;
             }
             catch (Exception exc )
             {
+                objErr.SetError(-1, "DAAccTransMatching : SaveDetails", exc.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
