@@ -421,5 +421,26 @@ namespace Enterprise.Tests
             Assert.False(blnSaved);
             Assert.Equal(new[] { 5.0, 10.0 }, blScheme.FindDetails(boScheme.Number).SchemeDetails.Select(d => d.ItemDiscountRate).ToArray());
         }
+
+        [Fact]
+        public void ASchemeWithFractionalQuantitiesIsSavedAndFoundWhereTheDecimalSeparatorIsAComma()
+        {
+            BLMstrSchemes blScheme = new BLMstrSchemes();
+            BOMstrSchemes boScheme = new BOMstrSchemes { Name = "Loose Rice", Status = 1, SchemeApplicable = 1, SchemeOfferBy = 1, ValidityDateStart = "01/May/2026", ValidityDateStop = "31/May/2026" };
+            boScheme.Number = blScheme.NextKeyNumber(boScheme);
+            boScheme.Code = boScheme.Number.ToString();
+            boScheme.SchemeDetails.Add(new BOMstrSchemeDetails { ItemNumberRequisite = 31, ItemQuantityStart = 1.5, ItemQuantityStop = 4.5, ItemDiscountRate = 2.5, SchemeDescription = "Two and a half off" });
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            bool blnSaved = blScheme.SaveDetails(boScheme);
+            BOItemScheme boItem = new BOItemScheme { ItemNumber = 31, ItemQuantity = 2.5, TransactionDate = new System.DateTime(2026, 5, 10) };
+            bool blnFound = new Inventory.DAL.DAMstrSchemes().SearchSchemeItemPrice(boItem);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.True(blnSaved);
+            BOMstrSchemeDetails boDetail = blScheme.FindDetails(boScheme.Number).SchemeDetails.Single();
+            Assert.Equal(new[] { 1.5, 4.5, 2.5 }, new[] { boDetail.ItemQuantityStart, boDetail.ItemQuantityStop, boDetail.ItemDiscountRate });
+            Assert.True(blnFound);
+            Assert.Equal(2.5, boItem.SchemeDiscount);
+        }
     }
 }
