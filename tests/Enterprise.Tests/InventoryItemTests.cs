@@ -271,6 +271,17 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void AnItemsSavedOpeningStockIsReportedAsFound()
+        {
+            BOGlobal.OpeningStock = new DateTime(2026, 4, 1);
+            Inventory.DAL.DAMstrItemDetails daDetails = new Inventory.DAL.DAMstrItemDetails();
+            Assert.True(daDetails.SaveStockOpening(new BOMstrItemDetails { ItemNumber = 909, OpeningStock = 6, OpeningPrice = 5, OpeningCost = 4 }));
+            BOMstrItemDetails boFound = new BOMstrItemDetails { ItemNumber = 909 };
+            Assert.True(daDetails.FindStockOpening(boFound));
+            Assert.Equal(6, boFound.OpeningStock);
+        }
+
+        [Fact]
         public void OpeningStockIsReplacedAndAZeroQuantityClearsIt()
         {
             BLMstrItemOpening blOpening = new BLMstrItemOpening();

@@ -599,6 +599,7 @@ namespace Inventory.DAL
                 // from any location.
                 if (dtbFind.Rows.Count != 0)
                 {
+                    bFindStatus = true;
                     boMain.OpeningStock = BLCommon.UnboxDouble(dtbFind.Rows[0]["ItemQuantity"]);
                     boMain.OpeningCost = BLCommon.UnboxDouble(dtbFind.Rows[0]["ItemCostPrice"]);
                     boMain.OpeningPrice = BLCommon.UnboxDouble(dtbFind.Rows[0]["ItemUnitPrice"]);
