@@ -157,6 +157,20 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void InwardItemPricesThatTheDatabaseRefusesKeepThePricesSavedBefore()
+        {
+            Inventory.DAL.DATransItemPrice daPrice = new Inventory.DAL.DATransItemPrice { boUpdate = new BOItemPriceUpdate { TransTypeNumber = 101, TransHeadNumber = 41 } };
+            Assert.True(daPrice.SaveDetails(new[] { 100.0, 200.0 }.Select(dblPrice => new BOTransItemPrice { ItemNumber = 7, UnitNumber = 1, RetailSalesPrice = dblPrice }).ToList()));
+
+            // The database refuses a price over 1000: the edit's first line has one, its last line not.
+            BLDataAccess.ExecuteNonQuery("ALTER TABLE TransItemPrice ADD CONSTRAINT PriceUpToThousand CHECK (RetailSalesPrice <= 1000)");
+            bool blnSaved = daPrice.SaveDetails(new[] { 5000.0, 300.0 }.Select(dblPrice => new BOTransItemPrice { ItemNumber = 7, UnitNumber = 1, RetailSalesPrice = dblPrice }).ToList());
+            BLDataAccess.ExecuteNonQuery("ALTER TABLE TransItemPrice DROP CONSTRAINT PriceUpToThousand");
+            Assert.False(blnSaved);
+            Assert.Equal(new[] { 100.0, 200.0 }, BLDataAccess.ExecuteDataQuery("SELECT RetailSalesPrice FROM TransItemPrice WHERE TransHeadNumber = 41 ORDER BY TransSerialNumber").Select().Select(drw => Convert.ToDouble(drw[0])).ToArray());
+        }
+
+        [Fact]
         public void PriceGroupCustomerRateIsTheRetailRateOfItsItems()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (10, 'DAL', 'Dal', 1, 1)");

@@ -28,8 +28,8 @@ namespace Inventory.DAL
         /// <returns>True (or) False</returns>
         public Boolean SaveDetails(List<BOTransItemPrice> boMain)
         {
-            // The returned flag carries only the outcome of the last statement run, not of the
-            // whole save, so an earlier failed statement can still end in true.
+            // Each statement runs only if the ones before it succeeded, so the returned flag is
+            // false from the first failed statement on.
             Boolean blnFlag = false;
             string strSQL = "";
             long lngRateItemNumber = 0;
@@ -55,12 +55,17 @@ namespace Inventory.DAL
                 // TransItemPrice.
                 strSQL = "DELETE FROM TransItemPrice ";
                 strSQL += "WHERE (TransHeadNumber = " + boUpdate.TransHeadNumber + ") AND (TransTypeNumber = " + boUpdate.TransTypeNumber + ")";
+                // The delete and every write below share one transaction, so a failure keeps the
+                // rows saved before.
+                BLDataAccess.BeginTransaction();
                 blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
 
                 // Rows are numbered in list order from 1, so TransSerialNumber follows the
                 // position in boMain and not any serial the caller may hold.
                 for (int i = 0; i < boMain.Count; i++)
                 {
+                    // A failed statement stops the save here, with its error in objErr.
+                    if (blnFlag == false) { break; }
                     // The stored UpdateItemPrice flag is 1 only when the header allows price
                     // updates and the line is marked Y or U, in any case; every other line stores
                     // 0.
@@ -82,7 +87,7 @@ namespace Inventory.DAL
                     }
                     strSQL = "INSERT INTO TransItemPrice(TransHeadNumber, TransTypeNumber, TransSerialNumber, ItemNumber, UnitNumber, BatchNumber, ItemCostPrice, MaxRetailPrice, RetailRate, RetailSalesPrice, MemberRate, MemberSalesPrice, DealerRate, DealerSalesPrice, BranchRate, BranchSalesPrice, MOPRate, MinOperatingPrice, UpdateItemPrice)";
                     strSQL += "VALUES (" + boUpdate.TransHeadNumber + ", " + boUpdate.TransTypeNumber + ", " + (i + 1) + ", " + boMain[i].ItemNumber + ", " + boMain[i].UnitNumber + ", " + boMain[i].BatchNumber + ", " + boMain[i].ItemCostAmount + ", " + boMain[i].MaxRetailPrice + ", " + boMain[i].RetailRate + ", " + boMain[i].RetailSalesPrice + ", " + boMain[i].MemberRate + ", " + boMain[i].MemberSalesPrice + ", " + boMain[i].DealerRate + ", " + boMain[i].DealerSalesPrice + ", " + boMain[i].BranchRate + ", " + boMain[i].BranchSalesPrice + ", " + boMain[i].MOPRate + ", " + boMain[i].MinOperatingPrice + ", " + bytUpdateFlag + ")";
-                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                     objErr = BLDataAccess.objErr;
 
                     // Update the item master
@@ -108,7 +113,7 @@ namespace Inventory.DAL
                                 lngPriceNumber = BLDataAccess.NextKeyNumber("MstrItemPrice", "PriceNumber");
                                 strSQL = "INSERT INTO MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, PriceGrpNumber, PurchasePrice, ItemCostPrice, MinOperatingPrice, BranchSalesPrice, DealerSalesPrice, MemberSalesPrice, RetailSalesPrice, MaxRetailPrice)";
                                 strSQL += "VALUES (" + lngPriceNumber + "," + boMain[i].ItemNumber + "," + boMain[i].UnitNumber + "," + boMain[i].BatchNumber + "," + boMain[i].PriceGrpNumber + "," + boMain[i].PurchasePrice + "," + boMain[i].ItemCostAmount + "," + boMain[i].MinOperatingPrice + "," + boMain[i].BranchSalesPrice + "," + boMain[i].DealerSalesPrice + "," + boMain[i].MemberSalesPrice + "," + boMain[i].RetailSalesPrice + "," + boMain[i].MaxRetailPrice + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 objErr = BLDataAccess.objErr;
                             }
                             else
@@ -130,7 +135,7 @@ namespace Inventory.DAL
                                 strSQL += "PriceNumber, ItemNumber, UnitNumber, BatchNumber, PriceGrpNumber, PurchasePrice, ItemCostPrice, MinOperatingPrice, BranchSalesPrice, DealerSalesPrice, MemberSalesPrice, RetailSalesPrice, MaxRetailPrice ";
                                 strSQL += "FROM MstrItemPrice ";
                                 strSQL += "WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
 
                                 // Each price column is updated on its own and only when the new
                                 // value is not zero; a zero in the line leaves the stored master
@@ -139,49 +144,49 @@ namespace Inventory.DAL
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET PurchasePrice = " + boMain[i].PurchasePrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
 
                                 if (boMain[i].ItemCostAmount != 0)
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET ItemCostPrice = " + boMain[i].ItemCostAmount + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
 
                                 if (boMain[i].MaxRetailPrice != 0)
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET MaxRetailPrice = " + boMain[i].MaxRetailPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
 
                                 if (boMain[i].RetailSalesPrice != 0)
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET RetailSalesPrice = " + boMain[i].RetailSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
 
                                 if (boMain[i].MemberSalesPrice != 0)
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET MemberSalesPrice = " + boMain[i].MemberSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
 
                                 if (boMain[i].DealerSalesPrice != 0)
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET DealerSalesPrice = " + boMain[i].DealerSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
 
                                 if (boMain[i].BranchSalesPrice != 0)
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET BranchSalesPrice = " + boMain[i].BranchSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
                                 
                         
@@ -189,7 +194,7 @@ namespace Inventory.DAL
                                 {
                                     strSQL = "UPDATE MstrItemPrice ";
                                     strSQL += "SET MinOperatingPrice = " + boMain[i].MinOperatingPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                 }
                             }                           
                                                         
@@ -211,7 +216,7 @@ namespace Inventory.DAL
                                     // batch number, so this insert always creates the row without
                                     // a batch.
                                     strSQL += "VALUES (" + lngPriceNumber + "," + boMain[i].ItemNumber + "," + boMain[i].UnitNumber + ", 0," + boMain[i].PriceGrpNumber + "," + boMain[i].PurchasePrice + "," + boMain[i].ItemCostAmount + "," + boMain[i].MinOperatingPrice + "," + boMain[i].BranchSalesPrice + "," + boMain[i].DealerSalesPrice + "," + boMain[i].MemberSalesPrice + "," + boMain[i].RetailSalesPrice + "," + boMain[i].MaxRetailPrice + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     objErr = BLDataAccess.objErr;
                                 }
                                 else
@@ -228,7 +233,7 @@ namespace Inventory.DAL
                                     strSQL += "PriceNumber, ItemNumber, UnitNumber, BatchNumber, PriceGrpNumber, PurchasePrice, ItemCostPrice, MinOperatingPrice, BranchSalesPrice, DealerSalesPrice, MemberSalesPrice, RetailSalesPrice, MaxRetailPrice ";
                                     strSQL += "FROM MstrItemPrice ";
                                     strSQL += "WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                    blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                    blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
 
                                     // As above, a zero value keeps the master value already stored
                                     // in the batch-0 row.
@@ -236,49 +241,49 @@ namespace Inventory.DAL
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET PurchasePrice = " + boMain[i].PurchasePrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
                                     if (boMain[i].ItemCostAmount != 0)
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET ItemCostPrice = " + boMain[i].ItemCostAmount + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
                                     if (boMain[i].MaxRetailPrice != 0)
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET MaxRetailPrice = " + boMain[i].MaxRetailPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
                                     if (boMain[i].RetailSalesPrice != 0)
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET RetailSalesPrice = " + boMain[i].RetailSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
                                     if (boMain[i].MemberSalesPrice != 0)
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET MemberSalesPrice = " + boMain[i].MemberSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
                                     if (boMain[i].DealerSalesPrice != 0)
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET DealerSalesPrice = " + boMain[i].DealerSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
                                     if (boMain[i].BranchSalesPrice != 0)
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET BranchSalesPrice = " + boMain[i].BranchSalesPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
 
 
@@ -286,7 +291,7 @@ namespace Inventory.DAL
                                     {
                                         strSQL = "UPDATE MstrItemPrice ";
                                         strSQL += "SET MinOperatingPrice = " + boMain[i].MinOperatingPrice + " WHERE (PriceNumber = " + lngPriceNumber + ")";
-                                        blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                        blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                                     }
                                 }
                             }
@@ -297,7 +302,7 @@ namespace Inventory.DAL
                             // for every line marked Y, also when its batch number is 0.
                             strSQL += "SET BatchStatus = 1 ";
                             strSQL += "WHERE (BatchNumber = " + boMain[i].BatchNumber + ")";
-                            blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                            blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
 
                         }
 
@@ -310,7 +315,7 @@ namespace Inventory.DAL
                             strSQL += "SET ItemSalesPrice = TransItemPrice.RetailSalesPrice ";
                             strSQL += "FROM TransPurchaseDetails INNER JOIN TransItemPrice ON TransPurchaseDetails.TransHeadNumber = TransItemPrice.TransHeadNumber AND TransPurchaseDetails.ItemNumber = TransItemPrice.ItemNumber AND TransPurchaseDetails.UnitNumber = TransItemPrice.UnitNumber AND TransPurchaseDetails.BatchNumber = TransItemPrice.BatchNumber ";
                             strSQL += "WHERE (TransItemPrice.TransHeadNumber = " + boUpdate.TransHeadNumber + ")";
-                            blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                            blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                         }
                     }
 
@@ -331,7 +336,7 @@ namespace Inventory.DAL
                             // A new margin row always starts with a zero margin on the maximum
                             // retail price; only the other five margins come from the line.
                             strSQL += "VALUES (" + boMain[i].ItemNumber + ",0," + boMain[i].RetailRate + "," + boMain[i].MemberRate + "," + boMain[i].DealerRate + "," + boMain[i].BranchRate + "," + boMain[i].MOPRate + ")";
-                            blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                            blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                         }
                         else
                         {
@@ -340,35 +345,35 @@ namespace Inventory.DAL
                             {
                                 strSQL = "UPDATE MstrItemRates ";
                                 strSQL += "SET ProfitRateRetail = " + boMain[i].RetailRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].MemberRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
                                 strSQL += "SET ProfitRateMember = " + boMain[i].MemberRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].DealerRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
                                 strSQL += "SET ProfitRateDealer = " + boMain[i].DealerRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].BranchRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
                                 strSQL += "SET ProfitRateBranch = " + boMain[i].BranchRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                             if (boMain[i].MOPRate != 0)
                             {
                                 strSQL = "UPDATE MstrItemRates ";
                                 strSQL += "SET ProfitRateMinPrice = " + boMain[i].MOPRate + " WHERE (ItemNumber = " + lngRateItemNumber + ")";
-                                blnFlag = BLDataAccess.ExecuteNonQuery(strSQL);
+                                blnFlag = blnFlag && BLDataAccess.ExecuteNonQuery(strSQL);
                             }
 
                         }
@@ -377,6 +382,8 @@ namespace Inventory.DAL
                 }
 
                 // Reached also when boMain is empty, and then the result is that of the delete.
+                objErr = BLDataAccess.objErr;
+                BLDataAccess.EndTransaction(blnFlag);
                 return blnFlag;
             }
             catch (Exception ex)
@@ -384,6 +391,7 @@ namespace Inventory.DAL
                 // objErr is static, so any caller and any instance sees the last error recorded by
                 // this class.
                 objErr.SetError((SByte)(ErrorIndication.ProgramError), "DATransItemPrice : SaveDetails", ex.Message);
+                BLDataAccess.EndTransaction(false);
                 return false;
             }
         }
