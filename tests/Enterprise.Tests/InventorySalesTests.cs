@@ -192,6 +192,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SalesLinesWhosePriceEditRecordIsRefusedAreReportedAsNotSaved()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (45, 'P45', 'Eraser', 1, 1)");
+            BOTransSalesHead boHead = new BOTransSalesHead { TransHeadNumber = 51 };
+            List<BOTransSalesGroupDetails> lboLines = new List<BOTransSalesGroupDetails> {
+                new BOTransSalesGroupDetails { ItemNumber = 45, UnitNumber = 1, ItemQuantity = 1, UserNumberPriceEdit = 1, PriceBeforeEdit = 5000 },
+                new BOTransSalesGroupDetails { ItemNumber = 45, UnitNumber = 1, ItemQuantity = 2 } };
+
+            // The database refuses a price before the edit over 1000: the first line's record has one.
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransAuthentication ADD CONSTRAINT PriceUpToThousand CHECK (ItemDefaultValue <= 1000)");
+            bool blnSaved = new Inventory.DAL.DATransSalesDetails().SaveDetails(lboLines, boHead);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransAuthentication DROP CONSTRAINT PriceUpToThousand");
+            Assert.False(blnSaved);
+        }
+
+        [Fact]
         public void SalesReturnIsPreviewedWithTheLayoutShippedBesideTheProgram()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (2, 'P2', 'Pencil', 1, 1)");

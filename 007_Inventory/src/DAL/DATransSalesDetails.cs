@@ -21,7 +21,7 @@ namespace Inventory.DAL
         /// <summary>
         /// Writes every line of one transaction to its details table, plus optional expense and
         /// authentication rows, then updates item stock. Returns false and leaves the message in
-        /// objErr when a delete or line insert fails.
+        /// objErr when a delete or an insert fails.
         /// </summary>
         public bool SaveDetails(List<BOTransSalesGroupDetails> boDetails, BOTransBasic boHeadBasic)
         {
@@ -144,9 +144,10 @@ namespace Inventory.DAL
                                 // The entry time is taken separately for each row, so rows from
                                 // one save can differ by a few seconds.
                                 strSqlCommand += "VALUES (" + boHeadBasic.TransTypeNumber + "," + boHeadBasic.TransHeadNumber + "," + intSerialNo + "," + intAuthType + ",'" +
-                                    DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss") + "'," + boDetail.ItemNumber + "," + BOGlobal.UserNumber + "," + boDetail.UserNumberPriceEdit + "," + boDetail.PriceBeforeEdit + ")";
+                                    DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + boDetail.ItemNumber + "," + BOGlobal.UserNumber + "," + boDetail.UserNumberPriceEdit + "," + boDetail.PriceBeforeEdit + ")";
 
                                 blnReturn = BLDataAccess.ExecuteNonQuery(strSqlCommand);
+                                if (blnReturn == false) { objErr = BLDataAccess.objErr; return false; }
 
                             }
 
@@ -158,9 +159,10 @@ namespace Inventory.DAL
 
                                 strSqlCommand = "INSERT INTO TransAuthentication (TransTypeNumber, TransHeadNumber, TransSerialNumber, AuthenticationType, EnrtyDateTime, ItemNumber, UserNumberCreated, UserNumberAuthentic, ItemDefaultValue) ";
                                 strSqlCommand += "VALUES (" + boHeadBasic.TransTypeNumber + "," + boHeadBasic.TransHeadNumber + "," + intSerialNo + "," + intAuthType + ",'" +
-                                    DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss") + "'," + boDetail.ItemNumber + "," + BOGlobal.UserNumber + "," + boDetail.UserNumberDiscount + "," + boDetail.DiscBeforeEdit + ")";
+                                    DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + boDetail.ItemNumber + "," + BOGlobal.UserNumber + "," + boDetail.UserNumberDiscount + "," + boDetail.DiscBeforeEdit + ")";
 
                                 blnReturn = BLDataAccess.ExecuteNonQuery(strSqlCommand);
+                                if (blnReturn == false) { objErr = BLDataAccess.objErr; return false; }
 
                             }
 
@@ -172,9 +174,10 @@ namespace Inventory.DAL
 
                                 strSqlCommand = "INSERT INTO TransAuthentication (TransTypeNumber, TransHeadNumber, TransSerialNumber, AuthenticationType, EnrtyDateTime, ItemNumber, UserNumberCreated, UserNumberAuthentic, ItemDefaultValue) ";
                                 strSqlCommand += "VALUES (" + boHeadBasic.TransTypeNumber + "," + boHeadBasic.TransHeadNumber + "," + intSerialNo + "," + intAuthType + ",'" +
-                                    DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss") + "'," + boDetail.ItemNumber + "," + BOGlobal.UserNumber + "," + boDetail.UserNumberQuantity + ",0)";
+                                    DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + boDetail.ItemNumber + "," + BOGlobal.UserNumber + "," + boDetail.UserNumberQuantity + ",0)";
 
                                 blnReturn = BLDataAccess.ExecuteNonQuery(strSqlCommand);
+                                if (blnReturn == false) { objErr = BLDataAccess.objErr; return false; }
 
                             }
 
