@@ -208,6 +208,19 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SalesAndPurchaseSearchesListTheTransactionsOfTheirHeadTables()
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionDate, TransactionRemarks, TransactionAmount) VALUES (61, '12/Apr/2026', 'Counter sale', 75)"));
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransPurchaseHead (TransHeadNumber, TransactionDate, TransactionRemarks, TransactionAmount) VALUES (61, '12/Apr/2026', 'Stock in', 90)"));
+            System.Data.DataTable dtbSales = new Inventory.DAL.DATransSalesDetails().SearchDetails(new TransTools.BOL.BOTransSearch { TransactionTableName = "TransSalesHead", TransDetailsTableName = "TransSalesDetails" });
+            System.Data.DataTable dtbPurchases = new Inventory.DAL.DATransPurchaseDetails().SearchDetails(new TransTools.BOL.BOTransSearch { TransactionTableName = "TransPurchaseHead", TransDetailsTableName = "TransPurchaseDetails" });
+            Assert.NotNull(dtbSales);
+            Assert.Equal("Counter sale", dtbSales.Select("TransHeadNumber = 61").Single()["TransactionRemarks"]);
+            Assert.NotNull(dtbPurchases);
+            Assert.Equal("Stock in", dtbPurchases.Select("TransHeadNumber = 61").Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
         public void SalesReturnIsPreviewedWithTheLayoutShippedBesideTheProgram()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (2, 'P2', 'Pencil', 1, 1)");

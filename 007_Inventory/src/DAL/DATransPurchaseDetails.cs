@@ -105,7 +105,7 @@ namespace Inventory.DAL
             DataTable dtgSearch = new DataTable();
             try
             {
-                tableName = boSearch.TransDetailsTableName;
+                tableName = boSearch.TransactionTableName;
 
                 if (string.IsNullOrEmpty(tableName))
                 {

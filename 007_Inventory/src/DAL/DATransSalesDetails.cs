@@ -223,7 +223,7 @@ namespace Inventory.DAL
 
             try
             {
-                strTableName = boSearch.TransDetailsTableName;
+                strTableName = boSearch.TransactionTableName;
 
                 if (string.IsNullOrEmpty(strTableName))
                 {
