@@ -640,6 +640,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ClosingStockByGroupCountsOnlyTheLocationsStockLikeTheOpeningStock()
+        {
+            foreach (string strInsert in new[] { "MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (22, 'SUGAR', 'Sugar', 1, 1)",
+                "MstrItemPrice (PriceNumber, ItemNumber, UnitNumber, BatchNumber, ItemCostPrice, RetailSalesPrice) VALUES (22, 22, 1, 0, 30, 40)",
+                "TransItemStock (TransHeadNumber, TransTypeNumber, LocationNumber, TransactionDate, ItemNumber, UnitNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, StockInward, StockOutward) VALUES (2, 101, 1, '10/Jan/2027', 22, 1, 0, 30, 30, 10, 0)",
+                "TransItemStock (TransHeadNumber, TransTypeNumber, LocationNumber, TransactionDate, ItemNumber, UnitNumber, BatchNumber, ItemUnitPrice, ItemCostPrice, StockInward, StockOutward) VALUES (3, 101, 2, '10/Jan/2027', 22, 1, 0, 30, 30, 5, 0)" })
+                Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO " + strInsert), DataAccess.BLL.BLDataAccess.objErr.ErrorMessage);
+
+            // At location 1 the 10 bags there close at cost 30; the 5 at location 2 are not counted.
+            BOGlobal.LocationNumber = 1;
+            DataTable dtbClosing = new Inventory.DAL.DAReportDataQuery().GroupClosingStock(new DateTime(2027, 1, 31));
+            BOGlobal.LocationNumber = 0;
+            Assert.Equal(300, Convert.ToDouble(dtbClosing.Compute("SUM(CreditAmount)", "")));
+        }
+
+        [Fact]
         public void PriceRecalculationControlsStayBelowTheInvoiceGrid()
         {
             // The screen opens in the main window, larger than designed.

@@ -222,6 +222,10 @@ namespace Inventory.DAL
                 // price row for that unit, so such items never reach the closing total.
                 strSQL = strSQL + "FROM TransItemStock INNER JOIN MstrItems ON TransItemStock.ItemNumber = MstrItems.ItemNumber INNER JOIN MstrItemPrice ON MstrItems.ItemNumber = MstrItemPrice.ItemNumber AND MstrItems.UnitNumberBasic = MstrItemPrice.UnitNumber ";
                 strSQL = strSQL + "WHERE (TransItemStock.TransactionDate BETWEEN " + chrDate + BOGlobal.OpeningStock.ToString("dd/MMM/yyyy") + chrDate + " AND " + chrDate + dtStockClosing.ToString("dd/MMM/yyyy") + chrDate + ") ";
+                // The location filter matches the one on the opening stock, so both sides count
+                // the same stock.
+                if (BOGlobal.LocationNumber != 0 && !BOGeneralOption.StockConsolidated)
+                    strSQL = strSQL + "AND (TransItemStock.LocationNumber = " + BOGlobal.LocationNumber + ") ";
                 // Grouping also by ItemCostPrice means an item with more than one matching price
                 // row becomes more than one row in ItemStockList. The outer SUM then adds all of
                 // them to the group.
