@@ -332,6 +332,18 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SeriesSalesImportKeepsThePriceTypeOfSalesImportedBefore()
+        {
+            // A sale imported earlier, its price type already mapped to the local Retail (4).
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("CREATE TABLE TransSalesHead (TransHeadNumber int, PriceTypeNumber int)");
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead VALUES (1, 4)"));
+
+            // The series import finds no further sales in the source.
+            Assert.True(new BLDataImporting { AppsImport = (byte)GeneralTools.BOL.Params.AppsImport.Garsatro }.WriteDataSeriesItemSales(new DataTable(), 2));
+            Assert.Equal(4, Convert.ToInt32(DataAccess.BLL.BLDataAccess.ExecuteDataQuery("SELECT PriceTypeNumber FROM TransSalesHead WHERE TransHeadNumber = 1").Rows[0][0]));
+        }
+
+        [Fact]
         public void RenumberingTheSourceAccountsReportsAnUpdateThatFails()
         {
             // Account 120 is the last system account; 121 moves up by 1000, but 32000 in the small

@@ -233,6 +233,7 @@ namespace Inventory.DAL
             string strSQL = "";
             int lngCountTrans = 0;
             long lngCount = 0;
+            long lngLastHeadNumber = 0;
             string strTransID = "";
             bool blnMode = false;
             DataTable dtClonedTable = new DataTable();
@@ -264,6 +265,9 @@ namespace Inventory.DAL
                     BLDataAccess.ExecuteNonQuery(strSQL);
                 }
                 //****************************************************************
+                // Heads saved below are numbered after the last one already there, so only they
+                // get their price type shifted and mapped at the end.
+                lngLastHeadNumber = BLDataAccess.ExecuteNonScalarQuery("SELECT MAX(TransHeadNumber) FROM " + objBOTrsHead.TransactionTableName);
                 lngCount = dtTrsHead.Rows.Count;
                 // The progress bar is optional. blnMode records that it was set up, so the finally
                 // block hides it only in that case.
@@ -376,7 +380,7 @@ namespace Inventory.DAL
                 }
                 //**************************************************************
                 //Updation of price type number (10)
-                strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " SET PriceTypeNumber = (PriceTypeNumber + 10);";
+                strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " SET PriceTypeNumber = (PriceTypeNumber + 10) WHERE (TransHeadNumber > " + lngLastHeadNumber + ");";
                 BLDataAccess.ExecuteNonQuery(strSQL);
                 objTab = BOImportUpdate.PriceTypeChanges();
                 // One UPDATE runs per mapping row. A mapping whose NTNew equals a later row's
@@ -385,7 +389,7 @@ namespace Inventory.DAL
                 {
                     strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " ";
                     strSQL += "SET PriceTypeNumber = " + objTab.Rows[k]["NTNew"] + " ";
-                    strSQL += "WHERE (PriceTypeNumber = " + objTab.Rows[k]["DXL10"] + ");";
+                    strSQL += "WHERE (PriceTypeNumber = " + objTab.Rows[k]["DXL10"] + ") AND (TransHeadNumber > " + lngLastHeadNumber + ");";
                     BLDataAccess.ExecuteNonQuery(strSQL);
                 }
 
@@ -407,6 +411,7 @@ namespace Inventory.DAL
             string strSQL = "";
             int lngCountTrans = 0;
             long lngCount = 0;
+            long lngLastHeadNumber = 0;
             string strTransID = "";
             bool blnMode = false;
             DataTable dtClonedTable = new DataTable();
@@ -436,6 +441,9 @@ namespace Inventory.DAL
                     BLDataAccess.ExecuteNonQuery(strSQL);
                 }
                 //****************************************************************
+                // Heads saved below are numbered after the last one already there, so only they
+                // get their price type shifted and mapped at the end.
+                lngLastHeadNumber = BLDataAccess.ExecuteNonScalarQuery("SELECT MAX(TransHeadNumber) FROM " + objBOTrsHead.TransactionTableName);
 
                 if (dtTrsHead != null){ lngCount = dtTrsHead.Rows.Count;}
 
@@ -547,14 +555,14 @@ namespace Inventory.DAL
                 }
                 //**************************************************************
                 //Updation of price type number (10)
-                strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " SET PriceTypeNumber = (PriceTypeNumber + 10);";
+                strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " SET PriceTypeNumber = (PriceTypeNumber + 10) WHERE (TransHeadNumber > " + lngLastHeadNumber + ");";
                 BLDataAccess.ExecuteNonQuery(strSQL);
                 objTab = BOImportUpdate.PriceTypeChanges();
                 for (int k = 0; k < objTab.Rows.Count; k++)
                 {
                     strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " ";
                     strSQL += "SET PriceTypeNumber = " + objTab.Rows[k]["NTNew"] + " ";
-                    strSQL += "WHERE (PriceTypeNumber = " + objTab.Rows[k]["DXL10"] + ");";
+                    strSQL += "WHERE (PriceTypeNumber = " + objTab.Rows[k]["DXL10"] + ") AND (TransHeadNumber > " + lngLastHeadNumber + ");";
                     BLDataAccess.ExecuteNonQuery(strSQL);
                 }
                 //**************************************************************
@@ -735,6 +743,7 @@ namespace Inventory.DAL
             string strSQL = "";
             int lngCountTrans = 0;
             long lngCount = 0;
+            long lngLastHeadNumber = 0;
             string strTransID = "";
             bool blnMode = false;
             DataTable dtClonedTable = new DataTable();
@@ -749,6 +758,9 @@ namespace Inventory.DAL
             {
                 
                 //****************************************************************
+                // Heads saved below are numbered after the last one already there, so only they
+                // get their price type shifted and mapped at the end.
+                lngLastHeadNumber = BLDataAccess.ExecuteNonScalarQuery("SELECT MAX(TransHeadNumber) FROM " + objBOTrsHead.TransactionTableName);
 
                 if (dtTrsHead != null) { lngCount = dtTrsHead.Rows.Count; }
 
@@ -855,14 +867,14 @@ namespace Inventory.DAL
                 }
                 //**************************************************************
                 //Updation of price type number (10)
-                strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " SET PriceTypeNumber = (PriceTypeNumber + 10);";
+                strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " SET PriceTypeNumber = (PriceTypeNumber + 10) WHERE (TransHeadNumber > " + lngLastHeadNumber + ");";
                 BLDataAccess.ExecuteNonQuery(strSQL);
                 objTab = BOImportUpdate.PriceTypeChanges();
                 for (int k = 0; k < objTab.Rows.Count; k++)
                 {
                     strSQL = "UPDATE " + objBOTrsHead.TransactionTableName + " ";
                     strSQL += "SET PriceTypeNumber = " + objTab.Rows[k]["NTNew"] + " ";
-                    strSQL += "WHERE (PriceTypeNumber = " + objTab.Rows[k]["DXL10"] + ");";
+                    strSQL += "WHERE (PriceTypeNumber = " + objTab.Rows[k]["DXL10"] + ") AND (TransHeadNumber > " + lngLastHeadNumber + ");";
                     BLDataAccess.ExecuteNonQuery(strSQL);
                 }
                 
