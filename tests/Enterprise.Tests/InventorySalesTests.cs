@@ -221,6 +221,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SalesAndPurchaseSearchesReadTheirDateRangeUnderAGermanCulture()
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionDate, TransactionAmount) VALUES (62, '14/Dec/2026', 80)"));
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransPurchaseHead (TransHeadNumber, TransactionDate, TransactionAmount) VALUES (62, '14/Dec/2026', 95)"));
+            TransTools.BOL.BOTransSearch boSales = new TransTools.BOL.BOTransSearch { TransactionTableName = "TransSalesHead", DateCondition = true, StartDate = new DateTime(2026, 12, 1), StopDate = new DateTime(2026, 12, 31) };
+            TransTools.BOL.BOTransSearch boPurchases = new TransTools.BOL.BOTransSearch { TransactionTableName = "TransPurchaseHead", DateCondition = true, StartDate = new DateTime(2026, 12, 1), StopDate = new DateTime(2026, 12, 31) };
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            System.Data.DataTable dtbSales = new Inventory.DAL.DATransSalesDetails().SearchDetails(boSales);
+            System.Data.DataTable dtbPurchases = new Inventory.DAL.DATransPurchaseDetails().SearchDetails(boPurchases);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.NotNull(dtbSales);
+            Assert.Single(dtbSales.Select("TransHeadNumber = 62"));
+            Assert.NotNull(dtbPurchases);
+            Assert.Single(dtbPurchases.Select("TransHeadNumber = 62"));
+        }
+
+        [Fact]
         public void SalesReturnIsPreviewedWithTheLayoutShippedBesideTheProgram()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (2, 'P2', 'Pencil', 1, 1)");

@@ -118,7 +118,7 @@ namespace Inventory.DAL
 
                 if (boSearch.DateCondition == true)
                 {
-                    strCondition += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "')";
+                    strCondition += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')";
                 }
                 strCondition += "ORDER BY TransactionDate DESC;";
 

@@ -241,7 +241,7 @@ namespace Inventory.DAL
                 if (boSearch.DateCondition)
                 {
                     // BETWEEN includes both the start and the stop date.
-                    strSqlCommand += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "')";
+                    strSqlCommand += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')";
                 }
 
                 // The WHERE clause ends in a closing parenthesis and the FROM part ends in a
