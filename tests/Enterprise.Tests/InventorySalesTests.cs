@@ -192,6 +192,53 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void SalesLinesWhosePriceEditRecordIsRefusedAreReportedAsNotSaved()
+        {
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (45, 'P45', 'Eraser', 1, 1)");
+            BOTransSalesHead boHead = new BOTransSalesHead { TransHeadNumber = 51 };
+            List<BOTransSalesGroupDetails> lboLines = new List<BOTransSalesGroupDetails> {
+                new BOTransSalesGroupDetails { ItemNumber = 45, UnitNumber = 1, ItemQuantity = 1, UserNumberPriceEdit = 1, PriceBeforeEdit = 5000 },
+                new BOTransSalesGroupDetails { ItemNumber = 45, UnitNumber = 1, ItemQuantity = 2 } };
+
+            // The database refuses a price before the edit over 1000: the first line's record has one.
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransAuthentication ADD CONSTRAINT PriceUpToThousand CHECK (ItemDefaultValue <= 1000)");
+            bool blnSaved = new Inventory.DAL.DATransSalesDetails().SaveDetails(lboLines, boHead);
+            DataAccess.BLL.BLDataAccess.ExecuteNonQuery("ALTER TABLE TransAuthentication DROP CONSTRAINT PriceUpToThousand");
+            Assert.False(blnSaved);
+        }
+
+        [Fact]
+        public void SalesAndPurchaseSearchesListTheTransactionsOfTheirHeadTables()
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionDate, TransactionRemarks, TransactionAmount) VALUES (61, '12/Apr/2026', 'Counter sale', 75)"));
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransPurchaseHead (TransHeadNumber, TransactionDate, TransactionRemarks, TransactionAmount) VALUES (61, '12/Apr/2026', 'Stock in', 90)"));
+            System.Data.DataTable dtbSales = new Inventory.DAL.DATransSalesDetails().SearchDetails(new TransTools.BOL.BOTransSearch { TransactionTableName = "TransSalesHead", TransDetailsTableName = "TransSalesDetails" });
+            System.Data.DataTable dtbPurchases = new Inventory.DAL.DATransPurchaseDetails().SearchDetails(new TransTools.BOL.BOTransSearch { TransactionTableName = "TransPurchaseHead", TransDetailsTableName = "TransPurchaseDetails" });
+            Assert.NotNull(dtbSales);
+            Assert.Equal("Counter sale", dtbSales.Select("TransHeadNumber = 61").Single()["TransactionRemarks"]);
+            Assert.NotNull(dtbPurchases);
+            Assert.Equal("Stock in", dtbPurchases.Select("TransHeadNumber = 61").Single()["TransactionRemarks"]);
+        }
+
+        [Fact]
+        public void SalesAndPurchaseSearchesReadTheirDateRangeUnderAGermanCulture()
+        {
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransSalesHead (TransHeadNumber, TransactionDate, TransactionAmount) VALUES (62, '14/Dec/2026', 80)"));
+            Assert.True(DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO TransPurchaseHead (TransHeadNumber, TransactionDate, TransactionAmount) VALUES (62, '14/Dec/2026', 95)"));
+            TransTools.BOL.BOTransSearch boSales = new TransTools.BOL.BOTransSearch { TransactionTableName = "TransSalesHead", DateCondition = true, StartDate = new DateTime(2026, 12, 1), StopDate = new DateTime(2026, 12, 31) };
+            TransTools.BOL.BOTransSearch boPurchases = new TransTools.BOL.BOTransSearch { TransactionTableName = "TransPurchaseHead", DateCondition = true, StartDate = new DateTime(2026, 12, 1), StopDate = new DateTime(2026, 12, 31) };
+            System.Globalization.CultureInfo ciWas = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            System.Data.DataTable dtbSales = new Inventory.DAL.DATransSalesDetails().SearchDetails(boSales);
+            System.Data.DataTable dtbPurchases = new Inventory.DAL.DATransPurchaseDetails().SearchDetails(boPurchases);
+            System.Threading.Thread.CurrentThread.CurrentCulture = ciWas;
+            Assert.NotNull(dtbSales);
+            Assert.Single(dtbSales.Select("TransHeadNumber = 62"));
+            Assert.NotNull(dtbPurchases);
+            Assert.Single(dtbPurchases.Select("TransHeadNumber = 62"));
+        }
+
+        [Fact]
         public void SalesReturnIsPreviewedWithTheLayoutShippedBesideTheProgram()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (2, 'P2', 'Pencil', 1, 1)");

@@ -105,7 +105,7 @@ namespace Inventory.DAL
             DataTable dtgSearch = new DataTable();
             try
             {
-                tableName = boSearch.TransDetailsTableName;
+                tableName = boSearch.TransactionTableName;
 
                 if (string.IsNullOrEmpty(tableName))
                 {
@@ -118,7 +118,7 @@ namespace Inventory.DAL
 
                 if (boSearch.DateCondition == true)
                 {
-                    strCondition += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy") + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy") + "')";
+                    strCondition += "WHERE (TransactionDate BETWEEN '" + boSearch.StartDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' AND '" + boSearch.StopDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "')";
                 }
                 strCondition += "ORDER BY TransactionDate DESC;";
 
