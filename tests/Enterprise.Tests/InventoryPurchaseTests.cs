@@ -533,6 +533,39 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void StockConversionFoundRightAfterItOpensIsDeletedForAUserWithTheDeleteRight()
+        {
+            BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (29, 'CANE', 'Cane', 1, 1), (30, 'JAGG', 'Jaggery', 1, 1)");
+            BOTransStockConversion boConversion = SavedConversion(29, 30, 1);
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeItems (PrivilegeNumber, PrivilegeName) SELECT 21309, 'Stock Conversion' WHERE NOT EXISTS (SELECT 1 FROM ConfigPrivilegeItems WHERE PrivilegeNumber = 21309)");
+            BLDataAccess.ExecuteNonQuery("INSERT INTO ConfigPrivilegeValues (PrivilegeNumber, UserNumber, PrivilegeValue) VALUES (21309, 8, '1111111')");
+            string strDialogs = "";
+            Timer tmrAnswer = new Timer { Interval = 300 };
+            tmrAnswer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => { strDialogs += f.Text + ";"; f.DialogResult = DialogResult.Yes; });
+            tmrAnswer.Start();
+            long lngUserWas = BOGlobal.UserNumber;
+            BOGlobal.UserTypeNumber = 2;    // a user with every Stock Conversion right
+            BOGlobal.UserNumber = 8;
+            try
+            {
+                using (Inventory.UIL.frmTransStockConversion frmConversion = new Inventory.UIL.frmTransStockConversion())
+                {
+                    frmConversion.Show();
+                    frmConversion.FindDetails(boConversion.TransHeadNumber);
+                    frmConversion.DeleteDetails();
+                }
+            }
+            finally
+            {
+                BOGlobal.UserTypeNumber = 1;
+                BOGlobal.UserNumber = lngUserWas;
+                tmrAnswer.Dispose();
+            }
+            Assert.DoesNotContain("User Privileges", strDialogs);
+            Assert.Equal(0, BLDataAccess.ExecuteDataQuery("SELECT TransHeadNumber FROM TransConvertionHead WHERE TransHeadNumber = " + boConversion.TransHeadNumber).Rows.Count);
+        }
+
+        [Fact]
         public void StockConversionFoundThreeTimesAndSavedKeepsItsOwnLines()
         {
             BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (17, 'MILK', 'Milk', 1, 1)");

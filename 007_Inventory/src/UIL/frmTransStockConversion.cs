@@ -104,7 +104,7 @@ namespace Inventory.UIL
                 mskTransDate.Text = BOGlobal.DateToday.ToString("dd/MM/yyyy");
                 lblUser.Text = "Counter: " + BOGlobal.MachineName + "\nUser: " + BOGlobal.UserName;
 
-                // The privilege string is kept for browsing and for save, where it is sent as PrivilegeValue.
+                // The privilege string is kept for browsing, and for save and delete, where it is sent as PrivilegeValue.
                 strPrivilegeValue = BLMstrUserPrivileges.GetPrivilegeValues(boHead.PrivilegeNumber);
 
 
@@ -699,6 +699,7 @@ namespace Inventory.UIL
             bool blnValid = false;
             try
             {
+                boHead.PrivilegeValue = strPrivilegeValue;
                 blnValid = blHead.PrivilegeValidation(boHead.PrivilegeValue, ePrivileges.Delete);
                 if (blnValid)
                 {
