@@ -268,6 +268,24 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void DamageEntryKeepsItsCustomerWhenTheLedgerSearchIsClosedWithoutAChoice()
+        {
+            using (Timer tmrClose = new Timer { Interval = 300 })
+            using (Inventory.UIL.frmDamageProcessing frmDamage = new Inventory.UIL.frmDamageProcessing { boHead = new BOTransDamageEntryHead { PrivilegeValue = "1111111" } })
+            {
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<BasicTools.UIL.frmSearchPopup>().Where(f => f.Visible).ToList().ForEach(f => f.Close());
+                tmrClose.Start();
+                frmDamage.Show();
+                Control txtDebtor = frmDamage.Controls.Find("txtDebtor", true)[0];
+                txtDebtor.Text = "CUST";
+                txtDebtor.Tag = "5";    // the customer picked before
+                ((Button)frmDamage.Controls.Find("btnSearchDebtor", true)[0]).PerformClick();
+                Assert.Equal("5", txtDebtor.Tag.ToString());
+                Assert.Equal("CUST", txtDebtor.Text);
+            }
+        }
+
+        [Fact]
         public void FoundDamageEntryAndStockConversionShowAndKeepTheirDocumentDate()
         {
             BLTransDamageHead blDamage = new BLTransDamageHead();

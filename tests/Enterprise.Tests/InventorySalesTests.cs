@@ -399,6 +399,24 @@ namespace Enterprise.Tests
             }
         }
 
+        [Fact]
+        public void SalesInvoiceKeepsItsCustomerWhenTheLedgerSearchIsClosedWithoutAChoice()
+        {
+            ShippedConfiguration();
+            EAInventory.frmMdiParent = null;
+            EAInventory.SalesTransaction((int)Inventory.eTransType.SALES);
+            using (Timer tmrClose = new Timer { Interval = 300 })
+            using (Inventory.UIL.frmTransSalesEntry frmSales = Application.OpenForms.OfType<Inventory.UIL.frmTransSalesEntry>().Last())
+            {
+                tmrClose.Tick += (sender, e) => Application.OpenForms.OfType<BasicTools.UIL.frmSearchPopup>().Where(f => f.Visible).ToList().ForEach(f => f.Close());
+                tmrClose.Start();
+                Control txtDebtor = frmSales.Controls.Find("txtDebtor", true)[0];
+                txtDebtor.Tag = "5";    // the customer picked before
+                typeof(Inventory.UIL.frmTransSalesEntry).GetMethod("SearchCustomer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frmSales, null);
+                Assert.Equal("5", txtDebtor.Tag.ToString());
+            }
+        }
+
         /// <summary>The same item entered in a second row of the sales grid merges into the first row as the cursor moves on.</summary>
         [Fact]
         public void RepeatedItemMergesIntoItsEarlierRowAsTheCursorMovesOn()

@@ -1303,11 +1303,12 @@ namespace Inventory.UIL
 
                 frmLookUp.ShowDialog();
 
-                // Whatever the popup returns becomes the tag. PopulateAccountsDetails ignores 0,
-                // so the other boxes stay as they were.
+                // A chosen ledger becomes the tag. Closed without a choice, the popup returns 0:
+                // the tag is kept, and PopulateAccountsDetails ignores 0, so the other boxes stay
+                // as they were.
                 lngKeyValue = frmLookUp.lngMstrNumber;
                 frmLookUp.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
-                txtDebtor.Tag = lngKeyValue.ToString();
+                if (lngKeyValue != 0) txtDebtor.Tag = lngKeyValue.ToString();
                 PopulateAccountsDetails(lngKeyValue);
                 this.txtDebtor.Focus();
             }

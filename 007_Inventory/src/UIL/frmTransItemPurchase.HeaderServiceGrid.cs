@@ -518,8 +518,8 @@ namespace Inventory.UIL
                 lngSelectedValue = frmSearch.lngMstrNumber;
                 frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
                 // Tag holds the chosen ledger number as a string. The same number is used to fill
-                // the account details.
-                txtDebtor.Tag = lngSelectedValue.ToString();
+                // the account details; closed without a choice (0), the Tag is kept.
+                if (lngSelectedValue != 0) txtDebtor.Tag = lngSelectedValue.ToString();
                 PopulateAccountsDetails(lngSelectedValue);
                 txtDebtor.Focus();
 

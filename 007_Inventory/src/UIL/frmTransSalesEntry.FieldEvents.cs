@@ -792,9 +792,9 @@ namespace Inventory.UIL
                 frmSearch.Dispose();      // for Mono: left to the finalizer, a closed dialog's Dispose ends the program
 
                 // The chosen ledger number is stored in the debtor box's Tag as a string before
-                // the details are loaded. If the dialog is closed without a choice, the value it
-                // returns is stored and looked up the same way.
-                txtDebtor.Tag = lngLedgerNumber.ToString();
+                // the details are loaded. If the dialog is closed without a choice, it returns 0:
+                // the Tag is kept, and the look-up ignores 0.
+                if (lngLedgerNumber != 0) txtDebtor.Tag = lngLedgerNumber.ToString();
                 SearchAccountsDetails(lngLedgerNumber);
                 txtDebtor.Focus();
             }
