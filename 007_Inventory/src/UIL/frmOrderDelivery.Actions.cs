@@ -328,7 +328,7 @@ namespace Inventory.UIL
                 TransSeriesType = blSeries.FindTypeDetails(boLiveHead.SeriesNumber);
                 // GST counts as entered only when the loaded head has a non-empty GSTNumber.
                 TransGSTEntered = string.IsNullOrEmpty(boLiveHead.GSTNumber) ? false : true;
-                TransInterState = CheckInterState();
+                TransInterState = CheckInterState(boLiveHead.StateNumber);
 
                 CheckKFCEnabled();
             }
@@ -774,15 +774,17 @@ namespace Inventory.UIL
             }
         }
 
-        bool CheckInterState()
+        bool CheckInterState(int intTransState)
         {
             int intStateNumber = 0;
             bool blnInterState = false;
             try
             {
-                intStateNumber = BOGlobal.StateNumber;//get the configured state
+                intStateNumber = intTransState;//get the transaction's state
 
-                if (BOGlobal.StateNumber != intStateNumber)
+                // A transaction saved with no state (0) is taken as in the configured state, as
+                // order conversion takes it.
+                if (intStateNumber != 0 && BOGlobal.StateNumber != intStateNumber)
                 {
                     blnInterState = true;
                 }
