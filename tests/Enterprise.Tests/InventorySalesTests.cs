@@ -253,6 +253,37 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void InvoicePrintedDirectGoesOnToASecondPageWhenItsItemsPassTheFirst()
+        {
+            string strDesign = Path.Combine(Path.GetTempPath(), Database.NewName("Design") + ".xml");
+            File.WriteAllText(strDesign, "<Invoice><Item><Column><ColNo>2</ColNo><Text>Item</Text><Size>10</Size><Bold>0</Bold><Width>300</Width><Align>0</Align></Column></Item></Invoice>");
+            InvoiceDocument objInvoice = new InvoiceDocument();
+            for (int i = 1; i <= 60; i++) objInvoice.Details.Add(new PrintInvoiceDetails { ItemName = "Item " + i });
+            if (BOTransSalesGroupHead.PrintSettingsSales == null) BOTransSalesGroupHead.PrintSettingsSales = new BOSettingsPrinting();
+            // The page as PrintWindowsDirect sets it up: A4, margins of 100.
+            Type typContext = typeof(EAPrintInvoice).GetNestedType("PrintPageContext", System.Reflection.BindingFlags.NonPublic);
+            object objContext = Activator.CreateInstance(typContext);
+            foreach (KeyValuePair<string, object> kvField in new Dictionary<string, object> { { "objInvDoc", objInvoice }, { "strFileName", strDesign }, { "penLine", new System.Drawing.Pen(System.Drawing.Color.Black, 2) },
+                { "intMarginLeft", 100 }, { "intNetWidth", 727 }, { "fltYPos", 100f }, { "intMarginTop", 100 }, { "intPageBottom", 1069 } })
+                typContext.GetField(kvField.Key).SetValue(objContext, kvField.Value);
+            // Pages are drawn as the printer asks for them, until none more is asked for.
+            int intPages = 0;
+            System.Drawing.Printing.PrintPageEventArgs ePage;
+            using (System.Drawing.Bitmap bmpPage = new System.Drawing.Bitmap(827, 1169))
+            using (System.Drawing.Graphics grPage = System.Drawing.Graphics.FromImage(bmpPage))
+            {
+                do
+                {
+                    ePage = new System.Drawing.Printing.PrintPageEventArgs(grPage, new System.Drawing.Rectangle(100, 100, 627, 969), new System.Drawing.Rectangle(0, 0, 827, 1169), null);
+                    typContext.GetMethod("OnPrintPage").Invoke(objContext, new object[] { null, ePage });
+                    intPages++;
+                } while (ePage.HasMorePages && intPages < 5);
+            }
+            Assert.Equal(2, intPages);
+            File.Delete(strDesign);
+        }
+
+        [Fact]
         public void ItemCountPrintSettingsReachTheInvoiceReadForPrinting()
         {
             DataAccess.BLL.BLDataAccess.ExecuteNonQuery("INSERT INTO MstrItems (ItemNumber, ItemCode, ItemName, ItemStatus, UnitNumberBasic) VALUES (4, 'P4', 'Ink', 1, 1)");

@@ -152,7 +152,8 @@ namespace Inventory.EAL
                     objInvDoc = objInvDoc, strFileName = strFileName, strDetails = strDetails, dtDesign = dtDesign, distValues = distValues,
                     sfLine = sfLine, penLine = penLine, fltXPos = fltXPos, fltYPos = fltYPos, fltXCur = fltXCur, intTextWidth = intTextWidth,
                     bytTextAlign = bytTextAlign, intMarginLeft = intMarginLeft, intNetWidth = intNetWidth, dblColumnTotal = dblColumnTotal,
-                    blnPrintInvoice = blnPrintInvoice, intItemPrint = intItemPrint, intItemCount = intItemCount
+                    blnPrintInvoice = blnPrintInvoice, intItemPrint = intItemPrint, intItemCount = intItemCount,
+                    intMarginTop = intMarginTop, intPageBottom = intPageHeight - intMarginBottom
                 }.OnPrintPage;
                 // Errors are cleared just before printing so that a successful run does not carry
                 // over an earlier warning.

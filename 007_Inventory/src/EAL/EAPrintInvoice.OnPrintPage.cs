@@ -32,10 +32,13 @@ namespace Inventory.EAL
                 /// Draws one page of the invoice in a fixed order: title, header, item column
                 /// captions, item rows, column totals, expenses, then footer. Every section
                 /// advances the shared vertical cursor fltYPos, so moving or removing a section
-                /// shifts everything printed below it.
+                /// shifts everything printed below it. Item rows that pass the bottom margin go on
+                /// the next page, under the title, header and captions again; the totals, expenses
+                /// and footer follow the last item.
                 /// </summary>
                 public void OnPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
                 {
+                    fltYPos = intMarginTop;
 
                     #region Print Title
 
@@ -167,7 +170,7 @@ namespace Inventory.EAL
                     }
                     if (blnPrintInvoice == true)
                     {
-                        for (int j = 0; j < objInvDoc.Details.Count; j++)
+                        for (int j = intNextItem; j < objInvDoc.Details.Count; j++)
                         {
                             fltXCur = 0;
                             strDetails = "";
@@ -176,6 +179,14 @@ namespace Inventory.EAL
                             // well, so totals always match the rows that were printed.
                             if (objInvDoc.Details[j] != null)
                             {
+                                // A row that would pass the bottom margin starts the next page; a
+                                // page always takes at least one row.
+                                if (j > intNextItem && fltYPos + 25 > intPageBottom)
+                                {
+                                    intNextItem = j;
+                                    e.HasMorePages = true;
+                                    return;
+                                }
                                 intItemPrint++;
                                 for (int i = 0; i < dtDesign.Rows.Count; i++)
                                 {
@@ -307,6 +318,7 @@ namespace Inventory.EAL
                                 fltYPos = fltYPos + 25;
                             }
                         }
+                        intNextItem = 0;      // a later run of the document starts again at the first item
                         strColumnText = "";
                         // intItemCount is read from the sales print settings only after all the
                         // rows have been drawn. Nothing in this section uses it to limit the rows

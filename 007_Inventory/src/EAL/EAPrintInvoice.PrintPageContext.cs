@@ -31,6 +31,9 @@ namespace Inventory.EAL
             public byte bytTextAlign;
             public int intMarginLeft;
             public int intNetWidth;
+            public int intMarginTop;
+            public int intPageBottom;
+            public int intNextItem;
 
             public double dblColumnTotal;
             public bool blnPrintInvoice = true;
